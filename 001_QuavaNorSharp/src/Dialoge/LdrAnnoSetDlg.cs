@@ -1,0 +1,760 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using QuavaNorSharp.Basics;
+using QuavaNorSharp.Controls;
+using Cpl_Net;
+
+namespace QuavaNorSharp.Dialoge
+{
+    public class LdrAnnoSetDlg : CplForm
+    {
+        private IContainer components;
+        private ListBox scalesLb;
+        private Label scaleLbl;
+        private cplTextBox scaleTb;
+        private Button remBtn;
+        private Button addBtn;
+        private Label scalesLbl;
+        private Label ldrLbl;
+        private ListBox ldrLb;
+        private GroupBox gb1;
+        private CheckBox ignScaleChk;
+        private CheckBox dimannoChk;
+        private PictureBox annoImg;
+
+        public LdrAnnoSetDlg()
+        {
+            this.InitializeComponent();
+            this.m_isInitialized = true;
+        }
+
+        public override void DlgInit()
+        {
+            this.setFormText("ATH_DCL_DIM_109", "Massstäbe Beschriftung");
+            this.m_helpTopic = "~_LDR_SCALES";
+            this.m_bez = "LDR_ANNO_SET";
+            this.setRscMAP();
+            cplEditProp cplEditProp = new cplEditProp();
+            cplEditProp.type = cplTextBox.type.kFloat;
+            cplEditProp.prec = 2;
+            cplEditProp.baseUnits = (lUnit)4;
+            this.scaleTb.setEditFlags(cplEditProp);
+            this.defaults0();
+            this.defaults();
+        }
+
+        private void setRscMAP()
+        {
+            this.RSC_MAP.Add(new CtrlResourceItem(this.dimannoChk.Name, "ATH_DCL_DIM_101", "skalierbar"));
+            this.RSC_MAP.Add(new CtrlResourceItem(this.ldrLbl.Name, "ATH_DCL_TYPE_004", "Beschriftung"));
+            this.RSC_MAP.Add(new CtrlResourceItem(this.scalesLbl.Name, "CPL_DCL_155", "Maßstab"));
+            this.RSC_MAP.Add(new CtrlResourceItem(this.scaleLbl.Name, "CPL_DCL_096", "Faktor"));
+            this.RSC_MAP.Add(new CtrlResourceItem(this.gb1.Name, "ATH_DIM_267", "Anwenden"));
+            this.RSC_MAP.Add(new CtrlResourceItem(this.ignScaleChk.Name, "ATH_DIM_445", "Ignoriere Skalierbarkeit"));
+            this.RSC_MAP.Add(new CtrlResourceItem(this.btn_OK.Name, "DLG_001", "Ok"));
+            this.RSC_MAP.Add(new CtrlResourceItem(this.btn_Cancel.Name, "DLG_002", "Abbrechen"));
+            upd("RSC", this.Controls);
+        }
+
+        private void dimannoChk_CheckedChanged(object sender, EventArgs e)
+        {
+            // Every handler returns early while defaults0/defaults refill the controls, because
+            // setting Checked, SelectedIndex or Text there raises these events and would write
+            // config back mid-refresh.
+            if (this.m_defaults_is_running)
+            {
+                return;
+            }
+            Main.cfgSet(new object[]
+            {
+                "*LDR_ANNO*",
+                "ANNOSCALE"
+            }, this.dimannoChk.Checked ? 1 : 0);
+            Main.cfgSet(new object[]
+            {
+                "*LDR_ANNO*",
+                "ACT_IDX"
+            }, null);
+            // ACT_IDX is cleared first so defaults0 re-derives the preselected scale from
+            // cannoscale or dimscale for the new mode before defaults() redraws.
+            this.defaults0();
+            this.defaults();
+        }
+
+        private void ldrLb_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.m_defaults_is_running)
+            {
+                return;
+            }
+            double[] array = new double[0];
+            Main.cfgGet(new object[]
+            {
+                "*LDR_ANNO*",
+                "LDR"
+            }, ref array);
+            int num = this.ldrLb.SelectedIndex;
+            // Assumes ldrLb rows map one-to-one onto the LDR array; this holds in scalable mode,
+            // where defaults() fills ldrLb from that array in order.
+            double value = array[num];
+            Main.cfgSet(new object[]
+            {
+                "*LDR_ANNO*",
+                "ACT_LDR"
+            }, value);
+            this.defaults();
+        }
+
+        private void addBtn_Click(object sender, EventArgs e)
+        {
+            if (this.m_defaults_is_running)
+            {
+                return;
+            }
+            int num = 0;
+            Main.cfgGet(new object[]
+            {
+                "*LDR_ANNO*",
+                "ANNOSCALE"
+            }, ref num);
+            double[] array = new double[0];
+            Main.cfgGet(new object[]
+            {
+                "*LDR_ANNO*",
+                "LDR"
+            }, ref array);
+            double num2 = -1.0;
+            Main.cfgGet(new object[]
+            {
+                "*LDR_ANNO*",
+                "ACT_LDR"
+            }, ref num2);
+            // Same fallback as in defaults(): a stored ACT_LDR missing from the list is replaced
+            // by the first entry, but only when the list is non-empty.
+            if (!CplArray.Contains<double>(array, num2) && array.Length != 0)
+            {
+                num2 = array[0];
+            }
+            int num3 = -1;
+            Main.cfgGet(new object[]
+            {
+                "*LDR_ANNO*",
+                "ACT_IDX"
+            }, ref num3);
+            // ElementAtOrDefault yields a default ScaleDefinition when ACT_IDX is -1 or out of
+            // range, so scale is then whatever its default m_scale holds rather than an exception.
+            double scale = (Main.acadScaleList() ?? new ScaleDefinition[0]).ElementAtOrDefault(num3).m_scale;
+            // With ANNOSCALE on, the picked scale joins the LDR list; otherwise the single fixed
+            // value DIMSCALE is overwritten.
+            if (num == 1)
+            {
+                // Adds the scale only if no entry lies within 0.01 of it, then keeps the list
+                // sorted so remBtn's "next entry" and the list-box order stay ascending.
+                array = cpl.lst_cons_uniq(scale, array, 0.01);
+                Array.Sort<double>(array);
+                Main.cfgSet(new object[]
+                {
+                    "*LDR_ANNO*",
+                    "ACT_LDR"
+                }, scale);
+                Main.cfgSet(new object[]
+                {
+                    "*LDR_ANNO*",
+                    "LDR"
+                }, array);
+            }
+            else
+            {
+                Main.cfgSet(new object[]
+                {
+                    "*LDR_ANNO*",
+                    "DIMSCALE"
+                }, scale);
+            }
+            this.defaults();
+        }
+
+        private void remBtn_Click(object sender, EventArgs e)
+        {
+            if (this.m_defaults_is_running)
+            {
+                return;
+            }
+            double[] array = new double[0];
+            Main.cfgGet(new object[]
+            {
+                "*LDR_ANNO*",
+                "LDR"
+            }, ref array);
+            double num = -1.0;
+            Main.cfgGet(new object[]
+            {
+                "*LDR_ANNO*",
+                "ACT_LDR"
+            }, ref num);
+            if (!CplArray.Contains<double>(array, num) && array.Length != 0)
+            {
+                num = array[0];
+            }
+            double num2 = -1.0;
+            // The scale after the removed one becomes the new active entry; only when it was the
+            // last one does the selection fall back to the new last element.
+            if (CplArray.Contains<double>(array, num) && array.Length > CplArray.IndexOf<double>(array, num) + 1)
+            {
+                num2 = array[CplArray.IndexOf<double>(array, num) + 1];
+            }
+            if (num2 == -1.0)
+            {
+                if (CplArray.Contains<double>(array, num))
+                {
+                    array = CplArray.Remove<double>(array, num);
+                }
+                if (array.Length != 0)
+                {
+                    num2 = array[array.Length - 1];
+                }
+            }
+            // Runs again because the branch above removes only when no successor was found; when
+            // one was, the removal happens here.
+            if (CplArray.Contains<double>(array, num))
+            {
+                array = CplArray.Remove<double>(array, num);
+            }
+            Main.cfgSet(new object[]
+            {
+                "*LDR_ANNO*",
+                "ACT_LDR"
+            }, (num2 == -1.0) ? null : ((object)num2));
+            // An empty list is stored as null rather than an empty array; ACT_LDR likewise becomes
+            // null when no neighbour is left.
+            Main.cfgSet(new object[]
+            {
+                "*LDR_ANNO*",
+                "LDR"
+            }, (array.Length == 0) ? null : array);
+            this.defaults();
+        }
+
+        private void scalesLb_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (this.m_defaults_is_running)
+            {
+                return;
+            }
+            // Any selection outside the scale list, including -1 for no selection, is stored as
+            // -1.
+            int[] array = Enumerable.Range(0, (Main.acadScaleList() ?? new ScaleDefinition[0]).Length).ToArray();
+            int idx = Enumerable.Contains<int>(array, scalesLb.SelectedIndex) ? scalesLb.SelectedIndex : -1;
+            Main.cfgSet(new object[]
+            {
+                "*LDR_ANNO*",
+                "ACT_IDX"
+            }, idx);
+            this.defaults();
+        }
+
+        private void scaleTb_Validating(object sender, CancelEventArgs e)
+        {
+            if (this.m_defaults_is_running)
+            {
+                return;
+            }
+            ScaleDefinition[] source = Main.acadScaleList();
+            double[] array;
+            if (source != null)
+            {
+                array = (from scaleDef in source
+                           select scaleDef.m_scale).ToArray<double>();
+            }
+            else
+            {
+                ScaleDefinition[] source2 = new ScaleDefinition[0];
+                array = (from scaleDef in source2
+                           select scaleDef.m_scale).ToArray<double>();
+            }
+            int num = -1;
+            Main.cfgGet(new object[]
+            {
+                "*LDR_ANNO*",
+                "ACT_IDX"
+            }, ref num);
+            // num2 is the value of the currently stored scale and serves as the fallback shown
+            // again when the typed factor matches no listed scale.
+            double num2 = array.ElementAtOrDefault(num);
+            double num3 = num2;
+            this.scaleTb.getVal(ref num3);
+            // Typed factors are compared for exact equality with the list values, so a factor only
+            // matches if it equals a stored scale exactly.
+            if (!CplArray.Contains<double>(array, num3))
+            {
+                num3 = -1.0;
+            }
+            if (num3 != -1.0)
+            {
+                num = CplArray.IndexOf<double>(array, num3);
+                Main.cfgSet(new object[]
+                {
+                    "*LDR_ANNO*",
+                    "ACT_IDX"
+                }, num);
+                this.defaults();
+                return;
+            }
+            MessageBox.Show(Main.msgGet("ATH_DIM_451", "Kein Maßstab gefunden"), Main.MsgBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            // Format 2 shows the value with at most two decimals as plain text; other formats go
+            // through setVal.
+            if (this.getFormat() == 2)
+            {
+                this.scaleTb.Text = string.Format("{0:0.##}", num2);
+                return;
+            }
+            this.scaleTb.setVal(num2);
+        }
+
+        private void ignScaleChk_CheckedChanged(object sender, EventArgs e)
+        {
+            if (this.m_defaults_is_running)
+            {
+                return;
+            }
+            Main.cfgSet(new object[]
+            {
+                "*LDR_ANNO*",
+                "IGN_SCALE"
+            }, this.ignScaleChk.Checked ? 1 : 0);
+        }
+
+        /// <summary>
+        /// Rebuilds the scale list, marking with "*" the entry that is current in the drawing: by
+        /// name against cannoscale in scalable mode, by value against dimscale otherwise.
+        /// </summary>
+        private void defaults0()
+        {
+            this.m_defaults_is_running = true;
+            int num = 0;
+            Main.cfgGet(new object[]
+            {
+                "*LDR_ANNO*",
+                "ANNOSCALE"
+            }, ref num);
+            ScaleDefinition[] array = Main.acadScaleList() ?? new ScaleDefinition[0];
+            int num2 = -1;
+            string text = (string)Main.acadGetVar("cannoscale");
+            double num3 = (double)Main.acadGetVar("dimscale");
+            Main.cfgGet(new object[]
+            {
+                "*LDR_ANNO*",
+                "ACT_IDX"
+            }, ref num2);
+            this.scalesLb.Items.Clear();
+            for (int i = 0; i < array.Length; i++)
+            {
+                string text2;
+                if (num == 1)
+                {
+                    text2 = ((array[i].m_name == text) ? "*" : " ");
+                }
+                else
+                {
+                    text2 = ((array[i].m_scale == num3) ? "*" : " ");
+                }
+                text2 = text2 + "\t" + array[i].m_name;
+                this.scalesLb.Items.Insert(i, text2);
+                // The first marked entry becomes ACT_IDX only when none was stored; a stored index
+                // is kept and written back unchanged.
+                if (num == 1 && num2 == -1 && array[i].m_name == text)
+                {
+                    num2 = i;
+                }
+                if (num != 1 && num2 == -1 && array[i].m_scale == num3)
+                {
+                    num2 = i;
+                }
+            }
+            Main.cfgSet(new object[]
+            {
+                "*LDR_ANNO*",
+                "ACT_IDX"
+            }, num2);
+            double val = array.ElementAtOrDefault(num2).m_scale;
+            this.scaleTb.setVal(val);
+            this.m_defaults_is_running = false;
+        }
+
+        /// <summary>
+        /// Reads all LDR_ANNO settings, normalises ACT_LDR, and refreshes every control and button
+        /// state from them.
+        /// </summary>
+        private void defaults()
+        {
+            this.m_defaults_is_running = true;
+            int num = 0;
+            Main.cfgGet(new object[]
+            {
+                "*LDR_ANNO*",
+                "ANNOSCALE"
+            }, ref num);
+            int num2 = 0;
+            Main.cfgGet(new object[]
+            {
+                "*LDR_ANNO*",
+                "IGN_SCALE"
+            }, ref num2);
+            double num3 = 0.0;
+            Main.cfgGet(new object[]
+            {
+                "*LDR_ANNO*",
+                "DIMSCALE"
+            }, ref num3);
+            int num4 = 0;
+            Main.cfgGet(new object[]
+            {
+                "*LDR_ANNO*",
+                "INIT"
+            }, ref num4);
+            double[] array = new double[0];
+            Main.cfgGet(new object[]
+            {
+                "*LDR_ANNO*",
+                "LDR"
+            }, ref array);
+            double num5 = -1.0;
+            Main.cfgGet(new object[]
+            {
+                "*LDR_ANNO*",
+                "ACT_LDR"
+            }, ref num5);
+            if (num == 1)
+            {
+                if (!CplArray.Contains<double>(array, num5) && array.Length != 0)
+                {
+                    num5 = array[0];
+                }
+            }
+            else
+            {
+                // In fixed mode the only leader value is DIMSCALE, so ldrLb shows that single
+                // entry and selects row 0.
+                num5 = num3;
+            }
+            int num6 = -1;
+            Main.cfgGet(new object[]
+            {
+                "*LDR_ANNO*",
+                "ACT_IDX"
+            }, ref num6);
+            ScaleDefinition[] scales = Main.acadScaleList() ?? new ScaleDefinition[0];
+            // Reciprocal of the annotation scale value, compared with ACT_LDR below; e.g.
+            // cannoscalevalue 0.01 gives 100.
+            double num7 = 1.0 / (double)Main.acadGetVar("cannoscalevalue");
+            double val = scales.ElementAtOrDefault(num6).m_scale;
+            Main.cfgSet(new object[]
+            {
+                "*LDR_ANNO*",
+                "ACT_LDR"
+            }, (num5 == -1.0) ? null : ((object)num5));
+            if (num == 1)
+            {
+                this.dimannoChk.Checked = true;
+                this.annoImg.Visible = true;
+            }
+            else
+            {
+                this.dimannoChk.Checked = false;
+                this.annoImg.Visible = false;
+            }
+            this.ignScaleChk.Checked = (num2 == 1);
+            if (this.getFormat() == 2)
+            {
+                this.scaleTb.Text = string.Format("{0:0.##}", val);
+            }
+            else
+            {
+                this.scaleTb.setVal(val);
+            }
+            if (num6 != -1)
+            {
+                this.scalesLb.SelectedIndex = num6;
+            }
+            this.ldrLb.Items.Clear();
+            // Scalable mode lists every stored LDR value; fixed mode lists just DIMSCALE.
+            foreach (double num8 in (num == 1) ? array : new double[]
+            {
+                num3
+            })
+            {
+                // Falls back to a name built from the number when the value matches no named
+                // drawing scale.
+                string name = cpl.acad_scale_search(num8);
+                if (name.Length == 0)
+                {
+                    name = cpl.str_fromscale(num8);
+                }
+                if (num == 1)
+                {
+                    string text = (name == (string)Main.acadGetVar("cannoscale")) ? "*" : " ";
+                    text = text + "\t" + name;
+                    this.ldrLb.Items.Add(text);
+                }
+                else
+                {
+                    string text2 = (num8 == (double)Main.acadGetVar("dimscale")) ? "*" : " ";
+                    text2 = text2 + "\t" + name;
+                    this.ldrLb.Items.Add(text2);
+                }
+            }
+            if (num5 != -1.0)
+            {
+                if (num == 1)
+                {
+                    if (CplArray.IndexOf<double>(array, num5) != -1)
+                    {
+                        this.ldrLb.SelectedIndex = CplArray.IndexOf<double>(array, num5);
+                    }
+                }
+                else
+                {
+                    this.ldrLb.SelectedIndex = 0;
+                }
+                this.ldrLb.Enabled = true;
+            }
+            else
+            {
+                this.ldrLb.Enabled = false;
+            }
+            // INIT is a bit set: bit 2 keeps the last remaining entry from being removed, bit 1
+            // protects the entry equal to the drawing's current annotation scale.
+            if (num == 0)
+            {
+                this.remBtn.Enabled = false;
+            }
+            else if (array.Length == 0)
+            {
+                this.remBtn.Enabled = false;
+            }
+            else if (array.Length == 1 && 2 == (2 & num4))
+            {
+                this.remBtn.Enabled = false;
+            }
+            else if (1 == (1 & num4) && num5 == num7)
+            {
+                this.remBtn.Enabled = false;
+            }
+            else
+            {
+                this.remBtn.Enabled = true;
+            }
+            if (num == 1)
+            {
+                // Add is offered only when the picked scale is not already in the list, or in
+                // fixed mode differs from DIMSCALE.
+                this.addBtn.Enabled = !CplArray.Contains<double>(array, val);
+            }
+            else
+            {
+                this.addBtn.Enabled = (val != num3);
+            }
+            this.m_defaults_is_running = false;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && this.components != null)
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(QuavaNorSharp.Dialoge.LdrAnnoSetDlg));
+            this.scalesLb = new System.Windows.Forms.ListBox();
+            this.scaleLbl = new System.Windows.Forms.Label();
+            this.scaleTb = new QuavaNorSharp.Controls.cplTextBox();
+            this.remBtn = new System.Windows.Forms.Button();
+            this.addBtn = new System.Windows.Forms.Button();
+            this.scalesLbl = new System.Windows.Forms.Label();
+            this.ldrLbl = new System.Windows.Forms.Label();
+            this.ldrLb = new System.Windows.Forms.ListBox();
+            this.gb1 = new System.Windows.Forms.GroupBox();
+            this.ignScaleChk = new System.Windows.Forms.CheckBox();
+            this.dimannoChk = new System.Windows.Forms.CheckBox();
+            this.annoImg = new System.Windows.Forms.PictureBox();
+            this.panel4.SuspendLayout();
+            this.gb1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.annoImg)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // panel4
+            // 
+            this.panel4.Location = new System.Drawing.Point(135, 408);
+            this.panel4.TabIndex = 0;
+            // 
+            // scalesLb
+            // 
+            this.scalesLb.FormattingEnabled = true;
+            this.scalesLb.Location = new System.Drawing.Point(214, 64);
+            this.scalesLb.Name = "scalesLb";
+            this.scalesLb.Size = new System.Drawing.Size(150, 251);
+            this.scalesLb.TabIndex = 18;
+            this.scalesLb.SelectedIndexChanged += new System.EventHandler(this.scalesLb_SelectedIndexChanged);
+            // 
+            // scaleLbl
+            // 
+            this.scaleLbl.AutoSize = true;
+            this.scaleLbl.Location = new System.Drawing.Point(211, 324);
+            this.scaleLbl.Name = "scaleLbl";
+            this.scaleLbl.Size = new System.Drawing.Size(37, 13);
+            this.scaleLbl.TabIndex = 20;
+            this.scaleLbl.Tag = "";
+            this.scaleLbl.Text = "Faktor";
+            // 
+            // scaleTb
+            // 
+            this.scaleTb.Location = new System.Drawing.Point(283, 321);
+            this.scaleTb.Name = "scaleTb";
+            this.scaleTb.Size = new System.Drawing.Size(81, 20);
+            this.scaleTb.TabIndex = 19;
+            this.scaleTb.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.scaleTb.Validating += new System.ComponentModel.CancelEventHandler(this.scaleTb_Validating);
+            // 
+            // remBtn
+            // 
+            this.remBtn.Location = new System.Drawing.Point(168, 93);
+            this.remBtn.Name = "remBtn";
+            this.remBtn.Size = new System.Drawing.Size(40, 23);
+            this.remBtn.TabIndex = 16;
+            this.remBtn.Text = ">";
+            this.remBtn.UseVisualStyleBackColor = true;
+            this.remBtn.Click += new System.EventHandler(this.remBtn_Click);
+            // 
+            // addBtn
+            // 
+            this.addBtn.Location = new System.Drawing.Point(168, 64);
+            this.addBtn.Name = "addBtn";
+            this.addBtn.Size = new System.Drawing.Size(40, 23);
+            this.addBtn.TabIndex = 15;
+            this.addBtn.Text = "<";
+            this.addBtn.UseVisualStyleBackColor = true;
+            this.addBtn.Click += new System.EventHandler(this.addBtn_Click);
+            // 
+            // scalesLbl
+            // 
+            this.scalesLbl.AutoSize = true;
+            this.scalesLbl.Location = new System.Drawing.Point(211, 41);
+            this.scalesLbl.Name = "scalesLbl";
+            this.scalesLbl.Size = new System.Drawing.Size(48, 13);
+            this.scalesLbl.TabIndex = 17;
+            this.scalesLbl.Text = "Maßstab";
+            // 
+            // ldrLbl
+            // 
+            this.ldrLbl.AutoSize = true;
+            this.ldrLbl.Location = new System.Drawing.Point(9, 40);
+            this.ldrLbl.Name = "ldrLbl";
+            this.ldrLbl.Size = new System.Drawing.Size(66, 13);
+            this.ldrLbl.TabIndex = 13;
+            this.ldrLbl.Text = "Beschriftung";
+            // 
+            // ldrLb
+            // 
+            this.ldrLb.FormattingEnabled = true;
+            this.ldrLb.Location = new System.Drawing.Point(12, 64);
+            this.ldrLb.Name = "ldrLb";
+            this.ldrLb.Size = new System.Drawing.Size(150, 251);
+            this.ldrLb.TabIndex = 21;
+            this.ldrLb.SelectedIndexChanged += new System.EventHandler(this.ldrLb_SelectedIndexChanged);
+            // 
+            // gb1
+            // 
+            this.gb1.Controls.Add(this.ignScaleChk);
+            this.gb1.Location = new System.Drawing.Point(12, 347);
+            this.gb1.Name = "gb1";
+            this.gb1.Size = new System.Drawing.Size(353, 52);
+            this.gb1.TabIndex = 38;
+            this.gb1.TabStop = false;
+            this.gb1.Text = "Anwenden";
+            // 
+            // ignScaleChk
+            // 
+            this.ignScaleChk.AutoSize = true;
+            this.ignScaleChk.Location = new System.Drawing.Point(20, 20);
+            this.ignScaleChk.Name = "ignScaleChk";
+            this.ignScaleChk.Size = new System.Drawing.Size(134, 17);
+            this.ignScaleChk.TabIndex = 0;
+            this.ignScaleChk.Text = "Ignoriere Skalierbarkeit";
+            this.ignScaleChk.UseVisualStyleBackColor = true;
+            this.ignScaleChk.CheckedChanged += new System.EventHandler(this.ignScaleChk_CheckedChanged);
+            // 
+            // dimannoChk
+            // 
+            this.dimannoChk.AutoSize = true;
+            this.dimannoChk.Location = new System.Drawing.Point(12, 12);
+            this.dimannoChk.Name = "dimannoChk";
+            this.dimannoChk.Size = new System.Drawing.Size(71, 17);
+            this.dimannoChk.TabIndex = 39;
+            this.dimannoChk.Text = "skalierbar";
+            this.dimannoChk.UseVisualStyleBackColor = true;
+            this.dimannoChk.CheckedChanged += new System.EventHandler(this.dimannoChk_CheckedChanged);
+            // 
+            // annoImg
+            // 
+            this.annoImg.BackColor = System.Drawing.Color.Transparent;
+            this.annoImg.BackgroundImage = global::QuavaNorSharp.Properties.Resources.Annoscale;
+            this.annoImg.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.annoImg.Location = new System.Drawing.Point(135, 12);
+            this.annoImg.Name = "annoImg";
+            this.annoImg.Size = new System.Drawing.Size(17, 17);
+            this.annoImg.TabIndex = 40;
+            this.annoImg.TabStop = false;
+            this.annoImg.Visible = false;
+            // 
+            // LdrAnnoSetDlg
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(372, 440);
+            this.Controls.Add(this.annoImg);
+            this.Controls.Add(this.dimannoChk);
+            this.Controls.Add(this.gb1);
+            this.Controls.Add(this.ldrLb);
+            this.Controls.Add(this.scalesLb);
+            this.Controls.Add(this.scaleLbl);
+            this.Controls.Add(this.scaleTb);
+            this.Controls.Add(this.remBtn);
+            this.Controls.Add(this.addBtn);
+            this.Controls.Add(this.scalesLbl);
+            this.Controls.Add(this.ldrLbl);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.MinimumSize = new System.Drawing.Size(388, 478);
+            this.Name = "LdrAnnoSetDlg";
+            this.Text = "Beschriftungsmaßstäbe";
+            this.Controls.SetChildIndex(this.panel4, 0);
+            this.Controls.SetChildIndex(this.ldrLbl, 0);
+            this.Controls.SetChildIndex(this.scalesLbl, 0);
+            this.Controls.SetChildIndex(this.addBtn, 0);
+            this.Controls.SetChildIndex(this.remBtn, 0);
+            this.Controls.SetChildIndex(this.scaleTb, 0);
+            this.Controls.SetChildIndex(this.scaleLbl, 0);
+            this.Controls.SetChildIndex(this.scalesLb, 0);
+            this.Controls.SetChildIndex(this.ldrLb, 0);
+            this.Controls.SetChildIndex(this.gb1, 0);
+            this.Controls.SetChildIndex(this.dimannoChk, 0);
+            this.Controls.SetChildIndex(this.annoImg, 0);
+            this.panel4.ResumeLayout(false);
+            this.gb1.ResumeLayout(false);
+            this.gb1.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.annoImg)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+    }
+}

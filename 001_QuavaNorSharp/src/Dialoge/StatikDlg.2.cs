@@ -1,0 +1,825 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using QuavaNorSharp.Basics;
+using QuavaNorSharp.Models.Static;
+using Cpl_Net;
+using QuavaNorSharp.Properties;
+using Ath_Net;
+using QuavaNorSharp.D3dm;
+using QuavaNorSharp.D3dm.Editors;
+
+namespace QuavaNorSharp.Dialoge {
+    public partial class StatikDlg: CplForm {
+        /// <summary>
+        /// Validates and computes the current statics, enables OK only on success, and fills the
+        /// result boxes and grids. Branch 0 of m_euler is bending; any other value is buckling. A
+        /// percentage above 100 shows the NichtOk icon.
+        /// </summary>
+        private void ComputeStatik() {
+            ATH_INT_Structool ath_INT_Structool = new ATH_INT_Structool();
+            double num;
+            double num2;
+            // Invalid input disables OK and leaves the previous results on screen.
+            if (!isStatikvalid()) {
+                if (btn_OK.Enabled) {
+                    btn_OK.Enabled = false;
+                }
+                return;
+            }
+            // The settings are written out before computing, so they are stored even when the
+            // computation fails.
+            m_current_statik.saveXMLStatik();
+            ath_INT_Structool.setStatik(m_current_statik);
+            if (!ath_INT_Structool.compute(m_current_statik)) {
+                // The error box is shown only for bending; a failed buckling computation just
+                // disables OK.
+                if (m_current_statik.m_euler == 0) {
+                    MessageBox.Show("Error in Static", "CAD-PLAN", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                }
+                if (btn_OK.Enabled) {
+                    btn_OK.Enabled = false;
+                }
+                return;
+            }
+            if (!btn_OK.Enabled) {
+                btn_OK.Enabled = true;
+            }
+            // 1000 is the scale factor between the result units and the display units. Stresses
+            // are divided by 1000², Iy is multiplied by 1000²·100, and Wx by 1000² for bending or
+            // by 1000·10 for buckling.
+            double num3 = 1000.0;
+            double num4;
+            double result = 0.0;
+            ath_INT_Structool.getResult(out m_result);
+            saveEditObj();
+            // With no result fields nothing is refreshed, although OK stays enabled.
+            if (m_result.m_all_fields.Count >= 1) {
+                if (m_current_statik.m_euler == 0) {
+                    addResults();
+                    // result2 holds the stress limit in display units and result3 holds the actual
+                    // stress; their ratio is the stress utilisation.
+                    result = m_result.m_all_fields[0].m_stress_limit / (num3 * num3);
+                    setSigmaUnit(ref result);
+                    double result2 = result;
+                    m_result.getResultSigma(ref result);
+                    result /= num3 * num3;
+                    setSigmaUnit(ref result);
+                    double result3 = result;
+                    string text = "0.00%";
+                    m_result.getResultIx(ref result);
+                    Image image = Resources.Ok16x16px;
+                    result = m_result.m_all_fields[0].m_Iy;
+                    result = result * num3 * num3 * 100.0;
+                    setIxUnit(ref result);
+                    double result4 = result;
+                    cplTextBox_Result_Ix_eingabe.setVal(result);
+                    m_result.getResultIx(ref result);
+                    result = result * num3 * num3 * 100.0;
+                    setIxUnit(ref result);
+                    double result5 = result;
+                    cplTextBox_Result_Ix_mind.setVal(result);
+                    m_result.getResultIx(ref result);
+                    // A ratio is formed only when Iy is positive, which avoids dividing by zero.
+                    // Otherwise "0.00%" with the Ok icon is kept. Example: required 50 against
+                    // actual 200 gives 25.00% and the Ok icon.
+                    if (m_result.m_all_fields[0].m_Iy > 0.0) {
+                        num2 = Math.Abs(100.0 * result / m_result.m_all_fields[0].m_Iy);
+                        text = num2.ToString("F2") + "%";
+                        image = ((!(Math.Abs(100.0 * result / m_result.m_all_fields[0].m_Iy) <= 100.0)) ? Resources.NichtOk16x16px : Resources.Ok16x16px);
+                    }
+                    result = m_result.m_all_fields[0].m_Wx * num3 * num3;
+                    setWxUnit(ref result);
+                    double result6 = result;
+                    cplTextBox_Result_Wx_eingabe.setVal(result);
+                    m_result.getResultWx(ref result);
+                    result = result * num3 * num3;
+                    setWxUnit(ref result);
+                    double result7 = result;
+                    cplTextBox_Result_Wx_mind.setVal(result);
+                    m_result.getResultWx(ref result);
+                    string text2 = "0.00%";
+                    Image image2 = Resources.Ok16x16px;
+                    if (m_result.m_all_fields[0].m_Wx > 0.0) {
+                        num2 = Math.Abs(100.0 * result / m_result.m_all_fields[0].m_Wx);
+                        text2 = num2.ToString("F2");
+                        text2 += "%";
+                        image2 = ((!(Math.Abs(100.0 * result / m_result.m_all_fields[0].m_Wx) <= 100.0)) ? Resources.NichtOk16x16px : Resources.Ok16x16px);
+                    }
+                    cplDataGridView_Ix_Wx.UpdateLine(0, label_result_Ix.Text, result4, result5, text, image);
+                    cplDataGridView_Ix_Wx.UpdateLine(1, label_Result_wx.Text, result6, result7, text2, image2);
+                    // No guard for a zero stress limit exists here, unlike the buckling branch.
+                    num2 = Math.Abs(100.0 * result3 / result2);
+                    text2 = num2.ToString("F2");
+                    text2 += "%";
+                    image2 = ((!(Math.Abs(100.0 * result3 / result2) <= 100.0)) ? Resources.NichtOk16x16px : Resources.Ok16x16px);
+                    cplDataGridView_Stress.UpdateLine(0, m_label_Sigma, result3, result2, text2, image2);
+                    // The five columns of each result row are made read only after every update,
+                    // because UpdateLine rewrites the rows.
+                    for (int i = 0; i < 5; i++) {
+                        cplDataGridView_Ix_Wx.setReadOnly(0, i);
+                        cplDataGridView_Ix_Wx.setReadOnly(1, i);
+                        cplDataGridView_Stress.setReadOnly(0, i);
+                    }
+                    cplDataGridView_Results.ClearSelection();
+                    cplDataGridView_Ix_Wx.ClearSelection();
+                    cplDataGridView_Stress.ClearSelection();
+                } else {
+                    addResultsKnickung();
+                    // num is the stress limit and num4 the actual stress, both in display units,
+                    // for the buckling check.
+                    result = m_result.m_all_fields[0].m_stress_limit / (num3 * num3);
+                    setSigmaUnit(ref result);
+                    num = result;
+                    m_result.getResultSigma(ref result);
+                    result /= num3 * num3;
+                    setSigmaUnit(ref result);
+                    num4 = result;
+                    string text3 = "0.00%";
+                    m_result.getResultIx(ref result);
+                    Image image3 = Resources.Ok16x16px;
+                    result = m_result.m_all_fields[0].m_Iy;
+                    result = result * num3 * num3 * 100.0;
+                    setIxUnit(ref result);
+                    double result8 = result;
+                    cplTextBox_Result_Ix_eingabe.setVal(result);
+                    m_result.getResultIx(ref result);
+                    result = result * num3 * num3 * 100.0;
+                    setIxUnit(ref result);
+                    double result9 = result;
+                    cplTextBox_Result_Ix_mind.setVal(result);
+                    m_result.getResultIx(ref result);
+                    if (m_result.m_all_fields[0].m_Iy > 0.0) {
+                        num2 = Math.Abs(100.0 * result / m_result.m_all_fields[0].m_Iy);
+                        text3 = num2.ToString("F2") + "%";
+                        image3 = ((!(Math.Abs(100.0 * result / m_result.m_all_fields[0].m_Iy) <= 100.0)) ? Resources.NichtOk16x16px : Resources.Ok16x16px);
+                    }
+                    // result10 is overwritten by getResultArea, so the required value in the
+                    // second row comes from the area result, scaled by 1000·10.
+                    double result10 = 0.0;
+                    m_result.getResultWx(ref result10);
+                    m_result.getResultArea(ref result10);
+                    double result11 = 0.0;
+                    // The entered Wx is read straight from the text box and is used as the
+                    // reference value for the second row's percentage.
+                    cplTextBox_Wx.getVal(ref result11);
+                    result = result10 * num3 * 10.0;
+                    result10 = result;
+                    setWxUnit(ref result);
+                    cplTextBox_Result_Wx_mind.setVal(result);
+                    string text4 = "0.00%";
+                    Image image4 = Resources.Ok16x16px;
+                    if (m_result.m_all_fields[0].m_Wx > 0.0) {
+                        num2 = Math.Abs(100.0 * result / result11);
+                        text4 = num2.ToString("F2");
+                        text4 += "%";
+                        image4 = ((!(Math.Abs(100.0 * result / result11) <= 100.0)) ? Resources.NichtOk16x16px : Resources.Ok16x16px);
+                    }
+                    string text5 = Label_B_Ix.Text;
+                    text5 += label_ix_einheit.Text;
+                    cplDataGridView_Ix_Wx.UpdateLine(0, text5, result8, result9, text3, image3);
+                    cplDataGridView_Ix_Wx.UpdateLine(1, label_Result_wx.Text, result11, result10, text4, image4);
+                    // A near-zero limit shows "--" instead of a percentage. The icon below is
+                    // still computed from the same ratio.
+                    if (num <= 1E-05) {
+                        text4 = "--";
+                    } else {
+                        // The allowed stress is the limit divided by the Euler safety factor.
+                        // Example: a limit of 240 with factor 2 allows 120, so an actual 60 shows
+                        // 50.00%.
+                        num2 = Math.Abs(100.0 * num4 / (num / m_current_statik.m_euler_sicherheit));
+                        text4 = num2.ToString("F2");
+                        text4 += "%";
+                    }
+                    image4 = ((!(Math.Abs(100.0 * num4 / (num / m_current_statik.m_euler_sicherheit)) <= 100.0)) ? Resources.NichtOk16x16px : Resources.Ok16x16px);
+                    string key = "";
+                    // The force row label is the localized "Kraft" with the unit N appended by
+                    // getUnitString.
+                    key = Main.msgGet("ATH_FS_STATIK_026", "Kraft");
+                    string strUnit = "N";
+                    string value = "";
+                    getUnitString(key, strUnit, out value);
+                    cplDataGridView_Stress.UpdateLine(0, m_label_Sigma, num4, num / m_current_statik.m_euler_sicherheit, text4, image4);
+                    // Force utilisation is the acting force over the maximum force. m_max_force is
+                    // not checked for zero here.
+                    num2 = Math.Abs(100.0 * m_result.m_all_fields[0].m_force / m_result.m_all_fields[0].m_max_force);
+                    text4 = num2.ToString("F2");
+                    text4 += "%";
+                    image4 = ((!(Math.Abs(100.0 * m_result.m_all_fields[0].m_force / m_result.m_all_fields[0].m_max_force) <= 100.0)) ? Resources.NichtOk16x16px : Resources.Ok16x16px);
+                    cplDataGridView_Stress.UpdateLine(1, value, m_result.m_all_fields[0].m_force, m_result.m_all_fields[0].m_max_force, text4, image4);
+                    for (int i = 0; i < 5; i++) {
+                        cplDataGridView_Ix_Wx.setReadOnly(0, i);
+                        cplDataGridView_Ix_Wx.setReadOnly(1, i);
+                        cplDataGridView_Stress.setReadOnly(0, i);
+                        cplDataGridView_Stress.setReadOnly(1, i);
+                    }
+                    // The text boxes are refilled at the end so that they show the stored minimum
+                    // Iy and Wx, replacing the values set earlier in this branch.
+                    result = m_result.m_all_fields[0].m_stress_limit / (num3 * num3);
+                    setSigmaUnit(ref result);
+                    m_result.getResultSigma(ref result);
+                    result /= num3 * num3;
+                    setSigmaUnit(ref result);
+                    if (m_result.m_all_fields[0].m_stress_limit != 0.0) {
+                        m_result.getResultSigma(ref result);
+                    }
+                    result = m_result.m_all_fields[0].m_Iy;
+                    result = result * num3 * num3 * 100.0;
+                    setIxUnit(ref result);
+                    cplTextBox_Result_Ix_eingabe.setVal(result);
+                    result = m_result.m_all_fields[0].m_minIy;
+                    result = result * num3 * num3 * 100.0;
+                    setIxUnit(ref result);
+                    cplTextBox_Result_Ix_mind.setVal(result);
+                    result = m_result.m_all_fields[0].m_Wx * num3 * 10.0;
+                    setWxUnit(ref result);
+                    cplTextBox_Result_Wx_eingabe.setVal(result);
+                    result = m_result.m_all_fields[0].m_minWx * num3 * 10.0;
+                    setWxUnit(ref result);
+                    cplTextBox_Result_Wx_mind.setVal(result);
+                    cplDataGridView_Results.ClearSelection();
+                    cplDataGridView_Ix_Wx.ClearSelection();
+                    cplDataGridView_Stress.ClearSelection();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Opens the material tree filtered to physical materials that have E-MODUL and STRECK. The
+        /// first entry of the chosen path that supplies both becomes the current material.
+        /// </summary>
+        private void btn_mat_tree_Click_1(object sender, EventArgs e) {
+            DlgEnvMatTree dlgEnvMatTree = new DlgEnvMatTree();
+            dlgEnvMatTree.filter = new string[1]
+            {
+                "PHYS"
+            };
+            dlgEnvMatTree.phys = new string[2]
+            {
+                "E-MODUL",
+                "STRECK"
+            };
+            dlgEnvMatTree.bFull = false;
+            dlgEnvMatTree.bAll = false;
+            string helpFile = "";
+            Dlg.helpFind("ATH", out helpFile);
+            dlgEnvMatTree.helpFile = helpFile;
+            dlgEnvMatTree.helpTopic = "~_mat_select";
+            bool flag = false;
+            string pathCur = lbl_mat.Text;
+            // Nothing happens unless the dialog is confirmed and the selection actually changed.
+            if (Dlg.MatTree(dlgEnvMatTree, ref pathCur) == 1 && !(pathCur == lbl_mat.Text)) {
+                lbl_mat.Text = pathCur;
+                string[] array = m_matMgr.matPath(pathCur);
+                if (array != null && array.Length != 0) {
+                    m_matMgr.propGet(array[0], out m_matProp);
+                    string text = Main.bezGet(m_matProp.label);
+                    if (text.Length > 0) {
+                        lbl_mat.Text = text;
+                    } else {
+                        text = lbl_mat.Text;
+                    }
+                    double value = 0.0;
+                    double num = 0.0;
+                    double num2 = 0.0;
+                    double value2 = 0.0;
+                    int num3 = 0;
+                    // num3 is a bit mask: 1 means E-MODUL was found, 2 means STRECK was found.
+                    // Only 3 (both present) is accepted; 0, 1 and 2 select the matching message
+                    // below. Note that num3 is not reset between entries.
+                    for (int num4 = 0; num4 < array.Length; num4++) {
+                        m_matMgr.propGet(array[num4], out m_matProp);
+                        if (m_matProp.phys != null) {
+                            object[] keyList = null;
+                            m_matProp.phys.getKeyList(out keyList);
+                            if (keyList.Length >= 1) {
+                                DataKey dataKey = new DataKey();
+                                dataKey.set("DICHTE");
+                                m_matProp.phys.get(dataKey, out value);
+                                dataKey.set("E-MODUL");
+                                if (m_matProp.phys.get(dataKey, out num)) {
+                                    num3++;
+                                }
+                                dataKey.set("POISSON");
+                                m_matProp.phys.get(dataKey, out num2);
+                                dataKey.set("STRECK");
+                                if (m_matProp.phys.get(dataKey, out value2)) {
+                                    num3 += 2;
+                                }
+                                if (num3 >= 3) {
+                                    double result = 0.0;
+                                    // Lambda0 is derived from the label and the E-modulus scaled
+                                    // by 10⁶.
+                                    computeLambda(m_matProp.label, num * 1000000.0, out result);
+                                    cplTextBox_lambda0.setVal(result);
+                                    // The modulus is scaled by 1000 before being stored. The value
+                                    // read back is divided by 10⁶ for display.
+                                    num *= 1000.0;
+                                    ATH_STD_Material aTH_STD_Material = new ATH_STD_Material();
+                                    aTH_STD_Material.set(text, num, num2, value2, value, 1000.0, result);
+                                    m_current_statik.setMaterial(aTH_STD_Material);
+                                    // m_update_mat is cleared while the boxes are filled, so their
+                                    // TextChanged handlers do not write the values back into the
+                                    // material.
+                                    m_update_mat = false;
+                                    aTH_STD_Material.get(out text, out num, out num2, out value2, out value, out result);
+                                    num /= 1000000.0;
+                                    setSigmaUnit(ref num);
+                                    TextBoxMat_emodul.setVal(num);
+                                    value2 /= 1000000.0;
+                                    setSigmaUnit(ref value2);
+                                    TextBoxMatSigma.setVal(value2);
+                                    m_update_mat = true;
+                                    // Setting the loop index to the array length ends the search
+                                    // after the first complete material.
+                                    num4 = array.Length;
+                                    flag = true;
+                                    cplTextBox_lambda0.setVal(result);
+                                    // A zero lambda0 asks the user to enter it, unless the
+                                    // *STIKMESSAGE* setting suppresses the prompt.
+                                    if (result == 0.0) {
+                                        int value3 = 0;
+                                        Main.cfgGet("*STIKMESSAGE*", out value3);
+                                        if (value3 == 0) {
+                                            MessageBox.Show(Main.msgGet("ATH_FS_STATIK_216", "Grenzschlankheit (Lambda0) eingeben."), "CAD-PLAN", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                            ActiveControl = cplTextBox_lambda0;
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    if (num3 < 3) {
+                        string text3 = "";
+                        switch (num3) {
+                        case 0:
+                            text3 = Main.msgGet("ATH_FS_STATIK_135", "E-Modul und Sigma zul.(Streckgrenze) nicht vorhanden.");
+                            break;
+                        case 1:
+                            text3 = Main.msgGet("ATH_FS_STATIK_136", "Sigma zul. (Streckgrenze) nicht vorhanden.");
+                            break;
+                        case 2:
+                            text3 = Main.msgGet("ATH_FS_STATIK_137", "E-Modul nicht vorhanden.");
+                            break;
+                        default:
+                            text3 = Main.msgGet("ATH_FS_STATIK_138", "Materialfehler");
+                            break;
+                        }
+                        MessageBox.Show(text3, "CAD-PLAN", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        // A missing value falls back to a default: E-modulus 70000 or Sigma 95.
+                        // Focus moves to the box that needs input.
+                        if (num == 0.0) {
+                            num = 70000.0;
+                            ActiveControl = TextBoxMat_emodul;
+                        }
+                        if (value2 == 0.0) {
+                            value2 = 95.0;
+                            if (num3 == 1) {
+                                ActiveControl = TextBoxMatSigma;
+                            }
+                        }
+                        string text4 = "";
+                        double value4 = 0.0;
+                        double value5 = 0.0;
+                        double value6 = 0.0;
+                        ATH_STD_Material aTH_STD_Material2 = new ATH_STD_Material();
+                        aTH_STD_Material2.get(out text4, out value4, out num2, out value5, out value, out value6);
+                        // An empty name becomes the localized "User".
+                        if (text.Length < 1) {
+                            text = Main.msgGet("ATH_FS_STATIK_213", "User");
+                        }
+                        aTH_STD_Material2.set(text, num, num2, value2, value, 1000.0, value6);
+                        m_current_statik.setMaterial(aTH_STD_Material2);
+                        aTH_STD_Material2.get(out text, out num, out num2, out value2, out value, out value6);
+                        m_update_mat = false;
+                        num /= 1000000.0;
+                        setSigmaUnit(ref num);
+                        TextBoxMat_emodul.setVal(num);
+                        value2 /= 1000000.0;
+                        setSigmaUnit(ref value2);
+                        TextBoxMatSigma.setVal(value2);
+                        m_update_mat = true;
+                    }
+                }
+            }
+            // A recompute (flag 4) runs only after a complete material was applied. The fallback
+            // path does not trigger one.
+            if (flag) {
+                DoAll(4);
+            }
+        }
+
+        private void button1_Click(object sender, EventArgs e) {
+          FolderBrowserDialog m_File_d = new FolderBrowserDialog();
+          m_File_d.SelectedPath = m_dwg_folder;
+            m_File_d.ShowDialog();
+        }
+
+        private void btn_OK_Click_1(object sender, EventArgs e) {
+            saveDataItem();
+        }
+
+        /// <summary>
+        /// Recomputes and stores the general data and the output list under *STIK*. The output list
+        /// used depends on bending or buckling.
+        /// </summary>
+        private void saveDataItem() {
+            createOutputList();
+            ATH_INT_Structool aTH_INT_Structool = new ATH_INT_Structool();
+            DataItem data = new DataItem();
+            aTH_INT_Structool.compute(m_current_statik);
+            aTH_INT_Structool.makeGenData(m_current_statik, ref data, 1);
+            aTH_INT_Structool.setStatik(m_current_statik);
+            if (m_current_statik.m_euler == 0) {
+                aTH_INT_Structool.makeGenOutputData(m_ausgabeListe, m_anzahl, ref data);
+            } else {
+                aTH_INT_Structool.makeGenOutputData(m_ausgabeListe_knickung, m_anzahl_knickung, ref data);
+            }
+            Main.cfgSet("*STIK*", data);
+        }
+
+        /// <summary>
+        /// The first setup reads the material from m_statik; later calls read it from
+        /// m_current_statik. Lambda0 always comes from m_current_statik.
+        /// </summary>
+        private void setMaterial() {
+            ATH_STD_Material aTH_STD_Material = new ATH_STD_Material();
+            if (m_first) {
+                m_statik.getMaterial(ref aTH_STD_Material);
+            } else {
+                m_current_statik.getMaterial(ref aTH_STD_Material);
+            }
+            string text = "";
+            double result = 0.0;
+            double result2 = 0.0;
+            double result3 = 0.0;
+            double result4 = 0.0;
+            double result5 = 0.0;
+            aTH_STD_Material.get(out text, out result, out result4, out result3, out result2, out result5);
+            double val = result / 1000000.0;
+            setSigmaUnit(ref val);
+            TextBoxMat_emodul.setVal(val);
+            val = result3 / 1000000.0;
+            setSigmaUnit(ref val);
+            TextBoxMatSigma.setVal(val);
+            lbl_mat.Text = text;
+            cplTextBox_lambda0.setVal(m_current_statik.m_material.m_lambda0);
+        }
+
+        private void setCrossSection() {
+            ATH_STD_CrossSection aTH_STD_CrossSection = new ATH_STD_CrossSection();
+            if (m_first) {
+                m_statik.getCrossSection(ref aTH_STD_CrossSection);
+            } else {
+                m_current_statik.getCrossSection(ref aTH_STD_CrossSection);
+            }
+            string text = "";
+            double result = 0.0;
+            double result2 = 0.0;
+            double result3 = 0.0;
+            double result4 = 0.0;
+            double result5 = 0.0;
+            section_rotation rot = section_rotation.rotation_0;
+            int nr = 0;
+            aTH_STD_CrossSection.get(out text, out result, out result2, out result3, out result4, out result5, out rot, out nr);
+            double val = result3 * 100000000.0;
+            setIxUnit(ref val);
+            cplTextBox_Ix.setVal(val);
+            // Buckling (m_euler 1) shows the first value scaled by 100²; other modes show the
+            // fourth scaled by 1000².
+            val = ((m_current_statik.m_euler != 1) ? (result4 * 1000.0 * 1000.0) : (result * 100.0 * 100.0));
+            setWxUnit(ref val);
+            cplTextBox_Wx.setVal(val);
+        }
+
+        private void cplTextBox_Ix_TextChanged(object sender, EventArgs e) {
+            double result = 0.0;
+            cplTextBox_Ix.getVal(ref result);
+            getIxUnit(ref result);
+            setIx(result);
+        }
+
+        /// <summary>
+        /// Wx is applied only while computing is enabled, so grid refills and programmatic setVal
+        /// calls do not push values back.
+        /// </summary>
+        private void cplTextBox_Wx_TextChanged(object sender, EventArgs e) {
+            double result = 0.0;
+            if (m_compute_statik) {
+                cplTextBox_Wx.getVal(ref result);
+                getWxUnit(ref result);
+                setWx(result);
+            }
+        }
+
+        private void TextBoxMat_emodul_TextChanged(object sender, EventArgs e) {
+            double result = 0.0;
+            if (m_update_mat) {
+                TextBoxMat_emodul.getVal(ref result);
+                getSigmaUnit(ref result);
+                setEModul(result);
+            }
+        }
+
+        private void TextBoxMatSigma_TextChanged(object sender, EventArgs e) {
+            double result = 0.0;
+            if (m_update_mat) {
+                TextBoxMatSigma.getVal(ref result);
+                getSigmaUnit(ref result);
+                setSigma(result);
+            }
+        }
+
+        public void getLastStatik() {
+            if (getLastData()) {
+                m_create = false;
+            } else {
+                m_create = true;
+            }
+        }
+
+        /// <summary>
+        /// Loads the last STIK object when the stored LASTTYPE is -1, and returns true on success.
+        /// Any other LASTTYPE is reset to -1 and false is returned, so the next call can load.
+        /// </summary>
+        private bool getLastData() {
+            int nelem = 0;
+            int value = -1;
+            bool result = false;
+            Ename obj = new Ename();
+            DtaFilePointer fp = new DtaFilePointer();
+            DataItem dataItem = Main.cfgGet("*STIK*");
+            if (dataItem != null) {
+                dataItem.get("LASTTYPE", out value);
+                if (value == -1) {
+                    if (Main.editObj(out obj, "STIK")) {
+                        fp = DtaFilePointer.open(DtaType.STIK, DtaFilePointer.kRead, obj);
+                        DataItem dataItem2 = fp.get(null);
+                        DataKey key = new DataKey("GEN");
+                        DataItem dataItem3 = dataItem2.get(key);
+                        DtaFilePointer.close(ref fp);
+                        if (dataItem3 != null) {
+                            ATH_INT_Structool aTH_INT_Structool = new ATH_INT_Structool();
+                            ATH_STD_Statik aTH_STD_Statik = new ATH_STD_Statik();
+                            aTH_INT_Structool.makeObject(dataItem3, ref aTH_STD_Statik);
+                            if (aTH_STD_Statik.m_euler == 0) {
+                                nelem = aTH_INT_Structool.getGenOutputDataVorgaben(dataItem3, out m_ausgabeListe, out m_anzahl);
+                                if (nelem == 0) {
+                                    m_output_is_set = false;
+                                } else {
+                                    m_output_is_set = false;
+                                    for (int i = 0; i < nelem; i++) {
+                                        // The output is considered set if any entry of the list is
+                                        // positive.
+                                        if (m_ausgabeListe[i] > 0) {
+                                            m_output_is_set = true;
+                                        }
+                                    }
+                                }
+                            } else {
+                                nelem = aTH_INT_Structool.getGenOutputDataVorgaben(dataItem3, out m_ausgabeListe_knickung, out m_anzahl_knickung);
+                                if (nelem == 0) {
+                                    m_output_is_set = false;
+                                } else {
+                                    m_output_is_set = false;
+                                    for (int i = 0; i < nelem; i++) {
+                                        if (m_ausgabeListe_knickung[i] > 0) {
+                                            m_output_is_set = true;
+                                        }
+                                    }
+                                }
+                            }
+                            string value2 = "";
+                            Main.cfgGet("_COUNTRY1", out value2);
+                            if (((value2 != null) ? value2.Length : 0) < 1) {
+                                int num = ((m_statik.m_country1_gen != null) ? m_statik.m_country1_gen.Length : 0);
+                                // The length is never negative, so the _COUNTRY fallback is never
+                                // taken.
+                                if (num < 0) {
+                                    Main.cfgGet("_COUNTRY", out value2);
+                                    aTH_STD_Statik.m_country_gen = value2;
+                                }
+                            } else {
+                                aTH_STD_Statik.m_country_gen = value2;
+                            }
+                            // Both the working copy and the reference copy receive the loaded
+                            // statics.
+                            m_current_statik.set(aTH_STD_Statik);
+                            m_statik.set(aTH_STD_Statik);
+                            result = true;
+                        }
+                    }
+                } else {
+                    Main.cfgSet(new object[] { "*STIK*", "LASTTYPE" }, -1);
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// m_fav is set only while the dialog is rebuilt for the restored favourite. The popups are
+        /// enabled only in bending mode.
+        /// </summary>
+        private void athFavoritCtrl1_RestoreBtn_Click(object sender, EventArgs e) {
+            getLastData();
+            m_fav = true;
+            if (m_current_statik.m_euler == 0) {
+                InitBiegung();
+                cplModalPopup3.Enabled = true;
+                cplModalPopup6.Enabled = true;
+            } else {
+                InitKnickung();
+                cplModalPopup3.Enabled = false;
+                cplModalPopup6.Enabled = false;
+            }
+            updateStatik();
+            m_fav = false;
+            DoAll(-1);
+            athFavoritCtrl1.SaveBtn.Enabled = true;
+        }
+
+        private void cplDataGridView1_Load_CellValueChanged(object sender, DataGridViewCellEventArgs e) {
+            // Only edits that began with a cell click in this grid are handled; the flag is
+            // cleared afterwards, so each click allows one change.
+            if (!(m_edit_mode_load)) {
+                return;
+            }
+            double result = 0.0;
+            string result2 = "";
+            switch (e.ColumnIndex) {
+            case 0:
+                cplDataGridView1_Load.getVal(e.RowIndex, e.ColumnIndex, out result2);
+                m_current_statik.modifyLoadName(result2, e.RowIndex);
+                break;
+            case 2:
+                cplDataGridView1_Load.getVal(e.RowIndex, e.ColumnIndex, out result);
+                m_last_force_data = result;
+                // A position beyond the beam length is not applied; m_point_load_cancel is set
+                // instead.
+                if (result <= m_current_statik.m_laenge) {
+                    m_current_statik.modifyLoad2(result, 0, e.RowIndex);
+                } else {
+                    m_point_load_cancel = true;
+                }
+                break;
+            case 3:
+                cplDataGridView1_Load.getVal(e.RowIndex, e.ColumnIndex, out result);
+                m_last_force_data = result;
+                getForce(ref result);
+                m_current_statik.modifyLoad2(result, 2, e.RowIndex);
+                break;
+            case 4:
+                cplDataGridView1_Load.getVal(e.RowIndex, e.ColumnIndex, out result);
+                // The duration column is stored as 1.0 when it matches m_loaddauer and 0.0
+                // otherwise.
+                result = ((!((string)cplDataGridView1_Load.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == m_loaddauer)) ? 0.0 : 1.0);
+                m_current_statik.modifyLoad2(result, 4, e.RowIndex);
+                break;
+            }
+            DoAll(12);
+            m_edit_mode_load = false;
+        }
+
+        private void cplDataGridView1_Load_CellClick(object sender, DataGridViewCellEventArgs e) {
+            // Header clicks (row -1) are ignored.
+            if (e.RowIndex < 0) {
+                return;
+            }
+            m_edit_mode_load = true;
+            m_edit_mode_support = false;
+            m_edit_mode_distributed = false;
+            m_edit_mode_trapez = false;
+            // The combo column opens its list on the first click, without a second click.
+            if (e.ColumnIndex == 4) {
+                cplDataGridView1_Load.BeginEdit(selectAll: false);
+                if (cplDataGridView1_Load.EditingControl is DataGridViewComboBoxEditingControl dataGridViewComboBoxEditingControl) {
+                    dataGridViewComboBoxEditingControl.DroppedDown = true;
+                }
+            } else {
+                if (e.ColumnIndex == 2) {
+                    cplDataGridView1_Load.getVal(e.RowIndex, e.ColumnIndex, out m_last_old_data);
+                }
+                m_last_load = e.RowIndex;
+                mygdx.setAktiv(2, e.RowIndex);
+                DrawCurrentStatik();
+            }
+        }
+
+        private void cplDataGridView1_Support_CellClick(object sender, DataGridViewCellEventArgs e) {
+            if (e.RowIndex >= 0) {
+                m_edit_mode_support = true;
+                m_edit_mode_distributed = false;
+                m_edit_mode_load = false;
+                m_edit_mode_trapez = false;
+                if (e.RowIndex >= 0) {
+                    m_support_row = cplDataGridView1_Support.Rows[e.RowIndex];
+                    m_last_support = e.RowIndex;
+                    mygdx.setAktiv(1, e.RowIndex);
+                    DrawCurrentStatik();
+                }
+                if (e.ColumnIndex == 2) {
+                    cplDataGridView1_Support.BeginEdit(selectAll: false);
+                    if (cplDataGridView1_Support.EditingControl is DataGridViewComboBoxEditingControl dataGridViewComboBoxEditingControl) {
+                        dataGridViewComboBoxEditingControl.DroppedDown = true;
+                    }
+                }
+            }
+        }
+
+        private void cplDataGridView1_Support_CellValueChanged(object sender, DataGridViewCellEventArgs e) {
+            if (e.RowIndex >= 0) {
+                double result = 0.0;
+                if (e.ColumnIndex == 1) {
+                    cplDataGridView1_Support.getVal(e.RowIndex, e.ColumnIndex, out result);
+                    m_last_support_data = result;
+                    // A support position beyond the beam length sets m_support_cancel; the value
+                    // is not applied here.
+                    if (!(result <= m_current_statik.m_laenge)) {
+                        m_support_cancel = true;
+                    }
+                } else if (e.ColumnIndex == 2) {
+                    string text = (string)cplDataGridView1_Support.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+                    int nr = 0;
+                    // The localized "eingespannt" maps to a fixed support (1); any other text maps
+                    // to a pinned support (0).
+                    if (text == Main.msgGet("ATH_FS_STATIK_030", "eingespannt")) {
+                        nr = 1;
+                        ResizeMe(Resources.STIK_Support_fix, 17.0);
+                    } else {
+                        ResizeMe(Resources.STIK_Support_pinned, 17.0);
+                    }
+                    m_current_statik.modifySupport(nr, 4, e.RowIndex);
+                }
+                if (m_compute_statik) {
+                    DoAll(12);
+                }
+            }
+        }
+
+        private void button_stuetze_dazu_Click(object sender, EventArgs e) {
+            m_current_statik.addSupport();
+            m_last_support = 0;
+            mygdx.setAktiv(1, 0);
+            DoAll(14);
+            // In buckling mode adding stops at two supports.
+            if (m_current_statik.m_euler == 1 && m_current_statik.getSupport() == 2) {
+                button_stuetze_dazu.Enabled = false;
+            }
+        }
+
+        /// <summary>
+        /// Runs dialog updates selected by bit flags: 8 redraws the graphic, 4 computes and saves
+        /// when the system is stable, 2 refills the support grid, 1 refills the load grid. A
+        /// negative value means all four (15). Example: 12 redraws and computes, 14 also refills
+        /// supports. Nothing runs while m_first is set.
+        /// </summary>
+        private void DoAll(int iwas_tun) {
+            if (!m_first) {
+                // Any negative request is widened to 15, so DoAll(-1) performs every step.
+                if (iwas_tun < 0) {
+                    iwas_tun = 15;
+                }
+                if (iwas_tun > 0) {
+                    // Bits are tested from high to low and subtracted as they run, so the later
+                    // checks see only the remaining flags. The bits 2 and 1 are not subtracted, so
+                    // 3 refills both grids.
+                    if (iwas_tun >= 8) {
+                        if (m_draw_grafik) {
+                            DrawCurrentStatik();
+                        }
+                        iwas_tun -= 8;
+                    }
+                    if (iwas_tun >= 4) {
+                        // An unstable system is never computed; OK is disabled so unstable
+                        // settings cannot be confirmed.
+                        if (m_current_statik.isStable()) {
+                            if (m_compute_statik) {
+                                ComputeStatik();
+                                saveDataItem();
+                            }
+                        } else {
+                            btn_OK.Enabled = false;
+                        }
+                        iwas_tun -= 4;
+                    }
+                    if (iwas_tun >= 2) {
+                        // Refilling a grid raises its change events. Clearing these flags keeps
+                        // those events from recomputing or redrawing once per cell.
+                        m_compute_statik = false;
+                        m_draw_grafik = false;
+                        StatikDlg_AddSupportToDatagridview();
+                    }
+                    if (iwas_tun >= 1) {
+                        m_compute_statik = false;
+                        m_draw_grafik = false;
+                        StatikDlg_AddLoadToDatagridview();
+                    }
+                }
+            }
+            // Both flags are always reset to true on exit, including when m_first skipped all
+            // work, so later edits compute and draw again.
+            m_compute_statik = true;
+            m_draw_grafik = true;
+        }
+    }
+}

@@ -1,0 +1,79 @@
+using System.Collections.Generic;
+
+using BRAVATEC;
+using Cpl_Net;
+
+namespace QuavaNorSharp.Models.AthProject {
+    /// <summary>
+    /// Free item position; its labels lead with Bezeichnung, which sits at 0x8000 here rather than
+    /// 0x1.
+    /// </summary>
+    public class FreePosition : Item {
+        public FreePosition(Ename build, bool solidBinding) : base(build, solidBinding) { }
+
+        #region Label ---
+        private enum PropType : int {
+            Nennmass = 0x1,
+            Material = 0x2,
+            Breite = 0x4,
+            Laenge = 0x8,
+            Hoehe = 0x10,
+            Position = 0x20,
+            Auftrag = 0x40,
+            Radius = 0x80,
+            Winkel = 0x100,
+            Masseinheit = 0x200,
+            Praefix = 0x400,
+            Suffix = 0x800,
+            einzeilig = 0x1000,
+            Artikel = 0x2000,
+            Anzahl = 0x4000,
+            Bezeichnung = 0x8000,
+            zweisprachig = 0x10000,
+            Teilauftrag = 0x20000,
+            Angebot = 0x40000,
+            Gewicht = 0x80000,
+            Flaeche = 0x100000,
+            Oberflaeche = 0x200000,
+            Beschichtung = 0x400000,
+            Gruppe = 0x800000,
+            _NotUsed16777216 = 0x1000000,
+            Zusatztext3 = 0x2000000,
+            Zusatztext4 = 0x4000000,
+            Zusatztext5 = 0x8000000,
+            Zusatztext6 = 0x10000000,
+        }
+
+        /// <summary>
+        /// Bezeichnung comes first so it heads the property list; 0x1 here means Nennmass, not
+        /// Bezeichnung.
+        /// </summary>
+        private static readonly int[] _TypePropBits = {
+                                                        0x8000, 1, 2, 4, 8, 16, 128, 256, 512, 0x10000, 0x100000, 0x200000, 0x400000, 0x400, 0x800, 0x2000000, 0x4000000, 0x8000000, 0x10000000 };
+        /// <summary>
+        /// Position, Anzahl, then Bezeichnung; no size values appear on the label.
+        /// </summary>
+        private static readonly int[] _LabelBitsDefault = { 32, 16384, 0x8000 };
+        private static readonly int[] _LabelBitsShort = { 0x8000 };
+        protected override int[] GetLabelBits() {
+            return _LabelBitsDefault;
+        }
+        protected override IList<int> GetLabelBitsShort() {
+            return _LabelBitsShort;
+        }
+        protected override IList<int> GetTypePropBits() {
+            return _TypePropBits;
+        }
+        #endregion
+
+        #region Preview ---
+        /// <summary>
+        /// Always returns null, so callers must treat a missing preview as normal for this type.
+        /// </summary>
+        public override System.Drawing.Bitmap GetPreview(QuavaNorSharp.VMs.GdxFolder.PreviewOptions options) {
+            // an ItemPosition ist nicht wirklich ein 2D Körper sondern ein steiferGegenstand, daher nehmen wir einen leeren Preview
+            return null;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,11 @@
+namespace QuavaNorSharp.VMs.BarDefEditor.Interfaces {
+
+    /// <summary>
+    /// Undefined stands for a mixed or not yet set state.
+    /// </summary>
+    public enum SelectionState {
+        Undefined,
+        Selected,
+        NotSelected
+    }
+}

@@ -1,0 +1,11 @@
+namespace QuavaNorSharp.VMs.Libraries {
+
+    /// <summary>
+    /// None is the default.
+    /// </summary>
+    public enum LibSaveType {
+        None,
+        Named,
+        Unnamed
+    }
+}

@@ -1,0 +1,11 @@
+namespace QuavaNorSharp.VMs.Libraries.LibTreeVMs {
+
+    /// <summary>
+    /// None means no pending cut or copy.
+    /// </summary>
+    public enum DefinitionCommands {
+        None,
+        Cut,
+        Copy
+    }
+}

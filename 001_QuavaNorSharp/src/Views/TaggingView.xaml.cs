@@ -1,0 +1,33 @@
+using System.Windows.Controls;
+
+namespace QuavaNorSharp.Views
+{
+
+    /// <summary>
+    /// Interaction logic for TaggingView.xaml
+    /// </summary>
+    public partial class TaggingView : UserControl
+    {
+        /// <summary>
+        /// All captions come from the message catalogue, with the German text as fallback when a
+        /// key is missing.
+        /// </summary>
+        public TaggingView()
+        {
+            InitializeComponent();
+
+            // The view model is created by the view itself, so any DataContext supplied from
+            // outside is replaced.
+            _vm = new VMs.TaggingVM();
+            this.DataContext = _vm;
+
+            projectLbl.Content = Bravatec_Net.Main.msgGet("ATH_BUILD_023", "Projekt");
+            objectsGb.Header = Bravatec_Net.Main.msgGet("ATH_BUILD_046", "Objekte");
+            barRadio.Content = Bravatec_Net.Main.msgGet("ATH_BUILD_043", "Stäbe");
+            panelRadio.Content = Bravatec_Net.Main.msgGet("ATH_BUILD_044", "Füllungen");
+            itemsLbl.Content = Bravatec_Net.Main.msgGet("ATH_BUILD_056", "Artikel");
+            taggingGb.Header = Bravatec_Net.Main.msgGet("ATH_BUILD_057", "Tagging");
+            startLbl.Content = Bravatec_Net.Main.msgGet("ATH_BUILD_058", "Start");
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using QuavaNorSharp.Models.Libs;
+using PRIBEREN.Views;
+using System;
+
+namespace RalvoNor.Commands
+{
+	/// <summary>
+	/// Applies a library fill (ExtPanel) by writing the chosen use mode and definition into cpl
+	/// config keys.
+	/// </summary>
+	internal class PanelUseCmd : ObjUseCmd
+	{
+		public PanelUseCmd() : base() { WindowTitle = new Cpl_Net.Message("ATH_DCL_BLCH_144", "Füllung anwenden"); }
+
+		protected override LibraryObjectType ObjectType => LibraryObjectType.ExtPanel;
+
+		protected override void ExecuteUseMode(QuavaNorSharp.VMs.Libraries.UseModeType useModeType, 
+			Cpl_Net.Ename selectedDefinitionId, 
+			PRIBEREN.ViewModels.GdxFolder.ViewDirection selectedViewDirection,
+			PRIBEREN.ViewModels.GdxFolder.ViewType selectedViewMode)
+		{
+			// call cpl function
+			var mode = UseModeToString(useModeType);
+			// The mode string goes to the "*PANEL_EDIT*" key and the definition id to the
+			// "*RESTORE*" key; nothing else is passed on.
+			Cpl_Net.Main.cfgSet(new[] { "*PANEL_EDIT*", "3D_MODE" }, mode);
+			Cpl_Net.Main.cfgSet(new[] { "*RESTORE*", "BGR" }, selectedDefinitionId);
+		}
+
+		private string UseModeToString(QuavaNorSharp.VMs.Libraries.UseModeType mode)
+		{
+			// Every use mode maps to one fixed keyword; an unmapped enum value throws instead of
+			// writing an empty mode.
+			switch (mode)
+			{
+				case QuavaNorSharp.VMs.Libraries.UseModeType.CreateModeFreehand:
+					return "NEW";
+				case QuavaNorSharp.VMs.Libraries.UseModeType.CreateModeReplace:
+					return "DETACH";
+				case QuavaNorSharp.VMs.Libraries.UseModeType.CreateModeAttachInUpdateMode:
+					return "ATTACH";
+				case QuavaNorSharp.VMs.Libraries.UseModeType.EditMode:
+					return "UPDATE";
+				case QuavaNorSharp.VMs.Libraries.UseModeType.InsertMode:
+					return "INSERT";
+				default:
+					throw new ArgumentException("invalid use mode");
+			}
+		}
+	}
+}

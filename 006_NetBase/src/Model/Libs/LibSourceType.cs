@@ -1,0 +1,15 @@
+namespace NetBase.Model.Libs
+{
+    public enum LibSourceType
+    {
+        /// <summary>
+        /// The numeric values are explicit, so they must be kept if the values are stored.
+        /// </summary>
+        None = 0,
+        DWG = 1,
+        OLBX = 2,
+        CurrentDocument = 3,
+        Catalogue = 4,
+
+    }
+}

@@ -1,0 +1,63 @@
+namespace NetBase.Model.Libs
+{
+    /// <summary>
+    /// This enum does not map one-to-one onto LibraryType, since it has no Half, Work or Leader, so
+    /// the two cannot be cast to each other.
+    /// </summary>
+    public enum LibraryObjectType
+    {
+        /// <summary>
+        /// None is 0 and is the default value.
+        /// </summary>
+        None,
+        Bar,
+        Panel,
+        Hole,
+        ESheet,
+        CSheet,
+        Bgr,
+        BgrCode,
+        Region,
+        Raster,
+        Wall,
+        Join,
+        Surface,
+        Grid,
+        Stair,
+        Edge,
+        Pipe,
+        Front,
+        Elem,
+        Banister,
+        TJoin,
+        Shell,
+        Scord,
+        Sheet,
+        Membrane,
+        Seal,
+        Spacer,
+        Gasket,
+        SemifinishedProduct,
+        Insulation,
+        Din,
+        FSheet,
+        Weld,
+        Sealtape,
+        Extr,
+        Drill,
+        Ldr,
+        PanelLdr,
+        BarLdr,
+        BarSplice,
+        FrontPanel,
+        Pos,
+        Order,
+        GridLdr,
+        GridOutl,
+        Cssym,
+        SheetUnfold,
+        BuildLdr,
+        FrontLdr,
+        TagLdr
+    }
+}
