@@ -1,0 +1,7 @@
+// Stand-in for the kernel's AppPtr.
+namespace Cpl_Net
+{
+    public class AppPtr
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the kernel's DataKey.
+namespace Cpl_Net
+{
+    public class DataKey
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the kernel's MatProp.
+namespace Cpl_Net
+{
+    public class MatProp
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the kernel's Message.
+namespace Cpl_Net
+{
+    public class Message
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for the kernel's Solid.
+namespace Cpl_Net
+{
+    public class Solid
+    {
+    }
+}
