@@ -1,0 +1,137 @@
+// Stand-in for xBIM's Xbim.Ifc.IfcStore: opens an IFC file (STEP text), keeps its entities in memory
+// and gives its header, its instances and the type metadata.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using Xbim.Common;
+using Xbim.Common.Metadata;
+using Xbim.Common.Step21;
+using Xbim.Ifc4;
+using Xbim.Ifc4.Interfaces;
+using Xbim.IO.Step21;
+
+namespace Xbim.Common.Step21
+{
+    public class StepFileName
+    {
+        public string Name { get; internal set; }
+
+        public string TimeStamp { get; internal set; }
+
+        public IList<string> AuthorName { get; internal set; } = new List<string>();
+
+        public IList<string> Organization { get; internal set; } = new List<string>();
+
+        public string PreprocessorVersion { get; internal set; }
+
+        public string OriginatingSystem { get; internal set; }
+
+        public string AuthorizationName { get; internal set; }
+    }
+
+    public class StepFileHeader
+    {
+        public StepFileName FileName { get; } = new StepFileName();
+
+        public IList<string> SchemaIdentifiers { get; } = new List<string>();
+    }
+}
+
+namespace Xbim.Ifc
+{
+    public class XbimEditorCredentials
+    {
+        public string ApplicationFullName { get; set; }
+
+        public string EditorsFamilyName { get; set; }
+    }
+
+    /// <summary>The entities of an opened file, by label and by type.</summary>
+    public class EntityCollection : IEnumerable<IPersistEntity>
+    {
+        private readonly List<IPersistEntity> entities;
+
+        internal EntityCollection(List<IPersistEntity> entities) { this.entities = entities; }
+
+        public int Count => entities.Count;
+
+        public IEnumerable<T> OfType<T>() => entities.OfType<T>();
+
+        public IEnumerator<IPersistEntity> GetEnumerator() => entities.GetEnumerator();
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public class IfcStore : IDisposable
+    {
+        private readonly Dictionary<int, IfcEntity> byLabel = new Dictionary<int, IfcEntity>();
+        private ILookup<int, IIfcStyledItem> styledItems;
+
+        private IfcStore() { }
+
+        public StepFileHeader Header { get; } = new StepFileHeader();
+
+        public EntityCollection Instances { get; private set; }
+
+        public ExpressMetaData Metadata => IfcSchema.Metadata;
+
+        public string FileName { get; private set; }
+
+        /// <summary>Reads the file; progress is reported in percent of the text read.</summary>
+        public static IfcStore Open(string path, XbimEditorCredentials editorDetails = null, double? ifcDatabaseSizeThreshHold = null,
+            ReportProgressDelegate progDelegate = null)
+        {
+            StepFile file = StepFileReader.Read(path, progDelegate == null ? null : new Action<int>(p => progDelegate(p, null)));
+            var store = new IfcStore { FileName = path };
+            foreach (var record in file.Header)
+            {
+                var args = record.Args;
+                string Text(int i) => i < args.Count ? args[i] as string : null;
+                IList<string> Texts(int i) => i < args.Count && args[i] is List<object> l ? l.OfType<string>().ToList() : new List<string>();
+                if (record.TypeName == "FILE_NAME")
+                {
+                    var name = store.Header.FileName;
+                    name.Name = Text(0);
+                    name.TimeStamp = Text(1);
+                    name.AuthorName = Texts(2);
+                    name.Organization = Texts(3);
+                    name.PreprocessorVersion = Text(4);
+                    name.OriginatingSystem = Text(5);
+                    name.AuthorizationName = Text(6);
+                }
+                else if (record.TypeName == "FILE_SCHEMA")
+                {
+                    foreach (var s in Texts(0))
+                        store.Header.SchemaIdentifiers.Add(s);
+                }
+            }
+
+            var entities = new List<IPersistEntity>();
+            foreach (var record in file.Data)
+            {
+                var entity = IfcSchema.Create(record, store);
+                if (entity == null)
+                    continue;
+                store.byLabel[record.Label] = entity;
+                entities.Add(entity);
+            }
+            store.Instances = new EntityCollection(entities);
+            return store;
+        }
+
+        internal IfcEntity Resolve(object value) =>
+            value is StepRef r && byLabel.TryGetValue(r.Label, out var entity) ? entity : null;
+
+        internal IEnumerable<IIfcStyledItem> StyledItemsOf(int label)
+        {
+            styledItems ??= Instances.OfType<IfcStyledItem>().ToLookup(s => s.ItemLabel, s => (IIfcStyledItem)s);
+            return styledItems[label];
+        }
+
+        public void Dispose()
+        {
+            byLabel.Clear();
+        }
+    }
+}
