@@ -1,8 +1,8 @@
-using QuavaNorSharp.Models.General.Interfaces;
+using NetBase.Model.General.Interfaces;
 using Cpl_Net;
 using System.ComponentModel;
 
-namespace QuavaNorSharp.Models.General
+namespace NetBase.Model.General
 {
     /// <summary>
     /// Setters raise PropertyChanged only when a value is replaced; changing the coordinates of the

@@ -1,11 +1,10 @@
 using Cpl_Net;
 using System;
-using QuavaNorSharp.Models.Bar.Interfaces;
-using QuavaNorSharp.Models.General;
-using NetBase.Model.General.Interfaces;
+using NetBase.Model.Bar.Interfaces;
 using NetBase.Model.General;
+using NetBase.Model.General.Interfaces;
 
-namespace QuavaNorSharp.Models.Bar {
+namespace NetBase.Model.Bar {
 	/// <summary>
 	/// Axis part whose label comes from either the object or the part; item number, material,
 	/// surface and contours are fixed and cannot be set.

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 
-namespace QuavaNorSharp.Models.Libs
+namespace NetBase.Model.Libs
 {
     /// <summary>
     /// Untyped tree node. Its children are told apart by DisplayName, and each child keeps a link

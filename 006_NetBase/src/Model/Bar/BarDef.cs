@@ -8,10 +8,9 @@ using NetBase.Model.General.Interfaces;
 
 using CrossExternals;
 using NetBase.Model.General;
-using QuavaNorSharp.Models.General;
-using QuavaNorSharp.Models.Bar.Interfaces;
+using NetBase.Model.Bar.Interfaces;
 
-namespace QuavaNorSharp.Models.Bar
+namespace NetBase.Model.Bar
 {
 	public class BarDef : NotifyPropertyChangedObject, ILabel
 	{
@@ -591,11 +590,11 @@ namespace QuavaNorSharp.Models.Bar
 	/// blocks enabling glazing. Equality uses only Original and Replacement, not the
 	/// transformation.
 	/// </summary>
-	public class BarDefVariant : QuavaNorSharp.Models.General.Interfaces.ITransformable
+	public class BarDefVariant : NetBase.Model.General.Interfaces.ITransformable
 	{
 		private BarDefVariant()
 		{
-			Transformation = new QuavaNorSharp.Models.General.Transformation();
+			Transformation = new NetBase.Model.General.Transformation();
 		}
 
 		public BarDefVariant(BarDef original) : this()
@@ -610,7 +609,7 @@ namespace QuavaNorSharp.Models.Bar
 		public BarDef Original { get; }
 		public BarDef Replacement { get; }
 
-		private QuavaNorSharp.Models.General.Interfaces.ITransformable Transformation { get; }
+		private NetBase.Model.General.Interfaces.ITransformable Transformation { get; }
 		public bool IsNullVariant => Replacement == null;
 		public bool IsOriginal => Original == Replacement;
 		public Point3d Scale
@@ -724,7 +723,7 @@ namespace QuavaNorSharp.Models.Bar
 			_Parts.Clear();
 		}
 	}
-	public sealed class BarGlazingPart : NotifyPropertyChangedObject, QuavaNorSharp.Models.General.Interfaces.ITransformable
+	public sealed class BarGlazingPart : NotifyPropertyChangedObject, NetBase.Model.General.Interfaces.ITransformable
 	{
 		public GlazingSide Orientation { get; set; } = GlazingSide.Right;
 
@@ -748,7 +747,7 @@ namespace QuavaNorSharp.Models.Bar
 			// When sharing, moving the glazing part moves the bar part itself. This requires the
 			// bar part's transformation to be an ObservableTransformation, otherwise the
 			// constructor throws.
-			QuavaNorSharp.Models.General.ObservableTransformation transformation = (shareTransformation) ? part.Transformation as ObservableTransformation : new QuavaNorSharp.Models.General.ObservableTransformation();
+			NetBase.Model.General.ObservableTransformation transformation = (shareTransformation) ? part.Transformation as ObservableTransformation : new NetBase.Model.General.ObservableTransformation();
 			if(transformation == null)
 			{
 				throw new Exception("Transformation cannot be shared, it's not of type ObservableTransformation");
@@ -770,7 +769,7 @@ namespace QuavaNorSharp.Models.Bar
 			{
 				Reference = other.Reference;
 			}
-			QuavaNorSharp.Models.General.ObservableTransformation transformation = (resetTransformation) ?
+			NetBase.Model.General.ObservableTransformation transformation = (resetTransformation) ?
 				new ObservableTransformation() : new ObservableTransformation(other.Transformation);
 			AddHandler(transformation);
 			Transformation = transformation;
@@ -780,7 +779,7 @@ namespace QuavaNorSharp.Models.Bar
 			Key = key;
 			_IsAxisPart = isAxisPart;
 			DefinitionUnit = definitionUnit;
-			QuavaNorSharp.Models.General.ObservableTransformation transformation = new QuavaNorSharp.Models.General.ObservableTransformation();
+			NetBase.Model.General.ObservableTransformation transformation = new NetBase.Model.General.ObservableTransformation();
 			AddHandler(transformation);
 			Transformation = transformation;
 		}
@@ -858,7 +857,7 @@ namespace QuavaNorSharp.Models.Bar
 			}
 		}
 
-		private QuavaNorSharp.Models.General.Interfaces.ITransformable Transformation { get; }
+		private NetBase.Model.General.Interfaces.ITransformable Transformation { get; }
 		public Point3d Scale
 		{
 			get => Transformation.Scale;

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 
-namespace QuavaNorSharp.Models.Bar
+namespace NetBase.Model.Bar
 {
     public abstract class NotifyPropertyChangedObject
         : INotifyPropertyChanged

@@ -1,10 +1,10 @@
-using QuavaNorSharp.Models.Libs;
+using NetBase.Model.Libs;
 using Cpl_Net;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace QuavaNorSharp.Models.Libs
+namespace NetBase.Model.Libs
 {
     /// <summary>
     /// Converts between object types, library categories, text keys and display names, and stores

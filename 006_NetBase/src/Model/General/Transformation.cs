@@ -1,7 +1,7 @@
-using QuavaNorSharp.Models.General.Interfaces;
+using NetBase.Model.General.Interfaces;
 using Cpl_Net;
 
-namespace QuavaNorSharp.Models.General
+namespace NetBase.Model.General
 {
     /// <summary>
     /// A 2D-style placement made of scale, one rotation angle and a translation. It defaults to the

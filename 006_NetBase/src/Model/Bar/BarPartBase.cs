@@ -1,12 +1,10 @@
 using System;
-using QuavaNorSharp.Models.Bar.Interfaces;
-using QuavaNorSharp.Models.General;
-using QuavaNorSharp.Models.General.Interfaces;
-using Cpl_Net;
+using NetBase.Model.Bar.Interfaces;
 using NetBase.Model.General;
 using NetBase.Model.General.Interfaces;
+using Cpl_Net;
 
-namespace QuavaNorSharp.Models.Bar
+namespace NetBase.Model.Bar
 {
     /// <summary>
     /// Base for every part of a profile bar. All property setters raise a change notice only when

@@ -1,12 +1,11 @@
-using QuavaNorSharp.Models.Bar.Interfaces;
-using QuavaNorSharp.Models.General;
-using Cpl_Net;
+using NetBase.Model.Bar.Interfaces;
 using NetBase.Model.General;
+using Cpl_Net;
 using NetBase.Model.General.Interfaces;
 using System;
 using System.Collections.Generic;
 
-namespace QuavaNorSharp.Models.Bar {
+namespace NetBase.Model.Bar {
 	/// <summary>
 	/// Bar part with its own contour and material that can carry extension parts, listed by key.
 	/// </summary>

@@ -3,7 +3,7 @@ using NetBase.Model.General;
 using System;
 using System.Collections.Generic;
 
-namespace QuavaNorSharp.Models.General
+namespace NetBase.Model.General
 {
     /// <summary>
     /// Equality uses Color, Name and ItemNumber. Label is ignored, so surfaces that differ only in

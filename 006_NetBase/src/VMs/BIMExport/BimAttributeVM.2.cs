@@ -1,7 +1,7 @@
 using System;
 using NetBase.VMs;
 
-namespace QuavaNorSharp.VMs.BIMExport
+namespace NetBase.VMs.BIMExport
 {
     /// <summary>
     /// Represents an summarized construct for attributes.

@@ -7,12 +7,12 @@ using System.Runtime.InteropServices;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Windows;
-using QuavaNorSharp.Models.General;
+using NetBase.Model.General;
 using Cpl_Net;
 using PRIBEREN.ERP.Services.DataTransfer;
 using PRIBEREN.ModelServer;
 
-namespace QuavaNorSharp.Models.Libs
+namespace NetBase.Model.Libs
 {
     /// <summary>
     /// A tree node for one folder in the library browser. It is either a special folder, the "this

@@ -1,9 +1,9 @@
 using System;
-using QuavaNorSharp.Models.General.Interfaces;
+using NetBase.Model.General.Interfaces;
 using Cpl_Net;
 using NetBase.Model.General;
 
-namespace QuavaNorSharp.Models.General
+namespace NetBase.Model.General
 {
     public class Transformation3d : ITransformable3d
     {

@@ -1,5 +1,5 @@
 using System;
-namespace QuavaNorSharp.Models.Libs
+namespace NetBase.Model.Libs
 {
     /// <summary>
     /// Plain metadata handed to definition and folder constructors and their updates.

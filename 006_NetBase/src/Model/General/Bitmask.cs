@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace QuavaNorSharp.Models.General
+namespace NetBase.Model.General
 {
     public struct Bitmask<T> where T : struct, Enum
     {
