@@ -1,0 +1,131 @@
+// Stand-in for the CAD host's runtime namespace (Autodesk.AutoCAD.Runtime): the attributes the host
+// reads when it loads a plug-in, the plug-in start interface, the host's exception and its status codes.
+using System;
+using System.Collections.Generic;
+
+namespace Autodesk.AutoCAD.Runtime
+{
+    public interface IExtensionApplication
+    {
+        void Initialize();
+        void Terminate();
+    }
+
+    [Flags]
+    public enum CommandFlags
+    {
+        Modal = 0, Transparent = 1, UsePickSet = 2, Redraw = 4, NoPerspective = 8, NoMultiple = 16,
+        NoTileMode = 32, NoPaperSpace = 64, NoOem = 256, Undefined = 512, InProgress = 1024, Defun = 2048,
+        NoNewStack = 65536, NoInternalLock = 131072, DocReadLock = 524288, DocExclusiveLock = 1048576,
+        Session = 2097152, Interruptible = 4194304, NoHistory = 8388608, NoUndoMarker = 16777216,
+        NoBlockEditor = 33554432, NoActionRecording = 67108864, ActionMacro = 134217728, NoInferConstraint = 1073741824
+    }
+
+    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
+    public class CommandMethodAttribute : Attribute
+    {
+        public CommandMethodAttribute(string globalName) { GlobalName = globalName; }
+        public CommandMethodAttribute(string globalName, CommandFlags flags) { GlobalName = globalName; Flags = flags; }
+        public CommandMethodAttribute(string groupName, string globalName, CommandFlags flags) { GroupName = groupName; GlobalName = globalName; Flags = flags; }
+        public CommandMethodAttribute(string groupName, string globalName, string localizedNameId, CommandFlags flags)
+        { GroupName = groupName; GlobalName = globalName; LocalizedNameId = localizedNameId; Flags = flags; }
+        public CommandMethodAttribute(string groupName, string globalName, string localizedNameId, CommandFlags flags, string helpTopic)
+        { GroupName = groupName; GlobalName = globalName; LocalizedNameId = localizedNameId; Flags = flags; HelpTopic = helpTopic; }
+        public string GroupName { get; private set; }
+        public string GlobalName { get; private set; }
+        public string LocalizedNameId { get; private set; }
+        public CommandFlags Flags { get; private set; }
+        public string HelpTopic { get; private set; }
+        public Type ContextMenuExtensionType { get; set; }
+        public string HelpFileName { get; set; }
+    }
+
+    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
+    public sealed class LispFunctionAttribute : Attribute
+    {
+        public LispFunctionAttribute(string globalName) { GlobalName = globalName; }
+        public LispFunctionAttribute(string globalName, string localizedNameId) { GlobalName = globalName; LocalizedNameId = localizedNameId; }
+        public string GlobalName { get; private set; }
+        public string LocalizedNameId { get; private set; }
+        public string HelpFileName { get; set; }
+        public string HelpTopic { get; set; }
+    }
+
+    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
+    public sealed class CommandClassAttribute : Attribute
+    {
+        public CommandClassAttribute(Type type) { Type = type; }
+        public Type Type { get; private set; }
+    }
+
+    [AttributeUsage(AttributeTargets.Assembly)]
+    public sealed class ExtensionApplicationAttribute : Attribute
+    {
+        public ExtensionApplicationAttribute(Type type) { Type = type; }
+        public Type Type { get; private set; }
+    }
+
+    public enum ErrorStatus
+    {
+        OK = 0, NotImplementedYet = 1, NotApplicable = 2, InvalidInput = 3, KeyNotFound = 6, DuplicateKey = 7,
+        InvalidIndex = 8, NullObjectId = 11, NullObjectPointer = 13, WasErased = 20, WasOpenedForWrite = 24,
+        WasOpenedForRead = 25, NotOpenForWrite = 27, NotInDatabase = 49, FileNotFound = 53, InvalidKey = 55,
+        NoActiveTransactions = 60, NotTopTransaction = 61, InvalidDwgVersion = 69, DuplicateRecordName = 102,
+        InvalidSymbolTableName = 105, NotFromThisDocument = 152, CannotBeErasedByCaller = 113,
+        FilerError = 9, BadDxfSequence = 10, InvalidObjectId = 12, WrongDatabase = 48, NullPtr = 200,
+        UserBreak = 300, LockViolation = 301, InvalidContext = 302, AlreadyInDb = 303
+    }
+
+    public class Exception : System.Exception
+    {
+        public Exception() : base("eInvalidInput") { ErrorStatus = ErrorStatus.InvalidInput; }
+        public Exception(ErrorStatus status) : base("e" + status) { ErrorStatus = status; }
+        public Exception(ErrorStatus status, string message) : base(message) { ErrorStatus = status; }
+        public ErrorStatus ErrorStatus { get; private set; }
+    }
+
+    /// <summary>Class description of a host object: its managed type and its DXF name.</summary>
+    public class RXClass
+    {
+        static readonly Dictionary<Type, RXClass> _classes = new Dictionary<Type, RXClass>();
+        internal RXClass(Type type, string dxfName) { Type = type; Name = "AcDb" + type.Name; DxfName = dxfName; }
+        internal Type Type { get; private set; }
+        public string Name { get; private set; }
+        public string DxfName { get; private set; }
+        public string AppName { get { return "ObjectDBX Classes"; } }
+        public RXClass MyParent { get { return Type.BaseType == null || Type.BaseType == typeof(object) ? null : GetClass(Type.BaseType); } }
+        public bool IsDerivedFrom(RXClass other) { return other != null && other.Type.IsAssignableFrom(Type); }
+        public static RXClass GetClass(Type type)
+        {
+            lock (_classes)
+            {
+                RXClass c;
+                if (!_classes.TryGetValue(type, out c))
+                {
+                    string dxf = type.Name.ToUpperInvariant();
+                    var f = type.GetField("DxfClassName", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+                    if (f != null) dxf = (string)f.GetValue(null);
+                    c = new RXClass(type, dxf);
+                    _classes[type] = c;
+                }
+                return c;
+            }
+        }
+        public override string ToString() { return Name; }
+    }
+
+    public class RXObject : DisposableWrapper
+    {
+        public static RXClass GetClass(Type type) { return RXClass.GetClass(type); }
+        public virtual RXClass GetRXClass() { return RXClass.GetClass(GetType()); }
+    }
+
+    public class DisposableWrapper : MarshalByRefObject, IDisposable
+    {
+        public bool IsDisposed { get; protected set; }
+        public virtual bool AutoDelete { get { return false; } }
+        public IntPtr UnmanagedObject { get { return IntPtr.Zero; } }
+        public void Dispose() { if (!IsDisposed) { IsDisposed = true; DeleteUnmanagedObject(); } GC.SuppressFinalize(this); }
+        protected virtual void DeleteUnmanagedObject() { }
+    }
+}
