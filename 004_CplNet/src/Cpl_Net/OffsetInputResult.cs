@@ -9,7 +9,7 @@ namespace Cpl_Net
         /// <summary>
         /// Represents the result of an offset input request.
         /// </summary>
-        public class OffsetInputResult : InputResult, IDisposable
+        public partial class OffsetInputResult : InputResult, IDisposable
         {
             /// <summary>
             /// Owned native result. After release it is null, and the is* queries read it

@@ -9,7 +9,7 @@ namespace Cpl_Net
         /// <summary>
         /// Represents the result of a position input request.
         /// </summary>
-        public class PositionInputResult : InputResult, IDisposable
+        public partial class PositionInputResult : InputResult, IDisposable
         {
             /// <summary>
             /// Owned native result. It is null once released, and the is* queries read it without a

@@ -1,0 +1,309 @@
+// Stand-in for the kernel's graphics (Gdx display lists drawn by the native core) and its colour and
+// hatch types. A Gdx here records what is drawn into it (type, flag, geometry, colour, matrix,
+// line type) so callers can read it back, take extents or pass it on; nothing is rendered.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Cpl_Net
+{
+    /// <summary>One drawn item of a display list.</summary>
+    public class GdxItem
+    {
+        public Gdx.type type;
+        public uint flag;
+        public object geom;
+        public Color color;
+        public Matrix3d mtx;
+        public double[] linetype;
+        public double ltscale = 1.0;
+        public string text;
+        public HatchProp hatch;
+        public Color fcolor;
+        public double pdSize;
+        public int pdMode;
+        public int[] ids;
+        public uint thickness;
+    }
+
+    public class Gdx
+    {
+        /// <summary>Colour modes kept in bits 8..11 of an item's flag. Each spelling is one value.</summary>
+        public enum color
+        {
+            STD = 0, kItem = 0,
+            SEL = 1,
+            SEL_1 = 2,
+            SEL_2 = 3,
+            SEL_3 = 4,
+            FURN = 5,
+            RED = 6, eRED = 6, kRed = 6, red = 6,
+            YELLOW = 7, eYELLOW = 7, COLOR_YELLOW = 7, yellow = 7,
+            GREEN = 8, eGREEN = 8, COLOR_GREEN = 8, kGreen = 8, green = 8,
+            CYAN = 9, eCYAN = 9, kCyan = 9,
+            BLUE = 10, eBLUE = 10, kBlue = 10,
+            WHITE = 11, COLOR_WHITE = 11,
+            BLACK = 12, kBlack = 12,
+            COLOR_GRAY = 13, grey_6 = 13, kCoord = 13,
+            CMODE_BYBLOCK = 14,
+            CMODE_INVERSE = 15,
+        }
+
+        public enum type { T_VL = 0, T_REG = 1, T_PT = 2, T_TXT = 3, T_PIC = 4 }
+
+        /// <summary>Bits of an item's flag below the colour mode.</summary>
+        [Flags]
+        public enum flag : uint { NONE = 0, UNSELECTABLE = 0x1000 }
+
+        readonly List<GdxItem> items = new List<GdxItem>();
+        Matrix3d viewMtx = new Matrix3d();
+        Matrix3d zoomMtx = new Matrix3d();
+
+        public Gdx() { }
+
+        public List<GdxItem> getDisplayList() { return items; }
+
+        public bool AddDisplayList(GdxInterface gi) { return AddDisplayList(gi, false); }
+        /// <summary>Appends the items of gi (or replaces the list with them when replace is set); false when gi holds none.</summary>
+        public bool AddDisplayList(GdxInterface gi, bool replace)
+        {
+            if (replace) items.Clear();
+            if (gi == null || gi.getDisplayList().Count == 0) return false;
+            items.AddRange(gi.getDisplayList());
+            return true;
+        }
+        public bool AddDisplayList(Gdx g) { if (g == null || g.items.Count == 0) return false; items.AddRange(g.items); return true; }
+
+        public void clear() { items.Clear(); }
+        public int lenGet() { return items.Count; }
+        public void displListSort() { items.Sort((a, b) => ((int)a.type).CompareTo((int)b.type)); }
+        public void reduceMemory() { items.TrimExcess(); }
+
+        GdxItem add(Gdx.type t, int[] ids, uint flag, object geom, Color col, Matrix3d mtx)
+        {
+            GdxItem it = new GdxItem { type = t, ids = ids, flag = flag, geom = geom, color = col == null ? null : new Color(col), mtx = mtx == null ? null : new Matrix3d(mtx) };
+            items.Add(it);
+            return it;
+        }
+
+        public bool imageVl(int[] ids, uint flag, VertexArray vl) { return imageVl(ids, flag, vl, null, null, null, 1.0); }
+        public bool imageVl(int[] ids, uint flag, VertexArray vl, Color col) { return imageVl(ids, flag, vl, col, null, null, 1.0); }
+        public bool imageVl(int[] ids, uint flag, VertexArray vl, Color col, Matrix3d mtx) { return imageVl(ids, flag, vl, col, mtx, null, 1.0); }
+        public bool imageVl(int[] ids, uint flag, VertexArray vl, Color col, Matrix3d mtx, double[] lt) { return imageVl(ids, flag, vl, col, mtx, lt, 1.0); }
+        public bool imageVl(int[] ids, uint flag, VertexArray vl, Color col, Matrix3d mtx, double[] lt, double? ltscale)
+        {
+            if (vl == null) return false;
+            GdxItem it = add(type.T_VL, ids, flag, new VertexArray(vl), col, mtx);
+            it.linetype = lt; it.ltscale = ltscale ?? 1.0;
+            return true;
+        }
+        public bool imageVl(int[] ids, int flag, VertexArray vl) { return imageVl(ids, (uint)flag, vl); }
+        public bool imageVl(int[] ids, int flag, VertexArray vl, Color col) { return imageVl(ids, (uint)flag, vl, col); }
+        public bool imageVl(int[] ids, int flag, VertexArray vl, Color col, Matrix3d mtx) { return imageVl(ids, (uint)flag, vl, col, mtx); }
+        public bool imageVl(int[] ids, int flag, VertexArray vl, Color col, Matrix3d mtx, double[] lt) { return imageVl(ids, (uint)flag, vl, col, mtx, lt); }
+        public bool imageVl(int[] ids, int flag, VertexArray vl, Color col, Matrix3d mtx, double[] lt, double? ltscale) { return imageVl(ids, (uint)flag, vl, col, mtx, lt, ltscale); }
+
+        public bool imageReg(int[] ids, uint flag, Vertex2Array reg) { return imageReg(ids, flag, reg, null, null, null, 1.0, 0, null, null); }
+        public bool imageReg(int[] ids, uint flag, Vertex2Array reg, Color col) { return imageReg(ids, flag, reg, col, null, null, 1.0, 0, null, null); }
+        public bool imageReg(int[] ids, uint flag, Vertex2Array reg, Color col, Matrix3d mtx) { return imageReg(ids, flag, reg, col, mtx, null, 1.0, 0, null, null); }
+        public bool imageReg(int[] ids, uint flag, Vertex2Array reg, Color col, Matrix3d mtx, double[] lt, double ltscale) { return imageReg(ids, flag, reg, col, mtx, lt, ltscale, 0, null, null); }
+        /// <summary>A region with outline colour col, line type, outline thickness, fill colour and hatch.</summary>
+        public bool imageReg(int[] ids, uint flag, Vertex2Array reg, Color col, Matrix3d mtx, double[] lt, double ltscale, int thickness, Color fcol, HatchProp hatch)
+        {
+            if (reg == null) return false;
+            GdxItem it = add(type.T_REG, ids, flag, new Vertex2Array(reg), col, mtx);
+            it.linetype = lt; it.ltscale = ltscale; it.thickness = (uint)Math.Max(0, thickness); it.fcolor = fcol; it.hatch = hatch;
+            return true;
+        }
+        public bool imageReg(int[] ids, int flag, Vertex2Array reg, Color col, Matrix3d mtx) { return imageReg(ids, (uint)flag, reg, col, mtx); }
+
+        public bool imagePt(int[] ids, uint flag) { return imagePt(ids, flag, new Point3d(), null, null, 0, 0); }
+        public bool imagePt(int[] ids, uint flag, Point3d p) { return imagePt(ids, flag, p, null, null, 0, 0); }
+        public bool imagePt(int[] ids, uint flag, Point3d p, Color col) { return imagePt(ids, flag, p, col, null, 0, 0); }
+        public bool imagePt(int[] ids, uint flag, Point3d p, Color col, Matrix3d mtx) { return imagePt(ids, flag, p, col, mtx, 0, 0); }
+        /// <summary>A point symbol of size pdSize (negative: percent of the view) and mode pdMode.</summary>
+        public bool imagePt(int[] ids, uint flag, Point3d p, Color col, Matrix3d mtx, double pdSize, int pdMode)
+        {
+            if (p == null) return false;
+            GdxItem it = add(type.T_PT, ids, flag, new Point3d(p), col, mtx);
+            it.pdSize = pdSize; it.pdMode = pdMode;
+            return true;
+        }
+        public bool imagePt(int[] ids, int flag, Point3d p, Color col, Matrix3d mtx, double pdSize, int pdMode) { return imagePt(ids, (uint)flag, p, col, mtx, pdSize, pdMode); }
+
+        /// <summary>A text given as data (TXT the string, P the insertion point, H the height, …).</summary>
+        public bool imageTxt(int[] ids, uint flag, DataItem txt, Color col, Matrix3d mtx)
+        {
+            if (txt == null) return false;
+            GdxItem it = add(type.T_TXT, ids, flag, txt, col, mtx);
+            string s = null;
+            if (txt.get("TXT", ref s)) it.text = s;
+            return true;
+        }
+        public bool imageTxt(int[] ids, int flag, DataItem txt, Color col, Matrix3d mtx) { return imageTxt(ids, (uint)flag, txt, col, mtx); }
+
+        GdxItem at(int i) { return i >= 0 && i < items.Count ? items[i] : null; }
+
+        public Gdx.type typeGet(int i) { return at(i).type; }
+        public uint flagGet(int i) { return at(i).flag; }
+        public HatchProp hatchGet(int i) { return at(i).hatch; }
+        public string txtGet(int i) { return at(i).text; }
+        public Matrix3d mtxGet(int i) { return at(i)?.mtx; }
+        public int pdModeGet(int i) { return at(i).pdMode; }
+        public double pdSizeGet(int i) { return at(i).pdSize; }
+        public uint l_thicknGet(int i) { return at(i).thickness; }
+        /// <summary>Colour index of item i (its flag's colour mode when it has no colour).</summary>
+        public int colorRef(int i) { GdxItem it = at(i); return it.color != null && !it.color.isByLayer() ? it.color.colorIndex() : (int)((it.flag >> 8) & 0xF); }
+        public int fcolorRef(int i) { GdxItem it = at(i); return it.fcolor != null ? it.fcolor.colorIndex() : colorRef(i); }
+        public bool colorTabRef(ref Color col, int i) { GdxItem it = at(i); if (it == null) return false; col = new Color(it.color ?? new Color()); return true; }
+        public Color backColorGet() { return new Color().setColorIndex(0); }
+
+        /// <summary>The line type pattern of item i scaled by scale (null for a continuous line).</summary>
+        public double[] linetypeCalc(int i, double scale)
+        {
+            GdxItem it = at(i);
+            if (it?.linetype == null) return null;
+            return it.linetype.Select(d => d * it.ltscale * scale).ToArray();
+        }
+
+        public bool geomGet(ref VertexArray vl, int i) { VertexArray g = at(i)?.geom as VertexArray; if (g == null) return false; vl = new VertexArray(g); return true; }
+        public bool geomGet(ref Vertex2Array vll, int i)
+        {
+            GdxItem it = at(i);
+            if (it?.geom is Vertex2Array r) { vll = new Vertex2Array(r); return true; }
+            if (it?.geom is VertexArray v) { vll = new Vertex2Array(v); return true; }
+            return false;
+        }
+        public bool geomGet(ref Vertex3Array v3, int i) { Vertex2Array r = null; if (!geomGet(ref r, i)) return false; v3 = new Vertex3Array(r); return true; }
+        public bool geomGet(ref Point3d p, int i) { Point3d g = at(i)?.geom as Point3d; if (g == null) return false; p = new Point3d(g); return true; }
+
+        /// <summary>Extents of everything drawn (items' matrices applied); false for an empty list.</summary>
+        public bool extmaxGet(ref Point3d min, ref Point3d max) { return extents(null, ref min, ref max); }
+        /// <summary>Extents in view coordinates (view matrix applied).</summary>
+        public bool extMaxViewGet(ref Point3d min, ref Point3d max) { return extents(viewMtx, ref min, ref max); }
+
+        bool extents(Matrix3d view, ref Point3d min, ref Point3d max)
+        {
+            Point3dArray pts = new Point3dArray();
+            foreach (GdxItem it in items)
+            {
+                Matrix3d m = it.mtx == null ? (view ?? new Matrix3d()) : (view == null ? it.mtx : view.multiply(it.mtx));
+                IEnumerable<VertexArray> vls = it.geom is VertexArray v ? new[] { v } : it.geom is Vertex2Array r ? (IEnumerable<VertexArray>)r : new VertexArray[0];
+                foreach (VertexArray vl in vls) { Point3d a = null, b = null; if (vl.getTransformedCopy(m).extents(ref a, ref b)) { pts.append(a); pts.append(b); } }
+                if (it.geom is Point3d p) pts.append(p.getTransformedCopy(m));
+            }
+            if (pts.len() == 0) return false;
+            System.Collections.ArrayList e = Main.gPlExtmax(pts);
+            min = (Point3d)e[0]; max = (Point3d)e[1];
+            return true;
+        }
+
+        public Matrix3d viewMtxGet() { return new Matrix3d(viewMtx); }
+        public void viewMtxSet(Matrix3d m) { viewMtx = new Matrix3d(m); }
+        public Matrix3d zoomMtxGet() { return new Matrix3d(zoomMtx); }
+        public void zoomMtxSet(Matrix3d m) { zoomMtx = new Matrix3d(m); }
+        public Matrix3d projMtxGet() { return zoomMtx.multiply(viewMtx); }
+        /// <summary>The rotation part of the view matrix.</summary>
+        public Matrix3d viewDirectionMtxGet() { return new Matrix3d(viewMtx).setTranslation(new Vector3d()); }
+    }
+
+    /// <summary>A display list handed between the kernel and the dialogs' image controls.</summary>
+    public class GdxInterface
+    {
+        List<GdxItem> list = new List<GdxItem>();
+        public Point3d extMin;
+        public Point3d extMax;
+        public object data;
+
+        public GdxInterface() { }
+        public void setDisplayList(List<GdxItem> l) { list = l == null ? new List<GdxItem>() : new List<GdxItem>(l); }
+        public List<GdxItem> getDisplayList() { return list; }
+        /// <summary>Keeps the extents and a caller's data with the list.</summary>
+        public void setData(Point3d min, Point3d max, object data) { extMin = min; extMax = max; this.data = data; }
+    }
+
+    /// <summary>An entity colour: an index (0 by block, 256 by layer, 1..255 the host's palette) or a true colour.</summary>
+    public class Color
+    {
+        int index = 256;
+        int? rgb;
+
+        public Color() { }
+        public Color(Color c) { if (c != null) { index = c.index; rgb = c.rgb; } }
+        public Color(int colorIndex) { index = colorIndex; }
+
+        public Color setColorIndex(int i) { index = i; rgb = null; return this; }
+        /// <summary>Sets a colour index (1..255) or, above 256, a 0xRRGGBB true colour.</summary>
+        public Color setColor(int c) { if (c > 256) { rgb = c & 0xFFFFFF; index = nearestIndex(rgb.Value); } else setColorIndex(c); return this; }
+        /// <summary>Sets an OLE colour (0x00BBGGRR).</summary>
+        public Color setOleColor(int ole) { return setRgb(ole & 0xFF, (ole >> 8) & 0xFF, (ole >> 16) & 0xFF); }
+        public Color setRgb(int r, int g, int b) { rgb = (r << 16) | (g << 8) | b; index = nearestIndex(rgb.Value); return this; }
+        public int colorIndex() { return index; }
+        /// <summary>The colour as 0xRRGGBB.</summary>
+        public int color() { return rgb ?? paletteRgb(index); }
+        public bool isByBlock() { return rgb == null && index == 0; }
+        public bool isByLayer() { return rgb == null && index == 256; }
+        public bool isTrueColor() { return rgb != null; }
+        public byte Red { get { return (byte)(color() >> 16); } }
+        public byte Green { get { return (byte)(color() >> 8); } }
+        public byte Blue { get { return (byte)color(); } }
+        public System.Drawing.Color asColor() { int c = color(); return System.Drawing.Color.FromArgb((c >> 16) & 0xFF, (c >> 8) & 0xFF, c & 0xFF); }
+        /// <summary>The complementary colour.</summary>
+        public Color invert() { return setRgb(255 - Red, 255 - Green, 255 - Blue); }
+
+        static readonly int[] basic = { 0x000000, 0xFF0000, 0xFFFF00, 0x00FF00, 0x00FFFF, 0x0000FF, 0xFF00FF, 0xFFFFFF, 0x808080, 0xC0C0C0 };
+
+        /// <summary>RGB of a palette index: 1..9 the basic colours, 10..249 hue rings, 250..255 greys.</summary>
+        internal static int paletteRgb(int i)
+        {
+            if (i <= 0 || i >= 256) return 0xFFFFFF;
+            if (i < 10) return basic[i];
+            if (i >= 250) { int g = 51 + (i - 250) * 40; return (g << 16) | (g << 8) | g; }
+            double hue = ((i / 10) - 1) * 15.0;
+            int k = i % 10;
+            double v = new[] { 1.0, 1.0, 0.8, 0.8, 0.6, 0.6, 0.5, 0.5, 0.3, 0.3 }[k];
+            double s = k % 2 == 0 ? 1.0 : 0.5;
+            double c = v * s, x = c * (1 - Math.Abs(hue / 60 % 2 - 1)), m = v - c;
+            double r = 0, g2 = 0, b = 0;
+            if (hue < 60) { r = c; g2 = x; } else if (hue < 120) { r = x; g2 = c; } else if (hue < 180) { g2 = c; b = x; }
+            else if (hue < 240) { g2 = x; b = c; } else if (hue < 300) { r = x; b = c; } else { r = c; b = x; }
+            return ((int)((r + m) * 255) << 16) | ((int)((g2 + m) * 255) << 8) | (int)((b + m) * 255);
+        }
+
+        static int nearestIndex(int rgb)
+        {
+            int best = 7; long bd = long.MaxValue;
+            for (int i = 1; i < 256; i++)
+            {
+                int p = paletteRgb(i);
+                long dr = ((p >> 16) & 0xFF) - ((rgb >> 16) & 0xFF), dg = ((p >> 8) & 0xFF) - ((rgb >> 8) & 0xFF), db = (p & 0xFF) - (rgb & 0xFF);
+                long d = dr * dr + dg * dg + db * db;
+                if (d < bd) { bd = d; best = i; }
+            }
+            return best;
+        }
+    }
+
+    /// <summary>Hatch properties: pattern name, angle (radians), scale and crossing.</summary>
+    public class HatchProp
+    {
+        string m_pattern = "SOLID";
+        double m_angle;
+        double m_scale = 1.0;
+        bool m_cross;
+
+        public HatchProp() { }
+        public HatchProp(string pattern, double angle, double scale, bool cross) { m_pattern = pattern; m_angle = angle; m_scale = scale; m_cross = cross; }
+        public HatchProp(HatchProp h) : this(h.m_pattern, h.m_angle, h.m_scale, h.m_cross) { }
+
+        public string pattern() { return m_pattern; }
+        public double angle() { return m_angle; }
+        public double scale() { return m_scale; }
+        public bool cross() { return m_cross; }
+        public void patternSet(string p) { m_pattern = p; }
+        public void angleSet(double a) { m_angle = a; }
+        public void scaleSet(double s) { m_scale = s; }
+        public void crossSet(bool c) { m_cross = c; }
+        public void get(out string pattern, out double angle, out double scale, out bool cross) { pattern = m_pattern; angle = m_angle; scale = m_scale; cross = m_cross; }
+    }
+}

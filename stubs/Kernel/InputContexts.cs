@@ -1,0 +1,162 @@
+// Stand-in for the kernel's managed input contexts (native core behind Cpl_Net): interactive
+// requests for positions, offsets, polylines and transformations (drag a block or entities, then
+// place and rotate them). Here a request asks the host editor of the active document for the points
+// and angles it needs; without one the request ends as cancelled.
+using System;
+using System.Collections.Generic;
+
+namespace Cpl_Net
+{
+    /// <summary>One kind of transformation step. Each spelling is one value.</summary>
+    public enum TransformationType
+    {
+        Translate = 0, Translation = 0, kMove = 0, kPosition = 0,
+        Rotate = 1, Rotation = 1, kRotate = 1, kRotation = 1,
+        TranslateZ = 2,
+        ReflectionNormal = 3,
+    }
+
+    /// <summary>The step of a request an option applies to.</summary>
+    public enum Category { Place = 0, Rotate = 1, Base = 2 }
+
+    /// <summary>Outcome of one step of a running transformation request.</summary>
+    public enum TransformationStepResult { next = 0, done = 1, canceled = 2, failed = 3 }
+
+    public sealed class TransformationResult
+    {
+        public bool Canceled { get; set; }
+        public Point3d Position { get; set; } = new Point3d();
+        public Radians Rotation { get; set; } = new Radians(0.0);
+        public Vector3d Normal { get; set; } = new Vector3d(0, 0, 1);
+    }
+
+    /// <summary>Options of a transformation request, set fluently.</summary>
+    public sealed class TransformationOptions
+    {
+        internal bool initialFocus;
+        internal bool allow3d;
+        internal bool highlight = true;
+        internal readonly Dictionary<Category, bool> allowNull = new Dictionary<Category, bool>();
+        internal readonly Dictionary<Category, Message> prompts = new Dictionary<Category, Message>();
+
+        public TransformationOptions InitialFocus(bool on) { initialFocus = on; return this; }
+        public TransformationOptions Allow3dCoordinates(bool on) { allow3d = on; return this; }
+        public TransformationOptions HighlightDraggedEntity(bool on) { highlight = on; return this; }
+        public TransformationOptions AllowNullResponse(Category c, bool on) { allowNull[c] = on; return this; }
+        public TransformationOptions Prompt(Category c, Message m) { prompts[c] = m; return this; }
+    }
+
+    /// <summary>The answer to an offset request: a vector from the base point, a keyword, nothing or cancel.</summary>
+    public sealed class OffsetRequestResult
+    {
+        internal int kind; // 0 empty, 1 value, 2 keyword, 3 canceled
+        internal Vector3d value;
+        internal string keyword;
+        public bool IsValue() { return kind == 1; }
+        public bool IsKeyword() { return kind == 2; }
+        public bool IsCanceled() { return kind == 3; }
+        public bool IsEmpty() { return kind == 0; }
+        public Vector3d Value() { return value; }
+        public string Keyword() { return keyword; }
+    }
+
+    /// <summary>An input context bound to the active document; blocks emplaced into it are what a
+    /// transformation request drags.</summary>
+    public class IsolatedInputContext : IDisposable
+    {
+        internal readonly List<string> blocks = new List<string>();
+
+        public Vector3d ViewDirection { get; set; } = new Vector3d(0, 0, 1);
+        public Matrix3d CoordinateSystem { get; set; } = new Matrix3d();
+
+        /// <summary>Takes a block (by name) into the context.</summary>
+        public void Emplace(string blockName) { if (!string.IsNullOrEmpty(blockName)) blocks.Add(blockName); }
+
+        /// <summary>Asks for the steps in order (a position for a move, an angle for a rotation) at the
+        /// editor; cancelled as soon as one step is cancelled.</summary>
+        public TransformationResult RequestTransform(Ename[] entities, Point3d position, Radians rotation, TransformationType[] types, TransformationOptions options)
+        {
+            return request(position, rotation, types, options ?? new TransformationOptions());
+        }
+
+        public TransformationResult RequestTransform(string blockName, Point3d position, Radians rotation, TransformationType[] types, TransformationOptions options)
+        {
+            Emplace(blockName);
+            return request(position, rotation, types, options ?? new TransformationOptions());
+        }
+
+        TransformationResult request(Point3d position, Radians rotation, TransformationType[] types, TransformationOptions options)
+        {
+            TransformationResult r = new TransformationResult { Position = new Point3d(position ?? new Point3d()), Rotation = new Radians(rotation == null ? 0.0 : rotation.Value) };
+            foreach (TransformationType t in types ?? new TransformationType[0])
+            {
+                Message m;
+                options.prompts.TryGetValue(t == TransformationType.Rotate ? Category.Rotate : Category.Place, out m);
+                if (t == TransformationType.Rotate)
+                {
+                    double a = 0;
+                    if (!HostInput.GetAngle(m, r.Position, ref a)) { r.Canceled = true; return r; }
+                    r.Rotation = new Radians(a);
+                }
+                else
+                {
+                    Point3d p = null;
+                    if (!HostInput.GetPoint(m, r.Position, options.allow3d, ref p)) { r.Canceled = true; return r; }
+                    r.Position = t == TransformationType.TranslateZ ? new Point3d(r.Position.x, r.Position.y, p.z) : p;
+                }
+            }
+            return r;
+        }
+
+        /// <summary>Points of a polyline picked one after another (ended by an empty answer).</summary>
+        public Point3d[] RequestPolyline()
+        {
+            List<Point3d> pts = new List<Point3d>();
+            Point3d p = null;
+            while (HostInput.GetPoint(null, pts.Count > 0 ? pts[pts.Count - 1] : null, false, ref p)) pts.Add(p);
+            return pts.ToArray();
+        }
+
+        /// <summary>An offset picked from basePoint, or one of the keywords.</summary>
+        public OffsetRequestResult RequestOffset(Message prompt, Point3d basePoint, Message[] keywords, string help)
+        {
+            OffsetRequestResult r = new OffsetRequestResult();
+            Point3d p = null;
+            if (!HostInput.GetPoint(prompt, basePoint, false, ref p)) { r.kind = 3; return r; }
+            r.kind = 1; r.value = new Vector3d(basePoint, p);
+            return r;
+        }
+
+        public virtual void Dispose() { blocks.Clear(); }
+    }
+
+    /// <summary>An input context of its own, embedded in a running command.</summary>
+    public class EmbeddedInputContext : IsolatedInputContext
+    {
+        public EmbeddedInputContext() { }
+    }
+
+    /// <summary>Where input contexts get their points and angles: the host editor's prompts. Until the
+    /// host's editor is joined here, every prompt ends as cancelled.</summary>
+    internal static class HostInput
+    {
+        internal static Func<string, Point3d, bool, Point3d> PointSource;
+        internal static Func<string, Point3d, double?> AngleSource;
+
+        internal static bool GetPoint(Message prompt, Point3d basePoint, bool allow3d, ref Point3d p)
+        {
+            Point3d r = PointSource == null ? null : PointSource(prompt == null ? "" : prompt.ToString(), basePoint, allow3d);
+            if (r == null) return false;
+            p = r;
+            return true;
+        }
+
+        internal static bool GetAngle(Message prompt, Point3d basePoint, ref double a)
+        {
+            double? r = AngleSource == null ? null : AngleSource(prompt == null ? "" : prompt.ToString(), basePoint);
+            if (r == null) return false;
+            a = r.Value;
+            return true;
+        }
+    }
+}
