@@ -1,7 +1,198 @@
-// Stand-in for the kernel's DtaFilePointer.
+// Stand-in for the kernel's DtaFilePointer: an open handle on a DataItem tree kept somewhere
+// else: on a host entity (Ename), under a name in the drawing (dictionary paths, object names),
+// in a data file (a path), on a DataItem or another pointer the caller passes. Reads and writes go
+// to the tree; close (or Dispose) of a pointer opened kReadWrite writes the tree back to where it
+// came from. The DtaType says which of the kernel's data kinds is meant; all kinds of one entity
+// or name share that entity's tree here, a sub key (open's fourth argument) selects a part of it.
+using System;
+using System.IO;
+
 namespace Cpl_Net
 {
-    public class DtaFilePointer
+    public class DtaFilePointer : IDisposable
     {
+        public const int kRead = 0;
+        public const int kReadWrite = 1;
+
+        private readonly DataItem _root;
+        private readonly object[] _sub;
+        private readonly int _mode;
+        private readonly Action<DataItem> _writeBack;
+        private bool _closed;
+
+        public DtaFilePointer() : this(new DataItem(), null, kReadWrite, null) { }
+
+        private DtaFilePointer(DataItem root, object[] sub, int mode, Action<DataItem> writeBack)
+        {
+            _root = root; _sub = sub ?? new object[0]; _mode = mode; _writeBack = writeBack;
+        }
+
+        public DtaType Type { get; private set; }
+
+        /// <summary>The tree this pointer reads and writes (the sub key's part of it).</summary>
+        private DataItem Data
+        {
+            get
+            {
+                if (_sub.Length == 0) return _root;
+                var d = _root.get(_sub);
+                if (d == null) { _root.set(_sub, new DataItem()); d = _root.get(_sub); }
+                return d;
+            }
+        }
+
+        /// <summary>
+        /// Opens the data of `target` (Ename, name or path string, dictionary path, DataItem, DtaFilePointer).
+        /// Gives null where there is nothing to open: a null or empty entity name, or, for reading,
+        /// a file or name that holds no data.
+        /// </summary>
+        public static DtaFilePointer open(DtaType type, int mode, object target = null, object sub = null)
+        {
+            var subPath = DataItem.PathOf(sub);
+            DtaFilePointer fp;
+            switch (target)
+            {
+                case null:
+                    fp = new DtaFilePointer(new DataItem(), subPath, mode, null);
+                    break;
+                case Ename e:
+                    if (Ename.isNullOrEmpty(e)) return null;
+                    fp = new DtaFilePointer(EntityData.Load(e), subPath, mode, d => EntityData.Save(e, d));
+                    break;
+                case DtaFilePointer p:
+                    fp = new DtaFilePointer(p.Data, subPath, mode, null);
+                    break;
+                case DataItem d:
+                    fp = new DtaFilePointer(d, subPath, mode, null);
+                    break;
+                case DataKey k:
+                    fp = OpenNamed(k.Segments, subPath, mode);
+                    break;
+                case string s when LooksLikeFile(s):
+                    if (mode == kRead && !File.Exists(s)) return null;
+                    fp = new DtaFilePointer(DataStore.Load(s), subPath, mode, d => DataStore.Save(d, s));
+                    break;
+                default:
+                    fp = OpenNamed(DataItem.PathOf(target), subPath, mode);
+                    break;
+            }
+            if (fp != null) fp.Type = type;
+            return fp;
+        }
+
+        private static bool LooksLikeFile(string s)
+            => s.IndexOfAny(new[] { '/', '\\' }) >= 0 || Path.HasExtension(s) && File.Exists(s);
+
+        private static DtaFilePointer OpenNamed(object[] path, object[] sub, int mode)
+        {
+            var tree = EntityData.Named(path);
+            if (tree == null && mode == kRead) return null;
+            return new DtaFilePointer(tree ?? new DataItem(), sub, mode, d => EntityData.SetNamed(path, d));
+        }
+
+        /// <summary>Opens a library object given by its reference (a name, an entity or a DataItem holding it).</summary>
+        public static DtaFilePointer lobjOpen(object reference)
+        {
+            switch (reference)
+            {
+                case null: return null;
+                case DataItem d:
+                    string name = null;
+                    if (!d.isDir() && d.get(null, ref name)) return open(DtaType.LOBJ, kRead, name);
+                    return open(DtaType.LOBJ, kRead, d);
+                default: return open(DtaType.LOBJ, kRead, reference);
+            }
+        }
+
+        /// <summary>Writes the data back (opened kReadWrite) and clears the caller's reference.</summary>
+        public static void close(ref DtaFilePointer fp)
+        {
+            fp?.Close();
+            fp = null;
+        }
+
+        private void Close()
+        {
+            if (_closed) return;
+            _closed = true;
+            if (_mode == kReadWrite) _writeBack?.Invoke(_root);
+        }
+
+        public void Dispose() => Close();
+
+        // ---- reading ----
+        public DataItem get(object path = null)
+        {
+            var d = Data.get(path);
+            return d == null ? null : new DataItem(d);
+        }
+
+        public DataItem get(DataKey key) => get((object)key);
+
+        public DataItem get(object a, object b) => get(new[] { a, b });
+
+        public DataItem get(object a, object b, object c, object d, object e) => get(new[] { a, b, c, d, e });
+
+        public bool get<T>(object path, ref T value) => Data.get(path, ref value);
+
+        public bool get<T>(object a, object b, object c, ref T value) => Data.get(new[] { a, b, c }, ref value);
+
+        public bool dir(object path, ref object[] keys) => Data.getKeyList(ref keys, path);
+
+        // ---- library object data: the object's parameters, kept in the same tree ----
+        /// <summary>A pointer on the part at the path (null: this object's data); null where absent.</summary>
+        public DtaFilePointer lobjGet(object path, bool create = false)
+        {
+            if (path == null) return new DtaFilePointer(Data, null, _mode, null);
+            var d = Data.get(path);
+            if (d == null && !create) return null;
+            return new DtaFilePointer(Data, DataItem.PathOf(path), _mode, null);
+        }
+
+        public bool lobjGet<T>(object path, ref T value) => Data.get(path, ref value);
+
+        public bool lobjGet<T>(object a, object b, object c, ref T value) => Data.get(new[] { a, b, c }, ref value);
+
+        public bool lobjGet<T>(object a, object b, object c, object d, ref T value) => Data.get(new[] { a, b, c, d }, ref value);
+
+        public bool lobjSet(object path, object value) { Data.set(path, value); return true; }
+
+        public bool lobjDir(object path, ref object[] keys) => Data.getKeyList(ref keys, path);
+
+        // ---- writing ----
+        public bool set(object path, object value)
+        {
+            Data.set(path, value);
+            return true;
+        }
+
+        public void set(DataItem value) => set(null, value);
+
+        public override string ToString() => Data.ToString();
+    }
+
+    /// <summary>
+    /// The out-argument forms some callers use (C# keeps ref and out apart only across types):
+    /// found as extension methods once the ref forms do not apply.
+    /// </summary>
+    public static class DtaFilePointerOutForms
+    {
+        public static bool lobjGet<T>(this DtaFilePointer fp, object path, out T value)
+        {
+            value = default(T);
+            return fp.lobjGet(path, ref value);
+        }
+
+        public static bool get<T>(this DtaFilePointer fp, object path, out T value)
+        {
+            value = default(T);
+            return fp.get(path, ref value);
+        }
+
+        public static bool getKeyList(this DataItem item, out object[] keys, object path = null)
+        {
+            keys = null;
+            return item.getKeyList(ref keys, path);
+        }
     }
 }

@@ -1,0 +1,91 @@
+// Stand-in for the kernel's Main members (Drawing). Generated from the call sites; members whose
+// callers need a computed result compute it, the native engine's CAD work answers "nothing found".
+using System;
+using System.Collections.Generic;
+
+namespace Cpl_Net
+{
+    public static partial class Main
+    {
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BarCsEditDlg.cs:292
+        public static void dHardpointer(Ename a0, string a1) {  }
+        // 9 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/CoatDlg.cs:425
+        public static double dim_htxt() { return default(double); }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DimQuicksetDlg.cs:314
+        public static void dimAnnotativeSet(object a0, bool a1) {  }
+        // 4 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:339
+        public static Ename dimBlkGet(Ename a0) { return default(Ename); }
+        // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/PanelOverviewDlg.cs:154
+        public static string dimLayer(bool a0, bool a1) { return ""; }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:395
+        public static string[] dimObjTagTxt(Ename a0, DataItem a1) { return new string[0]; }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/WeldCsDlg.CS:816
+        public static void dimWeldLabelInit(object a0) {  }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:744
+        public static double disTance(object a0, object a1) { return default(double); }
+        // 4 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:873
+        public static string[] dlFileSelect(object a0, string a1, string a2, int a3) { return new string[0]; }
+        // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/PanelOverviewDlg.cs:298
+        public static bool dlFolder(ref string a0, string a1) { return false; }
+        // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/HoleDlg.cs:1842
+        public static void dlOutlInit() {  }
+        // 10 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ScordDlg.cs:1987
+        public static string dXlogand(string a0, string a1) { return ""; }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ScordDlg.cs:1234
+        public static string dXlogior(string a0, string a1) { return ""; }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Models/AthProject/ProjectObserver.cs:914
+        public static bool isLogikalInstalled() { return false; }
+        // 37 call(s), e.g. 001_QuavaNorSharp/src/Data/Factory.cs:852
+        public static object layerColor<T>(ref T a0, string a1) { return default(object); }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/PanelOverviewDlg.cs:159
+        public static bool layerGet(string a0, ref object a1) { return false; }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/FrontDlg.18.cs:211
+        public static bool layerGet(ref object a0) { return false; }
+        // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ExtrDlg.cs:713
+        public static bool layerPropGet(string a0, ref object a1) { return false; }
+        // 6 call(s), e.g. 001_QuavaNorSharp/src/Data/Factory.cs:240
+        public static string ldrLayer(bool a0, bool a1) { return ""; }
+        // 54 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:36
+        public static DataItem ldrSubtypes() { return new DataItem(); }
+        // 8 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/HoleDlg.cs:1961
+        public static string[] ldrTxtNrm(string[] a0) { return new string[0]; }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/SolriNia/Dialoge/ObjShearDlg.cs:1369
+        public static object ldrVarAll() { return default(object); }
+        // 2 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:1140
+        public static string matBez(string a0, string a1) { return ""; }
+        // 5 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ExtrDlg.cs:526
+        public static string matBez(string a0) { return ""; }
+        // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/PipeDlg.cs:616
+        public static void matCreate(string a0, bool a1) {  }
+        // 7 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/FrontPlusDlg.3.cs:710
+        public static void matCutRevers(ref string a0) {  }
+        // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ExtrDlg.cs:881
+        public static double matDensity(string a0) { return default(double); }
+        // 2 call(s), e.g. 001_QuavaNorSharp/src/ERP/Implementations/Projects.cs:313
+        public static double matDensitySys(string a0) { return default(double); }
+        // 10 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/PanelEditDlg.4.cs:549
+        public static bool matEdgeEnable(string a0) { return false; }
+        // 8 call(s), e.g. 001_QuavaNorSharp/src/GdxPreviewImage.cs:277
+        public static bool matLayer(string a0, string a1, ref string a2) { return false; }
+        // 5 call(s), e.g. 001_QuavaNorSharp/src/ath.cs:917
+        public static string[] matLayerAll() { return new string[0]; }
+        // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/CoatDlg.cs:786
+        public static void matLayerMake(string a0) {  }
+        // 5 call(s), e.g. 001_QuavaNorSharp/src/Controls/CplHatchButton.cs:44
+        public static void matObjHatchInit(DataItem a0) {  }
+        // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/FrontDlg.12.cs:415
+        public static void matObjLayerInit(DataItem a0) {  }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:440
+        public static string matSubst(string a0) { return ""; }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Controls/CplDisplayImage.cs:1224
+        public static void refreshWmf(object a0, object a1, int a2, int a3) {  }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/TableTabgenDlg.cs:563
+        public static object tableSubtypes() { return default(object); }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/TableTabgenDlg.cs:681
+        public static DataItem tableTabcell(string a0) { return new DataItem(); }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/TableTabgenDlg.cs:535
+        public static void tableTabrequ(string a0, ref int a1) {  }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/TableTabgenDlg.cs:554
+        public static void tableTabstr(string a0, ref object a1) {  }
+    }
+}

@@ -1,0 +1,205 @@
+// Stand-in for the kernel's Main members (Objects). Generated from the call sites; members whose
+// callers need a computed result compute it, the native engine's CAD work answers "nothing found".
+using System;
+using System.Collections.Generic;
+
+namespace Cpl_Net
+{
+    public static partial class Main
+    {
+        // 5 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:1155
+        public static void atePath(string a0, ref string[] a1, bool a2) {  }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:429
+        public static void atePath(object a0, ref string[] a1) {  }
+        // 3 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:1155
+        public static string ateRef(string a0, string[] a1) { return ""; }
+        // 3 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:119
+        public static bool ateRefp(string a0) { return false; }
+        // 2 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:82
+        public static bool ateRefSearch(ref DataItem a0, string a1) { return false; }
+        // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DimBglaDlg.cs:677
+        public static bool ateRefSearch(ref DataItem a0, string a1, bool a2) { return false; }
+        // 6 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:871
+        public static DataItem atetypes() { return new DataItem(); }
+        // 2 call(s), e.g. 001_QuavaNorSharp/src/VMs/BlkRenameVM.cs:154
+        public static bool blkIsXref(string a0) { return false; }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BuildAdminDlg.cs:2326
+        public static void dwgClose(int a0) {  }
+        // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BuildImportDlg.cs:284
+        public static Ename[] dwgDictDir(int a0, string a1) { return new Ename[0]; }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:501
+        public static DataItem dwgInfo(string a0) { return new DataItem(); }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BuildAdminDlg.cs:2312
+        public static int? dwgOpen(string a0) { return default(int?); }
+        // 182 call(s), e.g. 001_QuavaNorSharp/src/StairDlg.cs:25
+        public static bool editObj(ref Ename a0, string a1) { return false; }
+        // 6 call(s), e.g. 003_RalvoNorTestsInternal/src/TestCommands.cs:101
+        public static bool editObj(ref Ename a0, string a1, bool a2) { return false; }
+        // 3 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:1181
+        public static void entDel(Ename a0) {  }
+        // 1 call(s), e.g. 002_RalvoNor/src/RalvoNor/Model/Libs/CurrentDwgLibReader.cs:237
+        public static void lib_dwg_purge() {  }
+        // 1 call(s), e.g. 002_RalvoNor/src/RalvoNor/Model/Libs/CurrentDwgLibReader.cs:250
+        public static void lib_dwg_purge(string a0) {  }
+        // 1 call(s), e.g. 002_RalvoNor/src/RalvoNor/Model/Libs/CurrentDwgLibReader.cs:294
+        public static void lib_obj_export(string a0, Ename a1, DataItem a2, object a3) {  }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/VMs/ObjRestoreVM.cs:234
+        public static object lib_obj_image(DtaFilePointer a0, string a1) { return default(object); }
+        // 1 call(s), e.g. 002_RalvoNor/src/ATH/BarDefEditorCmd.cs:228
+        public static void lib_obj_import(string a0, string a1, DataItem a2) {  }
+        // 2 call(s), e.g. 002_RalvoNor/src/RalvoNor/Commands/BarDefEditorCmd.cs:392
+        public static void lib_obj_import(string a0, string a1, DataItem a2, object a3) {  }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/FrontPlusDlg.4.cs:1257
+        public static object libDwgObjects(string a0) { return default(object); }
+        // 2 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:161
+        public static string libFolderPath(string[] a0) { return ""; }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:401
+        public static void libImportData(string a0, DataItem a1, DataItem a2) {  }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Controls/LobjViewControl.cs:406
+        public static object libObjGdxImage(object a0, string a1, object a2, int a3) { return default(object); }
+        // 2 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:288
+        public static void libPath(string a0, ref string[] a1) {  }
+        // 6 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:452
+        public static void libPath(string a0, ref string[] a1, bool a2) {  }
+        // 8 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:176
+        public static string libRef(string a0, string[] a1) { return ""; }
+        // 4 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:118
+        public static bool libRefp(string a0) { return false; }
+        // 71 call(s), e.g. 001_QuavaNorSharp/src/FrontDlg.cs:101
+        public static object[] lobjDir(DtaFilePointer a0, DataKey a1) { return new object[0]; }
+        // 6 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:1085
+        public static string lobjLabel(Ename a0) { return ""; }
+        // 34 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DimBglaDlg.cs:1772
+        public static string lobjLabel(Ename a0, string a1) { return ""; }
+        // 4 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthDrawingObjects.cs:255
+        public static string lobjLabel0(object a0, string a1) { return ""; }
+        // 1 call(s), e.g. 002_RalvoNor/src/RalvoNor/Model/Libs/LObjTreeExt.cs:211
+        public static void lobjMapAdd(Ename a0) {  }
+        // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/LogiElemDlg_Elevation.cs:818
+        public static void lobjMapRef(Ename a0, Ename a1) {  }
+        // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/LogiElemDlg_Elevation.cs:794
+        public static void lobjMapUnref(Ename a0, Ename a1) {  }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/FrontDlg.23.cs:362
+        public static string lobjOrder(DtaFilePointer a0) { return ""; }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BarPropDlg.cs:1822
+        public static bool lobjOrderfromTmp(ref Ename a0, ref string a1, string a2) { return false; }
+        // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BarPropDlg.cs:1885
+        public static string lobjOrderToTmp(Ename a0, string a1) { return ""; }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Controls/CplProdSysLabel.cs:38
+        public static object lobjProdSys(DtaFilePointer a0) { return default(object); }
+        // 8 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:117
+        public static bool lobjRefp(object a0) { return false; }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthDrawingObjects.cs:95
+        public static object lobjType(DataItem a0) { return default(object); }
+        // 8 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/C3dPanelEditDlg.cs:78
+        public static bool lobjUnit(DataItem a0, ref lUnit a1) { return false; }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/VMs/BarBgr/BarRasterEditVM.cs:497
+        public static void normBarObj(DataItem a0, ref DataItem a1, bool a2) {  }
+        // 5 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElevationDistributeDlg.cs:574
+        public static bool normBarType(Ename a0) { return false; }
+        // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DrillDlg.cs:1943
+        public static string normDinIso(DataItem a0) { return ""; }
+        // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/NormLockDlg.cs:731
+        public static object[] normDir(string[] a0) { return new object[0]; }
+        // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ScordDlg.cs:1141
+        public static DataItem normGen() { return new DataItem(); }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/NormLockDlg.cs:673
+        public static DataItem normGenFromStack(string[] a0) { return new DataItem(); }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/NormLockDlg.cs:259
+        public static void normGenInit(bool a0) {  }
+        // 17 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/NormDiaDlg.cs:48
+        public static DataItem normGet(object a0) { return new DataItem(); }
+        // 6 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DrillDlg.cs:1945
+        public static string normMsgTxt(DataItem a0, string a1) { return ""; }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ScordDlg.cs:1532
+        public static string normNdNdx(DataItem a0) { return ""; }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ScordDlg.cs:1592
+        public static bool normNdSearch(ref string a0, DataItem a1, string a2) { return false; }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/NormDiaDlg.cs:104
+        public static string normObjDsp(string[] a0, string a1) { return ""; }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/NormLockDlg.cs:311
+        public static void normObjRelease(object a0) {  }
+        // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DrillDlg.cs:1986
+        public static void normObjStack(DataItem a0, ref string[] a1) {  }
+        // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ScordDlg.cs:1271
+        public static bool normScordp(DataItem a0, ref string[] a1) { return false; }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ScordDlg.cs:1287
+        public static void normScordStacks(DataItem a0, ref object a1) {  }
+        // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ScordDlg.cs:1235
+        public static void normSet(string[] a0, string a1) {  }
+        // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/NormDiaDlg.cs:338
+        public static string normTreeTxt(string[] a0) { return ""; }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/NormLockDlg.cs:316
+        public static string[] normTypes() { return new string[0]; }
+        // 2 call(s), e.g. 002_RalvoNor/src/ATH/LoadcaseStaticCmd.cs:56
+        public static Ename obj_make(DataItem a0, object a1) { return default(Ename); }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/FrontDlg.2.cs:43
+        public static bool objBuildGen(ref DataItem a0) { return false; }
+        // 7 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:875
+        public static string objDict(string a0) { return ""; }
+        // 17 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:658
+        public static Ename[] objDictDir(object a0) { return new Ename[0]; }
+        // 2 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:956
+        public static object objDictName(Ename a0, bool a1) { return default(object); }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:1291
+        public static object objDictName(Ename a0) { return default(object); }
+        // 9 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:949
+        public static bool objDictPath(Ename a0, ref string[] a1) { return false; }
+        // 2 call(s), e.g. 002_RalvoNor/src/RalvoNor/Model/Libs/CurrentDwgLibReader.cs:326
+        public static void objDictPathSet(Ename a0, string[] a1) {  }
+        // 18 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:338
+        public static bool objectType(Ename a0, ref string a1) { return false; }
+        // 5 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg_Elevation.7.cs:292
+        public static bool objGen(ref DataItem a0) { return false; }
+        // 11 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/HoleDlg.cs:1765
+        public static bool objGen(ref DataItem a0, int a1) { return false; }
+        // 7 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/HoleDlg.cs:743
+        public static void objGenReduce(ref DataItem a0) {  }
+        // 4 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/LogiElemDlg_Elevation.cs:1050
+        public static string objGrpBez(DataItem a0, string a1) { return ""; }
+        // 2 call(s), e.g. 001_QuavaNorSharp/src/VMs/ObjRestoreVM.cs:44
+        public static object objHalfTypes() { return default(object); }
+        // 43 call(s), e.g. 001_QuavaNorSharp/src/Methods.cs:146
+        public static string objKey(DataItem a0, int a1) { return ""; }
+        // 2 call(s), e.g. 001_QuavaNorSharp/src/VMs/SealtapeOrderVM.cs:95
+        public static DataItem objKeyToGen(string a0) { return new DataItem(); }
+        // 6 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:93
+        public static string objLabel(DataItem a0, string a1) { return ""; }
+        // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElevationDlg.2.cs:464
+        public static string objLabel(DataItem a0) { return ""; }
+        // 26 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/PanelEditDlg.4.cs:706
+        public static string objLabelHeader(DataItem a0) { return ""; }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/WeldCsDlg.CS:681
+        public static bool objOrderExtGet(string a0, ref string a1) { return false; }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/WeldCsDlg.CS:422
+        public static void objOrderExtSet(string a0, string a1) {  }
+        // 2 call(s), e.g. 001_QuavaNorSharp/src/VMs/ObjRestoreVM.cs:48
+        public static object objPieceTypes() { return default(object); }
+        // 3 call(s), e.g. 001_QuavaNorSharp/src/Controls/CplHatchButton.cs:242
+        public static void objPresetSync(object a0, DataItem a1) {  }
+        // 5 call(s), e.g. 001_QuavaNorSharp/src/VMs/TaggingVM.cs:264
+        public static string objString(string a0) { return ""; }
+        // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/HoleDlg.cs:1774
+        public static int objTxtBit(DataItem a0) { return default(int); }
+        // 6 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/HoleDlg.cs:1948
+        public static int objTxtBit(DataItem a0, bool a1) { return default(int); }
+        // 4 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:394
+        public static bool objTxtGen(ref string[] a0, DataItem a1, object a2, bool a3, string a4) { return false; }
+        // 14 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DimBglaDlg.cs:1491
+        public static bool objTxtGen(ref string[] a0, DataItem a1) { return false; }
+        // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BuildObjNewDlg.cs:819
+        public static int[] objTxtLine(string a0) { return new int[0]; }
+        // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BuildObjNewDlg.cs:820
+        public static int[] objTxtSequ(string a0) { return new int[0]; }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Models/AthProject/TreeItem.cs:464
+        public static object objTxtString(DataItem a0, string a1) { return default(object); }
+        // 16 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:23
+        public static string objTypeLabel(string a0) { return ""; }
+        // 9 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:984
+        public static void objUpd(Ename a0) {  }
+        // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DimBlkSelectDlg.cs:33
+        public static DataItem tblNext(string a0, bool a1) { return new DataItem(); }
+        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DimQuicksetDlg.cs:314
+        public static object tblObjName(string a0, string a1) { return default(object); }
+    }
+}
