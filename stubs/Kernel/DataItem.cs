@@ -187,13 +187,13 @@ namespace Cpl_Net
             return n;
         }
 
-        public void mergeFrom(DataItem source, MergeMode mode = MergeMode.Overwrite)
+        public DataItem mergeFrom(DataItem source, MergeMode mode = MergeMode.Overwrite)
         {
-            if (source == null || ReferenceEquals(source, this)) return;
+            if (source == null || ReferenceEquals(source, this)) return this;
             if (!source.isDir())
             {
                 if (source._value != null && (mode != MergeMode.Skip || isEmpty())) set(null, source._value);
-                return;
+                return this;
             }
             foreach (var kv in source._items)
             {
@@ -202,6 +202,7 @@ namespace Cpl_Net
                 else if (kv.Value.isDir() && mine.isDir()) mine.mergeFrom(kv.Value, mode);
                 else if (mode != MergeMode.Skip) set(new[] { kv.Key }, kv.Value);
             }
+            return this;
         }
 
         /// <summary>Sorts the entries by key (numbers by value, the rest by text) and gives this item.</summary>

@@ -189,6 +189,12 @@ namespace Cpl_Net
             return fp.get(path, ref value);
         }
 
+        public static bool get<T>(this DataItem item, object path, out T value)
+        {
+            value = default(T);
+            return item.get(path, ref value);
+        }
+
         public static bool getKeyList(this DataItem item, out object[] keys, object path = null)
         {
             keys = null;

@@ -2,6 +2,7 @@
 // callers need a computed result compute it, the native engine's CAD work answers "nothing found".
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Cpl_Net
 {
@@ -20,11 +21,33 @@ namespace Cpl_Net
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/MatHatchDlg.cs:119
         public static DataItem acadPattern() { return new DataItem(); }
         // 11 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/LdrScalesDlg.cs:69
-        public static object acadScaleList() { return default(object); }
+        public static ScaleDefinition[] acadScaleList() { return AnnotationScales(); }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/SolriNia/Dialoge/BgrWorkshopDlg.cs:474
-        public static object acadScales() { return default(object); }
+        public static NamedScale[] acadScales() { return System.Array.ConvertAll(AnnotationScales(), s => new NamedScale(s.m_name, s.m_scale)); }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DimQuicksetDlg.cs:793
-        public static object acadUnits() { return default(object); }
+        public static string[] acadUnits() { return (string[])_unitNames.Clone(); }
+
+        // The host's names of its INSUNITS codes 0..20.
+        private static readonly string[] _unitNames =
+        {
+            "Unitless", "Inches", "Feet", "Miles", "Millimeters", "Centimeters", "Meters", "Kilometers", "Microinches", "Mils", "Yards",
+            "Angstroms", "Nanometers", "Microns", "Decimeters", "Dekameters", "Hectometers", "Gigameters", "Astronomical Units", "Light Years", "Parsecs"
+        };
+
+        /// <summary>The drawing's annotation scales: those kept under *SCALES* (name = factor) in the
+        /// configuration, else the host's list for a new metric drawing.</summary>
+        private static ScaleDefinition[] AnnotationScales()
+        {
+            var d = cfgGet(new object[] { "*SCALES*" });
+            object[] keys = null;
+            if (d != null && d.getKeyList(ref keys) && keys.Length > 0)
+            {
+                var r = new List<ScaleDefinition>();
+                foreach (var k in keys) { double f = 1; d.get(k, ref f); r.Add(new ScaleDefinition(DataItem.KeyText(k), f)); }
+                return r.ToArray();
+            }
+            return new[] { 1, 2, 5, 10, 20, 25, 50, 100 }.Select(n => new ScaleDefinition("1:" + n, 1.0 / n)).ToArray();
+        }
         // 6 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DimQuicksetDlg.cs:342
         public static void dDimscale(double a0) {  }
         // 8 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/FrontDlg.18.cs:238

@@ -12,7 +12,7 @@ namespace Cpl_Net
         // 7 call(s), e.g. 001_QuavaNorSharp/src/ath.cs:45
         public static string barBtOrder0(DataItem a0, string a1, string a2) { return ""; }
         // 4 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/C3dPanelEditDlg.cs:1841
-        public static object barCalc(DtaFilePointer a0, DtaFilePointer a1) { return default(object); }
+        public static DtaFilePointer barCalc(DtaFilePointer a0, DtaFilePointer a1) { return new DtaFilePointer(); }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BarCutlineDlg.cs:680
         public static DataItem barCutlineProjectCalc() { return new DataItem(); }
         // 3 call(s), e.g. 001_QuavaNorSharp/src/ath.cs:176
@@ -24,7 +24,7 @@ namespace Cpl_Net
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BarPropDlg.cs:1924
         public static DataItem barGlazingSegmentGen(Ename a0) { return new DataItem(); }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ListingDlg.cs:279
-        public static object[] barListBuildOrder(Ename a0) { return new object[0]; }
+        public static string[] barListBuildOrder(Ename a0) { return new string[0]; }
         // 19 call(s), e.g. 001_QuavaNorSharp/src/ath.cs:118
         public static DataItem barParm0(DtaFilePointer a0) { return new DataItem(); }
         // 4 call(s), e.g. 001_QuavaNorSharp/src/ath.cs:173
@@ -38,7 +38,7 @@ namespace Cpl_Net
         // 5 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/C3dPanelEditDlg.cs:1788
         public static bool barType(Ename a0) { return false; }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ListingDlg.cs:585
-        public static object[] bgrTableBuildOrder(Ename a0) { return new object[0]; }
+        public static string[] bgrTableBuildOrder(Ename a0) { return new string[0]; }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Models/AthProject/Operations.cs:387
         public static object buildAttachCopy(object a0, Ename[] a1) { return default(object); }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Models/AthProject/Operations.cs:563
@@ -62,7 +62,7 @@ namespace Cpl_Net
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Models/AthProject/Operations.cs:529
         public static bool buildDetach(object a0) { return false; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElevationDlg.cs:533
-        public static object buildFrontAll() { return default(object); }
+        public static Ename[] buildFrontAll() { return new Ename[0]; }
         // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BuildRenumberListDlg.cs:120
         public static bool buildFrontType(Ename a0) { return false; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/LogiElemDlg_Elevation.cs:408
@@ -78,7 +78,7 @@ namespace Cpl_Net
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Controls/CplBuildTreeView.cs:377
         public static int buildObjTotal(Ename a0, Ename a1) { return default(int); }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/C3dRenumberDlg.cs:1032
-        public static object buildPanelAll() { return default(object); }
+        public static Ename[] buildPanelAll() { return new Ename[0]; }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElevationDlg.2.cs:119
         public static void buildPositionChk(ref string a0, Ename a1, string a2) {  }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DimBglaDlg.cs:1756
@@ -110,13 +110,13 @@ namespace Cpl_Net
         // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DrillDlg.cs:579
         public static DataItem drillNormData() { return new DataItem(); }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElevationDlg.cs:534
-        public static object elemAll() { return default(object); }
+        public static Ename[] elemAll() { return new Ename[0]; }
         // 14 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg.2.cs:167
         public static void elemAxisColinear(ref string[] a0, DataItem a1, string a2, string a3) {  }
         // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg.2.cs:205
         public static void elemAxisDloSet(DataItem a0, string a1, double a2, string[] a3, bool a4) {  }
         // 5 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg_Elevation.Code.cs:166
-        public static object elemCalc<T>(DataItem a0, ref DataItem a1, ref T a2) { return default(object); }
+        public static bool elemCalc<T>(DataItem a0, ref DataItem a1, ref T a2) { return false; }
         // 6 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg_Elevation.2.cs:384
         public static bool elemCalcGet<T>(ref T a0) { return false; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg_Elevation.Code.cs:170
@@ -132,7 +132,7 @@ namespace Cpl_Net
         // 4 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg.2.cs:807
         public static void elemInit() {  }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/SolriNia/Dialoge/ElemDlg_Elevation.cs:565
-        public static object elemUpd2011() { return default(object); }
+        public static DataItem elemUpd2011() { return new DataItem(); }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElevationDlg.2.cs:76
         public static void elevationBuildChk(Ename a0) {  }
         // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ListingDlg.cs:530
@@ -158,7 +158,7 @@ namespace Cpl_Net
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/PanelEditDlg.6.cs:297
         public static void hzKlInit() {  }
         // 1 call(s), e.g. 002_RalvoNor/src/RalvoNor/Model/Ifc/Exporter.cs:557
-        public static void ifc_export_label_tab(ref object a0, DataItem a1, bool a2) {  }
+        public static void ifc_export_label_tab(ref string[][] a0, DataItem a1, bool a2) { }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/SolriNia/Dialoge/ObjShearDlg.cs:324
         public static DataItem insulPreset(Ename a0) { return new DataItem(); }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElevationDlg.2.cs:214
@@ -184,11 +184,11 @@ namespace Cpl_Net
         // 1 call(s), e.g. 002_RalvoNor/src/NetCommands/AthCommands.cs:1078
         public static void panel_overview() {  }
         // 4 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/PanelEditDlg.6.cs:94
-        public static object panelBlechGen(string a0, double a1, string a2) { return default(object); }
+        public static DataItem panelBlechGen(string a0, double a1, string a2) { return new DataItem(); }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/PanelEditDlg.Extend.cs:500
         public static DataItem panelDmGen(double a0, string a1) { return new DataItem(); }
         // 7 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/PanelEditDlg.6.cs:95
-        public static object panelFoGen(string a0, double a1, string a2) { return default(object); }
+        public static DataItem panelFoGen(string a0, double a1, string a2) { return new DataItem(); }
         // 15 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DimBglaDlg.cs:641
         public static DataItem panelGen(Ename a0) { return new DataItem(); }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/C3dPanelEditDlg.cs:513
@@ -196,9 +196,9 @@ namespace Cpl_Net
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/PanelEditDlg.5.cs:32
         public static int[] panelSandwichGet(Ename a0) { return new int[0]; }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/PanelSealSelectDlg.cs:164
-        public static object panelSeal(ref string a0, double a1, double a2, double a3, double a4) { return default(object); }
+        public static DtaFilePointer panelSeal(ref string a0, double a1, double a2, double a3, double a4) { return new DtaFilePointer(); }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ListingDlg.cs:815
-        public static object[] panelTableBuildOrder(Ename a0) { return new object[0]; }
+        public static string[] panelTableBuildOrder(Ename a0) { return new string[0]; }
         // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElevationDistributeDlg.cs:575
         public static bool panelType(Ename a0) { return false; }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/PipeDlg.cs:1015
@@ -222,7 +222,7 @@ namespace Cpl_Net
         // 4 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/PanelEditDlg.4.cs:866
         public static bool sheetCsR0(ref double a0, DataItem a1) { return false; }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ListingDlg.cs:1393
-        public static object[] sheetTableBuildOrder(Ename a0) { return new object[0]; }
+        public static string[] sheetTableBuildOrder(Ename a0) { return new string[0]; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/SolriNia/VMs/GdxFolder/AthGdxBasics.cs:262
         public static DtaFilePointer shellVll(DtaFilePointer a0, DtaFilePointer a1) { return default(DtaFilePointer); }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/LogiElemBarWorkDlg.cs:1100

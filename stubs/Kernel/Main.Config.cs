@@ -3,6 +3,7 @@
 // folder "Cpl_Net" under the user's application data). Every change is written back at once.
 // Values come back as the type the caller asks for; a path that is absent gives false.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 
@@ -46,14 +47,29 @@ namespace Cpl_Net
             lock (_cfgLock) { var d = Cfg.get(CfgPath(path)); return d == null ? null : new DataItem(d); }
         }
 
-        public static DataItem cfgGet(string key, string sub) => cfgGet(new object[] { key, sub });
+        public static DataItem cfgGet(object key, object sub) => cfgGet(new object[] { key, sub });
 
-        public static bool cfgGet<T>(object path, ref T value)
+        // The path comes as a key list, a single key or a DataKey. Callers pass the value by ref, and
+        // some (with the path held as object) by out: C# keeps the two apart only across path types.
+        public static bool cfgGet<T>(object[] path, ref T value) => CfgGet(path, ref value);
+        public static bool cfgGet<T>(string path, ref T value) => CfgGet(path, ref value);
+        public static bool cfgGet<T>(string[] path, ref T value) => CfgGet(path, ref value);
+        public static bool cfgGet<T>(DataKey path, ref T value) => CfgGet(path, ref value);
+        public static bool cfgGet<T>(List<object> path, ref T value) => CfgGet(path, ref value);
+        public static bool cfgGet<T>(List<string> path, ref T value) => CfgGet(path, ref value);
+
+        public static bool cfgGet<T>(object path, out T value)
+        {
+            value = default(T);
+            return CfgGet(path, ref value);
+        }
+
+        public static bool cfgGet<T>(object key, object sub, ref T value) => CfgGet(new object[] { key, sub }, ref value);
+
+        private static bool CfgGet<T>(object path, ref T value)
         {
             lock (_cfgLock) return Cfg.get(CfgPath(path), ref value);
         }
-
-        public static bool cfgGet<T>(string key, string sub, ref T value) => cfgGet(new object[] { key, sub }, ref value);
 
         /// <summary>Sets the entry; null removes it. Gives true once the tree is written.</summary>
         public static bool cfgSet(object path, object value)
@@ -68,6 +84,12 @@ namespace Cpl_Net
         public static bool cfgDir(object path, ref object[] keys)
         {
             lock (_cfgLock) return Cfg.getKeyList(ref keys, CfgPath(path));
+        }
+
+        public static bool cfgDir(object[] path, out object[] keys)
+        {
+            keys = null;
+            return cfgDir((object)path, ref keys);
         }
 
         public static bool CfgHasItem(DataKey key)

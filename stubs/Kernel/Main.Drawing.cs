@@ -21,8 +21,6 @@ namespace Cpl_Net
         public static string[] dimObjTagTxt(Ename a0, DataItem a1) { return new string[0]; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/WeldCsDlg.CS:816
         public static void dimWeldLabelInit(object a0) {  }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:744
-        public static double disTance(object a0, object a1) { return default(double); }
         // 4 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:873
         public static string[] dlFileSelect(object a0, string a1, string a2, int a3) { return new string[0]; }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/PanelOverviewDlg.cs:298
@@ -36,13 +34,13 @@ namespace Cpl_Net
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Models/AthProject/ProjectObserver.cs:914
         public static bool isLogikalInstalled() { return false; }
         // 37 call(s), e.g. 001_QuavaNorSharp/src/Data/Factory.cs:852
-        public static object layerColor<T>(ref T a0, string a1) { return default(object); }
+        public static bool layerColor<T>(ref T a0, string a1) { return false; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/PanelOverviewDlg.cs:159
-        public static bool layerGet(string a0, ref object a1) { return false; }
+        public static bool layerGet(string a0, ref LayerProp[] a1) { return false; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/FrontDlg.18.cs:211
-        public static bool layerGet(ref object a0) { return false; }
+        public static bool layerGet(ref LayerProp[] a0) { return false; }
         // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ExtrDlg.cs:713
-        public static bool layerPropGet(string a0, ref object a1) { return false; }
+        public static bool layerPropGet(string a0, ref LayerProp a1) { return false; }
         // 6 call(s), e.g. 001_QuavaNorSharp/src/Data/Factory.cs:240
         public static string ldrLayer(bool a0, bool a1) { return ""; }
         // 54 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:36
@@ -86,6 +84,6 @@ namespace Cpl_Net
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/TableTabgenDlg.cs:535
         public static void tableTabrequ(string a0, ref int a1) {  }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/TableTabgenDlg.cs:554
-        public static void tableTabstr(string a0, ref object a1) {  }
+        public static void tableTabstr(string a0, ref Dictionary<int, string> a1) { }
     }
 }

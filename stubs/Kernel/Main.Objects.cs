@@ -35,6 +35,8 @@ namespace Cpl_Net
         public static bool editObj(ref Ename a0, string a1) { return false; }
         // 6 call(s), e.g. 003_RalvoNorTestsInternal/src/TestCommands.cs:101
         public static bool editObj(ref Ename a0, string a1, bool a2) { return false; }
+        // The out form (the entity comes back from the edit): kept apart from the ref form by the type.
+        public static bool editObj(out Ename a0, object a1) { a0 = new Ename(); return editObj(ref a0, a1 as string); }
         // 3 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:1181
         public static void entDel(Ename a0) {  }
         // 1 call(s), e.g. 002_RalvoNor/src/RalvoNor/Model/Libs/CurrentDwgLibReader.cs:237
@@ -68,9 +70,9 @@ namespace Cpl_Net
         // 71 call(s), e.g. 001_QuavaNorSharp/src/FrontDlg.cs:101
         public static object[] lobjDir(DtaFilePointer a0, DataKey a1) { return new object[0]; }
         // 6 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:1085
-        public static string lobjLabel(Ename a0) { return ""; }
+        public static string lobjLabel(object a0) { return ""; }
         // 34 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DimBglaDlg.cs:1772
-        public static string lobjLabel(Ename a0, string a1) { return ""; }
+        public static string lobjLabel(object a0, string a1) { return ""; }
         // 4 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthDrawingObjects.cs:255
         public static string lobjLabel0(object a0, string a1) { return ""; }
         // 1 call(s), e.g. 002_RalvoNor/src/RalvoNor/Model/Libs/LObjTreeExt.cs:211
@@ -86,7 +88,7 @@ namespace Cpl_Net
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BarPropDlg.cs:1885
         public static string lobjOrderToTmp(Ename a0, string a1) { return ""; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Controls/CplProdSysLabel.cs:38
-        public static object lobjProdSys(DtaFilePointer a0) { return default(object); }
+        public static string lobjProdSys(DtaFilePointer a0) { return ""; }
         // 8 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:117
         public static bool lobjRefp(object a0) { return false; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthDrawingObjects.cs:95
@@ -124,7 +126,7 @@ namespace Cpl_Net
         // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ScordDlg.cs:1271
         public static bool normScordp(DataItem a0, ref string[] a1) { return false; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ScordDlg.cs:1287
-        public static void normScordStacks(DataItem a0, ref object a1) {  }
+        public static void normScordStacks(DataItem a0, ref string[][] a1) { }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ScordDlg.cs:1235
         public static void normSet(string[] a0, string a1) {  }
         // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/NormDiaDlg.cs:338
@@ -140,9 +142,9 @@ namespace Cpl_Net
         // 17 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:658
         public static Ename[] objDictDir(object a0) { return new Ename[0]; }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:956
-        public static object objDictName(Ename a0, bool a1) { return default(object); }
+        public static string objDictName(Ename a0, bool a1) { return ""; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:1291
-        public static object objDictName(Ename a0) { return default(object); }
+        public static string objDictName(Ename a0) { return ""; }
         // 9 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:949
         public static bool objDictPath(Ename a0, ref string[] a1) { return false; }
         // 2 call(s), e.g. 002_RalvoNor/src/RalvoNor/Model/Libs/CurrentDwgLibReader.cs:326
@@ -158,7 +160,7 @@ namespace Cpl_Net
         // 4 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/LogiElemDlg_Elevation.cs:1050
         public static string objGrpBez(DataItem a0, string a1) { return ""; }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/VMs/ObjRestoreVM.cs:44
-        public static object objHalfTypes() { return default(object); }
+        public static string[] objHalfTypes() { return new string[0]; }
         // 43 call(s), e.g. 001_QuavaNorSharp/src/Methods.cs:146
         public static string objKey(DataItem a0, int a1) { return ""; }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/VMs/SealtapeOrderVM.cs:95
@@ -174,7 +176,7 @@ namespace Cpl_Net
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/WeldCsDlg.CS:422
         public static void objOrderExtSet(string a0, string a1) {  }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/VMs/ObjRestoreVM.cs:48
-        public static object objPieceTypes() { return default(object); }
+        public static string[] objPieceTypes() { return new string[0]; }
         // 3 call(s), e.g. 001_QuavaNorSharp/src/Controls/CplHatchButton.cs:242
         public static void objPresetSync(object a0, DataItem a1) {  }
         // 5 call(s), e.g. 001_QuavaNorSharp/src/VMs/TaggingVM.cs:264
@@ -192,7 +194,7 @@ namespace Cpl_Net
         // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BuildObjNewDlg.cs:820
         public static int[] objTxtSequ(string a0) { return new int[0]; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Models/AthProject/TreeItem.cs:464
-        public static object objTxtString(DataItem a0, string a1) { return default(object); }
+        public static string objTxtString(DataItem a0, string a1) { return ""; }
         // 16 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:23
         public static string objTypeLabel(string a0) { return ""; }
         // 9 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:984

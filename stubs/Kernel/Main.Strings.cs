@@ -34,7 +34,7 @@ namespace Cpl_Net
         // 18 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:898
         public static string strLibName(string a0) { return ""; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthDrawingObjects.cs:272
-        public static object strLibType(string a0) { return default(object); }
+        public static string strLibType(string a0) { return ""; }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DrillDlg.cs:1906
         public static bool strMatch(string a0, string a1) { return false; }
         // 9 call(s), e.g. 001_QuavaNorSharp/src/FrontDlg.cs:220

@@ -18,5 +18,7 @@ namespace Cpl_Net
         public string get() => Main.msgGet(_id, _text, _args);
 
         public override string ToString() => get();
+
+        public static implicit operator string(Message m) => m?.get();
     }
 }
