@@ -14,6 +14,11 @@ namespace Cpl_Net
 
         public Ename(Ename other) { if (other != null) { e0 = other.e0; e1 = other.e1; } }
 
+        public Ename(Autodesk.AutoCAD.DatabaseServices.ObjectId id) { e0 = e1 = id.OldIdPtr.ToInt64(); }
+
+        /// <summary>The host object this name stands for.</summary>
+        public Autodesk.AutoCAD.DatabaseServices.ObjectId ToObjectId() => new Autodesk.AutoCAD.DatabaseServices.ObjectId(new System.IntPtr(e0));
+
         public long oldId() => e0;
 
         public void fromOldId(long id) { e0 = e1 = id; }

@@ -94,7 +94,7 @@ namespace Cpl_Net
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ListingDlg.cs:1049
         public static object[] buildTableObjOrder(Ename a0) { return new object[0]; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/C3dPanelEditDlg.cs:291
-        public static void c3dPanelChk(Ename a0, Ename a1, object a2, DataItem a3, bool a4) {  }
+        public static void c3dPanelChk(Ename a0, Ename a1, Matrix3d a2, DataItem a3, bool a4) {  }
         // 5 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DrillDlg.cs:1570
         public static double drillDiameter(string a0, string a1, string a2) { return default(double); }
         // 8 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/HoleDlg.cs:1859
@@ -118,9 +118,9 @@ namespace Cpl_Net
         // 5 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg_Elevation.Code.cs:166
         public static bool elemCalc<T>(DataItem a0, ref DataItem a1, ref T a2) { return false; }
         // 6 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg_Elevation.2.cs:384
-        public static bool elemCalcGet<T>(ref T a0) { return false; }
+        public static bool elemCalcGet(ref Vertex3ArrayEx a0) { return false; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg_Elevation.Code.cs:170
-        public static void elemCalcSet(DataItem a0, object a1) {  }
+        public static void elemCalcSet(DataItem a0, Vertex3ArrayEx a1) {  }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg_Elevation.2.cs:533
         public static object[] elemDir(string a0, string a1, string a2) { return new object[0]; }
         // 11 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemCutDlg.cs:784
@@ -138,7 +138,7 @@ namespace Cpl_Net
         // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ListingDlg.cs:530
         public static bool elevationMap() { return false; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg_Elevation.Code.cs:80
-        public static void elevationOutlInverseMtx<T>(ref T a0, object a1) {  }
+        public static void elevationOutlInverseMtx(ref Matrix3d a0, VertexArray a1) {  }
         // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElevationDistributeDlg.cs:577
         public static bool fplateType(Ename a0) { return false; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElevationDlg.2.cs:915
@@ -230,7 +230,7 @@ namespace Cpl_Net
         // 1 call(s), e.g. 002_RalvoNor/src/RalvoNor/Commands/WallUseCmd.cs:44
         public static void wallInit(DtaFilePointer a0) {  }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/WeldCsDlg.CS:279
-        public static bool weldCsCalc<T>(ref T a0, ref T a1, object a2) { return false; }
+        public static bool weldCsCalc(ref VertexArray a0, ref VertexArray a1, object a2) { return false; }
         // 4 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/WeldCsDlg.CS:398
         public static string weldCsLabel(object a0) { return ""; }
         // 5 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/WeldCsDlg.CS:442

@@ -38,7 +38,7 @@ namespace Cpl_Net
         // 4 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/FrontPlusDlg.4.cs:471
         public static bool lstAssocEqual(DataItem a0, DataItem a1) { return false; }
         // 5 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/RegionDlg.cs:665
-        public static object regionVll(DataItem a0) { return null; }
+        public static Vertex2Array regionVll(DataItem a0) { return new Vertex2Array(); }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg_Elevation.Code.cs:471
         public static void setBits(ref uint flags, int bits) { flags |= (uint)bits; }
         // 9 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/C3dJoinDlg.cs:1979

@@ -46,7 +46,7 @@ namespace Cpl_Net
         // 1 call(s), e.g. 002_RalvoNor/src/RalvoNor/Model/Libs/CurrentDwgLibReader.cs:294
         public static void lib_obj_export(string a0, Ename a1, DataItem a2, object a3) {  }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/VMs/ObjRestoreVM.cs:234
-        public static object lib_obj_image(DtaFilePointer a0, string a1) { return default(object); }
+        public static GdxInterface lib_obj_image(DtaFilePointer a0, string a1) { return new GdxInterface(); }
         // 1 call(s), e.g. 002_RalvoNor/src/ATH/BarDefEditorCmd.cs:228
         public static void lib_obj_import(string a0, string a1, DataItem a2) {  }
         // 2 call(s), e.g. 002_RalvoNor/src/RalvoNor/Commands/BarDefEditorCmd.cs:392
@@ -58,7 +58,7 @@ namespace Cpl_Net
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:401
         public static void libImportData(string a0, DataItem a1, DataItem a2) {  }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Controls/LobjViewControl.cs:406
-        public static object libObjGdxImage(object a0, string a1, object a2, int a3) { return default(object); }
+        public static GdxInterface libObjGdxImage(object a0, string a1, object a2, int a3) { return new GdxInterface(); }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:288
         public static void libPath(string a0, ref string[] a1) {  }
         // 6 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:452
@@ -134,7 +134,7 @@ namespace Cpl_Net
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/NormLockDlg.cs:316
         public static string[] normTypes() { return new string[0]; }
         // 2 call(s), e.g. 002_RalvoNor/src/ATH/LoadcaseStaticCmd.cs:56
-        public static Ename obj_make(DataItem a0, object a1) { return default(Ename); }
+        public static Ename obj_make(DataItem a0, Matrix3d a1) { return default(Ename); }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/FrontDlg.2.cs:43
         public static bool objBuildGen(ref DataItem a0) { return false; }
         // 7 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:875

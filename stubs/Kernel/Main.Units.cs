@@ -172,8 +172,8 @@ namespace Cpl_Net
 
         // ---- host system variables ----
         /// <summary>The host's system variable (null where the host has none of that name).</summary>
-        // Until the host's own variables are reached, the values set through acadSetVar are kept here;
-        // the rest are the host's defaults for a metric drawing.
+        // The host's system variables; those the host does not define are kept here (the host's
+        // defaults for a metric drawing where never set).
         private static readonly Dictionary<string, object> _sysVars = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase)
         {
             { "INSUNITS", 4 }, { "LUNITS", 2 }, { "LUPREC", 4 }, { "AUNITS", 0 }, { "AUPREC", 0 }, { "DIMSCALE", 1.0 }, { "DIMZIN", 8 },
@@ -183,11 +183,17 @@ namespace Cpl_Net
         };
 
         public static object acadGetVar(string name)
-            => name != null && _sysVars.TryGetValue(name, out var v) ? v : null;
+        {
+            if (name == null) return null;
+            try { return Autodesk.AutoCAD.ApplicationServices.Core.Application.GetSystemVariable(name); }
+            catch (Autodesk.AutoCAD.Runtime.Exception) { return _sysVars.TryGetValue(name, out var v) ? v : null; }
+        }
 
         public static void acadSetVar(string name, object value)
         {
-            if (name != null) _sysVars[name] = value;
+            if (name == null) return;
+            try { Autodesk.AutoCAD.ApplicationServices.Core.Application.SetSystemVariable(name, value); }
+            catch (Autodesk.AutoCAD.Runtime.Exception) { _sysVars[name] = value; }
         }
 
         private static int SysVarInt(string name, int fallback)
