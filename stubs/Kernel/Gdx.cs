@@ -152,10 +152,34 @@ namespace Cpl_Net
         public int pdModeGet(int i) { return at(i).pdMode; }
         public double pdSizeGet(int i) { return at(i).pdSize; }
         public uint l_thicknGet(int i) { return at(i).thickness; }
-        /// <summary>Colour index of item i (its flag's colour mode when it has no colour).</summary>
-        public int colorRef(int i) { GdxItem it = at(i); return it.color != null && !it.color.isByLayer() ? it.color.colorIndex() : (int)((it.flag >> 8) & 0xF); }
-        public int fcolorRef(int i) { GdxItem it = at(i); return it.fcolor != null ? it.fcolor.colorIndex() : colorRef(i); }
-        public bool colorTabRef(ref Color col, int i) { GdxItem it = at(i); if (it == null) return false; col = new Color(it.color ?? new Color()); return true; }
+        /// <summary>The colour given with item i (null when it was drawn without one).</summary>
+        public Color colorRef(int i) { GdxItem it = at(i); return it?.color == null ? null : new Color(it.color); }
+        /// <summary>The fill colour of item i (its colour when it has no fill colour).</summary>
+        public Color fcolorRef(int i) { GdxItem it = at(i); return it?.fcolor != null ? new Color(it.fcolor) : colorRef(i); }
+
+        /// <summary>The colour the table gives a colour mode.</summary>
+        public bool colorTabRef(ref Color col, Gdx.color mode)
+        {
+            int idx;
+            switch (mode)
+            {
+                case color.SEL: case color.SEL_1: idx = 1; break;
+                case color.SEL_2: idx = 30; break;
+                case color.SEL_3: idx = 140; break;
+                case color.FURN: idx = 8; break;
+                case color.RED: idx = 1; break;
+                case color.YELLOW: idx = 2; break;
+                case color.GREEN: idx = 3; break;
+                case color.CYAN: idx = 4; break;
+                case color.BLUE: idx = 5; break;
+                case color.WHITE: idx = 7; break;
+                case color.BLACK: idx = 250; break;
+                case color.COLOR_GRAY: idx = 253; break;
+                default: idx = 7; break;
+            }
+            col = new Color().setColorIndex(idx);
+            return true;
+        }
         public Color backColorGet() { return new Color().setColorIndex(0); }
 
         /// <summary>The line type pattern of item i scaled by scale (null for a continuous line).</summary>
@@ -166,7 +190,16 @@ namespace Cpl_Net
             return it.linetype.Select(d => d * it.ltscale * scale).ToArray();
         }
 
-        public bool geomGet(ref VertexArray vl, int i) { VertexArray g = at(i)?.geom as VertexArray; if (g == null) return false; vl = new VertexArray(g); return true; }
+        /// <summary>The chain of item i; for a point or text a zero-length vertex at its anchor.</summary>
+        public bool geomGet(ref VertexArray vl, int i)
+        {
+            GdxItem it = at(i);
+            if (it?.geom is VertexArray g) { vl = new VertexArray(g); return true; }
+            Point3d p = anchor(it);
+            if (p == null) return false;
+            vl = new VertexArray(new Vertex(p, p));
+            return true;
+        }
         public bool geomGet(ref Vertex2Array vll, int i)
         {
             GdxItem it = at(i);
@@ -174,8 +207,43 @@ namespace Cpl_Net
             if (it?.geom is VertexArray v) { vll = new Vertex2Array(v); return true; }
             return false;
         }
-        public bool geomGet(ref Vertex3Array v3, int i) { Vertex2Array r = null; if (!geomGet(ref r, i)) return false; v3 = new Vertex3Array(r); return true; }
-        public bool geomGet(ref Point3d p, int i) { Point3d g = at(i)?.geom as Point3d; if (g == null) return false; p = new Point3d(g); return true; }
+        /// <summary>Regions of item i; for a text one box per character (height H, width 0.8 H) from its
+        /// insertion point P along the angle W.</summary>
+        public bool geomGet(ref Vertex3Array v3, int i)
+        {
+            GdxItem it = at(i);
+            if (it?.type == type.T_TXT && it.geom is DataItem d)
+            {
+                Point3d p = anchor(it) ?? new Point3d();
+                double h = 1.0, w = 0.0;
+                d.get("H", ref h); d.get("W", ref w);
+                Vertex3Array r = new Vertex3Array();
+                string t = it.text ?? "";
+                for (int k = 0; k < t.Length; k++)
+                {
+                    if (char.IsWhiteSpace(t[k])) continue;
+                    VertexArray box = Main.gOutline(1, new Vector3d(k * h, 0), new[] { 0.8 * h, h });
+                    box.transformBy(new Matrix3d().setToSRM(new Point3d(1, 1, 1), w, p.asVector()));
+                    r.append(new Vertex2Array(box));
+                }
+                v3 = r;
+                return true;
+            }
+            Vertex2Array reg = null;
+            if (!geomGet(ref reg, i)) return false;
+            v3 = new Vertex3Array(reg);
+            return true;
+        }
+        public bool geomGet(ref Point3d p, int i) { Point3d a = anchor(at(i)); if (a == null) return false; p = a; return true; }
+
+        static Point3d anchor(GdxItem it)
+        {
+            if (it?.geom is Point3d g) return new Point3d(g);
+            Point3d p = null;
+            if (it?.geom is DataItem d && d.get("P", ref p)) return p;
+            if (it?.geom is DataItem) return new Point3d();
+            return null;
+        }
 
         /// <summary>Extents of everything drawn (items' matrices applied); false for an empty list.</summary>
         public bool extmaxGet(ref Point3d min, ref Point3d max) { return extents(null, ref min, ref max); }
@@ -202,7 +270,10 @@ namespace Cpl_Net
         public void viewMtxSet(Matrix3d m) { viewMtx = new Matrix3d(m); }
         public Matrix3d zoomMtxGet() { return new Matrix3d(zoomMtx); }
         public void zoomMtxSet(Matrix3d m) { zoomMtx = new Matrix3d(m); }
-        public Matrix3d projMtxGet() { return zoomMtx.multiply(viewMtx); }
+        Matrix3d projMtx = new Matrix3d();
+        /// <summary>The projection of the view direction (set with projMtxSet).</summary>
+        public Matrix3d projMtxGet() { return new Matrix3d(projMtx); }
+        public void projMtxSet(Matrix3d m) { projMtx = new Matrix3d(m); }
         /// <summary>The rotation part of the view matrix.</summary>
         public Matrix3d viewDirectionMtxGet() { return new Matrix3d(viewMtx).setTranslation(new Vector3d()); }
     }
@@ -220,6 +291,7 @@ namespace Cpl_Net
         public List<GdxItem> getDisplayList() { return list; }
         /// <summary>Keeps the extents and a caller's data with the list.</summary>
         public void setData(Point3d min, Point3d max, object data) { extMin = min; extMax = max; this.data = data; }
+        public object getData() { return data; }
     }
 
     /// <summary>An entity colour: an index (0 by block, 256 by layer, 1..255 the host's palette) or a true colour.</summary>

@@ -31,6 +31,8 @@ namespace Cpl_Net
         public Point3d move(double dx, double dy, double dz) { return new Point3d(x + dx, y + dy, z + dz); }
 
         public Vector3d asVector() { return new Vector3d(x, y, z); }
+        /// <summary>The vector from p to this point.</summary>
+        public Vector3d subtract(Point3d p) { return new Vector3d(x - p.x, y - p.y, z - p.z); }
 
         public double distanceTo(Point3d p) { return Math.Sqrt((p.x - x) * (p.x - x) + (p.y - y) * (p.y - y) + (p.z - z) * (p.z - z)); }
 
@@ -88,6 +90,12 @@ namespace Cpl_Net
         /// <summary>Transforms this vector in place (no translation) and returns it.</summary>
         public Vector3d transformBy(Matrix3d m) { m.apply(x, y, z, 0.0, out x, out y, out z); return this; }
         public Vector3d getTransformedCopy(Matrix3d m) { return new Vector3d(this).transformBy(m); }
+
+        /// <summary>Vectors are equal when their components are (callers compare with (object)v == null for null).</summary>
+        public override bool Equals(object o) { Vector3d v = o as Vector3d; return v != null && v.x == x && v.y == y && v.z == z; }
+        public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() * 31) ^ (z.GetHashCode() * 17); }
+        public static bool operator ==(Vector3d a, Vector3d b) { return ReferenceEquals(a, b) || (!ReferenceEquals(a, null) && a.Equals(b)); }
+        public static bool operator !=(Vector3d a, Vector3d b) { return !(a == b); }
 
         /// <summary>Angle of the vector in the XY plane.</summary>
         public double angle() { return Math.Atan2(y, x); }
@@ -253,6 +261,13 @@ namespace Cpl_Net
         public Radians(Degrees d) { Value = d.Value * Math.PI / 180.0; }
         public double Value { get; set; }
         public Degrees ToDegrees() { return new Degrees(Value * 180.0 / Math.PI); }
+        public static explicit operator Radians(double v) { return new Radians(v); }
+        public static explicit operator Degrees(Radians r) { return new Degrees(r); }
+        public static bool operator <(Radians a, Radians b) { return a.Value < b.Value; }
+        public static bool operator >(Radians a, Radians b) { return a.Value > b.Value; }
+        public static bool operator <=(Radians a, Radians b) { return a.Value <= b.Value; }
+        public static bool operator >=(Radians a, Radians b) { return a.Value >= b.Value; }
+        public override string ToString() { return Value.ToString(System.Globalization.CultureInfo.InvariantCulture); }
     }
 
     public class Degrees
@@ -262,6 +277,14 @@ namespace Cpl_Net
         public Degrees(Radians r) { Value = r.Value * 180.0 / Math.PI; }
         public double Value { get; set; }
         public Radians ToRadians() { return new Radians(Value * Math.PI / 180.0); }
+        public static explicit operator Degrees(double v) { return new Degrees(v); }
+        /// <summary>Degrees stand wherever radians are asked for.</summary>
+        public static implicit operator Radians(Degrees d) { return new Radians(d); }
+        public static bool operator <(Degrees a, Degrees b) { return a.Value < b.Value; }
+        public static bool operator >(Degrees a, Degrees b) { return a.Value > b.Value; }
+        public static bool operator <=(Degrees a, Degrees b) { return a.Value <= b.Value; }
+        public static bool operator >=(Degrees a, Degrees b) { return a.Value >= b.Value; }
+        public override string ToString() { return Value.ToString(System.Globalization.CultureInfo.InvariantCulture); }
     }
 
     /// <summary>How intersections are taken: which of the two operands count beyond their ends.

@@ -20,7 +20,7 @@ namespace Cpl_Net
     public enum Category { Place = 0, Rotate = 1, Base = 2 }
 
     /// <summary>Outcome of one step of a running transformation request.</summary>
-    public enum TransformationStepResult { next = 0, done = 1, canceled = 2, failed = 3 }
+    public enum TransformationStepResult { next = 0, done = 1, Ok = 1, canceled = 2, failed = 3, Error = 3 }
 
     public sealed class TransformationResult
     {

@@ -58,6 +58,6 @@ namespace Cpl_Net
         public static GdxInterface gdx_image_raster() { return imageOf(cfgData("*RASTER*")); }
         public static GdxInterface gdx_image_raster_bar() { return imageOf(cfgData("*RASTER_BAR*")); }
 
-        static DataItem cfgData(string key) { return null; }
+        static DataItem cfgData(string key) { return cfgGet(key); }
     }
 }

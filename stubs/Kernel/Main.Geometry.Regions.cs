@@ -165,7 +165,8 @@ namespace Cpl_Net
         /// <summary>Copies the chains of ex into vll.</summary>
         public static bool gVllExToVll(ref Vertex2Array vll, ref Vertex2ArrayEx ex)
         {
-            vll = new Vertex2Array(ex == null ? null : ex.vll);
+            vll = new Vertex2Array();
+            if (ex != null) for (int i = 0; i < ex.len(); i++) vll.append(new VertexArray(ex.getVertexArray(i)));
             return vll.len() > 0;
         }
 

@@ -546,21 +546,38 @@ namespace Cpl_Net
         public Vertex3Array transformBy(Matrix3d m) { foreach (Vertex2Array v in items) v.transformBy(m); return this; }
     }
 
-    /// <summary>A list of regions, each with the data (DataItem) kept beside it.</summary>
+    /// <summary>A chain with a text key and a number kept beside it (e.g. "AXIS\\…" and its level).</summary>
+    public class VertexArrayEx
+    {
+        public VertexArrayEx() { vl = new VertexArray(); str = ""; }
+        public VertexArrayEx(VertexArray vl, string str, int data) { this.vl = vl; this.str = str ?? ""; this.data = data; }
+        VertexArray vl;
+        string str;
+        int data;
+        public VertexArray getVl() { return vl; }
+        public string getStr() { return str; }
+        public int getData() { return data; }
+    }
+
+    /// <summary>A list of keyed chains.</summary>
+    public class Vertex2ArrayEx
+    {
+        internal readonly List<VertexArrayEx> items = new List<VertexArrayEx>();
+        public Vertex2ArrayEx() { }
+        public int len() { return items.Count; }
+        public VertexArrayEx getVertexArrayEx(int i) { return items[i]; }
+        public VertexArray getVertexArray(int i) { return items[i].getVl(); }
+        public Vertex2ArrayEx append(VertexArrayEx v) { items.Add(v); return this; }
+        public Vertex2ArrayEx append(VertexArray vl, string str, int data) { items.Add(new VertexArrayEx(vl, str, data)); return this; }
+    }
+
+    /// <summary>A list of lists of keyed chains.</summary>
     public class Vertex3ArrayEx
     {
         internal readonly List<Vertex2ArrayEx> items = new List<Vertex2ArrayEx>();
         public int len() { return items.Count; }
         public Vertex2ArrayEx getVertex2ArrayEx(int i) { return items[i]; }
         public Vertex3ArrayEx append(Vertex2ArrayEx v) { items.Add(v); return this; }
-    }
-
-    public class Vertex2ArrayEx
-    {
-        public Vertex2ArrayEx() { vll = new Vertex2Array(); }
-        public Vertex2ArrayEx(Vertex2Array v) { vll = v; }
-        public Vertex2Array vll;
-        public Vertex2Array getVertex2Array() { return vll; }
     }
 
     public class Point3dArray : IEnumerable<Point3d>
