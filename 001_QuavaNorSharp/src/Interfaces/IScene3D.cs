@@ -180,7 +180,7 @@ namespace QuavaNorSharp.Interfaces
         /// Renders the given objects into a bitmap of the requested size; keepTransaction controls
         /// whether an open transaction is left open afterwards.
         /// </summary>
-        Bitmap GetSnapshot(ICollection<Ename> e, Size size, ViewType vType, Color backgroundColor, bool keepTransaction = false);
+        Bitmap GetSnapshot(ICollection<Ename> e, Size size, ViewType vType, System.Drawing.Color backgroundColor, bool keepTransaction = false);
 
         /// <summary>
         /// Export the document into a dictionary list that conatins the part number as key an the list of Dictionaries of attributes as values.
