@@ -27,10 +27,6 @@ namespace Cpl_Net
         public static bool dlFolder(ref string a0, string a1) { return false; }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/HoleDlg.cs:1842
         public static void dlOutlInit() {  }
-        // 10 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ScordDlg.cs:1987
-        public static string dXlogand(string a0, string a1) { return ""; }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ScordDlg.cs:1234
-        public static string dXlogior(string a0, string a1) { return ""; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Models/AthProject/ProjectObserver.cs:914
         public static bool isLogikalInstalled() { return false; }
         // 37 call(s), e.g. 001_QuavaNorSharp/src/Data/Factory.cs:852

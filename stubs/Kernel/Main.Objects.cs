@@ -37,8 +37,6 @@ namespace Cpl_Net
         public static bool editObj(ref Ename a0, string a1, bool a2) { return false; }
         // The out form (the entity comes back from the edit): kept apart from the ref form by the type.
         public static bool editObj(out Ename a0, object a1) { a0 = new Ename(); return editObj(ref a0, a1 as string); }
-        // 3 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:1181
-        public static void entDel(Ename a0) {  }
         // 1 call(s), e.g. 002_RalvoNor/src/RalvoNor/Model/Libs/CurrentDwgLibReader.cs:237
         public static void lib_dwg_purge() {  }
         // 1 call(s), e.g. 002_RalvoNor/src/RalvoNor/Model/Libs/CurrentDwgLibReader.cs:250
@@ -137,20 +135,6 @@ namespace Cpl_Net
         public static Ename obj_make(DataItem a0, Matrix3d a1) { return default(Ename); }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/FrontDlg.2.cs:43
         public static bool objBuildGen(ref DataItem a0) { return false; }
-        // 7 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:875
-        public static string objDict(string a0) { return ""; }
-        // 17 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:658
-        public static Ename[] objDictDir(object a0) { return new Ename[0]; }
-        // 2 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:956
-        public static string objDictName(Ename a0, bool a1) { return ""; }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:1291
-        public static string objDictName(Ename a0) { return ""; }
-        // 9 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:949
-        public static bool objDictPath(Ename a0, ref string[] a1) { return false; }
-        // 2 call(s), e.g. 002_RalvoNor/src/RalvoNor/Model/Libs/CurrentDwgLibReader.cs:326
-        public static void objDictPathSet(Ename a0, string[] a1) {  }
-        // 18 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:338
-        public static bool objectType(Ename a0, ref string a1) { return false; }
         // 5 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg_Elevation.7.cs:292
         public static bool objGen(ref DataItem a0) { return false; }
         // 11 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/HoleDlg.cs:1765
