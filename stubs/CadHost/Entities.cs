@@ -62,7 +62,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public void Dispose() { }
     }
 
-    public abstract class Entity : DBObject
+    public abstract partial class Entity : DBObject
     {
         internal ObjectId _layer;
         internal ObjectId _linetype;
@@ -147,6 +147,16 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public Point3d GetPointAtDist(double value) { return GetPointAtParameter(GetParameterAtDistance(value)); }
         public virtual Vector3d GetFirstDerivative(double value) { throw new Runtime.Exception(ErrorStatus.NotImplementedYet); }
         public Vector3d GetFirstDerivative(Point3d point) { return GetFirstDerivative(GetParameterAtPoint(point)); }
+        /// <summary>Numeric second derivative over the parameter.</summary>
+        public virtual Vector3d GetSecondDerivative(double value)
+        {
+            const double h = 1e-4;
+            double a = Math.Max(StartParam, value - h), b = Math.Min(EndParam, value + h), m = (a + b) / 2;
+            Point3d pa = GetPointAtParameter(a), pb = GetPointAtParameter(b), pm = GetPointAtParameter(m);
+            double hh = (b - a) / 2;
+            return ((pa - pm) + (pb - pm)) / (hh * hh);
+        }
+        public Vector3d GetSecondDerivative(Point3d point) { return GetSecondDerivative(GetParameterAtPoint(point)); }
         public virtual DBObjectCollection GetOffsetCurves(double offsetDist) { throw new Runtime.Exception(ErrorStatus.NotImplementedYet); }
         public double Length { get { return GetDistanceAtParameter(EndParam); } }
     }
@@ -341,6 +351,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public Scale3d ScaleFactors { get { return _scale; } set { _scale = value; } }
         public Vector3d Normal { get { return _normal; } set { _normal = value; } }
         public bool IsDynamicBlock { get { return false; } }
+        internal UnitsValue _blockUnit = UnitsValue.Undefined;
+        public UnitsValue BlockUnit { get { return _blockUnit; } set { _blockUnit = value; } }
+        public double UnitFactor { get { return 1; } }
         public AttributeCollection AttributeCollection { get { return new AttributeCollection(this); } }
         public DynamicBlockReferencePropertyCollection DynamicBlockReferencePropertyCollection { get { return new DynamicBlockReferencePropertyCollection(); } }
         public void ResetBlock() { }
@@ -463,7 +476,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         BaseMid = 21, BottomMid = 22, MiddleMid = 23, TopMid = 24
     }
 
-    public class DBText : Entity
+    public partial class DBText : Entity
     {
         internal string _text = "";
         internal Point3d _position, _alignment;
@@ -661,5 +674,54 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         [ThreadStatic] static Database _working;
         internal static Database WorkingDatabase { get { return _working ?? (_working = new Database(true, false)); } set { _working = value; } }
+    }
+}
+
+namespace Autodesk.AutoCAD.DatabaseServices
+{
+    /// <summary>Dimensions: their measurement is computed from their points; the block that shows them is kept by id.</summary>
+    public abstract class Dimension : Entity
+    {
+        internal ObjectId _dimBlock, _dimStyle;
+        internal string _text = "";
+        internal Point3d _textPosition;
+        internal double _textRotation;
+        public ObjectId DimBlockId { get { return _dimBlock; } set { _dimBlock = value; } }
+        public ObjectId DimensionStyle { get { return _dimStyle; } set { _dimStyle = value; } }
+        public string DimensionText { get { return _text; } set { _text = value ?? ""; } }
+        public Point3d TextPosition { get { return _textPosition; } set { _textPosition = value; } }
+        public double TextRotation { get { return _textRotation; } set { _textRotation = value; } }
+        public virtual double Measurement { get { return 0; } }
+        public void RecomputeDimensionBlock(bool forceUpdate) { }
+        protected internal override void OnAddedToDatabase() { base.OnAddedToDatabase(); if (_dimStyle.IsNull) _dimStyle = _db.Dimstyle; }
+    }
+
+    public class AlignedDimension : Dimension
+    {
+        internal Point3d _p1, _p2, _line;
+        public AlignedDimension() { }
+        public AlignedDimension(Point3d xLine1Point, Point3d xLine2Point, Point3d dimLinePoint, string dimensionText, ObjectId dimensionStyle)
+        { _p1 = xLine1Point; _p2 = xLine2Point; _line = dimLinePoint; _text = dimensionText ?? ""; _dimStyle = dimensionStyle; }
+        public Point3d XLine1Point { get { return _p1; } set { _p1 = value; } }
+        public Point3d XLine2Point { get { return _p2; } set { _p2 = value; } }
+        public Point3d DimLinePoint { get { return _line; } set { _line = value; } }
+        public override double Measurement { get { return _p1.DistanceTo(_p2); } }
+        public override void TransformBy(Matrix3d m) { _p1 = _p1.TransformBy(m); _p2 = _p2.TransformBy(m); _line = _line.TransformBy(m); }
+        internal override IEnumerable<Point3d> ExtentPoints() { yield return _p1; yield return _p2; yield return _line; }
+    }
+
+    public class RotatedDimension : Dimension
+    {
+        internal Point3d _p1, _p2, _line; internal double _rotation;
+        public RotatedDimension() { }
+        public RotatedDimension(double rotation, Point3d xLine1Point, Point3d xLine2Point, Point3d dimLinePoint, string dimensionText, ObjectId dimensionStyle)
+        { _rotation = rotation; _p1 = xLine1Point; _p2 = xLine2Point; _line = dimLinePoint; _text = dimensionText ?? ""; _dimStyle = dimensionStyle; }
+        public double Rotation { get { return _rotation; } set { _rotation = value; } }
+        public Point3d XLine1Point { get { return _p1; } set { _p1 = value; } }
+        public Point3d XLine2Point { get { return _p2; } set { _p2 = value; } }
+        public Point3d DimLinePoint { get { return _line; } set { _line = value; } }
+        public override double Measurement { get { return Math.Abs((_p2 - _p1).DotProduct(new Vector3d(Math.Cos(_rotation), Math.Sin(_rotation), 0))); } }
+        public override void TransformBy(Matrix3d m) { _p1 = _p1.TransformBy(m); _p2 = _p2.TransformBy(m); _line = _line.TransformBy(m); }
+        internal override IEnumerable<Point3d> ExtentPoints() { yield return _p1; yield return _p2; yield return _line; }
     }
 }

@@ -158,6 +158,13 @@ namespace Autodesk.AutoCAD.Geometry
         public bool IsEqualTo(Vector3d v) { return IsEqualTo(v, Tolerance.Global); }
         public bool IsEqualTo(Vector3d v, Tolerance t) { return (this - v).Length <= t.EqualVector; }
         public Vector2d Convert2d() { return new Vector2d(X, Y); }
+        /// <summary>Angle of the vector's projection on the plane, measured from the plane's x axis about its normal (0..2pi).</summary>
+        public double AngleOnPlane(Plane plane)
+        {
+            double x = DotProduct(plane.XAxisDir()), y = DotProduct(plane.YAxisDir());
+            double a = Math.Atan2(y, x);
+            return a < 0 ? a + 2 * Math.PI : a;
+        }
         public double[] ToArray() { return new[] { X, Y, Z }; }
         public static Vector3d operator +(Vector3d a, Vector3d b) { return new Vector3d(a.X + b.X, a.Y + b.Y, a.Z + b.Z); }
         public static Vector3d operator -(Vector3d a, Vector3d b) { return new Vector3d(a.X - b.X, a.Y - b.Y, a.Z - b.Z); }
@@ -336,6 +343,8 @@ namespace Autodesk.AutoCAD.Geometry
         public Plane() : this(Point3d.Origin, Vector3d.ZAxis) { }
         public Plane(Point3d origin, Vector3d normal) { PointOnPlane = origin; Normal = normal.GetNormal(); }
         public Plane(Point3d origin, Vector3d uAxis, Vector3d vAxis) : this(origin, uAxis.CrossProduct(vAxis)) { _u = uAxis.GetNormal(); }
+        /// <summary>The plane through three points; the first is its origin, the x axis points to the second.</summary>
+        public Plane(Point3d point1, Point3d point2, Point3d point3) : this(point1, point2 - point1, point3 - point1) { }
         Vector3d? _u;
         public Point3d PointOnPlane { get; private set; }
         public Vector3d Normal { get; private set; }

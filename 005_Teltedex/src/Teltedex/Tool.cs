@@ -539,7 +539,7 @@ namespace Teltedex
             _FileNames.Sort();
             using (System.IO.StreamWriter _sw = new System.IO.StreamWriter(_targetDirectory + "log.txt"))
             {
-                StatusDialogByLisp.SD_Initialize(Teltedex.acMain.acMain._ToolName, "Was wird gemacht", "Zeichnungen");
+                StatusDialogByLisp.SD_Initialize(acMain.acMain._ToolName, "Was wird gemacht", "Zeichnungen");
                 foreach (string _item in _FileNames)
                 {
                     StatusDialogByLisp.SD_AddItem(_item);
@@ -806,7 +806,7 @@ namespace Teltedex
             _FileNames.Sort();
             using (System.IO.StreamWriter _sw = new System.IO.StreamWriter(_targetDirectory + "log.txt"))
             {
-                StatusDialogByLisp.SD_Initialize(Teltedex.acMain.acMain._ToolName, "Was wird gemacht", "Zeichnungen");
+                StatusDialogByLisp.SD_Initialize(acMain.acMain._ToolName, "Was wird gemacht", "Zeichnungen");
                 foreach (string _item in _FileNames)
                 {
                     StatusDialogByLisp.SD_AddItem(_item);
