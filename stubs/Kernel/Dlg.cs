@@ -12,10 +12,23 @@ namespace Cpl_Net
     public class DlgEnv
     {
         public DlgEnv() { }
-        public IntPtr hWndParent { get; set; }
+        /// <summary>The parent window's handle as a number.</summary>
+        public long hWndParent { get; set; }
         public string typ { get; set; }
+        public string helpFile { get; set; }
+        public string helpTopic { get; set; }
         public string title { get; set; }
         public DataItem parm { get; set; }
+    }
+
+    /// <summary>Environment of the material tree: which materials it lists (filter, phys) and how.</summary>
+    public class DlgEnvMatTree : DlgEnv
+    {
+        public DlgEnvMatTree() { }
+        public string[] filter { get; set; }
+        public string[] phys { get; set; }
+        public bool bFull { get; set; }
+        public bool bAll { get; set; }
     }
 
     public static class Dlg

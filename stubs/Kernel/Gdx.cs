@@ -278,6 +278,19 @@ namespace Cpl_Net
         public Matrix3d viewDirectionMtxGet() { return new Matrix3d(viewMtx).setTranslation(new Vector3d()); }
     }
 
+    /// <summary>The kernel's graphic attribute constants: colour modes (the same values as Gdx.color)
+    /// and the mask of the colour bits in an item's flag.</summary>
+    public static class CplGdk
+    {
+        public enum gdx_attr_color : uint { kSTD = 0, kRED = 6, kYELLOW = 7, kGREEN = 8, kCYAN = 9, kBLUE = 10, kWHITE = 11, kBLACK = 12 }
+        public enum gdx_attr_mask : uint { kCOLOR = 0x00000F00 }
+        /// <summary>Flag bits that switch a drawing style on (kHATCH_3638: hatch the chain's inside).</summary>
+        public enum gcJmp : uint { kHATCH_3638 = 0x00002000 }
+    }
+
+    /// <summary>Point display modes (pdMode of Gdx.imagePt), as the host's PDMODE plus a filled circle.</summary>
+    public enum cplGrxConst { kDot = 0, kNone = 1, kPlus = 2, kCross = 3, kTick = 4, kCircle = 32, kSquare = 64, kCircleFilled = 128 }
+
     /// <summary>A display list handed between the kernel and the dialogs' image controls.</summary>
     public class GdxInterface
     {

@@ -1,7 +1,7 @@
 // Stand-in for the kernel's managed input contexts (native core behind Cpl_Net): interactive
 // requests for positions, offsets, polylines and transformations (drag a block or entities, then
 // place and rotate them). Here a request asks the host editor of the active document for the points
-// and angles it needs; without one the request ends as cancelled.
+// and angles it needs (the host shell answers from its input); no answer cancels the request.
 using System;
 using System.Collections.Generic;
 
@@ -136,25 +136,41 @@ namespace Cpl_Net
         public EmbeddedInputContext() { }
     }
 
-    /// <summary>Where input contexts get their points and angles: the host editor's prompts. Until the
-    /// host's editor is joined here, every prompt ends as cancelled.</summary>
+    /// <summary>Where input contexts get their points and angles: the prompts of the active document's
+    /// editor (the host shell answers them from its input). No document, or an empty or cancelled
+    /// answer, gives false.</summary>
     internal static class HostInput
     {
-        internal static Func<string, Point3d, bool, Point3d> PointSource;
-        internal static Func<string, Point3d, double?> AngleSource;
+        static Autodesk.AutoCAD.EditorInput.Editor editor()
+        {
+            var doc = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;
+            return doc == null ? null : doc.Editor;
+        }
+
+        static Autodesk.AutoCAD.Geometry.Point3d host(Point3d p) { return new Autodesk.AutoCAD.Geometry.Point3d(p.x, p.y, p.z); }
 
         internal static bool GetPoint(Message prompt, Point3d basePoint, bool allow3d, ref Point3d p)
         {
-            Point3d r = PointSource == null ? null : PointSource(prompt == null ? "" : prompt.ToString(), basePoint, allow3d);
-            if (r == null) return false;
-            p = r;
+            var ed = editor();
+            if (ed == null) return false;
+            var o = new Autodesk.AutoCAD.EditorInput.PromptPointOptions("\n" + (prompt == null ? Main.msgGet("CPL_INPUT_001", "Punkt angeben") : prompt.ToString()) + ": ");
+            if (basePoint != null) { o.UseBasePoint = true; o.BasePoint = host(basePoint); }
+            o.AllowNone = true;
+            var r = ed.GetPoint(o);
+            if (r.Status != Autodesk.AutoCAD.EditorInput.PromptStatus.OK) return false;
+            p = new Point3d(r.Value.X, r.Value.Y, allow3d ? r.Value.Z : (basePoint == null ? 0.0 : basePoint.z));
             return true;
         }
 
         internal static bool GetAngle(Message prompt, Point3d basePoint, ref double a)
         {
-            double? r = AngleSource == null ? null : AngleSource(prompt == null ? "" : prompt.ToString(), basePoint);
-            if (r == null) return false;
+            var ed = editor();
+            if (ed == null) return false;
+            var o = new Autodesk.AutoCAD.EditorInput.PromptAngleOptions("\n" + (prompt == null ? Main.msgGet("CPL_INPUT_002", "Drehwinkel angeben") : prompt.ToString()) + ": ");
+            if (basePoint != null) { o.UseBasePoint = true; o.BasePoint = host(basePoint); }
+            o.AllowNone = true;
+            var r = ed.GetAngle(o);
+            if (r.Status != Autodesk.AutoCAD.EditorInput.PromptStatus.OK) return false;
             a = r.Value;
             return true;
         }
