@@ -67,6 +67,8 @@ namespace Cpl_Net
         public Vector3d set(double x, double y) { this.x = x; this.y = y; return this; }
 
         public double length() { return Math.Sqrt(x * x + y * y + z * z); }
+        /// <summary>The length (absolute value) of the vector.</summary>
+        public double abs() { return length(); }
 
         /// <summary>Makes this vector unit length in place (a null vector stays null) and returns it.</summary>
         public Vector3d normalize() { double l = length(); if (l > 0) { x /= l; y /= l; z /= l; } return this; }

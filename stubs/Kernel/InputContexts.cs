@@ -176,3 +176,17 @@ namespace Cpl_Net
         }
     }
 }
+
+namespace Autodesk.AutoCAD.ApplicationServices
+{
+    /// <summary>The kernel's input context of a document: one per document, kept while it is open.</summary>
+    public static class DocumentInputContextExtensions
+    {
+        static readonly System.Runtime.CompilerServices.ConditionalWeakTable<Document, Cpl_Net.IsolatedInputContext> contexts = new System.Runtime.CompilerServices.ConditionalWeakTable<Document, Cpl_Net.IsolatedInputContext>();
+
+        public static Cpl_Net.IsolatedInputContext IsolatedInputContext(this Document doc)
+        {
+            return contexts.GetValue(doc, d => new Cpl_Net.IsolatedInputContext());
+        }
+    }
+}

@@ -544,6 +544,7 @@ namespace Cpl_Net
         public Vertex3Array append(Vertex3Array o) { foreach (Vertex2Array v in o.items) items.Add(v); return this; }
         public Vertex3Array setLogicalLength(int n) { if (n < items.Count) items.RemoveRange(n, items.Count - n); while (items.Count < n) items.Add(new Vertex2Array()); return this; }
         public Vertex3Array transformBy(Matrix3d m) { foreach (Vertex2Array v in items) v.transformBy(m); return this; }
+        public Vertex3Array getTransformedCopy(Matrix3d m) { return new Vertex3Array(this).transformBy(m); }
     }
 
     /// <summary>A chain with a text key and a number kept beside it (e.g. "AXIS\\…" and its level).</summary>
