@@ -1,24 +1,22 @@
-using Bravatec_Net;
+using Cpl_Net;
 using PRIBEREN.Model.Data.Objects;
 using PRIBEREN.Model.Data.Units;
-using PRIBEREN.Model.Definitions.Properties;
-using PRIBEREN.ViewModels.CommandVMs;
 using static PRIBEREN.Model.Data.Objects.LeaderDefinition;
 
-namespace SolriNia.Data
+namespace QuavaNorSharp.Data
 {
     /// <summary>
     /// This seal definition adds screen placement, a construction flag, a variant and two hatch
     /// settings to the base seal. Copy must list every added property, or the copy falls back to
     /// defaults.
     /// </summary>
-    public class PeldetroSealDefinition : SealDefinition
+    public class AthSealDefinition : SealDefinition
     {
         /// <summary>
         /// The constructor is internal, so instances come only from this assembly. Width, angle,
         /// material and item number go to the base class.
         /// </summary>
-        internal PeldetroSealDefinition(bool determineOnScreen, Millimeter width, Radian angle, string material, ProfileItemNumber itemNumber, 
+        internal AthSealDefinition(bool determineOnScreen, Millimeter width, Radian angle, string material, ProfileItemNumber itemNumber, 
             bool cons, string variantType, bool hatch, bool hatch2, LayerHatchType hatchType, LayerHatchType hatchType2, LayerHatchType layerType) : 
             base(width, angle, material, itemNumber)
         {
@@ -47,7 +45,7 @@ namespace SolriNia.Data
         /// </summary>
         public override DefinitionObject Copy()
         {
-            return new PeldetroSealDefinition(DetermineOnScreen, Width, Angle, Material, ItemNumber, Cons, VariantType, Hatch, Hatch2, HatchType, HatchType2, LayerType);
+            return new AthSealDefinition(DetermineOnScreen, Width, Angle, Material, ItemNumber, Cons, VariantType, Hatch, Hatch2, HatchType, HatchType2, LayerType);
         }
     }
 
@@ -55,13 +53,13 @@ namespace SolriNia.Data
     /// Corner joint and turn flag belong to the base insulation. Construction type, island flag,
     /// form, hatch, width factor, dividing lines and layer type are kept here.
     /// </summary>
-    public class PeldetroInsulationDefinition : InsulationDefinition
+    public class AthInsulationDefinition : InsulationDefinition
     {
         /// <summary>
         /// The base receives cornerJointType and isTurn after itemNumber. Here they are interleaved
         /// with local parameters, so keep both orders in sync.
         /// </summary>
-        public PeldetroInsulationDefinition(InsulType insulType, Millimeter thickness, Millimeter startThickness, Millimeter endThickness, 
+        public AthInsulationDefinition(InsulType insulType, Millimeter thickness, Millimeter startThickness, Millimeter endThickness, 
             string material, ProfileItemNumber itemNumber, ConstructionType constructionType, bool isIsle, CornerJointType cornerJointType,
             bool isTurn, FormType formType, LayerHatchType hatchType, double widthFactor, bool dividingLines, LayerHatchType layerType) : 
             base(insulType, thickness, startThickness, endThickness, material, itemNumber, cornerJointType, isTurn)
@@ -88,7 +86,7 @@ namespace SolriNia.Data
         /// </summary>
         public override DefinitionObject Copy()
         {
-            return new PeldetroInsulationDefinition(InsulType, Thickness, StartThickness, EndThickness, Material, ItemNumber, ConstructionType, IsIsle, CornerJointType, IsTurn, FormType, HatchType, WidthFactor, DividingLines, LayerType);
+            return new AthInsulationDefinition(InsulType, Thickness, StartThickness, EndThickness, Material, ItemNumber, ConstructionType, IsIsle, CornerJointType, IsTurn, FormType, HatchType, WidthFactor, DividingLines, LayerType);
         }
     }
 
@@ -96,7 +94,7 @@ namespace SolriNia.Data
     /// The leader definition carries all text, frame, symbol and arrow settings itself, with no
     /// base definition beyond DefinitionObject.
     /// </summary>
-    public class PeldetroLeaderDefinition : DefinitionObject
+    public class AthLeaderDefinition : DefinitionObject
     {
         /// <summary>
         /// These initializers run before the constructor body. The constructor then overwrites all
@@ -113,7 +111,7 @@ namespace SolriNia.Data
         /// Each Overwrite flag is paired with the value it governs: dim style, text style, height,
         /// baseline distance, text colour, arrow type, size and colour.
         /// </summary>
-        public PeldetroLeaderDefinition(
+        public AthLeaderDefinition(
             int[] release, Ename origEname, string subtype, string libtype, Ename editObjEname, VertexArray vl,
             string country, string country1, Direction direction, bool scalable, double[] scales, string layer, bool overwriteDimStyle, string dimstyle,
             string[] txt, int txtgen, int[] txtsequ, int[] txtline, string prefix, string suffix, string xtxt3, string xtxt4, string xtxt5, string xtxt6,
@@ -244,7 +242,7 @@ namespace SolriNia.Data
             // The 53 arguments are positional. Adjacent values of the same type, such as the
             // prefix, suffix and Xtxt strings or the overwrite bools, can be swapped without a
             // compiler error.
-            return new PeldetroLeaderDefinition(Release, OrigEname, Subtype, Libtype, EditObjEname, VL,
+            return new AthLeaderDefinition(Release, OrigEname, Subtype, Libtype, EditObjEname, VL,
             Country, Country1, Direction, Scalable, Scales, Layer, OverwriteDimStyle, DimStyle,
             Txt, Txtgen, Txtsequ, Txtline, Prefix, Suffix, Xtxt3, Xtxt4, Xtxt5, Xtxt6,
             FrameType, FrameStyle, BasePointAlignment, TextIndent,
@@ -260,10 +258,10 @@ namespace SolriNia.Data
     /// The membrane adds layer flag, membrane type, form, hatch and layer type to the base
     /// membrane.
     /// </summary>
-    public class PeldetroMembraneDefinition : MembraneDefinition
+    public class AthMembraneDefinition : MembraneDefinition
     {
 
-        internal PeldetroMembraneDefinition(bool isLayer, MembraneType membraneType, Millimeter thickness, Millimeter filletRadius,
+        internal AthMembraneDefinition(bool isLayer, MembraneType membraneType, Millimeter thickness, Millimeter filletRadius,
             Millimeter division, string material, ProfileItemNumber itemNumber, FormType formType, LayerHatchType hatchType, LayerHatchType layerType) 
             : base(thickness, filletRadius, division, material, itemNumber)
         {
@@ -287,7 +285,7 @@ namespace SolriNia.Data
         {
             // Thickness, fillet radius and division are Millimeter values in this order. Swapping
             // them still compiles.
-            return new PeldetroMembraneDefinition(IsLayer, MembraneType, Thickness, FilletRadius, Division, Material, ItemNumber, FormType, HatchType, LayerType);
+            return new AthMembraneDefinition(IsLayer, MembraneType, Thickness, FilletRadius, Division, Material, ItemNumber, FormType, HatchType, LayerType);
         }
     }
 
@@ -295,10 +293,10 @@ namespace SolriNia.Data
     /// The gasket adds view, screen placement, form, hatch and layer type to the base width,
     /// height, material and item number.
     /// </summary>
-    public class PeldetroGasketDefinition : GasketDefinition
+    public class AthGasketDefinition : GasketDefinition
     {
 
-        internal PeldetroGasketDefinition(GeometryView view, bool determineOnScreen, Millimeter width, Millimeter height,
+        internal AthGasketDefinition(GeometryView view, bool determineOnScreen, Millimeter width, Millimeter height,
             string material, ProfileItemNumber itemNumber, FormType formType, LayerHatchType hatchType, LayerHatchType layerType)
             : base(width, height, material, itemNumber)
         {
@@ -318,7 +316,7 @@ namespace SolriNia.Data
         public override DefinitionObject Copy()
         {
             // Width and Height are both Millimeter. Their order must match the constructor.
-            return new PeldetroGasketDefinition(View, DetermineOnScreen, Width, Height, Material, ItemNumber, FormType, HatchType, LayerType);
+            return new AthGasketDefinition(View, DetermineOnScreen, Width, Height, Material, ItemNumber, FormType, HatchType, LayerType);
         }
     }
 
@@ -326,10 +324,10 @@ namespace SolriNia.Data
     /// The spacer passes its chamfer data, the flag, size and flag value, to the base. View, screen
     /// placement, form, hatch and layer type are kept here.
     /// </summary>
-    public class PeldetroSpacerDefinition : SpacerDefinition
+    public class AthSpacerDefinition : SpacerDefinition
     {
 
-        internal PeldetroSpacerDefinition(GeometryView view, bool determineOnScreen, Millimeter width, Millimeter height, bool hasChamfer, Millimeter chamfer, int chfFlag,
+        internal AthSpacerDefinition(GeometryView view, bool determineOnScreen, Millimeter width, Millimeter height, bool hasChamfer, Millimeter chamfer, int chfFlag,
             string material, ProfileItemNumber itemNumber, FormType formType, LayerHatchType hatchType, LayerHatchType layerType)
             : base(width, height, hasChamfer, chamfer, chfFlag, material, itemNumber)
         {
@@ -350,7 +348,7 @@ namespace SolriNia.Data
         {
             // HasChamfer, Chamfer and ChfFlag are passed through unchanged, so a copy keeps the
             // chamfer flag even when Chamfer is zero.
-            return new PeldetroSpacerDefinition(View, DetermineOnScreen, Width, Height, HasChamfer, Chamfer, ChfFlag, Material, ItemNumber, FormType, HatchType, LayerType);
+            return new AthSpacerDefinition(View, DetermineOnScreen, Width, Height, HasChamfer, Chamfer, ChfFlag, Material, ItemNumber, FormType, HatchType, LayerType);
         }
     }
 }
