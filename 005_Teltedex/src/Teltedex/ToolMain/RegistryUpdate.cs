@@ -67,7 +67,10 @@ namespace Teltedex.ToolMain
                     using (RegistryKey _appsKey = _pair.Key.OpenSubKey(_pair.Value + "\\Applications", true))
                     {
                         if (_appsKey == null) continue;
-                        if (System.Array.IndexOf(_appsKey.GetSubKeyNames(), _name) < 0) continue;
+                        using (RegistryKey _appKey = _appsKey.OpenSubKey(_name))
+                        {
+                            if (_appKey == null) continue;
+                        }
                         _appsKey.DeleteSubKeyTree(_name);
                         _removed = true;
                     }
