@@ -1,9 +1,8 @@
-using SolriNia.VMs.GdxFolder;
+using QuavaNorSharp.VMs.GdxFolder;
 using Cpl_Net;
-using PRIBEREN.ViewModels.GdxFolder;
 using System;
 
-namespace SolriNia.Models.Static
+namespace QuavaNorSharp.Models.Static
 {
     public class ATH_Draw_Statik_Gdx
     {
@@ -14,15 +13,15 @@ namespace SolriNia.Models.Static
 
         private double m_text_teiler = 24;
 
-        private PRIBEREN.ViewModels.GdxFolder.Gdx.color m_standard_color = PRIBEREN.ViewModels.GdxFolder.Gdx.color.COLOR_YELLOW;
-        private PRIBEREN.ViewModels.GdxFolder.Gdx.color m_beam_color = PRIBEREN.ViewModels.GdxFolder.Gdx.color.COLOR_GREEN;
+        private Gdx.color m_standard_color = Gdx.color.COLOR_YELLOW;
+        private Gdx.color m_beam_color = Gdx.color.COLOR_GREEN;
 
         private double m_bar_length;
 
         private double m_gdx_window_width;
         private double m_gdw_window_height;
 
-        private PRIBEREN.ViewModels.GdxFolder.Gdx.color mycolor = PRIBEREN.ViewModels.GdxFolder.Gdx.color.COLOR_YELLOW;
+        private Gdx.color mycolor = Gdx.color.COLOR_YELLOW;
 
         private bool m_support_act = false;
         private bool m_pointload_act = false;
@@ -448,11 +447,11 @@ namespace SolriNia.Models.Static
         {
             if (m_actuell)
             {
-                mycolor = PRIBEREN.ViewModels.GdxFolder.Gdx.color.COLOR_WHITE;
+                mycolor = Gdx.color.COLOR_WHITE;
             }
             else
             {
-                mycolor = PRIBEREN.ViewModels.GdxFolder.Gdx.color.COLOR_YELLOW;
+                mycolor = Gdx.color.COLOR_YELLOW;
             }
 
             mygdx.imageVl(null, AthGdxBasics.flag_make(1u, mycolor), vl);
@@ -473,7 +472,7 @@ namespace SolriNia.Models.Static
 
             if (m_actuell)
             {
-                mycolor = PRIBEREN.ViewModels.GdxFolder.Gdx.color.COLOR_WHITE;
+                mycolor = Gdx.color.COLOR_WHITE;
             }
             else if (m_beam)
             {
@@ -639,11 +638,11 @@ namespace SolriNia.Models.Static
 
                 if (m_actuell)
                 {
-                    mycolor = PRIBEREN.ViewModels.GdxFolder.Gdx.color.COLOR_WHITE;
+                    mycolor = Gdx.color.COLOR_WHITE;
                 }
                 else
                 {
-                    mycolor = PRIBEREN.ViewModels.GdxFolder.Gdx.color.COLOR_YELLOW;
+                    mycolor = Gdx.color.COLOR_YELLOW;
                 }
 
                 mygdx.imageTxt(null, AthGdxBasics.flag_make(0u, mycolor), sa, color, matrix);
@@ -686,11 +685,11 @@ namespace SolriNia.Models.Static
 
                 if (m_actuell)
                 {
-                    mycolor = PRIBEREN.ViewModels.GdxFolder.Gdx.color.COLOR_WHITE;
+                    mycolor = Gdx.color.COLOR_WHITE;
                 }
                 else
                 {
-                    mycolor = PRIBEREN.ViewModels.GdxFolder.Gdx.color.COLOR_YELLOW;
+                    mycolor = Gdx.color.COLOR_YELLOW;
                 }
 
                 mygdx.imageTxt(null, AthGdxBasics.flag_make(0u, mycolor), sa, color, matrix);
@@ -739,11 +738,11 @@ namespace SolriNia.Models.Static
 
                 if (m_actuell)
                 {
-                    mycolor = PRIBEREN.ViewModels.GdxFolder.Gdx.color.COLOR_WHITE;
+                    mycolor = Gdx.color.COLOR_WHITE;
                 }
                 else
                 {
-                    mycolor = PRIBEREN.ViewModels.GdxFolder.Gdx.color.COLOR_YELLOW;
+                    mycolor = Gdx.color.COLOR_YELLOW;
                 }
 
                 mygdx.imageTxt(null, AthGdxBasics.flag_make(0u, mycolor), sa, color, matrix);
@@ -784,11 +783,11 @@ namespace SolriNia.Models.Static
 
                 if (m_actuell)
                 {
-                    mycolor = PRIBEREN.ViewModels.GdxFolder.Gdx.color.COLOR_WHITE;
+                    mycolor = Gdx.color.COLOR_WHITE;
                 }
                 else
                 {
-                    mycolor = PRIBEREN.ViewModels.GdxFolder.Gdx.color.COLOR_YELLOW;
+                    mycolor = Gdx.color.COLOR_YELLOW;
                 }
 
                 mygdx.imageTxt(null, AthGdxBasics.flag_make(0u, mycolor), sa, color, matrix);
@@ -1223,7 +1222,7 @@ namespace SolriNia.Models.Static
                 sa.set("ALIGN", "BC");
                 color = new Cpl_Net.Color();
                 color.setColorIndex(7);
-                mycolor = PRIBEREN.ViewModels.GdxFolder.Gdx.color.COLOR_GRAY;
+                mycolor = Gdx.color.COLOR_GRAY;
                 // The flag is passed as the literal 16 here, not built with flag_make. Setting
                 // mycolor before this call does not change the text.
                 mygdx.imageTxt(null,16, sa, color, matrix);
@@ -1268,7 +1267,7 @@ namespace SolriNia.Models.Static
                 sa.set("ALIGN", "BC");
                 color = new Cpl_Net.Color();
                 color.setColorIndex(7);
-                mycolor = PRIBEREN.ViewModels.GdxFolder.Gdx.color.COLOR_GRAY;
+                mycolor = Gdx.color.COLOR_GRAY;
                 mygdx.imageTxt(null, 16, sa, color, matrix);
             }
         }
@@ -1320,7 +1319,7 @@ namespace SolriNia.Models.Static
             sa.set("ALIGN", "BC");
             Cpl_Net.Color color = new Cpl_Net.Color();
             color.setColorIndex(7);
-            mycolor = PRIBEREN.ViewModels.GdxFolder.Gdx.color.COLOR_GRAY;
+            mycolor = Gdx.color.COLOR_GRAY;
             mygdx.imageTxt(null, 16, sa, color, matrix);
         }
 
@@ -1420,7 +1419,7 @@ namespace SolriNia.Models.Static
             sa.set("ALIGN", "BC");
             Cpl_Net.Color color = new Cpl_Net.Color();
             color.setColorIndex(7);
-            mycolor = PRIBEREN.ViewModels.GdxFolder.Gdx.color.COLOR_GRAY;
+            mycolor = Gdx.color.COLOR_GRAY;
             mygdx.imageTxt(null, 16, sa, color, matrix);
         }
 

@@ -1,4 +1,4 @@
-namespace SolriNia.Models.Static
+namespace QuavaNorSharp.Models.Static
 {
     /// <summary>
     /// Beam description holding a length and an integer id.

@@ -1,4 +1,4 @@
-namespace SolriNia.Models.Static
+namespace QuavaNorSharp.Models.Static
 {
 
     using System;
