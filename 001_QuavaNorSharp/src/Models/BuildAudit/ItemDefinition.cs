@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Cpl_Net;
-using Cpl_Net.Collections;
 
 namespace QuavaNorSharp.Models.BuildAudit
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using QuavaNorSharp.Functions;
 using Cpl_Net;
-using Cpl_Net.Collections;
 
 namespace QuavaNorSharp.Models.BuildAudit
 {
