@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using QuavaNorSharp.Basics;
+using NetBase.Basics;
 
 namespace QuavaNorSharp.Controls
 {

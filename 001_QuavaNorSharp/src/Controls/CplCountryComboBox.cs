@@ -1,4 +1,5 @@
 using QuavaNorSharp.Basics;
+using NetBase.Basics;
 using Cpl_Net;
 using System.Collections.Generic;
 using System.ComponentModel;

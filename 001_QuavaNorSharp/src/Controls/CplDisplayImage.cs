@@ -5,6 +5,7 @@ using System.Resources;
 using System.Windows.Forms;
 using System.Reflection;
 using Cpl_Net;
+using NetBase.Basics;
 using Color = System.Drawing.Color;
 
 namespace QuavaNorSharp.Controls

@@ -1,6 +1,6 @@
 using Cpl_Net;
 using QuavaNorSharp.Basics;
-using PRIBEREN.Views.Controls.Gdx;
+using QuavaNorSharp.Controls;
 using System;
 using System.Windows.Forms;
 

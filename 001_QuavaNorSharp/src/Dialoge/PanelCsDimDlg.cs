@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using Cpl_Net;
-using PRIBEREN.Views.Controls;
+using QuavaNorSharp.Controls;
 using QuavaNorSharp.Basics;
 using VAR = System.Object;
 using STR = System.String;

@@ -1,6 +1,6 @@
-namespace SolriNia.Controls
+namespace QuavaNorSharp.Controls
 {
-    partial class PeldetroLogiElemSettingCtrl
+    partial class AthLogiElemSettingCtrl
     {
         /// <summary> 
         /// Required designer variable.
@@ -120,7 +120,7 @@ namespace SolriNia.Controls
             // PeldetroLogiElemSettingCtrl_btn_txtgen
             // 
             this.PeldetroLogiElemSettingCtrl_btn_txtgen.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
-            this.PeldetroLogiElemSettingCtrl_btn_txtgen.Image = global::SolriNia.Properties.Resources.Label_settings;
+            this.PeldetroLogiElemSettingCtrl_btn_txtgen.Image = global::QuavaNorSharp.Properties.Resources.Label_settings;
             this.PeldetroLogiElemSettingCtrl_btn_txtgen.Location = new System.Drawing.Point(254, 17);
             this.PeldetroLogiElemSettingCtrl_btn_txtgen.Margin = new System.Windows.Forms.Padding(1);
             this.PeldetroLogiElemSettingCtrl_btn_txtgen.Name = "PeldetroLogiElemSettingCtrl_btn_txtgen";
@@ -174,7 +174,7 @@ namespace SolriNia.Controls
             // PeldetroLogiElemSettingCtrl_pb_ldr_annoscale
             // 
             this.PeldetroLogiElemSettingCtrl_pb_ldr_annoscale.BackColor = System.Drawing.Color.Transparent;
-            this.PeldetroLogiElemSettingCtrl_pb_ldr_annoscale.BackgroundImage = global::SolriNia.Properties.Resources.Annoscale;
+            this.PeldetroLogiElemSettingCtrl_pb_ldr_annoscale.BackgroundImage = global::QuavaNorSharp.Properties.Resources.Annoscale;
             this.PeldetroLogiElemSettingCtrl_pb_ldr_annoscale.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.PeldetroLogiElemSettingCtrl_pb_ldr_annoscale.Location = new System.Drawing.Point(254, 73);
             this.PeldetroLogiElemSettingCtrl_pb_ldr_annoscale.Name = "PeldetroLogiElemSettingCtrl_pb_ldr_annoscale";
@@ -325,7 +325,7 @@ namespace SolriNia.Controls
             // PeldetroLogiElemSettingCtrl_pb_dim_annoscale
             // 
             this.PeldetroLogiElemSettingCtrl_pb_dim_annoscale.BackColor = System.Drawing.Color.Transparent;
-            this.PeldetroLogiElemSettingCtrl_pb_dim_annoscale.BackgroundImage = global::SolriNia.Properties.Resources.Annoscale;
+            this.PeldetroLogiElemSettingCtrl_pb_dim_annoscale.BackgroundImage = global::QuavaNorSharp.Properties.Resources.Annoscale;
             this.PeldetroLogiElemSettingCtrl_pb_dim_annoscale.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.PeldetroLogiElemSettingCtrl_pb_dim_annoscale.Location = new System.Drawing.Point(254, 18);
             this.PeldetroLogiElemSettingCtrl_pb_dim_annoscale.Name = "PeldetroLogiElemSettingCtrl_pb_dim_annoscale";
@@ -403,7 +403,7 @@ namespace SolriNia.Controls
             // PeldetroLogiElemSettingCtrl_btn_layer
             // 
             this.PeldetroLogiElemSettingCtrl_btn_layer.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
-            this.PeldetroLogiElemSettingCtrl_btn_layer.Image = global::SolriNia.Properties.Resources.Layer_settings;
+            this.PeldetroLogiElemSettingCtrl_btn_layer.Image = global::QuavaNorSharp.Properties.Resources.Layer_settings;
             this.PeldetroLogiElemSettingCtrl_btn_layer.Location = new System.Drawing.Point(254, 17);
             this.PeldetroLogiElemSettingCtrl_btn_layer.Margin = new System.Windows.Forms.Padding(1);
             this.PeldetroLogiElemSettingCtrl_btn_layer.Name = "PeldetroLogiElemSettingCtrl_btn_layer";

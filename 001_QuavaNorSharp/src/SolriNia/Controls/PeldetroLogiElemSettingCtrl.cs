@@ -1,13 +1,13 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using SolriNia.Basics;
+using QuavaNorSharp.Basics;
 using EventHandler = System.EventHandler;
 
-namespace SolriNia.Controls {
-   public partial class PeldetroLogiElemSettingCtrl : SolriNia.Basics.CplDlgModul {
+namespace QuavaNorSharp.Controls {
+   public partial class AthLogiElemSettingCtrl : CplDlgModul {
       /// <summary>
-      /// True only while peldetro_logi_elem_setting_defaults runs, so that the change events it
+      /// True only while ath_logi_elem_setting_defaults runs, so that the change events it
       /// causes are ignored by peldetro_logi_elem_setting_action.
       /// </summary>
       private bool m_defaults_is_running = false;
@@ -21,7 +21,7 @@ namespace SolriNia.Controls {
       public event UpdateImage2EventHandler UpdateImage2;
       public event EventHandler ClearImage;
 
-      public PeldetroLogiElemSettingCtrl() {
+      public AthLogiElemSettingCtrl() {
          InitializeComponent();
       }
 
@@ -130,10 +130,10 @@ namespace SolriNia.Controls {
             Cpl_Net.Main.cfgSet(new object[] { "*LOGI_ELEM*", "IS_BAR_LABEL" }, PeldetroLogiElemSettingCtrl_chk_is_bar_label.Checked ? 1 : 0);
             // Rereading the defaults updates the enabled state of the bar label button to match
             // the new checkbox value.
-            peldetro_logi_elem_setting_defaults();
+            ath_logi_elem_setting_defaults();
          }
          else if (key == "bar_label") {
-            SolriNia.Dialoge.LogiElemLabelBarDlg dlg = new SolriNia.Dialoge.LogiElemLabelBarDlg();
+            QuavaNorSharp.Dialoge.LogiElemLabelBarDlg dlg = new QuavaNorSharp.Dialoge.LogiElemLabelBarDlg();
             dlg.menu();
          }
          else if (key == "txtgen") {
@@ -147,7 +147,7 @@ namespace SolriNia.Controls {
       /// Fills the whole panel from the config and the drawing state. It also chooses the preview:
       /// the attached element, a vertex outline from "*LOGI_INPUT*", or an empty image.
       /// </summary>
-      public void peldetro_logi_elem_setting_defaults() {
+      public void ath_logi_elem_setting_defaults() {
          m_defaults_is_running = true;
          //cfg
          Cpl_Net.DataItem cfg = Cpl_Net.Main.cfgGet("*LOGI_ELEM*");
