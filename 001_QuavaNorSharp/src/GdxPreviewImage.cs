@@ -3,7 +3,7 @@ using QuavaNorSharp.Models.AthProject;
 using QuavaNorSharp.VMs.Common;
 using QuavaNorSharp.VMs.GdxFolder;
 using Cpl_Net;
-using PRIBEREN.Views.Controls.Gdx;
+using QuavaNorSharp.Controls;
 using System.Collections.Generic;
 using System.Drawing;
 

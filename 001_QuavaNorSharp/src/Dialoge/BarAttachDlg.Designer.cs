@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using QuavaNorSharp.Basics;
-using PRIBEREN.Views.Controls.Gdx;
+using QuavaNorSharp.Controls;
 
 namespace QuavaNorSharp.Dialoge
 {
@@ -71,7 +71,7 @@ namespace QuavaNorSharp.Dialoge
             this.radio_main_vertikal = new System.Windows.Forms.RadioButton();
             this.radio_main_from_axis = new System.Windows.Forms.RadioButton();
             this.cb_main = new System.Windows.Forms.ComboBox();
-            this.pb_img = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.pb_img = new QuavaNorSharp.Controls.CplDisplayImage();
             this.panel4.SuspendLayout();
             this.gb1.SuspendLayout();
             this.gb4.SuspendLayout();

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using Cpl_Net;
-using PRIBEREN.Views.Controls.Gdx;
+using QuavaNorSharp.Controls;
 using PRIBEREN.ViewModels.GdxFolder;
 using QuavaNorSharp.Basics;
 using static QuavaNorSharp.VMs.GdxFolder.AthGdxBasics;

@@ -333,7 +333,7 @@ namespace QuavaNorSharp.Dialoge {
             this.chk_is_attach = new System.Windows.Forms.CheckBox();
             this.lbl_label = new System.Windows.Forms.Label();
             this.lbl_name = new System.Windows.Forms.Label();
-            this.dp_img = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.dp_img = new QuavaNorSharp.Controls.CplDisplayImage();
             this.lbl_msg = new System.Windows.Forms.Label();
             this.pb_error = new System.Windows.Forms.PictureBox();
             this.panel4.SuspendLayout();
@@ -604,7 +604,7 @@ namespace QuavaNorSharp.Dialoge {
         private System.Windows.Forms.CheckBox chk_is_attach;
         private System.Windows.Forms.Label lbl_label;
         private System.Windows.Forms.Label lbl_name;
-        private PRIBEREN.Views.Controls.Gdx.CplDisplayImage dp_img;
+        private QuavaNorSharp.Controls.CplDisplayImage dp_img;
         private System.Windows.Forms.Label lbl_msg;
         private System.Windows.Forms.PictureBox pb_error;
     }

@@ -19,7 +19,7 @@ namespace QuavaNorSharp.Dialoge
         : Basics.CplForm
     {
         private System.ComponentModel.IContainer components;
-        private PRIBEREN.Views.Controls.Gdx.CplDisplayImage imgDp;
+        private QuavaNorSharp.Controls.CplDisplayImage imgDp;
         private System.Windows.Forms.GroupBox gb3;
         private System.Windows.Forms.CheckBox shadowChk;
         private System.Windows.Forms.CheckBox rectChk;
@@ -1322,7 +1322,7 @@ namespace QuavaNorSharp.Dialoge
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BarCutlineDlg));
-            this.imgDp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.imgDp = new QuavaNorSharp.Controls.CplDisplayImage();
             this.gb3 = new System.Windows.Forms.GroupBox();
             this.shadowChk = new System.Windows.Forms.CheckBox();
             this.rectChk = new System.Windows.Forms.CheckBox();

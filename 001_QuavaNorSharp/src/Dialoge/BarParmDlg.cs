@@ -2,7 +2,7 @@ using QuavaNorSharp.Basics;
 using QuavaNorSharp.Controls;
 using Cpl_Net;
 
-using PRIBEREN.Views.Controls.Gdx;
+using QuavaNorSharp.Controls;
 using System;
 using System.Drawing;
 
@@ -2205,7 +2205,7 @@ namespace QuavaNorSharp.Dialoge
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BarParmDlg));
-            this.dp_img = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.dp_img = new QuavaNorSharp.Controls.CplDisplayImage();
             this.athFlowLayoutForPopup1 = new QuavaNorSharp.Controls.CplFlowLayoutForPopup();
             this.pop_planang = new QuavaNorSharp.Controls.CplModalPopup();
             this.btn_planang_get = new System.Windows.Forms.Button();

@@ -2043,7 +2043,7 @@ public class BarPropDlg : CplForm
   private void InitializeComponent()
   {
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BarPropDlg));
-      this.imgDp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+      this.imgDp = new QuavaNorSharp.Controls.CplDisplayImage();
       this.tabControl1 = new System.Windows.Forms.TabControl();
       this.parmTab = new System.Windows.Forms.TabPage();
       this.isMultipleChk = new System.Windows.Forms.CheckBox();
@@ -3209,7 +3209,7 @@ public class BarPropDlg : CplForm
 
 	//						          C O M P O N E N T S													
   private System.ComponentModel.IContainer components = null;
-  private PRIBEREN.Views.Controls.Gdx.CplDisplayImage imgDp;
+  private QuavaNorSharp.Controls.CplDisplayImage imgDp;
   private System.Windows.Forms.TabControl tabControl1;
   private System.Windows.Forms.TabPage parmTab;
   private System.Windows.Forms.TabPage viewTab;

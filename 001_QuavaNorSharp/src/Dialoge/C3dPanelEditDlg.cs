@@ -6,7 +6,7 @@ using System.Drawing;
 using Cpl_Net;
 using Ath_Net;
 using PRIBEREN.Views.Controls.GdxGdi;
-using PRIBEREN.Views.Controls.Gdx;
+using QuavaNorSharp.Controls;
 using PRIBEREN.Views.Controls.Gdc;
 using QuavaNorSharp.Controls;
 using PRIBEREN.ViewModels.GdxFolder.Gdx;

@@ -52,7 +52,7 @@ namespace QuavaNorSharp.Dialoge
       this.btn_preset_rem = new System.Windows.Forms.Button();
       this.btn_reset = new System.Windows.Forms.Button();
       this.btn_preset = new System.Windows.Forms.Button();
-      this.dp_img = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+      this.dp_img = new QuavaNorSharp.Controls.CplDisplayImage();
       this.panel4.SuspendLayout();
       this.TabCtrl.SuspendLayout();
       this.tab_main.SuspendLayout();
@@ -613,7 +613,7 @@ namespace QuavaNorSharp.Dialoge
     private QuavaNorSharp.Controls.CplModalPopup_Check athModalPopup_Check1;
     private QuavaNorSharp.Controls.CplModalPopup_Check athModalPopup_Check2;
     private System.Windows.Forms.TabPage tab_admin;
-    private PRIBEREN.Views.Controls.Gdx.CplDisplayImage dp_img;
+    private QuavaNorSharp.Controls.CplDisplayImage dp_img;
     private System.Windows.Forms.GroupBox gb1;
     private System.Windows.Forms.Label lbl_tot;
     private System.Windows.Forms.Label lbl_len;

@@ -8,7 +8,7 @@ namespace QuavaNorSharp.Dialoge
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DimBglaDlg));
             this.gb1 = new System.Windows.Forms.GroupBox();
-            this.symImgDp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.symImgDp = new QuavaNorSharp.Controls.CplDisplayImage();
             this.symLstCb = new QuavaNorSharp.Controls.CplComboBox();
             this.gb2 = new System.Windows.Forms.GroupBox();
             this.layerCb = new QuavaNorSharp.Controls.CplComboBox();
@@ -56,7 +56,7 @@ namespace QuavaNorSharp.Dialoge
             this.isProjectChk = new System.Windows.Forms.CheckBox();
             this.buildBtn = new System.Windows.Forms.Button();
             this.gb3 = new System.Windows.Forms.GroupBox();
-            this.imgPanelDp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.imgPanelDp = new QuavaNorSharp.Controls.CplDisplayImage();
             this.panelLabelLbl = new System.Windows.Forms.Label();
             this.isObjChk = new System.Windows.Forms.CheckBox();
             this.panelSelBtn = new System.Windows.Forms.Button();
@@ -994,7 +994,7 @@ namespace QuavaNorSharp.Dialoge
         }
 
         private System.Windows.Forms.GroupBox gb1;
-        private PRIBEREN.Views.Controls.Gdx.CplDisplayImage symImgDp;
+        private QuavaNorSharp.Controls.CplDisplayImage symImgDp;
         private QuavaNorSharp.Controls.CplComboBox symLstCb;
         private System.Windows.Forms.GroupBox gb2;
         private QuavaNorSharp.Controls.CplComboBox layerCb;
@@ -1028,7 +1028,7 @@ namespace QuavaNorSharp.Dialoge
         private System.Windows.Forms.Button saveBtn;
         private System.Windows.Forms.Button restoreBtn;
         private System.Windows.Forms.GroupBox gb3;
-        private PRIBEREN.Views.Controls.Gdx.CplDisplayImage imgPanelDp;
+        private QuavaNorSharp.Controls.CplDisplayImage imgPanelDp;
         private System.Windows.Forms.Label panelLabelLbl;
         private System.Windows.Forms.CheckBox isObjChk;
         private System.Windows.Forms.Button panelSelBtn;

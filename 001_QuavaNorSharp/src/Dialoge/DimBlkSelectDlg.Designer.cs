@@ -27,7 +27,7 @@ namespace QuavaNorSharp.Dialoge
         /// Der Inhalt der Methode darf nicht mit dem Code-Editor geändert werden.
         /// </summary>
         private void InitializeComponent() {
-      this.imgDp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+      this.imgDp = new QuavaNorSharp.Controls.CplDisplayImage();
       this.blkLb = new System.Windows.Forms.ListBox();
       this.cplErrorMsg1 = new QuavaNorSharp.Controls.CplErrorMsg();
       this.panel4.SuspendLayout();
@@ -92,7 +92,7 @@ namespace QuavaNorSharp.Dialoge
 
     #endregion
 
-    private PRIBEREN.Views.Controls.Gdx.CplDisplayImage imgDp;
+    private QuavaNorSharp.Controls.CplDisplayImage imgDp;
     private System.Windows.Forms.ListBox blkLb;
     private Controls.CplErrorMsg cplErrorMsg1;
   }

@@ -38,7 +38,7 @@ namespace QuavaNorSharp.Dialoge {
             this.dimscaleTb = new QuavaNorSharp.Controls.cplTextBox();
             this.scalesBtn = new System.Windows.Forms.Button();
             this.gb1 = new System.Windows.Forms.GroupBox();
-            this.symImgDp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.symImgDp = new QuavaNorSharp.Controls.CplDisplayImage();
             this.symLstCb = new QuavaNorSharp.Controls.CplComboBox();
             this.tabControl1 = new System.Windows.Forms.TabControl();
             this.txtTab = new System.Windows.Forms.TabPage();
@@ -623,7 +623,7 @@ namespace QuavaNorSharp.Dialoge {
         private System.Windows.Forms.TabControl tabControl1;
         private System.Windows.Forms.TabPage txtTab;
         private System.Windows.Forms.TabPage adminTab;
-        private PRIBEREN.Views.Controls.Gdx.CplDisplayImage symImgDp;
+        private QuavaNorSharp.Controls.CplDisplayImage symImgDp;
         private QuavaNorSharp.Controls.CplComboBox symLstCb;
         private System.Windows.Forms.Button presetRemBtn;
         private System.Windows.Forms.Button resetBtn;

@@ -3,7 +3,7 @@ using static Cpl_Net.Main;
 using Ath_Net;
 using QuavaNorSharp.Controls;
 using QuavaNorSharp.Basics;
-using PRIBEREN.Views.Controls.Gdx;
+using QuavaNorSharp.Controls;
 using System.Windows.Forms;
 using System;
 

@@ -21,15 +21,15 @@ namespace QuavaNorSharp.Dialoge
       this.btn_next = new System.Windows.Forms.Button();
       this.gb1 = new System.Windows.Forms.GroupBox();
       this.lbl_text = new System.Windows.Forms.Label();
-      this.img0 = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
-      this.img8 = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
-      this.img1 = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
-      this.img7 = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
-      this.img3 = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
-      this.img6 = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
-      this.img2 = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
-      this.img5 = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
-      this.img4 = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+      this.img0 = new QuavaNorSharp.Controls.CplDisplayImage();
+      this.img8 = new QuavaNorSharp.Controls.CplDisplayImage();
+      this.img1 = new QuavaNorSharp.Controls.CplDisplayImage();
+      this.img7 = new QuavaNorSharp.Controls.CplDisplayImage();
+      this.img3 = new QuavaNorSharp.Controls.CplDisplayImage();
+      this.img6 = new QuavaNorSharp.Controls.CplDisplayImage();
+      this.img2 = new QuavaNorSharp.Controls.CplDisplayImage();
+      this.img5 = new QuavaNorSharp.Controls.CplDisplayImage();
+      this.img4 = new QuavaNorSharp.Controls.CplDisplayImage();
       this.panel4.SuspendLayout();
       this.gb1.SuspendLayout();
       ((System.ComponentModel.ISupportInitialize)(this.img0)).BeginInit();
@@ -270,14 +270,14 @@ namespace QuavaNorSharp.Dialoge
     private System.Windows.Forms.Button btn_next;
     private System.Windows.Forms.GroupBox gb1;
     private System.Windows.Forms.Label lbl_text;
-    private PRIBEREN.Views.Controls.Gdx.CplDisplayImage img0;
-    private PRIBEREN.Views.Controls.Gdx.CplDisplayImage img8;
-    private PRIBEREN.Views.Controls.Gdx.CplDisplayImage img1;
-    private PRIBEREN.Views.Controls.Gdx.CplDisplayImage img7;
-    private PRIBEREN.Views.Controls.Gdx.CplDisplayImage img3;
-    private PRIBEREN.Views.Controls.Gdx.CplDisplayImage img6;
-    private PRIBEREN.Views.Controls.Gdx.CplDisplayImage img2;
-    private PRIBEREN.Views.Controls.Gdx.CplDisplayImage img5;
-    private PRIBEREN.Views.Controls.Gdx.CplDisplayImage img4;
+    private QuavaNorSharp.Controls.CplDisplayImage img0;
+    private QuavaNorSharp.Controls.CplDisplayImage img8;
+    private QuavaNorSharp.Controls.CplDisplayImage img1;
+    private QuavaNorSharp.Controls.CplDisplayImage img7;
+    private QuavaNorSharp.Controls.CplDisplayImage img3;
+    private QuavaNorSharp.Controls.CplDisplayImage img6;
+    private QuavaNorSharp.Controls.CplDisplayImage img2;
+    private QuavaNorSharp.Controls.CplDisplayImage img5;
+    private QuavaNorSharp.Controls.CplDisplayImage img4;
   }
 }

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using QuavaNorSharp.Basics;
 using PRIBEREN.Model.Cpl;
 using PRIBEREN.Views.Essentials;
-using PRIBEREN.Views.Controls.Gdx;
+using QuavaNorSharp.Controls;
 
 
 namespace QuavaNorSharp.Dialoge
@@ -769,8 +769,8 @@ namespace QuavaNorSharp.Dialoge
 
       #endregion
       #endregion
-      PRIBEREN.Views.Controls.Gdx.CplDisplayImage[] ImageS =
-                new PRIBEREN.Views.Controls.Gdx.CplDisplayImage[] { img0, img1, img2, img3, img4,
+      QuavaNorSharp.Controls.CplDisplayImage[] ImageS =
+                new QuavaNorSharp.Controls.CplDisplayImage[] { img0, img1, img2, img3, img4,
                                                                           img5, img6, img7, img8 };
 
       ImageS[tile].gdx().clear();

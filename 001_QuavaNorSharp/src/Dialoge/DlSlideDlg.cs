@@ -145,7 +145,7 @@ namespace QuavaNorSharp.Dialoge
         {
             if (m_defaults_is_running) return;
             _lastIndex = _curIndex;
-            _curIndex = (int)((PRIBEREN.Views.Controls.Gdx.CplDisplayImage) sender).Tag;
+            _curIndex = (int)((QuavaNorSharp.Controls.CplDisplayImage) sender).Tag;
             defaults();
             _picLst[_curIndex].Focus();
         }
@@ -156,7 +156,7 @@ namespace QuavaNorSharp.Dialoge
             // ignored so it does not close the dialog.
             if (m_defaults_is_running || ((MouseEventArgs)e).Button == MouseButtons.Right) return;
             _lastIndex = _curIndex;
-            _curIndex = (int)((PRIBEREN.Views.Controls.Gdx.CplDisplayImage) sender).Tag;
+            _curIndex = (int)((QuavaNorSharp.Controls.CplDisplayImage) sender).Tag;
             object[] keyLst = {};
             _data.getKeyList(ref keyLst);
             _newSubtype = (string)keyLst[_curIndex];

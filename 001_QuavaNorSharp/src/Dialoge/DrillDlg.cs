@@ -2875,7 +2875,7 @@ namespace QuavaNorSharp.Dialoge
             this.btn_save = new System.Windows.Forms.Button();
             this.btn_restore = new System.Windows.Forms.Button();
             this.chk_axis = new System.Windows.Forms.CheckBox();
-            this.pb_img = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.pb_img = new QuavaNorSharp.Controls.CplDisplayImage();
             this.btn_txtgen = new QuavaNorSharp.Controls.CplTxtgenButton();
             this.btn_layer = new QuavaNorSharp.Controls.CplLayerButton();
             this.btn_view32 = new System.Windows.Forms.RadioButton();
@@ -4316,7 +4316,7 @@ namespace QuavaNorSharp.Dialoge
 		private System.Windows.Forms.RadioButton btn_view1;
 		private System.Windows.Forms.Label lbl_sink_error;
 		private System.Windows.Forms.TabPage tab_admin;
-		private PRIBEREN.Views.Controls.Gdx.CplDisplayImage pb_img;
+		private QuavaNorSharp.Controls.CplDisplayImage pb_img;
 		private System.Windows.Forms.Button btn_reset;
 		private System.Windows.Forms.GroupBox gb_prop;
 		private QuavaNorSharp.Controls.CplProdSysLabel lbl_prodsys;

@@ -46,7 +46,7 @@ namespace QuavaNorSharp.Dialoge
             this.radio_tl_g = new System.Windows.Forms.RadioButton();
             this.radio_tl_v = new System.Windows.Forms.RadioButton();
             this.radio_tl_h = new System.Windows.Forms.RadioButton();
-            this.displayImage1 = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.displayImage1 = new QuavaNorSharp.Controls.CplDisplayImage();
             this.gb4 = new System.Windows.Forms.GroupBox();
             this.gb6 = new System.Windows.Forms.GroupBox();
             this.radio_br_g = new System.Windows.Forms.RadioButton();
@@ -390,7 +390,7 @@ namespace QuavaNorSharp.Dialoge
         /// The preview control is cleared and redrawn on every change, with its view fitted once in
         /// DlgInit.
         /// </summary>
-        private PRIBEREN.Views.Controls.Gdx.CplDisplayImage displayImage1;
+        private QuavaNorSharp.Controls.CplDisplayImage displayImage1;
         private System.Windows.Forms.GroupBox gb4;
         private System.Windows.Forms.GroupBox gb6;
         private System.Windows.Forms.RadioButton radio_br_g;

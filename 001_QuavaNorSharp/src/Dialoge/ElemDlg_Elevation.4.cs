@@ -5,7 +5,7 @@ namespace QuavaNorSharp.Dialoge
     using Controls;
     using QuavaNorSharp.Basics;
     using Cpl_Net;
-    using PRIBEREN.Views.Controls.Gdx;
+    using QuavaNorSharp.Controls;
     using System;
     using System.Collections;
     using System.Collections.Generic;

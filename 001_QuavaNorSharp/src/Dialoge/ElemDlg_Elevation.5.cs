@@ -1,4 +1,4 @@
-using PRIBEREN.Views.Controls.Gdx;
+using QuavaNorSharp.Controls;
 
 namespace QuavaNorSharp.Dialoge
 {

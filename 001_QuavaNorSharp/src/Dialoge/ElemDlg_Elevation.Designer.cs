@@ -15,7 +15,7 @@ namespace QuavaNorSharp.Dialoge
             gb1 = new System.Windows.Forms.GroupBox();
             radio_room = new System.Windows.Forms.RadioButton();
             radio_weather = new System.Windows.Forms.RadioButton();
-            dp_img = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            dp_img = new QuavaNorSharp.Controls.CplDisplayImage();
             lbl_msg = new System.Windows.Forms.Label();
             btn_elem_plus = new System.Windows.Forms.Button();
             tab_admin = new System.Windows.Forms.TabPage();
@@ -130,7 +130,7 @@ namespace QuavaNorSharp.Dialoge
             radio_1 = new System.Windows.Forms.RadioButton();
             radio_5 = new System.Windows.Forms.RadioButton();
             radio_2 = new System.Windows.Forms.RadioButton();
-            dp_img_okt1 = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            dp_img_okt1 = new QuavaNorSharp.Controls.CplDisplayImage();
             radio_3 = new System.Windows.Forms.RadioButton();
             radio_4 = new System.Windows.Forms.RadioButton();
             radio_6 = new System.Windows.Forms.RadioButton();

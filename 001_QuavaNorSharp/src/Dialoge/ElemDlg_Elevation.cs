@@ -29,7 +29,7 @@ namespace QuavaNorSharp.Dialoge
         private bool m_action_is_running;
 
         private System.ComponentModel.IContainer components;
-        private PRIBEREN.Views.Controls.Gdx.CplDisplayImage dp_img;
+        private QuavaNorSharp.Controls.CplDisplayImage dp_img;
         private GroupBox gb1;
         private RadioButton radio_room;
         private RadioButton radio_weather;
@@ -134,7 +134,7 @@ namespace QuavaNorSharp.Dialoge
         private RadioButton radio_1;
         private RadioButton radio_5;
         private RadioButton radio_2;
-        private PRIBEREN.Views.Controls.Gdx.CplDisplayImage dp_img_okt1;
+        private QuavaNorSharp.Controls.CplDisplayImage dp_img_okt1;
         private RadioButton radio_3;
         private RadioButton radio_4;
         private RadioButton radio_6;

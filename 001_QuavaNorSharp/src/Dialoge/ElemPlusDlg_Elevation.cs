@@ -2244,7 +2244,7 @@ namespace QuavaNorSharp.Dialoge
         /// and -40 with center 2, and +80 otherwise.
         /// </summary>
         void imageElemBar(
-            PRIBEREN.Views.Controls.Gdx.CplDisplayImage dp,
+            QuavaNorSharp.Controls.CplDisplayImage dp,
             Ename barObj,
             Ename barParm,
             Ename glazingObj,
@@ -2359,7 +2359,7 @@ namespace QuavaNorSharp.Dialoge
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ElemPlusDlg_Elevation));
-            this.imgDp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.imgDp = new QuavaNorSharp.Controls.CplDisplayImage();
             this.elemPlusBtn = new System.Windows.Forms.Button();
             this.frameTab = new System.Windows.Forms.TabPage();
             this.gb1 = new System.Windows.Forms.GroupBox();
@@ -2373,7 +2373,7 @@ namespace QuavaNorSharp.Dialoge
             this.glazingLabelLbl = new System.Windows.Forms.Label();
             this.fillBtn = new System.Windows.Forms.Button();
             this.resetBtn = new System.Windows.Forms.Button();
-            this.imgBarDp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.imgBarDp = new QuavaNorSharp.Controls.CplDisplayImage();
             this.objLbTabFrame = new System.Windows.Forms.ListBox();
             this.gb2 = new System.Windows.Forms.GroupBox();
             this.widthLbl = new System.Windows.Forms.Label();
@@ -2383,7 +2383,7 @@ namespace QuavaNorSharp.Dialoge
             this.radio_1 = new System.Windows.Forms.RadioButton();
             this.radio_5 = new System.Windows.Forms.RadioButton();
             this.radio_2 = new System.Windows.Forms.RadioButton();
-            this.imgOktDp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.imgOktDp = new QuavaNorSharp.Controls.CplDisplayImage();
             this.radio_3 = new System.Windows.Forms.RadioButton();
             this.radio_4 = new System.Windows.Forms.RadioButton();
             this.radio_6 = new System.Windows.Forms.RadioButton();
@@ -2401,7 +2401,7 @@ namespace QuavaNorSharp.Dialoge
             this.glazingLabelLbl2 = new System.Windows.Forms.Label();
             this.fillBtn2 = new System.Windows.Forms.Button();
             this.resetBtn2 = new System.Windows.Forms.Button();
-            this.imgBarDp2 = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.imgBarDp2 = new QuavaNorSharp.Controls.CplDisplayImage();
             this.objLbTabBar = new System.Windows.Forms.ListBox();
             this.gb6 = new System.Windows.Forms.GroupBox();
             this.axisLb = new System.Windows.Forms.ListBox();
@@ -2456,8 +2456,8 @@ namespace QuavaNorSharp.Dialoge
             this.gb15 = new System.Windows.Forms.GroupBox();
             this.rstLstLbl = new System.Windows.Forms.Label();
             this.barLstLbl = new System.Windows.Forms.Label();
-            this.barImgDp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
-            this.rstImgDp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.barImgDp = new QuavaNorSharp.Controls.CplDisplayImage();
+            this.rstImgDp = new QuavaNorSharp.Controls.CplDisplayImage();
             this.rstLb = new System.Windows.Forms.ListBox();
             this.contextMnu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.addContextMnu = new System.Windows.Forms.ToolStripMenuItem();
@@ -2469,7 +2469,7 @@ namespace QuavaNorSharp.Dialoge
             this.gb16 = new System.Windows.Forms.GroupBox();
             this.fillBtn3 = new System.Windows.Forms.Button();
             this.resetBtn3 = new System.Windows.Forms.Button();
-            this.imgPanelDp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.imgPanelDp = new QuavaNorSharp.Controls.CplDisplayImage();
             this.panelLabelLbl = new System.Windows.Forms.Label();
             this.cposLb = new System.Windows.Forms.ListBox();
             this.isPanelChk = new System.Windows.Forms.CheckBox();
@@ -3805,7 +3805,7 @@ namespace QuavaNorSharp.Dialoge
         }
 
         #endregion
-        private PRIBEREN.Views.Controls.Gdx.CplDisplayImage imgDp;
+        private QuavaNorSharp.Controls.CplDisplayImage imgDp;
         private System.Windows.Forms.Button elemPlusBtn;
         private System.Windows.Forms.TabPage frameTab;
         private System.Windows.Forms.GroupBox gb1;
@@ -3815,7 +3815,7 @@ namespace QuavaNorSharp.Dialoge
         private System.Windows.Forms.RadioButton radio_1;
         private System.Windows.Forms.RadioButton radio_5;
         private System.Windows.Forms.RadioButton radio_2;
-        private PRIBEREN.Views.Controls.Gdx.CplDisplayImage imgOktDp;
+        private QuavaNorSharp.Controls.CplDisplayImage imgOktDp;
         private System.Windows.Forms.RadioButton radio_3;
         private System.Windows.Forms.RadioButton radio_4;
         private System.Windows.Forms.RadioButton radio_6;
@@ -3831,7 +3831,7 @@ namespace QuavaNorSharp.Dialoge
         private System.Windows.Forms.Label glazingLabelLbl;
         private System.Windows.Forms.Button fillBtn;
         private System.Windows.Forms.Button resetBtn;
-        private PRIBEREN.Views.Controls.Gdx.CplDisplayImage imgBarDp;
+        private QuavaNorSharp.Controls.CplDisplayImage imgBarDp;
         private System.Windows.Forms.Label widthLbl;
         private System.Windows.Forms.CheckBox allEqualChk;
         private System.Windows.Forms.TabPage joinTab;
@@ -3849,7 +3849,7 @@ namespace QuavaNorSharp.Dialoge
         private System.Windows.Forms.Label glazingLabelLbl2;
         private System.Windows.Forms.Button fillBtn2;
         private System.Windows.Forms.Button resetBtn2;
-        private PRIBEREN.Views.Controls.Gdx.CplDisplayImage imgBarDp2;
+        private QuavaNorSharp.Controls.CplDisplayImage imgBarDp2;
         private System.Windows.Forms.ListBox objLbTabBar;
         private System.Windows.Forms.GroupBox gb6;
         private System.Windows.Forms.ListBox axisLb;
@@ -3907,15 +3907,15 @@ namespace QuavaNorSharp.Dialoge
         private System.Windows.Forms.GroupBox gb15;
         private System.Windows.Forms.Label rstLstLbl;
         private System.Windows.Forms.Label barLstLbl;
-        private PRIBEREN.Views.Controls.Gdx.CplDisplayImage barImgDp;
-        private PRIBEREN.Views.Controls.Gdx.CplDisplayImage rstImgDp;
+        private QuavaNorSharp.Controls.CplDisplayImage barImgDp;
+        private QuavaNorSharp.Controls.CplDisplayImage rstImgDp;
         private System.Windows.Forms.ListBox rstLb;
         private Controls.CplErrorMsg errMsg;
         private System.Windows.Forms.ListBox barLstLb;
         private System.Windows.Forms.GroupBox gb16;
         private System.Windows.Forms.Button fillBtn3;
         private System.Windows.Forms.Button resetBtn3;
-        private PRIBEREN.Views.Controls.Gdx.CplDisplayImage imgPanelDp;
+        private QuavaNorSharp.Controls.CplDisplayImage imgPanelDp;
         private System.Windows.Forms.Label panelLabelLbl;
         private System.Windows.Forms.ListBox cposLb;
         private System.Windows.Forms.CheckBox isPanelChk;

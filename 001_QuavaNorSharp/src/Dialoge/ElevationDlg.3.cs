@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace QuavaNorSharp.Dialoge
 {
-    public partial class ElevationDlg : QuavaNorSharp.Basics.BravatecForm
+    public partial class ElevationDlg : QuavaNorSharp.Basics.CplForm
     {
         private void positioningDefaults()
         {

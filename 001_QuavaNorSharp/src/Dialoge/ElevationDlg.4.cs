@@ -21,7 +21,7 @@ namespace QuavaNorSharp.Dialoge
         {
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ElevationDlg));
-			imgDp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+			imgDp = new QuavaNorSharp.Controls.CplDisplayImage();
 			tabControl1 = new QuavaNorSharp.Controls.CplTabControl();
 			mainTab = new TabPage();
 			panel5 = new Panel();

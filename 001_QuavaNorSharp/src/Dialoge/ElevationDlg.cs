@@ -11,7 +11,7 @@ namespace QuavaNorSharp.Dialoge
     public partial class ElevationDlg : CplForm
     {
         private System.ComponentModel.IContainer components;
-        private PRIBEREN.Views.Controls.Gdx.CplDisplayImage imgDp;
+        private QuavaNorSharp.Controls.CplDisplayImage imgDp;
         private CplTabControl tabControl1;
         private TabPage mainTab;
         private TabPage projectTab;

@@ -76,7 +76,7 @@ namespace QuavaNorSharp.Dialoge
             this.btn_NW = new System.Windows.Forms.RadioButton();
             this.btn_NE = new System.Windows.Forms.RadioButton();
             this.btn_SE = new System.Windows.Forms.RadioButton();
-            this.displayImage1 = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.displayImage1 = new QuavaNorSharp.Controls.CplDisplayImage();
             this.lbl_area_unit = new System.Windows.Forms.Label();
             this.lbl_volume_unit = new System.Windows.Forms.Label();
             this.lbl_region_unit = new System.Windows.Forms.Label();
@@ -764,7 +764,7 @@ namespace QuavaNorSharp.Dialoge
       private System.Windows.Forms.RadioButton btn_NW;
       private System.Windows.Forms.RadioButton btn_NE;
       private System.Windows.Forms.RadioButton btn_SE;
-      private PRIBEREN.Views.Controls.Gdx.CplDisplayImage displayImage1;
+      private QuavaNorSharp.Controls.CplDisplayImage displayImage1;
       private System.Windows.Forms.GroupBox gb_prop;
       private System.Windows.Forms.Label lbl_mat;
       private System.Windows.Forms.Button btn_mat_select;

@@ -3,7 +3,7 @@ using QuavaNorSharp.Controls;
 using QuavaNorSharp.VMs.GdxFolder;
 using Cpl_Net;
 using PRIBEREN.ViewModels.GdxFolder;
-using PRIBEREN.Views.Controls.Gdx;
+using QuavaNorSharp.Controls;
 using System;
 using System.Windows.Forms;
 

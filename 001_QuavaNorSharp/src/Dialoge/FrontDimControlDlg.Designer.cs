@@ -29,7 +29,7 @@ namespace QuavaNorSharp.Dialoge
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrontDimControlDlg));
-			this.displayImage1 = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+			this.displayImage1 = new QuavaNorSharp.Controls.CplDisplayImage();
 			this.cb_axro_loc = new System.Windows.Forms.ComboBox();
 			this.cb_frame_loc = new System.Windows.Forms.ComboBox();
 			this.chk_axro_right = new System.Windows.Forms.CheckBox();
@@ -808,7 +808,7 @@ namespace QuavaNorSharp.Dialoge
 
 		#endregion
 
-		private PRIBEREN.Views.Controls.Gdx.CplDisplayImage displayImage1;
+		private QuavaNorSharp.Controls.CplDisplayImage displayImage1;
 		private System.Windows.Forms.ComboBox cb_axro_loc;
 		private System.Windows.Forms.ComboBox cb_frame_loc;
 		private System.Windows.Forms.CheckBox chk_axro_right;

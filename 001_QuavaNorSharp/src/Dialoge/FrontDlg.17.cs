@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 using Cpl_Net;
 using QuavaNorSharp.Basics;
-using PRIBEREN.Views.Controls.Gdx;
+using QuavaNorSharp.Controls;
 using PRIBEREN.ViewModels.GdxFolder;
 using QuavaNorSharp.VMs.GdxFolder;
 

@@ -23,7 +23,7 @@ namespace QuavaNorSharp.Dialoge
             this.lb_ver = new System.Windows.Forms.ListBox();
             this.lbl_hor = new System.Windows.Forms.Label();
             this.lb_hor = new System.Windows.Forms.ListBox();
-            this.displayImage1 = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.displayImage1 = new QuavaNorSharp.Controls.CplDisplayImage();
             this.lbl_mode = new System.Windows.Forms.Label();
             this.panel4.SuspendLayout();
             this.gb_infill.SuspendLayout();
@@ -152,7 +152,7 @@ namespace QuavaNorSharp.Dialoge
         private System.Windows.Forms.ListBox lb_hor;
         private System.Windows.Forms.Label lbl_ver;
         private System.Windows.Forms.ListBox lb_ver;
-        private PRIBEREN.Views.Controls.Gdx.CplDisplayImage displayImage1;
+        private QuavaNorSharp.Controls.CplDisplayImage displayImage1;
         private System.Windows.Forms.Label lbl_mode;
     }
 }

@@ -7,7 +7,7 @@ using QuavaNorSharp.Basics;
 using QuavaNorSharp.Graph2D;
 using Ath_Net;
 using QuavaNorSharp.Display;
-using PRIBEREN.Views.Controls.Gdx;
+using QuavaNorSharp.Controls;
 
 namespace QuavaNorSharp.Dialoge
 {

@@ -8,7 +8,7 @@ using QuavaNorSharp.Controls;
 using Ath_Net;
 using Cpl_Net;
 using PRIBEREN.Model;
-using PRIBEREN.Views.Controls.Gdx;
+using QuavaNorSharp.Controls;
 using FontStyle = System.Drawing.FontStyle;
 using UserControl = System.Windows.Controls.UserControl;
 

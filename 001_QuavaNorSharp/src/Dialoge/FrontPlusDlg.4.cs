@@ -1,5 +1,5 @@
 using System;
-using QPlat = PRIBEREN.Views.Controls.Gdx.CplDisplayImage;
+using QPlat = QuavaNorSharp.Controls.CplDisplayImage;
 using QText = QuavaNorSharp.Controls.cplTextBox;
 using QCombo = QuavaNorSharp.Controls.CplComboBox;
 using System.Windows.Forms;
@@ -12,7 +12,7 @@ using DtaFilePointer = Cpl_Net.DtaFilePointer;
 using System.Collections;
 using QuavaNorSharp.Basics;
 using Ath_Net;
-using QDsp = PRIBEREN.Views.Controls.Gdx.CplDisplayImage;
+using QDsp = QuavaNorSharp.Controls.CplDisplayImage;
 
 namespace QuavaNorSharp.Dialoge
 {

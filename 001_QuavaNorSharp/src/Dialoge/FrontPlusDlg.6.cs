@@ -1,6 +1,6 @@
 using QuavaNorSharp.Basics;
 using Cpl_Net;
-using PRIBEREN.Views.Controls.Gdx;
+using QuavaNorSharp.Controls;
 using System;
 using System.Windows.Forms;
 

@@ -35,7 +35,7 @@ namespace QuavaNorSharp.Dialoge
             this.isGlazingMullionTabChk = new System.Windows.Forms.CheckBox();
             this.glazingLabelMullionTabLbl = new System.Windows.Forms.Label();
             this.glazingEditMullionTabBtn = new System.Windows.Forms.Button();
-            this.barImgMullionTabDp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.barImgMullionTabDp = new QuavaNorSharp.Controls.CplDisplayImage();
             this.transomTab = new System.Windows.Forms.TabPage();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.transomTypeLb = new System.Windows.Forms.ListBox();
@@ -51,7 +51,7 @@ namespace QuavaNorSharp.Dialoge
             this.isGlazingTransomTabChk = new System.Windows.Forms.CheckBox();
             this.glazingLabelTransomTabLbl = new System.Windows.Forms.Label();
             this.glazingEditTransomTabBtn = new System.Windows.Forms.Button();
-            this.barImgTransomTabDp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.barImgTransomTabDp = new QuavaNorSharp.Controls.CplDisplayImage();
             this.receptorTab = new System.Windows.Forms.TabPage();
             this.groupBox5 = new System.Windows.Forms.GroupBox();
             this.receptorTypeLb = new System.Windows.Forms.ListBox();
@@ -63,7 +63,7 @@ namespace QuavaNorSharp.Dialoge
             this.isBarReceptorTabChk = new System.Windows.Forms.CheckBox();
             this.barLabelReceptorTabLbl = new System.Windows.Forms.Label();
             this.barEditReceptorTabBtn = new System.Windows.Forms.Button();
-            this.barImgReceptorTabDp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.barImgReceptorTabDp = new QuavaNorSharp.Controls.CplDisplayImage();
             this.joinTab = new System.Windows.Forms.TabPage();
             this.groupBox10 = new System.Windows.Forms.GroupBox();
             this.joinEditBtn = new System.Windows.Forms.Button();
@@ -113,8 +113,8 @@ namespace QuavaNorSharp.Dialoge
             this.gbRaster = new System.Windows.Forms.GroupBox();
             this.rstLstLbl = new System.Windows.Forms.Label();
             this.barLstLbl = new System.Windows.Forms.Label();
-            this.barImgDp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
-            this.rstImgDp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.barImgDp = new QuavaNorSharp.Controls.CplDisplayImage();
+            this.rstImgDp = new QuavaNorSharp.Controls.CplDisplayImage();
             this.rstLb = new System.Windows.Forms.ListBox();
             this.contextMnu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.addContextMnu = new System.Windows.Forms.ToolStripMenuItem();
@@ -126,13 +126,13 @@ namespace QuavaNorSharp.Dialoge
             this.groupBox8 = new System.Windows.Forms.GroupBox();
             this.infillsLb = new System.Windows.Forms.ListBox();
             this.groupBox9 = new System.Windows.Forms.GroupBox();
-            this.panImgDp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.panImgDp = new QuavaNorSharp.Controls.CplDisplayImage();
             this.isPanelChk = new System.Windows.Forms.CheckBox();
             this.panLabelLbl = new System.Windows.Forms.Label();
             this.panEditBtn = new System.Windows.Forms.Button();
             this.auditBtn = new System.Windows.Forms.Button();
             this.objLabelLbl = new System.Windows.Forms.Label();
-            this.imgDp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.imgDp = new QuavaNorSharp.Controls.CplDisplayImage();
             this.frontBtn = new System.Windows.Forms.Button();
             this.panel4.SuspendLayout();
             this.TabCtrl.SuspendLayout();

@@ -1,6 +1,6 @@
 using System;
 using Cpl_Net;
-using PRIBEREN.Views.Controls.Gdx;
+using QuavaNorSharp.Controls;
 using System.Windows.Forms;
 using QuavaNorSharp.Controls;
 using QuavaNorSharp.Basics;

@@ -3,7 +3,7 @@ using QuavaNorSharp.Controls;
 using QuavaNorSharp.Library;
 using Ath_Net;
 using Cpl_Net;
-using PRIBEREN.Views.Controls.Gdx;
+using QuavaNorSharp.Controls;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -2060,7 +2060,7 @@ namespace QuavaNorSharp.Dialoge
             this.objectBtn = new System.Windows.Forms.Button();
             this.saveBtn = new System.Windows.Forms.Button();
             this.restoreBtn = new System.Windows.Forms.Button();
-            this.imgDp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.imgDp = new QuavaNorSharp.Controls.CplDisplayImage();
             this.gb1 = new System.Windows.Forms.GroupBox();
             this.hatchBtn = new QuavaNorSharp.Controls.CplHatchButton();
             this.txtgenBtn = new QuavaNorSharp.Controls.CplTxtgenButton();
@@ -2716,7 +2716,7 @@ namespace QuavaNorSharp.Dialoge
         private System.Windows.Forms.TabPage holeTab;
         private QuavaNorSharp.Controls.CplComboBox sourceCb;
         private System.Windows.Forms.TabPage adminTab;
-        private PRIBEREN.Views.Controls.Gdx.CplDisplayImage imgDp;
+        private QuavaNorSharp.Controls.CplDisplayImage imgDp;
         private System.Windows.Forms.GroupBox gb4;
         private System.Windows.Forms.RadioButton polarRadio;
         private System.Windows.Forms.RadioButton rectRadio;

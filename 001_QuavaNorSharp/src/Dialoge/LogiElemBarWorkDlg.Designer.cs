@@ -1,6 +1,6 @@
 namespace QuavaNorSharp.Dialoge
 {
-    using PRIBEREN.Views.Controls.Gdx;
+    using QuavaNorSharp.Controls;
 
     partial class LogiElemBarWorkDlg
     {

@@ -24,7 +24,7 @@ namespace QuavaNorSharp.Dialoge
         private System.Windows.Forms.TabPage tab_setting;
         private System.Windows.Forms.TabPage tab_panel;
         private System.Windows.Forms.TabPage tab_admin;
-        private PRIBEREN.Views.Controls.Gdx.CplDisplayImage dp_img;
+        private QuavaNorSharp.Controls.CplDisplayImage dp_img;
         private QuavaNorSharp.Controls.CplLabelTextBox tb_label;
         private QuavaNorSharp.Controls.CplLabelEditButton btn_label_edit;
         private QuavaNorSharp.Controls.CplCountryComboBox cb_country;
@@ -44,7 +44,7 @@ namespace QuavaNorSharp.Dialoge
         private System.Windows.Forms.Button btn_edit;
         private System.Windows.Forms.CheckBox chk_is_attach;
         private System.Windows.Forms.ListBox lb_panel_lst;
-        private PRIBEREN.Views.Controls.Gdx.CplDisplayImage dp_panel_img;
+        private QuavaNorSharp.Controls.CplDisplayImage dp_panel_img;
         private QuavaNorSharp.Controls.AthLogiElemSettingCtrl athLogiElemSettingCtrl1;
         private QuavaNorSharp.Controls.cplTextBox tb_position;
         private System.Windows.Forms.Label lbl_msg;
@@ -1779,7 +1779,7 @@ namespace QuavaNorSharp.Dialoge
             this.tab_setting = new System.Windows.Forms.TabPage();
             this.athLogiElemSettingCtrl1 = new QuavaNorSharp.Controls.AthLogiElemSettingCtrl();
             this.tab_panel = new System.Windows.Forms.TabPage();
-            this.dp_panel_img = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.dp_panel_img = new QuavaNorSharp.Controls.CplDisplayImage();
             this.btn_edit = new System.Windows.Forms.Button();
             this.chk_is_attach = new System.Windows.Forms.CheckBox();
             this.lb_panel_lst = new System.Windows.Forms.ListBox();
@@ -1787,7 +1787,7 @@ namespace QuavaNorSharp.Dialoge
             this.btn_preset_rem = new System.Windows.Forms.Button();
             this.btn_preset = new System.Windows.Forms.Button();
             this.btn_object = new System.Windows.Forms.Button();
-            this.dp_img = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.dp_img = new QuavaNorSharp.Controls.CplDisplayImage();
             this.panel4.SuspendLayout();
             this.TabCtrl.SuspendLayout();
             this.tab_main.SuspendLayout();

@@ -26,7 +26,7 @@ using QuavaNorSharp.Basics;
 using QuavaNorSharp.Controls;
 
 using PRIBEREN.Views.Controls;
-using PRIBEREN.Views.Controls.Gdx;
+using QuavaNorSharp.Controls;
 
 using Solver_FEA_2D;
 

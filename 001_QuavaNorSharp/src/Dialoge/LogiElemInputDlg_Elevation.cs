@@ -45,7 +45,7 @@ namespace QuavaNorSharp.Dialoge
 
         private IContainer components;
 
-        private PRIBEREN.Views.Controls.Gdx.CplDisplayImage dp_img;
+        private QuavaNorSharp.Controls.CplDisplayImage dp_img;
         private System.Windows.Forms.TabControl TabCtrl;
         private System.Windows.Forms.TabPage tab_main;
         private System.Windows.Forms.GroupBox gb1;
@@ -1440,7 +1440,7 @@ namespace QuavaNorSharp.Dialoge
         private void InitializeComponent()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(LogiElemInputDlg_Elevation));
-            this.dp_img = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.dp_img = new QuavaNorSharp.Controls.CplDisplayImage();
             this.TabCtrl = new System.Windows.Forms.TabControl();
             this.tab_main = new System.Windows.Forms.TabPage();
             this.flowLayoutPanel2 = new System.Windows.Forms.FlowLayoutPanel();

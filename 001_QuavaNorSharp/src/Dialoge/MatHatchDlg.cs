@@ -21,7 +21,7 @@ namespace QuavaNorSharp.Dialoge
 		private QuavaNorSharp.Controls.cplTextBox h_scal_tb;
 		private System.Windows.Forms.ComboBox h_pat_cb;
 		private System.Windows.Forms.Label h_bez_lbl;
-		private PRIBEREN.Views.Controls.Gdx.CplDisplayImage img_pb;
+		private QuavaNorSharp.Controls.CplDisplayImage img_pb;
 		private Controls.CplMatLongLabel mat_bez_lbl;
 		private MatMgr m_matMgr = new MatMgr();
 		private MatProp m_matProp = new MatProp();
@@ -368,7 +368,7 @@ namespace QuavaNorSharp.Dialoge
 		{
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager ( typeof ( MatHatchDlg ) );
             this.gb1 = new System.Windows.Forms.GroupBox ( );
-            this.img_pb = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage ( );
+            this.img_pb = new QuavaNorSharp.Controls.CplDisplayImage ( );
             this.lbl3 = new System.Windows.Forms.Label ( );
             this.lbl4 = new System.Windows.Forms.Label ( );
             this.lbl5 = new System.Windows.Forms.Label ( );

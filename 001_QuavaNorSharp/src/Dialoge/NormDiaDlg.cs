@@ -10,7 +10,7 @@ using QuavaNorSharp.Controls;
 
 using Cpl_Net;
 
-using PRIBEREN.Views.Controls.Gdx;
+using QuavaNorSharp.Controls;
 
 using QuavaNorSharp.Basics;
 

@@ -8,7 +8,7 @@ namespace QuavaNorSharp.Dialoge
 	using System;
 	using System.Windows.Forms;
 
-	public partial class ObjOrderNewDlg : BravatecForm
+	public partial class ObjOrderNewDlg : CplForm
 	{
 		private int _initHeight;
 		private int _initWidth;
@@ -41,7 +41,7 @@ namespace QuavaNorSharp.Dialoge
 			this.orderTb.Focus();
 
 		}
-		public override void BravatecForm_Load(object sender, System.EventArgs e)
+		public override void CplForm_Load(object sender, System.EventArgs e)
 		{
 			string errText = "";
 			if (ERPFactory.GetClient(out errText) == null)

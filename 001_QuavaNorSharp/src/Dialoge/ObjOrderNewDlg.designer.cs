@@ -12,15 +12,15 @@ namespace QuavaNorSharp.Dialoge
 
 		private Label objLbl;
 		private GroupBox gb1;
-		private bravatecTextBox orderTb;
+		private cplTextBox orderTb;
 		private Button orderResetBtn;
 		private Button orderSearchBtn;
-		private bravatecTextBox orderMaskTb;
+		private cplTextBox orderMaskTb;
 		private Label lbl1;
 		private FlowLayoutPanel flowLayoutPanel1;
 		private FlowLayoutPanel panel1;
 		private Panel panel2;
-		private BravatecErrorMsg bravatecErrorMsg1;
+		private CplErrorMsg bravatecErrorMsg1;
 		private Panel panel6;
 		private Button useProdBtn;
 		private Label prodLbl;
@@ -64,9 +64,9 @@ namespace QuavaNorSharp.Dialoge
 			this.gb1 = new System.Windows.Forms.GroupBox();
 			this.orderResetBtn = new System.Windows.Forms.Button();
 			this.orderSearchBtn = new System.Windows.Forms.Button();
-			this.orderMaskTb = new QuavaNorSharp.Controls.bravatecTextBox();
+			this.orderMaskTb = new QuavaNorSharp.Controls.cplTextBox();
 			this.lbl1 = new System.Windows.Forms.Label();
-			this.orderTb = new QuavaNorSharp.Controls.bravatecTextBox();
+			this.orderTb = new QuavaNorSharp.Controls.cplTextBox();
 			this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
 			this.panel2 = new System.Windows.Forms.Panel();
 			this.panel1 = new System.Windows.Forms.FlowLayoutPanel();
@@ -86,7 +86,7 @@ namespace QuavaNorSharp.Dialoge
 			this.label2 = new System.Windows.Forms.Label();
 			this.panel3 = new System.Windows.Forms.Panel();
 			this.label1 = new System.Windows.Forms.Label();
-			this.bravatecErrorMsg1 = new QuavaNorSharp.Controls.BravatecErrorMsg();
+			this.bravatecErrorMsg1 = new QuavaNorSharp.Controls.CplErrorMsg();
 			this.panel4.SuspendLayout();
 			this.gb1.SuspendLayout();
 			this.flowLayoutPanel1.SuspendLayout();

@@ -2,7 +2,7 @@ namespace QuavaNorSharp.Dialoge
 {
     using Basics;
     using Cpl_Net;
-    using PRIBEREN.Views.Controls.Gdx;
+    using QuavaNorSharp.Controls;
     using System;
     using System.CodeDom;
     using System.Collections;

@@ -7,7 +7,7 @@ namespace QuavaNorSharp.Dialoge
             this.components = new System.ComponentModel.Container();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(QuavaNorSharp.Dialoge.PanelEditDlg));
-            this.img_dp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.img_dp = new QuavaNorSharp.Controls.CplDisplayImage();
             this.TabCtrl = new System.Windows.Forms.TabControl();
             this.tab_part = new System.Windows.Forms.TabPage();
             this.groupBox1 = new System.Windows.Forms.GroupBox();

@@ -21,7 +21,7 @@ namespace QuavaNorSharp.Dialoge
         private bool rowChanged;
         private bool m_defaults0_is_running;
         private System.ComponentModel.IContainer components;
-        private PRIBEREN.Views.Controls.Gdx.CplDisplayImage img_dp;
+        private QuavaNorSharp.Controls.CplDisplayImage img_dp;
         private System.Windows.Forms.TabControl TabCtrl;
         private System.Windows.Forms.TabPage tab_part;
         private System.Windows.Forms.TabPage tab_extend;

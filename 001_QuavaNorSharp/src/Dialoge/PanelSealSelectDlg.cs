@@ -14,7 +14,7 @@ using REAL = System.Double;
 using DBL = System.Double;
 using ENAME = Cpl_Net.Ename;
 
-using PRIBEREN.Views.Controls.Gdx;
+using QuavaNorSharp.Controls;
 
 namespace QuavaNorSharp.Dialoge
 {
@@ -401,7 +401,7 @@ namespace QuavaNorSharp.Dialoge
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PanelSealSelectDlg));
-            this.img_dp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.img_dp = new QuavaNorSharp.Controls.CplDisplayImage();
             this.name_lb = new System.Windows.Forms.ListBox();
             this.lbl = new System.Windows.Forms.Label();
             this.panel4.SuspendLayout();

@@ -13,7 +13,7 @@ using Ath_Net;
 using PRIBEREN.Views.Controls;
 using PRIBEREN.ViewModels;
 using PRIBEREN.Views.Utils;
-using PRIBEREN.Views.Controls.Gdx;
+using QuavaNorSharp.Controls;
 
 namespace QuavaNorSharp.Dialoge
 {
@@ -1097,7 +1097,7 @@ namespace QuavaNorSharp.Dialoge
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PipeDlg));
-            this.imgDp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.imgDp = new QuavaNorSharp.Controls.CplDisplayImage();
             this.axisChk = new System.Windows.Forms.CheckBox();
             this.view32Btn = new System.Windows.Forms.RadioButton();
             this.view2Btn = new System.Windows.Forms.RadioButton();

@@ -8,14 +8,14 @@ using Cpl_Net;
 using Ath_Net;
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.Controls;
-using PRIBEREN.Views.Controls.Gdx;
+using QuavaNorSharp.Controls;
 
 namespace QuavaNorSharp.Dialoge
 {
 	public class RegionDlg : QuavaNorSharp.Basics.CplForm
 	{
 		private IContainer components;
-		private PRIBEREN.Views.Controls.Gdx.CplDisplayImage imgDp;
+		private QuavaNorSharp.Controls.CplDisplayImage imgDp;
 		private RadioButton view32Btn;
 		private RadioButton view2Btn;
 		private RadioButton view34Btn;
@@ -2389,7 +2389,7 @@ namespace QuavaNorSharp.Dialoge
 		{
 			this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RegionDlg));
-            this.imgDp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.imgDp = new QuavaNorSharp.Controls.CplDisplayImage();
             this.view32Btn = new System.Windows.Forms.RadioButton();
             this.view2Btn = new System.Windows.Forms.RadioButton();
             this.view34Btn = new System.Windows.Forms.RadioButton();

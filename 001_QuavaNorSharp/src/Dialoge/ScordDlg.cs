@@ -58,7 +58,7 @@ public class ScordDlg : CplForm {
 	private System.Windows.Forms.ToolStripMenuItem nachObenToolStripMenuItem;
 	private System.Windows.Forms.ToolStripMenuItem nachuntenToolStripMenuItem;
 	private System.Windows.Forms.Label lbl_nenngroesze;
-	private PRIBEREN.Views.Controls.Gdx.CplDisplayImage pb_img;
+	private QuavaNorSharp.Controls.CplDisplayImage pb_img;
 	private System.Windows.Forms.Label lbl_folder;
 	private QuavaNorSharp.Controls.CplNameLabel lbl_name;
 	private System.Windows.Forms.RadioButton btn_view32;
@@ -2058,7 +2058,7 @@ public class ScordDlg : CplForm {
 		this.chk_clamp = new System.Windows.Forms.CheckBox ();
 		this.chk_hide = new System.Windows.Forms.CheckBox ();
 		this.btn_explode = new System.Windows.Forms.Button ();
-		this.pb_img = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage ();
+		this.pb_img = new QuavaNorSharp.Controls.CplDisplayImage ();
 		this.btn_view32 = new System.Windows.Forms.RadioButton ();
 		this.btn_view2 = new System.Windows.Forms.RadioButton ();
 		this.btn_view34 = new System.Windows.Forms.RadioButton ();

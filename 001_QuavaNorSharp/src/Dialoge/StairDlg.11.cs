@@ -1,4 +1,4 @@
-using PRIBEREN.Views.Controls.Gdx;
+using QuavaNorSharp.Controls;
 using System;
 using System.Linq;
 using System.Windows.Forms;

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Linq;
 using System.Windows.Forms;
 using Cpl_Net;
-using PRIBEREN.Views.Controls.Gdx;
+using QuavaNorSharp.Controls;
 using PRIBEREN.ViewModels.GdxFolder;
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.VMs.GdxFolder;

@@ -1,6 +1,6 @@
 using Cpl_Net;
 using PRIBEREN.ViewModels.GdxFolder;
-using PRIBEREN.Views.Controls.Gdx;
+using QuavaNorSharp.Controls;
 using System;
 
 namespace QuavaNorSharp.Dialoge

@@ -316,7 +316,7 @@ namespace QuavaNorSharp.Dialoge
         /// This type needs its full namespace here because none of the using directives at the top
         /// import PRIBEREN.Views.Controls.Gdx. Shortening it requires adding that directive first.
         /// </summary>
-        private PRIBEREN.Views.Controls.Gdx.CplDisplayImage img_dp;
+        private QuavaNorSharp.Controls.CplDisplayImage img_dp;
         private System.Windows.Forms.GroupBox gb9;
         private System.Windows.Forms.RadioButton is_line_radio;
         private System.Windows.Forms.RadioButton is_arch_radio;

@@ -18,7 +18,7 @@ namespace QuavaNorSharp.Dialoge
 
         private System.ComponentModel.IContainer components = null;
 
-        private PRIBEREN.Views.Controls.Gdx.CplDisplayImage img_dp;
+        private QuavaNorSharp.Controls.CplDisplayImage img_dp;
         private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel1;
         private GroupBox gb2;
         private Label path_txt_lbl;
@@ -2720,7 +2720,7 @@ namespace QuavaNorSharp.Dialoge
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(StairStyleEditDlg));
-            this.img_dp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.img_dp = new QuavaNorSharp.Controls.CplDisplayImage();
             this.flowLayoutPanel1 = new System.Windows.Forms.FlowLayoutPanel();
             this.gb1 = new System.Windows.Forms.GroupBox();
             this.parm5_panel = new System.Windows.Forms.Panel();

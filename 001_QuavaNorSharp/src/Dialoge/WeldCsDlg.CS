@@ -12,7 +12,7 @@ namespace QuavaNorSharp.Dialoge
 	using PRIBEREN.ViewModels;
 	using PRIBEREN.Views;
 	using PRIBEREN.Views.Controls;
-	using PRIBEREN.Views.Controls.Gdx;
+	using QuavaNorSharp.Controls;
 	using PRIBEREN.Views.DirectManageView;
 	using PRIBEREN.Views.Gui;
 	using PRIBEREN.Views.WindowsIntegration;
@@ -1039,7 +1039,7 @@ namespace QuavaNorSharp.Dialoge
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(WeldCsDlg));
-			this.imgDp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+			this.imgDp = new QuavaNorSharp.Controls.CplDisplayImage();
 			this.gb5 = new System.Windows.Forms.GroupBox();
 			this.layerBtn = new QuavaNorSharp.Controls.CplLayerButton();
 			this.isMirrorChk = new System.Windows.Forms.CheckBox();
@@ -1050,7 +1050,7 @@ namespace QuavaNorSharp.Dialoge
 			this.tabControl1 = new System.Windows.Forms.TabControl();
 			this.detailsTab = new System.Windows.Forms.TabPage();
 			this.gb2 = new System.Windows.Forms.GroupBox();
-			this.slideDp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+			this.slideDp = new QuavaNorSharp.Controls.CplDisplayImage();
 			this.subtypeCb = new System.Windows.Forms.ComboBox();
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
 			this.isBreakChk = new System.Windows.Forms.CheckBox();
@@ -1756,7 +1756,7 @@ namespace QuavaNorSharp.Dialoge
 		}
 
 		private System.ComponentModel.IContainer components = null;
-		private PRIBEREN.Views.Controls.Gdx.CplDisplayImage imgDp;
+		private QuavaNorSharp.Controls.CplDisplayImage imgDp;
 		private System.Windows.Forms.GroupBox gb5;
 		private System.Windows.Forms.CheckBox isMirrorChk;
 		private System.Windows.Forms.CheckBox axisChk;
@@ -1812,6 +1812,6 @@ namespace QuavaNorSharp.Dialoge
 		private QuavaNorSharp.Controls.AthFavoritCtrl athFavoritCtrl1;
 		private QuavaNorSharp.Controls.CplLayerButton layerBtn;
 		private QuavaNorSharp.Controls.CplErrorMsg infoTxt;
-		private PRIBEREN.Views.Controls.Gdx.CplDisplayImage slideDp;
+		private QuavaNorSharp.Controls.CplDisplayImage slideDp;
 	}
 }

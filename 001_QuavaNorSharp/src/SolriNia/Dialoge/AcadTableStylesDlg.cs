@@ -4,7 +4,7 @@ using System.ComponentModel;
 
 namespace SolriNia.Dialoge
 {
-    public class AcadTableStylesDlg : SolriNia.Basics.CplForm
+    public class AcadTableStylesDlg : QuavaNorSharp.Basics.CplForm
     {
         private IContainer components;
         /// <summary>

@@ -1,6 +1,6 @@
 namespace SolriNia.Dialoge
 {
-    using SolriNia.Basics;
+    using QuavaNorSharp.Basics;
     using Cpl_Net;
     using System;
     using System.Collections.Generic;
@@ -23,13 +23,13 @@ namespace SolriNia.Dialoge
         private GroupBox gb5;
         private GroupBox gb6;
         private Label lbl;
-        private SolriNia.Controls.CplFlowLayoutForPopup peldetroFlowLayoutForPopup1;
-        private SolriNia.Controls.CplModalPopup peldetroModalPopup1;
+        private QuavaNorSharp.Controls.CplFlowLayoutForPopup peldetroFlowLayoutForPopup1;
+        private QuavaNorSharp.Controls.CplModalPopup peldetroModalPopup1;
         private RadioButton wblock_radio;
         private RadioButton ucs_radio;
         private RadioButton wcs_radio;
         private ComboBox layouts_cb;
-        private SolriNia.Controls.CplScrollLabel dwt_path_lbl;
+        private QuavaNorSharp.Controls.CplScrollLabel dwt_path_lbl;
         private ComboBox dwt_cb;
         private Panel panel6;
 
@@ -609,18 +609,18 @@ namespace SolriNia.Dialoge
             this.error_pb = new PictureBox();
             this.gb5 = new GroupBox();
             this.error_tagging_pb = new PictureBox();
-            this.error_tagging_lbl = new SolriNia.Controls.CplScrollLabel();
-            this.peldetroFlowLayoutForPopup1 = new SolriNia.Controls.CplFlowLayoutForPopup();
+            this.error_tagging_lbl = new QuavaNorSharp.Controls.CplScrollLabel();
+            this.peldetroFlowLayoutForPopup1 = new QuavaNorSharp.Controls.CplFlowLayoutForPopup();
             this.panel6 = new Panel();
             this.is_dim_chk = new CheckBox();
             this.is_label_chk = new CheckBox();
-            this.peldetroModalPopup1 = new SolriNia.Controls.CplModalPopup();
+            this.peldetroModalPopup1 = new QuavaNorSharp.Controls.CplModalPopup();
             this.gb13 = new GroupBox();
             this.files_btn = new Button();
-            this.prefix_tb = new SolriNia.Controls.cplTextBox();
+            this.prefix_tb = new QuavaNorSharp.Controls.cplTextBox();
             this.path_get_btn = new Button();
             this.prefix_lbl = new Label();
-            this.path_lbl = new SolriNia.Controls.CplScrollLabel();
+            this.path_lbl = new QuavaNorSharp.Controls.CplScrollLabel();
             this.att_attach_btn = new Button();
             this.gb12 = new GroupBox();
             this.scales_cb = new ComboBox();
@@ -629,7 +629,7 @@ namespace SolriNia.Dialoge
             this.gb11 = new GroupBox();
             this.layouts_cb = new ComboBox();
             this.gb10 = new GroupBox();
-            this.dwt_path_lbl = new SolriNia.Controls.CplScrollLabel();
+            this.dwt_path_lbl = new QuavaNorSharp.Controls.CplScrollLabel();
             this.dwt_cb = new ComboBox();
             this.gb6 = new GroupBox();
             this.wblock_radio = new RadioButton();
@@ -814,7 +814,7 @@ namespace SolriNia.Dialoge
             // 
             this.error_pb.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.error_pb.BackColor = Color.Transparent;
-            this.error_pb.Image = global::SolriNia.Properties.Resources.Attention;
+            this.error_pb.Image = global::QuavaNorSharp.Properties.Resources.Attention;
             this.error_pb.Location = new Point(241, 5);
             this.error_pb.Margin = new Padding(4);
             this.error_pb.Name = "error_pb";
@@ -842,7 +842,7 @@ namespace SolriNia.Dialoge
             // 
             this.error_tagging_pb.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.error_tagging_pb.BackColor = Color.Transparent;
-            this.error_tagging_pb.Image = global::SolriNia.Properties.Resources.Attention;
+            this.error_tagging_pb.Image = global::QuavaNorSharp.Properties.Resources.Attention;
             this.error_tagging_pb.Location = new Point(17, 560);
             this.error_tagging_pb.Margin = new Padding(4);
             this.error_tagging_pb.Name = "error_tagging_pb";
@@ -1899,8 +1899,8 @@ namespace SolriNia.Dialoge
         private RadioButton fix_radio;
         private RadioButton fit_radio;
         private Label prefix_lbl;
-        private SolriNia.Controls.CplScrollLabel path_lbl;
-        private SolriNia.Controls.cplTextBox prefix_tb;
+        private QuavaNorSharp.Controls.CplScrollLabel path_lbl;
+        private QuavaNorSharp.Controls.cplTextBox prefix_tb;
         private Button path_get_btn;
         private Button files_btn;
         private Label label1;
@@ -1910,7 +1910,7 @@ namespace SolriNia.Dialoge
         private RadioButton cpos_radio;
         private PictureBox error_pb;
         private PictureBox error_tagging_pb;
-        private SolriNia.Controls.CplScrollLabel error_tagging_lbl;
+        private QuavaNorSharp.Controls.CplScrollLabel error_tagging_lbl;
         private ListBox cpos_lst_lb;
 
         #endregion Fields 

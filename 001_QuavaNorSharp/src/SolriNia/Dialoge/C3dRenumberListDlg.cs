@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using SolriNia.Basics;
-using SolriNia.Basics.GUI;
+using QuavaNorSharp.Basics;
+using QuavaNorSharp.Basics.GUI;
 using Cpl_Net;
 
 namespace SolriNia.Dialoge
@@ -488,7 +488,7 @@ namespace SolriNia.Dialoge
       // 
       this.error_pb.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
       this.error_pb.BackColor = System.Drawing.Color.Transparent;
-      this.error_pb.Image = global::SolriNia.Properties.Resources.Attention;
+      this.error_pb.Image = global::QuavaNorSharp.Properties.Resources.Attention;
       this.error_pb.Location = new System.Drawing.Point(12, 264);
       this.error_pb.Name = "error_pb";
       this.error_pb.Size = new System.Drawing.Size(14, 14);

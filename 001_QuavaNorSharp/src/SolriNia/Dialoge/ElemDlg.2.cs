@@ -3,9 +3,9 @@ using PRIBEREN.ERPSystems;
 using PRIBEREN.Model;
 using System.Windows.Forms;
 using PRIBEREN.Views;
-using PRIBEREN.Views.Controls.Gdx;
-using SolriNia.Basics;
-using SolriNia.Controls;
+using QuavaNorSharp.Controls;
+using QuavaNorSharp.Basics;
+using QuavaNorSharp.Controls;
 using Cpl = Cpl_Net.Main;
 
 namespace SolriNia.Dialoge

@@ -1,8 +1,8 @@
 using System;
 using Cpl_Net;
-using SolriNia.Basics;
+using QuavaNorSharp.Basics;
 using Peldetro_Net;
-using PRIBEREN.Views.Controls.Gdx;
+using QuavaNorSharp.Controls;
 
 namespace SolriNia.Dialoge
 {

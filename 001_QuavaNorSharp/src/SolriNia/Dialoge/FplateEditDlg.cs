@@ -6,16 +6,16 @@ using System.Windows.Forms;
 using Cpl_Net;
 
 using SolriNia;
-using SolriNia.Basics;
+using QuavaNorSharp.Basics;
 using SolriNia.Paletten;
 
 using PRIBEREN;
-using PRIBEREN.Views.Controls.Gdx;
+using QuavaNorSharp.Controls;
 
 namespace SolriNia.Dialoge {
-    public class FplateEditDlg : SolriNia.Basics.CplForm {
+    public class FplateEditDlg : QuavaNorSharp.Basics.CplForm {
         private IContainer components;
-        private PRIBEREN.Views.Controls.Gdx.CplDisplayImage imgDp;
+        private QuavaNorSharp.Controls.CplDisplayImage imgDp;
         private System.Windows.Forms.Label labelLbl;
         private System.Windows.Forms.GroupBox gb4;
         private System.Windows.Forms.RadioButton view1Radio;
@@ -514,7 +514,7 @@ namespace SolriNia.Dialoge {
 
         private void InitializeComponent() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SolriNia.Dialoge.FplateEditDlg));
-            this.imgDp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.imgDp = new QuavaNorSharp.Controls.CplDisplayImage();
             this.labelLbl = new System.Windows.Forms.Label();
             this.gb4 = new System.Windows.Forms.GroupBox();
             this.view1Radio = new System.Windows.Forms.RadioButton();

@@ -1,8 +1,8 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using SolriNia.Basics;
-using SolriNia.Controls;
+using QuavaNorSharp.Basics;
+using QuavaNorSharp.Controls;
 
 namespace SolriNia.Dialoge {
     public partial class FrontDlg : CplForm

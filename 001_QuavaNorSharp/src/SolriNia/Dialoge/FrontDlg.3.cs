@@ -7,8 +7,8 @@ using System.Windows.Forms;
 
 using Cpl_Net;
 using SolriNia;
-using SolriNia.Basics;
-using SolriNia.Controls;
+using QuavaNorSharp.Basics;
+using QuavaNorSharp.Controls;
 
 
 namespace SolriNia.Dialoge {

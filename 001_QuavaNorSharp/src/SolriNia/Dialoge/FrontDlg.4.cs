@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace SolriNia.Dialoge
 {
-    public partial class FrontDlg : SolriNia.Basics.CplForm
+    public partial class FrontDlg : QuavaNorSharp.Basics.CplForm
     {
         private void peldetro_front_transom_defaults()
         {
@@ -69,7 +69,7 @@ namespace SolriNia.Dialoge
             {
                 for (int i = 0; i < temp.Length; i++)
                 {
-                    act = SolriNia.Basics.CplArray.Append(act, System.Convert.ToInt32(temp[i]));
+                    act = QuavaNorSharp.Basics.CplArray.Append(act, System.Convert.ToInt32(temp[i]));
                 }
             }
             // Guarantees at least one entry, so act[0] is always readable below. With no stored

@@ -3,12 +3,12 @@ using Cpl_Net;
 using System.Drawing;
 using System.Windows.Forms;
 
-using SolriNia.Basics;
-using SolriNia.Controls;
+using QuavaNorSharp.Basics;
+using QuavaNorSharp.Controls;
 
 namespace SolriNia.Dialoge
 {
-    public partial class FrontDlg : SolriNia.Basics.CplForm
+    public partial class FrontDlg : QuavaNorSharp.Basics.CplForm
     {
         // Ist das Objektes Elemente ermittelt wurde und ob das Feld grösser als der Sturz/Parapetelemente ist
         public static bool m_elemValid = false;

@@ -5,14 +5,14 @@ using System.Windows.Controls;
 using System.Windows.Interop;
 
 using Cpl_Net;
-using SolriNia.Basics;
+using QuavaNorSharp.Basics;
 using Solver_FEA_2D;
-using SolriNia.Controls;
+using QuavaNorSharp.Controls;
 using System.Windows.Forms;
 
 namespace SolriNia.Dialoge
 {
-    public partial class FrontDlg : SolriNia.Basics.CplForm
+    public partial class FrontDlg : QuavaNorSharp.Basics.CplForm
     {
         private void ath_front_setting_defaults0()
         {

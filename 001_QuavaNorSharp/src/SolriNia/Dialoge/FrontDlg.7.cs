@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Cpl_Net;
-using SolriNia.Basics;
+using QuavaNorSharp.Basics;
 
 namespace SolriNia.Dialoge
 {

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Windows;
 using Cpl_Net;
 using System.Windows.Controls;
-using SolriNia.Basics;
+using QuavaNorSharp.Basics;
 using PRIBEREN.ViewModels;
 
 namespace SolriNia.Dialoge

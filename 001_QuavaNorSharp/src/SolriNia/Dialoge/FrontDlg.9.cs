@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using Cpl_Net;
-using SolriNia.Basics;
+using QuavaNorSharp.Basics;
 
 namespace SolriNia.Dialoge
 {

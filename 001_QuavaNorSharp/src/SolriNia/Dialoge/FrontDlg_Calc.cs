@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Cpl_Net;
-using SolriNia.Basics;
+using QuavaNorSharp.Basics;
 
 
 namespace SolriNia.Dialoge

@@ -19,10 +19,10 @@ namespace SolriNia.Dialoge
 	</remarks>
 	*/
 
-	public class K3dConsDlg : SolriNia.Basics.CplForm
+	public class K3dConsDlg : QuavaNorSharp.Basics.CplForm
 	{
 		private System.ComponentModel.IContainer components;
-		private PRIBEREN.Views.Controls.Gdx.CplDisplayImage cplDisplayImage1;
+		private QuavaNorSharp.Controls.CplDisplayImage cplDisplayImage1;
 
 		public K3dConsDlg()
 		{
@@ -40,8 +40,8 @@ namespace SolriNia.Dialoge
 
 			setRscMAP();
 
-			SolriNia.Controls.cplEditProp cplEditProp1 = new SolriNia.Controls.cplEditProp();
-			cplEditProp1.type = SolriNia.Controls.cplTextBox.type.kFloat;
+			QuavaNorSharp.Controls.cplEditProp cplEditProp1 = new QuavaNorSharp.Controls.cplEditProp();
+			cplEditProp1.type = QuavaNorSharp.Controls.cplTextBox.type.kFloat;
 			cplEditProp1.flag = 71;
 			cplEditProp1.prec = 2;
 
@@ -54,8 +54,8 @@ namespace SolriNia.Dialoge
 		{
 			// Keyed by the control's Name property, so renaming a button in the designer keeps its
 			// text mapping.
-			RSC_MAP.Add(new SolriNia.Basics.CplForm.CtrlResourceItem(btn_OK.Name, "DLG_001", "Ok"));//OK
-			RSC_MAP.Add(new SolriNia.Basics.CplForm.CtrlResourceItem(btn_Cancel.Name, "DLG_002", "Abbrechen"));//Abbrechen
+			RSC_MAP.Add(new QuavaNorSharp.Basics.CplForm.CtrlResourceItem(btn_OK.Name, "DLG_001", "Ok"));//OK
+			RSC_MAP.Add(new QuavaNorSharp.Basics.CplForm.CtrlResourceItem(btn_Cancel.Name, "DLG_002", "Abbrechen"));//Abbrechen
 
 			// Runs after both entries are added; entries added later are not applied by this call.
 			upd("RSC", Controls); // alle Controls neu
@@ -99,7 +99,7 @@ namespace SolriNia.Dialoge
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(K3dConsDlg));
-			this.cplDisplayImage1 = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+			this.cplDisplayImage1 = new QuavaNorSharp.Controls.CplDisplayImage();
 			this.panel4.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.cplDisplayImage1)).BeginInit();
 			this.SuspendLayout();

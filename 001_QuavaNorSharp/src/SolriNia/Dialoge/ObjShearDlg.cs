@@ -6,11 +6,11 @@ namespace SolriNia.Dialoge
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using SolriNia.Basics;
-    using SolriNia.Controls;
+    using QuavaNorSharp.Basics;
+    using QuavaNorSharp.Controls;
     using SolriNia.VMs.GdxFolder;
     using Cpl_Net;
-    using PRIBEREN.Views.Controls.Gdx;
+    using QuavaNorSharp.Controls;
     using Color = Cpl_Net.Color;
 
     public class ObjShearDlg : CplForm
@@ -1669,7 +1669,7 @@ namespace SolriNia.Dialoge
             pb_error.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             pb_error.TabIndex = 18;
             pb_error.TabStop = false;
-            pb_error.Image = SolriNia.Properties.Resources.Attention;
+            pb_error.Image = QuavaNorSharp.Properties.Resources.Attention;
             // 
             // btn_reset
             // 

@@ -1,4 +1,4 @@
-using SolriNia.Basics;
+using QuavaNorSharp.Basics;
 using Cpl_Net;
 using System;
 

@@ -1,4 +1,4 @@
-using SolriNia.Controls;
+using QuavaNorSharp.Controls;
 
 using System;
 using System.Windows;
@@ -9,7 +9,7 @@ using LanlaVo;
 
 using Cpl_Net;
 
-using SolriNia.Basics;
+using QuavaNorSharp.Basics;
 using ZenbeTo;
 using SolriNia.WPF.CustomControls;
 using System.Windows.Interactivity;

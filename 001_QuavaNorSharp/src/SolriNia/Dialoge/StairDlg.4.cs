@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Solver_FEA_2D;
-using SolriNia.Basics;
+using QuavaNorSharp.Basics;
 using Cpl_Net;
 
 namespace SolriNia.Dialoge

@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Documents;
 using System.Windows.Forms;
 using Cpl_Net;
-using SolriNia.Basics;
+using QuavaNorSharp.Basics;
 
 namespace SolriNia.Dialoge
 {

@@ -10,8 +10,8 @@ using Cpl.Diagram;
 
 using PRIBEREN.ViewModels;
 using PRIBEREN.ERPSystems;
-using SolriNia.Basics;
-using SolriNia.Properties;
+using QuavaNorSharp.Basics;
+using QuavaNorSharp.Properties;
 using System.Linq;
 using Cpl.ElmerFEM;
 

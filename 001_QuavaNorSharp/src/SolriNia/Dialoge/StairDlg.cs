@@ -2,11 +2,11 @@ using System;
 using System.Linq;
 using System.Windows;
 using Cpl_Net;
-using SolriNia.Basics;
+using QuavaNorSharp.Basics;
 
 namespace SolriNia.Dialoge
 {
-	public partial class StairDlg : SolriNia.Basics.CplForm
+	public partial class StairDlg : QuavaNorSharp.Basics.CplForm
 	{
 		//--------------------------------------------------------------------------------------------------------
 		public static void cpl_stair_slx(ref Solid slx, DtaFilePointer obj, DataItem erg)

@@ -4,9 +4,9 @@ using System.Linq;
 using System.Drawing;
 using System.Windows.Media;
 using SolriNia.Models.Static;
-using SolriNia.Basics;
-using SolriNia.Properties;
-using SolriNia.Controls;
+using QuavaNorSharp.Basics;
+using QuavaNorSharp.Properties;
+using QuavaNorSharp.Controls;
 
 using WTextBox = System.Windows.Controls.TextBox;
 using WLabel = System.Windows.Controls.Label;
@@ -22,9 +22,9 @@ using DataGridBoundColumn = System.Windows.Controls.DataGridBoundColumn;
 using DataGridCheckBoxColumn = System.Windows.Controls.DataGridCheckBoxColumn;
 using DataGridComboBoxColumn = System.Windows.Controls.DataGridComboBoxColumn;
 using Button = System.Windows.Controls.Button;
-using DataGridImageTextColumn = SolriNia.Controls.DataGridImageTextColumn;
-using DataGridImageTextCell = SolriNia.Controls.DataGridImageTextCell;
-using DataGridCheckboxComboboxColumn = SolriNia.Controls.DataGridCheckboxComboboxColumn;
+using DataGridImageTextColumn = QuavaNorSharp.Controls.DataGridImageTextColumn;
+using DataGridImageTextCell = QuavaNorSharp.Controls.DataGridImageTextCell;
+using DataGridCheckboxComboboxColumn = QuavaNorSharp.Controls.DataGridCheckboxComboboxColumn;
 using ComboBoxItem = System.Windows.Controls.ComboBoxItem;
 using ContentAlignment = System.Drawing.ContentAlignment;
 

@@ -5,13 +5,13 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Media;
 
-using SolriNia.Basics;
-using SolriNia.Controls;
+using QuavaNorSharp.Basics;
+using QuavaNorSharp.Controls;
 using SolriNia.Helper;
 
 namespace SolriNia.Dialoge
 {
-    public partial class StatikDlg : SolriNia.Basics.CplForm
+    public partial class StatikDlg : QuavaNorSharp.Basics.CplForm
     {
         /// <summary>
         /// Layout stays suspended until every control is placed; the last SetChildIndex call ends
@@ -20,11 +20,11 @@ namespace SolriNia.Dialoge
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(StatikDlg));
-            this.cplDisplayImage1 = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
-            this.cplFlowLayoutForPopup1 = new SolriNia.Controls.CplFlowLayoutForPopup();
-            this.cplModalPopup4 = new SolriNia.Controls.CplModalPopup();
+            this.cplDisplayImage1 = new QuavaNorSharp.Controls.CplDisplayImage();
+            this.cplFlowLayoutForPopup1 = new QuavaNorSharp.Controls.CplFlowLayoutForPopup();
+            this.cplModalPopup4 = new QuavaNorSharp.Controls.CplModalPopup();
             this.label_lambda0 = new System.Windows.Forms.Label();
-            this.cplTextBox_lambda0 = new SolriNia.Controls.cplTextBox();
+            this.cplTextBox_lambda0 = new QuavaNorSharp.Controls.cplTextBox();
             this.label_Querschnitt = new System.Windows.Forms.Label();
             this.groupBox1_Berechne = new System.Windows.Forms.GroupBox();
             this.radioButton1_statik = new System.Windows.Forms.RadioButton();
@@ -34,79 +34,79 @@ namespace SolriNia.Dialoge
             this.label_sigma_einheit = new System.Windows.Forms.Label();
             this.label_emodul_einheit = new System.Windows.Forms.Label();
             this.label_balken_laenge = new System.Windows.Forms.Label();
-            this.TextBox_Bar_Laenge = new SolriNia.Controls.cplTextBox();
-            this.cplTextBox_Wx = new SolriNia.Controls.cplTextBox();
+            this.TextBox_Bar_Laenge = new QuavaNorSharp.Controls.cplTextBox();
+            this.cplTextBox_Wx = new QuavaNorSharp.Controls.cplTextBox();
             this.btn_mat_tree = new System.Windows.Forms.Button();
-            this.cplTextBox_Ix = new SolriNia.Controls.cplTextBox();
+            this.cplTextBox_Ix = new QuavaNorSharp.Controls.cplTextBox();
             this.Label_B_Wx = new System.Windows.Forms.Label();
-            this.TextBoxMatSigma = new SolriNia.Controls.cplTextBox();
+            this.TextBoxMatSigma = new QuavaNorSharp.Controls.cplTextBox();
             this.button_definiere_laenge = new System.Windows.Forms.Button();
             this.Label_E_modul = new System.Windows.Forms.Label();
-            this.TextBoxMat_emodul = new SolriNia.Controls.cplTextBox();
+            this.TextBoxMat_emodul = new QuavaNorSharp.Controls.cplTextBox();
             this.lbl_mat = new System.Windows.Forms.Label();
             this.button_B_Querschnitt = new System.Windows.Forms.Button();
             this.Label_B_Sigma = new System.Windows.Forms.Label();
             this.Label_B_Ix = new System.Windows.Forms.Label();
-            this.cplModalPopup1 = new SolriNia.Controls.CplModalPopup();
+            this.cplModalPopup1 = new QuavaNorSharp.Controls.CplModalPopup();
             this.button_stuetze_loeschen = new System.Windows.Forms.Button();
             this.button_stuetze_dazu = new System.Windows.Forms.Button();
-            this.cplDataGridView1_Support = new SolriNia.Controls.CplDataGridView();
-            this.cplModalPopup2 = new SolriNia.Controls.CplModalPopup();
+            this.cplDataGridView1_Support = new QuavaNorSharp.Controls.CplDataGridView();
+            this.cplModalPopup2 = new QuavaNorSharp.Controls.CplModalPopup();
             this.button_Point_loeschen = new System.Windows.Forms.Button();
             this.button_L_Punnktlastdazu = new System.Windows.Forms.Button();
-            this.cplDataGridView1_Load = new SolriNia.Controls.CplDataGridView();
-            this.cplModalPopup6 = new SolriNia.Controls.CplModalPopup();
+            this.cplDataGridView1_Load = new QuavaNorSharp.Controls.CplDataGridView();
+            this.cplModalPopup6 = new QuavaNorSharp.Controls.CplModalPopup();
             this.button1 = new System.Windows.Forms.Button();
             this.button2 = new System.Windows.Forms.Button();
-            this.cplDataGridView1_Trapezlasten = new SolriNia.Controls.CplDataGridView();
-            this.cplModalPopup3 = new SolriNia.Controls.CplModalPopup();
+            this.cplDataGridView1_Trapezlasten = new QuavaNorSharp.Controls.CplDataGridView();
+            this.cplModalPopup3 = new QuavaNorSharp.Controls.CplModalPopup();
             this.button_verteilte_loeschen = new System.Windows.Forms.Button();
-            this.cplDataGridView1_Verteilte = new SolriNia.Controls.CplDataGridView();
+            this.cplDataGridView1_Verteilte = new QuavaNorSharp.Controls.CplDataGridView();
             this.button_L_Verteilte_dazu = new System.Windows.Forms.Button();
-            this.cplModalPopup5 = new SolriNia.Controls.CplModalPopup();
+            this.cplModalPopup5 = new QuavaNorSharp.Controls.CplModalPopup();
             this.groupBox_Sicherheitsfaktoren = new System.Windows.Forms.GroupBox();
             this.button_set_Gebrauchstauglichkeit = new System.Windows.Forms.Button();
             this.button_set_tragfaehigkeit = new System.Windows.Forms.Button();
             this.label_material_sicherheit = new System.Windows.Forms.Label();
             this.label_Live_load_safety = new System.Windows.Forms.Label();
             this.label_Deadload_safety = new System.Windows.Forms.Label();
-            this.cplTextBox_sicherheit_Nutzbelastung = new SolriNia.Controls.cplTextBox();
-            this.cplTextBox_sicherheit_Dauerbelastung = new SolriNia.Controls.cplTextBox();
-            this.cplTextBox_sicherheit_material = new SolriNia.Controls.cplTextBox();
+            this.cplTextBox_sicherheit_Nutzbelastung = new QuavaNorSharp.Controls.cplTextBox();
+            this.cplTextBox_sicherheit_Dauerbelastung = new QuavaNorSharp.Controls.cplTextBox();
+            this.cplTextBox_sicherheit_material = new QuavaNorSharp.Controls.cplTextBox();
             this.groupBox_Durchbiegung_Parameter = new System.Windows.Forms.GroupBox();
             this.label1 = new System.Windows.Forms.Label();
             this.label_durchbiegung_l = new System.Windows.Forms.Label();
             this.label_Durchbiegung_Konsole = new System.Windows.Forms.Label();
             this.label_Balken_durchbiegung = new System.Windows.Forms.Label();
-            this.cplTextBox_max_Durchbiegung_cantilever = new SolriNia.Controls.cplTextBox();
-            this.cplTextBox_max_Durchbiegung_beam = new SolriNia.Controls.cplTextBox();
+            this.cplTextBox_max_Durchbiegung_cantilever = new QuavaNorSharp.Controls.cplTextBox();
+            this.cplTextBox_max_Durchbiegung_beam = new QuavaNorSharp.Controls.cplTextBox();
             this.label_Knick_safety = new System.Windows.Forms.Label();
-            this.cplTextBox_sicherheit_Knickung = new SolriNia.Controls.cplTextBox();
-            this.TextBoxBar_Laenge = new SolriNia.Controls.cplTextBox();
-            this.TextBoxMatEmodul = new SolriNia.Controls.cplTextBox();
-            this.TextBoxMatSigmazul = new SolriNia.Controls.cplTextBox();
+            this.cplTextBox_sicherheit_Knickung = new QuavaNorSharp.Controls.cplTextBox();
+            this.TextBoxBar_Laenge = new QuavaNorSharp.Controls.cplTextBox();
+            this.TextBoxMatEmodul = new QuavaNorSharp.Controls.cplTextBox();
+            this.TextBoxMatSigmazul = new QuavaNorSharp.Controls.cplTextBox();
             this.label_result_Ix = new System.Windows.Forms.Label();
             this.label_Result_wx = new System.Windows.Forms.Label();
-            this.peldetroFavoritCtrl1 = new SolriNia.Controls.PeldetroFavoritCtrl();
-            this.cplTabControl1_Ergebnis = new SolriNia.Controls.CplTabControl();
+            this.peldetroFavoritCtrl1 = new QuavaNorSharp.Controls.AthFavoritCtrl();
+            this.cplTabControl1_Ergebnis = new QuavaNorSharp.Controls.CplTabControl();
             this.tabPage_Ergebnis = new System.Windows.Forms.TabPage();
             this.groupBox_Ergebnis_ix = new System.Windows.Forms.GroupBox();
-            this.cplDataGridView_Results = new SolriNia.Controls.CplDataGridView();
+            this.cplDataGridView_Results = new QuavaNorSharp.Controls.CplDataGridView();
             this.pictureBox2_ok = new System.Windows.Forms.PictureBox();
             this.pictureBox2_error = new System.Windows.Forms.PictureBox();
             this.pictureBox1_ok = new System.Windows.Forms.PictureBox();
             this.pictureBox1_error = new System.Windows.Forms.PictureBox();
             this.label1_ix_auslastung = new System.Windows.Forms.Label();
-            this.cplLabelTextBox1_Wx_zul = new SolriNia.Controls.CplLabelTextBox();
-            this.cplLabelTextBox1_Ix_zul = new SolriNia.Controls.CplLabelTextBox();
-            this.cplTextBox_Result_Wx_mind = new SolriNia.Controls.cplTextBox();
-            this.cplTextBox_Result_Wx_eingabe = new SolriNia.Controls.cplTextBox();
+            this.cplLabelTextBox1_Wx_zul = new QuavaNorSharp.Controls.CplLabelTextBox();
+            this.cplLabelTextBox1_Ix_zul = new QuavaNorSharp.Controls.CplLabelTextBox();
+            this.cplTextBox_Result_Wx_mind = new QuavaNorSharp.Controls.cplTextBox();
+            this.cplTextBox_Result_Wx_eingabe = new QuavaNorSharp.Controls.cplTextBox();
             this.label_Result_Ix_mind = new System.Windows.Forms.Label();
             this.label_Result_Ix_Eingabe = new System.Windows.Forms.Label();
-            this.cplTextBox_Result_Ix_eingabe = new SolriNia.Controls.cplTextBox();
-            this.cplTextBox_Result_Ix_mind = new SolriNia.Controls.cplTextBox();
-            this.cplDataGridView_Stress = new SolriNia.Controls.CplDataGridView();
-            this.cplDataGridView_Ix_Wx = new SolriNia.Controls.CplDataGridView();
+            this.cplTextBox_Result_Ix_eingabe = new QuavaNorSharp.Controls.cplTextBox();
+            this.cplTextBox_Result_Ix_mind = new QuavaNorSharp.Controls.cplTextBox();
+            this.cplDataGridView_Stress = new QuavaNorSharp.Controls.CplDataGridView();
+            this.cplDataGridView_Ix_Wx = new QuavaNorSharp.Controls.CplDataGridView();
             this.tabPage_Ausgabe = new System.Windows.Forms.TabPage();
             this.button3 = new System.Windows.Forms.Button();
             this.button_spaltenwechsel_ein_aus = new System.Windows.Forms.Button();
@@ -114,7 +114,7 @@ namespace SolriNia.Dialoge
             this.button_Vorgabe_entfernen = new System.Windows.Forms.Button();
             this.button_Vorgabe_speichern = new System.Windows.Forms.Button();
             this.label_Lastfallbezeichnung = new System.Windows.Forms.Label();
-            this.btn_label_edit = new SolriNia.Controls.CplLabelEditButton();
+            this.btn_label_edit = new QuavaNorSharp.Controls.CplLabelEditButton();
             this.label_lastfall = new System.Windows.Forms.Label();
             this.panel4.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.cplDisplayImage1)).BeginInit();
@@ -531,7 +531,7 @@ namespace SolriNia.Dialoge
             //
             // button_stuetze_loeschen
             //
-            this.button_stuetze_loeschen.Image = global::SolriNia.Properties.Resources.Entfernen16x16px;
+            this.button_stuetze_loeschen.Image = global::QuavaNorSharp.Properties.Resources.Entfernen16x16px;
             this.button_stuetze_loeschen.Location = new System.Drawing.Point(516, 179);
             this.button_stuetze_loeschen.Name = "button_stuetze_loeschen";
             this.button_stuetze_loeschen.Size = new System.Drawing.Size(26, 26);
@@ -541,7 +541,7 @@ namespace SolriNia.Dialoge
             //
             // button_stuetze_dazu
             //
-            this.button_stuetze_dazu.Image = global::SolriNia.Properties.Resources.Hinzufügen16x16px;
+            this.button_stuetze_dazu.Image = global::QuavaNorSharp.Properties.Resources.Hinzufügen16x16px;
             this.button_stuetze_dazu.Location = new System.Drawing.Point(480, 179);
             this.button_stuetze_dazu.Margin = new System.Windows.Forms.Padding(0);
             this.button_stuetze_dazu.Name = "button_stuetze_dazu";
@@ -615,7 +615,7 @@ namespace SolriNia.Dialoge
             //
             // button_Point_loeschen
             //
-            this.button_Point_loeschen.Image = global::SolriNia.Properties.Resources.Entfernen16x16px;
+            this.button_Point_loeschen.Image = global::QuavaNorSharp.Properties.Resources.Entfernen16x16px;
             this.button_Point_loeschen.Location = new System.Drawing.Point(514, 181);
             this.button_Point_loeschen.Name = "button_Point_loeschen";
             this.button_Point_loeschen.Size = new System.Drawing.Size(26, 26);
@@ -625,7 +625,7 @@ namespace SolriNia.Dialoge
             //
             // button_L_Punnktlastdazu
             //
-            this.button_L_Punnktlastdazu.Image = global::SolriNia.Properties.Resources.Hinzufügen16x16px;
+            this.button_L_Punnktlastdazu.Image = global::QuavaNorSharp.Properties.Resources.Hinzufügen16x16px;
             this.button_L_Punnktlastdazu.Location = new System.Drawing.Point(478, 181);
             this.button_L_Punnktlastdazu.Name = "button_L_Punnktlastdazu";
             this.button_L_Punnktlastdazu.Size = new System.Drawing.Size(26, 26);
@@ -696,7 +696,7 @@ namespace SolriNia.Dialoge
             //
             // button1
             //
-            this.button1.Image = global::SolriNia.Properties.Resources.Entfernen16x16px;
+            this.button1.Image = global::QuavaNorSharp.Properties.Resources.Entfernen16x16px;
             this.button1.Location = new System.Drawing.Point(516, 179);
             this.button1.Name = "button1";
             this.button1.Size = new System.Drawing.Size(26, 26);
@@ -706,7 +706,7 @@ namespace SolriNia.Dialoge
             //
             // button2
             //
-            this.button2.Image = global::SolriNia.Properties.Resources.Hinzufügen16x16px;
+            this.button2.Image = global::QuavaNorSharp.Properties.Resources.Hinzufügen16x16px;
             this.button2.Location = new System.Drawing.Point(480, 179);
             this.button2.Margin = new System.Windows.Forms.Padding(0);
             this.button2.Name = "button2";
@@ -778,7 +778,7 @@ namespace SolriNia.Dialoge
             //
             // button_verteilte_loeschen
             //
-            this.button_verteilte_loeschen.Image = global::SolriNia.Properties.Resources.Entfernen16x16px;
+            this.button_verteilte_loeschen.Image = global::QuavaNorSharp.Properties.Resources.Entfernen16x16px;
             this.button_verteilte_loeschen.Location = new System.Drawing.Point(516, 182);
             this.button_verteilte_loeschen.Name = "button_verteilte_loeschen";
             this.button_verteilte_loeschen.Size = new System.Drawing.Size(26, 26);
@@ -807,7 +807,7 @@ namespace SolriNia.Dialoge
             //
             // button_L_Verteilte_dazu
             //
-            this.button_L_Verteilte_dazu.Image = global::SolriNia.Properties.Resources.Hinzufügen16x16px;
+            this.button_L_Verteilte_dazu.Image = global::QuavaNorSharp.Properties.Resources.Hinzufügen16x16px;
             this.button_L_Verteilte_dazu.Location = new System.Drawing.Point(480, 182);
             this.button_L_Verteilte_dazu.Name = "button_L_Verteilte_dazu";
             this.button_L_Verteilte_dazu.Size = new System.Drawing.Size(26, 26);
@@ -1204,7 +1204,7 @@ namespace SolriNia.Dialoge
             //
             // pictureBox2_ok
             //
-            this.pictureBox2_ok.Image = global::SolriNia.Properties.Resources.Ok20x20px;
+            this.pictureBox2_ok.Image = global::QuavaNorSharp.Properties.Resources.Ok20x20px;
             this.pictureBox2_ok.Location = new System.Drawing.Point(440, 58);
             this.pictureBox2_ok.Name = "pictureBox2_ok";
             this.pictureBox2_ok.Size = new System.Drawing.Size(20, 20);
@@ -1213,7 +1213,7 @@ namespace SolriNia.Dialoge
             //
             // pictureBox2_error
             //
-            this.pictureBox2_error.Image = global::SolriNia.Properties.Resources.NichtOk20x20px;
+            this.pictureBox2_error.Image = global::QuavaNorSharp.Properties.Resources.NichtOk20x20px;
             this.pictureBox2_error.Location = new System.Drawing.Point(440, 58);
             this.pictureBox2_error.Name = "pictureBox2_error";
             this.pictureBox2_error.Size = new System.Drawing.Size(20, 20);
@@ -1222,7 +1222,7 @@ namespace SolriNia.Dialoge
             //
             // pictureBox1_ok
             //
-            this.pictureBox1_ok.Image = global::SolriNia.Properties.Resources.Ok20x20px;
+            this.pictureBox1_ok.Image = global::QuavaNorSharp.Properties.Resources.Ok20x20px;
             this.pictureBox1_ok.Location = new System.Drawing.Point(440, 31);
             this.pictureBox1_ok.Name = "pictureBox1_ok";
             this.pictureBox1_ok.Size = new System.Drawing.Size(20, 20);
@@ -1231,7 +1231,7 @@ namespace SolriNia.Dialoge
             //
             // pictureBox1_error
             //
-            this.pictureBox1_error.Image = global::SolriNia.Properties.Resources.NichtOk20x20px;
+            this.pictureBox1_error.Image = global::QuavaNorSharp.Properties.Resources.NichtOk20x20px;
             this.pictureBox1_error.Location = new System.Drawing.Point(440, 31);
             this.pictureBox1_error.Name = "pictureBox1_error";
             this.pictureBox1_error.Size = new System.Drawing.Size(20, 20);

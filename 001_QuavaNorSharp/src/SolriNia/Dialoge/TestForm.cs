@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using SolriNia.Basics;
-using SolriNia.Controls;
-using SolriNia.Properties;
+using QuavaNorSharp.Basics;
+using QuavaNorSharp.Controls;
+using QuavaNorSharp.Properties;
 using Cpl_Net;
 
 namespace SolriNia.Dialoge
@@ -396,7 +396,7 @@ namespace SolriNia.Dialoge
       this.components = new System.ComponentModel.Container();
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TestForm));
       this.label1 = new System.Windows.Forms.Label();
-      this.testTreeView1 = new SolriNia.Controls.TestTreeView();
+      this.testTreeView1 = new QuavaNorSharp.Controls.TestTreeView();
       this.imageList1 = new System.Windows.Forms.ImageList(this.components);
       this.add_btn = new System.Windows.Forms.Button();
       this.panel4.SuspendLayout();

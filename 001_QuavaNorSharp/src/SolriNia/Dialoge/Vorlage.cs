@@ -1,11 +1,11 @@
 using PRIBEREN.Model.Configurations;
-using SolriNia.Basics;
-using SolriNia.Controls;
+using QuavaNorSharp.Basics;
+using QuavaNorSharp.Controls;
 using System.Windows.Interactivity;
 
 namespace SolriNia.Dialoge
 {
-    public partial class Vorlage : BravatecForm
+    public partial class Vorlage : CplForm
     {   
         /// <summary>
         /// The initialized flag is set only after InitializeComponent, so nothing that checks it
@@ -37,8 +37,8 @@ namespace SolriNia.Dialoge
             setTooltipMAP();
 
             // bravatecTextbox Schlüssel setzen
-            bravatecEditProp bravatec_prop = new bravatecEditProp();
-            bravatec_prop.type = bravatecTextBox.type.kFloat;
+            cplEditProp bravatec_prop = new cplEditProp();
+            bravatec_prop.type = cplTextBox.type.kFloat;
             bravatec_prop.flag = 71;
             bravatec_prop.prec = 2;
             bravatec_prop.baseUnits = Bravatec_Net.lUnit.mm;
