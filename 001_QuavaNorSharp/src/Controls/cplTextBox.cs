@@ -34,6 +34,32 @@ namespace QuavaNorSharp.Controls
 		public const int ANGLE_IN_DEG   = 0x0080;
 
 		/// <summary>
+		/// Flag names the dialogs use, joined to the constants above. kPOS asks for a positive
+		/// value (NO_NEG | NO_ZERO); the others name behaviour this box has anyway or does not
+		/// check (negative values allowed, Enter moving on, expressions, fixed ranges), so they
+		/// add no bit.
+		/// </summary>
+		public static class flag
+		{
+			public const int kPOS = NO_NEG | NO_ZERO;
+			public const int kminus90_90 = 0;
+			public const int kFINISH = 0;
+			public const int kSendKeyEnter = 0;
+		}
+
+		public static class flags
+		{
+			public const int kNeg = 0;
+			public const int kEntRO = 0;
+		}
+
+		public static class EditFlags
+		{
+			public const int kExpression = 0;
+			public const int kAngleIsAlignment = 0;
+		}
+
+		/// <summary>
 		/// Written only by validateMe, so it reflects the last validated edit; an untouched box
 		/// keeps its earlier value.
 		/// </summary>
