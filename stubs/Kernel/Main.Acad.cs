@@ -8,10 +8,6 @@ namespace Cpl_Net
 {
     public static partial class Main
     {
-        // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/FrontDlg.7.cs:53
-        public static string[] acad_dimstyles(bool a0) { return new string[0]; }
-        // 3 call(s), e.g. 001_QuavaNorSharp/src/Views/LayoutExportView.xaml.cs:154
-        public static void acad_layouts(ref string[] a0) {  }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/SolriNia/Dialoge/AcadTableStylesDlg.cs:30
         public static object acad_tablestyles() { return default(object); }
         // 21 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:851

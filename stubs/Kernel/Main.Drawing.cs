@@ -29,14 +29,6 @@ namespace Cpl_Net
         public static void dlOutlInit() {  }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Models/AthProject/ProjectObserver.cs:914
         public static bool isLogikalInstalled() { return false; }
-        // 37 call(s), e.g. 001_QuavaNorSharp/src/Data/Factory.cs:852
-        public static bool layerColor<T>(ref T a0, string a1) { return false; }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/PanelOverviewDlg.cs:159
-        public static bool layerGet(string a0, ref LayerProp[] a1) { return false; }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/FrontDlg.18.cs:211
-        public static bool layerGet(ref LayerProp[] a0) { return false; }
-        // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ExtrDlg.cs:713
-        public static bool layerPropGet(string a0, ref LayerProp a1) { return false; }
         // 6 call(s), e.g. 001_QuavaNorSharp/src/Data/Factory.cs:240
         public static string ldrLayer(bool a0, bool a1) { return ""; }
         // 54 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:36

@@ -21,8 +21,6 @@ namespace Cpl_Net
         public static bool ateRefSearch(ref DataItem a0, string a1, bool a2) { return false; }
         // 6 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:871
         public static DataItem atetypes() { return new DataItem(); }
-        // 2 call(s), e.g. 001_QuavaNorSharp/src/VMs/BlkRenameVM.cs:154
-        public static bool blkIsXref(string a0) { return false; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BuildAdminDlg.cs:2326
         public static void dwgClose(int a0) {  }
         // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BuildImportDlg.cs:284
@@ -183,8 +181,6 @@ namespace Cpl_Net
         public static string objTypeLabel(string a0) { return ""; }
         // 9 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:984
         public static void objUpd(Ename a0) {  }
-        // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DimBlkSelectDlg.cs:33
-        public static DataItem tblNext(string a0, bool a1) { return new DataItem(); }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DimQuicksetDlg.cs:314
         public static object tblObjName(string a0, string a1) { return default(object); }
     }
