@@ -1,4 +1,4 @@
-using Bravatec_Net;
+using Cpl_Net;
 using NetBase.Basics;
 using System.Text;
 

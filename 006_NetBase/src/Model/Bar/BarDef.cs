@@ -6,7 +6,6 @@ using System.Linq;
 
 using NetBase.Model.General.Interfaces;
 
-using CrossExternals;
 using NetBase.Model.General;
 using NetBase.Model.Bar.Interfaces;
 

@@ -18,7 +18,7 @@ namespace NetBase.Model.Bar
         public const string NameOfPartMaterial = nameof(PartMaterial);
         public const string NameOfObjectLabel = nameof(ObjectLabel);
         public const string NameOfObjectItemNumber = nameof(ObjectItemNumber);
-        public const string NameOfObjectMaterial = nameof(ObjectMaterial);
+        public const string NameOfObjectMaterial = "ObjectMaterial";
 
         // backing fields for the contour points
         private Vertex3Array _Contour;

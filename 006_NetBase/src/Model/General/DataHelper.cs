@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Bravatec_Net;
+using Cpl_Net;
 
 namespace NetBase.Model.General
 {

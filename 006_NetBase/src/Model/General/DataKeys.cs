@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Bravatec_Net;
+using Cpl_Net;
 
 namespace NetBase.Model.General
 {

@@ -9,8 +9,6 @@ using System.Security.Principal;
 using System.Windows;
 using NetBase.Model.General;
 using Cpl_Net;
-using PRIBEREN.ERP.Services.DataTransfer;
-using PRIBEREN.ModelServer;
 
 namespace NetBase.Model.Libs
 {

@@ -1,7 +1,7 @@
 using NetBase.Model.General;
 using System.Windows;
 using System.Windows.Input;
-using Bravatec_Net;
+using Cpl_Net;
 
 namespace NetBase.VMs.Helpers
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
-using Bravatec_Net;
+using Cpl_Net;
 
 namespace NetBase.VMs.Helpers
 {

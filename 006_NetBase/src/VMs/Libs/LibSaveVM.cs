@@ -1,4 +1,4 @@
-using Bravatec_Net;
+using Cpl_Net;
 using NetBase.GdxFolder;
 using NetBase.Model.General;
 using NetBase.Model.Libs;
@@ -274,7 +274,7 @@ namespace NetBase.VMs.Libs
                   string label = string.Empty;
                   // The label is replaced only when the dialog returns 1; any other result leaves
                   // Description unchanged.
-                  if (Bravatec_Net.Dlg.LabelEdit(new Bravatec_Net.DlgEnv(), ref label, 0, Description.ToFormattedLabel(), "-1") == 1)
+                  if (Cpl_Net.Dlg.LabelEdit(new Cpl_Net.DlgEnv(), ref label, 0, Description.ToFormattedLabel(), "-1") == 1)
                   {
                      Description.ParseFormattedLabel(label);
                      // Label is the only bound property, so it is raised even when the edit

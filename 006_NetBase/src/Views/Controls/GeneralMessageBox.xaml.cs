@@ -1,5 +1,6 @@
-using Bravatec_Net;
+using Cpl_Net;
 using NetBase.VMs;
+using NetBase.Extensions;
 using System;
 using System.Runtime.InteropServices;
 using System.Windows;

@@ -1,4 +1,4 @@
-using Bravatec_Net;
+using Cpl_Net;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -992,8 +992,8 @@ namespace NetBase.VMs.Libs.LibTreeVMs
             {
                 // The preview foreground is the inverse of the application background colour, so
                 // it stays readable on both light and dark backgrounds.
-                var color = new Bravatec_Net.Color();
-                color.setOleColor(Bravatec_Net.AppPtr.BgColor());
+                var color = new Cpl_Net.Color();
+                color.setOleColor(Cpl_Net.AppPtr.BgColor());
                 color.invert();
                 return color.asColor();
             }

@@ -7,7 +7,7 @@ using NetBase.Model.Libs;
 using NetBase.VMs.Helpers;
 using NetBase.VMs.Interfaces;
 using NetBase.VMs.Libs.Interfaces;
-using Bravatec_Net;
+using Cpl_Net;
 using System.Windows.Data;
 using System.Collections;
 using NetBase.Properties;

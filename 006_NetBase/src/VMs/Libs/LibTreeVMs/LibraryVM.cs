@@ -1,4 +1,4 @@
-using Bravatec.Net;
+using Cpl_Net;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
