@@ -44,8 +44,8 @@ namespace Cpl_Net
             }
             return new[] { 1, 2, 5, 10, 20, 25, 50, 100 }.Select(n => new ScaleDefinition("1:" + n, 1.0 / n)).ToArray();
         }
-        // 6 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DimQuicksetDlg.cs:342
-        public static void dDimscale(double a0) {  }
+        /// <summary>Sets the dimension scale.</summary>
+        public static void dDimscale(double scale) => acadSetVar("DIMSCALE", scale);
         // 8 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/FrontDlg.18.cs:238
         public static bool lineTypeGet(object a0, ref double[] a1) { return false; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/TableTabgenDlg.cs:589

@@ -2,6 +2,7 @@
 // callers need a computed result compute it, the native engine's CAD work answers "nothing found".
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Cpl_Net
 {
@@ -9,20 +10,61 @@ namespace Cpl_Net
     {
         // 2 call(s), e.g. 001_QuavaNorSharp/src/SolriNia/Dialoge/FrontDlg.8.cs:445
         public static void appendUniq(ref System.Collections.ArrayList list, object item) { if (list == null) list = new System.Collections.ArrayList(); if (!list.Contains(item)) list.Add(item); }
-        // 21 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:631
-        public static bool cpl_file_find(string a0, ref string a1) { return false; }
+        /// <summary>Finds the file: as given, else in the data folder and the program's data folders (DataLocal, DataGroup), searched with their subfolders.</summary>
+        public static bool cpl_file_find(string name, ref string path)
+        {
+            if (string.IsNullOrEmpty(name)) return false;
+            if (System.IO.File.Exists(name)) { path = System.IO.Path.GetFullPath(name); return true; }
+            var file = System.IO.Path.GetFileName(name);
+            foreach (var dir in new[] { DataFolder, regRead("ATH", "DataLocal"), regRead("ATH", "DataGroup"), regRead("CPL", "DataLocal"), regRead("CPL", "DataGroup") })
+            {
+                if (string.IsNullOrEmpty(dir) || !System.IO.Directory.Exists(dir)) continue;
+                var hit = System.IO.Directory.EnumerateFiles(dir, file, System.IO.SearchOption.AllDirectories).FirstOrDefault();
+                if (hit != null) { path = hit; return true; }
+            }
+            return false;
+        }
         // 4 call(s), e.g. 001_QuavaNorSharp/src/FrontDlg.cs:778
         public static void delBits(ref int flags, int bits) { flags &= ~bits; }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ExtrDlg.cs:792
-        public static DataItem extrData(Ename a0) { return new DataItem(); }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/PanelOverviewDlg.cs:72
-        public static bool fileDir(ref string[] a0, string a1, int a2) { return false; }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/NormLockDlg.cs:522
-        public static bool fileWriteEnabled(string a0) { return false; }
-        // 2 call(s), e.g. 001_QuavaNorSharp/src/GdxPreviewImage.cs:163
-        public static bool getName(ref string a0, Ename a1) { return false; }
-        // 4 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/FrontPlusDlg.4.cs:471
-        public static bool lstAssocEqual(DataItem a0, DataItem a1) { return false; }
+        /// <summary>The data kept on the entity (empty where it holds none).</summary>
+        public static DataItem extrData(Ename e) => Ename.isNullOrEmpty(e) ? new DataItem() : EntityData.Load(e);
+        /// <summary>The names of the files (mode 1: folders) matching the path pattern ("dir\\*.olb"); false where there are none.</summary>
+        public static bool fileDir(ref string[] names, string pattern, int mode)
+        {
+            names = new string[0];
+            if (string.IsNullOrEmpty(pattern)) return false;
+            var dir = System.IO.Path.GetDirectoryName(pattern);
+            if (string.IsNullOrEmpty(dir)) dir = ".";
+            var mask = System.IO.Path.GetFileName(pattern);
+            if (string.IsNullOrEmpty(mask)) mask = "*";
+            if (!System.IO.Directory.Exists(dir)) return false;
+            names = (mode == 1 ? System.IO.Directory.GetDirectories(dir, mask) : System.IO.Directory.GetFiles(dir, mask)).Select(System.IO.Path.GetFileName).OrderBy(n => n, StringComparer.OrdinalIgnoreCase).ToArray();
+            return names.Length > 0;
+        }
+        /// <summary>Whether the file can be written (an existing one not read-only and not locked, a new one in an existing folder).</summary>
+        public static bool fileWriteEnabled(string file)
+        {
+            if (string.IsNullOrEmpty(file)) return false;
+            if (!System.IO.File.Exists(file)) return System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(file)));
+            if ((System.IO.File.GetAttributes(file) & System.IO.FileAttributes.ReadOnly) != 0) return false;
+            try { using (System.IO.File.Open(file, System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.None)) return true; }
+            catch (System.IO.IOException) { return false; }
+            catch (UnauthorizedAccessException) { return false; }
+        }
+        /// <summary>The object's name: a table record's name or its name in its dictionary; false where it has none.</summary>
+        public static bool getName(ref string name, Ename e)
+        {
+            if (Ename.isNullOrEmpty(e)) return false;
+            var id = e.ToObjectId();
+            if (id.IsNull || !id.IsValid || id.IsErased) return false;
+            if (id.Open(Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead) is Autodesk.AutoCAD.DatabaseServices.SymbolTableRecord r) { name = r.Name; return true; }
+            var n = objDictName(e, true);
+            if (n.Length == 0) return false;
+            name = n;
+            return true;
+        }
+        /// <summary>Whether both hold the same entries with the same values.</summary>
+        public static bool lstAssocEqual(DataItem a, DataItem b) => a == null || b == null ? a == b : a.ToString() == b.ToString();
         // 5 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/RegionDlg.cs:665
         public static Vertex2Array regionVll(DataItem a0) { return new Vertex2Array(); }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg_Elevation.Code.cs:471

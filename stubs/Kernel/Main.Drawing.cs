@@ -2,6 +2,7 @@
 // callers need a computed result compute it, the native engine's CAD work answers "nothing found".
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Cpl_Net
 {
@@ -9,8 +10,8 @@ namespace Cpl_Net
     {
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BarCsEditDlg.cs:292
         public static void dHardpointer(Ename a0, string a1) {  }
-        // 9 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/CoatDlg.cs:425
-        public static double dim_htxt() { return default(double); }
+        /// <summary>The dimension text height in the drawing: DIMTXT times DIMSCALE.</summary>
+        public static double dim_htxt() => Convert.ToDouble(acadGetVar("DIMTXT") ?? 2.5, System.Globalization.CultureInfo.InvariantCulture) * Convert.ToDouble(acadGetVar("DIMSCALE") ?? 1.0, System.Globalization.CultureInfo.InvariantCulture);
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DimQuicksetDlg.cs:314
         public static void dimAnnotativeSet(object a0, bool a1) {  }
         // 4 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:339
@@ -27,8 +28,8 @@ namespace Cpl_Net
         public static bool dlFolder(ref string a0, string a1) { return false; }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/HoleDlg.cs:1842
         public static void dlOutlInit() {  }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Models/AthProject/ProjectObserver.cs:914
-        public static bool isLogikalInstalled() { return false; }
+        /// <summary>Whether the external LogiKal program is installed: its registry value InstallDir is set.</summary>
+        public static bool isLogikalInstalled() { var d = regRead("LOGIKAL", "InstallDir"); return d.Length > 0 && System.IO.Directory.EnumerateFileSystemEntries(d).Any(); }
         // 6 call(s), e.g. 001_QuavaNorSharp/src/Data/Factory.cs:240
         public static string ldrLayer(bool a0, bool a1) { return ""; }
         // 54 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:36
@@ -37,22 +38,21 @@ namespace Cpl_Net
         public static string[] ldrTxtNrm(string[] a0) { return new string[0]; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/SolriNia/Dialoge/ObjShearDlg.cs:1369
         public static object ldrVarAll() { return default(object); }
-        // 2 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:1140
-        public static string matBez(string a0, string a1) { return ""; }
-        // 5 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ExtrDlg.cs:526
-        public static string matBez(string a0) { return ""; }
+        /// <summary>The material's label.</summary>
+        public static string matBez(string mat, string country) => new MatMgr().matLabel(mat, country);
+        public static string matBez(string mat) => new MatMgr().matLabel(mat);
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/PipeDlg.cs:616
         public static void matCreate(string a0, bool a1) {  }
         // 7 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/FrontPlusDlg.3.cs:710
         public static void matCutRevers(ref string a0) {  }
-        // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ExtrDlg.cs:881
-        public static double matDensity(string a0) { return default(double); }
-        // 2 call(s), e.g. 001_QuavaNorSharp/src/ERP/Implementations/Projects.cs:313
-        public static double matDensitySys(string a0) { return default(double); }
-        // 10 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/PanelEditDlg.4.cs:549
-        public static bool matEdgeEnable(string a0) { return false; }
-        // 8 call(s), e.g. 001_QuavaNorSharp/src/GdxPreviewImage.cs:277
-        public static bool matLayer(string a0, string a1, ref string a2) { return false; }
+        /// <summary>The material's density (*MAT*/mat/DENSITY, kg/m³); 0 where unset.</summary>
+        public static double matDensity(string mat) { double d = 0; if (mat != null) cfgGet(new object[] { "*MAT*", mat, "DENSITY" }, ref d); return d; }
+        /// <summary>The density of the material's system (*MAT*/mat/DENSITY_SYS), else the material's own.</summary>
+        public static double matDensitySys(string mat) { double d = 0; return mat != null && cfgGet(new object[] { "*MAT*", mat, "DENSITY_SYS" }, ref d) ? d : matDensity(mat); }
+        /// <summary>Whether the material draws edges.</summary>
+        public static bool matEdgeEnable(string mat) { var p = new MatProp(); return new MatMgr().propGet(mat, ref p) && p.is_edge != PropMode.NONE; }
+        /// <summary>The material's layer of that kind (*MAT*/mat/LAYER/kind); false where unset.</summary>
+        public static bool matLayer(string mat, string kind, ref string layer) => mat != null && cfgGet(new object[] { "*MAT*", mat, "LAYER", kind ?? "" }, ref layer);
         // 5 call(s), e.g. 001_QuavaNorSharp/src/ath.cs:917
         public static string[] matLayerAll() { return new string[0]; }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/CoatDlg.cs:786
@@ -61,8 +61,8 @@ namespace Cpl_Net
         public static void matObjHatchInit(DataItem a0) {  }
         // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/FrontDlg.12.cs:415
         public static void matObjLayerInit(DataItem a0) {  }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:440
-        public static string matSubst(string a0) { return ""; }
+        /// <summary>The material that stands for this one (*MAT*/mat/SUBST), else the material itself.</summary>
+        public static string matSubst(string mat) { string s = null; return mat != null && cfgGet(new object[] { "*MAT*", mat, "SUBST" }, ref s) && s.Length > 0 ? s : mat; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Controls/CplDisplayImage.cs:1224
         public static void refreshWmf(object a0, object a1, int a2, int a3) {  }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/TableTabgenDlg.cs:563

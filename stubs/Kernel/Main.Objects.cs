@@ -2,6 +2,7 @@
 // callers need a computed result compute it, the native engine's CAD work answers "nothing found".
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Cpl_Net
 {
@@ -11,10 +12,10 @@ namespace Cpl_Net
         public static void atePath(string a0, ref string[] a1, bool a2) {  }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:429
         public static void atePath(object a0, ref string[] a1) {  }
-        // 3 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:1155
-        public static string ateRef(string a0, string[] a1) { return ""; }
-        // 3 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:119
-        public static bool ateRefp(string a0) { return false; }
+        /// <summary>The reference name of an object of the ATE catalogue.</summary>
+        public static string ateRef(string type, string[] path) => strLib("ATE", string.Join("\\", new[] { type ?? "" }.Concat(path ?? new string[0])));
+        /// <summary>Whether the name is a reference into the ATE catalogue.</summary>
+        public static bool ateRefp(string s) => strLibType(s) == "ATE";
         // 2 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:82
         public static bool ateRefSearch(ref DataItem a0, string a1) { return false; }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DimBglaDlg.cs:677
@@ -59,18 +60,22 @@ namespace Cpl_Net
         public static void libPath(string a0, ref string[] a1) {  }
         // 6 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:452
         public static void libPath(string a0, ref string[] a1, bool a2) {  }
-        // 8 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:176
-        public static string libRef(string a0, string[] a1) { return ""; }
-        // 4 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:118
-        public static bool libRefp(string a0) { return false; }
+        /// <summary>The reference name of a library object: its type and folder path.</summary>
+        public static string libRef(string type, string[] path) => strLib(type, string.Join("\\", path ?? new string[0]));
+        /// <summary>Whether the name is a library reference (has a type prefix other than ATE).</summary>
+        public static bool libRefp(string s) { var t = strLibType(s); return t.Length > 0 && t != "ATE"; }
         // 71 call(s), e.g. 001_QuavaNorSharp/src/FrontDlg.cs:101
         public static object[] lobjDir(DtaFilePointer a0, DataKey a1) { return new object[0]; }
-        // 6 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:1085
-        public static string lobjLabel(object a0) { return ""; }
-        // 34 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DimBglaDlg.cs:1772
-        public static string lobjLabel(object a0, string a1) { return ""; }
-        // 4 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthDrawingObjects.cs:255
-        public static string lobjLabel0(object a0, string a1) { return ""; }
+        /// <summary>The label of a library object (given by reference name, entity or data) in the country ("-1": the current one).</summary>
+        public static string lobjLabel(object o) => lobjLabel(o, null);
+        public static string lobjLabel(object o, string country)
+        {
+            DataItem d = o as DataItem;
+            if (o is Ename e && !Ename.isNullOrEmpty(e)) d = EntityData.Load(e);
+            if (d != null) return objLabel(d, country);
+            return o is string s ? strLibName(s) : "";
+        }
+        public static string lobjLabel0(object o, string country) => lobjLabel(o, country);
         // 1 call(s), e.g. 002_RalvoNor/src/RalvoNor/Model/Libs/LObjTreeExt.cs:211
         public static void lobjMapAdd(Ename a0) {  }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/LogiElemDlg_Elevation.cs:818
@@ -85,12 +90,26 @@ namespace Cpl_Net
         public static string lobjOrderToTmp(Ename a0, string a1) { return ""; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Controls/CplProdSysLabel.cs:38
         public static string lobjProdSys(DtaFilePointer a0) { return ""; }
-        // 8 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:117
-        public static bool lobjRefp(object a0) { return false; }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthDrawingObjects.cs:95
-        public static object lobjType(DataItem a0) { return default(object); }
-        // 8 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/C3dPanelEditDlg.cs:78
-        public static bool lobjUnit(DataItem a0, ref lUnit a1) { return false; }
+        /// <summary>Whether the object refers to a library object: a reference name, an entity or data holding one (LOBJ).</summary>
+        public static bool lobjRefp(object o)
+        {
+            switch (o)
+            {
+                case string s: return libRefp(s) || ateRefp(s);
+                case Ename e:
+                    if (Ename.isNullOrEmpty(e)) return false;
+                    string r = null;
+                    return EntityData.Load(e).get("LOBJ", ref r) && lobjRefp(r);
+                case DataItem d:
+                    string v = null;
+                    return d.get(null, ref v) && lobjRefp(v) || d.get("LOBJ", ref v) && lobjRefp(v);
+            }
+            return false;
+        }
+        /// <summary>The object's type (TYPE); "" where it holds none.</summary>
+        public static object lobjType(DataItem gen) { string t = ""; if (gen != null && !gen.get("TYPE", ref t)) gen.get(new object[] { "", "TYPE" }, ref t); return t; }
+        /// <summary>The unit the object's data is kept in (INSUNIT); false where it holds none.</summary>
+        public static bool lobjUnit(DataItem gen, ref lUnit unit) => gen != null && (gen.get("INSUNIT", ref unit) || gen.get(new object[] { "", "INSUNIT" }, ref unit));
         // 1 call(s), e.g. 001_QuavaNorSharp/src/VMs/BarBgr/BarRasterEditVM.cs:497
         public static void normBarObj(DataItem a0, ref DataItem a1, bool a2) {  }
         // 5 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElevationDistributeDlg.cs:574
@@ -147,12 +166,21 @@ namespace Cpl_Net
         public static string objKey(DataItem a0, int a1) { return ""; }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/VMs/SealtapeOrderVM.cs:95
         public static DataItem objKeyToGen(string a0) { return new DataItem(); }
-        // 6 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:93
-        public static string objLabel(DataItem a0, string a1) { return ""; }
-        // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElevationDlg.2.cs:464
-        public static string objLabel(DataItem a0) { return ""; }
-        // 26 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/PanelEditDlg.4.cs:706
-        public static string objLabelHeader(DataItem a0) { return ""; }
+        /// <summary>The object's label (LABEL, or the empty key's LABEL) in the country ("-1": the current one).</summary>
+        public static string objLabel(DataItem gen) => objLabel(gen, null);
+        public static string objLabel(DataItem gen, string country)
+        {
+            string l = null;
+            if (gen == null || !gen.get("LABEL", ref l) && !gen.get(new object[] { "", "LABEL" }, ref l)) return "";
+            return bezGet(l, country == null || country == "-1" ? null : country);
+        }
+        /// <summary>The object's heading: its label, else its name (NAME).</summary>
+        public static string objLabelHeader(DataItem gen)
+        {
+            var l = objLabel(gen);
+            string n = "";
+            return l.Length > 0 || gen == null ? l : gen.get("NAME", ref n) || gen.get(new object[] { "", "NAME" }, ref n) ? n : "";
+        }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/WeldCsDlg.CS:681
         public static bool objOrderExtGet(string a0, ref string a1) { return false; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/WeldCsDlg.CS:422
@@ -177,8 +205,8 @@ namespace Cpl_Net
         public static int[] objTxtSequ(string a0) { return new int[0]; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Models/AthProject/TreeItem.cs:464
         public static string objTxtString(DataItem a0, string a1) { return ""; }
-        // 16 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:23
-        public static string objTypeLabel(string a0) { return ""; }
+        /// <summary>The display name of an object type.</summary>
+        public static string objTypeLabel(string type) => msgGet("OBJ_TYPE_" + type, type ?? "");
         // 9 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:984
         public static void objUpd(Ename a0) {  }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DimQuicksetDlg.cs:314
