@@ -16,11 +16,24 @@ namespace Cpl_Net
             0, 25.4, 304.8, 1609344.0, 1, 10, 1000, 1000000, 25.4e-6, 0.0254, 914.4, 1e-7, 1e-6, 1e-3, 100, 10000, 100000, 1e12, 1.495978707e14, 9.4607304725808e18, 3.0856775814913673e19
         };
 
+        /// <summary>The unit's INSUNITS value where it has a second name of its own (UNIT_ZOLL …).</summary>
+        private static lUnit Canonical(lUnit u)
+        {
+            switch (u)
+            {
+                case lUnit.UNIT_ZOLL: return lUnit.inch;
+                case lUnit.UNIT_FUSS: return lUnit.feet;
+                case lUnit.UNIT_MEILE: return lUnit.U_MILE;
+            }
+            return u;
+        }
+
         private static double MmPer(lUnit u)
         {
             if (u == lUnit.DRWUNIT) u = acadUnitGet();
             if (u == lUnit.iMETRIC) u = lUnit.mm;
             if (u == lUnit.iENGLISH) u = lUnit.inch;
+            u = Canonical(u);
             if (u == lUnit.UN_FEET_AND_INCH) u = lUnit.inch;
             int i = (int)u;
             return i > 0 && i < _mmPerUnit.Length ? _mmPerUnit[i] : 0;
@@ -59,6 +72,7 @@ namespace Cpl_Net
         public static bool acad_unit_imperial(lUnit u)
         {
             if (u == lUnit.DRWUNIT) u = acadUnitGet();
+            u = Canonical(u);
             switch ((int)u) { case 1: case 2: case 3: case 8: case 9: case 10: case 108: case 102: return true; }
             return false;
         }
@@ -69,6 +83,7 @@ namespace Cpl_Net
         public static string acad_unit_sh(lUnit u)
         {
             if (u == lUnit.DRWUNIT) u = acadUnitGet();
+            u = Canonical(u);
             switch ((int)u)
             {
                 case 1: return "\""; case 2: return "'"; case 3: return "mi"; case 4: return "mm"; case 5: return "cm"; case 6: return "m";
@@ -113,6 +128,7 @@ namespace Cpl_Net
             switch (format)
             {
                 case lFormat.Scientific:
+                case lFormat.kSciDcm:
                     s = v.ToString("0." + new string('0', Math.Max(prec, 0)) + "E+00", inv);
                     break;
                 case lFormat.LF_ENGINEERING:

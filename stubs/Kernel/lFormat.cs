@@ -7,8 +7,6 @@ namespace Cpl_Net
         // scientific
         Scientific = 1,
         kSci = 1,
-        kSciDcm = 1,
-        kDcmSci = 1,
         // decimal
         DECIMAL = 2,
         Decimal = 2,
@@ -52,5 +50,9 @@ namespace Cpl_Net
         kENG0 = 8,
         // script format
         l_ATTACADFORMAT_ECMASCRIPT = 9,
+        // Scientific that falls back to decimal for small values, and decimal that switches to
+        // scientific: callers tell them apart from each other and from the plain formats.
+        kSciDcm = 10,
+        kDcmSci = 11,
     }
 }

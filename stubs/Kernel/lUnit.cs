@@ -24,7 +24,6 @@ namespace Cpl_Net
         Inch = 1,
         inch = 1,
         UNIT_IN = 1,
-        UNIT_ZOLL = 1,
         UN_INCH = 1,
         U_INCH = 1,
         acUnitInches = 1,
@@ -38,14 +37,12 @@ namespace Cpl_Net
         Foot = 2,
         feet = 2,
         UNIT_FT = 2,
-        UNIT_FUSS = 2,
         UN_FOOT = 2,
         U_FOOT = 2,
         cLFT = 2,
         kFeet = 2,
         lutFT = 2,
         // mile
-        UNIT_MEILE = 3,
         UNIT_MILES = 3,
         U_MILE = 3,
         cLMI = 3,
@@ -176,5 +173,10 @@ namespace Cpl_Net
         AM = 111,
         // kAgrUnit
         kAgrUnit = 112,
+        // The German names of inch, foot and mile: callers switch over them beside the English
+        // names, so they keep values of their own; conversions treat them as those units.
+        UNIT_ZOLL = 201,
+        UNIT_FUSS = 202,
+        UNIT_MEILE = 203,
     }
 }
