@@ -11,6 +11,9 @@ namespace NetBase.Model.Libs
         MyDocs,
         Downloads,
         DiskDrive,
-        DiskFolder
+        DiskFolder,
+        // RootDir and LibDir are named by the library tree (LibTreeVMs) and were missing here.
+        RootDir,
+        LibDir
     }
 }

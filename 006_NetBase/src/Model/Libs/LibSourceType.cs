@@ -10,6 +10,9 @@ namespace NetBase.Model.Libs
         OLBX = 2,
         CurrentDocument = 3,
         Catalogue = 4,
+        // FileSys and Default are named by LibraryVM and were missing here; Default is no source.
+        FileSys = 5,
+        Default = None,
 
     }
 }

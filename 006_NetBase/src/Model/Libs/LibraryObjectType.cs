@@ -10,6 +10,8 @@ namespace NetBase.Model.Libs
         /// None is 0 and is the default value.
         /// </summary>
         None,
+        // Library names the type of an item without one Undefined.
+        Undefined = None,
         Bar,
         Panel,
         Hole,

@@ -6,6 +6,8 @@ namespace NetBase.Model.Libs
     public enum LibraryType
     {
         Unknown = 0,
+        // LibTreeRootVM names the unknown type None.
+        None = Unknown,
         /// <summary>
         /// Each base type is a single bit, so types combine with |. Example: JoinLib is Join | Bgr,
         /// which is 2048 + 64 = 2112.
