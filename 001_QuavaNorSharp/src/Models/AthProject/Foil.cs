@@ -4,7 +4,7 @@ using System.Drawing;
 using BRAVATEC;
 using Cpl_Net;
 
-using QuavaNorSharp.VMs.GdxFolder;
+using NetBase.GdxFolder;
 
 namespace QuavaNorSharp.Models.AthProject {
     /// <summary>

@@ -70,7 +70,7 @@ namespace QuavaNorSharp.Models.AthProject {
         /// <summary>
         /// Always returns null, so callers must treat a missing preview as normal for this type.
         /// </summary>
-        public override System.Drawing.Bitmap GetPreview(QuavaNorSharp.VMs.GdxFolder.PreviewOptions options) {
+        public override System.Drawing.Bitmap GetPreview(NetBase.GdxFolder.PreviewOptions options) {
             // an ItemPosition ist nicht wirklich ein 2D Körper sondern ein steiferGegenstand, daher nehmen wir einen leeren Preview
             return null;
         }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using BRAVATEC;
 using Cpl_Net;
 
-using QuavaNorSharp.VMs.GdxFolder;
+using NetBase.GdxFolder;
 
 namespace QuavaNorSharp.Models.AthProject {
     /// <summary>

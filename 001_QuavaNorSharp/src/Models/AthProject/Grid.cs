@@ -68,7 +68,7 @@ namespace QuavaNorSharp.Models.AthProject {
         #endregion
 
         #region Preview ---
-        public override System.Drawing.Bitmap GetPreview(QuavaNorSharp.VMs.GdxFolder.PreviewOptions options) {
+        public override System.Drawing.Bitmap GetPreview(NetBase.GdxFolder.PreviewOptions options) {
             return GdxPreviewImage.GeneratePreview(this, options);
         }
         #endregion

@@ -1,9 +1,5 @@
 using QuavaNorSharp.VMs;
-using QuavaNorSharp.VMs.GdxFolder;
-using PRIBEREN.Controls;
-using PRIBEREN.Controls.UserControls;
-using PRIBEREN.Models;
-using PRIBEREN.ViewModels;
+using NetBase.GdxFolder;
 using System.Drawing;
 using System.Windows;
 
@@ -202,7 +198,7 @@ namespace QuavaNorSharp.Models.AthProject
             return _TypePropBits;
         }
 
-        public override Bitmap GetPreview(VMs.GdxFolder.PreviewOptions options)
+        public override Bitmap GetPreview(NetBase.GdxFolder.PreviewOptions options)
         {
             return GdxPreviewImage.GeneratePreview(this, options);
         }

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using Ath_Net;
 using Cpl_Net;
-using QuavaNorSharp.VMs.GdxFolder;
+using NetBase.GdxFolder;
 
 namespace QuavaNorSharp.Models.AthProject
 {
@@ -105,7 +105,7 @@ namespace QuavaNorSharp.Models.AthProject
             return _TypePropBits;
         }
 
-        public override Bitmap GetPreview(VMs.GdxFolder.PreviewOptions options)
+        public override Bitmap GetPreview(NetBase.GdxFolder.PreviewOptions options)
         {
             return GdxPreviewImage.GeneratePreview(this, options);
         }

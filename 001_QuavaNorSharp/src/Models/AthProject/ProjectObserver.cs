@@ -1,9 +1,10 @@
 using QuavaNorSharp.Basics;
-using QuavaNorSharp.Common;
 using QuavaNorSharp.ERP.Implementations;
 using QuavaNorSharp.Interfaces;
 using QuavaNorSharp.Models.AthProject.Interfaces;
-using QuavaNorSharp.VMs.GdxFolder;
+using CanErrorCode = QuavaNorSharp.Models.AthProject.Interfaces.PBErrorStatus;
+using NetBase.GdxFolder;
+using ViewType = QuavaNorSharp.Interfaces.ViewType;
 using Ath_Net;
 using Cpl_Net;
 using NetBase.VMs;

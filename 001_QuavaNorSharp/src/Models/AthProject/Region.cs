@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
-using QuavaNorSharp.VMs.GdxFolder;
+using NetBase.GdxFolder;
 using Cpl_Net;
 using NetBase.Model.General;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Runtime.CompilerServices;
 using QuavaNorSharp.Models.AthProject.Interfaces;
-using QuavaNorSharp.Observable;
 using Cpl_Net;
 
 namespace QuavaNorSharp.Models.AthProject
