@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using QuavaNorSharp.Basics;
 using NetBase.Basics;
+using NetBase;
 
 namespace QuavaNorSharp.Controls
 {

@@ -1,4 +1,5 @@
 using QuavaNorSharp.Basics;
+using NetBase.Basics;
 using QuavaNorSharp.Dialoge;
 using QuavaNorSharp.Properties;
 using Cpl_Net;

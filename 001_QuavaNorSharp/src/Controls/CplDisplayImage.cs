@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Reflection;
 using Cpl_Net;
 using NetBase.Basics;
+using NetBase.GdxFolder;
 using Color = System.Drawing.Color;
 
 namespace QuavaNorSharp.Controls
@@ -667,7 +668,7 @@ namespace QuavaNorSharp.Controls
                                         System.Collections.Generic.List<double[]> pattern = null;
                                         if ((flag & 2) != 0)
                                         {
-                                            hatch = this.m_gdx.hatchGet(i);
+                                            hatch = hatchGdx(this.m_gdx.hatchGet(i));
                                             if (hatch != null)
                                             {
                                                 // Patterns are cached by name. A cached empty list
@@ -733,7 +734,7 @@ namespace QuavaNorSharp.Controls
                                                         {
                                                             break;
                                                         }
-                                                        HatchPropGdx hatch1 = this.m_gdx.hatchGet(j);
+                                                        HatchPropGdx hatch1 = hatchGdx(this.m_gdx.hatchGet(j));
                                                         if (hatch1 == null || hatch.pattern != hatch1.pattern || hatch.angle != hatch1.angle || hatch.scale != hatch1.scale || hatch.cross != hatch1.cross)
                                                         {
                                                             break;
@@ -1115,6 +1116,20 @@ namespace QuavaNorSharp.Controls
         /// In I_UNKNOWN mode, segments shorter than pt_len, measured before the transform, are
         /// drawn as a one-pixel tick along their larger axis instead of the full line.
         /// </summary>
+        /// <summary>
+        /// The kernel's hatch of an entry as HatchPropGdx; null stays null.
+        /// </summary>
+        static HatchPropGdx hatchGdx(HatchProp hp)
+        {
+            if (hp == null)
+            {
+                return null;
+            }
+            HatchPropGdx h = new HatchPropGdx();
+            h.FromInterface(hp);
+            return h;
+        }
+
         static void draw_vl(Graphics dc, Pen pen, double pt_len, vl_info info, VertexArray vl, Matrix3d mtx)
         {
             if (info == vl_info.I_CLOSED || info == vl_info.I_CONTINUOUS)

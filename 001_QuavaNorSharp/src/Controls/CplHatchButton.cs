@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Ath_Net;
 using Cpl_Net;
+using NetBase;
 
 namespace QuavaNorSharp.Controls
 {

@@ -1,4 +1,5 @@
 using QuavaNorSharp.Basics;
+using NetBase.Basics;
 
 using Ath_Net;
 

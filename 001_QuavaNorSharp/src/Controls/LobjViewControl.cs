@@ -1,5 +1,6 @@
 using Cpl_Net;
 using QuavaNorSharp.Basics;
+using NetBase.Basics;
 using QuavaNorSharp.Controls;
 using System;
 using System.Windows.Forms;
@@ -437,7 +438,7 @@ namespace QuavaNorSharp.Controls
 			this.project_W = new System.Windows.Forms.RadioButton();
 			this.project_0 = new System.Windows.Forms.RadioButton();
 			this.project_FULL = new System.Windows.Forms.RadioButton();
-			this.imgDp = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+			this.imgDp = new QuavaNorSharp.Controls.CplDisplayImage();
 			this.gb1 = new System.Windows.Forms.GroupBox();
 			this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
 			this.panel6.SuspendLayout();

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using QuavaNorSharp.Basics;
+using NetBase.Basics;
 using EventHandler = System.EventHandler;
 
 namespace QuavaNorSharp.Controls {
