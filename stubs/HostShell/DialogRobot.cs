@@ -13,21 +13,20 @@ using System.Windows.Forms;
 
 namespace HostShell
 {
-    public class DialogRobot
+    public static class DialogRobot
     {
-        readonly TextReader _in;
-        readonly TextWriter _out;
-        readonly HashSet<Form> _answered = new HashSet<Form>();
-        bool _busy;
+        static readonly HashSet<Form> _answered = new HashSet<Form>();
+        static bool _busy, _started;
 
-        public DialogRobot(TextReader input, TextWriter output)
+        /// <summary>Starts answering modal dialogs from the shell's current input (once per process).</summary>
+        public static void Start()
         {
-            _in = input;
-            _out = output;
+            if (_started) return;
+            _started = true;
             Application.Idle += OnIdle;
         }
 
-        void OnIdle(object sender, EventArgs e)
+        static void OnIdle(object sender, EventArgs e)
         {
             if (_busy) return;
             Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible && !_answered.Contains(x));
@@ -42,8 +41,10 @@ namespace HostShell
             finally { _busy = false; }
         }
 
-        void Answer(Form f)
+        static void Answer(Form f)
         {
+            TextReader _in = CadHost.HostIO.In;
+            TextWriter _out = CadHost.HostIO.Out;
             _out.Write("[Dialog " + (f.Text ?? "") + "] ");
             string line = _in.ReadLine();
             _out.WriteLine(line);
@@ -56,7 +57,14 @@ namespace HostShell
             }
             if (common != null)
             {
-                if (common is FileDialog) ((FileDialog)common).FileName = line;
+                if (common is FileDialog)
+                {
+                    // the runtime's file form takes the name from its editable name box when its accept button is pressed
+                    ((FileDialog)common).FileName = line;
+                    foreach (ComboBox cb in All(f).OfType<ComboBox>().Where(x => x.DropDownStyle == ComboBoxStyle.DropDown)) cb.Text = line;
+                    var accept = f.AcceptButton as Button;
+                    if (accept != null) { accept.PerformClick(); return; }
+                }
                 else if (common is FolderBrowserDialog) ((FolderBrowserDialog)common).SelectedPath = line;
                 f.DialogResult = DialogResult.OK;
                 return;
@@ -108,6 +116,7 @@ namespace HostShell
         /// <summary>The common dialog (file, folder) a runtime dialog form belongs to, if any.</summary>
         static CommonDialog OwnerDialog(Form f)
         {
+            if (f.GetType().Assembly != typeof(Form).Assembly) return null;
             for (Type t = f.GetType(); t != null && t != typeof(Form); t = t.BaseType)
                 foreach (FieldInfo fi in t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly))
                     if (typeof(CommonDialog).IsAssignableFrom(fi.FieldType))
