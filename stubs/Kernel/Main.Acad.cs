@@ -8,10 +8,35 @@ namespace Cpl_Net
 {
     public static partial class Main
     {
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/SolriNia/Dialoge/AcadTableStylesDlg.cs:30
-        public static object acad_tablestyles() { return default(object); }
-        // 21 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:851
-        public static object acadDimstyleGet(string a0, string a1, bool a2) { return default(object); }
+        /// <summary>The names of the drawing's table styles (the ACAD_TABLESTYLE dictionary).</summary>
+        public static string[] acad_tablestyles() => dictDir("ACAD_TABLESTYLE");
+        /// <summary>
+        /// A dimension variable of the style: of the current style the host's system variable, of
+        /// another one its *DIMSTYLE*/style/var setting, else the host's metric default. Colours
+        /// (DIMCLR*) come as Color.
+        /// </summary>
+        public static object acadDimstyleGet(string style, string name, bool withDefault)
+        {
+            if (name == null) return null;
+            var key = name.ToUpperInvariant();
+            object v = null;
+            string cur = acadGetVar("DIMSTYLE") as string;
+            DataItem d = style == null ? null : cfgGet(new object[] { "*DIMSTYLE*", style, key });
+            if (d != null) d.get(null, ref v);
+            else if (style == null || string.Equals(style, cur, StringComparison.OrdinalIgnoreCase)) v = acadGetVar(key);
+            if (v == null && withDefault) _dimDefaults.TryGetValue(key, out v);
+            if (key.StartsWith("DIMCLR") && v != null && !(v is Color)) v = new Color(Convert.ToInt32(v, System.Globalization.CultureInfo.InvariantCulture));
+            return v;
+        }
+
+        // The host's defaults of a metric drawing's dimension variables.
+        private static readonly Dictionary<string, object> _dimDefaults = new Dictionary<string, object>
+        {
+            { "DIMTXT", 2.5 }, { "DIMASZ", 2.5 }, { "DIMGAP", 0.625 }, { "DIMEXE", 1.25 }, { "DIMEXO", 0.625 }, { "DIMDLI", 3.75 },
+            { "DIMSCALE", 1.0 }, { "DIMLFAC", 1.0 }, { "DIMRND", 0.0 }, { "DIMCLRD", 0 }, { "DIMCLRE", 0 }, { "DIMCLRT", 0 },
+            { "DIMTXSTY", "Standard" }, { "DIMLDRBLK", "" }, { "DIMBLK", "" }, { "DIMTFILL", 0 }, { "DIMDEC", 2 }, { "DIMADEC", 0 },
+            { "DIMZIN", 8 }, { "DIMAZIN", 0 }, { "DIMDSEP", "," }, { "DIMTAD", 1 }, { "DIMLUNIT", 2 },
+        };
         // 1 call(s), e.g. 001_QuavaNorSharp/src/VMs/Leader2VM.cs:655
         public static void acadFieldEval(ref string a0, string a1) {  }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/MatHatchDlg.cs:119

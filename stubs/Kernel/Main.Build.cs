@@ -39,14 +39,8 @@ namespace Cpl_Net
         public static bool barType(Ename a0) { return false; }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ListingDlg.cs:585
         public static string[] bgrTableBuildOrder(Ename a0) { return new string[0]; }
-        // 2 call(s), e.g. 001_QuavaNorSharp/src/Models/AthProject/Operations.cs:387
-        public static object buildAttachCopy(object a0, Ename[] a1) { return default(object); }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Models/AthProject/Operations.cs:563
         public static bool buildAttachMove(object a0, object a1, Ename[] a2) { return false; }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Models/AthProject/Operations.cs:272
-        public static object buildAttachNew(Ename a0, object a1) { return default(object); }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Models/AthProject/Operations.cs:285
-        public static object buildAttachNews(object a0, Ename[] a1) { return default(object); }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Models/AthProject/Operations.cs:642
         public static void buildAttachRem(object a0, object a1) {  }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Models/AthProject/Operations.cs:321
@@ -70,9 +64,9 @@ namespace Cpl_Net
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BuildAdminDlg.cs:2321
         public static void buildObjImport(Ename a0, object a1) {  }
         // 5 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BuildRenumberListDlg.cs:121
-        public static Ename buildObjLot(Ename a0) { return default(Ename); }
+        public static Ename buildObjLot(Ename a0) { return new Ename(); }
         // 33 call(s), e.g. 001_QuavaNorSharp/src/BuildGroupEditDlg.cs:94
-        public static Ename buildObjProject(Ename a0) { return default(Ename); }
+        public static Ename buildObjProject(Ename a0) { return new Ename(); }
         // 7 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BuildSelectDlg.cs:223
         public static void buildObjRefs(Ename a0, ref Ename[] a1) {  }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Controls/CplBuildTreeView.cs:377

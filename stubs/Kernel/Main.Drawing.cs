@@ -15,7 +15,7 @@ namespace Cpl_Net
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DimQuicksetDlg.cs:314
         public static void dimAnnotativeSet(object a0, bool a1) {  }
         // 4 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:339
-        public static Ename dimBlkGet(Ename a0) { return default(Ename); }
+        public static Ename dimBlkGet(Ename a0) { return new Ename(); }
         // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/PanelOverviewDlg.cs:154
         public static string dimLayer(bool a0, bool a1) { return ""; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:395
@@ -36,8 +36,7 @@ namespace Cpl_Net
         public static DataItem ldrSubtypes() { return new DataItem(); }
         // 8 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/HoleDlg.cs:1961
         public static string[] ldrTxtNrm(string[] a0) { return new string[0]; }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/SolriNia/Dialoge/ObjShearDlg.cs:1369
-        public static object ldrVarAll() { return default(object); }
+        public static string[] ldrVarAll() { return new string[0]; }
         /// <summary>The material's label.</summary>
         public static string matBez(string mat, string country) => new MatMgr().matLabel(mat, country);
         public static string matBez(string mat) => new MatMgr().matLabel(mat);
@@ -65,8 +64,16 @@ namespace Cpl_Net
         public static string matSubst(string mat) { string s = null; return mat != null && cfgGet(new object[] { "*MAT*", mat, "SUBST" }, ref s) && s.Length > 0 ? s : mat; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Controls/CplDisplayImage.cs:1224
         public static void refreshWmf(object a0, object a1, int a2, int a3) {  }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/TableTabgenDlg.cs:563
-        public static object tableSubtypes() { return default(object); }
+        /// <summary>The table subtypes (*TABGEN*/SUBTYPES: key and message id), by key.</summary>
+        public static Dictionary<string, string> tableSubtypes()
+        {
+            var r = new Dictionary<string, string>();
+            var d = cfgGet(new object[] { "*TABGEN*", "SUBTYPES" });
+            object[] keys = null;
+            if (d != null && d.getKeyList(ref keys))
+                foreach (var k in keys) { string t = null; d.get(k, ref t); r[DataItem.KeyText(k)] = t ?? DataItem.KeyText(k); }
+            return r;
+        }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/TableTabgenDlg.cs:681
         public static DataItem tableTabcell(string a0) { return new DataItem(); }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/TableTabgenDlg.cs:535

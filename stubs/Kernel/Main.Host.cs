@@ -84,22 +84,8 @@ namespace Cpl_Net
         /// </summary>
         public static DataItem tblNext(string table, bool rewind)
         {
-            var db = Dwg;
-            if (db == null || table == null) return null;
-            ObjectId id;
-            switch (table.ToUpperInvariant())
-            {
-                case "LAYER": id = db.LayerTableId; break;
-                case "LTYPE": id = db.LinetypeTableId; break;
-                case "STYLE": id = db.TextStyleTableId; break;
-                case "DIMSTYLE": id = db.DimStyleTableId; break;
-                case "BLOCK": id = db.BlockTableId; break;
-                case "UCS": id = db.UcsTableId; break;
-                case "VIEW": id = db.ViewTableId; break;
-                case "APPID": id = db.RegAppTableId; break;
-                case "VPORT": id = db.ViewportTableId; break;
-                default: return null;
-            }
+            var id = TableId(table);
+            if (id.IsNull) return null;
             if (rewind || !_tblPos.ContainsKey(table)) _tblPos[table] = 0;
             var rec = TableRecords(id).Skip(_tblPos[table]).FirstOrDefault();
             if (rec == null) return null;
@@ -112,6 +98,34 @@ namespace Cpl_Net
                 d.set("LTYPE", (Obj(l.LinetypeObjectId) as SymbolTableRecord)?.Name ?? "");
             }
             return d;
+        }
+
+        /// <summary>The record of that name in the drawing's table; an empty name where there is none.</summary>
+        public static Ename tblObjName(string table, string name)
+        {
+            var rec = TableRecords(TableId(table)).FirstOrDefault(r => string.Equals(r.Name, name, System.StringComparison.OrdinalIgnoreCase));
+            return rec == null ? new Ename() : new Ename(rec.ObjectId);
+        }
+
+        private static ObjectId TableId(string table)
+        {
+            var db = Dwg;
+            if (db == null || table == null) return ObjectId.Null;
+            ObjectId id;
+            switch (table.ToUpperInvariant())
+            {
+                case "LAYER": id = db.LayerTableId; break;
+                case "LTYPE": id = db.LinetypeTableId; break;
+                case "STYLE": id = db.TextStyleTableId; break;
+                case "DIMSTYLE": id = db.DimStyleTableId; break;
+                case "BLOCK": id = db.BlockTableId; break;
+                case "UCS": id = db.UcsTableId; break;
+                case "VIEW": id = db.ViewTableId; break;
+                case "APPID": id = db.RegAppTableId; break;
+                case "VPORT": id = db.ViewportTableId; break;
+                default: return ObjectId.Null;
+            }
+            return id;
         }
     }
 }

@@ -48,8 +48,7 @@ namespace Cpl_Net
         public static void lib_obj_import(string a0, string a1, DataItem a2) {  }
         // 2 call(s), e.g. 002_RalvoNor/src/RalvoNor/Commands/BarDefEditorCmd.cs:392
         public static void lib_obj_import(string a0, string a1, DataItem a2, object a3) {  }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/FrontPlusDlg.4.cs:1257
-        public static object libDwgObjects(string a0) { return default(object); }
+        public static List<Ename> libDwgObjects(string a0) { return new List<Ename>(objDictDir(objDict(a0))); }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:161
         public static string libFolderPath(string[] a0) { return ""; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:401
@@ -149,7 +148,7 @@ namespace Cpl_Net
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/NormLockDlg.cs:316
         public static string[] normTypes() { return new string[0]; }
         // 2 call(s), e.g. 002_RalvoNor/src/ATH/LoadcaseStaticCmd.cs:56
-        public static Ename obj_make(DataItem a0, Matrix3d a1) { return default(Ename); }
+        public static Ename obj_make(DataItem a0, Matrix3d a1) { return new Ename(); }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/FrontDlg.2.cs:43
         public static bool objBuildGen(ref DataItem a0) { return false; }
         // 5 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg_Elevation.7.cs:292
@@ -209,7 +208,5 @@ namespace Cpl_Net
         public static string objTypeLabel(string type) => msgGet("OBJ_TYPE_" + type, type ?? "");
         // 9 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:984
         public static void objUpd(Ename a0) {  }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DimQuicksetDlg.cs:314
-        public static object tblObjName(string a0, string a1) { return default(object); }
     }
 }
