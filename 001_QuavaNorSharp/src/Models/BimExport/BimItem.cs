@@ -1,4 +1,5 @@
 using NetBase.Model.General;
+using NetBase.Model.BimExport;
 using NetBase.VMs;
 using System.Collections.Generic;
 

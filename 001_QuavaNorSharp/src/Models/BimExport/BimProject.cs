@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using NetBase.Model.BimExport;
 
 namespace QuavaNorSharp.Models.BimExport {
 	/// <summary>

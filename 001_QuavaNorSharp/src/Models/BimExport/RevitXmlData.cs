@@ -7,12 +7,8 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Security.Cryptography;
 using System.Xml;
-using QuavaNorSharp.Cpl.IO_Bridge;
-using QuavaNorSharp.NetBase.VMs;
 using Cpl_Net;
 using NetBase.VMs;
-using static QuavaNorSharp.Cpl.IO_Bridge.PartsQuery;
-using QuavaNorSharp.Cpl.BimExportClasses;
 
 namespace QuavaNorSharp.Models.BimExport
 {
