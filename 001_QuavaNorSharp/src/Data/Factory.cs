@@ -3,8 +3,6 @@ using Ath_Net;
 using Cpl_Net;
 using PRIBEREN.Model.Data.Objects;
 using PRIBEREN.Model.Data.Units;
-using PRIBEREN.Model.Definitions.Properties;
-using PRIBEREN.ViewModels.CommandVMs;
 using Color = Cpl_Net.Color;
 
 namespace QuavaNorSharp.Data

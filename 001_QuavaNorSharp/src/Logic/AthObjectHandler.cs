@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Cpl_Net;
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.Dialoge;
-using static Cpl_Net.CplBase;
 using System.IO;
 
 namespace QuavaNorSharp.Logic
@@ -161,7 +160,7 @@ namespace QuavaNorSharp.Logic
                                 Main.libFolderPath(CFG.PathAsStrArr(path_lib, key)) + "\n"
                                 + Main.msgGet("ATH_OBJ024", "Name vorhanden") + "\n"
                                 + Main.msgGet("ATH_OBJ019", "Daten ueberschreiben"),
-                                Main.msgGet("CPL_DCL_154", "Bestätigen"), MsgBoxType.YesNo);
+                                Main.msgGet("CPL_DCL_154", "Bestätigen"), MsgBoxType.Yes | MsgBoxType.No);
 
                         Main.cfgSet(CFG.Path("*OBJ_LIB*", "OWRITE"), nOWrite);
                     }                   

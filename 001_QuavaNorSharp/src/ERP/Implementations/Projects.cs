@@ -235,7 +235,7 @@ namespace QuavaNorSharp.ERP.Implementations
           AthERPData.piece erpItem2 = athItemBase as AthERPData.piece;
           double num1 = AthERPRequester.InputStringToDouble(erpItem2.nbr);
           double weight1 = AthERPRequester.InputStringToDouble(erpItem2.weight);
-          ERPItemFactory.AddERPlusPiece(erpList, PRIBEREN.ERPSystems.Implementations.ERPlusData.PIECEUnit.PIECE, num1, pos, itemNumber, label, previewFile, new Kilogramm(weight1), erpItem2.material, (IPart) null);
+          ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.piece, num1, pos, itemNumber, label, previewFile, new Kilogramm(weight1), erpItem2.material, (IPart) null);
           break;
         case AthERPData.pipe _:
           AthERPData.pipe erpItem3 = athItemBase as AthERPData.pipe;
@@ -244,7 +244,7 @@ namespace QuavaNorSharp.ERP.Implementations
           string description = erpItem3.description;
           // A pipe with a blank label falls back to its description.
           string label1 = string.IsNullOrWhiteSpace(label) ? description : label;
-          ERPItemFactory.AddERPlusPiece(erpList, PRIBEREN.ERPSystems.Implementations.ERPlusData.PIECEUnit.PIECE, num2, pos, itemNumber, label1, previewFile, new Kilogramm(weight2), erpItem3.material, (IPart) null);
+          ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.piece, num2, pos, itemNumber, label1, previewFile, new Kilogramm(weight2), erpItem3.material, (IPart) null);
           break;
         case AthERPData.sheet _:
           AthERPData.sheet sheet = athItemBase as AthERPData.sheet;
@@ -280,7 +280,7 @@ namespace QuavaNorSharp.ERP.Implementations
           AthERPData.assembly erpItem4 = athItemBase as AthERPData.assembly;
           double num6 = AthERPRequester.InputStringToDouble(erpItem4.nbr);
           double weight5 = AthERPRequester.InputStringToDouble(erpItem4.weight);
-          ERPItemFactory.AddERPlusPiece(erpList, PRIBEREN.ERPSystems.Implementations.ERPlusData.PIECEUnit.PIECE, num6, pos, itemNumber, label, previewFile, new Kilogramm(weight5), (string) null);
+          ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.piece, num6, pos, itemNumber, label, previewFile, new Kilogramm(weight5), (string) null);
           break;
         case AthERPData.panel _:
           AthERPData.panel panel = athItemBase as AthERPData.panel;
@@ -316,17 +316,17 @@ namespace QuavaNorSharp.ERP.Implementations
               // weight.
               double length2 = weight7 / num10 * 1000000.0;
               for (int index = 0; index < num8; ++index)
-                ERPItemFactory.AddERPlusPiece(erpList, PRIBEREN.ERPSystems.Implementations.ERPlusData.PIECEUnit.VOLUMEN, length2, pos, itemNumber, label, previewFile, new Kilogramm(weight7), str1);
+                ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.ml, length2, pos, itemNumber, label, previewFile, new Kilogramm(weight7), str1);
               break;
             case AthERPData.ItemSubType.insulation:
               for (int index = 0; index < num8; ++index)
-                ERPItemFactory.AddERPlusPiece(erpList, PRIBEREN.ERPSystems.Implementations.ERPlusData.PIECEUnit.AREA, num9, pos, itemNumber, label, previewFile, new Kilogramm(weight7), str1);
+                ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.qmeter, num9, pos, itemNumber, label, previewFile, new Kilogramm(weight7), str1);
               break;
             case AthERPData.ItemSubType.membrane:
             case AthERPData.ItemSubType.sealtape:
               double length3 = AthERPRequester.ScaleToOutputUnit(num7, lUnit.Meter);
               for (int index = 0; index < num8; ++index)
-                ERPItemFactory.AddERPlusPiece(erpList, PRIBEREN.ERPSystems.Implementations.ERPlusData.PIECEUnit.METER, length3, pos, itemNumber, label, previewFile, new Kilogramm(weight7), str1);
+                ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.meter, length3, pos, itemNumber, label, previewFile, new Kilogramm(weight7), str1);
               break;
             case AthERPData.ItemSubType.weld:
               // Welds are merged into one piece. Total length and total weight are the single
@@ -335,11 +335,11 @@ namespace QuavaNorSharp.ERP.Implementations
               double num11 = num7 * (double) num8;
               double num12 = weight7 * (double) num8;
               double length4 = AthERPRequester.ScaleToOutputUnit(num11, lUnit.Meter);
-              ERPItemFactory.AddERPlusPiece(erpList, PRIBEREN.ERPSystems.Implementations.ERPlusData.PIECEUnit.METER, length4, pos, itemNumber, label, previewFile, new Kilogramm(num12), str1);
+              ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.meter, length4, pos, itemNumber, label, previewFile, new Kilogramm(num12), str1);
               break;
             case AthERPData.ItemSubType.item:
               double num13 = AthERPRequester.InputStringToDouble(erpItem5.nbr);
-              ERPItemFactory.AddERPlusPiece(erpList, PRIBEREN.ERPSystems.Implementations.ERPlusData.PIECEUnit.PIECE, num13, pos, itemNumber, label, previewFile, new Kilogramm(weight7), str1);
+              ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.piece, num13, pos, itemNumber, label, previewFile, new Kilogramm(weight7), str1);
               break;
             default:
               throw new Exception("ERPlus Export: Unknown item type!");
@@ -395,21 +395,21 @@ namespace QuavaNorSharp.ERP.Implementations
           Linear linear = model as Linear;
           double area1 = AthERPRequester.ScaleToOutputUnit(linear.Length, lUnit.Meter);
           for (int index = 0; index < amount; ++index)
-            ERPItemFactory.AddERPlusPiece(erpList, PRIBEREN.ERPSystems.Implementations.ERPlusData.PIECEUnit.METER, area1, linear.PosNumber, itemNumber, label, previewFile, new Kilogramm((model as Linear).Weight), material);
+            ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.meter, area1, linear.PosNumber, itemNumber, label, previewFile, new Kilogramm((model as Linear).Weight), material);
           break;
         case Seal _:
           // Volume from Requester is scaled by 1e6, the same factor used for seals built from
           // additional data.
           double num1 = Requester.GetVolume(model) * 1000000.0;
           for (int index = 0; index < amount; ++index)
-            ERPItemFactory.AddERPlusPiece(erpList, PRIBEREN.ERPSystems.Implementations.ERPlusData.PIECEUnit.VOLUMEN, num1, model.PosNumber, itemNumber, label, previewFile, new Kilogramm(model.Weight), material);
+            ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.ml, num1, model.PosNumber, itemNumber, label, previewFile, new Kilogramm(model.Weight), material);
           break;
         case Insulation _:
           // Area scaled by 1e-6, treating the model area as square millimetres. Example: 2,000,000
           // becomes 2 m².
           double area2 = (model as Insulation).Area * 1E-06;
           for (int index = 0; index < amount; ++index)
-            ERPItemFactory.AddERPlusPiece(erpList, PRIBEREN.ERPSystems.Implementations.ERPlusData.PIECEUnit.AREA, area2, model.PosNumber, itemNumber, label, previewFile, new Kilogramm(model.Weight), material);
+            ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.qmeter, area2, model.PosNumber, itemNumber, label, previewFile, new Kilogramm(model.Weight), material);
           break;
         case Weld _:
           return erpList;
@@ -418,7 +418,7 @@ namespace QuavaNorSharp.ERP.Implementations
             break;
           // A drill count is exported with no weight and no material.
           double num2 = AthERPRequester.InputStringToDouble(amount.ToString());
-          ERPItemFactory.AddERPlusPiece(erpList, PRIBEREN.ERPSystems.Implementations.ERPlusData.PIECEUnit.PIECE, num2, model.PosNumber, itemNumber, label, previewFile);
+          ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.piece, num2, model.PosNumber, itemNumber, label, previewFile);
           break;
         case Solid _:
           return erpList;
@@ -426,7 +426,7 @@ namespace QuavaNorSharp.ERP.Implementations
           if (model != null)
           {
             double num3 = AthERPRequester.InputStringToDouble(amount.ToString());
-            ERPItemFactory.AddERPlusPiece(erpList, PRIBEREN.ERPSystems.Implementations.ERPlusData.PIECEUnit.PIECE, num3, model.PosNumber, itemNumber, label, previewFile, new Kilogramm(model.Weight), material);
+            ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.piece, num3, model.PosNumber, itemNumber, label, previewFile, new Kilogramm(model.Weight), material);
             break;
           }
           break;

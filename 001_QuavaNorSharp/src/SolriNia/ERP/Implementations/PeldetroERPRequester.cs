@@ -1,4 +1,4 @@
-using SolriNia.ERP.Implementations.PeldetroERPData;
+using QuavaNorSharp.ERP.Implementations.AthERPData;
 using Cpl_Net;
 using System;
 using System.Collections.Generic;
@@ -8,14 +8,14 @@ using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
 
-namespace SolriNia.ERP.Implementations {
-    internal static class PeldetroERPRequester {
+namespace QuavaNorSharp.ERP.Implementations {
+    internal static class AthERPRequester {
         private static readonly CultureInfo _CultureInfo = CultureInfo.GetCultureInfo("en-US");
         /// <summary>
         /// Returns null when the file cannot be read or does not deserialize as projects, so
         /// callers must check before use.
         /// </summary>
-        public static projects ReadPeldetroERPFile(string fileName) {
+        public static projects ReadAthERPFile(string fileName) {
             projects projects = null;
             XmlSerializer serializer = new XmlSerializer(typeof(projects));
             try {
@@ -36,13 +36,13 @@ namespace SolriNia.ERP.Implementations {
             }
             return projects;
         }
-        public static project GetPeldetroProject(projects peldetroProjects, Models.PeldetroProject.Project modelProject) {
+        public static project GetAthProject(projects peldetroProjects, Models.AthProject.Project modelProject) {
             if (peldetroProjects == null) {
                 return null;
             }
             // Matching is done against the root project's name, so a nested model project still
             // finds the entry for its top-level project.
-            Models.PeldetroProject.Project rootModelProject = Models.PeldetroProject.Model.Requester.GetRootProject(modelProject);
+            Models.AthProject.Project rootModelProject = Models.AthProject.Model.Requester.GetRootProject(modelProject);
             if (rootModelProject == null) {
                 return null;
             }
