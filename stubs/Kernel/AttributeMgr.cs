@@ -27,13 +27,14 @@ namespace Cpl_Net
 
         public bool att_get<T>(string name, ref T value) => _att.get(name, ref value);
 
-        public void att_set(string name, object value)
+        /// <summary>Sets the setting (null removes it); true once the configuration is written.</summary>
+        public bool att_set(string name, object value)
         {
             _att.set(name, value);
-            att_save();
+            return att_save();
         }
 
-        public void att_remove(string name) => att_set(name, null);
+        public bool att_remove(string name) => att_set(name, null);
 
         /// <summary>Drops every setting of the type.</summary>
         public void att_reset()
@@ -42,7 +43,7 @@ namespace Cpl_Net
             Main.cfgSet(_path, null);
         }
 
-        public void att_save() => Main.cfgSet(_path, _att.isEmpty() ? null : _att);
+        public bool att_save() => Main.cfgSet(_path, _att.isEmpty() ? null : _att);
 
         /// <summary>The type's settings as a DataItem; null where the configuration holds none.</summary>
         public DataItem gen_from_cfg(bool withDefaults = false, bool all = false)

@@ -119,6 +119,15 @@ namespace Cpl_Net
             return node.ValueAs(ref value);
         }
 
+        // Paths given key by key.
+        public DataItem get(object k1, object k2) => Find(new[] { k1, k2 });
+        public bool get<T>(object k1, object k2, ref T value) => get(new[] { k1, k2 }, ref value);
+        public bool get<T>(object k1, object k2, object k3, ref T value) => get(new[] { k1, k2, k3 }, ref value);
+        public bool get<T>(object k1, object k2, object k3, object k4, ref T value) => get(new[] { k1, k2, k3, k4 }, ref value);
+        public void set(object k1, object k2, object value) => set(new[] { k1, k2 }, value);
+        public void set(object k1, object k2, object k3, object value) => set(new[] { k1, k2, k3 }, value);
+        public void set(object k1, object k2, object k3, object k4, object value) => set(new[] { k1, k2, k3, k4 }, value);
+
         public bool HasItem(DataKey key) => Find(key) != null;
 
         internal bool ValueAs<T>(ref T value)
