@@ -4,7 +4,6 @@ using Ath_Net;
 using QuavaNorSharp.Dialoge;
 using System.Windows.Forms;
 using QuavaNorSharp.Basics;
-using NetBase.Basics;
 
 namespace QuavaNorSharp.Controls
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using QuavaNorSharp.Basics;
-using NetBase.Basics;
 using NetBase;
 
 namespace QuavaNorSharp.Controls

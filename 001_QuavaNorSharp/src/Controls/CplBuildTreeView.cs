@@ -1,5 +1,4 @@
 using QuavaNorSharp.Basics;
-using NetBase.Basics;
 using QuavaNorSharp.Dialoge;
 using QuavaNorSharp.Properties;
 using Cpl_Net;

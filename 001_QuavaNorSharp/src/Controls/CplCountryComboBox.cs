@@ -1,5 +1,4 @@
 using QuavaNorSharp.Basics;
-using NetBase.Basics;
 using Cpl_Net;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,5 +1,4 @@
 using QuavaNorSharp.Basics;
-using NetBase.Basics;
 
 using Ath_Net;
 

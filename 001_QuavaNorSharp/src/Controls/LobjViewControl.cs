@@ -1,6 +1,5 @@
 using Cpl_Net;
 using QuavaNorSharp.Basics;
-using NetBase.Basics;
 using QuavaNorSharp.Controls;
 using System;
 using System.Windows.Forms;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using QuavaNorSharp.Basics;
-using NetBase.Basics;
 using EventHandler = System.EventHandler;
 
 namespace QuavaNorSharp.Controls {
