@@ -16,7 +16,7 @@ namespace SolriNia.Dialoge
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Vorlage));
-            this.bravatecDisplayImage1 = new PRIBEREN.Views.Controls.Gdx.CplDisplayImage();
+            this.bravatecDisplayImage1 = new QuavaNorSharp.Controls.CplDisplayImage();
             this.panel4.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.bravatecDisplayImage1)).BeginInit();
             this.SuspendLayout();
@@ -52,6 +52,6 @@ namespace SolriNia.Dialoge
             this.ResumeLayout(false);
         }
 
-        private PRIBEREN.Views.Controls.Gdx.CplDisplayImage bravatecDisplayImage1;
+        private QuavaNorSharp.Controls.CplDisplayImage bravatecDisplayImage1;
     }
 }
