@@ -296,6 +296,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
         public static void ShowModelessWindow(System.Windows.Window window) { Core.Application.ShowModelessWindow(window); }
         public static void DoEvents() { System.Windows.Forms.Application.DoEvents(); }
         public static void Invoke(Delegate d) { d.DynamicInvoke(); }
+        public static ResultBuffer Invoke(ResultBuffer args) { return Core.Application.Invoke(args); }
         public static StatusBar StatusBar { get { return Core.Application.StatusBar; } }
         public static object AcadApplication { get { return null; } }
         public static object Preferences { get { return null; } }
@@ -370,6 +371,13 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
         public static void DoEvents() { System.Windows.Forms.Application.DoEvents(); }
         public static void Invoke(Delegate d) { d.DynamicInvoke(); }
         public static void Invoke(Action a) { a(); }
+        /// <summary>Calls a LISP function: the first value names it, the rest are its arguments (the shell sets LispInvoker).</summary>
+        public static ResultBuffer Invoke(ResultBuffer args)
+        {
+            if (LispInvoker == null) throw new Autodesk.AutoCAD.Runtime.Exception(Autodesk.AutoCAD.Runtime.ErrorStatus.InvalidInput, "no LISP here");
+            return LispInvoker(args);
+        }
+        public static Func<ResultBuffer, ResultBuffer> LispInvoker;
         public static void UpdateScreen() { }
         public static void RaiseIdle() { Idle?.Invoke(null, EventArgs.Empty); }
         public static void RaiseQuit() { QuitWillStart?.Invoke(null, EventArgs.Empty); BeginQuit?.Invoke(null, EventArgs.Empty); }

@@ -59,14 +59,21 @@ namespace Autodesk.AutoCAD.Colors
 
     public struct EntityColor
     {
-        public EntityColor(ColorMethod method, short index) { ColorMethod = method; ColorIndex = index; }
+        public EntityColor(ColorMethod method, short index) : this() { ColorMethod = method; ColorIndex = index; }
+        public EntityColor(byte red, byte green, byte blue) : this() { ColorMethod = ColorMethod.ByColor; ColorIndex = -1; Red = red; Green = green; Blue = blue; }
+        public byte Red { get; private set; }
+        public byte Green { get; private set; }
+        public byte Blue { get; private set; }
         public ColorMethod ColorMethod { get; private set; }
         public short ColorIndex { get; private set; }
     }
 
     public struct Transparency
     {
-        public Transparency(byte alpha) { Alpha = alpha; }
+        public Transparency(byte alpha) : this() { Alpha = alpha; Method = TransparencyMethod.ByAlpha; }
+        public Transparency(TransparencyMethod method) : this() { Method = method; Alpha = 255; }
         public byte Alpha { get; private set; }
+        public TransparencyMethod Method { get; private set; }
+        public bool IsByAlpha { get { return Method == TransparencyMethod.ByAlpha; } }
     }
 }

@@ -385,7 +385,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
 namespace Autodesk.AutoCAD.Geometry
 {
-    public class LineSegment3d : Entity3d
+    public class LineSegment3d : Curve3d
     {
         public LineSegment3d(Point3d start, Point3d end) { StartPoint = start; EndPoint = end; }
         public Point3d StartPoint { get; private set; }
@@ -393,6 +393,8 @@ namespace Autodesk.AutoCAD.Geometry
         public double Length { get { return StartPoint.DistanceTo(EndPoint); } }
         public Point3d MidPoint { get { return StartPoint + (EndPoint - StartPoint) * 0.5; } }
         public Vector3d Direction { get { return (EndPoint - StartPoint).GetNormal(); } }
+        public override Point3d StartPointOf() { return StartPoint; }
+        public override Point3d EndPointOf() { return EndPoint; }
     }
     public class LineSegment2d : Entity3d
     {

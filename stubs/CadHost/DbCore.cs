@@ -148,13 +148,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         Transparency = 440, Normal = 210, ExtendedDataAsciiStringLast = 1000, LayoutName = 1, Start2 = 410
     }
 
-    public enum LispDataType
-    {
-        None = 5000, Double = 5001, Point2d = 5002, Int16 = 5003, Angle = 5004, Text = 5005, ObjectId = 5006,
-        SelectionSet = 5007, Orientation = 5008, Point3d = 5009, Int32 = 5010, Void = 5014, ListBegin = 5016,
-        ListEnd = 5017, DottedPair = 5018, Nil = 5019, T_atom = 5021
-    }
-
     public struct TypedValue
     {
         short _code; object _value;
@@ -470,7 +463,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal TransactionManager(Database db) { _db = db; }
 
         public Transaction StartTransaction() { var t = new Transaction(this); _stack.Add(t); return t; }
-        public Transaction StartOpenCloseTransaction() { var t = new OpenCloseTransaction(this); _stack.Add(t); return t; }
+        public OpenCloseTransaction StartOpenCloseTransaction() { var t = new OpenCloseTransaction(this); _stack.Add(t); return t; }
         public Transaction TopTransaction { get { return _stack.Count == 0 ? null : _stack[_stack.Count - 1]; } }
         public int NumberOfActiveTransactions { get { return _stack.Count; } }
         internal void Pop(Transaction t) { _stack.Remove(t); }

@@ -14,6 +14,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
 {
     public enum DwgVersion { Current = 33, Newest = 33, AC1009 = 16, AC1015 = 23, AC1018 = 25, AC1021 = 27, AC1024 = 29, AC1027 = 31, AC1032 = 33, MC0To0 = 0 }
     public enum FileOpenMode { OpenForReadAndReadShare = 1, OpenForReadAndWriteNoShare = 2, OpenForReadAndAllShare = 3, OpenTryForReadShare = 4 }
+    public enum MeasurementValue { English = 0, Metric = 1 }
     public enum UnitsValue { Undefined = 0, Inches = 1, Feet = 2, Miles = 3, Millimeters = 4, Centimeters = 5, Meters = 6, Kilometers = 7 }
 
     public class Database : DisposableWrapper
@@ -30,6 +31,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal bool _tilemode = true;
         internal double _ltscale = 1, _textsize = 2.5, _dimscale = 1;
         internal Point3d _insbase;
+        internal MeasurementValue _measurement = MeasurementValue.Metric;
+        public MeasurementValue Measurement { get { return _measurement; } set { _measurement = value; } }
         internal Dictionary<string, string> _summary = new Dictionary<string, string>();
         internal Dictionary<string, string> _customProps = new Dictionary<string, string>();
 

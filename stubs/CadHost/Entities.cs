@@ -121,8 +121,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public Extents3d GeometricExtents { get { return Extents3d.Of(ExtentPoints()); } }
         public Extents3d? Bounds { get { var p = ExtentPoints().ToList(); return p.Count == 0 ? (Extents3d?)null : Extents3d.Of(p); } }
         public virtual void Explode(DBObjectCollection entitySet) { throw new Runtime.Exception(ErrorStatus.NotApplicable); }
-        public void Highlight() { }
-        public void Unhighlight() { }
+        /// <summary>The applicable highlight overrules take the call.</summary>
+        public void Highlight() { foreach (var o in Overrule.For<HighlightOverrule>(this)) o.Highlight(this, new FullSubentityPath(new[] { _id }, new SubentityId()), true); }
+        public void Highlight(FullSubentityPath subId, bool highlightAll) { foreach (var o in Overrule.For<HighlightOverrule>(this)) o.Highlight(this, subId, highlightAll); }
+        public void Unhighlight() { foreach (var o in Overrule.For<HighlightOverrule>(this)) o.Unhighlight(this, new FullSubentityPath(new[] { _id }, new SubentityId()), true); }
         public void Draw() { }
         public void RecordGraphicsModified(bool setModified) { }
         public virtual void List() { }
@@ -305,6 +307,20 @@ namespace Autodesk.AutoCAD.DatabaseServices
             return r;
         }
         public ObjectIdCollection GetAnonymousBlockIds() { return new ObjectIdCollection(); }
+        /// <summary>Moves the entities from their present owner into this block.</summary>
+        public void AssumeOwnershipOf(ObjectIdCollection entitiesToMove)
+        {
+            foreach (ObjectId id in entitiesToMove)
+            {
+                var e = id.Target as Entity;
+                if (e == null) continue;
+                var from = e._ownerId.Target as BlockTableRecord;
+                if (from != null) { from.Touch(); from._entities.Remove(id); }
+                e.Touch();
+                e._ownerId = _id;
+                _entities.Add(id);
+            }
+        }
         public BlockTableRecordEnumerator GetEnumerator() { return new BlockTableRecordEnumerator(_entities.Where(e => !e.IsErased).ToList()); }
         IEnumerator<ObjectId> IEnumerable<ObjectId>.GetEnumerator() { return GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
@@ -663,6 +679,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
             }
             throw new Runtime.Exception(ErrorStatus.FileNotFound);
         }
+        static readonly Dictionary<string, string> _env = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        /// <summary>The host's environment settings (set by the shell or SetEnvironmentVariable), else the process environment.</summary>
+        public string GetEnvironmentVariable(string name) { string v; return _env.TryGetValue(name, out v) ? v : System.Environment.GetEnvironmentVariable(name); }
+        public void SetEnvironmentVariable(string name, string value) { _env[name] = value; }
         public string UserRegistryProductRootKey { get { return @"Software\Autodesk\AutoCAD\R24.0\ACAD-4101:409"; } }
         public string MachineRegistryProductRootKey { get { return @"Software\Autodesk\AutoCAD\R24.0\ACAD-4101:409"; } }
         public string RegistryProductRootKey { get { return UserRegistryProductRootKey; } }

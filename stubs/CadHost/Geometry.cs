@@ -333,12 +333,21 @@ namespace Autodesk.AutoCAD.Geometry
         public override string ToString() { return "(" + string.Join(",", Array.ConvertAll(M, d => d.ToString("R", CultureInfo.InvariantCulture))) + ")"; }
     }
 
-    public class Entity3d : ICloneable
+    public class Entity3d : ICloneable, IDisposable
     {
         public virtual object Clone() { return MemberwiseClone(); }
+        public void Dispose() { }
     }
 
-    public class Plane : Entity3d
+    public abstract class Surface : Entity3d
+    {
+        public bool IsNormalReversed { get; set; }
+        public virtual string Name { get { return GetType().Name; } }
+    }
+
+    public class PlanarEntity : Surface { }
+
+    public class Plane : Surface
     {
         public Plane() : this(Point3d.Origin, Vector3d.ZAxis) { }
         public Plane(Point3d origin, Vector3d normal) { PointOnPlane = origin; Normal = normal.GetNormal(); }
@@ -364,8 +373,9 @@ namespace Autodesk.AutoCAD.Geometry
         public void Set(Point3d origin, Vector3d normal) { PointOnPlane = origin; Normal = normal.GetNormal(); _u = null; }
     }
 
-    public class Point3dCollection : List<Point3d>
+    public class Point3dCollection : List<Point3d>, IDisposable
     {
+        public void Dispose() { }
         public Point3dCollection() { }
         public Point3dCollection(Point3d[] points) : base(points) { }
     }

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Text;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
+using Autodesk.AutoCAD.Runtime;
 using CoreApp = Autodesk.AutoCAD.ApplicationServices.Core.Application;
 
 namespace HostShell
@@ -98,6 +99,7 @@ namespace HostShell
                 rb.Add(n.Equals("T", StringComparison.OrdinalIgnoreCase) ? new TypedValue((int)LispDataType.T_atom) : new TypedValue((int)LispDataType.Text, n));
                 return;
             }
+            if (v is ObjectId) { rb.Add(new TypedValue((int)LispDataType.ObjectId, v)); return; }
             if (v is Handent)
             {
                 long h = long.Parse(((Handent)v).Handle, NumberStyles.HexNumber, CultureInfo.InvariantCulture);
