@@ -160,6 +160,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
         public void ReadDwgFile(string fileName, FileOpenMode mode, bool allowCPConversion, string password)
         {
+            // a Windows path ("dir\\name.dwg") is read with '/' when no file has the name as given
+            if (!File.Exists(fileName) && File.Exists(fileName.Replace('\\', '/'))) fileName = fileName.Replace('\\', '/');
             if (!File.Exists(fileName)) throw new Runtime.Exception(ErrorStatus.FileNotFound, "eFileNotFound: " + fileName);
             string text = File.ReadAllText(fileName, Encoding.UTF8);
             Load(text);
