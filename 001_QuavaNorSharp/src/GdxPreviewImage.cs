@@ -1,7 +1,7 @@
 using QuavaNorSharp.Dialoge;
 using QuavaNorSharp.Models.AthProject;
-using QuavaNorSharp.VMs.Common;
-using QuavaNorSharp.VMs.GdxFolder;
+using NetBase.GdxFolder;
+using Solid = QuavaNorSharp.Models.AthProject.Solid;
 using Cpl_Net;
 using QuavaNorSharp.Controls;
 using System.Collections.Generic;
