@@ -1,4 +1,5 @@
 using NetBase.VMs.Helpers;
+using Gdx = Cpl_Net.Gdx;
 using System.Drawing;
 using System.Windows;
 using System.Windows.Input;

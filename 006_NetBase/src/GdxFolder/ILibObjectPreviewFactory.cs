@@ -1,3 +1,4 @@
+using Cpl_Net;
 using NetBase.GdxFolder;
 using NetBase.Model.Libs;
 using System.Collections.Generic;

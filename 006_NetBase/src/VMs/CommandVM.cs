@@ -33,11 +33,12 @@ namespace NetBase.VMs
 		}
 
 		/// <summary>
-		/// The help topic; callers pass null when it is set later.
+		/// The view model whose dialog opens this one (callers pass null for none): its window
+		/// is the owner of dialogs this one opens until WindowHandle is set.
 		/// </summary>
-		protected CommandVM(string helpTopic)
+		protected CommandVM(CommandVM owner)
 		{
-			HelpTopic = helpTopic;
+			WindowHandle = owner?.WindowHandle ?? IntPtr.Zero;
 		}
 
 		public string WindowTitle

@@ -1,5 +1,6 @@
 using Cpl_Net;
 using System.Drawing;
+using Color = System.Drawing.Color;
 
 namespace NetBase.VMs
 {

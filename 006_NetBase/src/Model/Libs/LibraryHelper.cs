@@ -22,7 +22,7 @@ namespace NetBase.Model.Libs
         /// types share Half, Extr and Drill share Work, and the leader types share Leader. Anything
         /// not listed, including None, gives Unknown.
         /// </summary>
-        public static LibraryType ToLibraryType(LibraryObjectType objectType)
+        public static LibraryType ToLibraryType(this LibraryObjectType objectType)
         {
             switch (objectType)
             {
@@ -580,7 +580,7 @@ namespace NetBase.Model.Libs
         /// Gives each listed object type its text key; the material types use keys that differ from
         /// their enum names. None and any unlisted type throw.
         /// </summary>
-        public static string ToStringType(LibraryObjectType objectType)
+        public static string ToStringType(this LibraryObjectType objectType)
         {
             switch (objectType)
             {
