@@ -1,4 +1,4 @@
-using QuavaNorSharp.Models.General.Interfaces;
+using NetBase.Model.General.Interfaces;
 using Cpl_Net;
 
 namespace QuavaNorSharp.Models.General
