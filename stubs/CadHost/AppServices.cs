@@ -148,7 +148,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
         {
             get
             {
-                if (_active == null) { _active = new Document(new Database(true, false), "Drawing1.dwg"); _docs.Add(_active); HostApplicationServices.WorkingDatabase = _active.Database; }
+                if (_active == null) { _active = new Document(new Database(true, false), "Drawing1.dwg"); _docs.Add(_active); }
                 return _active;
             }
             set { _active = value; HostApplicationServices.WorkingDatabase = value.Database; DocumentActivated?.Invoke(this, new DocumentCollectionEventArgs(value)); }

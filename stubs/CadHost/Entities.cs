@@ -692,8 +692,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
     /// <summary>Holder of the working database the entity setters fall back on.</summary>
     internal static class HostServices
     {
-        [ThreadStatic] static Database _working;
-        internal static Database WorkingDatabase { get { return _working ?? (_working = new Database(true, false)); } set { _working = value; } }
+        static Database _working;
+        /// <summary>The database set last, else the active document's.</summary>
+        internal static Database WorkingDatabase
+        {
+            get { return _working != null && !_working.IsDisposed ? _working : Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Database; }
+            set { _working = value; }
+        }
     }
 }
 
