@@ -95,7 +95,22 @@ namespace Autodesk.AutoCAD.Runtime
     public class RXClass
     {
         static readonly Dictionary<Type, RXClass> _classes = new Dictionary<Type, RXClass>();
-        internal RXClass(Type type, string dxfName) { Type = type; Name = "AcDb" + type.Name; DxfName = dxfName; }
+        internal RXClass(Type type, string dxfName)
+        {
+            Type = type;
+            // the host's own classes carry its prefix; classes of plug-ins keep their own names
+            Name = type.Namespace != null && type.Namespace.StartsWith("Autodesk.") ? "AcDb" + type.Name : type.Name;
+            DxfName = dxfName;
+        }
+        static readonly Dictionary<string, string> _dxf = new Dictionary<string, string>
+        {
+            { "BlockReference", "INSERT" }, { "DBText", "TEXT" }, { "Polyline", "LWPOLYLINE" }, { "Polyline2d", "POLYLINE" },
+            { "Polyline3d", "POLYLINE" }, { "AttributeDefinition", "ATTDEF" }, { "AttributeReference", "ATTRIB" },
+            { "Solid3d", "3DSOLID" }, { "Face", "3DFACE" }, { "SubDMesh", "MESH" }, { "DBPoint", "POINT" },
+            { "RotatedDimension", "DIMENSION" }, { "AlignedDimension", "DIMENSION" }, { "DBDictionary", "DICTIONARY" },
+            { "BlockTableRecord", "BLOCK_RECORD" }, { "LayerTableRecord", "LAYER" }, { "TextStyleTableRecord", "STYLE" },
+            { "LinetypeTableRecord", "LTYPE" }, { "RegAppTableRecord", "APPID" }, { "DimStyleTableRecord", "DIMSTYLE" },
+        };
         internal Type Type { get; private set; }
         public string Name { get; private set; }
         public string DxfName { get; private set; }
@@ -109,7 +124,8 @@ namespace Autodesk.AutoCAD.Runtime
                 RXClass c;
                 if (!_classes.TryGetValue(type, out c))
                 {
-                    string dxf = type.Name.ToUpperInvariant();
+                    string dxf;
+                    if (!_dxf.TryGetValue(type.Name, out dxf) || type.Namespace == null || !type.Namespace.StartsWith("Autodesk.")) dxf = type.Name.ToUpperInvariant();
                     var f = type.GetField("DxfClassName", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
                     if (f != null) dxf = (string)f.GetValue(null);
                     c = new RXClass(type, dxf);
