@@ -37,4 +37,8 @@ namespace QuavaNorSharp.Basics
     public class CplMap<TKey, TValue> : NetBase.Basics.CplMap<TKey, TValue>
     {
     }
+
+    public class CplMap_Unsorted<TKey, TValue> : NetBase.Basics.CplMap_Unsorted<TKey, TValue>
+    {
+    }
 }
