@@ -36,7 +36,7 @@ namespace QuavaNorSharp
         /// Maps a view to the value the drawing routines expect: compass views become strings, norm
         /// and bar views become integers. Different views can share a number, for example
         /// NormViewLeft and BarViewAxis both give 0, so the caller's drawing type decides the
-        /// meaning. None and any unlisted view give null.
+        /// meaning. Default and any unlisted view give null.
         /// </summary>
         public static object GdxViewToObject(GdxView view)
         {
@@ -99,7 +99,7 @@ namespace QuavaNorSharp
             {
                 // Without a chosen view the bar is drawn in its bounds view, unlike the default
                 // path which passes the view through unchanged.
-                var viewArg = options.View != GdxView.None ? options.View : GdxView.BarViewBounds;
+                var viewArg = options.View != GdxView.Default ? options.View : GdxView.BarViewBounds;
                 dtaIn.set(_KeyView, GdxViewToObject(viewArg));
                 dtaIn.set(_KeyCoord, options.Coord);
 
@@ -473,7 +473,7 @@ namespace QuavaNorSharp
             var dataItem = dtaIn.get(null);
             DtaFilePointer.close(ref dtaIn);
 
-            // Sets the view on the record itself as well as in the parameters; with View None this
+            // Sets the view on the record itself as well as in the parameters; with View Default this
             // stores null under VIEW.
             if (!(dataItem is null))
                 dataItem.set(_KeyView, GdxViewToObject(options.View));
@@ -504,9 +504,9 @@ namespace QuavaNorSharp
         private static DataItem PreviewOptionsToParm(PreviewOptions options)
         {
             var parm = new DataItem();
-            // With View None the view key is left out so each drawing routine uses its own
+            // With View Default the view key is left out so each drawing routine uses its own
             // default, but the coordinate flag is always set.
-            if (options.View != GdxView.None)
+            if (options.View != GdxView.Default)
                 parm.set(_KeyView, GdxViewToObject(options.View));
             parm.set(_KeyCoord, options.Coord);
             return parm;

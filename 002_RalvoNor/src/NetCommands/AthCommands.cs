@@ -10,7 +10,7 @@ using QuavaNorSharp.CPL.VMs;
 using QuavaNorSharp.CPL.Views;
 using QuavaNorSharp.Dialoge;
 using QuavaNorSharp.Interfaces;
-using QuavaNorSharp.Models.Libs;
+using NetBase.Model.Libs;
 using QuavaNorSharp.Paletten;
 using QuavaNorSharp.VMs;
 using QuavaNorSharp.Views;

@@ -1,9 +1,8 @@
 using QuavaNorSharp.CPL;
 using QuavaNorSharp.CPL.VMs;
-using QuavaNorSharp.Models.Assembly;
-using QuavaNorSharp.Models.Assembly.Interfaces;
+using NetBase.Model.Assembly;
+using NetBase.Model.Assembly.Interfaces;
 using QuavaNorSharp.Models.General;
-using QuavaNorSharp.Models.General.Interfaces;
 using QuavaNorSharp.VMs.Assembly;
 using Cpl_Net;
 using NetBase.Model.General;

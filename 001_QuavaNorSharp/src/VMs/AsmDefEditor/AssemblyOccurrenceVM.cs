@@ -1,6 +1,6 @@
 using System.Collections.ObjectModel;
-using QuavaNorSharp.Models.Assembly;
-using QuavaNorSharp.Models.Assembly.Interfaces;
+using NetBase.Model.Assembly;
+using NetBase.Model.Assembly.Interfaces;
 using QuavaNorSharp.VMs.Ath;
 using Cpl_Net;
 using NetBase;

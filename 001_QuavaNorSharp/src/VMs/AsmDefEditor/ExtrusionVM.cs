@@ -1,4 +1,4 @@
-using QuavaNorSharp.Models.Assembly;
+using NetBase.Model.Assembly;
 using Cpl_Net;
 using System.Collections.Generic;
 using static QuavaNorSharp.Models.Assembly.ExtrusionDefinition;

@@ -1,4 +1,4 @@
-using QuavaNorSharp.Models.Assembly;
+using NetBase.Model.Assembly;
 using Cpl_Net;
 
 namespace QuavaNorSharp.VMs.AsmDefEditor

@@ -1,5 +1,5 @@
 using QuavaNorSharp.CPL.VMs;
-using QuavaNorSharp.Models.Assembly.Interfaces;
+using NetBase.Model.Assembly.Interfaces;
 using Cpl_Net;
 using NetBase.Model.General;
 using System;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using QuavaNorSharp.CPL.VMs;
-using QuavaNorSharp.Models.Assembly.Interfaces;
+using NetBase.Model.Assembly.Interfaces;
 using Cpl_Net;
 using NetBase.Model.General;
 using NetBase.VMs;

@@ -1,5 +1,5 @@
-using QuavaNorSharp.Models.Bar;
-using QuavaNorSharp.Models.Bar.Interfaces;
+using NetBase.Model.Bar;
+using NetBase.Model.Bar.Interfaces;
 using Cpl_Net;
 using NetBase.VMs;
 using System;

@@ -1,4 +1,4 @@
-using QuavaNorSharp.Models.Bar;
+using NetBase.Model.Bar;
 using QuavaNorSharp.VMs.General;
 using Cpl_Net;
 

@@ -1,6 +1,6 @@
 using QuavaNorSharp.CPL.VMs;
 using QuavaNorSharp.CPL.VMs.Bindings;
-using QuavaNorSharp.Models.Bar;
+using NetBase.Model.Bar;
 using QuavaNorSharp.VMs.BarDefEditor.Interfaces;
 using QuavaNorSharp.VMs.General;
 using QuavaNorSharp.VMs.General.Interfaces;

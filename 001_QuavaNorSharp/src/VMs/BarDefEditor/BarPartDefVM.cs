@@ -11,8 +11,8 @@ using NetBase.Model.General;
 using QuavaNorSharp.VMs.General;
 using QuavaNorSharp.CPL.VMs;
 using QuavaNorSharp.VMs.BarDefEditor.Interfaces;
-using QuavaNorSharp.Models.Bar;
-using QuavaNorSharp.Models.Bar.Interfaces;
+using NetBase.Model.Bar;
+using NetBase.Model.Bar.Interfaces;
 using QuavaNorSharp.Models.General;
 
 using static Cpl_Net.Main;

@@ -2,7 +2,7 @@ using System;
 
 using Cpl_Net;
 
-using QuavaNorSharp.Models.Bar.Interfaces;
+using NetBase.Model.Bar.Interfaces;
 
 using static Cpl_Net.Main;
 

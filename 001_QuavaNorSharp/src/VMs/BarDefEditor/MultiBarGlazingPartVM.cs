@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using QuavaNorSharp.CPL.VMs;
-using QuavaNorSharp.Models.Bar;
+using NetBase.Model.Bar;
 using QuavaNorSharp.VMs.BarDefEditor.Interfaces;
 using QuavaNorSharp.VMs.General;
 using Cpl_Net;

@@ -1,5 +1,5 @@
 using QuavaNorSharp.CPL.VMs;
-using QuavaNorSharp.Models.Bar;
+using NetBase.Model.Bar;
 using Cpl_Net;
 using NetBase.VMs;
 using System;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using NetBase.VMs;
-using QuavaNorSharp.Models.Bar;
+using NetBase.Model.Bar;
 using Cpl_Net;
 using QuavaNorSharp.CPL.VMs;
 

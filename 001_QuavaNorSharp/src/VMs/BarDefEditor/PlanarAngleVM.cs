@@ -1,6 +1,6 @@
 namespace QuavaNorSharp.VMs.BarDefEditor {
   using QuavaNorSharp.CPL.VMs;
-  using QuavaNorSharp.Models.Bar;
+  using NetBase.Model.Bar;
   using QuavaNorSharp.VMs.BarDefEditor.Interfaces;
   using Cpl_Net;
   using NetBase.VMs;

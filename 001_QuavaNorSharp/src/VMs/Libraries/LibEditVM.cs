@@ -6,7 +6,7 @@ using System.Windows;
 using System.Windows.Input;
 using QuavaNorSharp.CPL.VMs;
 using QuavaNorSharp.CPL.Views;
-using QuavaNorSharp.Models.Libs;
+using NetBase.Model.Libs;
 using QuavaNorSharp.Views.Interfaces;
 using QuavaNorSharp.VMs.Libraries.LibTreeVMs;
 using Cpl_Net;

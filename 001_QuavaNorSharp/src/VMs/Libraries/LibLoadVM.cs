@@ -5,7 +5,7 @@ using QuavaNorSharp.CPL.VMs;
 using QuavaNorSharp.VMs.GdxFolder;
 using QuavaNorSharp.VMs.Libraries.LibTreeVMs;
 using Cpl_Net;
-using QuavaNorSharp.Models.Libs;
+using NetBase.Model.Libs;
 using System.Windows;
 using QuavaNorSharp.CPL.Views;
 using NetBase.VMs;

@@ -2,7 +2,7 @@ using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 
-using QuavaNorSharp.Models.Libs;
+using NetBase.Model.Libs;
 
 namespace QuavaNorSharp.Views.ValidationRules
 {

@@ -7,7 +7,7 @@ using Autodesk.AutoCAD.EditorInput;
 using Cpl_Net;
 using BRAVATEC;
 using QuavaNorSharp.Models.AsmDefEditor;
-using QuavaNorSharp.Models.Assembly;
+using NetBase.Model.Assembly;
 using QuavaNorSharp.VMs.AsmDefEditor;
 using System.ComponentModel;
 using QuavaNorSharp.CPL.Views;

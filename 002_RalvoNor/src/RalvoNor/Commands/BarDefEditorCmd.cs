@@ -20,7 +20,7 @@ namespace RalvoNor.Commands
 	using QuavaNorSharp.Views.BarDefEditor;
 	using QuavaNorSharp.VMs.BarDefEditor;
 	using NetBase;
-	using QuavaNorSharp.Models.Libs;
+	using NetBase.Model.Libs;
 	using NetCommands;
 	using PRIBEREN.Views.Controls;
 

@@ -1,4 +1,4 @@
-using QuavaNorSharp.Models.Libs;
+using NetBase.Model.Libs;
 using QuavaNorSharp.Views.Interfaces;
 
 using Autodesk.AutoCAD.ApplicationServices;

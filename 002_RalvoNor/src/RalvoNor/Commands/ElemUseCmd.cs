@@ -1,6 +1,6 @@
 using System;
 
-using QuavaNorSharp.Models.Libs;
+using NetBase.Model.Libs;
 using QuavaNorSharp.VMs.Libraries;
 using RalvoNor.Extension;
 using RalvoNor.Model.Libs;

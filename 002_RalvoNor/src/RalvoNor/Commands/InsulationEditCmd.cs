@@ -2,7 +2,7 @@ using QuavaNorSharp.VMs.Libraries;
 using QuavaNorSharp.VMs.Insulation;
 using QuavaNorSharp.Resources.Styles;
 using QuavaNorSharp.CPL.Views;
-using QuavaNorSharp.Models.Libs;
+using NetBase.Model.Libs;
 using QuavaNorSharp.Views.RepresentationParams;
 
 using Cpl_Net;

@@ -2,7 +2,7 @@ using QuavaNorSharp.VMs.Membranes;
 using QuavaNorSharp.Resources.Styles;
 using QuavaNorSharp.CPL.Views;
 using QuavaNorSharp.Views.RepresentationParams;
-using QuavaNorSharp.Models.Libs;
+using NetBase.Model.Libs;
 
 using Cpl_Net;
 using NetBase.Paths;

@@ -6,7 +6,7 @@ using QuavaNorSharp.CPL.Views;
 using QuavaNorSharp.CPL.ViewModels;
 using RalvoNor.VMs;
 using RalvoNor.Model.Libs;
-using QuavaNorSharp.Models.Libs;
+using NetBase.Model.Libs;
 
 using Cpl_Net;
 using NetBase.VMs;

@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 
-using QuavaNorSharp.Models.Libs;
+using NetBase.Model.Libs;
 using QuavaNorSharp.VMs.Libraries;
 using QuavaNorSharp.Views.Libraries;
 using RalvoNor.Model.Libs;

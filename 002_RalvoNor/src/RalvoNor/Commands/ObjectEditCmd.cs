@@ -3,7 +3,7 @@ using QuavaNorSharp.VMs.Membranes;
 using QuavaNorSharp.VMs.Seals;
 using QuavaNorSharp.VMs.Insulation;
 using QuavaNorSharp.CPL.Views;
-using QuavaNorSharp.Models.Libs;
+using NetBase.Model.Libs;
 
 using Cpl_Net;
 using NetBase.Paths;

@@ -1,5 +1,5 @@
 using QuavaNorSharp.Data;
-using QuavaNorSharp.Models.Libs;
+using NetBase.Model.Libs;
 using QuavaNorSharp.VMs.Libraries;
 using Ath_Net;
 using RalvoNor.Helpers;

@@ -1,4 +1,4 @@
-using QuavaNorSharp.Models.Libs;
+using NetBase.Model.Libs;
 using QuavaNorSharp.VMs.Seals;
 using QuavaNorSharp.Resources.Styles;
 using QuavaNorSharp.CPL.Views;

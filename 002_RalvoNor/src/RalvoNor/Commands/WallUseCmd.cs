@@ -1,4 +1,4 @@
-using QuavaNorSharp.Models.Libs;
+using NetBase.Model.Libs;
 using QuavaNorSharp.VMs.Libraries;
 using Autodesk.AutoCAD.DatabaseServices;
 using Cpl_Net;

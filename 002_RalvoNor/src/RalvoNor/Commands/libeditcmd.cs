@@ -1,5 +1,5 @@
 using QuavaNorSharp.VMs.Libraries;
-using QuavaNorSharp.Models.Libs;
+using NetBase.Model.Libs;
 using System.Windows;
 using QuavaNorSharp.Models.General;
 using RalvoNor.Model.Libs;

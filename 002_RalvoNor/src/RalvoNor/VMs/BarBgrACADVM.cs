@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using QuavaNorSharp.Views.Interfaces;
 using QuavaNorSharp.VMs.BarBgr;
 using QuavaNorSharp.Models.BarBgr;
-using QuavaNorSharp.Models.Libs;
+using NetBase.Model.Libs;
 using QuavaNorSharp.Models;
 
 namespace RalvoNor.VMs

@@ -1,6 +1,6 @@
 namespace QuavaNorSharp.CPL.Views.Converters
 {
-    using QuavaNorSharp.Models.Bar;
+    using NetBase.Model.Bar;
     using Cpl_Net;
     using System;
     using System.Globalization;

@@ -1,5 +1,5 @@
 using QuavaNorSharp.CPL.VMs;
-using QuavaNorSharp.Models.Bar;
+using NetBase.Model.Bar;
 using QuavaNorSharp.VMs.General;
 using QuavaNorSharp.VMs.General.Interfaces;
 using System.Collections.Generic;

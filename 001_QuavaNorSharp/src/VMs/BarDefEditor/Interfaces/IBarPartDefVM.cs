@@ -1,5 +1,5 @@
 using QuavaNorSharp.CPL.VMs;
-using QuavaNorSharp.Models.Bar.Interfaces;
+using NetBase.Model.Bar.Interfaces;
 using QuavaNorSharp.Models.General;
 using QuavaNorSharp.VMs.General.Interfaces;
 using NetBase.Model.General;

@@ -1,4 +1,4 @@
-using QuavaNorSharp.Models.Libs;
+using NetBase.Model.Libs;
 using QuavaNorSharp.Views.Helpers;
 using QuavaNorSharp.VMs.GdxFolder;
 using Cpl_Net;

@@ -5,7 +5,7 @@ using System.Drawing;
 using QuavaNorSharp.VMs.Libraries.Interfaces;
 using PRIBEREN.ViewModels.CommandVMs.Interfaces;
 using QuavaNorSharp.VMs.Libraries.LibTreeVMs;
-using QuavaNorSharp.Models.Libs;
+using NetBase.Model.Libs;
 using QuavaNorSharp.Views.Helpers;
 using QuavaNorSharp.Properties;
 

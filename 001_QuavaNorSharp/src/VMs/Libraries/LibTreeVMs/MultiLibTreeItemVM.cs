@@ -1,4 +1,4 @@
-using QuavaNorSharp.Models.Libs;
+using NetBase.Model.Libs;
 using QuavaNorSharp.VMs.Libraries.Interfaces;
 using NetBase.VMs;
 using System.Collections.Generic;

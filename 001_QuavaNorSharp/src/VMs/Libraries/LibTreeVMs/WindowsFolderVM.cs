@@ -7,7 +7,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Data;
-using QuavaNorSharp.Models.Libs;
+using NetBase.Model.Libs;
 using Library = QuavaNorSharp.Models.Libs.Library;
 
 namespace QuavaNorSharp.VMs.Libraries.LibTreeVMs

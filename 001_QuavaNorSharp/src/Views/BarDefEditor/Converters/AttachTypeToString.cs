@@ -1,4 +1,4 @@
-using QuavaNorSharp.Models.Bar;
+using NetBase.Model.Bar;
 using Cpl_Net;
 using System;
 using System.Globalization;

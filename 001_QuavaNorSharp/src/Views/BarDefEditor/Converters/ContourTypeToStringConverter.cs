@@ -2,7 +2,7 @@ using System;
 using System.Windows.Data;
 using System.Globalization;
 using Cpl_Net;
-using QuavaNorSharp.Models.Bar;
+using NetBase.Model.Bar;
 using QuavaNorSharp.VMs.BarDefEditor.Interfaces;
 
 namespace QuavaNorSharp.Views.BarDefEditor.Converters

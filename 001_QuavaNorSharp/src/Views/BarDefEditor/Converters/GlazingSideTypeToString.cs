@@ -3,7 +3,7 @@ using System.Windows.Data;
 using System.Windows.Controls;
 using System.Globalization;
 using Cpl_Net;
-using QuavaNorSharp.Models.Bar;
+using NetBase.Model.Bar;
 
 namespace QuavaNorSharp.Views.BarDefEditor.Converters
 {

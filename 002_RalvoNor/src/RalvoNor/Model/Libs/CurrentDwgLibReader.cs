@@ -1,5 +1,5 @@
 using QuavaNorSharp.Models.General;
-using QuavaNorSharp.Models.Libs;
+using NetBase.Model.Libs;
 using Cpl_Net;
 using NetBase.Model.General;
 using System;

@@ -1,4 +1,4 @@
-using QuavaNorSharp.Models.Libs;
+using NetBase.Model.Libs;
 using System.Collections.Generic;
 
 namespace RalvoNor.Model.Libs

@@ -2,7 +2,7 @@ using Cpl_Net;
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using QuavaNorSharp.Models.Libs;
+using NetBase.Model.Libs;
 
 namespace RalvoNor.Model.Libs
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using QuavaNorSharp;
 using QuavaNorSharp.Models.General;
-using QuavaNorSharp.Models.Libs;
+using NetBase.Model.Libs;
 using Cpl_Net;
 
 namespace RalvoNor.Model.Libs

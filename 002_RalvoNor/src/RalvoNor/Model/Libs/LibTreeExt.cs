@@ -1,4 +1,4 @@
-using QuavaNorSharp.Models.Libs;
+using NetBase.Model.Libs;
 using Cpl_Net;
 using System;
 using System.Collections;
