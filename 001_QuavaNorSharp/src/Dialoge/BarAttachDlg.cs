@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 using Cpl_Net;
 using QuavaNorSharp.Controls;
-using PRIBEREN.ViewModels.GdxFolder;
+using NetBase.GdxFolder;
 using QuavaNorSharp.Basics;
 using static QuavaNorSharp.VMs.GdxFolder.AthGdxBasics;
 

@@ -9,7 +9,7 @@ using PRIBEREN.Views.Controls.GdxGdi;
 using QuavaNorSharp.Controls;
 using PRIBEREN.Views.Controls.Gdc;
 using QuavaNorSharp.Controls;
-using PRIBEREN.ViewModels.GdxFolder.Gdx;
+using Cpl_Net.Gdx;
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.VMs.Ath;
 using QuavaNorSharp.VMs.LspFcn;

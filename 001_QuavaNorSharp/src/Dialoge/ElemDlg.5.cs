@@ -5,7 +5,7 @@ namespace QuavaNorSharp.Dialoge
     using static Cpl_Net.Main;
     using QuavaNorSharp.VMs.GdxFolder;
     using QuavaNorSharp.Basics;
-    using PRIBEREN.ViewModels.GdxFolder;
+    using NetBase.GdxFolder;
 
     public partial class ElemDlg : CplForm
     {

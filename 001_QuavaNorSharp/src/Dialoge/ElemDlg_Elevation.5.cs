@@ -935,7 +935,7 @@ namespace QuavaNorSharp.Dialoge
                 // requested one to pick the colour.
                 int oktant = Cpl_Net.Main.gVxOktant(vx);
 
-                uint flags = VMs.GdxFolder.AthGdxBasics.flag_make(0, oktant == act_okt_i ? PRIBEREN.ViewModels.GdxFolder.Gdx.color.kCoord : PRIBEREN.ViewModels.GdxFolder.Gdx.color.kItem);
+                uint flags = VMs.GdxFolder.AthGdxBasics.flag_make(0, oktant == act_okt_i ? Cpl_Net.Gdx.color.kCoord : Cpl_Net.Gdx.color.kItem);
 
                 clr.setColor(1);
                 img.gdx().imageVl(null, flags, new Cpl_Net.VertexArray(vx), clr, null, null, null, 2);

@@ -6,7 +6,7 @@ using Cpl_Net;
 using cpl = Cpl_Net.Main;
 using QuavaNorSharp.Basics;
 using System.Collections;
-using PRIBEREN.Views;
+using NetBase.Views;
 using ath = Ath_Net.Main;
 using System.Windows.Interactivity;
 using System.Windows.Controls;

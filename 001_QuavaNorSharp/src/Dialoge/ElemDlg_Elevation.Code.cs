@@ -2,12 +2,12 @@ using QuavaNorSharp.Basics;
 using static QuavaNorSharp.VMs.GdxFolder.AthGdxBasics;
 using Cpl_Net;
 using PRIBEREN.Model;
-using PRIBEREN.ViewModels.GdxFolder;
-using PRIBEREN.Views;
+using NetBase.GdxFolder;
+using NetBase.Views;
 using System;
 using System.Linq;
-using static PRIBEREN.ViewModels.GdxFolder.Gdx;
-using static PRIBEREN.ViewModels.GdxFolder.Gdx.color;
+using static Cpl_Net.Gdx;
+using static Cpl_Net.Gdx.color;
 
 namespace QuavaNorSharp.Dialoge
 {

@@ -4,7 +4,7 @@ using Cpl_Net;
 using Solver_FEA_2D;
 using PRIBEREN.Model;
 using PRIBEREN.ViewModels;
-using PRIBEREN.Views;
+using NetBase.Views;
 
 namespace QuavaNorSharp.Dialoge
   {

@@ -2,7 +2,7 @@ using QuavaNorSharp.Basics;
 using QuavaNorSharp.Controls;
 using QuavaNorSharp.VMs.GdxFolder;
 using Cpl_Net;
-using PRIBEREN.ViewModels.GdxFolder;
+using NetBase.GdxFolder;
 using QuavaNorSharp.Controls;
 using System;
 using System.Windows.Forms;

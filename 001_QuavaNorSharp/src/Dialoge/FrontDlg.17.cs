@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Cpl_Net;
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.Controls;
-using PRIBEREN.ViewModels.GdxFolder;
+using NetBase.GdxFolder;
 using QuavaNorSharp.VMs.GdxFolder;
 
 
@@ -838,7 +838,7 @@ namespace QuavaNorSharp.Dialoge
 			Matrix3d mtx = new Matrix3d();
 			parm.get("CMODE", ref cmode);
 			parm.get("MTX", ref mtx);
-			uint flag = AthGdxBasics.flag_make((PRIBEREN.ViewModels.GdxFolder.Gdx.color)cmode);
+			uint flag = AthGdxBasics.flag_make((Cpl_Net.Gdx.color)cmode);
 			Color col = new Color();
 			gdx.imageVl(null, flag, r, col, mtx);
 			gdx.imageReg(null, (uint)(1 | flag), new Vertex2Array(lock1), col, mtx);

@@ -1,5 +1,5 @@
 using System;
-using PRIBEREN.ViewModels.GdxFolder;
+using NetBase.GdxFolder;
 using Cpl_Net;
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.VMs.GdxFolder;

@@ -1,6 +1,6 @@
 using QuavaNorSharp.Basics;
 using Cpl_Net;
-using PRIBEREN.ViewModels.GdxFolder;
+using NetBase.GdxFolder;
 using System;
 using System.ComponentModel;
 using System.Drawing;

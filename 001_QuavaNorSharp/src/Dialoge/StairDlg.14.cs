@@ -4,11 +4,11 @@ using System.Linq;
 using System.Windows.Forms;
 using Cpl_Net;
 using QuavaNorSharp.Controls;
-using PRIBEREN.ViewModels.GdxFolder;
+using NetBase.GdxFolder;
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.VMs.GdxFolder;
 using QuavaNorSharp.Controls;
-using AthGdColor = PRIBEREN.ViewModels.GdxFolder.Gdx.color;
+using AthGdColor = Cpl_Net.Gdx.color;
 
 namespace QuavaNorSharp.Dialoge
 {

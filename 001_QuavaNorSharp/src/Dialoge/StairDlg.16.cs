@@ -1,5 +1,5 @@
 using Cpl_Net;
-using PRIBEREN.ViewModels.GdxFolder;
+using NetBase.GdxFolder;
 using QuavaNorSharp.Controls;
 using System;
 

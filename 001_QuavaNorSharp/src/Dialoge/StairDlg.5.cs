@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using PRIBEREN.Views;
+using NetBase.Views;
 using QuavaNorSharp.Basics;
 using Cpl_Net;
 

@@ -4,7 +4,7 @@ using System.Windows.Interop;
 using System.Windows.Forms;
 using Cpl_Net;
 using System.Windows.Forms.Integration;
-using PRIBEREN.Views;
+using NetBase.Views;
 using System.Linq;
 using System.Windows;
 using PRIBEREN.ViewModels;

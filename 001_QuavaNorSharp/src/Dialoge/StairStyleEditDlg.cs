@@ -3,7 +3,7 @@ using QuavaNorSharp.Controls;
 using QuavaNorSharp.VMs.GdxFolder;
 using Cpl_Net;
 using Cpl_Net.CPL;
-using PRIBEREN.ViewModels.GdxFolder;
+using NetBase.GdxFolder;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

@@ -7,7 +7,7 @@ using QuavaNorSharp.Basics;
 using Cpl_Net;
 using QuavaNorSharp.Models.Static;
 using Ath_Net;
-using PRIBEREN.ViewModels.GdxFolder;
+using NetBase.GdxFolder;
 using QuavaNorSharp.Properties;
 
 using Solver_FEA_2D.Model.BeamColumn;

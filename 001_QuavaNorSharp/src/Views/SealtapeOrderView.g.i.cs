@@ -2,7 +2,7 @@
 using QuavaNorSharp;
 using QuavaNorSharp.VMs;
 using PRIBEREN.ViewModels;
-using PRIBEREN.Views;
+using NetBase.Views;
 using System;
 using System.Diagnostics;
 using System.Windows;

@@ -18,7 +18,6 @@ using PRIBEREN.Model.Application;
 using PRIBEREN.Model.Definitions;
 using PRIBEREN.Model.Enums;
 using PRIBEREN.Resources;
-using PRIBEREN.ViewModels.Core;
 using PRIBEREN.Views.CommandViews;
 using PRIBEREN.Views.Controls;
 using Cpl_Net;
@@ -70,7 +69,7 @@ namespace RalvoNor
 
             // MessageBox
             GeneralMessageBoxHelper.Init(NetBase.Properties.Resources.ATHENA, Settings.AppShortname);
-            PRIBEREN.ViewModels.Core.CommandVM.InitMessageBox(GeneralMessageBoxHelper.ShowMessageBox);
+            NetBase.VMs.CommandVM.InitMessageBox(GeneralMessageBoxHelper.ShowMessageBox);
 
             //Command View
             CommandView.SetRegistryKey(Settings.RegKey + "\\CommandView");
@@ -570,10 +569,10 @@ namespace RalvoNor
             props.Height = dlg.Height;
         }
 
-        public static int ShowModalWindow(this PRIBEREN.ViewModels.Core.CommandVM dataContext, WindowProperties winProps)
+        public static int ShowModalWindow(this NetBase.VMs.CommandVM dataContext, WindowProperties winProps)
         {
             var ownerHandle = GetOwnerHandle();
-            var localDataContext = dataContext ?? winProps.View.DataContext as PRIBEREN.ViewModels.Core.CommandVM;
+            var localDataContext = dataContext ?? winProps.View.DataContext as NetBase.VMs.CommandVM;
 
             BaseWindow dlg = new BaseWindow(winProps.View, ownerHandle, new BaseWindowDict());
             winProps.View.DataContext = localDataContext;

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Runtime.CompilerServices;
 
 namespace NetBase.VMs
 {
@@ -15,9 +16,10 @@ namespace NetBase.VMs
 		public event PropertyChangedEventHandler PropertyChanged;
 
 		/// <summary>
-		/// Raises PropertyChanged unless notifications are disabled.
+		/// Raises PropertyChanged unless notifications are disabled; without a name, for the
+		/// calling property.
 		/// </summary>
-		protected virtual void NotifyPropertyChanged(string propertyName)
+		protected virtual void NotifyPropertyChanged([CallerMemberName] string propertyName = null)
 		{
 			if (_NotificationsDisabled > 0)
 				return;

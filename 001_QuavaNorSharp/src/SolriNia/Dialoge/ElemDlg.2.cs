@@ -2,7 +2,7 @@ using Cpl_Net;
 using PRIBEREN.ERPSystems;
 using PRIBEREN.Model;
 using System.Windows.Forms;
-using PRIBEREN.Views;
+using NetBase.Views;
 using QuavaNorSharp.Controls;
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.Controls;

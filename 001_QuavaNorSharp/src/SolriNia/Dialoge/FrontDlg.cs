@@ -8,7 +8,7 @@ namespace SolriNia.Dialoge
     using PRIBEREN.Model;
     using PRIBEREN.ViewModels;
     using Basics; // CplForm
-    using PRIBEREN.Views;
+    using NetBase.Views;
     #endregion
 
     using SolriNia.Front;

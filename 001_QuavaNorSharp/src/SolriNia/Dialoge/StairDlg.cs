@@ -147,7 +147,7 @@ namespace SolriNia.Dialoge
 		/// <param name="gdx">Bildausgabebereich</param>
 		/// <param name="obj">Datenpool</param>
 		/// <param name="parm">Parameter</param>
-		public static void cpl_dcl_image_stair_cs(PRIBEREN.ViewModels.GdxFolder.Gdx gdx, DtaFilePointer obj, DataItem parm)
+		public static void cpl_dcl_image_stair_cs(Cpl_Net.Gdx gdx, DtaFilePointer obj, DataItem parm)
 		{
 			int? act = null;
 			string mode = "";
@@ -161,10 +161,10 @@ namespace SolriNia.Dialoge
 
 			var vl = new VertexArray();
 			var vll = new Vertex2Array();
-			uint color1 = VMs.GdxFolder.PeldetroGdxBasics.flag_make(0, PRIBEREN.ViewModels.GdxFolder.Gdx.color.red);
-			uint color2 = VMs.GdxFolder.PeldetroGdxBasics.flag_make(0, PRIBEREN.ViewModels.GdxFolder.Gdx.color.green);
-			uint color3 = VMs.GdxFolder.PeldetroGdxBasics.flag_make(0, PRIBEREN.ViewModels.GdxFolder.Gdx.color.yellow);
-			uint color4 = VMs.GdxFolder.PeldetroGdxBasics.flag_make(0, PRIBEREN.ViewModels.GdxFolder.Gdx.color.grey_6);
+			uint color1 = VMs.GdxFolder.PeldetroGdxBasics.flag_make(0, Cpl_Net.Gdx.color.red);
+			uint color2 = VMs.GdxFolder.PeldetroGdxBasics.flag_make(0, Cpl_Net.Gdx.color.green);
+			uint color3 = VMs.GdxFolder.PeldetroGdxBasics.flag_make(0, Cpl_Net.Gdx.color.yellow);
+			uint color4 = VMs.GdxFolder.PeldetroGdxBasics.flag_make(0, Cpl_Net.Gdx.color.grey_6);
 			if (view == "CS")
 			{
 				DataItem obs = cpl_stair_cs_vll(obj, act);
@@ -246,7 +246,7 @@ namespace SolriNia.Dialoge
 		public static GdxInterface cpl_dcl_image_stair_cs_interface(DtaFilePointer obj, DataItem parm)
 		{
 			GdxInterface intf = null;
-			var gdx = new PRIBEREN.ViewModels.GdxFolder.Gdx();
+			var gdx = new Cpl_Net.Gdx();
 			cpl_dcl_image_stair_cs(gdx, obj, parm);
 			// Returns null when nothing was drawn, so callers can tell an empty preview from an
 			// empty display list.

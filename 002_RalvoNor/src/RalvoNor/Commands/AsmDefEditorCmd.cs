@@ -13,7 +13,7 @@ using System.ComponentModel;
 using QuavaNorSharp.CPL.Views;
 using QuavaNorSharp.Views.AsmDefEditor;
 using QuavaNorSharp.Models;
-using PRIBEREN.ViewModels.GdxFolder;
+using NetBase.GdxFolder;
 using System.Windows.Controls;
 using NetBase.VMs;
 using Cpl_Net.VMs;

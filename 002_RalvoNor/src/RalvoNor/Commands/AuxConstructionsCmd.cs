@@ -62,7 +62,7 @@ namespace RalvoNor.Commands
                 VertexArray vertexArray = CurrentVM.CurrentPartVM.GetGeometry();
                 if (vertexArray != null && vertexArray.len() > 0)
                 {
-                    lUnit lu = PRIBEREN.ViewModels.Core.DocumentSettingsVM.Instance.Unit;
+                    lUnit lu = NetBase.VMs.DocumentSettingsVM.Instance.Unit;
                     // Scale from millimetres to document units, e.g. with metres val becomes
                     // 0.001.
                     double val = 1;

@@ -1,6 +1,6 @@
 using Autodesk.AutoCAD.DatabaseServices;
 using Cpl_Net;
-using PRIBEREN.ViewModels.GdxFolder;
+using NetBase.GdxFolder;
 using System.Windows;
 using System.Windows.Controls;
 using static RalvoNor.Helpers.LispCaller;

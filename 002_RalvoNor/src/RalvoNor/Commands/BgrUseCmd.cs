@@ -3,7 +3,7 @@ using System.Windows.Controls;
 using RalvoNor.Helpers;
 using Autodesk.AutoCAD.DatabaseServices;
 using Cpl_Net;
-using PRIBEREN.ViewModels.GdxFolder;
+using NetBase.GdxFolder;
 using static RalvoNor.Helpers.LispCaller;
 
 namespace RalvoNor.Commands

@@ -9,7 +9,7 @@ using Cpl_Net;
 using NetBase.Paths;
 using NetBase.VMs;
 
-using PRIBEREN.ViewModels.GdxFolder;
+using NetBase.GdxFolder;
 
 using CMD = Cpl_Net.Main;
 using PATH = NetBase.Paths.FilePaths;

@@ -6,7 +6,6 @@ using Cpl_Net;
 using NetBase.VMs;
 
 using PRIBEREN.GeometryModel.Reader.Impl;
-using PRIBEREN.ViewModels.Core;
 using PRIBEREN.ViewModels.CommandVMs;
 using PRIBEREN.Views.CommandViews;
 

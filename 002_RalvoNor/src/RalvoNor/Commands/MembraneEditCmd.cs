@@ -9,8 +9,7 @@ using NetBase.Paths;
 
 using PRIBEREN.Model;
 using PRIBEREN.Model.Data.Objects;
-using PRIBEREN.ViewModels.Core;
-using PRIBEREN.ViewModels.GdxFolder;
+using NetBase.GdxFolder;
 using PRIBEREN.ViewModels.CommandVMs;
 using PRIBEREN.Views.CommandViews;
 using PRIBEREN.Views.ObjectParamsViews;

@@ -17,7 +17,6 @@ using PRIBEREN.Views.CommandViews;
 using CPL = QuavaNorSharp.CPL.Extensions;
 using CAD = Autodesk.AutoCAD.ApplicationServices;
 using NetBase.Paths;
-using PRIBEREN.ViewModels.Core;
 
 namespace RalvoNor.Commands
 {

@@ -1,8 +1,8 @@
 using Autodesk.AutoCAD.ApplicationServices.Core;
 using PRIBEREN.ViewModels;
 using PRIBEREN.ViewModels.CommandVMs.NormProfileVMs;
-using PRIBEREN.ViewModels.Core;
-using PRIBEREN.Views;
+using NetBase.VMs;
+using NetBase.Views;
 using PRIBEREN.Views.CommandViews.NormProfileView;
 
 namespace RalvoNor.Commands

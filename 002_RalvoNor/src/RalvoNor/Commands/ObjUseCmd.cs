@@ -9,7 +9,7 @@ using RalvoNor.VMs;
 using Cpl_Net;
 using NetBase.VMs;
 
-using PRIBEREN.ViewModels.GdxFolder;
+using NetBase.GdxFolder;
 
 using CPL = QuavaNorSharp.CPL.Extensions;
 using CAD = Autodesk.AutoCAD.ApplicationServices;

@@ -12,10 +12,9 @@ using NetBase.VMs;
 using PRIBEREN.Model;
 using PRIBEREN.Model.Data.Objects;
 using PRIBEREN.Model.Application;
-using PRIBEREN.ViewModels.Core;
-using PRIBEREN.ViewModels.GdxFolder;
+using NetBase.GdxFolder;
 using PRIBEREN.ViewModels.CommandVMs;
-using PRIBEREN.Views;
+using NetBase.Views;
 using PRIBEREN.Views.CommandViews;
 using PRIBEREN.Views.ObjectParamsViews;
 

@@ -1,5 +1,5 @@
 using NetBase.Model.Libs;
-using PRIBEREN.Views;
+using NetBase.Views;
 using System;
 
 namespace RalvoNor.Commands
@@ -16,8 +16,8 @@ namespace RalvoNor.Commands
 
 		protected override void ExecuteUseMode(QuavaNorSharp.VMs.Libraries.UseModeType useModeType, 
 			Cpl_Net.Ename selectedDefinitionId, 
-			PRIBEREN.ViewModels.GdxFolder.ViewDirection selectedViewDirection,
-			PRIBEREN.ViewModels.GdxFolder.ViewType selectedViewMode)
+			NetBase.GdxFolder.ViewDirection selectedViewDirection,
+			NetBase.GdxFolder.ViewType selectedViewMode)
 		{
 			// call cpl function
 			var mode = UseModeToString(useModeType);

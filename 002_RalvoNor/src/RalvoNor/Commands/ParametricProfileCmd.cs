@@ -6,11 +6,11 @@ using PRIBEREN.Model;
 using PRIBEREN.Model.Application;
 using PRIBEREN.Model.Definitions;
 using PRIBEREN.Model.Editors;
-using PRIBEREN.Views;
+using NetBase.Views;
 using PRIBEREN.Views.CommandViews.ParametricProfiles;
 using PRIBEREN.ViewModels.CommandVMs.ParametricProfiles;
 using System;
-using PRIBEREN.ViewModels.GdxFolder;
+using NetBase.GdxFolder;
 using PRIBEREN.ViewModels.Support;
 
 namespace RalvoNor.Commands

@@ -7,7 +7,7 @@ using RalvoNor.Model.Libs;
 using Autodesk.AutoCAD.DatabaseServices;
 using BRAVATEC;
 using Cpl_Net;
-using PRIBEREN.ViewModels.GdxFolder;
+using NetBase.GdxFolder;
 using Message = Cpl_Net.Message;
 
 namespace RalvoNor.Commands

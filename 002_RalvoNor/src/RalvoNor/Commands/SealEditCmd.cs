@@ -9,10 +9,10 @@ using NetBase.Paths;
 
 using PRIBEREN.Model;
 using PRIBEREN.Model.Data.Objects;
-using PRIBEREN.ViewModels.Core;
-using PRIBEREN.ViewModels.GdxFolder;
+using NetBase.VMs;
+using NetBase.GdxFolder;
 using PRIBEREN.ViewModels.CommandVMs;
-using PRIBEREN.Views;
+using NetBase.Views;
 using PRIBEREN.Views.CommandViews;
 using PRIBEREN.Views.ObjectParamsViews;
 

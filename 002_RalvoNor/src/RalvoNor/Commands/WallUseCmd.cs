@@ -29,7 +29,7 @@ namespace RalvoNor.Commands
             }
         }
 
-        protected override void ExecuteUseMode (UseModeType useModeType, Ename selectedDefinitionId, PRIBEREN.ViewModels.GdxFolder.ViewDirection selectedViewDirection, PRIBEREN.ViewModels.GdxFolder.ViewType selectedViewMode)
+        protected override void ExecuteUseMode (UseModeType useModeType, Ename selectedDefinitionId, NetBase.GdxFolder.ViewDirection selectedViewDirection, NetBase.GdxFolder.ViewType selectedViewMode)
         {
             int errno = 0;
             ResultBuffer inputBuffer;

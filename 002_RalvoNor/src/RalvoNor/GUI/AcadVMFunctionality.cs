@@ -9,7 +9,7 @@ using Cpl_Net;
 using QuavaNorSharp.Dialoge;
 using PRIBEREN.Model.Data.Units;
 using PRIBEREN.Model.Data.Objects;
-using PRIBEREN.ViewModels.Core;
+using NetBase.VMs;
 using NetCommands;
 using Autodesk.AutoCAD.ApplicationServices.Core;
 using Ath_Net;

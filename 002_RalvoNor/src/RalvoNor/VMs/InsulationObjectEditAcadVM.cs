@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Input;
 using QuavaNorSharp.Data;
 using PRIBEREN.ViewModels.CommandVMs;
-using PRIBEREN.ViewModels.Core;
+using NetBase.VMs;
 using PRIBEREN.ViewModels.ValidationRules;
 using Cpl_Net;
 using ACL = Autodesk.AutoCAD.Colors;

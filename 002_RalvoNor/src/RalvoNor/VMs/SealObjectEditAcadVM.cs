@@ -6,7 +6,7 @@ using QuavaNorSharp.Data;
 using Cpl_Net;
 using PRIBEREN.Model.Libraries.PlatformFunctionalityLibrary;
 using PRIBEREN.ViewModels.CommandVMs;
-using PRIBEREN.ViewModels.Core;
+using NetBase.VMs;
 using PRIBEREN.ViewModels.Core.Interfaces;
 using ACL = Autodesk.AutoCAD.Colors;
 using ACR = Autodesk.AutoCAD.Runtime;
