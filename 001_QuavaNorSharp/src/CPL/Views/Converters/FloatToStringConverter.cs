@@ -1,5 +1,5 @@
 using Cpl_Net;
-using PRIBEREN.ViewModels.Core;
+using NetBase.VMs;
 using System;
 using System.Globalization;
 using System.Windows.Data;

@@ -6,7 +6,7 @@ using NetBase.Views;
 using NetBase.Views.Dicts;
 
 // ReSharper disable once CheckNamespace
-namespace SolriNia.BRAVATEC.VMs
+namespace QuavaNorSharp.CPL.VMs
 {
     public static class ExtensionMethods
     {

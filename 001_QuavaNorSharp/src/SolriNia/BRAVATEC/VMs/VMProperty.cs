@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 
-namespace SolriNia.BRAVATEC.VMs
+namespace QuavaNorSharp.CPL.VMs
 {
     /// <summary>
     /// Holds a value together with enabled and visible flags for binding; user edits go through

@@ -3,10 +3,9 @@ using System.Windows;
 using System.Windows.Automation;
 using System.Collections.ObjectModel;
 using System.Windows.Controls;
-using PRIBEREN.Globalization;
-using SolriNia.BRAVATEC.VMs;
+using QuavaNorSharp.CPL.VMs;
 
-namespace SolriNia.BRAVATEC.Views
+namespace QuavaNorSharp.CPL.Views
 {
     #region ComboBoxItemクラス
 

@@ -10,7 +10,7 @@ using System.Linq;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 
-namespace SolriNia.BRAVATEC.Views
+namespace QuavaNorSharp.CPL.Views
 {
     public partial class CPLComboBox : ComboBox
     {

@@ -5,12 +5,12 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using PribeRen_Dotnet;
+using Cpl_Net;
 
 
-using Bravatec_Net;
+using Bravatec_Net = Cpl_Net;
 
-namespace SolriNia.BRAVATEC.Views {
+namespace QuavaNorSharp.CPL.Views {
     /// <summary>
     ///     Wpf custom color combobox item with partial truecolor support.
     /// </summary>
@@ -71,7 +71,7 @@ namespace SolriNia.BRAVATEC.Views {
         /// reads of the same property are different instances.
         /// </summary>
         private static ColorComboboxItem CreateColorWith(int aci, string name) {
-            Bravatec_Net.Color c = new global::Bravatec_Net.Color();
+            Bravatec_Net.Color c = new global::Cpl_Net.Color();
             c.setColorIndex(aci);
             return new ColorComboboxItem(name, c);
         }

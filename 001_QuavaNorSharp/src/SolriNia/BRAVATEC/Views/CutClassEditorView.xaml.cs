@@ -2,10 +2,10 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Controls;
-using SolriNia.BRAVATEC.Views.Behaviors;
+using QuavaNorSharp.CPL.Views.Behaviors;
 using System.Windows.Media;
 
-namespace SolriNia.BRAVATEC.Views
+namespace QuavaNorSharp.CPL.Views
 {
     public partial class CutClassEditorView : UserControl
     {

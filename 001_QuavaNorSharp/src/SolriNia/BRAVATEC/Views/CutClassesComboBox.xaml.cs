@@ -3,10 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Bravatec_Net;
-using PRIBEREN.ViewModels.Core;
+using Cpl_Net;
 
-namespace SolriNia.BRAVATEC.Views
+namespace QuavaNorSharp.CPL.Views
 {
     /// <summary>
     /// Interaction logic for CutClassesComboBox.xaml

@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace SolriNia.BRAVATEC.Views {
+namespace QuavaNorSharp.CPL.Views {
     /// <summary>
     /// Interaction logic for EditView.xaml
     /// </summary>

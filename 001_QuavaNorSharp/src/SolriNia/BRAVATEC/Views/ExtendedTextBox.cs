@@ -1,4 +1,4 @@
-using SolriNia.BRAVATEC.Views.Converters;
+using QuavaNorSharp.CPL.Views.Converters;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -8,8 +8,8 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 
-using PRIBEREN.Views.Extensions;
-using PRIBEREN.ViewModels.Core;
+using NetBase.Views;
+using NetBase.VMs;
 
 /*
     This class extends the standard WPF TextBox.
@@ -18,7 +18,7 @@ using PRIBEREN.ViewModels.Core;
     This lead to the creation of this class. Your view model will only be updated if you hit enter or leave
     the control with the focus.
 */
-namespace SolriNia.BRAVATEC.Views
+namespace QuavaNorSharp.CPL.Views
 {
     /// <summary>
     /// Provides a TextBox with more control of the timing of the binding update.
@@ -172,7 +172,7 @@ namespace SolriNia.BRAVATEC.Views
             // Get the current binding of the TextProperty of the TextBox. 
             // Create a copy of it with CopyTextBinding() and give it the new required converter
             // Reset the binding with the new binding including the new converter.
-            Binding newTextCopy = PRIBEREN.Views.Extensions.WPFHelper.CopyBinding(this, TextProperty);
+            Binding newTextCopy = NetBase.Views.WPFHelper.CopyBinding(this, TextProperty);
 
             // Without a Text binding the text is left unconverted.
             if (newTextCopy != null)

@@ -4,10 +4,10 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using PribeRen_Dotnet;
-using Bravatec_Net;
+using Cpl_Net;
+using Bravatec_Net = Cpl_Net;
 
-namespace SolriNia.BRAVATEC.Views {
+namespace QuavaNorSharp.CPL.Views {
     /// <summary>
     /// Interaction logic for FillComboBox.xaml
     /// </summary>
@@ -75,7 +75,7 @@ namespace SolriNia.BRAVATEC.Views {
             // The last entry opens the color dialog. On cancel, SelectedColor is unchanged and
             // SelectedFill is already 2.
             if (fillComboBox.SelectedIndex == (FillList.Count-1)) {
-                global::Bravatec_Net.Color cc = new Bravatec_Net.Color();
+                global::Cpl_Net.Color cc = new Bravatec_Net.Color();
                 if (Bravatec_Net.Main.acadTruecolorDlg(ref cc, true) == dotnet.DLGRESULT.ACTRUE) {
                     SelectedColor = cc;
                     var newItem = insertCustomItem();

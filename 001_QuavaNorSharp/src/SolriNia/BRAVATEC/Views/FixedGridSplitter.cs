@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace SolriNia.BRAVATEC.Views {
+namespace QuavaNorSharp.CPL.Views {
     /// <summary>
     /// During a drag, the first neighbour's maximum size is capped so that the second neighbour
     /// cannot shrink below its minimum. The original maximum is put back when the drag ends.
