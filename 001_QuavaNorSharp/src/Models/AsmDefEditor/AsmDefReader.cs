@@ -2,9 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using QuavaNorSharp.Models.Assembly;
-using QuavaNorSharp.Models.Assembly.Interfaces;
-using QuavaNorSharp.Models.General.Interfaces;
+using NetBase.Model.Assembly;
+using NetBase.Model.Assembly.Interfaces;
 using QuavaNorSharp.Properties;
 
 using Ath_Net;

@@ -5,7 +5,7 @@ using System.Linq;
 using PRIBEREN.Model.Data.Units;
 
 using Cpl_Net;
-using Matrix = QuavaNorSharp.Models.General.Transformation3d;
+using Matrix = NetBase.Model.General.Transformation3d;
 using static NetBase.Model.General.DataHelper;
 using NetBase.Model.General;
 using System.Windows;
@@ -31,13 +31,13 @@ namespace QuavaNorSharp.Models.BarBgr
             NetBase.Model.General.Interfaces.IReadonlyLabel label;
             using (var bgrObj = DtaFilePointer.open(DtaType.OBJECT_DEFINITION_RASTER, DtaFilePointer.kRead, id))
             {
-                TryGetValue(bgrObj, DataKeys.EmptyType, out string type);
+                DataHelper.TryGetValue(bgrObj, DataKeys.EmptyType, out string type);
                 if (type != "BGR")
                 {
                     return null;
                 }
 
-                TryGetValue(bgrObj, DataKeys.EmptyLabel, out string bgrLabel);
+                DataHelper.TryGetValue(bgrObj, DataKeys.EmptyLabel, out string bgrLabel);
                 label = NetBase.Model.General.Label.Parse(bgrLabel);
             }
 
@@ -361,13 +361,13 @@ namespace QuavaNorSharp.Models.BarBgr
         public static RasterDefinition Read(DataItem rasterData)
         {
             RasterDefinition rDef = new RasterDefinition();
-            TryGetValue(rasterData, DataKeys.EmptyName, out string name);
+            DataHelper.TryGetValue(rasterData, DataKeys.EmptyName, out string name);
             rDef.Name = name ?? string.Empty;
-            TryGetValue(rasterData, DataKeys.EmptyLabel, out string rasterLabel);
+            DataHelper.TryGetValue(rasterData, DataKeys.EmptyLabel, out string rasterLabel);
             rDef.Label = Label.Parse(rasterLabel);
-            TryGetValue(rasterData, DataKeys.EmptyObj, out Ename object_def);
+            DataHelper.TryGetValue(rasterData, DataKeys.EmptyObj, out Ename object_def);
             rDef.LibraryObject = object_def;
-            if (!TryGetValue(rasterData, DataKeys.EmptyInsunit, out lUnit definitionUnit))
+            if (!DataHelper.TryGetValue(rasterData, DataKeys.EmptyInsunit, out lUnit definitionUnit))
             {
                 // A missing stored unit falls back to the drawing's current unit, so older data is
                 // read in whatever unit the drawing uses now.
@@ -375,7 +375,7 @@ namespace QuavaNorSharp.Models.BarBgr
             }
 
             rDef.DefinitionUnit = definitionUnit;
-            TryGetValue(rasterData, DataKeys.Bgr, out Ename assemblyDefinitionId);
+            DataHelper.TryGetValue(rasterData, DataKeys.Bgr, out Ename assemblyDefinitionId);
             rDef.AssemblyDefinition = AsmDefReference.Create(assemblyDefinitionId);
 
             string type = null;
@@ -430,10 +430,10 @@ namespace QuavaNorSharp.Models.BarBgr
             rasterData.get("NBR", ref nbr);
             rDef.Nbr = nbr;
 
-            TryGetValue(rasterData, DataKeys.Mov, out Vector3d origin);
-            TryGetValue(rasterData, DataKeys.Rot, out double angle);
+            DataHelper.TryGetValue(rasterData, DataKeys.Mov, out Vector3d origin);
+            DataHelper.TryGetValue(rasterData, DataKeys.Rot, out double angle);
             // A missing scale defaults to (1,1,1), which yields no mirroring on any axis.
-            if (!TryGetValue(rasterData, DataKeys.Scal, out Point3d scale))
+            if (!DataHelper.TryGetValue(rasterData, DataKeys.Scal, out Point3d scale))
             {
                 scale = new Point3d(1, 1, 1);
             }
@@ -463,7 +463,7 @@ namespace QuavaNorSharp.Models.BarBgr
             }
             else
             {
-                if (!TryGetValue(rasterData, DataKeys.Orig, out Vector3d translation))
+                if (!DataHelper.TryGetValue(rasterData, DataKeys.Orig, out Vector3d translation))
                 {
                     translation = new Vector3d();
                 }
@@ -472,7 +472,7 @@ namespace QuavaNorSharp.Models.BarBgr
                 rDef.TranslationY = FromDefinitionUnit(translation.y, definitionUnit);
                 rDef.TranslationZ = FromDefinitionUnit(translation.z, definitionUnit);
 
-                TryGetValue(rasterData, DataKeys.Hvc, out RotationAngles hvc);
+                DataHelper.TryGetValue(rasterData, DataKeys.Hvc, out RotationAngles hvc);
                 rDef.RotationX = new Radian(hvc.X.Value);
                 rDef.RotationY = new Radian(hvc.Y.Value);
                 rDef.RotationZ = new Radian(hvc.Z.Value);
@@ -496,37 +496,37 @@ namespace QuavaNorSharp.Models.BarBgr
             // Descriptive entries (label, name, unit, type, object) go under a sub-key, while the
             // spacing and transform entries sit directly under dataKey.
             DataKey calcDataKey = DataKey.concat(dataKey, DataKeys.Empty);
-            SetValue(targetFp, DataKey.concat(calcDataKey, "LABEL"), what.Label.ToFormattedLabel());
-            SetValue(targetFp, DataKey.concat(calcDataKey, "NAME"), what.Name);
-            SetValue(targetFp, DataKey.concat(calcDataKey, "INSUNIT"), what.DefinitionUnit);
+            DataHelper.SetValue(targetFp, DataKey.concat(calcDataKey, "LABEL"), what.Label.ToFormattedLabel());
+            DataHelper.SetValue(targetFp, DataKey.concat(calcDataKey, "NAME"), what.Name);
+            DataHelper.SetValue(targetFp, DataKey.concat(calcDataKey, "INSUNIT"), what.DefinitionUnit);
 
-            SetValue(targetFp, DataKey.concat(calcDataKey, "TYPE"), "RASTER");
+            DataHelper.SetValue(targetFp, DataKey.concat(calcDataKey, "TYPE"), "RASTER");
 
-            SetValue(targetFp, DataKey.concat(calcDataKey, "VERS"), cpl.version());
+            DataHelper.SetValue(targetFp, DataKey.concat(calcDataKey, "VERS"), cpl.version());
             // A new GUID is stored on every write, so each save marks the data as changed even
             // when no setting differs.
-            SetValue(targetFp, DataKey.concat(calcDataKey, "VERSIONGUID"), Guid.NewGuid().ToString());
+            DataHelper.SetValue(targetFp, DataKey.concat(calcDataKey, "VERSIONGUID"), Guid.NewGuid().ToString());
             
-            SetValue(targetFp, DataKey.concat(calcDataKey, "OBJ"), what.LibraryObject);
+            DataHelper.SetValue(targetFp, DataKey.concat(calcDataKey, "OBJ"), what.LibraryObject);
 
             if (what.AssemblyDefinition != null)
             {
-                SetValue(targetFp, DataKey.concat(dataKey, "BGR"), what.AssemblyDefinition.AssemblyDefinitionId);
+                DataHelper.SetValue(targetFp, DataKey.concat(dataKey, "BGR"), what.AssemblyDefinition.AssemblyDefinitionId);
             }
             else
             {
-                Remove(targetFp, DataKey.concat(dataKey, "BGR"));
+                DataHelper.Remove(targetFp, DataKey.concat(dataKey, "BGR"));
             }
 
-            SetValue(targetFp, DataKey.concat(dataKey, "DSTART"), ToDefinitionUnit(what.DistanceToStart, what.DefinitionUnit));
-            SetValue(targetFp, DataKey.concat(dataKey, "DEND"), ToDefinitionUnit(what.DistanceToEnd, what.DefinitionUnit));
-            SetValue(targetFp, DataKey.concat(dataKey, "DMIN"), ToDefinitionUnit(what.DistanceMinimum, what.DefinitionUnit));
-            SetValue(targetFp, DataKey.concat(dataKey, "DNORM"), ToDefinitionUnit(what.DistanceNominal, what.DefinitionUnit));
-            SetValue(targetFp, DataKey.concat(dataKey, "DCOLL"), ToDefinitionUnit(what.DistanceToNode, what.DefinitionUnit));
-            SetValue(targetFp, DataKey.concat(dataKey, "COLL"), ConvertNodeStatusBack(what.NodeStatus));
-            SetValue(targetFp, DataKey.concat(dataKey, "APPL"), ConvertApplyBack(what.Apply));
-            SetValue(targetFp, DataKey.concat(dataKey, "ALI"), ConvertAlignmentBack(what.Alignment));
-            SetValue(targetFp, DataKey.concat(dataKey, "ALLOC"), ConvertPositioningBack(what.Allocation));
+            DataHelper.SetValue(targetFp, DataKey.concat(dataKey, "DSTART"), ToDefinitionUnit(what.DistanceToStart, what.DefinitionUnit));
+            DataHelper.SetValue(targetFp, DataKey.concat(dataKey, "DEND"), ToDefinitionUnit(what.DistanceToEnd, what.DefinitionUnit));
+            DataHelper.SetValue(targetFp, DataKey.concat(dataKey, "DMIN"), ToDefinitionUnit(what.DistanceMinimum, what.DefinitionUnit));
+            DataHelper.SetValue(targetFp, DataKey.concat(dataKey, "DNORM"), ToDefinitionUnit(what.DistanceNominal, what.DefinitionUnit));
+            DataHelper.SetValue(targetFp, DataKey.concat(dataKey, "DCOLL"), ToDefinitionUnit(what.DistanceToNode, what.DefinitionUnit));
+            DataHelper.SetValue(targetFp, DataKey.concat(dataKey, "COLL"), ConvertNodeStatusBack(what.NodeStatus));
+            DataHelper.SetValue(targetFp, DataKey.concat(dataKey, "APPL"), ConvertApplyBack(what.Apply));
+            DataHelper.SetValue(targetFp, DataKey.concat(dataKey, "ALI"), ConvertAlignmentBack(what.Alignment));
+            DataHelper.SetValue(targetFp, DataKey.concat(dataKey, "ALLOC"), ConvertPositioningBack(what.Allocation));
             if (what.Allocation == PositioningType.FreeDistance)
             {
                 // The list is converted back to the definition unit, matching the conversion in
@@ -536,39 +536,39 @@ namespace QuavaNorSharp.Models.BarBgr
             }
             else
             {
-                Remove(targetFp, DataKey.concat(dataKey, "DLIST"));
+                DataHelper.Remove(targetFp, DataKey.concat(dataKey, "DLIST"));
             }
 
             // With automatic counting the count key is removed, so a later Read falls back to a
             // count of 1.
             if (what.ElemCountType == GeneratingType.Manual)
             {
-                SetValue(targetFp, DataKey.concat(dataKey, "IS_NBR"), 1);
-                SetValue(targetFp, DataKey.concat(dataKey, "NBR"), what.Nbr);
+                DataHelper.SetValue(targetFp, DataKey.concat(dataKey, "IS_NBR"), 1);
+                DataHelper.SetValue(targetFp, DataKey.concat(dataKey, "NBR"), what.Nbr);
             }
             else
             {
-                SetValue(targetFp, DataKey.concat(dataKey, "IS_NBR"), 0);
-                Remove(targetFp, DataKey.concat(dataKey, "NBR"));
+                DataHelper.SetValue(targetFp, DataKey.concat(dataKey, "IS_NBR"), 0);
+                DataHelper.Remove(targetFp, DataKey.concat(dataKey, "NBR"));
             }
 
             // The insertion keys are removed so that a later Read falls through to the origin,
             // rotation and scale entries written below instead of decomposing a leftover insertion
             // matrix.
-            Remove(targetFp, DataKey.concat(dataKey, DataKeys.Mov));
-            Remove(targetFp, DataKey.concat(dataKey, DataKeys.Rot));
+            DataHelper.Remove(targetFp, DataKey.concat(dataKey, DataKeys.Mov));
+            DataHelper.Remove(targetFp, DataKey.concat(dataKey, DataKeys.Rot));
 
             var origin = new Vector3d(
                 ToDefinitionUnit(what.TranslationX, what.DefinitionUnit),
                 ToDefinitionUnit(what.TranslationY, what.DefinitionUnit),
                 ToDefinitionUnit(what.TranslationZ, what.DefinitionUnit));
-            SetValue(targetFp, DataKey.concat(dataKey, DataKeys.Orig), origin);
+            DataHelper.SetValue(targetFp, DataKey.concat(dataKey, DataKeys.Orig), origin);
 
             var rotation = new Point3d(what.RotationX.Value, what.RotationY.Value, what.RotationZ.Value);
-            SetValue(targetFp, DataKey.concat(dataKey, DataKeys.Hvc), rotation);
+            DataHelper.SetValue(targetFp, DataKey.concat(dataKey, DataKeys.Hvc), rotation);
 
             var scale = new Point3d(what.MirrorX ? -1 : 1, what.MirrorY ? -1 : 1, what.MirrorZ ? -1 : 1);
-            SetValue(targetFp, DataKey.concat(dataKey, DataKeys.Scal), scale);
+            DataHelper.SetValue(targetFp, DataKey.concat(dataKey, DataKeys.Scal), scale);
         }
 
         /// <summary>
