@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Input;
 using QuavaNorSharp.Models.BimExport;
 using NetBase.VMs;
+using NetBase.VMs.BIMExport;
 
 namespace QuavaNorSharp.VMs.BIMExport
 {
