@@ -1,0 +1,149 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Cpl_Net;
+using QuavaNorSharp.Basics;
+using QuavaNorSharp.Dialoge;
+using Xunit;
+
+namespace QuavaNor.Tests.Dialogs8
+{
+    // Each job of AthCommands that opens one of these dialogs, done as its method does it: the
+    // dialog runs modal under Xvfb, its Shown handler edits controls and presses a button, and the
+    // test checks what the method returns or leaves in the configuration.
+    public class Dialogs8Tests
+    {
+        static Dialogs8Tests()
+        {
+            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("CPL_DATA_DIR")))
+                Environment.SetEnvironmentVariable("CPL_DATA_DIR", Path.Combine(Path.GetTempPath(), "QuavaNor.Tests.Dialogs8." + Guid.NewGuid().ToString("N")));
+        }
+
+        internal static T Find<T>(Form f, string name) where T : Control
+        {
+            return (T)f.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>
+        /// Shows the dialog; once shown, runs the edit and presses the button.
+        /// </summary>
+        internal static void ShowAndPress(Form f, string button, Action<Form> edit = null)
+        {
+            f.Shown += (s, e) =>
+            {
+                edit?.Invoke(f);
+                Find<Button>(f, button).PerformClick();
+            };
+            f.ShowDialog();
+        }
+
+        private static string Cfg(params object[] path)
+        {
+            string s = "";
+            Main.cfgGet(path, ref s);
+            return s;
+        }
+
+        // ath_ehseet_project_menu: the dialog writes each change at once; on Cancel (m_ret 0) the
+        // method sets back the PROJECT entry it copied before.
+        private static int ESheetProjectMenu(string button, Action<Form> edit)
+        {
+            DataItem data = Main.cfgGet(new object[] { "*EASY_SHEET*", "PROJECT" });
+            ESheetProjectDlg dlg = new ESheetProjectDlg();
+            ShowAndPress(dlg, button, edit);
+            if (dlg.m_ret == 0)
+                Main.cfgSet(new object[] { "*EASY_SHEET*", "PROJECT" }, data);
+            return dlg.m_ret;
+        }
+
+        [Fact]
+        public void ESheetProject_menu_keeps_the_edge_mode_on_OK_and_sets_it_back_on_Cancel()
+        {
+            Main.cfgSet(new object[] { "*EASY_SHEET*", "PROJECT", "EDGE" }, "BLK");
+            Main.cfgSet(new object[] { "*EASY_SHEET*", "PROJECT", "HIDDEN" }, 0);
+            bool blkShown = false;
+            Assert.Equal(0, ESheetProjectMenu("btn_Cancel", f =>
+            {
+                blkShown = Find<RadioButton>(f, "blkRadio").Checked;
+                Find<RadioButton>(f, "solidRadio").Checked = true;
+                Find<CheckBox>(f, "hiddenChk").Checked = true;
+            }));
+            Assert.True(blkShown);
+            Assert.Equal("BLK", Cfg("*EASY_SHEET*", "PROJECT", "EDGE"));
+            Assert.Equal("0", Cfg("*EASY_SHEET*", "PROJECT", "HIDDEN"));
+
+            Assert.Equal(1, ESheetProjectMenu("btn_OK", f => Find<RadioButton>(f, "matRadio").Checked = true));
+            Assert.Equal("MAT", Cfg("*EASY_SHEET*", "PROJECT", "EDGE"));
+        }
+
+        [Fact]
+        public void ESheetUnfoldDim_menu_switches_dimensions_on_with_all_three_kinds_and_sets_them_back_on_Cancel()
+        {
+            Main.cfgSet(new object[] { "*EASY_SHEET*", "DIMENSION" }, null);
+            Main.cfgSet(new object[] { "*EASY_SHEET*", "DIMENSION", "IS_DIM" }, 1);
+            Func<string, Action<Form>, int> menu = (button, edit) =>
+            {
+                DataItem data = Main.cfgGet(new object[] { "*EASY_SHEET*", "DIMENSION" });
+                ESheetUnfoldDimDlg dlg = new ESheetUnfoldDimDlg();
+                ShowAndPress(dlg, button, edit);
+                if (dlg.m_ret == 0)
+                    Main.cfgSet(new object[] { "*EASY_SHEET*", "DIMENSION" }, data);
+                return dlg.m_ret;
+            };
+
+            // IS_DIM without any kind of dimension shows as off.
+            bool shownOn = true;
+            Assert.Equal(0, menu("btn_Cancel", f =>
+            {
+                shownOn = Find<CheckBox>(f, "isDimChk").Checked;
+                Find<CheckBox>(f, "isDimChk").Checked = true;
+            }));
+            Assert.False(shownOn);
+            Assert.Equal("1", Cfg("*EASY_SHEET*", "DIMENSION", "IS_DIM"));
+            Assert.Equal("", Cfg("*EASY_SHEET*", "DIMENSION", "DIM", "HOLE"));
+
+            bool holeEnabled = false;
+            Assert.Equal(1, menu("btn_OK", f =>
+            {
+                Find<CheckBox>(f, "isDimChk").Checked = true;
+                holeEnabled = Find<CheckBox>(f, "dimHoleChk").Enabled;
+            }));
+            Assert.True(holeEnabled);
+            foreach (string k in new[] { "EXTMAX", "EDGE", "HOLE" })
+                Assert.Equal("1", Cfg("*EASY_SHEET*", "DIMENSION", "DIM", k));
+            Assert.Equal("1", Cfg("*EASY_SHEET*", "DIMENSION", "IS_DIM"));
+        }
+
+        // quavanor3d_project_dial: `dlg.ShowDialog(); return dlg.m_ret;` The dialog stores each
+        // choice in the BUILD_PROJECT attributes at once.
+        [Fact]
+        public void C3dProject_dial_stores_the_choices_in_the_BUILD_PROJECT_attributes()
+        {
+            AttributeMgr att = new AttributeMgr("BUILD_PROJECT");
+            att.att_reset();
+            DataItem objects = new DataItem();
+            objects.set("BAR", 1);
+            objects.set("PANEL", 1);
+            att.att_set("OBJECTS", objects);
+
+            C3dProjectDlg dlg = new C3dProjectDlg();
+            bool barShown = false;
+            ShowAndPress(dlg, "btn_OK", f =>
+            {
+                barShown = Find<CheckBox>(f, "isBarChk").Checked;
+                Find<RadioButton>(f, "isWcsRadio").Checked = true;
+                Find<CheckBox>(f, "isPanelChk").Checked = false;
+            });
+            Assert.Equal(1, dlg.m_ret);
+            Assert.True(barShown);
+
+            att = new AttributeMgr("BUILD_PROJECT");
+            string target = "";
+            string[] include = new string[0];
+            att.att_get("TARGET", ref target);
+            att.att_get("INCLUDE", ref include);
+            Assert.Equal("WCS", target);
+            Assert.Equal(new[] { "BAR" }, include);
+        }
+    }
+}
