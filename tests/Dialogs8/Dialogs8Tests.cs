@@ -145,5 +145,77 @@ namespace QuavaNor.Tests.Dialogs8
             Assert.Equal("WCS", target);
             Assert.Equal(new[] { "BAR" }, include);
         }
+
+        private static void WorkshopLayout()
+        {
+            Main.cfgSet("*BAR_EXT*", null);
+            Main.cfgSet("*DWT*", null);
+            Main.cfgSet(new object[] { "*WORKSHOP*", "CFG" }, "*BAR_EXT*");
+            Main.cfgSet(new object[] { "*BAR_EXT*", "DWT" }, "A3.dwt");
+            Main.cfgSet(new object[] { "*BAR_EXT*", "DRAWING", "LAYOUT" }, "L1");
+            foreach (string att in new[] { "AUFTR", "MASST", "NOTE" })
+            {
+                Main.cfgSet(new object[] { "*DWT*", "A3.dwt", "LAYOUT", "L1", "CAPTION", "ATT", att, "LABEL" }, att.ToLower());
+                Main.cfgSet(new object[] { "*DWT*", "A3.dwt", "LAYOUT", "L1", "CAPTION", "ATT", att, "VALUE" }, "v-" + att);
+            }
+            Main.cfgSet(new object[] { "*BAR_EXT*", "BIND", "CAPTION", "OLD" }, "FILE");
+        }
+
+        // ath_bar_workshop_att_binds (CAPTION T): binds the layout's attributes that carry a
+        // default name to their automatic value, drops binds of attributes the layout lacks and
+        // offers only the values not bound yet.
+        [Fact]
+        public void Bar_workshop_att_binds_binds_the_default_names_and_offers_the_rest()
+        {
+            WorkshopLayout();
+            DataItem binds = BarWorkshopAttDlg.ath_bar_workshop_att_binds("CAPTION", true);
+            Assert.Equal("CCOM", Cfg("*BAR_EXT*", "BIND", "CAPTION", "AUFTR"));
+            Assert.Equal("SCALE", Cfg("*BAR_EXT*", "BIND", "CAPTION", "MASST"));
+            Assert.Null(Main.cfgGet(new object[] { "*BAR_EXT*", "BIND", "CAPTION", "NOTE" }));
+            Assert.Null(Main.cfgGet(new object[] { "*BAR_EXT*", "BIND", "CAPTION", "OLD" }));
+            Assert.Null(binds.get("CCOM"));
+            Assert.Null(binds.get("SCALE"));
+            string len = "", file = "";
+            binds.get("LEN", ref len);
+            binds.get("FILE", ref file);
+            Assert.Equal("Länge", len);
+            Assert.Equal("Datei", file);
+        }
+
+        // BgrWorkshopDlg opens the attribute dialog for *BGR_EXT*; here for *BAR_EXT*: the grid
+        // shows a bound attribute's automatic value, the others their text; a mode whose layout
+        // has no attributes disables the list and says so.
+        [Fact]
+        public void BarWorkshopAtt_dialog_shows_binds_and_warns_of_a_layout_without_frame()
+        {
+            WorkshopLayout();
+            Main.cfgSet(new object[] { "*BAR_EXT*", "BIND", "CAPTION", "MASST" }, "SCALE");
+            Main.cfgSet(new object[] { "*BAR_EXT*", "DRAWING", "MODE" }, "CAPTION");
+            BarWorkshopAttDlg dlg = new BarWorkshopAttDlg("*BAR_EXT*");
+            int rows = 0;
+            string masst = null, note = null, msg = null;
+            bool listEnabled = true;
+            ShowAndPress(dlg, "btn_OK", f =>
+            {
+                DataGridView grid = Find<DataGridView>(f, "dgv_att_lst");
+                rows = grid.Rows.Count;
+                for (int i = 0; i < grid.Rows.Count; i++)
+                {
+                    string label = Convert.ToString(grid.Rows[i].Cells[0].Value);
+                    if (label == "masst") masst = Convert.ToString(grid.Rows[i].Cells[1].Value);
+                    if (label == "note") note = Convert.ToString(grid.Rows[i].Cells[1].Value);
+                }
+                Find<RadioButton>(f, "radio_frame").PerformClick();
+                listEnabled = grid.Enabled;
+                msg = Find<Label>(f, "lbl_msg").Text;
+            });
+            Assert.Equal(1, dlg.m_ret);
+            Assert.Equal(3, rows);
+            Assert.Equal("[M 1:*]", masst);
+            Assert.Equal("v-NOTE", note);
+            Assert.False(listEnabled);
+            Assert.Equal("Kein Planrahmen im Layout", msg);
+            Assert.Equal("FRAME", Cfg("*BAR_EXT*", "DRAWING", "MODE"));
+        }
     }
 }

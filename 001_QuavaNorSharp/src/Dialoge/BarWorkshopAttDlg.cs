@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using Color = System.Drawing.Color;
 using System.Windows.Forms;
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.Controls;
