@@ -133,6 +133,35 @@ namespace QuavaNor.Tests.Dialogs10
         }
 
         [Fact]
+        public void Surface_menu_is_true_after_OK_and_leaves_no_type_where_none_was_chosen()
+        {
+            // The drawing holds no surface types here: OK clears the type the callers read.
+            Main.cfgSet(new object[] { "*SURFACE*", "BT" }, "OLD");
+            SurfaceEditDlg.btSearch("RAL 9006");
+            bool ok;
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                string search = null;
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                        if (f is SurfaceEditDlg && f.Visible)
+                        {
+                            search = Find<TextBox>(f, "searchTb").Text;
+                            Find<Button>(f, "btn_OK").PerformClick();
+                        }
+                };
+                timer.Start();
+                ok = SurfaceEditDlg.menu();
+                Assert.Equal("RAL 9006", search);
+            }
+            string bt = null;
+            Main.cfgGet(new object[] { "*SURFACE*", "BT" }, ref bt);
+            Assert.True(ok);
+            Assert.Equal("", bt);
+        }
+
+        [Fact]
         public void Ifc_export_dial_stores_target_and_solids_on_OK_and_leaves_them_on_Cancel()
         {
             Main.cfgSet(new object[] { "*IFC_EXPORT*", "TARGET" }, "/tmp/a.ifc");
