@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Cpl_Net;
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.Dialoge;
+using NetBase;
 using System.IO;
 
 namespace QuavaNorSharp.Logic

@@ -1,7 +1,7 @@
 using Cpl_Net;
 using PRIBEREN.Model;
 using PRIBEREN.Model.Data.Units;
-using PRIBEREN.ViewModels.Core;
+using NetBase.VMs;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -9,10 +9,11 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using QuavaNorSharp.Models.AthProject;
-using QuavaNorSharp.Models.AthProject.Model;
-using QuavaNorSharp.VMs.GdxFolder;
+using static QuavaNorSharp.Models.AthProject.Model;
+using NetBase.GdxFolder;
 using System.Xml.Serialization;
 using PRIBEREN.ERPSystems.Implementations;
+using Solid = QuavaNorSharp.Models.AthProject.Solid;
 
 namespace QuavaNorSharp.ERP.Implementations
 {
