@@ -99,6 +99,25 @@ namespace QuavaNor.Tests.Dialogs10
         }
 
         [Fact]
+        public void Obj_lib_pieces_shows_the_type_label_and_article_of_the_object_given()
+        {
+            // As the Info buttons of the panel and bar dialogs open it.
+            Ename e = new Ename(0x6431000001);
+            DtaFilePointer fp = DtaFilePointer.open(DtaType.ENAME, DtaFilePointer.kReadWrite, e);
+            fp.set("LABEL", "FL 1");
+            fp.set("ORDER", "4711");
+            DtaFilePointer.close(ref fp);
+            using (ObjLibPieces dlg = new ObjLibPieces("PANEL", e, false, "~_PANEL"))
+            {
+                string shown = null;
+                PressOnShown(dlg, "btn_OK", f => shown = Find<Label>(f, "objLbl").Text);
+                dlg.ShowDialog();
+                Assert.Equal("PANEL: FL 1 (4711)", shown);
+                Assert.Equal("~_PANEL", dlg.m_helpTopic);
+            }
+        }
+
+        [Fact]
         public void Obj_lib_top_dial_shows_the_object_given()
         {
             using (ObjLibTopDlg dlg = new ObjLibTopDlg())

@@ -30,7 +30,7 @@ namespace QuavaNorSharp.Dialoge
             this.Controls.Add(this.objLbl);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Name = "ObjLibPieces";
-            this.Text = "Stückliste";
+            this.Text = "Info";
             this.panel4.ResumeLayout(false);
             this.ResumeLayout(false);
         }

@@ -5,9 +5,9 @@ using QuavaNorSharp.Basics;
 namespace QuavaNorSharp.Dialoge
 {
     /// <summary>
-    /// Pieces of a library or drawing object (OBJ_LIB_PIECES): shows which object of which
-    /// library type they belong to. The object is given as the entity of a drawing object or
-    /// of a basis object (an XRECORD); the help topic comes from the caller.
+    /// Info on a library or drawing object (OBJ_LIB_PIECES), opened by the callers' Info buttons:
+    /// its library type, label and article. The object is given as the entity of a drawing object
+    /// or of a basis object (an XRECORD); the help topic comes from the caller.
     /// </summary>
     public partial class ObjLibPieces : CplForm
     {
@@ -31,18 +31,23 @@ namespace QuavaNorSharp.Dialoge
 
         public override void DlgInit()
         {
-            setFormText("ATH_OBJ_LIB_PIECES_001", "Stückliste");
+            setFormText("ATH_DCL_ST3D_097", "Info");
             m_bez = "OBJ_LIB_PIECES";
 
             // A basis object keeps its data in the record itself, a drawing object on its entity.
             string label = "";
+            string order = "";
             DtaFilePointer fp = DtaFilePointer.open(_isBasisObj ? DtaType.CPL_FILE_XRECORD : DtaType.ENAME, DtaFilePointer.kRead, _obj);
             if (fp != null)
             {
-                label = Ath.ObjLabel(fp.get());
+                DataItem data = fp.get();
+                label = Ath.ObjLabel(data);
+                Ath.objOrderGet(ref order, data);
                 DtaFilePointer.close(ref fp);
             }
-            objLbl.Text = _libType.Length > 0 ? _libType + ": " + label : label;
+            if (_libType.Length > 0)
+                label = _libType + ": " + label;
+            objLbl.Text = order.Length > 0 ? label + " (" + order + ")" : label;
         }
     }
 }
