@@ -37,6 +37,30 @@ namespace QuavaNor.Tests.Dialogs8
             f.ShowDialog();
         }
 
+        /// <summary>
+        /// For dialogs that a static method creates and shows: a timer finds the open dialog of
+        /// the type, runs the edit and presses the button.
+        /// </summary>
+        internal static IDisposable PressWhenOpen<T>(string button, Action<Form> edit = null) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f is T && f.Visible)
+                    {
+                        timer.Stop();
+                        edit?.Invoke(f);
+                        Find<Button>(f, button).PerformClick();
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
         private static string Cfg(params object[] path)
         {
             string s = "";
@@ -216,6 +240,27 @@ namespace QuavaNor.Tests.Dialogs8
             Assert.False(listEnabled);
             Assert.Equal("Kein Planrahmen im Layout", msg);
             Assert.Equal("FRAME", Cfg("*BAR_EXT*", "DRAWING", "MODE"));
+        }
+
+        // ath.cs and BarUseCmd call BarParmDlg.ath_bar_parm: it notes the object, opens the
+        // dialog and gives true for OK; Cancel sets the *BAR_PARM* entry back to what it was when
+        // the dialog opened.
+        [Fact]
+        public void Bar_parm_gives_OK_and_sets_the_parameters_back_on_Cancel()
+        {
+            Main.cfgSet("*BAR_PARM*", null);
+            Main.cfgSet(new object[] { "*BAR_PARM*", "PARM", "PLANANG" }, 5.0);
+            Func<string, Action<Form>, bool> parm = (button, edit) =>
+            {
+                using (PressWhenOpen<BarParmDlg>(button, edit))
+                    return BarParmDlg.ath_bar_parm("BAR1");
+            };
+            Assert.False(parm("btn_Cancel", f => Main.cfgSet(new object[] { "*BAR_PARM*", "PARM", "PLANANG" }, 7.0)));
+            double ang = 0;
+            Main.cfgGet(new object[] { "*BAR_PARM*", "PARM", "PLANANG" }, ref ang);
+            Assert.Equal(5.0, ang);
+            Assert.Equal("BAR1", Cfg("*BAR_PARM*", "OBJ"));
+            Assert.True(parm("btn_OK", null));
         }
     }
 }

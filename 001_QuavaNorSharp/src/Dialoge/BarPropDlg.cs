@@ -7,7 +7,6 @@ using System                       ;
 
 using QuavaNorSharp.Controls          ;
 using QuavaNorSharp.Basics            ;
-using QuavaNorSharp.ygl               ;
 
 using Color = System.Drawing.Color;
 

@@ -1,4 +1,5 @@
-using Bravatec_Net;
+using Cpl_Net;
+using Bravatec_Net = Cpl_Net;
 using System;
 using System.Windows.Forms;
 

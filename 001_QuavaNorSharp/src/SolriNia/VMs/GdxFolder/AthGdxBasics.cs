@@ -1,10 +1,10 @@
 using Cpl_Net;
-using PRIBEREN.ViewModels.GdxFolder;
+using NetBase.GdxFolder;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace SolriNia.VMs.GdxFolder
+namespace QuavaNorSharp.VMs.GdxFolder
 {
     public class AthGdxBasics
     {
@@ -231,7 +231,7 @@ namespace SolriNia.VMs.GdxFolder
 
             double[] pattern = null;
             double? hatch_scale = null;
-            PRIBEREN.ViewModels.GdxFolder.HatchPropGdx hprop = null;
+            NetBase.GdxFolder.HatchPropGdx hprop = null;
             LayerProp layer_prop = new LayerProp();
             if (Main.layerPropGet(lBind, ref layer_prop) && Main.lineTypeGet(layer_prop.lineType(), ref pattern))
             {
@@ -252,7 +252,7 @@ namespace SolriNia.VMs.GdxFolder
 
             if (draw_mode == "H")
             {
-                hprop = new PRIBEREN.ViewModels.GdxFolder.HatchPropGdx();
+                hprop = new NetBase.GdxFolder.HatchPropGdx();
                 Main.layerColor(ref htool, hbinduse);
                 pLobjFp.get(new object[] { "GEN", "HPNAME" }, ref hprop.pattern);
                 pLobjFp.get(new object[] { "GEN", "HPSCALE" }, ref hprop.scale);
@@ -289,7 +289,7 @@ namespace SolriNia.VMs.GdxFolder
                 // Same colour-mode bits as the outlines, plus bit 1 in the low byte for the hatch
                 // region.
                 uint flag = (uint)((col_mode << 8) & 0x00000F00 | 2);
-                pGdx.imageReg(pSn, flag, new Vertex2Array(vla), new Color(), null, null, 1.0, 0, htool, hprop);
+                pGdx.imageReg(pSn, flag, new Vertex2Array(vla), new Color(), null, null, 1.0, 0, htool, hprop?.ToInterface());
             }
             DtaFilePointer.close(ref parm);
         }
