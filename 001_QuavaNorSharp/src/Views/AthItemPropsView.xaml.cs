@@ -81,7 +81,7 @@ namespace QuavaNorSharp.Views
 
             if (focusedElement != null)
             {
-                PRIBEREN.Views.Extensions.WPFHelper.UnfocusElement(focusedElement);
+                NetBase.Views.WPFHelper.UnfocusElement(focusedElement);
             }
 
             foreach (var childView in _Panel.Children)

@@ -1,6 +1,6 @@
 using Cpl_Net;
 using NetBase.VMs;
-using PRIBEREN.ViewModels.GdxFolder;
+using NetBase.GdxFolder;
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
@@ -31,7 +31,7 @@ namespace QuavaNorSharp.VMs.Ath_K3DForm
 		{
 			return this._Owner.GetBaseline();
 		}
-		protected readonly PRIBEREN.ViewModels.GdxFolder.Gdx _Gdx = new Gdx();
+		protected readonly Cpl_Net.Gdx _Gdx = new Gdx();
 		
 
 		private ViewDirection _ViewDir = ViewDirection.NO;

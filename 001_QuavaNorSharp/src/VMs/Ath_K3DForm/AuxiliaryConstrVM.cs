@@ -1,6 +1,6 @@
 using Cpl_Net;
 using NetBase.VMs;
-using PRIBEREN.ViewModels.GdxFolder;
+using NetBase.GdxFolder;
 using System;
 using System.Collections.Generic;
 using System.Windows.Input;

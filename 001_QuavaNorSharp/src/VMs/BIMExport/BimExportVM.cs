@@ -1,4 +1,4 @@
-using Bravatec_Net;
+using Cpl_Net;
 using System.Collections.Generic;
 using System.Windows.Input;
 using NetBase.VMs;

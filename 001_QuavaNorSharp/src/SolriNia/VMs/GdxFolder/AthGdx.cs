@@ -1,14 +1,14 @@
 using Cpl_Net;
-using PRIBEREN.ViewModels.GdxFolder;
+using NetBase.GdxFolder;
 using System;
-using static PRIBEREN.ViewModels.GdxFolder.Gdx;
+using static Cpl_Net.Gdx;
 
 namespace SolriNia.VMs.GdxFolder
 {
     /// <summary>
     /// Draws the panel orientation preview and returns the orientation angle.
     /// </summary>
-    public class AthGdx : PRIBEREN.ViewModels.GdxFolder.Gdx
+    public class AthGdx : Cpl_Net.Gdx
     {
         /// <summary>
         /// Returns panel orientation.
