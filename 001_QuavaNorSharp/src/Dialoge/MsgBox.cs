@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Cpl;
 
 namespace QuavaNorSharp.Dialoge
 {

@@ -865,7 +865,7 @@ namespace QuavaNorSharp.Logic
 
             if (cplFnam.Length == 0)
             {
-                cplFnam = Main.acadGetVar("DWGPREFIX");
+                cplFnam = (string)Main.acadGetVar("DWGPREFIX");
                 cplFnam = cplFnam.Replace("\\", "/");
             }
             
@@ -1031,7 +1031,7 @@ namespace QuavaNorSharp.Logic
 
             if(string.IsNullOrEmpty(olbFilename))
             {
-                olbFilename = Main.acadGetVar("dwgprefix");
+                olbFilename = (string)Main.acadGetVar("dwgprefix");
                 olbFilename = olbFilename.Replace("\\", "/");
             }
 
