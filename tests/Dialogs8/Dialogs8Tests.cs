@@ -21,7 +21,11 @@ namespace QuavaNor.Tests.Dialogs8
 
         internal static T Find<T>(Form f, string name) where T : Control
         {
-            return (T)f.Controls.Find(name, true)[0];
+            Control[] found = f.Controls.Find(name, true);
+            if (found.Length > 0)
+                return (T)found[0];
+            // Mono leaves the pages of a tab control that were not shown yet out of the search.
+            return (T)f.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).GetValue(f);
         }
 
         /// <summary>
@@ -261,6 +265,28 @@ namespace QuavaNor.Tests.Dialogs8
             Assert.Equal(5.0, ang);
             Assert.Equal("BAR1", Cfg("*BAR_PARM*", "OBJ"));
             Assert.True(parm("btn_OK", null));
+        }
+
+        // ath_bar_prop_dial: `dlg.ShowDialog(); return dlg.m_ret;` Its tabs draw the bar the
+        // kernel computes (barCalc), which the stand-in leaves empty: opened here without a tab
+        // mode, on an object that is no parametric bar, the parameter tab stays closed.
+        [Theory]
+        [InlineData("btn_OK", 1)]
+        [InlineData("btn_Cancel", 0)]
+        public void BarProp_dial_returns_m_ret_and_closes_parameters_of_a_plain_bar(string button, int expected)
+        {
+            Main.cfgSet("*BAR_PROP*", null);
+            BarPropDlg dlg = new BarPropDlg();
+            bool parmEnabled = true;
+            string title = null;
+            ShowAndPress(dlg, button, f =>
+            {
+                title = f.Text;
+                parmEnabled = Find<TabPage>(f, "parmTab").Enabled;
+            });
+            Assert.Equal(expected, dlg.m_ret);
+            Assert.Equal("Eigenschaften", title);
+            Assert.False(parmEnabled);
         }
     }
 }
