@@ -61,9 +61,6 @@ namespace QuavaNorSharp.Models.AthProject
 			return HasEntries(_GenData, _KeySHEET);
 		}
 
-		/// <summary>Raised as a property change each time the bar's data were read again.</summary>
-		public bool ModelUpdated { get; private set; }
-
 		protected override int[] GetLabelBits()
 		{
 			return _LabelBitsDefault;
@@ -104,8 +101,6 @@ namespace QuavaNorSharp.Models.AthProject
 					}
 				}
 			}
-			ModelUpdated = true;
-			NotifyPropertyChanged(nameof(ModelUpdated));
 			return true;
 		}
 	}

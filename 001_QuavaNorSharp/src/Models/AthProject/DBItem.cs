@@ -53,6 +53,12 @@ namespace QuavaNorSharp.Models.AthProject
 
 		public bool FastMode { get; set; }
 
+		/// <summary>
+		/// True once the record was read; its change is raised after every read, so views read
+		/// the item (label, parts) again.
+		/// </summary>
+		public bool ModelUpdated { get; private set; }
+
 		/// <summary>False while the record's data could not be read (the item shows a short label).</summary>
 		public bool IsValid
 		{
@@ -105,12 +111,19 @@ namespace QuavaNorSharp.Models.AthProject
 			if (xr != null && xr.get(_KeySUBTYPE, ref subType) && subType == _XrefSubTYPE && xr.get(_KeyXREF, ref xref))
 			{
 				_RefObjectId = xref;
-				bool ok = UpdateFrom(Read(DtaType.Project, xref), Read(DtaType.Gen, xref), xr, gen);
-				IsValid = ok;
-				return ok;
+				return Updated(UpdateFrom(Read(DtaType.Project, xref), Read(DtaType.Gen, xref), xr, gen));
 			}
-			bool read = UpdateFrom(xr, gen, null, null);
+			return Updated(UpdateFrom(xr, gen, null, null));
+		}
+
+		private bool Updated(bool read)
+		{
 			IsValid = read;
+			if (read)
+			{
+				ModelUpdated = true;
+				NotifyPropertyChanged(nameof(ModelUpdated));
+			}
 			return read;
 		}
 

@@ -109,6 +109,31 @@ namespace QuavaNorSharp.Models.AthProject
 			NotifyPropertyChanged(NameOfHasAttachment);
 		}
 
+		/// <summary>
+		/// The entries of the generic data last read that hold a value (not a list), in their
+		/// order; empty while nothing was read.
+		/// </summary>
+		public IEnumerable<ItemDataProp> DataProps
+		{
+			get
+			{
+				object[] keys = new object[0];
+				if (_GenData == null || !_GenData.getKeyList(ref keys))
+				{
+					yield break;
+				}
+				foreach (var key in keys)
+				{
+					var entry = _GenData.get(key);
+					string text = null;
+					if (entry != null && !entry.isDir() && entry.get(null, ref text))
+					{
+						yield return new ItemDataProp(key.ToString(), text);
+					}
+				}
+			}
+		}
+
 		/// <summary>True when the item's generic data list assembly parts (ASM).</summary>
 		public bool ContainsAssembly()
 		{

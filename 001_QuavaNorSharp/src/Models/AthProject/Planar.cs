@@ -6,6 +6,9 @@ namespace QuavaNorSharp.Models.AthProject
 	public abstract class Planar : Linear
 	{
 		public const string NameOfWidth = "Width";
+		public const string NameOfThickness = "Thickness";
+		/// <summary>Thickness in the generic data, under the key panels use too.</summary>
+		protected static readonly DataKey _KeyD = new DataKey("D");
 
 		private double _Width = -1.0;
 
@@ -41,6 +44,8 @@ namespace QuavaNorSharp.Models.AthProject
 			}
 		}
 
+		public double Thickness { get; private set; } = -1.0;
+
 		/// <summary>Length times width once both are read, else the kernel's AREA.</summary>
 		public override double Area => Length > 0 && Width > 0 ? Length * Width : base.Area;
 
@@ -54,6 +59,13 @@ namespace QuavaNorSharp.Models.AthProject
 			{
 				double val = -1.0;
 				SetWidth(genOrig.get(KeyWidth, ref val) ? val : -1.0);
+				val = -1.0;
+				var thickness = genOrig.get(_KeyD, ref val) ? val : -1.0;
+				if (Thickness != thickness)
+				{
+					Thickness = thickness;
+					NotifyPropertyChanged(NameOfThickness);
+				}
 			}
 			return true;
 		}

@@ -6,12 +6,11 @@ using NetBase.GdxFolder;
 namespace QuavaNorSharp.Models.AthProject
 {
 	/// <summary>
-	/// Edged sheet position (ESHEET): length, width and thickness of the flat sheet, and the
+	/// Edged sheet position (ESHEET): length, width and thickness (Planar) of the flat sheet, and the
 	/// outer sizes once folded (FLEN, FWIDTH, FHEIGHT in the generic data).
 	/// </summary>
 	public class ESheet : Planar
 	{
-		private static readonly DataKey _KeyTHICK = new DataKey("THICK");
 		private static readonly DataKey _KeyFLEN = new DataKey("FLEN");
 		private static readonly DataKey _KeyFWIDTH = new DataKey("FWIDTH");
 		private static readonly DataKey _KeyFHEIGHT = new DataKey("FHEIGHT");
@@ -23,8 +22,6 @@ namespace QuavaNorSharp.Models.AthProject
 		public ESheet(Ename build, bool solidBinding) : base(build, solidBinding)
 		{
 		}
-
-		public double Thickness { get; private set; } = -1.0;
 
 		public double LengthFolded { get; private set; } = -1.0;
 
@@ -64,7 +61,6 @@ namespace QuavaNorSharp.Models.AthProject
 			{
 				return false;
 			}
-			Thickness = Read(genOrig, _KeyTHICK);
 			LengthFolded = Read(genOrig, _KeyFLEN);
 			WidthFolded = Read(genOrig, _KeyFWIDTH);
 			HeightFolded = Read(genOrig, _KeyFHEIGHT);
