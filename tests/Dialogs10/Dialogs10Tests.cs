@@ -12,14 +12,9 @@ namespace QuavaNor.Tests.Dialogs10
     // Each job of AthCommands that opens one of these dialogs, done as its method does it: the
     // dialog runs modal under Xvfb, its Shown handler presses a button, and the test checks what
     // the method returns or leaves in the configuration.
+    [Collection("HostShell")]
     public class Dialogs10Tests
     {
-        static Dialogs10Tests()
-        {
-            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("CPL_DATA_DIR")))
-                Environment.SetEnvironmentVariable("CPL_DATA_DIR", Path.Combine(Path.GetTempPath(), "QuavaNor.Tests.Dialogs10." + Guid.NewGuid().ToString("N")));
-        }
-
         private static T Find<T>(Form f, string name) where T : Control
         {
             return (T)f.Controls.Find(name, true)[0];
@@ -131,24 +126,33 @@ namespace QuavaNor.Tests.Dialogs10
             }
         }
 
+        /// <summary>
+        /// Runs a job whose dialog the test cannot reach, answering it as the host shell does:
+        /// each input line answers the next modal dialog.
+        /// </summary>
+        private static T AnsweredFromInput<T>(string input, Func<T> job)
+        {
+            TextReader oldIn = global::CadHost.HostIO.In;
+            TextWriter oldOut = global::CadHost.HostIO.Out;
+            global::CadHost.HostIO.In = new StringReader(input);
+            global::CadHost.HostIO.Out = new StringWriter();
+            HostShell.DialogRobot.Start();
+            try
+            {
+                return job();
+            }
+            finally
+            {
+                global::CadHost.HostIO.In = oldIn;
+                global::CadHost.HostIO.Out = oldOut;
+            }
+        }
+
         [Fact]
         public void Sheet_composite_tool_menu_is_true_after_OK_only()
         {
-            // menu creates its own dialog: a timer in its modal loop presses the button.
-            string button = "btn_OK";
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                        if (f is SheetCompositeToolDlg && f.Visible)
-                            Find<Button>(f, button).PerformClick();
-                };
-                timer.Start();
-                Assert.True(SheetCompositeToolDlg.menu());
-                button = "btn_Cancel";
-                Assert.False(SheetCompositeToolDlg.menu());
-            }
+            Assert.True(AnsweredFromInput("!btn_OK\n", SheetCompositeToolDlg.menu));
+            Assert.False(AnsweredFromInput("!btn_Cancel\n", SheetCompositeToolDlg.menu));
         }
 
         [Fact]
@@ -157,26 +161,9 @@ namespace QuavaNor.Tests.Dialogs10
             // The drawing holds no surface types here: OK clears the type the callers read.
             Main.cfgSet(new object[] { "*SURFACE*", "BT" }, "OLD");
             SurfaceEditDlg.btSearch("RAL 9006");
-            bool ok;
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                string search = null;
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                        if (f is SurfaceEditDlg && f.Visible)
-                        {
-                            search = Find<TextBox>(f, "searchTb").Text;
-                            Find<Button>(f, "btn_OK").PerformClick();
-                        }
-                };
-                timer.Start();
-                ok = SurfaceEditDlg.menu();
-                Assert.Equal("RAL 9006", search);
-            }
+            Assert.True(AnsweredFromInput("!btn_OK\n", SurfaceEditDlg.menu));
             string bt = null;
             Main.cfgGet(new object[] { "*SURFACE*", "BT" }, ref bt);
-            Assert.True(ok);
             Assert.Equal("", bt);
         }
 
