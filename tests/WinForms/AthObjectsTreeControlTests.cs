@@ -14,6 +14,8 @@ namespace QuavaNor.Tests.WinForms
             Main.cfgSet(new object[] { "*OBJ_LIB*", "TBAR", "LIB", "F1", "P1", "", "TYPE" }, "TBAR");
             Main.cfgSet(new object[] { "*OBJ_LIB*", "TBAR", "LIB", "F1", "P1", "", "LABEL" }, "Profil");
             Main.cfgSet(new object[] { "*OBJ_LIB*", "TBAR", "LIB", "P2", "", "TYPE" }, "TBAR");
+            // P2 refers to P1 by its library reference.
+            Main.cfgSet(new object[] { "*OBJ_LIB*", "TBAR", "LIB", "P2", "PART", "REF" }, Main.libRef("TBAR", new[] { "F1", "P1" }));
             Main.cfgSet(new object[] { "*OBJ_LIB*", "TBAR", "LBR" }, "/tmp/lib.olbx");
             using (var tv = new AthObjectsTreeControl())
             {
@@ -25,6 +27,7 @@ namespace QuavaNor.Tests.WinForms
                 Assert.Equal(new[] { "F1", "P1" }, tv.GetFolderPath(first));
                 Assert.Equal(Main.libRef("TBAR", new[] { "F1", "P1" }), tv.GetObjectRef(first));
                 Assert.Equal("/tmp/lib.olbx", tv.GetLibraryFileName());
+                Assert.Equal(1, ((AthTreeObject)first).ReferencedByCount);
             }
             Main.cfgSet(new object[] { "*OBJ_LIB*", "TBAR" }, null);
         }

@@ -130,7 +130,10 @@ namespace QuavaNorSharp.Controls
 			BeginUpdate();
 			Nodes.Clear();
 			if (m_treeType == AthTreeTypeEnum.Library)
+			{
 				fillLibrary(Nodes, new object[] { "*OBJ_LIB*", m_libType, "LIB" }, new List<string>());
+				countReferences();
+			}
 			else
 				fillDrawing();
 			ExpandAll();
@@ -271,6 +274,73 @@ namespace QuavaNorSharp.Controls
 					nodes.Add(new AthLibTreeObject(key, label.Length > 0 ? name + " " + label : name));
 				}
 			}
+		}
+
+		/// <summary>
+		/// ReferencedByCount of each library object: how many other objects of the library hold
+		/// its library reference among their values.
+		/// </summary>
+		private void countReferences()
+		{
+			List<TreeNode> objs = new List<TreeNode>();
+			collect(Nodes, objs);
+			List<DataItem> data = new List<DataItem>();
+			foreach (TreeNode n in objs)
+			{
+				List<object> p = new List<object> { "*OBJ_LIB*", m_libType, "LIB" };
+				p.AddRange(GetFolderPath(n));
+				data.Add(Main.cfgGet(p.ToArray()));
+			}
+			for (int i = 0; i < objs.Count; i++)
+			{
+				string libref = GetObjectRef(objs[i]);
+				int count = 0;
+				for (int j = 0; j < objs.Count; j++)
+				{
+					if (j != i && holds(data[j], libref))
+						count++;
+				}
+				((AthTreeObject)objs[i]).ReferencedByCount = count;
+			}
+		}
+
+		private static void collect(TreeNodeCollection nodes, List<TreeNode> objs)
+		{
+			foreach (TreeNode n in nodes)
+			{
+				if (n is AthTreeObject)
+					objs.Add(n);
+				collect(n.Nodes, objs);
+			}
+		}
+
+		/// <summary>
+		/// True where some value below item is the text s.
+		/// </summary>
+		private static bool holds(DataItem item, string s)
+		{
+			if (item == null)
+				return false;
+			object[] keys = null;
+			item.getKeyList(ref keys);
+			if (keys == null)
+				return false;
+			foreach (object k in keys)
+			{
+				DataItem child = item.get(k);
+				if (child != null && child.isDir())
+				{
+					if (holds(child, s))
+						return true;
+				}
+				else
+				{
+					string v = null;
+					if (item.get(k, ref v) && v == s)
+						return true;
+				}
+			}
+			return false;
 		}
 
 		private static object[] with(List<object> path, object key)
