@@ -1,4 +1,5 @@
 using System.Windows.Controls;
+using Bravatec_Net = Cpl_Net;
 
 namespace QuavaNorSharp.Views
 {

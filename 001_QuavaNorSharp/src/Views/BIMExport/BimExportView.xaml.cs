@@ -1,5 +1,3 @@
-using PRIBEREN.Models;
-using PRIBEREN.Toolbox.Controls.ContentDialog;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -1,5 +1,4 @@
 using QuavaNorSharp.VMs.BarDefEditor;
-using Cpl_Net.Aop;
 using System;
 using System.Collections;
 using System.Windows;

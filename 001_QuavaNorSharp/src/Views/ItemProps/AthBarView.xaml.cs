@@ -1,5 +1,4 @@
 using QuavaNorSharp.VMs;
-using PRIBEREN.Model.DataModel;
 using System.Windows.Controls;
 
 namespace QuavaNorSharp.Views.ItemProps

@@ -1,3 +1,4 @@
+using NetBase.GdxFolder;
 using QuavaNorSharp.CPL.VMs;
 using Cpl_Net;
 using System;
