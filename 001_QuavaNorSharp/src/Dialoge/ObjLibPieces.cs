@@ -6,13 +6,13 @@ namespace QuavaNorSharp.Dialoge
 {
     /// <summary>
     /// Info on a library or drawing object (OBJ_LIB_PIECES), opened by the callers' Info buttons:
-    /// its library type, label and article. The object is given as the entity of a drawing object
-    /// or of a basis object (an XRECORD); the help topic comes from the caller.
+    /// its library type, label and article. The object is the entity of a drawing object or of a
+    /// basis object (an XRECORD), or a library reference; the help topic comes from the caller.
     /// </summary>
     public partial class ObjLibPieces : CplForm
     {
         private readonly string _libType = "";
-        private readonly Ename _obj = new Ename();
+        private readonly object _obj = null;
         private readonly bool _isBasisObj = false;
 
         public ObjLibPieces()
@@ -21,10 +21,10 @@ namespace QuavaNorSharp.Dialoge
             m_isInitialized = true;
         }
 
-        public ObjLibPieces(string libType, Ename obj, bool isBasisObj, string helpTopic) : this()
+        public ObjLibPieces(string libType, object obj, bool isBasisObj, string helpTopic) : this()
         {
             _libType = libType ?? "";
-            _obj = obj ?? new Ename();
+            _obj = obj;
             _isBasisObj = isBasisObj;
             m_helpTopic = helpTopic ?? "";
         }
@@ -34,10 +34,12 @@ namespace QuavaNorSharp.Dialoge
             setFormText("ATH_DCL_ST3D_097", "Info");
             m_bez = "OBJ_LIB_PIECES";
 
-            // A basis object keeps its data in the record itself, a drawing object on its entity.
+            // A library object is read by its reference; a basis object keeps its data in the record
+            // itself, a drawing object on its entity.
             string label = "";
             string order = "";
-            DtaFilePointer fp = DtaFilePointer.open(_isBasisObj ? DtaType.CPL_FILE_XRECORD : DtaType.ENAME, DtaFilePointer.kRead, _obj);
+            DtaType type = _obj is string ? DtaType.CPL_LOBJ : _isBasisObj ? DtaType.CPL_FILE_XRECORD : DtaType.ENAME;
+            DtaFilePointer fp = _obj == null ? null : DtaFilePointer.open(type, DtaFilePointer.kRead, _obj);
             if (fp != null)
             {
                 DataItem data = fp.get();
