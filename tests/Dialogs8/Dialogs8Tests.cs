@@ -288,5 +288,31 @@ namespace QuavaNor.Tests.Dialogs8
             Assert.Equal("Eigenschaften", title);
             Assert.False(parmEnabled);
         }
+
+        // RegionDlg and ScordDlg open DrillDlg for a drill and take *HZ_DRILL* on OK. The
+        // diameter is shown from *HZ_DRILL* in the drawing's unit; OK and Cancel both set the
+        // dialog's mode back to MAIN.
+        [Theory]
+        [InlineData("btn_OK", 1)]
+        [InlineData("btn_Cancel", 0)]
+        public void Drill_dialog_shows_the_diameter_and_sets_its_mode_back(string button, int expected)
+        {
+            Main.cfgSet("*HZ_DRILL*", null);
+            Main.cfgSet(new object[] { "*HZ_DRILL*", "D" }, 10.0);
+            Main.cfgSet(new object[] { "*DRILL*", "MODE" }, "ADMIN");
+            DrillDlg dlg = new DrillDlg();
+            string shown = null, unit = null, title = null;
+            ShowAndPress(dlg, button, f =>
+            {
+                title = f.Text;
+                shown = Find<TextBox>(f, "tb_hz_d").Text;
+                unit = Find<Label>(f, "lbl_d_unit").Text;
+            });
+            Assert.Equal(expected, dlg.m_ret);
+            Assert.Equal("Bohrung", title);
+            Assert.Equal(10.0, double.Parse(shown.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture));
+            Assert.Equal("mm", unit);
+            Assert.Equal("MAIN", Cfg("*DRILL*", "MODE"));
+        }
     }
 }
