@@ -1,0 +1,113 @@
+using System.Collections.Generic;
+using System.Linq;
+using Cpl_Net;
+using NetBase.Model.General;
+using NetBase.Model.General.Interfaces;
+using NetBase.VMs;
+using QuavaNorSharp.CPL.VMs;
+using QuavaNorSharp.VMs;
+using Xunit;
+
+namespace QuavaNor.Tests.WPF
+{
+    // The view-models behind the WPF jobs, run without a window: OK goes through CommandVM.CmdOk
+    // as the view's button does, and the test reads what it left in the configuration.
+    [Collection("HostShell")]
+    public class ViewModelTests
+    {
+        // ath_bar_pbreak_dial: BarPbreakView makes a BarPbreakVM; OK writes the break to *BAR_PBREAK*.
+        [Fact]
+        public void BarPbreak_Ok_WritesTheBreakToTheConfiguration()
+        {
+            var vm = new BarPbreakVM { Distances = "100 250,5", Gap = 4, CutClass = "BASE", Length = 60 };
+            int code = -1;
+            vm.CompleteAction = c => code = c;
+
+            vm.CmdOk.Execute(null);
+
+            string dist = null, cut = null;
+            double gap = 0;
+            Main.cfgGet(new object[] { BarPbreakVM.CfgKey, "DIST" }, ref dist);
+            Main.cfgGet(new object[] { BarPbreakVM.CfgKey, "CUT" }, ref cut);
+            Main.cfgGet(new object[] { BarPbreakVM.CfgKey, "GAP" }, ref gap);
+            Assert.Equal(1, code);
+            Assert.Equal("100 250,5", dist);
+            Assert.Equal("BASE", cut);
+            Assert.Equal(4.0, gap);
+            Assert.Equal(new[] { 100.0, 250.5 }, vm.ParseDistances());
+        }
+
+        // CanApply: a distance that is no number, or a negative gap, keeps OK disabled.
+        [Fact]
+        public void BarPbreak_BadDistanceOrNegativeGap_CannotApply()
+        {
+            var vm = new BarPbreakVM { Distances = "100 x", Gap = 0 };
+            Assert.False(vm.CmdOk.CanExecute(null));
+            vm.Distances = "100";
+            vm.Gap = -1;
+            Assert.False(vm.CmdOk.CanExecute(null));
+            vm.Gap = 0;
+            Assert.True(vm.CmdOk.CanExecute(null));
+        }
+
+        private static CutClassLibrary Library()
+        {
+            var label = new Label();
+            label.SetLocalization(ApplicationSettingsVM.Instance.CountryCode, "Grund");
+            return CutClassLibrary.InitFrom(new Dictionary<CutClass, ILabel> { { new CutClass("GRUND"), label } },
+                                            new Dictionary<CutClass, ILabel> { { new CutClass("CTX"), new Label() } });
+        }
+
+        // ath_cut_admin: OK builds the edited library (renamed class, new label, context class kept)
+        // and hands back the selected class.
+        [Fact]
+        public void CutClassEditor_Ok_BuildsTheEditedLibrary()
+        {
+            var vm = new CutClassEditorVM(Library(), null, new CutClass("GRUND"));
+            Assert.Equal("GRUND", vm.SelectedItem.Name);
+            Assert.Equal("Grund", vm.SelectedItem.Label);
+            vm.SelectedItem.Name = "BASIS";
+            vm.SelectedItem.Label = "Basis";
+            vm.CompleteAction = c => { };
+
+            vm.CmdOk.Execute(null);
+
+            Assert.True(vm.CutClassLib.Contains("BASIS"));
+            Assert.False(vm.CutClassLib.Contains("GRUND"));
+            Assert.Contains(new CutClass("CTX"), vm.CutClassLib.ContextClasses);
+            Assert.Equal("Basis", vm.CutClassLib.GetLabel(new CutClass("BASIS")).GetLocalization(ApplicationSettingsVM.Instance.CountryCode));
+            Assert.Equal(new CutClass("BASIS"), vm.SelectedCutClass);
+        }
+
+        // CanApply: two rows with one name, or an empty name, keep OK disabled.
+        [Fact]
+        public void CutClassEditor_DuplicateOrEmptyName_CannotApply()
+        {
+            var vm = new CutClassEditorVM(Library(), null);
+            vm.Items.First(i => i.Name == "CTX").Name = "GRUND";
+            Assert.False(vm.CmdOk.CanExecute(null));
+            vm.Items.First(i => i.IsContextClass).Name = " ";
+            Assert.False(vm.CmdOk.CanExecute(null));
+        }
+
+        // ath_csheet_dial: a step button keeps the values in *CSHEET* and closes with its code.
+        [Fact]
+        public void CSheet_Restore_KeepsValuesAndClosesWithItsCode()
+        {
+            var vm = new CSheetVM { Name = "S1", Folder = "F", Label = "L", Order = "4711" };
+            int code = -1;
+            vm.CompleteAction = c => code = c;
+
+            vm.CmdRestore.Execute(null);
+
+            string name = null, order = null;
+            Main.cfgGet(new object[] { CSheetVM.CfgKey, "NAME" }, ref name);
+            Main.cfgGet(new object[] { CSheetVM.CfgKey, "ORDER" }, ref order);
+            Assert.Equal(CSheetVM.RetRestore, code);
+            Assert.Equal("S1", name);
+            Assert.Equal("4711", order);
+            vm.CmdReset.Execute(null);
+            Assert.False(vm.CmdSave.CanExecute(null));
+        }
+    }
+}
