@@ -2,7 +2,10 @@
 // an object's data record and its generic part, and the build attachments that create position
 // records in a project. A position record is data kept on a new entity name (an Ename that names
 // no host object keeps its tree in memory, see EntityData): its ENT list holds the drawing
-// entities it stands for, and the target node's EL list gets the new record.
+// entities it stands for, and the target node's EL list gets the new record. Also the Gdx
+// members the previews of the project items call (GdxPreviewImage), as extensions on the
+// kernel stand-in's Gdx and GdxInterface.
+using System;
 using System.Collections.Generic;
 using System.Threading;
 
@@ -83,6 +86,37 @@ namespace Cpl_Net
             }
             AppendChildren(target, created);
             return created;
+        }
+
+        /// <summary>Sets the rotation part of the view matrix; its translation stays.</summary>
+        public static void viewDirectionMtxSet(this Gdx gdx, Matrix3d direction)
+        {
+            var translation = gdx.viewMtxGet().translation();
+            gdx.viewMtxSet(new Matrix3d(direction).setTranslation(translation));
+        }
+
+        /// <summary>The background colour of a preview: the stand-in's Gdx renders nothing, so nothing takes it.</summary>
+        public static void backColorSet(this Gdx gdx, Color color)
+        {
+        }
+
+        /// <summary>
+        /// The view of a display list: looked at from above (view direction 0,0,1) on the centre of
+        /// its extents, the eye as far above as the extents are wide; the view matrix moves the
+        /// centre to the origin, the direction matrix is the plain top view. False for an empty list.
+        /// </summary>
+        public static bool getData(this GdxInterface gdxi, ref Point3d view, ref Point3d dir, ref Point3d lookAt, ref Point3d eye, ref Matrix3d viewMatrix, ref Matrix3d dirMatrix)
+        {
+            if (gdxi == null || gdxi.getDisplayList().Count == 0 || gdxi.extMin == null || gdxi.extMax == null) return false;
+            var min = gdxi.extMin; var max = gdxi.extMax;
+            lookAt = new Point3d((min.x + max.x) / 2, (min.y + max.y) / 2, (min.z + max.z) / 2);
+            double size = Math.Max(Math.Max(max.x - min.x, max.y - min.y), max.z - min.z);
+            view = new Point3d(0, 0, 1);
+            dir = new Point3d(0, 0, 1);
+            eye = new Point3d(lookAt.x, lookAt.y, lookAt.z + Math.Max(size, 1.0));
+            viewMatrix = new Matrix3d().setTranslation(new Vector3d(-lookAt.x, -lookAt.y, -lookAt.z));
+            dirMatrix = new Matrix3d();
+            return true;
         }
     }
 }
