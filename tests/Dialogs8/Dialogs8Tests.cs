@@ -314,5 +314,33 @@ namespace QuavaNor.Tests.Dialogs8
             Assert.Equal("mm", unit);
             Assert.Equal("MAIN", Cfg("*DRILL*", "MODE"));
         }
+
+        // ath_bgr_workshop_dial: `dlg.ShowDialog(); return dlg.m_ret;` The templates offered are
+        // the application's peldetro_work*.dwt, shown without that part of the name; a stored
+        // template that is no longer there gives way to the first one.
+        [Fact]
+        public void BgrWorkshop_dial_offers_the_work_templates_and_stores_the_target()
+        {
+            string dir = Main.regRead("PELDETRO", "DataLocal");
+            foreach (string n in new[] { "peldetro_work_A3.dwt", "peldetro_work_A4.dwt", "other.dwt" })
+                File.WriteAllText(Path.Combine(dir, n), "");
+            Main.cfgSet("*BGR_EXT*", null);
+            Main.cfgSet(new object[] { "*BGR_EXT*", "DWT" }, "gone");
+            Main.cfgSet(new object[] { "*DWT*", "peldetro_work_A3", "LAYOUT", "L1", "CAPTION", "NAME" }, "SCHRIFTFELD");
+
+            BgrWorkshopDlg dlg = new BgrWorkshopDlg();
+            string[] forms = null;
+            ShowAndPress(dlg, "btn_OK", f =>
+            {
+                ComboBox cb = Find<ComboBox>(f, "dwt_cb");
+                forms = new string[cb.Items.Count];
+                cb.Items.CopyTo(forms, 0);
+                Find<RadioButton>(f, "ucs_radio").PerformClick();
+            });
+            Assert.Equal(1, dlg.m_ret);
+            Assert.Equal(new[] { "A3", "A4" }, forms);
+            Assert.Equal("peldetro_work_A3", Cfg("*BGR_EXT*", "DWT"));
+            Assert.Equal("UCS", Cfg("*BGR_EXT*", "TARGET"));
+        }
     }
 }

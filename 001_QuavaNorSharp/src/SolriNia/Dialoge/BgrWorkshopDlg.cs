@@ -1,4 +1,4 @@
-namespace SolriNia.Dialoge
+namespace QuavaNorSharp.Dialoge
 {
     using QuavaNorSharp.Basics;
     using Cpl_Net;
@@ -6,6 +6,7 @@ namespace SolriNia.Dialoge
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;
+    using Color = System.Drawing.Color;
     using System.Linq;
     using System.Windows.Forms;
 
@@ -1342,7 +1343,7 @@ namespace SolriNia.Dialoge
                 string sMode = "";
                 Main.cfgGet(new object[] { "*BGR_EXT*", "DRAWING", "MODE" }, ref sMode);
 
-                BarWorkshopAttDlg.peldetro_bar_workshop_att_binds(sMode, true);
+                BarWorkshopAttDlg.ath_bar_workshop_att_binds(sMode, true);
 
                 Main.cfgSet(new object[] { "*BGR_EXT*", "DRAWING", "LAYOUT" }, cmsg_sel);
 

@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Cpl_Net;
+
+namespace QuavaNorSharp.Dialoge
+{
+    /// <summary>
+    /// The workshop-drawing helpers of the bar workshop dialog that the other workshop dialogs
+    /// call (BgrWorkshopDlg for bar groups): the drawing templates offered and the drawings made.
+    /// </summary>
+    public class BarWorkshopDlg
+    {
+        /// <summary>
+        /// The workshop drawing templates of the application: every "prefix*.dwt" in its local and
+        /// its group data folder, keyed by file name without extension, with the full path as
+        /// value. A name found in the local folder is not taken again from the group folder. Empty
+        /// where there are none.
+        /// </summary>
+        public static DataItem peldetro_bar_work_form_lst(string app, string prefix)
+        {
+            DataItem forms = new DataItem();
+            foreach (string key in new string[] { "DataLocal", "DataGroup" })
+            {
+                string dir = Main.regRead(app, key);
+                if (dir.Length == 0)
+                    continue;
+
+                string[] names = new string[0];
+                if (!Main.fileDir(ref names, Path.Combine(dir, prefix + "*.dwt"), 0))
+                    continue;
+
+                foreach (string name in names)
+                {
+                    string form = Path.GetFileNameWithoutExtension(name);
+                    if (forms.get(form) == null)
+                        forms.set(form, Path.Combine(dir, name));
+                }
+            }
+            return forms;
+        }
+
+        /// <summary>
+        /// Shows the workshop drawings made so far: the files "prefix*.dwg" in the drawing folder.
+        /// </summary>
+        public static void peldetro_bar_workshop_files(string path, string prefix)
+        {
+            string[] names = new string[0];
+            string text;
+            if (path.Length > 0 && Main.fileDir(ref names, Path.Combine(path, prefix + "*.dwg"), 0))
+                text = path + "\n\n" + string.Join("\n", names);
+            else
+                text = Main.msgGet("", "Keine Zeichnungen vorhanden") + "\n" + Path.Combine(path, prefix + "*.dwg");
+
+            MessageBox.Show(text, Main.MsgBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+    }
+}
