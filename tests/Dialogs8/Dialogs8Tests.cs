@@ -342,5 +342,55 @@ namespace QuavaNor.Tests.Dialogs8
             Assert.Equal("peldetro_work_A3", Cfg("*BGR_EXT*", "DWT"));
             Assert.Equal("UCS", Cfg("*BGR_EXT*", "TARGET"));
         }
+
+        // ath_bar_cs_edit_dial: `new BarCsEditDlg(cmd)`, returns m_ret. A shear given by angles
+        // shows them in degrees and leaves the shear button on.
+        [Fact]
+        public void BarCsEdit_dial_shows_the_shear_angles_in_degrees()
+        {
+            Main.cfgSet("*CS_EDIT*", null);
+            Main.cfgSet(new object[] { "*CS_EDIT*", "SHEAR", "ROT" }, Math.PI / 4);
+            Main.cfgSet(new object[] { "*CS_EDIT*", "SHEAR", "TILT" }, Math.PI / 6);
+            BarCsEditDlg dlg = new BarCsEditDlg(null);
+            string rot = null, tilt = null;
+            bool shear = false;
+            ShowAndPress(dlg, "btn_OK", f =>
+            {
+                rot = Find<Label>(f, "lbl_rot").Text;
+                tilt = Find<Label>(f, "lbl_tilt").Text;
+                shear = Find<Button>(f, "btn_shear").Enabled;
+            });
+            Assert.Equal(1, dlg.m_ret);
+            Assert.Equal("45.0", rot.Replace(',', '.').TrimEnd('\u00B0'));
+            Assert.Equal("30.0", tilt.Replace(',', '.').TrimEnd('\u00B0'));
+            Assert.True(shear);
+        }
+
+        // BarCsEditDlg's "Schnitt" opens BarCsPropDlg: each click is written to the bar's
+        // *ATH_OBJ_PROP* entry; Cancel sets it back, "Vorgabe" removes the value.
+        [Fact]
+        public void BarCsProp_writes_the_drawing_mode_and_sets_it_back_on_Cancel()
+        {
+            Main.cfgSet(new object[] { "*ATH_OBJ_PROP*", "*BAR*" }, null);
+            Main.cfgSet(new object[] { "*ATH_OBJ_PROP*", "*BAR*", "DRAW" }, "K");
+            bool outlShown = false;
+            using (PressWhenOpen<BarCsPropDlg>("btn_Cancel", f =>
+            {
+                outlShown = Find<RadioButton>(f, "outl_radio").Checked;
+                Find<RadioButton>(f, "hatched_radio").PerformClick();
+            }))
+                Assert.False(BarCsPropDlg.ath_bar_cs_prop());
+            Assert.True(outlShown);
+            Assert.Equal("K", Cfg("*ATH_OBJ_PROP*", "*BAR*", "DRAW"));
+
+            using (PressWhenOpen<BarCsPropDlg>("btn_OK", f =>
+            {
+                Find<RadioButton>(f, "default_radio").PerformClick();
+                Find<RadioButton>(f, "islay_1_radio").PerformClick();
+            }))
+                Assert.True(BarCsPropDlg.ath_bar_cs_prop());
+            Assert.Null(Main.cfgGet(new object[] { "*ATH_OBJ_PROP*", "*BAR*", "DRAW" }));
+            Assert.Equal("1", Cfg("*ATH_OBJ_PROP*", "*BAR*", "IS_LAY"));
+        }
     }
 }

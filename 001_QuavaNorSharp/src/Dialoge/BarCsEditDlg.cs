@@ -1,6 +1,4 @@
 using Cpl_Net;
-using PRIBEREN.Views.CplObj;
-using PRIBEREN.Views.Controls;
 using System;
 using System.Drawing;
 using System.Windows;

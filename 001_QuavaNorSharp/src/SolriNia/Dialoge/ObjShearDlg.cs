@@ -1,4 +1,4 @@
-namespace SolriNia.Dialoge
+namespace QuavaNorSharp.Dialoge
 {
     using System;
     using System.Collections;
@@ -8,7 +8,7 @@ namespace SolriNia.Dialoge
     using System.Windows.Forms;
     using QuavaNorSharp.Basics;
     using QuavaNorSharp.Controls;
-    using SolriNia.VMs.GdxFolder;
+    using QuavaNorSharp.VMs.GdxFolder;
     using Cpl_Net;
     using QuavaNorSharp.Controls;
     using Color = Cpl_Net.Color;
@@ -1282,7 +1282,7 @@ namespace SolriNia.Dialoge
                     DtaFilePointer.close(ref dfp_lobj2);
                 }
 
-                DataItem parm = new DataItem();
+                parm = new DataItem();
                 parm.set("CMODE", 0);
                 dp_img.gdx().AddDisplayList(Main.gdx_image_obj(gen, parm));
 
