@@ -8,7 +8,6 @@ namespace QuavaNorSharp.Dialoge
     using Ath = Ath_Net;
     using QuavaNorSharp.Basics;
     using QuavaNorSharp.Controls;
-    using Views = PRIBEREN.Views;
 
     public class C3dJoinDlg : CplForm
     {
@@ -3754,7 +3753,7 @@ namespace QuavaNorSharp.Dialoge
         /// Draws the preview of an assembly into the display control and zooms to fit. parm is
         /// opened as listing data and passed to the image builder unchanged.
         /// </summary>
-        private void imageBgr(Views.Controls.Gdx.CplDisplayImage img, Cpl.Ename e, Cpl.DataItem parm)
+        private void imageBgr(CplDisplayImage img, Cpl.Ename e, Cpl.DataItem parm)
         {
             Cpl.DtaFilePointer dtaFp = Cpl.DtaFilePointer.open(Cpl.DtaType.kBarJoin, Cpl.DtaFilePointer.kReadWrite, e);
             Cpl.DtaFilePointer pFp = Cpl.DtaFilePointer.open(Cpl.DtaType.kListing, Cpl.DtaFilePointer.kRead, parm);

@@ -316,7 +316,7 @@ namespace QuavaNorSharp.Dialoge
             }
             else if (key == "scales")
             {
-                DataItem lst = cpl.acad_scales1();
+                DataItem lst = Main.acad_scales1();
                 int ind = cb_scales.SelectedIndex;
                 object[] keys = new object[] { };
                 if (lst != null) lst.getKeyList(ref keys);
@@ -374,7 +374,7 @@ namespace QuavaNorSharp.Dialoge
                 dimscale = (heff_lst[ind] / dimtxt);
                 if (anno == true)
                 {
-                    Main.acadSetVar("cannoscale", cpl.acad_scale_search(dimscale));
+                    Main.acadSetVar("cannoscale", Main.acad_scale_search(dimscale));
                     ath_dim_quickset_text_defaults();
                 }
                 else
@@ -392,7 +392,7 @@ namespace QuavaNorSharp.Dialoge
                 dimscale = glob / dimtxt;
                 if (anno == true)
                 {
-                    Main.acadSetVar("cannoscale", cpl.acad_scale_search(dimscale));
+                    Main.acadSetVar("cannoscale", Main.acad_scale_search(dimscale));
                     ath_dim_quickset_text_defaults();
                 }
                 else
@@ -438,7 +438,7 @@ namespace QuavaNorSharp.Dialoge
             // give infinity.
             double heff = dimtxt * dimscale;
             double[] heff_lst = ath_dim_quickset_lst(heff);
-            DataItem lst = cpl.acad_scales1();
+            DataItem lst = Main.acad_scales1();
             pb_annosymbol.Visible = anno;
             chk_dimanno.Checked = anno;
             lbl_dimstyle.Text = (string)Main.acadGetVar("dimstyle");
@@ -496,7 +496,7 @@ namespace QuavaNorSharp.Dialoge
                 // combo can show the matching named scale. If nothing matches, the combo keeps no
                 // selection.
                 double? ind2 = Basics.CplArray.IsMember(lstvalue, 1 / dimscale, rndl);
-                lst = cpl.acad_scales1();
+                lst = Main.acad_scales1();
                 keysR = new object[] { };
                 if (lst != null) lst.getKeyList(ref keysR);
                 sel = -1;
@@ -901,7 +901,7 @@ namespace QuavaNorSharp.Dialoge
             double[] res = { };
             if (anno == true)
             {
-                DataItem lst = cpl.acad_scales1();
+                DataItem lst = Main.acad_scales1();
                 object[] keys = new object[] { };
                 if (lst != null) lst.getKeyList(ref keys);
                 for (int i = 0; i < keys.Length; i++)

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using QuavaNorSharp.Basics;
-using PRIBEREN.Model.Cpl;
-using PRIBEREN.Views.Essentials;
 using QuavaNorSharp.Controls;
 
 

@@ -4,9 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Cpl_Net;
 using QuavaNorSharp.Basics;
-using QuavaNorSharp.Graph2D;
 using Ath_Net;
-using QuavaNorSharp.Display;
 using QuavaNorSharp.Controls;
 
 namespace QuavaNorSharp.Dialoge

@@ -9,6 +9,8 @@ using System.Windows.Forms;
 using QuavaNorSharp.Controls;
 
 using Cpl_Net;
+using NetBase;
+using Color = System.Drawing.Color;
 
 using QuavaNorSharp.Controls;
 

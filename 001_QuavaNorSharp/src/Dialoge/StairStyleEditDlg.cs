@@ -2,7 +2,6 @@ using QuavaNorSharp.Basics;
 using QuavaNorSharp.Controls;
 using QuavaNorSharp.VMs.GdxFolder;
 using Cpl_Net;
-using Cpl_Net.CPL;
 using NetBase.GdxFolder;
 using System;
 using System.ComponentModel;

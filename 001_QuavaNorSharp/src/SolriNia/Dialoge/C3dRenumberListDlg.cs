@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using QuavaNorSharp.Basics;
-using QuavaNorSharp.Basics.GUI;
 using Cpl_Net;
 
 namespace SolriNia.Dialoge

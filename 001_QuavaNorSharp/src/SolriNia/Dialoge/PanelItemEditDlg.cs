@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.Controls;
 using Cpl_Net;
+using cpl = QuavaNorSharp.cpl;
 
 namespace SolriNia.Dialoge {
   public class PanelItemEditDlg : CplForm {
@@ -487,7 +488,7 @@ namespace SolriNia.Dialoge {
             if (fp.get(new object[] { "SN", inst, add_str }, ref nam_cur)) {
               if (nam_cur == name) {
                 // Each panel is added once, even when several instances use the entry.
-                cpl.lst_cons_uniq(pan, ref_lst);
+                ref_lst = cpl.lst_cons_uniq(pan, ref_lst);
               }
             }
           }

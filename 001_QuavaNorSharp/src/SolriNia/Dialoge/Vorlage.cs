@@ -1,7 +1,7 @@
-using PRIBEREN.Model.Configurations;
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.Controls;
 using System.Windows.Interactivity;
+using Bravatec_Net = Cpl_Net;
 
 namespace SolriNia.Dialoge
 {
