@@ -4,14 +4,14 @@ using System.Linq;
 
 namespace QuavaNorSharp.BRAVATEC.Views
 {
-    public class BRAVATECComboBoxViewObject : IEquatable<BRAVATECComboBoxViewObject>
+    public class CPLComboBoxViewObject : IEquatable<CPLComboBoxViewObject>
     {
         /// <summary>
         /// Lite type to represent elements that populate ComboBox views. Used for MVVM purposes.
         /// Please note that this class overrides .Equals(), such that it becomes easier to avoid pick
         /// the same element multiple times from a ComboBox
         /// </summary>
-        public BRAVATECComboBoxViewObject(string name, string label, bool isSelectable, object value)
+        public CPLComboBoxViewObject(string name, string label, bool isSelectable, object value)
         {
             Name = name;
             Label = label;
@@ -25,10 +25,10 @@ namespace QuavaNorSharp.BRAVATEC.Views
         public override bool Equals(object obj)
         {
             // Null or another type casts to null and compares unequal.
-            return Equals(obj as BRAVATECComboBoxViewObject);
+            return Equals(obj as CPLComboBoxViewObject);
         }
 
-        public bool Equals(BRAVATECComboBoxViewObject other)
+        public bool Equals(CPLComboBoxViewObject other)
         {
             // Only Value decides; Name, Label and IsSelectable are ignored, and two null Values
             // match.

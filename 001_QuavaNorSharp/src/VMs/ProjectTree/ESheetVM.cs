@@ -1,5 +1,4 @@
 using QuavaNorSharp.Models.AthProject;
-using QuavaNorSharp.Views.ProjectTree;
 
 namespace QuavaNorSharp.VMs.ProjectTree
 {

@@ -1,6 +1,6 @@
 using Cpl_Net;
-using PRIBEREN.ViewModels.Core;
-using PRIBEREN.Views.Validators;
+using NetBase.VMs;
+using QuavaNorSharp.CPL.Views.ValidationRules;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
@@ -52,7 +52,7 @@ namespace QuavaNorSharp.CPL.Views.Converters
         /// </summary>
         public lUnit ToUnit { get; set; }
 
-        private StringToFeetInchValidationRule ArchitecturalFormatValidation { get; } = new StringToFeetInchValidationRule {Rule = NumberValidationRules.InvalidZero};
+        private StringToFeetInchValidationRule ArchitecturalFormatValidation { get; } = new StringToFeetInchValidationRule {Rule = NumberValidationRules.NotZero};
 
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)

@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
+using QuavaNorSharp.BRAVATEC.Views;
 
 namespace QuavaNorSharp.CPL.Views
 {
