@@ -2,12 +2,14 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using Cpl_Net;
+using QuavaNorSharp.Controls;
 
 namespace QuavaNorSharp.Dialoge
 {
     /// <summary>
-    /// The workshop-drawing helpers of the bar workshop dialog that the other workshop dialogs
-    /// call (BgrWorkshopDlg for bar groups): the drawing templates offered and the drawings made.
+    /// The workshop-drawing helpers of the bar workshop dialog that the other dialogs call
+    /// (BgrWorkshopDlg for bar groups, the label dialogs): the drawing templates offered, the
+    /// drawings made, the preview of a label symbol.
     /// </summary>
     public class BarWorkshopDlg
     {
@@ -53,6 +55,16 @@ namespace QuavaNorSharp.Dialoge
                 text = Main.msgGet("", "Keine Zeichnungen vorhanden") + "\n" + Path.Combine(path, prefix + "*.dwg");
 
             MessageBox.Show(text, Main.MsgBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>
+        /// Draws the label (leader) as its settings give it into the image: filter holds the
+        /// label's settings (texts, frame, vertices), ldr the drawing parameters (colour mode,
+        /// rows, scale).
+        /// </summary>
+        public static void ldr_image(CplDisplayImage dp, DataItem filter, DataItem ldr)
+        {
+            dp.gdx().AddDisplayList(Main.gdx_image_obj(filter, ldr));
         }
     }
 }
