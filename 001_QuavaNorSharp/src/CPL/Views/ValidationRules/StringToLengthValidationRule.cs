@@ -15,7 +15,7 @@ namespace QuavaNorSharp.CPL.Views.ValidationRules
         private readonly StringToFloatValidationRule _FloatValidator = new StringToFloatValidationRule();
         private readonly StringToFeetInchValidationRule _FeetInchValidator = new StringToFeetInchValidationRule();
 
-        public NumberValidationRules NumberRule { get; set; } = NumberValidationRules.UnsignedPositiveOrZero;
+        public NumberValidationRules NumberRule { get; set; } = NumberValidationRules.NotNegative;
 
         public override ValidationResult Validate(object value, CultureInfo cultureInfo)
         {
