@@ -392,5 +392,29 @@ namespace QuavaNor.Tests.Dialogs8
             Assert.Null(Main.cfgGet(new object[] { "*ATH_OBJ_PROP*", "*BAR*", "DRAW" }));
             Assert.Equal("1", Cfg("*ATH_OBJ_PROP*", "*BAR*", "IS_LAY"));
         }
+
+        // DimBglaDlg, ElevationDlg and ElemDlg_Elevation open the outline dimension options
+        // through DlDimsetOutlADlg.cpl_dl_dimset_outl_a. Not automatic: the rectangle is on and
+        // fixed while the dialog is open, and set back afterwards; Cancel keeps DIM_MODE/OUTL.
+        [Fact]
+        public void Dimset_outline_options_fix_the_rectangle_while_open_and_set_it_back()
+        {
+            Main.cfgSet("DIM_MODE", null);
+            Main.cfgSet(new object[] { "DIM_MODE", "OUTL", "RE" }, 0);
+            Main.cfgSet(new object[] { "DIM_MODE", "OUTL", "GM" }, 1);
+            bool reChecked = false, reEnabled = true;
+            using (PressWhenOpen<DlDimsetOutlADlg>("btn_Cancel", f =>
+            {
+                reChecked = Find<CheckBox>(f, "chk_RE").Checked;
+                reEnabled = Find<CheckBox>(f, "chk_RE").Enabled;
+                Find<CheckBox>(f, "chk_GM").Checked = false;
+            }))
+                DlDimsetOutlADlg.cpl_dl_dimset_outl_a(false, "ATH", "");
+            Assert.True(reChecked);
+            Assert.False(reEnabled);
+            Assert.Equal("0", Cfg("DIM_MODE", "OUTL", "RE"));
+            Assert.Equal("1", Cfg("DIM_MODE", "OUTL", "GM"));
+            Assert.Null(Main.cfgGet("*DL_DIM_DATA*"));
+        }
     }
 }
