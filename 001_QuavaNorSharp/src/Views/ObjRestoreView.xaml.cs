@@ -4,10 +4,6 @@ using System.Windows.Controls;
 using System.Windows;
 using QuavaNorSharp.Models;
 using QuavaNorSharp.Models.ObjContrEdit;
-using QuavaNorSharp.ViewModels;
-using QuavaNorSharp.ViewModels.General;
-using QuavaNorSharp.Dialogs;
-using QuavaNorSharp.Lang;
 
 using NetBase.Basics;
 using NetBase.Model.Hull;

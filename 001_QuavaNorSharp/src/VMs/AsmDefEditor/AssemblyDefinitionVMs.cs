@@ -3,7 +3,6 @@ using QuavaNorSharp.CPL.VMs;
 using NetBase.Model.Assembly;
 using NetBase.Model.Assembly.Interfaces;
 using QuavaNorSharp.Models.General;
-using QuavaNorSharp.VMs.Assembly;
 using Cpl_Net;
 using NetBase.Model.General;
 using NetBase.Model.General.Interfaces;

@@ -1,7 +1,6 @@
 using System.Collections.ObjectModel;
 using NetBase.Model.Assembly;
 using NetBase.Model.Assembly.Interfaces;
-using QuavaNorSharp.VMs.Ath;
 using Cpl_Net;
 using NetBase;
 using System;

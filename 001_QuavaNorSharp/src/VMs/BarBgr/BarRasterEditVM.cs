@@ -1,17 +1,12 @@
-using Cpl_Net.FrameWork;
-using Cpl_Net.Src;
 using NetBase.Model.General;
 using NetBase.Model.General.Interfaces;
 using NetBase.VMs;
-using NetBase.VMs.Modules;
-using NetBase.VMs.Modules.ModuleStack;
 using NetBase.VMs.Project;
 using PRIBEREN.Model.Data.Units;
-using PRIBEREN.ViewModels.GdxFolder;
+using NetBase.GdxFolder;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using PRIBEREN.Model.Data.Enumerations;
 using QuavaNorSharp.Models.BarBgr;
 using System.Diagnostics.Contracts;
 

@@ -1,5 +1,4 @@
 using QuavaNorSharp.CPL.VMs;
-using QuavaNorSharp.CPL.VMs.Bindings;
 using NetBase.Model.Bar;
 using QuavaNorSharp.VMs.BarDefEditor.Interfaces;
 using QuavaNorSharp.VMs.General;

@@ -1,16 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using QuavaNorSharp.CPL.Domain;
 using QuavaNorSharp.CPL.VMs;
 using NetBase.Model.Bar;
 using NetBase.Model.Bar.Interfaces;
 using QuavaNorSharp.Models.General;
-using QuavaNorSharp.ViewModels.Data;
 using QuavaNorSharp.VMs.BarDefEditor.Interfaces;
 using QuavaNorSharp.VMs.General;
 using Cpl_Net;
-using Cpl_Net.IO.Resources;
 using NetBase.Model.General;
 using NetBase.VMs;
 

@@ -1,11 +1,11 @@
-using SolriNia.Models.BuildAudit;
+using QuavaNorSharp.Models.BuildAudit;
 using NetBase.VMs;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
 
-namespace SolriNia.VMs.BuildAudit
+namespace QuavaNorSharp.VMs.BuildAudit
 {
     /// <summary>
     /// View model for auditing item definitions against item numbers: lists the unassigned ones on
@@ -308,7 +308,7 @@ namespace SolriNia.VMs.BuildAudit
                             newDataItem.set("TYPE", "");
                             newDataItem.set("LABEL", SelectedDefinition.Label);
                             string newItemNumber;
-                            if (SolriNia.Dialoge.ObjOrderNewDlg.ShowDialog(newDataItem, out newItemNumber))
+                            if (QuavaNorSharp.Dialoge.ObjOrderNewDlg.ShowDialog(newDataItem, out newItemNumber))
                             {
                                 // A confirmed dialog with an empty number creates nothing and
                                 // assigns nothing.
