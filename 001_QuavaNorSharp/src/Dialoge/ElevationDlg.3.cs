@@ -159,7 +159,7 @@ namespace QuavaNorSharp.Dialoge
             m_defaults_is_running = false;
         }
 
-        private void bravatecModalPopup1_InternalButton_Click(object sender, EventArgs e)
+        private void cplModalPopup1_InternalButton_Click(object sender, EventArgs e)
         {
             // Ignores clicks that arrive while the defaults are being filled.
             if (m_defaults_is_running)
@@ -192,7 +192,7 @@ namespace QuavaNorSharp.Dialoge
             this.Close();
         }
 
-        private void bravatecModalPopup2_InternalButton_Click(object sender, EventArgs e)
+        private void cplModalPopup2_InternalButton_Click(object sender, EventArgs e)
         {
             string mode = "";
             Bravatec_Net.Main.cfgGet(new object[] { "*ELEVATION*", "EVAL", "MODE" }, ref mode);
@@ -220,7 +220,7 @@ namespace QuavaNorSharp.Dialoge
 
         private void dimEditBtn_Click_1(object sender, EventArgs e)
         {
-            QuavaNorSharp.Dialoge.DlDimsetOutlADlg.bravatec_dl_dimset_outl_a(true, "ATH", this.m_helpTopic);
+            QuavaNorSharp.Dialoge.DlDimsetOutlADlg.cpl_dl_dimset_outl_a(true, "ATH", this.m_helpTopic);
         }
 
         private void isLabelChk_CheckedChanged_1(object sender, EventArgs e)
@@ -255,7 +255,7 @@ namespace QuavaNorSharp.Dialoge
             this.Close();
         }
 
-        private void bravatecModalPopup5_InternalButton_Click(object sender, EventArgs e)
+        private void cplModalPopup5_InternalButton_Click(object sender, EventArgs e)
         {
             string mode = "";
             Bravatec_Net.Main.cfgGet(new object[] { "*ELEVATION*", "EVAL", "MODE" }, ref mode);
@@ -272,7 +272,7 @@ namespace QuavaNorSharp.Dialoge
             Close();
         }
 
-        private void bravatecModalPopup3_InternalButton_Click(object sender, EventArgs e)
+        private void cplModalPopup3_InternalButton_Click(object sender, EventArgs e)
         {
             string mode = "";
             Bravatec_Net.Main.cfgGet(new object[] { "*ELEVATION*", "EVAL", "MODE" }, ref mode);
@@ -289,7 +289,7 @@ namespace QuavaNorSharp.Dialoge
             this.Close();
         }
 
-        private void bravatecModalPopup4_InternalButton_Click(object sender, EventArgs e)
+        private void cplModalPopup4_InternalButton_Click(object sender, EventArgs e)
         {
             string mode = "";
             Bravatec_Net.Main.cfgGet(new object[] { "*ELEVATION*", "EVAL", "MODE" }, ref mode);
@@ -379,8 +379,8 @@ namespace QuavaNorSharp.Dialoge
                 this.tagsLbl1.Text = this.tagsLbl3.Text = this.tagsLbl4.Text = this.tagsLbl5.Text = "";
                 this.barsLbl1.Text = "";
 
-                this.bravatecErrorMsg1.Visible = this.errorMsg.Visible = false;
-                this.bravatecErrorMsg1.Text = this.errorMsg.Text = "";
+                this.cplErrorMsg1.Visible = this.errorMsg.Visible = false;
+                this.cplErrorMsg1.Text = this.errorMsg.Text = "";
             }
             else if ("ELEVATION" == type)
             {
@@ -409,8 +409,8 @@ namespace QuavaNorSharp.Dialoge
                 this.tagsLbl1.Text = this.tagsLbl3.Text = this.tagsLbl4.Text = this.tagsLbl5.Text = "";
                 this.barsLbl1.Text = "";
 
-                this.bravatecErrorMsg1.Visible = this.errorMsg.Visible = false;
-                this.bravatecErrorMsg1.Text = this.errorMsg.Text = "";
+                this.cplErrorMsg1.Visible = this.errorMsg.Visible = false;
+                this.cplErrorMsg1.Text = this.errorMsg.Text = "";
 
                 this.isLabelChk.Enabled = this.isDimChk.Enabled = this.dimEditBtn.Enabled = this.panelOutputBtn.Enabled = this.panelListBtn.Enabled = false;
                 this.view1Radio2.Enabled = this.view0Radio2.Enabled = this.verRadio.Enabled = this.horRadio.Enabled = this.singleRadio.Enabled = false;
@@ -548,8 +548,8 @@ namespace QuavaNorSharp.Dialoge
                 if ("LOGI_ELEM" == subtype)
                 {
                     this.barOutputBtn.Enabled = false;
-                    this.bravatecErrorMsg1.Visible = true;
-                    this.bravatecErrorMsg1.Text = Bravatec_Net.Main.msgGet("ATH_BIM_040", "Werte nur überschlägig");
+                    this.cplErrorMsg1.Visible = true;
+                    this.cplErrorMsg1.Text = Bravatec_Net.Main.msgGet("ATH_BIM_040", "Werte nur überschlägig");
 
                     Ename[] bar_ary = Bravatec_Net.Main.elevationBars(kid);
 
@@ -571,16 +571,16 @@ namespace QuavaNorSharp.Dialoge
                         this.barOutputBtn.Enabled = true;
                         this.barListBtn.Enabled = true;
 
-                        this.bravatecErrorMsg1.Visible = false;
-                        this.bravatecErrorMsg1.Text = "";
+                        this.cplErrorMsg1.Visible = false;
+                        this.cplErrorMsg1.Text = "";
                     }
                     else
                     {
                         this.barOutputBtn.Enabled = false;
                         this.barListBtn.Enabled = false;
 
-                        this.bravatecErrorMsg1.Visible = true;
-                        this.bravatecErrorMsg1.Text = Bravatec_Net.Main.msgGet("ATH_BIM_041", "Keine Baugruppen");
+                        this.cplErrorMsg1.Visible = true;
+                        this.cplErrorMsg1.Text = Bravatec_Net.Main.msgGet("ATH_BIM_041", "Keine Baugruppen");
                     }
                 }
                 else
@@ -591,8 +591,8 @@ namespace QuavaNorSharp.Dialoge
                     this.barOutputBtn.Enabled = false;
                     this.barListBtn.Enabled = false;
 
-                    this.bravatecErrorMsg1.Visible = false;
-                    this.bravatecErrorMsg1.Text = "";
+                    this.cplErrorMsg1.Visible = false;
+                    this.cplErrorMsg1.Text = "";
                 }
             }
             else if ("BGR" == evlmode && "ELEVATION" == type)
@@ -622,7 +622,7 @@ namespace QuavaNorSharp.Dialoge
 
             // Front schemes apply only to FRONT subtypes, so that popup is enabled for nothing
             // else, whatever the current mode.
-            this.bravatecModalPopup4.Enabled = "FRONT" == subtype;
+            this.cplModalPopup4.Enabled = "FRONT" == subtype;
             // Licensing is applied last and only narrows: each button keeps its state from the
             // branches above and is switched off when the Assembling feature is not authorized.
             // Moving this block earlier would let later branches re-enable buttons without a
@@ -642,27 +642,27 @@ namespace QuavaNorSharp.Dialoge
             // empty mode closes all popups, so a new mode needs its own branch here.
             if (evlmode == "BAR")
             {
-                this.bravatecFlowLayoutForPopup1.UpdateView(this.bravatecModalPopup1);
+                this.cplFlowLayoutForPopup1.UpdateView(this.cplModalPopup1);
             }
             else if (evlmode == "PANEL")
             {
-                this.bravatecFlowLayoutForPopup1.UpdateView(this.bravatecModalPopup2);
+                this.cplFlowLayoutForPopup1.UpdateView(this.cplModalPopup2);
             }
             else if (evlmode == "BGR")
             {
-                this.bravatecFlowLayoutForPopup1.UpdateView(this.bravatecModalPopup5);
+                this.cplFlowLayoutForPopup1.UpdateView(this.cplModalPopup5);
             }
             else if (evlmode == "ELEV")
             {
-                this.bravatecFlowLayoutForPopup1.UpdateView(this.bravatecModalPopup3);
+                this.cplFlowLayoutForPopup1.UpdateView(this.cplModalPopup3);
             }
             else if (evlmode == "FRONT_SCHEME")
             {
-                this.bravatecFlowLayoutForPopup1.UpdateView(this.bravatecModalPopup4);
+                this.cplFlowLayoutForPopup1.UpdateView(this.cplModalPopup4);
             }
             else
             {
-                this.bravatecFlowLayoutForPopup1.CloseAll();
+                this.cplFlowLayoutForPopup1.CloseAll();
             }
 
             // The pointer is closed whether or not it was opened.
