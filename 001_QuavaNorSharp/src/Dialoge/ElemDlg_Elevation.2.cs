@@ -1,13 +1,8 @@
 using Cpl_Net;
 using QuavaNorSharp.Basics;
-using QuavaNorSharp.Common;
 using System.Collections.Generic;
 using Ath_Net;
-using Solver_FEA_2D;
-using QuavaNorSharp.Dialoge.Views;
-using PRIBEREN.ViewModels;
 using System;
-using Cpl_Net.Solver_FEA_2D;
 
 namespace QuavaNorSharp.Dialoge
 {
@@ -353,7 +348,6 @@ namespace QuavaNorSharp.Dialoge
             admin_action("reset");
         }
 
-        private static AttributeMgr _elemData = null;
         private void action0(string key)
         {
             if (m_defaults_is_running) return;

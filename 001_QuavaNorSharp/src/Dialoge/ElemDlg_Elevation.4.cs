@@ -1,4 +1,3 @@
-using Cpl_NetBase;
 
 namespace QuavaNorSharp.Dialoge
 {
@@ -15,7 +14,6 @@ namespace QuavaNorSharp.Dialoge
     using System.Windows.Forms;
     using System.Windows.Interactivity;
 
-    using Draw = PRIBEREN.ViewModels.Draw;
     using Environment = System.Environment;
     using MessageBox = System.Windows.Forms.MessageBox;
     using PRIBEREN.ERPSystems;
@@ -39,7 +37,6 @@ namespace QuavaNorSharp.Dialoge
         /// <summary>
         /// Die Steuervariable des Dialoges
         /// </summary>
-        private static AttributeMgr _elemData;
 
         #endregion DECLARATIONS
 

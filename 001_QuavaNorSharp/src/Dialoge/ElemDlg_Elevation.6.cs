@@ -3,30 +3,26 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using Cpl_Net;
-using cpl = Cpl_Net.Main;
 using QuavaNorSharp.Basics;
 using System.Collections;
 using NetBase.Views;
-using ath = Ath_Net.Main;
 using System.Windows.Interactivity;
 using System.Windows.Controls;
-using ath_apps = app.Main;
 using System.Windows.Shapes;
 
 using System.Windows.Forms;
 using QuavaNorSharp.Dialoge;
-using PRIBEREN.ViewModels;
+using NetBase;
 
 using PRIBEREN.Model;
 
-using QuavaNorSharp.COM_API;
 
 
 namespace QuavaNorSharp.Dialoge
 {
+    using cpl = Cpl_Net.Main;
     public partial class ElemDlg_Elevation : CplForm
     {
-        static AttributeMgr _elemData;
 
         /// <summary>
         /// Lists the fields reachable from the tree path, descending through every child key. An
@@ -47,9 +43,9 @@ namespace QuavaNorSharp.Dialoge
             string[] cur_fields = new string[] { val };
             // A field named after its own path plus the view suffix brings along its counterpart
             // for the other view, for example "0\1" + "0" adds "0\1" + "1".
-            if (val == cpl.lst_key(stack, "\\") + view.ToString())
+            if (val == QuavaNorSharp.cpl.lst_key(stack, "\\") + view.ToString())
             {
-                cur_fields = cur_fields.Append(cpl.lst_key(stack, "\\") + (1 - view).ToString());
+                cur_fields = cur_fields.Append(QuavaNorSharp.cpl.lst_key(stack, "\\") + (1 - view).ToString());
             }
 
             var key = new DataKey();
@@ -719,7 +715,7 @@ namespace QuavaNorSharp.Dialoge
                 double val = 0.0;
                 if (_fieldData.get(new object[] { cfield, "FRAME", s, key }, ref val))
                 {
-                    s_val = cpl.lst_cons_uniq(val, s_val);
+                    s_val = QuavaNorSharp.cpl.lst_cons_uniq(val, s_val);
                 }
             }
 
@@ -799,9 +795,9 @@ namespace QuavaNorSharp.Dialoge
 
             var cfield = "";
             _treeData.get(stack.Append(""), ref cfield);
-            if (!(cfield == "" || cfield == cpl.lst_key(stack, @"\"))) 
+            if (!(cfield == "" || cfield == QuavaNorSharp.cpl.lst_key(stack, @"\"))) 
             {
-                _treeData.set(new object[] { }.Append(stack).Append(""), cpl.lst_key(stack, @"\") + view.ToString());
+                _treeData.set(new object[] { }.Append(stack).Append(""), QuavaNorSharp.cpl.lst_key(stack, @"\") + view.ToString());
                 _elemData.att_set("TREE", _treeData);
             }
 
@@ -880,11 +876,11 @@ namespace QuavaNorSharp.Dialoge
         {
             var val = new string[] { };
 
-            if (cfield != cpl.lst_key(stack, @"\"))
+            if (cfield != QuavaNorSharp.cpl.lst_key(stack, @"\"))
             {
                 var obj = "";
                 _fieldData.get(new Object[] { cfield, "OBJ" }, ref obj);
-                var tag_key = cpl.lst_key(stack, @"\");
+                var tag_key = QuavaNorSharp.cpl.lst_key(stack, @"\");
 
                 var keys = new object[] { };
                 if (_fieldData != null) { _fieldData.getKeyList(ref keys); }

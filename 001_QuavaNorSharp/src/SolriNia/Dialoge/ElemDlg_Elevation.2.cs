@@ -6,7 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Media.Media3D;
 using Cpl_Net;
 
-namespace SolriNia.Dialoge
+namespace QuavaNorSharp.Dialoge
 {
     /// <summary>
     /// Dialog for display of elevation parameter

@@ -1,14 +1,13 @@
 using System;
 using Cpl_Net;
 using QuavaNorSharp.Basics;
-using Peldetro_Net;
+using Cpl_Net;
 using QuavaNorSharp.Controls;
 
-namespace SolriNia.Dialoge
+namespace QuavaNorSharp.Dialoge
 {
     public partial class ElemDlg_Elevation : CplForm
     {
-        private static AttributeMgr _elemData;
 
         /// <summary>
         /// Builds one indented text line per entry of obj_lst for the elevation's element tree. The
