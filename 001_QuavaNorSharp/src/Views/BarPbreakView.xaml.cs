@@ -3,7 +3,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using QuavaNorSharp.BRAVATEC.Views;
+using NetBase.Views;
+using Bravatec_Net = Cpl_Net;
 
 namespace QuavaNorSharp.Views
 {

@@ -4,6 +4,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Windows;
 using System.Windows.Media.Imaging;
+using Bravatec_Net = Cpl_Net;
 
 namespace QuavaNorSharp.Views
 {
