@@ -7,6 +7,7 @@ using QuavaNorSharp.Controls;
 using Cpl_Net;
 using QuavaNorSharp.Dialoge;
 using Ath_Net;
+using SolriNia.Dialoge;
 
 namespace QuavaNorSharp.Dialoge
 {

@@ -3,9 +3,7 @@ using QuavaNorSharp.Basics;
 using Cpl_Net;
 using PRIBEREN.Model;
 using Ath_Net;
-using static PRIBEREN.Globals;
 using System;
-using static Solver_FEA_2D.Globals;
 
 namespace QuavaNorSharp.Dialoge {
     public partial class FrontPlusDlg {

@@ -2,9 +2,7 @@ namespace QuavaNorSharp.Dialoge
 {
     using QuavaNorSharp.Controls;
 
-    using Cpl_System.Drawing;
 
-    using PRIBEREN.Views.Dialogs.Forms;
 
     using System;
     using System.Collections.Generic;

@@ -7,8 +7,6 @@ using Ath_Net;
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.Controls;
 using Cpl_Net;
-using Cpl;
-using Cpl.Basics;
 
 /* ======================================================================= */
 namespace QuavaNorSharp.Dialoge

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using QuavaNorSharp.Basics;
 using Cpl_Net;
+using QuavaNorSharp.Dialoge;
 
 namespace SolriNia.Dialoge
 {
