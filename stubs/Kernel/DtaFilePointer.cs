@@ -104,11 +104,13 @@ namespace Cpl_Net
             }
         }
 
-        /// <summary>Writes the data back (opened kReadWrite) and clears the caller's reference.</summary>
-        public static void close(ref DtaFilePointer fp)
+        /// <summary>Writes the data back (opened kReadWrite) and clears the caller's reference; false where none was open.</summary>
+        public static bool close(ref DtaFilePointer fp)
         {
+            bool wasOpen = fp != null;
             fp?.Close();
             fp = null;
+            return wasOpen;
         }
 
         private void Close()

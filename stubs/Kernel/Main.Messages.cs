@@ -100,7 +100,7 @@ namespace Cpl_Net
         }
 
         /// <summary>Sets the label's text for the country (all countries where none is given).</summary>
-        public static void bezSet(ref string label, string text, string country = null)
+        public static bool bezSet(ref string label, string text, string country = null)
         {
             var d = BezParts(label);
             if (country == null || d.Count == 0 && country == CurrentCountry) { d.Clear(); d[""] = text ?? ""; }
@@ -110,6 +110,7 @@ namespace Cpl_Net
                 d[country] = text ?? "";
             }
             label = d.Count == 1 && d.ContainsKey("") ? d[""] : string.Join("|", d.Select(kv => kv.Key.Length == 0 ? kv.Value : kv.Key + "=" + kv.Value));
+            return true;
         }
 
         /// <summary>The country of the labels: the configuration's *CPL*/COUNTRY, "DE" where unset.</summary>
