@@ -79,7 +79,7 @@ namespace QuavaNorSharp.Views
                     var parent = FindAncestor<TreeViewItem>(VisualTreeHelper.GetParent(treeViewItem));
                     if (parent != null)
                     {
-                        if (treeView is BRAVATEC.Views.MultiSelectTreeView multiSelect)
+                        if (treeView is NetBase.Views.Controls.MultiSelectTreeView multiSelect)
                         {
                             multiSelect.TryFocus(parent.DataContext);
                             if (parent.ContextMenu == null)
