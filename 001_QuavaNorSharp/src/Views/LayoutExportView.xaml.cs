@@ -8,7 +8,7 @@ using System.Windows.Interactivity;
 using QuavaNorSharp.VMs;
 using Cpl_Net;
 using QuavaNorSharp.Basics;
-using PRIBEREN.Views.Controls;
+using NetBase.Views.Controls;
 using System.Windows.Media;
 
 namespace QuavaNorSharp.Views

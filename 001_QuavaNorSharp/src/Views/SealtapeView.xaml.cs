@@ -1,6 +1,5 @@
 using QuavaNorSharp.VMs;
 using Cpl_Net;
-using PRIBEREN.VC.Configuration;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -1,4 +1,4 @@
-using QuavaNorSharp.VMs.Libraries.LibTreeVMs;
+using NetBase.VMs.Libs.LibTreeVMs;
 
 using System.Windows;
 using System.Windows.Controls;

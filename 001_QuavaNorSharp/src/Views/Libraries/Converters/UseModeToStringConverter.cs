@@ -1,4 +1,4 @@
-using QuavaNorSharp.VMs.Libraries;
+using NetBase.VMs.Libs;
 
 using System;
 using System.Globalization;
