@@ -58,7 +58,7 @@ public partial class PanelEditDlg : CplForm
             @int = (int)keyList[0];
         }
         string[] arr = new string[0];
-        new MatMgr().matDrawAll(ref arr, bSelfEnable: true);
+        new MatMgr().matDrawAll(ref arr, all: true);
         string val = "";
         // Default material for a new first layer: GLASS when the material list offers it,
         // otherwise AL. An existing current layer keeps its own material.
@@ -687,19 +687,19 @@ public partial class PanelEditDlg : CplForm
         // ath_panel_sn_lst selects the matching row layout.
         if (val12 && arg == "V")
         {
-            arrayList = ath_panel_sn_lst(dtaFilePointer.get(null), bEasy: false, 13);
+            arrayList = ath_panel_sn_lst(dtaFilePointer.get(null), ges: false, 13);
         }
         else if (val12 && arg == "L")
         {
-            arrayList = ath_panel_sn_lst(dtaFilePointer.get(null), bEasy: false, 5);
+            arrayList = ath_panel_sn_lst(dtaFilePointer.get(null), ges: false, 5);
         }
         else if (val12 && arg == "R")
         {
-            arrayList = ath_panel_sn_lst(dtaFilePointer.get(null), bEasy: false, 9);
+            arrayList = ath_panel_sn_lst(dtaFilePointer.get(null), ges: false, 9);
         }
         else
         {
-            arrayList = ath_panel_sn_lst(dtaFilePointer.get(null), bEasy: false, 5);
+            arrayList = ath_panel_sn_lst(dtaFilePointer.get(null), ges: false, 5);
         }
         // Columns are rebuilt only when asked for; otherwise the existing rows are updated in
         // place and the rows beyond the list are removed.
@@ -861,15 +861,15 @@ public partial class PanelEditDlg : CplForm
             mat_tree_context_item.Enabled = false;
             for (int l = 0; l < sn_lst_dgv.RowCount; l++)
             {
-                sn_lst_dgv.setReadOnly(l, 0, bReadOnly: true);
+                sn_lst_dgv.setReadOnly(l, 0, readOnly: true);
             }
             for (int m = 0; m < sn_lst_dgv.RowCount; m++)
             {
-                sn_lst_dgv.setReadOnly(m, 1, bReadOnly: true);
+                sn_lst_dgv.setReadOnly(m, 1, readOnly: true);
             }
             for (int n = 0; n < sn_lst_dgv.RowCount; n++)
             {
-                sn_lst_dgv.setReadOnly(n, 2, bReadOnly: true);
+                sn_lst_dgv.setReadOnly(n, 2, readOnly: true);
             }
             is_sandwich_chk.Checked = false;
             is_sandwich_chk.Enabled = false;
@@ -905,13 +905,13 @@ public partial class PanelEditDlg : CplForm
         }
         else if (1 == (num4 & 1))
         {
-            val24 = matMgr.matLabel(cKey: "SPACE") + " " + Main.msgGet("ATH_PANEL_011", "als äußere Schicht");
+            val24 = matMgr.matLabel(mat: "SPACE") + " " + Main.msgGet("ATH_PANEL_011", "als äußere Schicht");
             msg_lbl.Text = val24;
             error_pb.Visible = true;
         }
         else if (2 == (num4 & 2))
         {
-            val24 = matMgr.matLabel(cKey: "SPACE") + " " + Main.msgGet("ATH_PANEL_012", "als benachbarte Schicht");
+            val24 = matMgr.matLabel(mat: "SPACE") + " " + Main.msgGet("ATH_PANEL_012", "als benachbarte Schicht");
             msg_lbl.Text = val24;
             error_pb.Visible = true;
         }

@@ -104,7 +104,7 @@ namespace QuavaNorSharp.Dialoge
 			bool has_edge = sn_item.get(new object[] { sn, "EDGE" }, ref edge);
 
 			/* EDGE_ANG */
-			double arc = cpl.math_HALF_PI;
+			double arc = Math.PI / 2;
 			sn_item.get(new object[] { sn, "EDGE_ANG" }, ref arc);
 
 			/* CHAMFER */
@@ -654,7 +654,7 @@ namespace QuavaNorSharp.Dialoge
 					// dialog.
 					if (ret1 == (int)LSP_RET.DLG_MORE) /* Dialog wurde abgebrochen, in Objekt-Dialog zurück gehen */
 					{
-						m_ret = DialogResult.Yes;
+						m_ret = (int)DialogResult.Yes;
 						Close();
 					}
 					break;
@@ -671,7 +671,7 @@ namespace QuavaNorSharp.Dialoge
 					break;
 
 				case "object":
-					m_ret = DialogResult.Yes;
+					m_ret = (int)DialogResult.Yes;
 					Close();
 					break;
 

@@ -11,6 +11,9 @@ namespace QuavaNorSharp.Dialoge
 
 	public partial class PanelEditDlg : CplForm
 	{
+		// The empty value the pieces compare data with and write to clear a key.
+		const object NIL = null;
+
 		int ath_panel_sandwich_sn_init(
 			Ename obj_ename, 
 			int snr
@@ -684,7 +687,7 @@ namespace QuavaNorSharp.Dialoge
 					// The label path is *ATH_COMPOSITE*, then the STACK entries, then "" and
 					// LABEL. A finish label found there takes precedence over the material label.
 					insert_path= CplArray.InsertAt<string>(insert_path, 0, "*ATH_COMPOSITE*");
-					insert_path= CplArray.Append(insert_path, "", "LABEL");
+					insert_path= CplArray.Append(insert_path, new string[] { "", "LABEL" });
 
 					if(Main.cfgGet(insert_path, ref surface_finish_txt)) {
 						surface_finish_txt= Main.msgGet(surface_finish_txt, surface_finish_txt);

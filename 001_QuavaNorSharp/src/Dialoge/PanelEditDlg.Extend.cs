@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Cpl_Net;
 using Ath_Net;
+using SolriNia.Dialoge;
 using System.Windows.Forms;
 
 namespace QuavaNorSharp.Dialoge

@@ -409,7 +409,7 @@ namespace SolriNia.Dialoge {
     /// back when the dialog returns m_ret 0, so edits are dropped. The method returns true only for
     /// m_ret 1.
     /// </summary>
-    public static bool peldetro_panel_item_edit(
+    public static bool ath_panel_item_edit(
       string typ) {
       //---
 
