@@ -4,7 +4,7 @@ using QuavaNorSharp.Basics;
 
 namespace QuavaNorSharp.Dialoge
 {
-    public class ElemDlg : QuavaNorSharp.Basics.CplForm
+    public partial class ElemDlg : QuavaNorSharp.Basics.CplForm
     {// デザイン時には注意
         /// <summary>
         /// Required designer variable.

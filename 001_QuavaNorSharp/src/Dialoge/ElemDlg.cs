@@ -2,8 +2,6 @@ namespace QuavaNorSharp.Dialoge
 {
     using QuavaNorSharp.Basics;
     using QuavaNorSharp.Controls;
-    using QuavaNorSharp.Gen;
-    using QuavaNorSharp.Model4;
     using Cpl_Net;
     using cfg = Cpl_Net.Main;
 #region Interne Deklarationen

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Cpl_Net;
-using Solver_FEA_2D;
 using PRIBEREN.Model;
-using PRIBEREN.ViewModels;
 using NetBase.Views;
 
 namespace QuavaNorSharp.Dialoge

@@ -8,7 +8,7 @@ using QuavaNorSharp.Basics;
 using QuavaNorSharp.Controls;
 using Cpl = Cpl_Net.Main;
 
-namespace SolriNia.Dialoge
+namespace QuavaNorSharp.Dialoge
 {
     public partial class ElemDlg : CplForm
     {

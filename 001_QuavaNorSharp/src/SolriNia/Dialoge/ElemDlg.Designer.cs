@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-namespace SolriNia.Dialoge
+namespace QuavaNorSharp.Dialoge
 {
    public partial class ElemDlg : QuavaNorSharp.Basics.CplForm
    {

@@ -14,7 +14,7 @@ using Lib2 = QuavaNorSharp.Basics;
 using Lib3 = QuavaNorSharp.Controls;
 using Lib4 = SolriNia.Dialoge;
 
-namespace SolriNia.Dialoge
+namespace QuavaNorSharp.Dialoge
 {
 	public partial class ElemDlg : Lib2.CplForm
 	{
@@ -24,7 +24,6 @@ namespace SolriNia.Dialoge
 		Point m_clickedPoint;
 		bool m_action_is_running = false;
 
-		private System.ComponentModel.IContainer components;
 		private TabControl TabCtrl;
 		private TabPage tab_main;
 		private TabPage tab_param;
