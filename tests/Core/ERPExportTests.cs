@@ -4,6 +4,7 @@ using System.Xml.Linq;
 using System.Xml.Serialization;
 using Cpl_Net;
 using QuavaNorSharp.ERP.Implementations;
+using QuavaNorSharp.ERP.Implementations.AthERPData;
 using QuavaNorSharp.Models.AthProject;
 using Xunit;
 
@@ -26,6 +27,15 @@ namespace QuavaNor.Tests.Core
             return e;
         }
 
+        private static XDocument Export(Project project, project additionalData)
+        {
+            var projects = new Projects();
+            projects.Items.Add(projects.CreateERPlusProject(project, additionalData, true));
+            var text = new StringWriter();
+            new XmlSerializer(typeof(Projects)).Serialize(text, projects);
+            return XDocument.Parse(text.ToString());
+        }
+
         [Fact]
         public void A_project_is_written_with_its_groups_and_one_area_piece_per_insulation_while_empty_groups_are_left_out()
         {
@@ -34,11 +44,7 @@ namespace QuavaNor.Tests.Core
             var empty = Record(ProjectType, "GROUP", "NAME", "G2");
             var project = new Operations().ReadItem(Record(ProjectType, "PROJECT", "NAME", " P ", "EL", new[] { group, empty }), null) as Project;
 
-            var projects = new Projects();
-            projects.Items.Add(projects.CreateERPlusProject(project, null, true));
-            var text = new StringWriter();
-            new XmlSerializer(typeof(Projects)).Serialize(text, projects);
-            var xml = XDocument.Parse(text.ToString());
+            var xml = Export(project, null);
 
             var p = xml.Root.Elements("PROJECT").Single();
             Assert.Equal("P", (string)p.Attribute("label"));
@@ -53,6 +59,31 @@ namespace QuavaNor.Tests.Core
                 Assert.Equal(2.0, (double)piece.Attribute("quantity"), 6);
                 Assert.Equal("4", (string)piece.Attribute("position"));
             });
+        }
+    
+        [Fact]
+        public void A_bar_takes_its_profiles_from_the_additional_data_by_position_one_per_cut_with_its_end_angles()
+        {
+            var bar = Record(ProjectType, "", "TYPE", "BAR", "LEN", 1200.0, "NBR", 1, "CPOS", " 7 ");
+            var model = new Operations().ReadItem(Record(ProjectType, "PROJECT", "NAME", "P", "EL", new[] { bar }), null) as Project;
+            var profile = new profile { item = "A-1", label = "Riegel", material = "ALU" };
+            profile.cuts.Add(new cut { length = "1200", weight = "2.5", left1angle = "45", left2angle = "0", right1angle = "90", right2angle = "0" });
+            profile.cuts.Add(new cut { length = "800", weight = "1.5", left1angle = "0", left2angle = "0", right1angle = "0", right2angle = "0" });
+            var additional = new project { name = "P" };
+            additional.Items.Add(new bar { position = "7", profiles = { profile } });
+
+            var profiles = Export(model, additional).Root.Element("PROJECT").Elements("PROFILE").ToList();
+
+            Assert.Equal(new[] { 1200.0, 800.0 }, profiles.Select(p => (double)p.Attribute("length")));
+            Assert.All(profiles, p =>
+            {
+                Assert.Equal("1", (string)p.Attribute("amount"));
+                Assert.Equal(" 7 ", (string)p.Attribute("position"));
+                Assert.Equal("A-1", (string)p.Attribute("item"));
+            });
+            var cuts = profiles[0].Elements("MACHINING").ToList();
+            Assert.Equal(new[] { "CUT_LEFT", "TILT_LEFT", "CUT_RIGHT", "TILT_RIGHT" }, cuts.Select(c => (string)c.Attribute("name")));
+            Assert.Equal(new[] { 45.0, 0.0, 90.0, 0.0 }, cuts.Select(c => (double)c.Attribute("angle")));
         }
     }
 }
