@@ -97,7 +97,7 @@ namespace QuavaNorSharp.VMs.BIMExport
 			foreach(var list in Selections) if(list != selection) list.Clear();
 			// The IFC view model gets its own copy of the selection, so it sees each change but
 			// later edits to the list do not reach it.
-			if(ContextVM is IFCExportVM iVM) iVM.CurrentBimItems = new(selection);
+			if(ContextVM is IFCExportVM iVM) iVM.CurrentBimItems = new List<BimItem>(selection);
 			_IsChanging = false;
 		}
 
