@@ -3,7 +3,7 @@ using Cpl_Net;
 using System.Linq;
 using System.Drawing;
 using System.Windows.Media;
-using SolriNia.Models.Static;
+using QuavaNorSharp.Models.Static;
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.Properties;
 using QuavaNorSharp.Controls;

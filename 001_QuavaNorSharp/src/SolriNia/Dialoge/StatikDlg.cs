@@ -6,7 +6,7 @@ using Cpl_Net;
 using Cpl_Net.Msg;
 using SolriNia.Interfaces;
 
-using SolriNia.Models.Static;
+using QuavaNorSharp.Models.Static;
 using SolriNia.Commands;
 using QuavaNorSharp.Basics;
 

@@ -1,7 +1,7 @@
 using QuavaNorSharp.CPL.VMs;
 using QuavaNorSharp.CPL.Views;
-using QuavaNorSharp.Models.Assembly;
-using QuavaNorSharp.Models.Assembly.Interfaces;
+using NetBase.Model.Assembly;
+using NetBase.Model.Assembly.Interfaces;
 using Cpl_Net;
 using NetBase.Model.General;
 using NetBase.VMs;

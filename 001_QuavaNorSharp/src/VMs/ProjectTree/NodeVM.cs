@@ -4,7 +4,7 @@ namespace QuavaNorSharp.VMs.ProjectTree
     using Cpl_Net;
     using Models.AthProject;
     using Models.AthProject.Interfaces;
-    using Models.AthProject.Model;
+    using static Models.AthProject.Model;
     using NetBase.VMs;
     using System;
     using System.Collections.Generic;

@@ -3,7 +3,7 @@ namespace QuavaNorSharp.VMs.ProjectTree
     using NetBase.VMs;
     using Cpl_Net;
     using Models.AthProject;
-    using Models.AthProject.Model;
+    using static Models.AthProject.Model;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
