@@ -90,7 +90,7 @@ namespace QuavaNorSharp.Dialoge
         //*** HF_PROFILE
 
         //>>>>> Rahmen
-        void athModalPopup1_InternalButton_Click(object sender, System.EventArgs e)
+        void peldetroModalPopup1_InternalButton_Click(object sender, System.EventArgs e)
         {
             ath_elem_profile_action0("profile_frame");
         }
@@ -152,7 +152,7 @@ namespace QuavaNorSharp.Dialoge
 
 
         //>>>>> Flügel
-        void athModalPopup2_InternalButton_Click(object sender, System.EventArgs e)
+        void peldetroModalPopup2_InternalButton_Click(object sender, System.EventArgs e)
         {
             ath_elem_profile_action0("profile_sash");
         }
@@ -186,7 +186,7 @@ namespace QuavaNorSharp.Dialoge
 
 
         //>>>>> Raum
-        void athModalPopup3_InternalButton_Click(object sender, System.EventArgs e)
+        void peldetroModalPopup3_InternalButton_Click(object sender, System.EventArgs e)
         {
             ath_elem_profile_action0("profile_infill");
         }

@@ -964,7 +964,7 @@ namespace QuavaNorSharp.Dialoge
         {
         // An open panel fills its own content. When it has just been closed, the preview falls
         // back to the "default" profile drawing.
-        if (athModalPopup1.InternalGroupBox.Visible)
+        if (peldetroModalPopup1.InternalGroupBox.Visible)
           {
           ath_elem_profile_frame_defaults();
           }
@@ -973,7 +973,7 @@ namespace QuavaNorSharp.Dialoge
         }
       else if (key == "profile_sash")
         {
-        if (athModalPopup2.InternalGroupBox.Visible)
+        if (peldetroModalPopup2.InternalGroupBox.Visible)
           {
           ath_elem_profile_sash_defaults ();
           }
@@ -982,7 +982,7 @@ namespace QuavaNorSharp.Dialoge
         }
       else if (key == "profile_infill")
         {
-        if (athModalPopup3.InternalGroupBox.Visible)
+        if (peldetroModalPopup3.InternalGroupBox.Visible)
           {
           ath_elem_profile_infill_defaults ();
           }
@@ -1010,19 +1010,19 @@ namespace QuavaNorSharp.Dialoge
 
       if (pr_mode == "FRAME")
         {
-        athFlowLayoutForPopup1.UpdateView(athModalPopup1);
+        peldetroFlowLayoutForPopup1.UpdateView(peldetroModalPopup1);
         }
       else if (pr_mode == "SASH")
         {
-        athFlowLayoutForPopup1.UpdateView (athModalPopup2);
+        peldetroFlowLayoutForPopup1.UpdateView (peldetroModalPopup2);
         }
       else if (pr_mode == "INFILL")
         {
-        athFlowLayoutForPopup1.UpdateView (athModalPopup3);
+        peldetroFlowLayoutForPopup1.UpdateView (peldetroModalPopup3);
         }
       else
         {
-        athFlowLayoutForPopup1.CloseAll ();
+        peldetroFlowLayoutForPopup1.CloseAll ();
         }
       }
     }

@@ -116,10 +116,10 @@ namespace QuavaNorSharp.Dialoge
 		private Label lbl_msg;
 		private Button btn_preset_rem;
 		private TabPage tab_profile;
-		private QuavaNorSharp.Controls.CplFlowLayoutForPopup athFlowLayoutForPopup1;
-		private QuavaNorSharp.Controls.CplModalPopup athModalPopup3;
-		private QuavaNorSharp.Controls.CplModalPopup athModalPopup2;
-		private QuavaNorSharp.Controls.CplModalPopup athModalPopup1;
+		private QuavaNorSharp.Controls.CplFlowLayoutForPopup peldetroFlowLayoutForPopup1;
+		private QuavaNorSharp.Controls.CplModalPopup peldetroModalPopup3;
+		private QuavaNorSharp.Controls.CplModalPopup peldetroModalPopup2;
+		private QuavaNorSharp.Controls.CplModalPopup peldetroModalPopup1;
 		private GroupBox gb13;
 		private CheckBox chk_sill_fixing;
 		private CheckBox chk_is_fixing;
