@@ -12,9 +12,9 @@ using Cpl_Net;
 using Cpl_NetBase;
 using PRIBEREN.Model.Data.Objects;
 using PRIBEREN.ViewModels.CommandVMs;
-using PRIBEREN.ViewModels.Core;
-using PRIBEREN.ViewModels.GdxFolder;
-using PRIBEREN.ViewModels.Helpers;
+using NetBase.VMs;
+using NetBase.GdxFolder;
+using NetBase.VMs.Helpers;
 
 namespace QuavaNorSharp.VMs
 {

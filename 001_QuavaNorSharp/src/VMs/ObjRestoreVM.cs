@@ -1,7 +1,7 @@
 using Ath_Net;
 using Cpl_Net;
 using NetBase.VMs;
-using PRIBEREN.ViewModels.GdxFolder;
+using NetBase.GdxFolder;
 using System;
 using System.Linq;
 using System.Windows;
@@ -192,7 +192,7 @@ namespace QuavaNorSharp.VMs
         /// <summary>
         /// Rebuilt on every read: each binding refresh clears and redraws the display list.
         /// </summary>
-        public PRIBEREN.ViewModels.GdxFolder.Gdx dpImg
+        public Cpl_Net.Gdx dpImg
         {
             get 
             {

@@ -2,7 +2,7 @@ using Cpl_Net;
 using System;
 using QuavaNorSharp.Basics;
 using System.Windows.Media;
-using PRIBEREN.ViewModels.Core;
+using NetBase.VMs;
 using System.Windows.Input;
 using QuavaNorSharp.CPL.Views.Behaviors;
 using System.Collections.Generic;

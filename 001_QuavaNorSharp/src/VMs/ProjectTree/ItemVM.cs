@@ -14,7 +14,7 @@ namespace QuavaNorSharp.VMs.ProjectTree
     using System.Windows.Media.Imaging;
     using Ath_Net;
     using PRIBEREN.Model;
-    using PRIBEREN.ViewModels.Core;
+    using NetBase.VMs;
     using NetBase.VMs;
 
     /// <summary>

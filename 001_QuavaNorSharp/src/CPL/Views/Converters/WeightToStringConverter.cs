@@ -1,5 +1,5 @@
-using PRIBEREN.ViewModels.Core;
-using PRIBEREN.Views.Validators;
+using NetBase.VMs;
+using QuavaNorSharp.CPL.Views.ValidationRules;
 using System;
 using System.Globalization;
 using System.Windows.Data;
