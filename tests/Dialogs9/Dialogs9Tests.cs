@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Cpl_Net;
 using QuavaNorSharp.Basics;
@@ -22,7 +23,38 @@ namespace QuavaNor.Tests.Dialogs9
 
         private static T Find<T>(Form f, string name) where T : Control => Dialogs8Tests.Find<T>(f, name);
 
-        private static IDisposable PressWhenOpen<T>(string button, Action<Form> edit = null) where T : Form => Dialogs8Tests.PressWhenOpen<T>(button, edit);
+        /// <summary>
+        /// Once a form of the type is open, runs the edit and presses the button. An exception in
+        /// the edit closes the form and is thrown again when the returned object is disposed.
+        /// Closing validates only the focused control, as on Windows (Mono validates them all).
+        /// </summary>
+        private static IDisposable PressWhenOpen<T>(string button, Action<Form> edit = null) where T : Form
+        {
+            Exception error = null;
+            IDisposable timer = Dialogs8Tests.PressWhenOpen<T>(button, f =>
+            {
+                try { edit?.Invoke(f); }
+                catch (Exception ex) { error = ex; f.DialogResult = DialogResult.Cancel; }
+                ValidateOnlyFocused(f, f.ActiveControl);
+            });
+            return new Finally(() => { timer.Dispose(); if (error != null) throw new Exception("in the dialog", error); });
+        }
+
+        private static void ValidateOnlyFocused(Control parent, Control focused)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                c.CausesValidation = c == focused;
+                ValidateOnlyFocused(c, focused);
+            }
+        }
+
+        private sealed class Finally : IDisposable
+        {
+            private readonly Action _action;
+            public Finally(Action action) { _action = action; }
+            public void Dispose() => _action();
+        }
 
         private static T Cfg<T>(T fallback, params object[] path)
         {
@@ -44,12 +76,14 @@ namespace QuavaNor.Tests.Dialogs9
             a.att_set("LABEL_BAR\\ORDER", new[] { "P1", "P2" });
             Func<string, int> menu = button =>
             {
+                int ret;
                 using (LogiElemLabelBarDlg dlg = new LogiElemLabelBarDlg())
                 using (PressWhenOpen<LogiElemLabelBarDlg>(button))
                 {
                     dlg.menu();
-                    return dlg.m_ret;
+                    ret = dlg.m_ret;
                 }
+                return ret;
             };
             string[] order = null;
 
@@ -61,6 +95,88 @@ namespace QuavaNor.Tests.Dialogs9
             fp = DtaFilePointer.open(DtaType.LOGI_ELEM_LST, DtaFilePointer.kRead, e);
             Assert.True(fp.get(new object[] { "DIMENSION", "LABEL", "BAR", "ORDER" }, ref order));
             Assert.Equal(new[] { "P1", "P2" }, order);
+        }
+
+        // ath_ldr_scales_dial: a scale picked in the drawing's list joins the leader scales,
+        // which stay sorted and show under the drawing's names for their factors.
+        [Fact]
+        public void LdrScales_dial_adds_the_picked_scale_to_the_leader_scales()
+        {
+            Main.cfgSet(new object[] { "*LDR_SCALES*" }, null);
+            Main.cfgSet(new object[] { "*LDR_SCALES*", "LDR" }, new[] { 0.01 });
+            string[] shown = null;
+            int ret;
+            using (LdrScalesDlg dlg = new LdrScalesDlg())
+            using (PressWhenOpen<LdrScalesDlg>("btn_OK", f =>
+            {
+                Find<ListBox>(f, "lb_scales").SelectedIndex = 6;
+                Find<Button>(f, "btn_add").PerformClick();
+                shown = Find<ListBox>(f, "lb_ldr").Items.Cast<string>().ToArray();
+            }))
+            {
+                dlg.ShowDialog();
+                ret = dlg.m_ret;
+            }
+            Assert.Equal(1, ret);
+            Assert.Equal(new[] { 0.01, 0.02 }, Cfg(new double[0], "*LDR_SCALES*", "LDR"));
+            Assert.Equal(0.02, Cfg(0.0, "*LDR_SCALES*", "ACT_LDR"));
+            Assert.Equal(new[] { " \t1:100", " \t1:50" }, shown);
+        }
+
+        // ath_ldr_anno_set_dial: without scalable leaders the picked scale becomes the single
+        // fixed DIMSCALE; a factor of no named scale shows as the ratio it stands for.
+        [Fact]
+        public void LdrAnnoSet_dial_sets_the_fixed_scale_when_not_scalable()
+        {
+            Main.cfgSet(new object[] { "*LDR_ANNO*" }, null);
+            Main.cfgSet(new object[] { "*LDR_ANNO*", "DIMSCALE" }, 0.3);
+            string before = null, after = null;
+            int ret;
+            using (LdrAnnoSetDlg dlg = new LdrAnnoSetDlg())
+            using (PressWhenOpen<LdrAnnoSetDlg>("btn_Cancel", f =>
+            {
+                before = (string)Find<ListBox>(f, "ldrLb").Items[0];
+                Find<ListBox>(f, "scalesLb").SelectedIndex = 4;
+                Find<Button>(f, "addBtn").PerformClick();
+                after = (string)Find<ListBox>(f, "ldrLb").Items[0];
+            }))
+            {
+                dlg.ShowDialog();
+                ret = dlg.m_ret;
+            }
+            Assert.Equal(0, ret);
+            Assert.Equal(" \t3.33:1", before);
+            Assert.Equal(" \t1:20", after);
+            Assert.Equal(0.05, Cfg(0.0, "*LDR_ANNO*", "DIMSCALE"));
+        }
+
+        // ath_vp_deta_dial: synchronised viewports are always marked; a scale picked in the
+        // drawing's list is kept as its factor.
+        [Fact]
+        public void VpDeta_dial_marks_synchronised_viewports_and_keeps_the_picked_scale()
+        {
+            Main.cfgSet(new object[] { "*ATTRIBUTES*", "VPDETA" }, null);
+            bool markLocked = false;
+            int ret;
+            using (VpDetaDlg dlg = new VpDetaDlg())
+            using (PressWhenOpen<VpDetaDlg>("btn_OK", f =>
+            {
+                Find<CheckBox>(f, "syncChk").Checked = true;
+                markLocked = !Find<CheckBox>(f, "markChk").Enabled && Find<CheckBox>(f, "markChk").Checked;
+                Find<ListBox>(f, "scalesLb").SelectedIndex = 7;
+            }))
+            {
+                dlg.ShowDialog();
+                ret = dlg.m_ret;
+            }
+            Assert.Equal(1, ret);
+            AttributeMgr a = new AttributeMgr("VPDETA");
+            bool mark = false;
+            double scale = 0;
+            Assert.True(a.att_get("MARK", ref mark) && mark);
+            Assert.True(a.att_get("SCALE", ref scale));
+            Assert.Equal(0.01, scale);
+            Assert.True(markLocked);
         }
     }
 }

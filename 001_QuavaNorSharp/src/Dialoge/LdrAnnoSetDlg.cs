@@ -490,7 +490,7 @@ namespace QuavaNorSharp.Dialoge
             {
                 // Falls back to a name built from the number when the value matches no named
                 // drawing scale.
-                string name = cpl.acad_scale_search(num8);
+                string name = Main.acad_scale_search(num8);
                 if (name.Length == 0)
                 {
                     name = cpl.str_fromscale(num8);

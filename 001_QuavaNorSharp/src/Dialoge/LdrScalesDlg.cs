@@ -196,7 +196,7 @@ public class LdrScalesDlg : Basics.CplForm {
 		// List
 		lb_ldr.Items.Clear();
 		for(int i = 0; i < ldr_scales.Length; i++) {
-			string z = cpl.acad_scale_search(ldr_scales[i]);
+			string z = Main.acad_scale_search(ldr_scales[i]);
 			if(z.Length == 0) z = cpl.str_fromscale(ldr_scales[i]);
 			string s = z == (string)(Main.acadGetVar("cannoscale")) ? "*" : " ";
 			s += "\t" + z;

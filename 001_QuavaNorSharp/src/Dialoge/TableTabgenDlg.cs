@@ -429,7 +429,7 @@ RSC_MAP.Add(new CplForm.CtrlResourceItem(btn_OK.Name, "DLG_001", "Ok"));
         {
             if (m_defaults_is_running)
                 return;
-            DataItem scales = cpl.acad_scales1();
+            DataItem scales = Main.acad_scales1();
             int sel = scalesCb.SelectedIndex;
             object[] arrKeys = new object[] { };
             if (scales != null)
@@ -557,7 +557,7 @@ RSC_MAP.Add(new CplForm.CtrlResourceItem(btn_OK.Name, "DLG_001", "Ok"));
             double dScale = (double)Cpl_Net.Main.acadGetVar("dimscale");
             _tableData.att_get("SCALE", ref dScale);
 
-            DataItem scales = cpl.acad_scales1();
+            DataItem scales = Main.acad_scales1();
 
             // SubType text
             string tST = Cpl_Net.Main.tableSubtypes()[subType];
@@ -791,7 +791,7 @@ RSC_MAP.Add(new CplForm.CtrlResourceItem(btn_OK.Name, "DLG_001", "Ok"));
             // example a scale entry of 50 matches dScale 0.02, compared within the _RNDL
             // tolerance.
             double? item = CplArray.IsMember(list, 1.0 / dScale, dResol);
-            scales = cpl.acad_scales1();
+            scales = Main.acad_scales1();
             arrKeys = new object[] { };
             if (scales != null)
             {

@@ -216,7 +216,7 @@ namespace QuavaNorSharp.Dialoge
             scaleTb.getVal(ref _scale);
             _vpDetaData.att_set("SCALE", _scale);
 
-            string name = cpl.acad_scale_search(_scale);
+            string name = Main.acad_scale_search(_scale);
             if (name.Length > 0)
             {
                 for (int i = 0; i < scales.Length; i++)
