@@ -3,14 +3,9 @@ using System.Linq;
 using System.Windows.Controls;
 using System.Windows;
 using QuavaNorSharp.Models;
-using QuavaNorSharp.Models.ObjContrEdit;
 
 using NetBase.Basics;
-using NetBase.Model.Hull;
 using NetBase.Model.General;
-using NetBase.Model.ObjContr;
-using NetBase.Model.Dim2;
-using NetBase.Model.Dim2.WindingPlan;
 
 using Cpl_Net;
 
