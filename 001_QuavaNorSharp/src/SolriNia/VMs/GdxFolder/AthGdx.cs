@@ -3,7 +3,7 @@ using NetBase.GdxFolder;
 using System;
 using static Cpl_Net.Gdx;
 
-namespace SolriNia.VMs.GdxFolder
+namespace QuavaNorSharp.VMs.GdxFolder
 {
     /// <summary>
     /// Draws the panel orientation preview and returns the orientation angle.
