@@ -31,6 +31,9 @@ namespace Cpl_Net
         public bool bAll { get; set; }
     }
 
+    /// <summary>Modes of the native label editor.</summary>
+    public enum LabelEditFlags { None = 0 }
+
     public static class Dlg
     {
         static readonly Stack<IntPtr> stack = new Stack<IntPtr>();

@@ -329,9 +329,9 @@ namespace Cpl_Net
         public bool isByBlock() { return rgb == null && index == 0; }
         public bool isByLayer() { return rgb == null && index == 256; }
         public bool isTrueColor() { return rgb != null; }
-        public byte Red { get { return (byte)(color() >> 16); } }
-        public byte Green { get { return (byte)(color() >> 8); } }
-        public byte Blue { get { return (byte)color(); } }
+        public byte Red { get { return (byte)(color() >> 16); } set { setRgb(value, Green, Blue); } }
+        public byte Green { get { return (byte)(color() >> 8); } set { setRgb(Red, value, Blue); } }
+        public byte Blue { get { return (byte)color(); } set { setRgb(Red, Green, value); } }
         public System.Drawing.Color asColor() { int c = color(); return System.Drawing.Color.FromArgb((c >> 16) & 0xFF, (c >> 8) & 0xFF, c & 0xFF); }
         /// <summary>The complementary colour.</summary>
         public Color invert() { return setRgb(255 - Red, 255 - Green, 255 - Blue); }

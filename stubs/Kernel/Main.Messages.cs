@@ -1,6 +1,6 @@
 // Stand-in for the kernel's message tables. msgGet gives the text loaded for the id (msgLoad) or
 // else the default text the caller passes, with the arguments filled in ({0}… or %s/%d/%f in turn).
-// bezGet/bezSet read and write labels that hold one text per country ("DE=…|EN=…").
+// bezGet/bezSet read and write labels that hold one text per country ("\DE\…\US\…").
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -74,17 +74,15 @@ namespace Cpl_Net
         /// <summary>The title of the program's message boxes.</summary>
         public static string MsgBoxTitle() => msgGet("CPL_TITLE", "QuavaNor");
 
-        // ---- labels with one text per country: "DE=Text|EN=Text"; a plain text stands for all ----
+        // ---- labels with one text per country, formatted as the program's labels: "\DE\Text\US\Text";
+        // a plain text stands for all ----
         private static Dictionary<string, string> BezParts(string label)
         {
             var d = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             if (string.IsNullOrEmpty(label)) return d;
-            foreach (var part in label.Split('|'))
-            {
-                int eq = part.IndexOf('=');
-                if (eq > 0 && eq <= 3) d[part.Substring(0, eq)] = part.Substring(eq + 1);
-                else d[""] = part;
-            }
+            var parts = label.Substring(1).Split('\\');
+            if (label[0] != '\\' || parts.Length % 2 != 0) { d[""] = label; return d; }
+            for (int i = 0; i < parts.Length; i += 2) d[parts[i]] = parts[i + 1];
             return d;
         }
 
@@ -109,7 +107,7 @@ namespace Cpl_Net
                 if (d.TryGetValue("", out var plain) && !d.ContainsKey(CurrentCountry)) { d.Remove(""); d[CurrentCountry] = plain; }
                 d[country] = text ?? "";
             }
-            label = d.Count == 1 && d.ContainsKey("") ? d[""] : string.Join("|", d.Select(kv => kv.Key.Length == 0 ? kv.Value : kv.Key + "=" + kv.Value));
+            label = d.Count == 1 && d.ContainsKey("") ? d[""] : string.Concat(d.Where(kv => kv.Key.Length > 0).Select(kv => "\\" + kv.Key + "\\" + kv.Value));
             return true;
         }
 

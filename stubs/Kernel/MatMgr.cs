@@ -1,11 +1,12 @@
 // Stand-in for the kernel's MatMgr: the materials and cut classes kept in the configuration tree
-// (*MAT*/<material> with LABEL, PATH, PROP…; *CUT*/<class> with LABEL, PARENT).
+// (*MAT*/<material> with LABEL, PATH, PROP…; *CUT*/<class> with LABEL and PERM, a library class).
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace Cpl_Net
 {
-    public class MatMgr
+    public class MatMgr : IDisposable
     {
         private static readonly object[] Mats = { "*MAT*" };
         private static readonly object[] Cuts = { "*CUT*" };
@@ -82,23 +83,29 @@ namespace Cpl_Net
         }
 
         // ---- cut classes ----
-        public bool cutAll(ref string[] cuts, bool withEmpty)
+        /// <summary>The cut classes: only the library (permanent) ones where `libraryOnly`, else all.</summary>
+        public bool cutAll(ref string[] cuts, bool libraryOnly)
         {
             object[] keys = null;
             var ok = Main.cfgDir(Cuts, ref keys);
-            var r = keys.Select(k => DataItem.KeyText(k)).ToList();
-            if (withEmpty) r.Insert(0, "");
+            var r = new List<string>();
+            foreach (var cut in keys.Select(k => DataItem.KeyText(k)))
+            {
+                bool perm = false;
+                Main.cfgGet(P(Cuts, cut, "PERM"), ref perm);
+                if (!libraryOnly || perm) r.Add(cut);
+            }
             cuts = r.ToArray();
             return ok;
         }
 
-        public void cutCreate(string cut, string parent, bool overwrite)
+        /// <summary>Creates the class with its formatted label ("\DE\…\US\…"), a library class where `permanent`.</summary>
+        public void cutCreate(string cut, string formattedLabel, bool permanent)
         {
             if (string.IsNullOrEmpty(cut)) return;
-            if (!overwrite && Main.cfgGet(P(Cuts, cut)) != null) return;
-            var d = new DataItem();
-            d.set("LABEL", cut);
-            if (parent != null) d.set("PARENT", parent);
+            var d = Main.cfgGet(P(Cuts, cut)) ?? new DataItem();
+            if (formattedLabel != null) d.set("LABEL", formattedLabel);
+            d.set("PERM", permanent);
             Main.cfgSet(P(Cuts, cut), d);
         }
 
@@ -116,18 +123,13 @@ namespace Cpl_Net
             return key && text != cut ? cut + " - " + text : text;
         }
 
-        /// <summary>The label with the labels of the parent classes before it ("parent / class").</summary>
+        /// <summary>The class's label in every language, as formatted ("\DE\…\US\…"); "" where it has none.</summary>
         public string cutLabelComplete(string cut)
         {
-            var parts = new List<string>();
-            var seen = new HashSet<string>();
-            for (var c = cut; !string.IsNullOrEmpty(c) && seen.Add(c);)
-            {
-                parts.Insert(0, cutLabel(c));
-                string parent = null;
-                c = Main.cfgGet(P(Cuts, c, "PARENT"), ref parent) ? parent : null;
-            }
-            return string.Join(" / ", parts);
+            string label = null;
+            return cut != null && Main.cfgGet(P(Cuts, cut, "LABEL"), ref label) ? label ?? "" : "";
         }
+
+        public void Dispose() { }
     }
 }
