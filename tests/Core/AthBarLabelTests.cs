@@ -18,7 +18,7 @@ namespace QuavaNor.Tests.Core
         [Fact]
         public void Plain_part_gives_its_own_label_in_the_country_and_its_order()
         {
-            var obj = Bar((new object[] { "G", "B", "LABEL" }, "Riegel|EN=Transom"),
+            var obj = Bar((new object[] { "G", "B", "LABEL" }, @"\DE\Riegel\EN\Transom"),
                           (new object[] { "G", "B", "ORDER" }, "4711"));
 
             Assert.Equal("Transom \t4711 \t", ath.bar_bt_label(obj, "G", "B", "EN"));
