@@ -24,3 +24,23 @@ namespace Cpl_Net
         }
     }
 }
+
+namespace Cpl_Net
+{
+    /// <summary>Stand-in for the kernel's lreg_axis: which lines of a region are drawn as what
+    /// (bits; solid lines set none).</summary>
+    [Flags]
+    public enum lreg_axis
+    {
+        kSolid = 0,
+        kCenter = 1,
+        kHidden = 2,
+        kLight = 4,
+    }
+
+    /// <summary>Stand-in for the kernel's lcoord: the coordinate system a display list is drawn in.</summary>
+    public enum lcoord
+    {
+        kWorld = 1,
+    }
+}

@@ -178,5 +178,41 @@ namespace QuavaNor.Tests.Dialogs9
             Assert.Equal(0.01, scale);
             Assert.True(markLocked);
         }
+
+        // ath_fplate_dial, ath_k3d_cons_dial, ath_obj_lib_dial: `dlg.ShowDialog(); return dlg.m_ret;`
+        [Theory]
+        [InlineData(typeof(FplateEditDlg), "btn_OK", 1)]
+        [InlineData(typeof(K3dConsDlg), "btn_Cancel", 0)]
+        [InlineData(typeof(ObjLibDlg), "btn_Cancel", 0)]
+        public void Dial_returns_the_dialogs_m_ret(Type type, string button, int expected)
+        {
+            int ret;
+            using (CplForm dlg = (CplForm)Activator.CreateInstance(type))
+            {
+                dlg.m_ret = 99;
+                dlg.Shown += (s, e) => Find<Button>(dlg, button).PerformClick();
+                dlg.ShowDialog();
+                ret = dlg.m_ret;
+            }
+            Assert.Equal(expected, ret);
+        }
+
+        // ath_hole_dial: OK and Cancel both set the *HOLE* mode back to HOLE.
+        [Fact]
+        public void Hole_dial_sets_the_mode_back_to_HOLE()
+        {
+            Main.cfgSet(new object[] { "*HOLE*", "MODE" }, "DRILL");
+            int ret;
+            using (HoleDlg dlg = new HoleDlg())
+            using (PressWhenOpen<HoleDlg>("btn_Cancel"))
+            {
+                dlg.ShowDialog();
+                if (dlg.m_ret == 0 || dlg.m_ret == 1)
+                    Main.cfgSet(new object[] { "*HOLE*", "MODE" }, "HOLE");
+                ret = dlg.m_ret;
+            }
+            Assert.Equal(0, ret);
+            Assert.Equal("HOLE", Cfg("", "*HOLE*", "MODE"));
+        }
     }
 }

@@ -1,6 +1,5 @@
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.Controls;
-using QuavaNorSharp.Library;
 using Ath_Net;
 using Cpl_Net;
 using QuavaNorSharp.Controls;
@@ -70,7 +69,7 @@ namespace QuavaNorSharp.Dialoge
             //   ~~~~~~~~~~~
             // x, y
             cplEditProp xyEdit = new cplEditProp();
-            xyEdit.format = getFormat();
+            xyEdit.format = (lFormat)getFormat();
             xyEdit.type = cplTextBox.type.kFloat;
             xyEdit.prec = 1;
             // The same edit flags are used for the move boxes and the rotation box; only the type
@@ -1335,7 +1334,7 @@ namespace QuavaNorSharp.Dialoge
 
             // Prop
             cplEditProp prop = new cplEditProp();
-            prop.format = getFormat();
+            prop.format = (lFormat)getFormat();
             prop.prec = 1;
             prop.flag = 65;
             if (isPolar)

@@ -15,6 +15,7 @@ using H_Color = System.Windows.Media.Color;
 using System;
 using System.Collections;
 using System.Drawing;
+using Color = System.Drawing.Color;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -25,10 +26,9 @@ using Cpl_Net;
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.Controls;
 
-using PRIBEREN.Views.Controls;
+using NetBase.Views.Controls;
 using QuavaNorSharp.Controls;
 
-using Solver_FEA_2D;
 
 namespace QuavaNorSharp.Dialoge {
     public class LogiElemDlg_Elevation : CplForm {

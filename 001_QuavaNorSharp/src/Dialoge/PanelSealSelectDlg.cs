@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using Cpl_Net;
-using PRIBEREN.Views.Controls;
+using NetBase.Views.Controls;
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.Dialoge;
 using VAR = System.Object;

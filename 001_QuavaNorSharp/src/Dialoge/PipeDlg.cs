@@ -10,9 +10,8 @@ using Cpl_Net;
 using QuavaNorSharp.Dialoge;
 using QuavaNorSharp.Properties;
 using Ath_Net;
-using PRIBEREN.Views.Controls;
-using PRIBEREN.ViewModels;
-using PRIBEREN.Views.Utils;
+using NetBase.Views.Controls;
+using NetBase;
 using QuavaNorSharp.Controls;
 
 namespace QuavaNorSharp.Dialoge

@@ -7,12 +7,12 @@ using Cpl_Net;
 
 using SolriNia;
 using QuavaNorSharp.Basics;
-using SolriNia.Paletten;
+using QuavaNorSharp.Paletten;
 
 using PRIBEREN;
 using QuavaNorSharp.Controls;
 
-namespace SolriNia.Dialoge {
+namespace QuavaNorSharp.Dialoge {
     public class FplateEditDlg : QuavaNorSharp.Basics.CplForm {
         private IContainer components;
         private QuavaNorSharp.Controls.CplDisplayImage imgDp;
@@ -513,7 +513,7 @@ namespace SolriNia.Dialoge {
         #region Vom Komponenten-Designer generierter Code
 
         private void InitializeComponent() {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SolriNia.Dialoge.FplateEditDlg));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(QuavaNorSharp.Dialoge.FplateEditDlg));
             this.imgDp = new QuavaNorSharp.Controls.CplDisplayImage();
             this.labelLbl = new System.Windows.Forms.Label();
             this.gb4 = new System.Windows.Forms.GroupBox();

@@ -5,12 +5,11 @@ using System.Windows.Media;
 using System.Windows.Interop;
 
 using PRIBEREN;
-using PRIBEREN.Attributes;
 using PRIBEREN.Model;
 
 using Cpl_Net;
 
-namespace SolriNia.Dialoge
+namespace QuavaNorSharp.Dialoge
 {
 	/**
 	<remarks>
