@@ -179,11 +179,13 @@ namespace QuavaNor.Tests.Dialogs9
             Assert.True(markLocked);
         }
 
-        // ath_fplate_dial, ath_k3d_cons_dial, ath_obj_lib_dial: `dlg.ShowDialog(); return dlg.m_ret;`
+        // ath_fplate_dial, ath_k3d_cons_dial, ath_obj_lib_dial, ath_weld_cs_dial:
+        // `dlg.ShowDialog(); return dlg.m_ret;`
         [Theory]
         [InlineData(typeof(FplateEditDlg), "btn_OK", 1)]
         [InlineData(typeof(K3dConsDlg), "btn_Cancel", 0)]
         [InlineData(typeof(ObjLibDlg), "btn_Cancel", 0)]
+        [InlineData(typeof(WeldCsDlg), "btn_OK", 1)]
         public void Dial_returns_the_dialogs_m_ret(Type type, string button, int expected)
         {
             int ret;
@@ -213,6 +215,23 @@ namespace QuavaNor.Tests.Dialogs9
             }
             Assert.Equal(0, ret);
             Assert.Equal("HOLE", Cfg("", "*HOLE*", "MODE"));
+        }
+
+        // The article number dialog as the build audit and the object editors open it: Cancel
+        // gives no number; without an ERP client its search group stays hidden.
+        [Fact]
+        public void ObjOrderNew_gives_no_number_on_Cancel_and_hides_the_search_without_ERP()
+        {
+            DataItem data = new DataItem();
+            data.set("ORDER", "A-1");
+            bool searchShown = true;
+            string number = "";
+            bool ok;
+            using (PressWhenOpen<ObjOrderNewDlg>("btn_Cancel", f => searchShown = Find<GroupBox>(f, "gb1").Visible))
+                ok = ObjOrderNewDlg.ShowDialog(data, out number);
+            Assert.False(ok);
+            Assert.Null(number);
+            Assert.False(searchShown);
         }
     }
 }

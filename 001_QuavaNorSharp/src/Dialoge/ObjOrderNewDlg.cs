@@ -3,7 +3,7 @@ namespace QuavaNorSharp.Dialoge
 	using QuavaNorSharp.Basics;
 	using QuavaNorSharp.Controls;
 	using Ath_Net;
-	using Bravatec_Net;
+	using Cpl_Net;
 	using PRIBEREN.ERPSystems;
 	using System;
 	using System.Windows.Forms;
@@ -314,7 +314,7 @@ namespace QuavaNorSharp.Dialoge
 
 			// Test, ob Schreibrecht besteht
 			string peFile = "ath_order.dex";
-			Main.bravatec_file_find(peFile, ref peFile);
+			Main.cpl_file_find(peFile, ref peFile);
 			var wrtEnabled = Main.fileWriteEnabled(peFile);
 			// Editing is only blocked for keys that contain a backslash. Other keys stay editable
 			// even without write access to ath_order.dex.

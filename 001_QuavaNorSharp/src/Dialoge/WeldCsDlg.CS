@@ -5,17 +5,15 @@ namespace QuavaNorSharp.Dialoge
 	using System.ComponentModel;
 	using System.Windows.Forms;
 	using System.Drawing;
+	using Color = System.Drawing.Color;
 	using QuavaNorSharp;
 	using QuavaNorSharp.Basics;
 	using QuavaNorSharp.Controls;
 	using PRIBEREN.Model;
-	using PRIBEREN.ViewModels;
-	using PRIBEREN.Views;
-	using PRIBEREN.Views.Controls;
+	using NetBase;
+	using NetBase.Views;
+	using NetBase.Views.Controls;
 	using QuavaNorSharp.Controls;
-	using PRIBEREN.Views.DirectManageView;
-	using PRIBEREN.Views.Gui;
-	using PRIBEREN.Views.WindowsIntegration;
 
 	public class WeldCsDlg : CplForm
 	{
@@ -410,7 +408,7 @@ namespace QuavaNorSharp.Dialoge
 
 			DataItem gen = this._weldCsData.gen_from_cfg(true);
 
-			ObjOrderDlg dialog = new ObjOrderDlg();
+			ObjOrderNewDlg dialog = new ObjOrderNewDlg();
 			dialog._gen = gen;
 			DialogResult ret = dialog.ShowDialog();
 			string ergOrder = dialog._ergOrder;
