@@ -200,12 +200,14 @@ namespace QuavaNorSharp.Basics
 		private void btn_OK_Click(object sender, EventArgs e)
 		{
 			m_ret = 1;
+			DialogResult = DialogResult.OK;
 			Close();
 		}
 
 		private void btn_Cancel_Click(object sender, EventArgs e)
 		{
 			m_ret = 0;
+			DialogResult = DialogResult.Cancel;
 			Close();
 		}
 
