@@ -16,14 +16,19 @@ namespace HostShell
     public static class DialogRobot
     {
         static readonly HashSet<Form> _answered = new HashSet<Form>();
-        static bool _busy, _started;
+        static bool _busy;
+        static int _users;
 
-        /// <summary>Starts answering modal dialogs from the shell's current input (once per process).</summary>
+        /// <summary>Starts answering modal dialogs from the shell's current input, until the matching Stop.</summary>
         public static void Start()
         {
-            if (_started) return;
-            _started = true;
-            Application.Idle += OnIdle;
+            if (_users++ == 0) Application.Idle += OnIdle;
+        }
+
+        /// <summary>Ends what the matching Start began: dialogs shown outside a shell call are not answered.</summary>
+        public static void Stop()
+        {
+            if (_users > 0 && --_users == 0) Application.Idle -= OnIdle;
         }
 
         static void OnIdle(object sender, EventArgs e)

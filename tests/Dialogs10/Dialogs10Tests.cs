@@ -143,6 +143,7 @@ namespace QuavaNor.Tests.Dialogs10
             }
             finally
             {
+                HostShell.DialogRobot.Stop();
                 global::CadHost.HostIO.In = oldIn;
                 global::CadHost.HostIO.Out = oldOut;
             }
