@@ -209,5 +209,6 @@ namespace Cpl_Net
         rese = 174,
         reseRW = 175,
         tIdx = 176,
+        TABLE = 177,
     }
 }

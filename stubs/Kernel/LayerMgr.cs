@@ -20,7 +20,7 @@ namespace Cpl_Net
         {
             var d = layer == null ? null : Main.cfgGet(new object[] { "*LAYER*", layer });
             prop = prop ?? new LayerProp();
-            prop.name = layer;
+            prop.name(layer);
             string lt = null;
             if (d != null && d.get("LINETYPE", ref lt)) prop.lineType(lt);
             d?.get("COLOR", ref prop.color);

@@ -3,9 +3,13 @@ namespace Cpl_Net
 {
     public class LayerProp
     {
-        public string name = "";
+        private string _name = "";
         private string _lineType = "";
         public int color = 7;
+
+        public string name() => _name;
+
+        public void name(string layer) => _name = layer ?? "";
 
         public string lineType() => _lineType;
 

@@ -16,7 +16,8 @@ namespace Cpl_Net
 
         private static LayerProp ToLayerProp(LayerTableRecord l)
         {
-            var p = new LayerProp { name = l.Name, color = l.Color.ColorIndex };
+            var p = new LayerProp { color = l.Color.ColorIndex };
+            p.name(l.Name);
             p.lineType((Obj(l.LinetypeObjectId) as SymbolTableRecord)?.Name ?? "");
             return p;
         }
