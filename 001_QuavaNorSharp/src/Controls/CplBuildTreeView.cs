@@ -10,6 +10,8 @@ using System.Windows.Forms;
 
 namespace QuavaNorSharp.Controls
 {
+    using Resources = QuavaNorSharp.Properties.Resources;
+
     /// <summary>
     /// Tree of build projects with their lots and, when _groupsVisible is set, groups. Map and
     /// MapInv link each node to its Ename in both directions; the root node is in neither.
