@@ -75,6 +75,8 @@ namespace Cpl_Net
             file = f;
             return true;
         }
+        // The out form (the file comes back empty when none is found): kept apart from the ref form by the key's type.
+        public static bool helpFind(object key, out string file) { file = ""; return helpFind(key as string ?? key?.ToString() ?? "", ref file); }
     }
 
     /// <summary>Stand-in for the kernel's pivot-table helper; its callers only name it in a using alias.</summary>

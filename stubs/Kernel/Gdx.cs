@@ -32,10 +32,10 @@ namespace Cpl_Net
         public enum color
         {
             STD = 0, kItem = 0,
-            SEL = 1,
-            SEL_1 = 2,
-            SEL_2 = 3,
-            SEL_3 = 4,
+            SEL = 1, active = 1,
+            SEL_1 = 2, active2 = 2,
+            SEL_2 = 3, hotrack = 3,
+            SEL_3 = 4, symbol = 4,
             FURN = 5,
             RED = 6, eRED = 6, kRed = 6, red = 6,
             YELLOW = 7, eYELLOW = 7, COLOR_YELLOW = 7, yellow = 7,
@@ -44,7 +44,7 @@ namespace Cpl_Net
             BLUE = 10, eBLUE = 10, kBlue = 10,
             WHITE = 11, COLOR_WHITE = 11,
             BLACK = 12, kBlack = 12,
-            COLOR_GRAY = 13, grey_6 = 13, kCoord = 13,
+            COLOR_GRAY = 13, grey_6 = 13, gray = 13, kCoord = 13,
             CMODE_BYBLOCK = 14,
             CMODE_INVERSE = 15,
         }
@@ -90,13 +90,16 @@ namespace Cpl_Net
         public bool imageVl(int[] ids, uint flag, VertexArray vl, Color col) { return imageVl(ids, flag, vl, col, null, null, 1.0); }
         public bool imageVl(int[] ids, uint flag, VertexArray vl, Color col, Matrix3d mtx) { return imageVl(ids, flag, vl, col, mtx, null, 1.0); }
         public bool imageVl(int[] ids, uint flag, VertexArray vl, Color col, Matrix3d mtx, double[] lt) { return imageVl(ids, flag, vl, col, mtx, lt, 1.0); }
-        public bool imageVl(int[] ids, uint flag, VertexArray vl, Color col, Matrix3d mtx, double[] lt, double? ltscale)
+        public bool imageVl(int[] ids, uint flag, VertexArray vl, Color col, Matrix3d mtx, double[] lt, double? ltscale) { return imageVl(ids, flag, vl, col, mtx, lt, ltscale, 0); }
+        /// <summary>A chain with colour, matrix, line type, line type scale and line thickness.</summary>
+        public bool imageVl(int[] ids, uint? flag, VertexArray vl, Color col, Matrix3d mtx, double[] lt, double? ltscale, int? thickness)
         {
             if (vl == null) return false;
-            GdxItem it = add(type.T_VL, ids, flag, new VertexArray(vl), col, mtx);
-            it.linetype = lt; it.ltscale = ltscale ?? 1.0;
+            GdxItem it = add(type.T_VL, ids, flag ?? 0u, new VertexArray(vl), col, mtx);
+            it.linetype = lt; it.ltscale = ltscale ?? 1.0; it.thickness = (uint)Math.Max(0, thickness ?? 0);
             return true;
         }
+        public bool imageVl(int[] ids, uint? flag, VertexArray vl) { return imageVl(ids, flag ?? 0u, vl); }
         public bool imageVl(int[] ids, int flag, VertexArray vl) { return imageVl(ids, (uint)flag, vl); }
         public bool imageVl(int[] ids, int flag, VertexArray vl, Color col) { return imageVl(ids, (uint)flag, vl, col); }
         public bool imageVl(int[] ids, int flag, VertexArray vl, Color col, Matrix3d mtx) { return imageVl(ids, (uint)flag, vl, col, mtx); }
@@ -106,13 +109,13 @@ namespace Cpl_Net
         public bool imageReg(int[] ids, uint flag, Vertex2Array reg) { return imageReg(ids, flag, reg, null, null, null, 1.0, 0, null, null); }
         public bool imageReg(int[] ids, uint flag, Vertex2Array reg, Color col) { return imageReg(ids, flag, reg, col, null, null, 1.0, 0, null, null); }
         public bool imageReg(int[] ids, uint flag, Vertex2Array reg, Color col, Matrix3d mtx) { return imageReg(ids, flag, reg, col, mtx, null, 1.0, 0, null, null); }
-        public bool imageReg(int[] ids, uint flag, Vertex2Array reg, Color col, Matrix3d mtx, double[] lt, double ltscale) { return imageReg(ids, flag, reg, col, mtx, lt, ltscale, 0, null, null); }
+        public bool imageReg(int[] ids, uint flag, Vertex2Array reg, Color col, Matrix3d mtx, double[] lt, double? ltscale) { return imageReg(ids, flag, reg, col, mtx, lt, ltscale, 0, null, null); }
         /// <summary>A region with outline colour col, line type, outline thickness, fill colour and hatch.</summary>
-        public bool imageReg(int[] ids, uint flag, Vertex2Array reg, Color col, Matrix3d mtx, double[] lt, double ltscale, int thickness, Color fcol, HatchProp hatch)
+        public bool imageReg(int[] ids, uint flag, Vertex2Array reg, Color col, Matrix3d mtx, double[] lt, double? ltscale, int? thickness, Color fcol, HatchProp hatch)
         {
             if (reg == null) return false;
             GdxItem it = add(type.T_REG, ids, flag, new Vertex2Array(reg), col, mtx);
-            it.linetype = lt; it.ltscale = ltscale; it.thickness = (uint)Math.Max(0, thickness); it.fcolor = fcol; it.hatch = hatch;
+            it.linetype = lt; it.ltscale = ltscale ?? 1.0; it.thickness = (uint)Math.Max(0, thickness ?? 0); it.fcolor = fcol; it.hatch = hatch;
             return true;
         }
         public bool imageReg(int[] ids, int flag, Vertex2Array reg, Color col, Matrix3d mtx) { return imageReg(ids, (uint)flag, reg, col, mtx); }
@@ -180,7 +183,10 @@ namespace Cpl_Net
             col = new Color().setColorIndex(idx);
             return true;
         }
-        public Color backColorGet() { return new Color().setColorIndex(0); }
+        Color backColor;
+        /// <summary>The background colour the list is shown on (index 0 until one is set).</summary>
+        public Color backColorGet() { return backColor == null ? new Color().setColorIndex(0) : new Color(backColor); }
+        public void backColorSet(Color col) { backColor = col == null ? null : new Color(col); }
 
         /// <summary>The line type pattern of item i scaled by scale (null for a continuous line).</summary>
         public double[] linetypeCalc(int i, double scale)
@@ -391,4 +397,10 @@ namespace Cpl_Net
         public void crossSet(bool c) { m_cross = c; }
         public void get(out string pattern, out double angle, out double scale, out bool cross) { pattern = m_pattern; angle = m_angle; scale = m_scale; cross = m_cross; }
     }
+
+    /// <summary>Whether imageReg draws its chains closed (bit 0 of the flag) or open.</summary>
+    public enum ImageRegMode : uint { OPEN = 0, CLOSE = 1 }
+
+    /// <summary>The line kinds of a vertex array as a display list keeps them (shifted into bits 8..11 by callers).</summary>
+    public enum VertexArrayType { DEF_SLD = 0, DEF_HIDD = 1, CMPL_STRT = 2 }
 }

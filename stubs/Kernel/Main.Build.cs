@@ -130,7 +130,7 @@ namespace Cpl_Net
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElevationDlg.2.cs:76
         public static void elevationBuildChk(Ename a0) {  }
         // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ListingDlg.cs:530
-        public static bool elevationMap() { return false; }
+        public static DataItem elevationMap() { return EntityData.Named(new object[] { "ELEVATION_MAP" }); }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg_Elevation.Code.cs:80
         public static void elevationOutlInverseMtx(ref Matrix3d a0, VertexArray a1) {  }
         // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElevationDistributeDlg.cs:577
@@ -142,7 +142,7 @@ namespace Cpl_Net
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/FrontDlg.8.cs:239
         public static void frontInit() {  }
         // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ListingDlg.cs:530
-        public static bool frontNamesMap() { return false; }
+        public static DataItem frontNamesMap() { return EntityData.Named(new object[] { "FRONT_NAMES" }); }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/SolriNia/Dialoge/FplateEditDlg.cs:417
         public static DataItem fsheetGet(string[] a0) { return new DataItem(); }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/PanelEditDlg.6.cs:215

@@ -39,7 +39,7 @@ namespace Cpl_Net
         }
 
         public static double gDeg(double rad) { return rad * 180.0 / Math.PI; }
-        public static double gRad(double deg) { return deg * Math.PI / 180.0; }
+        public static double gRad(this double deg) { return deg * Math.PI / 180.0; }
 
         /// <summary>Included arc angle for a bulge, and the bulge for an included angle.</summary>
         public static double gAngBulg(double bulge) { return 4.0 * Math.Atan(bulge); }

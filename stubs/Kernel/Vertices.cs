@@ -416,6 +416,12 @@ namespace Cpl_Net
         public VertexArray rotate(double ang) { return transformBy(new Matrix3d().setToRotation(ang)); }
         /// <summary>Mirrors the chain at the vertical line x = xm.</summary>
         public VertexArray mirror(double xm) { return transformBy(new Matrix3d().setToSRM(new Point3d(-1, 1, 1), 0, new Vector3d(2 * xm, 0, 0))); }
+        /// <summary>Mirrors the chain at the line through p running at angle ang (radians) in the xy plane.</summary>
+        public VertexArray mirror(double ang, Point3d p)
+        {
+            move(new Vector3d(-p.x, -p.y, 0)).rotate(-ang).transformBy(new Matrix3d().setToSRM(new Point3d(1, -1, 1)));
+            return rotate(ang).move(new Vector3d(p.x, p.y, 0));
+        }
 
         public VertexArray setStartPoint(Point3d p) { if (vx.Count > 0) vx[0].setStartPoint(p); else start = new Point3d(p); return this; }
         public VertexArray setEndPoint(Point3d p) { if (vx.Count > 0) vx[vx.Count - 1].setEndPoint(p); return this; }
