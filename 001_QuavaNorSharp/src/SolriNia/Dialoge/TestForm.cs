@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
+using QuavaNorSharp;
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.Controls;
+using QuavaNorSharp.Dialoge;
 using QuavaNorSharp.Properties;
 using Cpl_Net;
 
