@@ -12,7 +12,8 @@ namespace Cpl_Net
         public double z;
 
         /// <summary>Tolerance the kernel uses to compare coordinates.</summary>
-        public static double Tol { get { return 1e-6; } }
+        public static double Tol { get { return tol; } }
+        internal static double tol = 1e-6;
 
         public static Point3d kOrigin { get { return new Point3d(); } }
 

@@ -197,6 +197,16 @@ namespace Cpl_Net
             return r;
         }
 
+        /// <summary>The intersections within both segments, compared with the kernel's tolerance of the given kind.</summary>
+        public Point3dArray intersectWith(Vertex o, Eps_GeoConstruct eps)
+        {
+            double tol = Point3d.Tol;
+            Point3dArray r = new Point3dArray();
+            foreach (Point3d p in Geom.RawIntersections(this, o))
+                if (isPoint(p, tol) && o.isPoint(p, tol) && r.indexOf(p, tol) < 0) r.append(p);
+            return r;
+        }
+
         // on the infinite line, or anywhere on the full circle
         internal bool isOnCarrier(Point3d p) { return true; }
 
