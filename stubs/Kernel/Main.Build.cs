@@ -220,7 +220,7 @@ namespace Cpl_Net
         // 1 call(s), e.g. 001_QuavaNorSharp/src/SolriNia/VMs/GdxFolder/AthGdxBasics.cs:262
         public static DtaFilePointer shellVll(DtaFilePointer a0, DtaFilePointer a1) { return default(DtaFilePointer); }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/LogiElemBarWorkDlg.cs:1100
-        public static object st3dBarVll(object a0, string a1, string a2) { return default(object); }
+        public static Vertex3ArrayEx st3dBarVll(object a0, string a1, string a2) { return null; }
         // 1 call(s), e.g. 002_RalvoNor/src/RalvoNor/Commands/WallUseCmd.cs:44
         public static void wallInit(DtaFilePointer a0) {  }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/WeldCsDlg.CS:279

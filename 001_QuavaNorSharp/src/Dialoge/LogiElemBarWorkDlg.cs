@@ -1,5 +1,6 @@
 using QuavaNorSharp.Basics;
 using Cpl_Net;
+using NetBase;
 
 namespace QuavaNorSharp.Dialoge
 {
