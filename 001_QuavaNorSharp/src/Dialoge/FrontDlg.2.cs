@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Cpl_Net;
 
-using Cpl_NetBase;
 using QuavaNorSharp.Basics;
 
 using Priberen_Controls = PRIBEREN.Views.Controls;

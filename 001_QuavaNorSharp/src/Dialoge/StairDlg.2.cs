@@ -3,7 +3,6 @@ namespace QuavaNorSharp.Dialoge
 	using Basics;
 	using Controls;
 	using Cpl_Net;
-	using Cpl_NetBase;
 	using System;
 	using System.ComponentModel;
 	using System.Drawing;

@@ -9,7 +9,6 @@ using QuavaNorSharp.Interfaces;
 using QuavaNorSharp.Models.Static;
 using QuavaNorSharp.Properties;
 using Cpl_Net;
-using Cpl_NetBase;
 
 namespace QuavaNorSharp.Dialoge
 {

@@ -9,7 +9,6 @@ using QuavaNorSharp.Dialoge;
 using QuavaNorSharp.Data;
 using Ath_Net;
 using Cpl_Net;
-using Cpl_NetBase;
 using PRIBEREN.Model.Data.Objects;
 using PRIBEREN.ViewModels.CommandVMs;
 using NetBase.VMs;

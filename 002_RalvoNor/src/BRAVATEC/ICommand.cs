@@ -1,5 +1,5 @@
 using Autodesk.AutoCAD.ApplicationServices;
-using Bravatec_Net;
+using Cpl_Net;
 
 namespace BRAVATEC
 {

@@ -6,7 +6,7 @@ using System.Reflection;
 using Autodesk.AutoCAD.ApplicationServices;
 using RalvoNor;
 using NetCommands;
-using Bravatec_Net;
+using Cpl_Net;
 using BRAVATEC;
 using System.Windows.Forms;
 

@@ -9,7 +9,7 @@ using QuavaNorSharp.VMs.BIMExport;
 using System.Windows.Forms;
 using System.Linq;
 using Autodesk.AutoCAD.ApplicationServices.Core;
-using Bravatec_Net;
+using Cpl_Net; using Bravatec_Net = Cpl_Net;
 using System.IO;
 using Autodesk.AutoCAD.Windows;
 using Autodesk.AutoCAD.DatabaseServices;

@@ -1,7 +1,7 @@
 using NetBase.VMs;
 using System;
 using QuavaNorSharp.VMs.Ath_K3DForm;
-using Bravatec_Net;
+using Cpl_Net;
 using QuavaNorSharp.Models;
 using Autodesk.AutoCAD.Internal;
 using Autodesk.AutoCAD.ApplicationServices;

@@ -1,5 +1,5 @@
 using Autodesk.AutoCAD.DatabaseServices;
-using Bravatec_Net;
+using Cpl_Net; using Bravatec_Net = Cpl_Net;
 using NetBase.Model.General;
 using System.Collections.Generic;
 using QuavaNorSharp.Views.Interfaces;
