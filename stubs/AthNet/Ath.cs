@@ -8,7 +8,7 @@ using Cpl_Net;
 
 namespace Ath_Net
 {
-    public static class Ath
+    public static partial class Ath
     {
         // ---- presets and favourites (configuration tree) ---------------------------------------
 

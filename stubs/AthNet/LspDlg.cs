@@ -6,7 +6,7 @@ using Cpl_Net;
 
 namespace Ath_Net
 {
-    public static class LspDlg
+    public static partial class LspDlg
     {
         public static bool AteSelect(long hWnd) { return false; }
         public static void AteSelectInit(string type) { }
@@ -28,7 +28,7 @@ namespace Ath_Net
     }
 
     /// <summary>The kernel's MFC dialogs (layer, hatch, label, DIN): each ends as cancelled (0).</summary>
-    public static class MfcDlg
+    public static partial class MfcDlg
     {
         public static int Din() { return 0; }
         public static int Hatch(AthDlgEnv env) { return 0; }

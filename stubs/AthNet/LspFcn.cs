@@ -5,7 +5,7 @@ using Cpl_Net;
 
 namespace Ath_Net
 {
-    public static class LspFcn
+    public static partial class LspFcn
     {
         /// <summary>Whether the licence holds the feature: this stand-in has no licence, so never.
         /// showMessage would tell the user; there is nobody to tell.</summary>
