@@ -5,6 +5,7 @@ using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
 using Core = Autodesk.AutoCAD.ApplicationServices.Core;
 using Autodesk.AutoCAD.BoundaryRepresentation;
+using RalvoNor.CULI.Step;
 using Autodesk.AutoCAD.EditorInput;
 using System.Collections.Generic;
 using Autodesk.Windows.ToolPalette;

@@ -6,6 +6,7 @@ using System.Text;
 using System.Reflection;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.BoundaryRepresentation;
+using RalvoNor.CULI.Step;
 
 namespace RalvoNor.Commands
 {
