@@ -58,6 +58,23 @@ namespace QuavaNorSharp.Dialoge
         }
 
         /// <summary>
+        /// Lets the user pick a label symbol in the slide dialog: the symbols of
+        /// ath.dim_pos_sym_lst(bit, use) (the panel workshop's for "PANEL"), pos preselected.
+        /// Gives the index chosen (*DL_SLD* N, which the dialog keeps) on OK, pos on Cancel.
+        /// </summary>
+        public static int ath_dim_pos_sld_sel(string title, string source, int bit, string use, int pos, string hlp)
+        {
+            DlSlide9Dlg dlg = new DlSlide9Dlg(title, source, bit, use, pos, hlp);
+            dlg.ShowDialog();
+            if (dlg.m_ret != 1)
+                return pos;
+
+            int n = pos;
+            Main.cfgGet(new object[] { "*DL_SLD*", "N" }, ref n);
+            return n;
+        }
+
+        /// <summary>
         /// Draws the label (leader) as its settings give it into the image: filter holds the
         /// label's settings (texts, frame, vertices), ldr the drawing parameters (colour mode,
         /// rows, scale).
