@@ -805,7 +805,7 @@ namespace QuavaNorSharp.Dialoge
             {
                 // After a reset, defaults0 also runs, so the other pages reflect the reset values
                 // too.
-                ath_elem_reset();
+                ElemDlg.ath_elem_reset();
 
                 readDataItems();
                 admin_defaults();

@@ -715,7 +715,7 @@ namespace QuavaNorSharp.Dialoge
                 double val = 0.0;
                 if (_fieldData.get(new object[] { cfield, "FRAME", s, key }, ref val))
                 {
-                    s_val = QuavaNorSharp.cpl.lst_cons_uniq(val, s_val);
+                    s_val = QuavaNorSharp.cpl.lst_cons_uniq(val, s_val, 0);
                 }
             }
 

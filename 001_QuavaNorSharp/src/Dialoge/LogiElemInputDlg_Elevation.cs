@@ -3,34 +3,17 @@ using System.Windows.Forms;
 using System.Drawing;
 using QuavaNorSharp;
 using QuavaNorSharp.Basics;
-using frInt = QuavaNorSharp.Basics.cplUtl.frInt;
 using Cpl_Net;
 using Ath_Net;
 using PRIBEREN.Model;
-using PRIBEREN.ViewModels.Annotation;
-using PRIBEREN.Views.Annotation;
-using PRIBEREN.Views.DialogHelper;
-using PRIBEREN.ViewModels.Banner;
-using PRIBEREN.Views.Banner;
-using PRIBEREN.Views.Gdx;
-using PRIBEREN.Views.Utils;
-using PRIBEREN.ViewModels;
-using Solver_FEA_2D;
-using Solver_FEA_2D.Mgr;
 using System.Linq;
 using QuavaNorSharp.Controls;
 using System.Collections;
 using System.Collections.Generic;
-using PRIBEREN.Views.Debug.Trace.Filter;
 using System.ComponentModel;
-using PRIBEREN.Model.Standard;
-using Cpl_Net.Logi2;
-using Ath_BimDoor;
-using ATH;
-using PRIBEREN.Application.PrgErr;
 namespace QuavaNorSharp.Dialoge
 {
-    public class LogiElemInputDlg_Elevation : QuavaNorSharp.Basics.CplForm
+    public partial class LogiElemInputDlg_Elevation : QuavaNorSharp.Basics.CplForm
     {
         /// <summary>
         /// r: Key=LOGI_ELEM

@@ -13,7 +13,7 @@ namespace QuavaNorSharp.Dialoge
     public partial class ElemDlg : CplForm
     {
         //Profile Komponenten Rahmen
-        private void peldetro_elem_profile_frame_action(string key)
+        private void ath_elem_profile_frame_action(string key)
         {
             // Writing a control value in the matching defaults method raises this handler again;
             // the flag makes those nested calls return before anything is read or stored.
@@ -71,12 +71,12 @@ namespace QuavaNorSharp.Dialoge
                 Cpl.cfgSet(new object[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "IS_FIXING" }, chk_is_fixing.Checked ? (object)1 : null);
                 // The checkbox state controls which fixing inputs are enabled, so the defaults
                 // method re-syncs all frame controls and the preview.
-                peldetro_elem_profile_frame_defaults();
+                ath_elem_profile_frame_defaults();
             }
             else if (key == "sill_fixing")
             {
                 Cpl.cfgSet(new object[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "SILL_FIXING" }, chk_sill_fixing.Checked ? (object)1 : null);
-                peldetro_elem_profile_frame_defaults();
+                ath_elem_profile_frame_defaults();
             }
             else if (key == "sash")
             {
@@ -93,7 +93,7 @@ namespace QuavaNorSharp.Dialoge
                 if (val != Rahmen_Profil0)
                 {
                     Cpl.cfgSet(new object[] { "*ELEM*", "PROFILE", "FRAME", "REBATE", "SASH" }, val);
-                    peldetro_elem_profile_frame_defaults();
+                    ath_elem_profile_frame_defaults();
                 }
             }
             else if (key == "bottom")
@@ -105,7 +105,7 @@ namespace QuavaNorSharp.Dialoge
                 if (val != Boden_Profil0)
                 {
                     Cpl.cfgSet(new object[] { "*ELEM*", "PROFILE", "FRAME", "REBATE", "BOTTOM" }, val);
-                    peldetro_elem_profile_frame_defaults();
+                    ath_elem_profile_frame_defaults();
                 }
             }
             else if (key == "door")
@@ -117,7 +117,7 @@ namespace QuavaNorSharp.Dialoge
                 if (val != Tuer_Profil0)
                 {
                     Cpl.cfgSet(new object[] { "*ELEM*", "PROFILE", "FRAME", "REBATE", "DOOR" }, val);
-                    peldetro_elem_profile_frame_defaults();
+                    ath_elem_profile_frame_defaults();
                 }
             }
             else if (key == "fix")
@@ -129,7 +129,7 @@ namespace QuavaNorSharp.Dialoge
                 if (val != Festfeld_Profil0)
                 {
                     Cpl.cfgSet(new object[] { "*ELEM*", "PROFILE", "FRAME", "REBATE", "FIX" }, val);
-                    peldetro_elem_profile_frame_defaults();
+                    ath_elem_profile_frame_defaults();
                 }
             }
             else if (key == "bar")
@@ -141,7 +141,7 @@ namespace QuavaNorSharp.Dialoge
                 if (val != Pfosten_Profil0)
                 {
                     Cpl.cfgSet(new object[] { "*ELEM*", "PROFILE", "FRAME", "REBATE", "BAR" }, val);
-                    peldetro_elem_profile_frame_defaults();
+                    ath_elem_profile_frame_defaults();
                 }
             }
             else if (key == "thick")
@@ -153,7 +153,7 @@ namespace QuavaNorSharp.Dialoge
                 if (val != frame_thick)
                 {
                     Cpl.cfgSet(new object[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "THICK" }, val);
-                    peldetro_elem_profile_frame_defaults();
+                    ath_elem_profile_frame_defaults();
                 }
             }
             else if (key == "width")
@@ -165,7 +165,7 @@ namespace QuavaNorSharp.Dialoge
                 if (val != frame_width)
                 {
                     Cpl.cfgSet(new object[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "WIDTH" }, val);
-                    peldetro_elem_profile_frame_defaults();
+                    ath_elem_profile_frame_defaults();
                 }
             }
             else if (key == "vt")
@@ -177,7 +177,7 @@ namespace QuavaNorSharp.Dialoge
                 if (val != frame_vt)
                 {
                     Cpl.cfgSet(new object[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "VT" }, val);
-                    peldetro_elem_profile_frame_defaults();
+                    ath_elem_profile_frame_defaults();
                 }
             }
         }
@@ -186,7 +186,7 @@ namespace QuavaNorSharp.Dialoge
         /// Reloads every frame rebate and fixing value from config into the controls, applies the
         /// fixing enable rules and redraws the FRAME preview. A missing numeric entry shows as 0.
         /// </summary>
-        private void peldetro_elem_profile_frame_defaults()
+        private void ath_elem_profile_frame_defaults()
         {
             // Indicate defaults in progress
             m_defaults_is_running = true;
@@ -265,7 +265,7 @@ namespace QuavaNorSharp.Dialoge
 
         //Profil Segmente Flügelrahmen
 
-        private void peldetro_elem_profile_sash_action(string key)
+        private void ath_elem_profile_sash_action(string key)
         {
             if (m_defaults_is_running)
             {
@@ -296,7 +296,7 @@ namespace QuavaNorSharp.Dialoge
                 if (val != Rahmen_Profil0)
                 {
                     Cpl.cfgSet(new object[] { "*ELEM*", "PROFILE", "SASH", "REBATE", "FRAME" }, val);
-                    peldetro_elem_profile_sash_defaults();
+                    ath_elem_profile_sash_defaults();
                 }
             }
             else if (key == "bottom")
@@ -308,7 +308,7 @@ namespace QuavaNorSharp.Dialoge
                 if (val != Boden_Profil0)
                 {
                     Cpl.cfgSet(new object[] { "*ELEM*", "PROFILE", "SASH", "REBATE", "BOTTOM" }, val);
-                    peldetro_elem_profile_sash_defaults();
+                    ath_elem_profile_sash_defaults();
                 }
             }
             else if (key == "door")
@@ -320,7 +320,7 @@ namespace QuavaNorSharp.Dialoge
                 if (val != Tuer_Profil0)
                 {
                     Cpl.cfgSet(new object[] { "*ELEM*", "PROFILE", "SASH", "REBATE", "DOOR" }, val);
-                    peldetro_elem_profile_sash_defaults();
+                    ath_elem_profile_sash_defaults();
                 }
             }
             else if (key == "fix")
@@ -332,7 +332,7 @@ namespace QuavaNorSharp.Dialoge
                 if (val != Festfeld_Profil0)
                 {
                     Cpl.cfgSet(new object[] { "*ELEM*", "PROFILE", "SASH", "REBATE", "FIX" }, val);
-                    peldetro_elem_profile_sash_defaults();
+                    ath_elem_profile_sash_defaults();
                 }
             }
             else if (key == "bar")
@@ -344,7 +344,7 @@ namespace QuavaNorSharp.Dialoge
                 if (val != Pfosten_Profil0)
                 {
                     Cpl.cfgSet(new object[] { "*ELEM*", "PROFILE", "SASH", "REBATE", "BAR" }, val);
-                    peldetro_elem_profile_sash_defaults();
+                    ath_elem_profile_sash_defaults();
                 }
             }
         }
@@ -353,7 +353,7 @@ namespace QuavaNorSharp.Dialoge
         /// Sash counterpart of the frame defaults. It has no fixing options, only the five rebate
         /// values and the SASH preview.
         /// </summary>
-        private void peldetro_elem_profile_sash_defaults()
+        private void ath_elem_profile_sash_defaults()
         {
             // Indicate defaults in progress
             m_defaults_is_running = true;
@@ -388,7 +388,7 @@ namespace QuavaNorSharp.Dialoge
         }
 
         //Profil Segement Füllung
-        private void peldetro_elem_profile_infill_action(string key)
+        private void ath_elem_profile_infill_action(string key)
         {
             if (m_defaults_is_running)
             {
@@ -413,7 +413,7 @@ namespace QuavaNorSharp.Dialoge
                 if (val != infill_panel_thick)
                 {
                     Cpl.cfgSet(new object[] { "*ELEM*", "PROFILE", "INFILL", "PANEL", "THICK" }, val);
-                    peldetro_elem_profile_infill_defaults();
+                    ath_elem_profile_infill_defaults();
                 }
             }
             else if (key == "inset")
@@ -425,7 +425,7 @@ namespace QuavaNorSharp.Dialoge
                 if (val != infill_panel_inset)
                 {
                     Cpl.cfgSet(new object[] { "*ELEM*", "PROFILE", "INFILL", "PANEL", "INSET" }, val);
-                    peldetro_elem_profile_infill_defaults();
+                    ath_elem_profile_infill_defaults();
                 }
             }
             else if (key == "vt")
@@ -437,7 +437,7 @@ namespace QuavaNorSharp.Dialoge
                 if (val != infill_panel_vt)
                 {
                     Cpl.cfgSet(new object[] { "*ELEM*", "PROFILE", "INFILL", "PANEL", "VT" }, val);
-                    peldetro_elem_profile_infill_defaults();
+                    ath_elem_profile_infill_defaults();
                 }
             }
         }
@@ -446,7 +446,7 @@ namespace QuavaNorSharp.Dialoge
         /// Reloads the infill panel values into the controls and redraws the INFILL preview,
         /// guarded like the other defaults methods.
         /// </summary>
-        private void peldetro_elem_profile_infill_defaults()
+        private void ath_elem_profile_infill_defaults()
         {
             // Indicate defaults in progress
             m_defaults_is_running = true;
@@ -476,7 +476,7 @@ namespace QuavaNorSharp.Dialoge
         /// Computes the element's field dimensions, picks the axis list of the currently selected
         /// field and stores it under AXIS/VL0. It also sets the dialog title to the field's label.
         /// </summary>
-        void peldetro_elem_axis_defaults0()
+        void ath_elem_axis_defaults0()
         {
             // Indicate defaults in progress
             m_defaults_is_running = true;

@@ -590,7 +590,7 @@ namespace QuavaNorSharp.Dialoge
         /// Clears the image, draws the element with the graphics overload, and zooms to fit.
         /// Clearing first keeps an earlier preview from showing through.
         /// </summary>
-        public static void cpl_dcl_image_elem(CplDisplayImage img, DataItem obj, DataItem parm)
+        public static void cpl_dcl_image_elem(CplDisplayImage img, DataItem obj, DataItem parm = null)
         {
             img.gdx().clear();
             cpl_dcl_image_elem(img.gdx(), obj, parm);
