@@ -330,7 +330,8 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
             { "LOCALROOTPREFIX", "" }, { "MYDOCUMENTSPREFIX", "" }, { "TEMPPREFIX", Path.GetTempPath() }, { "CMDACTIVE", 0 },
             { "ACADPREFIX", "" }, { "UCSNAME", "" }, { "VIEWCTR", new Autodesk.AutoCAD.Geometry.Point3d(0, 0, 0) }, { "SCREENSIZE", new Autodesk.AutoCAD.Geometry.Point2d(1280, 1024) },
             { "VIEWSIZE", 100.0 }, { "ATTREQ", (short)1 }, { "ATTDIA", (short)0 }, { "NOMUTT", (short)0 }, { "ERRNO", (short)0 }, { "USERS1", "" },
-            { "USERI1", (short)0 }, { "USERR1", 0.0 }, { "ISAVEBAK", (short)1 }, { "DWGTITLED", (short)0 }, { "LISPSYS", (short)0 }
+            { "USERI1", (short)0 }, { "USERR1", 0.0 }, { "ISAVEBAK", (short)1 }, { "DWGTITLED", (short)0 }, { "LISPSYS", (short)0 },
+            { "AUNITS", (short)0 }, { "AUPREC", (short)0 }, { "WSCURRENT", "Zeichnen und Beschriftung" }, { "COLORTHEME", 0 }
         };
         public static DocumentCollection DocumentManager { get { return _docs; } }
         public static MainWindowStub MainWindow { get { return _main; } }

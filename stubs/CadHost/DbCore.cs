@@ -231,6 +231,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             _erased = erasing;
             if (_db == null) return;
             if (!_extDict.IsNull && _extDict.Target != null) _extDict.Target.SetErased(erasing);
+            _db.RaiseObjectErased(this, erasing);
         }
         /// <summary>Keeps this object's state in the running transaction before a change not made through GetObject.</summary>
         internal void Touch()
@@ -431,6 +432,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 foreach (var c in _created) if (!outer._created.Contains(c)) outer._created.Add(c);
             }
             foreach (var c in _created) c._isNew = false;
+            if (outer == null) _tm._db.RaiseObjectsModified(_snapshots, _created);
         }
 
         public void Abort()

@@ -17,7 +17,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public enum MeasurementValue { English = 0, Metric = 1 }
     public enum UnitsValue { Undefined = 0, Inches = 1, Feet = 2, Miles = 3, Millimeters = 4, Centimeters = 5, Meters = 6, Kilometers = 7 }
 
-    public class Database : DisposableWrapper
+    public partial class Database : DisposableWrapper
     {
         internal const string FileMagic = "CADHOST-DRAWING 1";
         [NonSerialized] readonly Dictionary<long, DBObject> _byHandle = new Dictionary<long, DBObject>();
@@ -95,6 +95,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             var t = _tm.TopTransaction;
             if (t != null) t.AddNewlyCreatedDBObject(obj, true);
             obj.OnAddedToDatabase();
+            RaiseObjectAppended(obj);
             return obj._id;
         }
 

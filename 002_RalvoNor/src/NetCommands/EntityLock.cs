@@ -3,7 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.Colors;
+using Color = Autodesk.AutoCAD.Colors.Color;
 using Cpl_Net;
 
 namespace NetCommands

@@ -10,7 +10,7 @@ namespace NetBase.VMs
 	/// icon. Views listen to CountryCode changes to relabel themselves.
 	/// Written for this part: the first commit names it but holds it nowhere.
 	/// </summary>
-	public sealed class ApplicationSettingsVM : INotifyPropertyChanged
+	public sealed partial class ApplicationSettingsVM : INotifyPropertyChanged
 	{
 		private string _CountryCode;
 

@@ -11,7 +11,7 @@ namespace NetBase.VMs
 	/// counts as a cancel.
 	/// Written for this part: the first commit names it but holds it nowhere.
 	/// </summary>
-	public abstract class CommandVM : BaseVM
+	public abstract partial class CommandVM : BaseVM
 	{
 		/// <summary>
 		/// The codes passed to CompleteAction.

@@ -8,7 +8,7 @@ namespace NetBase.VMs
     /// Represents the document settings.
     /// </summary>
     /// <seealso cref="NetBase.VMs.BaseVM" />
-    public class DocumentSettingsVM : BaseVM
+    public partial class DocumentSettingsVM : BaseVM
     {
         #region constant(s)
 
