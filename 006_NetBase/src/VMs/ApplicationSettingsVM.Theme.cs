@@ -26,7 +26,12 @@ namespace NetBase.VMs
 			}
 		}
 
-		public PaletteColorSettingsVM PaletteColorSettings { get; } = new PaletteColorSettingsVM();
+		private PaletteColorSettingsVM _PaletteColorSettings;
+
+		/// <summary>
+		/// Made when first asked for, so the settings themselves never load the WPF colour type.
+		/// </summary>
+		public PaletteColorSettingsVM PaletteColorSettings => _PaletteColorSettings ??= new PaletteColorSettingsVM();
 
 		/// <summary>
 		/// Reads the host's theme; a theme other than the one the colours were set for (the
