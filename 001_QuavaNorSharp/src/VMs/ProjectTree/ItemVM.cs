@@ -3,7 +3,7 @@ namespace QuavaNorSharp.VMs.ProjectTree
     using Cpl_Net;
     using Models.AthProject;
     using Models.AthProject.Interfaces;
-    using Models.AthProject.Model;
+    using static Models.AthProject.Model;
     using System;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
@@ -13,7 +13,7 @@ namespace QuavaNorSharp.VMs.ProjectTree
     using System.Windows.Input;
     using System.Windows.Media.Imaging;
     using Ath_Net;
-    using PRIBEREN.Model;
+    using QuavaNorSharp.ERP;
     using NetBase.VMs;
     using NetBase.VMs;
 

@@ -1,4 +1,4 @@
-using PRIBEREN.Model;
+using QuavaNorSharp.ERP;
 using System;
 using System.Globalization;
 using System.Windows.Data;
@@ -20,16 +20,16 @@ namespace QuavaNorSharp.Views.ItemProps
             {
                 switch (status)
                 {
-                    case ResultStatus.Invalid:
+                    case ResultStatus.InvalidItem:
                         // The second argument is the fallback text used with the message key.
                         text = Cpl_Net.Main.msgGet("PB_089", "Ungültige Eigenschaft");
                         break;
 
-                    case ResultStatus.Missing:
+                    case ResultStatus.MissingItemNumber:
                         text = Cpl_Net.Main.msgGet("PB_090", "Fehlende Artikelnummer");
                         break;
 
-                    case ResultStatus.Unknown:
+                    case ResultStatus.WrongItemNumber:
                         text = Cpl_Net.Main.msgGet("PB_091", "Falsche Artikelnummer");
                         break;
 
