@@ -22,7 +22,7 @@ namespace QuavaNorSharp.VMs.BarBgr {
       var isNormBar = Main.normBarType(barId);
 
       using (var barData = DtaFilePointer.open(DtaType.TSLAB_DATA_BASE, DtaFilePointer.kRead, barId)) {
-        _ = DataHelper.TryGetValue<Ename>(barData, DataKeys.GenName, out var definitionId);
+        _ = DataHelper.TryGetValue(barData, DataKeys.GenName, out Ename definitionId);
 
         var related = new Ename[] { };
 
@@ -63,7 +63,13 @@ namespace QuavaNorSharp.VMs.BarBgr {
       EditMove,
       EditRotate,
       EditMirror,
-      InsertAssembly
+      InsertAssembly,
+      // The names BarBgrCmd (002) reads: the edit modes under its names, and its save and
+      // interactive-step codes.
+      translateFirst = EditMove,
+      rotateFirst = EditRotate,
+      save = InsertAssembly + 1,
+      step
     }
 
     /// <summary>

@@ -1,7 +1,7 @@
 using NetBase.Model.General;
 using NetBase.Model.General.Interfaces;
 using NetBase.VMs;
-using NetBase.VMs.Project;
+using Cpl_Net;
 using PRIBEREN.Model.Data.Units;
 using NetBase.GdxFolder;
 using System;
