@@ -37,7 +37,7 @@ namespace Cpl_Net
             SEL_2 = 3, hotrack = 3,
             SEL_3 = 4, symbol = 4,
             FURN = 5,
-            RED = 6, eRED = 6, kRed = 6, red = 6,
+            RED = 6, eRED = 6, kRed = 6, red = 6, Red = 6,
             YELLOW = 7, eYELLOW = 7, COLOR_YELLOW = 7, yellow = 7,
             GREEN = 8, eGREEN = 8, COLOR_GREEN = 8, kGreen = 8, green = 8,
             CYAN = 9, eCYAN = 9, kCyan = 9,

@@ -5,15 +5,10 @@ using System.Windows.Forms;
 using System.Drawing;
 using Cpl_Net;
 using Ath_Net;
-using PRIBEREN.Views.Controls.GdxGdi;
 using QuavaNorSharp.Controls;
-using PRIBEREN.Views.Controls.Gdc;
 using QuavaNorSharp.Controls;
-using Cpl_Net.Gdx;
+using static Cpl_Net.Gdx;
 using QuavaNorSharp.Basics;
-using QuavaNorSharp.VMs.Ath;
-using QuavaNorSharp.VMs.LspFcn;
-using QuavaNorSharp.VMs.Ath.Ath4Cs;
 using QuavaNorSharp.VMs.GdxFolder;
 
 namespace QuavaNorSharp.Dialoge
@@ -53,7 +48,7 @@ namespace QuavaNorSharp.Dialoge
             // FORMAT -> CONTROLS -> faTb
 
             cplEditProp faTbProp = new cplEditProp();
-            faTbProp.format = getFormat();
+            faTbProp.format = (lFormat)getFormat();
 
             #region set cplTextbox attributes
             faTbProp.type = cplTextBox.type.kAngle;
@@ -110,7 +105,7 @@ namespace QuavaNorSharp.Dialoge
             // FORMAT -> CONTROLS -> snLstDgv
             CplColumnProp snLstProp = new CplColumnProp();
             snLstProp.baseUnits = lUnit.kMill;
-            snLstProp.format = getFormat();
+            snLstProp.format = (lFormat)getFormat();
             snLstProp.type = CplDataGridView.DataType.kFloat;
             snLstProp.prec = 2;
             snLstProp.flag = 79;
@@ -1543,7 +1538,7 @@ namespace QuavaNorSharp.Dialoge
                 string totLstr = "";
                 // The label shows overhang plus inset for the selected layer. For example,
                 // overhang 5.0 and inset 3.0 give "8.0" at one decimal.
-                Methods.LabelFormatVal(ref totLstr, sn_seld_ovh + fdx, "kFloat", 1, getFormat(), true);
+                Methods.LabelFormatVal(ref totLstr, sn_seld_ovh + fdx, "kFloat", 1, (lFormat)getFormat(), true);
                 totalLbl.Text = totLstr;
                 // dimzin is set to 0 only while the layer list is formatted, and is restored at
                 // the end of this block.
