@@ -60,6 +60,10 @@ namespace NetBase.GdxFolder
         Raster,
         JoinLeft,
         JoinRight,
-        Unwind
+        Unwind,
+        // The editors' view modes (shaded or wire preview, the editor's additional view).
+        Shaded,
+        Wire,
+        AdditionalView
     }
 }
