@@ -8,7 +8,6 @@ using Autodesk.AutoCAD.ApplicationServices.Core;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.Windows;
 using RalvoNor.Commands;
-using NetBase.FromCSharp.Graph;
 using NetBase.FromCSharp.GUI;
 using NetBase.VMs;
 using NetBase.Views;
@@ -18,15 +17,10 @@ using PRIBEREN.Model.Application;
 using PRIBEREN.Model.Definitions;
 using PRIBEREN.Model.Enums;
 using PRIBEREN.Resources;
-using PRIBEREN.Views.CommandViews;
-using PRIBEREN.Views.Controls;
 using Cpl_Net;
-using Cpl_CSharp.Data;
-using Ath_CsharpNet.NetCommands;
 using System.Timers;
 using System.Windows.Media.Media3D;
 using Autodesk.Windows.Palettes;
-using Cpl_Net.Windows;
 
 namespace RalvoNor
 {
