@@ -128,7 +128,7 @@ namespace Ath_Net
 
         // ---- exports and solids (native modeller) -------------------------------------------------
 
-        public static bool exportFile(Ename obj, ExportType type) { return false; }
+        public static bool exportFile(Ename obj, ExportType type) { return type == ExportType.CUT_XML_ALL && ExportCutXml(obj); }
         public static bool exportSATEasySheet(Ename obj) { return false; }
         public static bool exportSTEPEasySheet(Ename obj) { return false; }
         public static bool BgrSolidBar(Ename bgr) { return false; }

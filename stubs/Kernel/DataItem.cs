@@ -48,7 +48,7 @@ namespace Cpl_Net
                 case null: return new object[0];
                 case DataKey dk: return dk.Segments;
                 case string s: return new object[] { s };
-                case IEnumerable e: return e.Cast<object>().SelectMany(o => o is IEnumerable && !(o is string) ? PathOf(o) : new[] { o }).ToArray();
+                case IEnumerable e: return e.Cast<object>().SelectMany(o => o is DataKey || o is IEnumerable && !(o is string) ? PathOf(o) : new[] { o }).ToArray();
                 default: return new[] { key };
             }
         }
