@@ -173,7 +173,7 @@ namespace QuavaNorSharp.VMs
 				case Bar bar when bar.SolidBinding: return new Bar3DVM(bar, parent);
 				case ESheet eSheet: return new ESheetVM(eSheet, parent);
 				case Sheet sheet: return new SheetVM(sheet, parent);
-				case Insulation insulation: return new InsulationVM(insulation, parent);
+				case Models.AthProject.Insulation insulation: return new InsulationVM(insulation, parent);
 				case Planar planar: return new PlanarVM(planar, parent);
 				case Linear linear: return new BarVM(linear, parent);
 				case Item item: return new ItemVM(item, parent);

@@ -11,7 +11,7 @@ namespace QuavaNorSharp.VMs.ProjectTree
 
 		private double _Volume;
 
-		public InsulationVM(Insulation model, NodeVM Parent) : base(model, Parent)
+		public InsulationVM(Models.AthProject.Insulation model, NodeVM Parent) : base(model, Parent)
 		{
 			_Volume = Models.AthProject.Model.Requester.GetVolume(((ItemVM)this).Model);
 		}

@@ -1,0 +1,16 @@
+using System.Windows.Controls;
+
+namespace PRIBEREN.Views.ObjectParamsViews
+{
+	/// <summary>
+	/// The object editor's parameters: the membrane's thickness, fillet radius, division, material and item number, bound to the editor's view model.
+	/// Written for this part: the first commit names it but holds it nowhere.
+	/// </summary>
+	public partial class MembraneParamsView : UserControl
+	{
+		public MembraneParamsView()
+		{
+			InitializeComponent();
+		}
+	}
+}

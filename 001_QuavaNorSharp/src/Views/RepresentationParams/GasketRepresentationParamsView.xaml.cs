@@ -1,0 +1,16 @@
+using System.Windows.Controls;
+
+namespace QuavaNorSharp.Views.RepresentationParams
+{
+	/// <summary>
+	/// The object editor's drawing representation: the gasket's hatch, layer and label, bound to the platform's view model.
+	/// Written for this part: the first commit names it but holds it nowhere.
+	/// </summary>
+	public partial class GasketRepresentationParamsView : UserControl
+	{
+		public GasketRepresentationParamsView()
+		{
+			InitializeComponent();
+		}
+	}
+}
