@@ -1,5 +1,7 @@
 using QuavaNorSharp.CPL.VMs;
 using QuavaNorSharp.CPL.Views;
+using QuavaNorSharp.BRAVATEC.Views;
+using NetBase.ExtendedData;
 using NetBase.Model.Assembly;
 using NetBase.Model.Assembly.Interfaces;
 using Cpl_Net;
@@ -580,7 +582,7 @@ namespace QuavaNorSharp.VMs.AsmDefEditor
                 // the dialog to move, rotate or mirror does not ask to save changes; the flag is
                 // reset afterwards, but an exception in the callback would leave it set.
                 SuspendClosingConfirmation = true;
-                CompleteAction?.Invoke(code);
+                CompleteAction?.Invoke((int)code);
                 SuspendClosingConfirmation = false;
             },
             (o) =>

@@ -68,7 +68,7 @@ namespace QuavaNorSharp.VMs.AsmDefEditor
             Cut = VMProperty<CutClass>.Create(Model is ICuttable cuttable ? cuttable.CutClass : null,
                 (value) =>
                 {
-                    if (Model is ICuttable cuttablePart && CanSetValue(Cut, value))
+                    if (Model is ICuttable cuttablePart && CanSetValue(cuttablePart.CutClass, value))
                     {
                         cuttablePart.CutClass = value;
                         SaveModel();

@@ -1,7 +1,7 @@
 using NetBase.Model.Assembly;
 using Cpl_Net;
 using System.Collections.Generic;
-using static QuavaNorSharp.Models.Assembly.ExtrusionDefinition;
+using static NetBase.Model.Assembly.ExtrusionDefinition;
 
 namespace QuavaNorSharp.VMs.AsmDefEditor
 {
@@ -11,7 +11,7 @@ namespace QuavaNorSharp.VMs.AsmDefEditor
     /// </summary>
     public class ExtrusionVM : AssemblyPartVM
     {
-        public ExtrusionVM( ExtrusionDefinition extrusion, AssemblyOccurrenceVM parent, lUnit definitionUnit, System.Action<Models.Assembly.Interfaces.IComponentDefinition> saveAction)
+        public ExtrusionVM( ExtrusionDefinition extrusion, AssemblyOccurrenceVM parent, lUnit definitionUnit, System.Action<NetBase.Model.Assembly.Interfaces.IComponentDefinition> saveAction)
             : base(extrusion, parent, definitionUnit, saveAction) {}
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace QuavaNorSharp.VMs.AsmDefEditor
     /// </summary>
     public class GroupDefinitionVM : AssemblyOccurrenceVM
     {
-        public GroupDefinitionVM( GroupOccurence group, AssemblyOccurrenceVM parent, lUnit definitionUnit, System.Action< Models.Assembly.Interfaces.IComponentDefinition> saveAction)
+        public GroupDefinitionVM( GroupOccurence group, AssemblyOccurrenceVM parent, lUnit definitionUnit, System.Action< NetBase.Model.Assembly.Interfaces.IComponentDefinition> saveAction)
             : base(group, parent, definitionUnit, saveAction)
         {
         }

@@ -23,27 +23,27 @@ namespace QuavaNorSharp.Views.AsmDefEditor.Converters
         {
             // Only ComponentOperation values are accepted; anything else, including null, throws
             // instead of showing an empty entry.
-            if (value is Models.Assembly.Interfaces.ComponentOperation)
+            if (value is NetBase.Model.Assembly.Interfaces.ComponentOperation)
             {
-                Models.Assembly.Interfaces.ComponentOperation operation = (Models.Assembly.Interfaces.ComponentOperation)value;
+                NetBase.Model.Assembly.Interfaces.ComponentOperation operation = (NetBase.Model.Assembly.Interfaces.ComponentOperation)value;
 
                 switch (operation)
                 {
-                    case Models.Assembly.Interfaces.ComponentOperation.None:
+                    case NetBase.Model.Assembly.Interfaces.ComponentOperation.None:
                         return new BRAVATEC.Views.CPLComboBoxViewObject((string)_MessageNone, null, true, operation);
 
-                    case Models.Assembly.Interfaces.ComponentOperation.Difference:
+                    case NetBase.Model.Assembly.Interfaces.ComponentOperation.Difference:
                         return new BRAVATEC.Views.CPLComboBoxViewObject((string)_MessageSubtraction, null, true, operation);
 
-                    case Models.Assembly.Interfaces.ComponentOperation.Intersection:
+                    case NetBase.Model.Assembly.Interfaces.ComponentOperation.Intersection:
                         return new BRAVATEC.Views.CPLComboBoxViewObject((string)_MessageIntersection, null, true, operation);
 
-                    case Models.Assembly.Interfaces.ComponentOperation.Union:
+                    case NetBase.Model.Assembly.Interfaces.ComponentOperation.Union:
                         return new BRAVATEC.Views.CPLComboBoxViewObject((string)_MessageUnion, null, true, operation);
 
                     // Unknown stands for a mixed selection. It is shown as "different" and passed
                     // false, unlike the real operations, which pass true.
-                    case Models.Assembly.Interfaces.ComponentOperation.Unknown:
+                    case NetBase.Model.Assembly.Interfaces.ComponentOperation.Unknown:
                         return new BRAVATEC.Views.CPLComboBoxViewObject((string)_MessageDifferent, null, false, operation);
 
                     // A new enum member throws here until it gets its own case.
@@ -52,7 +52,7 @@ namespace QuavaNorSharp.Views.AsmDefEditor.Converters
                 }
             }
             else
-                throw new ArgumentException($"{nameof(value)} has to be of type {typeof(Models.Assembly.Interfaces.ComponentOperation)}");
+                throw new ArgumentException($"{nameof(value)} has to be of type {typeof(NetBase.Model.Assembly.Interfaces.ComponentOperation)}");
         }
 
         /// <summary>

@@ -1,4 +1,4 @@
-using QuavaNorSharp.Models.Assembly.ExtrusionDefinition;
+using static NetBase.Model.Assembly.ExtrusionDefinition;
 using Cpl_Net;
 using System;
 using System.Windows.Data;
