@@ -1,21 +1,27 @@
-using NetBase.VMs;
-
 namespace PRIBEREN.ViewModels.CommandVMs
 {
 	/// <summary>
 	/// Base of the framework's view models whose OnApply answers whether it applied (the object
-	/// editors): the dialog's OK runs it through the command view model's apply.
-	/// Written for this part: the first commit's view models override a bool OnApply that the
-	/// command view model (void OnApply) does not have; this joins the two.
+	/// editors, the leader editor). OK is possible while the view model's values are valid.
+	/// Written for this part: the first commit names it (as those view models' CommandVM) but
+	/// holds it nowhere.
 	/// </summary>
-	public abstract class ApplyCommandVM : CommandVM
+	public abstract class ApplyCommandVM : ApplyCommandVMBase
 	{
-		protected sealed override void OnApply()
+		/// <summary>Runs when OK is pressed and CanApply allowed it.</summary>
+		protected new virtual bool OnApply()
 		{
-			Apply();
+			return true;
 		}
 
-		/// <summary>Runs the derived class's OnApply.</summary>
-		private protected abstract bool Apply();
+		private protected sealed override bool Apply()
+		{
+			return OnApply();
+		}
+
+		protected override bool CanApply()
+		{
+			return IsValid();
+		}
 	}
 }

@@ -105,17 +105,6 @@ namespace PRIBEREN.ViewModels.CommandVMs
 			return length != null && length.Value > 0;
 		}
 
-		/// <summary>Runs when OK is pressed and CanApply allowed it; false keeps nothing applied.</summary>
-		protected new virtual bool OnApply()
-		{
-			return true;
-		}
-
-		private protected sealed override bool Apply()
-		{
-			return OnApply();
-		}
-
 		/// <summary>OK is possible for a definition whose values pass the editor's checks.</summary>
 		protected override bool CanApply()
 		{
