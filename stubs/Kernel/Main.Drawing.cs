@@ -32,8 +32,6 @@ namespace Cpl_Net
         public static bool isLogikalInstalled() { var d = regRead("LOGIKAL", "InstallDir"); return d.Length > 0 && System.IO.Directory.EnumerateFileSystemEntries(d).Any(); }
         // 6 call(s), e.g. 001_QuavaNorSharp/src/Data/Factory.cs:240
         public static string ldrLayer(bool a0, bool a1) { return ""; }
-        // 54 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:36
-        public static DataItem ldrSubtypes() { return new DataItem(); }
         // 8 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/HoleDlg.cs:1961
         public static string[] ldrTxtNrm(string[] a0) { return new string[0]; }
         public static string[] ldrVarAll() { return new string[0]; }
@@ -74,11 +72,5 @@ namespace Cpl_Net
                 foreach (var k in keys) { string t = null; d.get(k, ref t); r[DataItem.KeyText(k)] = t ?? DataItem.KeyText(k); }
             return r;
         }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/TableTabgenDlg.cs:681
-        public static DataItem tableTabcell(string a0) { return new DataItem(); }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/TableTabgenDlg.cs:535
-        public static void tableTabrequ(string a0, ref int a1) {  }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/TableTabgenDlg.cs:554
-        public static void tableTabstr(string a0, ref Dictionary<int, string> a1) { }
     }
 }
