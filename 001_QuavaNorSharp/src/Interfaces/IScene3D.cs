@@ -58,6 +58,7 @@ namespace QuavaNorSharp.Interfaces
         /// None applies no filter to the selection.
         /// </summary>
         None,
+        Group,          // Build groups
     }
 
     /// <summary>

@@ -161,6 +161,7 @@ namespace NetCommands
 			{ SelectionFilterType.BgrEdit, new[] { "BGR" } },
 			{ SelectionFilterType.ContourTypes, new[] { "BAR", "PANEL", "BGR" } },
 			{ SelectionFilterType.BlkFilter, new[] { "BLK" } },
+			{ SelectionFilterType.Group, new[] { "BUILD" } },
 		};
 
 		private static string ObjType(Ename e)
