@@ -7,6 +7,7 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.ApplicationServices;
 using QuavaNorSharp;
 using QuavaNorSharp.Basics;
+using NetBase;
 
 namespace RalvoNor.Model.Ifc
 {
