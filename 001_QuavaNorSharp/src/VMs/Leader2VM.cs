@@ -22,7 +22,7 @@ namespace QuavaNorSharp.VMs
     /// them again from the attached block's label data, runs the definition and preset toolbar,
     /// draws the preview into CurrentPreview and writes the checked scales back on apply.
     /// </summary>
-    public class Leader2VM : CommandVM
+    public class Leader2VM : ApplyCommandVM
     {
         private ICommand _ListBoxLoaded;
         private ICommand _ClickInReadOnlyText;
