@@ -827,7 +827,7 @@ namespace NetBase.Model.Libs
         /// </summary>
         /// <param name="name">Der überprüfte Name.</param>
         /// <returns> <c>True</c>, wenn die Name valid ist, sonst <c>False</c>.</returns>
-        internal static bool IsNameValid(string name)
+        public static bool IsNameValid(string name)
         {
             if (string.IsNullOrWhiteSpace(name))
                 return false;
