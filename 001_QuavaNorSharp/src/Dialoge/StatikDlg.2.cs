@@ -6,10 +6,9 @@ using QuavaNorSharp.Models.Static;
 using Cpl_Net;
 using QuavaNorSharp.Properties;
 using Ath_Net;
-using QuavaNorSharp.D3dm;
-using QuavaNorSharp.D3dm.Editors;
 
 namespace QuavaNorSharp.Dialoge {
+    using Resources = QuavaNorSharp.Properties.Resources;
     public partial class StatikDlg: CplForm {
         /// <summary>
         /// Validates and computes the current statics, enables OK only on success, and fills the
@@ -198,7 +197,7 @@ namespace QuavaNorSharp.Dialoge {
                     key = Main.msgGet("ATH_FS_STATIK_026", "Kraft");
                     string strUnit = "N";
                     string value = "";
-                    getUnitString(key, strUnit, out value);
+                    getUnitString(key, strUnit, ref value, false);
                     cplDataGridView_Stress.UpdateLine(0, m_label_Sigma, num4, num / m_current_statik.m_euler_sicherheit, text4, image4);
                     // Force utilisation is the acting force over the maximum force. m_max_force is
                     // not checked for zero here.
@@ -272,7 +271,7 @@ namespace QuavaNorSharp.Dialoge {
                 lbl_mat.Text = pathCur;
                 string[] array = m_matMgr.matPath(pathCur);
                 if (array != null && array.Length != 0) {
-                    m_matMgr.propGet(array[0], out m_matProp);
+                    m_matMgr.propGet(array[0], ref m_matProp);
                     string text = Main.bezGet(m_matProp.label);
                     if (text.Length > 0) {
                         lbl_mat.Text = text;
@@ -288,7 +287,7 @@ namespace QuavaNorSharp.Dialoge {
                     // Only 3 (both present) is accepted; 0, 1 and 2 select the matching message
                     // below. Note that num3 is not reset between entries.
                     for (int num4 = 0; num4 < array.Length; num4++) {
-                        m_matMgr.propGet(array[num4], out m_matProp);
+                        m_matMgr.propGet(array[num4], ref m_matProp);
                         if (m_matProp.phys != null) {
                             object[] keyList = null;
                             m_matProp.phys.getKeyList(out keyList);
@@ -310,7 +309,7 @@ namespace QuavaNorSharp.Dialoge {
                                     double result = 0.0;
                                     // Lambda0 is derived from the label and the E-modulus scaled
                                     // by 10⁶.
-                                    computeLambda(m_matProp.label, num * 1000000.0, out result);
+                                    computeLambda(m_matProp.label, num * 1000000.0, ref result);
                                     cplTextBox_lambda0.setVal(result);
                                     // The modulus is scaled by 1000 before being stored. The value
                                     // read back is divided by 10⁶ for display.
@@ -322,7 +321,7 @@ namespace QuavaNorSharp.Dialoge {
                                     // TextChanged handlers do not write the values back into the
                                     // material.
                                     m_update_mat = false;
-                                    aTH_STD_Material.get(out text, out num, out num2, out value2, out value, out result);
+                                    aTH_STD_Material.get(ref text, ref num, ref num2, ref value2, ref value, ref result);
                                     num /= 1000000.0;
                                     setSigmaUnit(ref num);
                                     TextBoxMat_emodul.setVal(num);
@@ -383,14 +382,14 @@ namespace QuavaNorSharp.Dialoge {
                         double value5 = 0.0;
                         double value6 = 0.0;
                         ATH_STD_Material aTH_STD_Material2 = new ATH_STD_Material();
-                        aTH_STD_Material2.get(out text4, out value4, out num2, out value5, out value, out value6);
+                        aTH_STD_Material2.get(ref text4, ref value4, ref num2, ref value5, ref value, ref value6);
                         // An empty name becomes the localized "User".
                         if (text.Length < 1) {
                             text = Main.msgGet("ATH_FS_STATIK_213", "User");
                         }
                         aTH_STD_Material2.set(text, num, num2, value2, value, 1000.0, value6);
                         m_current_statik.setMaterial(aTH_STD_Material2);
-                        aTH_STD_Material2.get(out text, out num, out num2, out value2, out value, out value6);
+                        aTH_STD_Material2.get(ref text, ref num, ref num2, ref value2, ref value, ref value6);
                         m_update_mat = false;
                         num /= 1000000.0;
                         setSigmaUnit(ref num);
@@ -455,7 +454,7 @@ namespace QuavaNorSharp.Dialoge {
             double result3 = 0.0;
             double result4 = 0.0;
             double result5 = 0.0;
-            aTH_STD_Material.get(out text, out result, out result4, out result3, out result2, out result5);
+            aTH_STD_Material.get(ref text, ref result, ref result4, ref result3, ref result2, ref result5);
             double val = result / 1000000.0;
             setSigmaUnit(ref val);
             TextBoxMat_emodul.setVal(val);
@@ -481,7 +480,7 @@ namespace QuavaNorSharp.Dialoge {
             double result5 = 0.0;
             section_rotation rot = section_rotation.rotation_0;
             int nr = 0;
-            aTH_STD_CrossSection.get(out text, out result, out result2, out result3, out result4, out result5, out rot, out nr);
+            aTH_STD_CrossSection.get(ref text, ref result, ref result2, ref result3, ref result4, ref result5, ref rot, ref nr);
             double val = result3 * 100000000.0;
             setIxUnit(ref val);
             cplTextBox_Ix.setVal(val);
@@ -563,7 +562,7 @@ namespace QuavaNorSharp.Dialoge {
                             ATH_STD_Statik aTH_STD_Statik = new ATH_STD_Statik();
                             aTH_INT_Structool.makeObject(dataItem3, ref aTH_STD_Statik);
                             if (aTH_STD_Statik.m_euler == 0) {
-                                nelem = aTH_INT_Structool.getGenOutputDataVorgaben(dataItem3, out m_ausgabeListe, out m_anzahl);
+                                nelem = aTH_INT_Structool.getGenOutputDataVorgaben(dataItem3, ref m_ausgabeListe, ref m_anzahl);
                                 if (nelem == 0) {
                                     m_output_is_set = false;
                                 } else {
@@ -577,7 +576,7 @@ namespace QuavaNorSharp.Dialoge {
                                     }
                                 }
                             } else {
-                                nelem = aTH_INT_Structool.getGenOutputDataVorgaben(dataItem3, out m_ausgabeListe_knickung, out m_anzahl_knickung);
+                                nelem = aTH_INT_Structool.getGenOutputDataVorgaben(dataItem3, ref m_ausgabeListe_knickung, ref m_anzahl_knickung);
                                 if (nelem == 0) {
                                     m_output_is_set = false;
                                 } else {
@@ -635,7 +634,7 @@ namespace QuavaNorSharp.Dialoge {
             updateStatik();
             m_fav = false;
             DoAll(-1);
-            athFavoritCtrl1.SaveBtn.Enabled = true;
+            peldetroFavoritCtrl1.SaveBtn.Enabled = true;
         }
 
         private void cplDataGridView1_Load_CellValueChanged(object sender, DataGridViewCellEventArgs e) {
@@ -648,32 +647,32 @@ namespace QuavaNorSharp.Dialoge {
             string result2 = "";
             switch (e.ColumnIndex) {
             case 0:
-                cplDataGridView1_Load.getVal(e.RowIndex, e.ColumnIndex, out result2);
-                m_current_statik.modifyLoadName(result2, e.RowIndex);
+                cplDataGridView1_Load.getVal(e.RowIndex, e.ColumnIndex, ref result2);
+                m_current_statik.modifyLoadName(result2, e.RowIndex, 0);
                 break;
             case 2:
-                cplDataGridView1_Load.getVal(e.RowIndex, e.ColumnIndex, out result);
+                cplDataGridView1_Load.getVal(e.RowIndex, e.ColumnIndex, ref result);
                 m_last_force_data = result;
                 // A position beyond the beam length is not applied; m_point_load_cancel is set
                 // instead.
                 if (result <= m_current_statik.m_laenge) {
-                    m_current_statik.modifyLoad2(result, 0, e.RowIndex);
+                    m_current_statik.modifyLoad2(result, 0, e.RowIndex, 0);
                 } else {
                     m_point_load_cancel = true;
                 }
                 break;
             case 3:
-                cplDataGridView1_Load.getVal(e.RowIndex, e.ColumnIndex, out result);
+                cplDataGridView1_Load.getVal(e.RowIndex, e.ColumnIndex, ref result);
                 m_last_force_data = result;
                 getForce(ref result);
-                m_current_statik.modifyLoad2(result, 2, e.RowIndex);
+                m_current_statik.modifyLoad2(result, 2, e.RowIndex, 0);
                 break;
             case 4:
-                cplDataGridView1_Load.getVal(e.RowIndex, e.ColumnIndex, out result);
+                cplDataGridView1_Load.getVal(e.RowIndex, e.ColumnIndex, ref result);
                 // The duration column is stored as 1.0 when it matches m_loaddauer and 0.0
                 // otherwise.
                 result = ((!((string)cplDataGridView1_Load.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == m_loaddauer)) ? 0.0 : 1.0);
-                m_current_statik.modifyLoad2(result, 4, e.RowIndex);
+                m_current_statik.modifyLoad2(result, 4, e.RowIndex, 0);
                 break;
             }
             DoAll(12);
@@ -697,7 +696,7 @@ namespace QuavaNorSharp.Dialoge {
                 }
             } else {
                 if (e.ColumnIndex == 2) {
-                    cplDataGridView1_Load.getVal(e.RowIndex, e.ColumnIndex, out m_last_old_data);
+                    cplDataGridView1_Load.getVal(e.RowIndex, e.ColumnIndex, ref m_last_old_data);
                 }
                 m_last_load = e.RowIndex;
                 mygdx.setAktiv(2, e.RowIndex);
@@ -730,7 +729,7 @@ namespace QuavaNorSharp.Dialoge {
             if (e.RowIndex >= 0) {
                 double result = 0.0;
                 if (e.ColumnIndex == 1) {
-                    cplDataGridView1_Support.getVal(e.RowIndex, e.ColumnIndex, out result);
+                    cplDataGridView1_Support.getVal(e.RowIndex, e.ColumnIndex, ref result);
                     m_last_support_data = result;
                     // A support position beyond the beam length sets m_support_cancel; the value
                     // is not applied here.

@@ -10,10 +10,10 @@ using Ath_Net;
 using NetBase.GdxFolder;
 using QuavaNorSharp.Properties;
 
-using Solver_FEA_2D.Model.BeamColumn;
 
 namespace QuavaNorSharp.Dialoge  
 {  
+    using Resources = QuavaNorSharp.Properties.Resources;
     public partial class StatikDlg : CplForm
     {
         /// <summary>

@@ -12,6 +12,7 @@ using Cpl_Net;
 
 namespace QuavaNorSharp.Dialoge
 {
+    using Resources = QuavaNorSharp.Properties.Resources;
     public partial class StatikDlg : QuavaNorSharp.Basics.CplForm
     {
         private void InitBiegung()
@@ -1064,7 +1065,7 @@ namespace QuavaNorSharp.Dialoge
                 this.m_first = true;
                 this.label_lastfall.Text = Cpl_Net.Main.bezGet(
                     this.m_current_statik.m_lastfall_label, this.m_current_country);
-                this.athFavoritCtrl1.SaveBtn.Enabled = true;
+                this.peldetroFavoritCtrl1.SaveBtn.Enabled = true;
                 this.saveEditObj();
                 this.m_first = false;
             }

@@ -24,7 +24,7 @@ namespace QuavaNorSharp.Dialoge
     /// <param name="srcImg"></param>
     /// <param name="dblWidth"></param>
     /// <returns></returns>
-    private static Bitmap ResizeMe(Image srcImg, double dblWidth)
+    private Bitmap ResizeMe(Image srcImg, double dblWidth)
     {
       // Height follows the source aspect ratio, and the int casts truncate both sizes. Example: a
       // 68 x 40 image at width 17 gives 17 / 68 * 40 = 10 pixels high.
@@ -775,7 +775,7 @@ namespace QuavaNorSharp.Dialoge
         support_type supp = support_type.fest;
         sup.get(ref label, ref len, ref supp);
 
-        if (supp == support_type.gelenk)
+        if (supp == support_type.gelenkig)
         {
           valid = false;
           message = Main.msgGet("ATH_FS_STATIK_142", "Auflagertyp muß fest sein.");

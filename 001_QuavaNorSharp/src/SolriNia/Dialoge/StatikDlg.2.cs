@@ -28,8 +28,9 @@ using DataGridCheckboxComboboxColumn = QuavaNorSharp.Controls.DataGridCheckboxCo
 using ComboBoxItem = System.Windows.Controls.ComboBoxItem;
 using ContentAlignment = System.Drawing.ContentAlignment;
 
-namespace SolriNia.Dialoge
+namespace QuavaNorSharp.Dialoge
 {
+    using Resources = QuavaNorSharp.Properties.Resources;
     #region Statik Dialog Functions and Events
     public partial class StatikDlg : CplForm
     {
@@ -659,7 +660,7 @@ namespace SolriNia.Dialoge
 
             #region syncro FavCtrl
             // The save button of the favourites control is enabled on every setup.
-            athFavoritCtrl1.SaveBtn.Enabled = true;
+            peldetroFavoritCtrl1.SaveBtn.Enabled = true;
             #endregion
 
             #region hide infotools

@@ -7,9 +7,8 @@ using System.Windows.Media;
 
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.Controls;
-using SolriNia.Helper;
 
-namespace SolriNia.Dialoge
+namespace QuavaNorSharp.Dialoge
 {
     public partial class StatikDlg : QuavaNorSharp.Basics.CplForm
     {
@@ -1115,7 +1114,7 @@ namespace SolriNia.Dialoge
             this.peldetroFavoritCtrl1.RestoreBtn.Size = new System.Drawing.Size(30, 30);
             this.peldetroFavoritCtrl1.RestoreBtn.TabIndex = 1;
             this.peldetroFavoritCtrl1.RestoreBtn.UseVisualStyleBackColor = true;
-            this.peldetroFavoritCtrl1.RestoreBtn.Click += new System.EventHandler(this.peldetroFavoritCtrl1_RestoreBtn_Click);
+            this.peldetroFavoritCtrl1.RestoreBtn.Click += new System.EventHandler(this.athFavoritCtrl1_RestoreBtn_Click);
 
             //
             // peldetroFavoritCtrl1.favSaveBtn

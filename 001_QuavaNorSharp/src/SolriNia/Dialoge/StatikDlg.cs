@@ -3,16 +3,13 @@ using System;
 using System.Windows.Forms;
 
 using Cpl_Net;
-using Cpl_Net.Msg;
-using SolriNia.Interfaces;
+using QuavaNorSharp.Interfaces;
 
 using QuavaNorSharp.Models.Static;
-using SolriNia.Commands;
 using QuavaNorSharp.Basics;
 
-using SolriNia.Manager;
 
-namespace SolriNia.Dialoge
+namespace QuavaNorSharp.Dialoge
 {
     public partial class StatikDlg : CplForm
     {
@@ -20,10 +17,10 @@ namespace SolriNia.Dialoge
         private AttributeMgr _stikData = new AttributeMgr("STIK");
         public ATH_INT_Structool m_structool = new ATH_INT_Structool();
         /// <summary>
-        /// Static, so every instance shares these two objects, and each constructor replaces them.
+        /// The dialog's own two objects, set by the constructor.
         /// </summary>
-        public static ATH_STD_Statik m_statik = null;
-        public static ATH_STD_Statik m_current_statik = null;
+        public ATH_STD_Statik m_statik = null;
+        public ATH_STD_Statik m_current_statik = null;
         private ATH_STD_Result m_result = new ATH_STD_Result();
         private ATH_Draw_Statik_Gdx mygdx = new ATH_Draw_Statik_Gdx();
         public string m_dwg_folder = "";
@@ -129,7 +126,7 @@ namespace SolriNia.Dialoge
         private System.Windows.Forms.Label label_result_Ix;
         private System.Windows.Forms.Label label_Result_wx;
         private QuavaNorSharp.Controls.CplModalPopup cplModalPopup4;
-        private QuavaNorSharp.Controls.AthFavoritCtrl athFavoritCtrl1;
+        private QuavaNorSharp.Controls.AthFavoritCtrl peldetroFavoritCtrl1;
         private QuavaNorSharp.Controls.CplTabControl cplTabControl1_Ergebnis;
         private System.Windows.Forms.TabPage tabPage_Ergebnis;
         private System.Windows.Forms.TabPage tabPage_Ausgabe;
