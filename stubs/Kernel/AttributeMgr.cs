@@ -1,6 +1,7 @@
 // Stand-in for the kernel's AttributeMgr: the attribute settings of one object type (and subtype),
-// kept in the configuration tree under *ATTRIBUTES*/<type>/<subtype>. att_set writes through to
-// the configuration; gen_* move the whole set between the configuration, objects and DataItems.
+// kept in the configuration tree under *<type>*/<subtype> (AttributeMgr("ELEM") is the *ELEM* that
+// the same dialogs also read and write through cfgGet/cfgSet). att_get reads and att_set writes
+// through to the configuration; gen_* move the whole set between the configuration, objects and DataItems.
 using System;
 
 namespace Cpl_Net
@@ -13,7 +14,7 @@ namespace Cpl_Net
         public AttributeMgr(string objType, string subType = null)
         {
             ObjType = objType; SubType = subType;
-            _path = subType == null ? new object[] { "*ATTRIBUTES*", objType ?? "" } : new object[] { "*ATTRIBUTES*", objType ?? "", subType };
+            _path = subType == null ? new object[] { "*" + objType + "*" } : new object[] { "*" + objType + "*", subType };
             init();
         }
 
@@ -23,14 +24,14 @@ namespace Cpl_Net
         /// <summary>Reads the type's settings from the configuration.</summary>
         public void init() => _att = Main.cfgGet(_path) ?? new DataItem();
 
-        public DataItem att_get(string name) => _att.get(name) is DataItem d ? new DataItem(d) : null;
+        public DataItem att_get(string name) => Live().get(name) is DataItem d ? new DataItem(d) : null;
 
-        public bool att_get<T>(string name, ref T value) => _att.get(name, ref value);
+        public bool att_get<T>(string name, ref T value) => Live().get(name, ref value);
 
         /// <summary>Sets the setting (null removes it); true once the configuration is written.</summary>
         public bool att_set(string name, object value)
         {
-            _att.set(name, value);
+            Live().set(name, value);
             return att_save();
         }
 
@@ -59,11 +60,20 @@ namespace Cpl_Net
             att_save();
         }
 
-        /// <summary>The settings stored on an object (its ATT entry).</summary>
+        /// <summary>The settings stored on an object (its ATT entry): held from now on instead of the configuration's.</summary>
         public void gen_from_obj(DtaFilePointer fp)
         {
             var d = fp?.get("ATT");
-            if (d != null) _att = d;
+            if (d != null) { _att = d; _fromObj = true; }
+        }
+
+        private bool _fromObj;
+
+        /// <summary>The settings as the configuration holds them now (others may have written them since), or the object's once loaded.</summary>
+        private DataItem Live()
+        {
+            if (!_fromObj) init();
+            return _att;
         }
 
         public void gen_to_obj(DataItem gen, DtaFilePointer fp) => fp?.set("ATT", gen);

@@ -180,7 +180,7 @@ namespace QuavaNorSharp.Dialoge
         /// readDataItems, writeDataItems and DlgInit all dereference this manager, so it must be
         /// set before any of them runs.
         /// </summary>
-        private static AttributeMgr _elemData;
+        private static AttributeMgr _elemData = new AttributeMgr("ELEM");
 
         public ElemDlg_Elevation()
         {

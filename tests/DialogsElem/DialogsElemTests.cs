@@ -1,0 +1,163 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Cpl_Net;
+using QuavaNorSharp.Basics;
+using QuavaNorSharp.Controls;
+using QuavaNorSharp.Dialoge;
+using QuavaNor.Tests.Dialogs8;
+using Xunit;
+
+namespace QuavaNor.Tests.DialogsElem
+{
+    // The element dialogs' jobs, done as AthCommands' methods do them: the dialog runs modal under
+    // Xvfb, its Shown handler edits controls and presses a button, and the test checks what the
+    // method returns and what the dialog left in the element's configuration (*ELEM*, *LOGI_INPUT*).
+    public class DialogsElemTests
+    {
+        static DialogsElemTests()
+        {
+            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("CPL_DATA_DIR")))
+                Environment.SetEnvironmentVariable("CPL_DATA_DIR", Path.Combine(Path.GetTempPath(), "QuavaNor.Tests.DialogsElem." + Guid.NewGuid().ToString("N")));
+        }
+
+        private static T Find<T>(Form f, string name) where T : Control => Dialogs8Tests.Find<T>(f, name);
+
+        private static T Cfg<T>(T fallback, params object[] path)
+        {
+            Main.cfgGet(path, ref fallback);
+            return fallback;
+        }
+
+        /// <summary>
+        /// Shows the dialog; once shown, runs the edit and presses the button. Closing validates no
+        /// box (Mono validates them all; on Windows only the focused one): edits validate their own.
+        /// </summary>
+        private static int Show(CplForm dlg, string button, Action<Form> edit = null)
+        {
+            dlg.Shown += (s, e) =>
+            {
+                edit?.Invoke(dlg);
+                NoValidation(dlg);
+                Find<Button>(dlg, button).PerformClick();
+            };
+            dlg.ShowDialog();
+            return dlg.m_ret;
+        }
+
+        private static void NoValidation(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                c.CausesValidation = false;
+                NoValidation(c);
+            }
+        }
+
+        /// <summary>Types the text into the box and leaves it, as the user does.</summary>
+        private static void Enter(cplTextBox tb, string text)
+        {
+            tb.Text = text;
+            tb.Modified = true;
+            typeof(Control).GetMethod("OnValidating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tb, new object[] { new CancelEventArgs() });
+        }
+
+        /// <summary>
+        /// One element of the elevation as the element commands leave it before the dialog: field F1
+        /// (object FIX, depth 70) at the root (stack 0), in the given mode, and the last element calculation.
+        /// </summary>
+        private static void Element(string mode)
+        {
+            Main.cfgSet("*ELEM*", null);
+            Main.cfgSet(new object[] { "*ELEM*", "VIEW" }, 0);
+            Main.cfgSet(new object[] { "*ELEM*", "MODE" }, mode);
+            Main.cfgSet(new object[] { "*ELEM*", "STACK" }, new[] { "0" });
+            Main.cfgSet(new object[] { "*ELEM*", "TREE", "0", "" }, "F1");
+            Main.cfgSet(new object[] { "*ELEM*", "FIELD", "F1", "OBJ" }, "FIX");
+            Main.cfgSet(new object[] { "*ELEM*", "FIELD", "F1", "DEPTH" }, 70.0);
+            Main.cfgSet(new object[] { "*ELEM_CALC*", "ERROR" }, "");
+        }
+
+        // ath_elem_elevation_dial: only return codes 0 and 1 set *ELEM* MODE back to MAIN.
+        private static int ElemElevationDial(string button, Action<Form> edit = null)
+        {
+            ElemDlg_Elevation dlg = new ElemDlg_Elevation();
+            int ret = Show(dlg, button, edit);
+            if (ret == 0 || ret == 1)
+                Main.cfgSet(new object[] { "*ELEM*", "MODE" }, "MAIN");
+            return ret;
+        }
+
+        [Fact]
+        public void ElemElevation_dial_writes_the_entered_depth_to_the_field_and_its_object()
+        {
+            Element("PARAM");
+            Assert.Equal(1, ElemElevationDial("btn_OK", f => Enter(Find<cplTextBox>(f, "tb_depth"), "80")));
+            Assert.Equal(80.0, Cfg(0.0, "*ELEM*", "FIELD", "F1", "DEPTH"));
+            Assert.Equal(80.0, Cfg(0.0, "*ELEM*", "FIELD0", "FIX", "DEPTH"));
+            Assert.Equal("MAIN", Cfg("", "*ELEM*", "MODE"));
+        }
+
+        [Fact]
+        public void ElemElevation_dial_object_selection_returns_3_and_keeps_the_mode()
+        {
+            Element("ADMIN");
+            Assert.Equal(3, ElemElevationDial("btn_object"));
+            Assert.Equal("ADMIN", Cfg("", "*ELEM*", "MODE"));
+        }
+
+        // The field's cut (ElemCutDlg from the main page) writes each corner at once; its Cancel
+        // puts back the element as it was before the cut dialog opened.
+        [Fact]
+        public void ElemCut_dialog_Cancel_puts_the_corner_cuts_back()
+        {
+            Element("MAIN");
+            Main.cfgSet(new object[] { "*ELEM*", "FIELD", "F1", "CUT", "TL" }, "G");
+            string shownTl = null;
+            using (Dialogs8Tests.PressWhenOpen<ElemCutDlg>("btn_Cancel", f =>
+            {
+                shownTl = Find<RadioButton>(f, "radio_tl_g").Checked ? "G" : "?";
+                Find<RadioButton>(f, "radio_tl_h").PerformClick();
+                shownTl += Cfg("", "*ELEM*", "FIELD", "F1", "CUT", "TL");
+            }))
+                Assert.Equal(1, ElemElevationDial("btn_OK", f => Find<Button>(f, "btn_fld_cut").PerformClick()));
+            Assert.Equal("GH", shownTl);
+            Assert.Equal("G", Cfg("", "*ELEM*", "FIELD", "F1", "CUT", "TL"));
+        }
+
+        // elem+: `dlg.ShowDialog(); return dlg.m_ret;` on a placed element (ORIG, whose data
+        // names the fields' objects). A frame side picked on the frame page is the field's active
+        // side at once.
+        [Fact]
+        public void ElemPlus_dial_makes_the_picked_frame_side_active()
+        {
+            Element("MAIN");
+            Ename orig = new Ename(0x6439000201);
+            DtaFilePointer fp = DtaFilePointer.open(DtaType.ENAME, DtaFilePointer.kReadWrite, orig);
+            fp.set(new object[] { "ATT", "FIELD", "F1", "OBJ" }, "FIX");
+            DtaFilePointer.close(ref fp);
+            Main.cfgSet(new object[] { "*ELEM*", "ORIG" }, orig);
+            ElemPlusDlg_Elevation dlg = new ElemPlusDlg_Elevation();
+            Assert.Equal(1, Show(dlg, "btn_OK", f => Find<RadioButton>(f, "radio_3").PerformClick()));
+            Assert.Equal("3", Cfg("", "*ELEM*", "FRAME", "F1", "ACT_OKTANT"));
+        }
+
+        // ath_logi_elem_input_elevation_dial: `dlg.ShowDialog(); return dlg.m_ret;` Stepping past
+        // the last edge of the outline starts again at the first.
+        [Fact]
+        public void LogiElemInput_dial_steps_from_the_last_edge_to_the_first()
+        {
+            Main.cfgSet("*LOGI_INPUT*", null);
+            Main.cfgSet(new object[] { "*LOGI_ELEM*", "MODE" }, "MAIN");
+            Main.cfgSet(new object[] { "*LOGI_INPUT*", "MODE" }, "OUTL");
+            VertexArray outl = new VertexArray().append(new Point3d(0, 0)).append(new Point3d(1000, 0)).append(new Point3d(1000, 2000)).append(new Point3d(0, 2000));
+            Main.cfgSet(new object[] { "*LOGI_INPUT*", "VL" }, outl);
+            Main.cfgSet(new object[] { "*LOGI_INPUT*", "IDX" }, 3);
+            LogiElemInputDlg_Elevation dlg = new LogiElemInputDlg_Elevation();
+            Assert.Equal(1, Show(dlg, "btn_OK", f => Find<Button>(f, "btn_next").PerformClick()));
+            Assert.Equal(0, Cfg(-1, "*LOGI_INPUT*", "IDX"));
+        }
+    }
+}
