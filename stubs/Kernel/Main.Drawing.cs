@@ -72,11 +72,5 @@ namespace Cpl_Net
                 foreach (var k in keys) { string t = null; d.get(k, ref t); r[DataItem.KeyText(k)] = t ?? DataItem.KeyText(k); }
             return r;
         }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/TableTabgenDlg.cs:681
-        public static DataItem tableTabcell(string a0) { return new DataItem(); }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/TableTabgenDlg.cs:535
-        public static void tableTabrequ(string a0, ref int a1) {  }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/TableTabgenDlg.cs:554
-        public static void tableTabstr(string a0, ref Dictionary<int, string> a1) { }
     }
 }

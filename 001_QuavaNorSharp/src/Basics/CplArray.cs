@@ -14,6 +14,7 @@ namespace QuavaNorSharp.Basics
         public static T[] Append<T>(this T[] arr, T _new) => Impl.Append(arr, _new);
         public static T[][] Append<T>(this T[][] arr, T[] _new) => Impl.Append(arr, _new);
         public static T[] Append<T>(this T[] arr, T[] _new) => Impl.Append(arr, _new);
+        public static T[] Append<T>(this T[] arr, T _new, params T[] _more) => Impl.Append(arr, _new, _more);
         public static T[] InsertAt<T>(this T[] arr, int pos, T _new) => Impl.InsertAt(arr, pos, _new);
         public static T[] Reverse<T>(this T[] arr) => Impl.Reverse(arr);
         public static T[] RemoveAt<T>(this T[] arr, int pos) => Impl.RemoveAt(arr, pos);

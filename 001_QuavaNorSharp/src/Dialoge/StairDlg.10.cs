@@ -1,5 +1,4 @@
 using QuavaNorSharp.Basics;
-using QuavaNorSharp.Controls.Draw;
 using Cpl_Net;
 using System;
 using System.Windows;
@@ -350,7 +349,7 @@ namespace QuavaNorSharp.Dialoge
 
                     // Stored lengths are multiplied by m_scale before formatting, so the labels
                     // show display units rather than the stored value.
-                    Methods.LabelFormatVal(ref label_t, c_width * m_scale, "kFloat", 1, getFormat(), true);
+                    Methods.LabelFormatVal(ref label_t, c_width * m_scale, "kFloat", 1, (lFormat)getFormat(), true);
 
                     c_width_lbl.Text = label_t;
 
@@ -358,7 +357,7 @@ namespace QuavaNorSharp.Dialoge
                     label_t = "";
 
 
-                    Methods.LabelFormatVal(ref label_t, c_dist * m_scale, "kFloat", 1, getFormat(), true);
+                    Methods.LabelFormatVal(ref label_t, c_dist * m_scale, "kFloat", 1, (lFormat)getFormat(), true);
 
                     c_dist_lbl.Text = label_t;
 
@@ -403,7 +402,7 @@ namespace QuavaNorSharp.Dialoge
                     string label_t = "";
 
 
-                    Methods.LabelFormatVal(ref label_t, c_width * m_scale, "kFloat", 1, getFormat(), true);
+                    Methods.LabelFormatVal(ref label_t, c_width * m_scale, "kFloat", 1, (lFormat)getFormat(), true);
 
                     c_width_lbl.Text = label_t;
 
@@ -411,7 +410,7 @@ namespace QuavaNorSharp.Dialoge
                     label_t = "";
 
 
-                    Methods.LabelFormatVal(ref label_t, c_dist * m_scale, "kFloat", 1, getFormat(), true);
+                    Methods.LabelFormatVal(ref label_t, c_dist * m_scale, "kFloat", 1, (lFormat)getFormat(), true);
 
                     c_dist_lbl.Text = label_t;
 
@@ -517,7 +516,7 @@ namespace QuavaNorSharp.Dialoge
                 string label_t = "";
 
 
-                Methods.LabelFormatVal(ref label_t, b_width * m_scale, "kFloat", 1, getFormat(), true);
+                Methods.LabelFormatVal(ref label_t, b_width * m_scale, "kFloat", 1, (lFormat)getFormat(), true);
 
                 b_width_lbl.Text = label_t;
 
@@ -580,7 +579,7 @@ namespace QuavaNorSharp.Dialoge
                     label_t = "";
 
 
-                    Methods.LabelFormatVal(ref label_t, b_height * m_scale, "kFloat", 1, getFormat(), true);
+                    Methods.LabelFormatVal(ref label_t, b_height * m_scale, "kFloat", 1, (lFormat)getFormat(), true);
 
                     b_height_lbl.Text = label_t;
 
@@ -662,7 +661,7 @@ namespace QuavaNorSharp.Dialoge
                 string label_t = "";
 
 
-                Methods.LabelFormatVal(ref label_t, l_width * m_scale, "kFloat", 1, getFormat(), true);
+                Methods.LabelFormatVal(ref label_t, l_width * m_scale, "kFloat", 1, (lFormat)getFormat(), true);
 
                 l_width_lbl.Text = label_t;
 
@@ -670,7 +669,7 @@ namespace QuavaNorSharp.Dialoge
                 label_t = "";
 
 
-                Methods.LabelFormatVal(ref label_t, l_dist * m_scale, "kFloat", 1, getFormat(), true);
+                Methods.LabelFormatVal(ref label_t, l_dist * m_scale, "kFloat", 1, (lFormat)getFormat(), true);
 
                 l_dist_lbl.Text = label_t;
 
@@ -678,7 +677,7 @@ namespace QuavaNorSharp.Dialoge
                 label_t = "";
 
 
-                Methods.LabelFormatVal(ref label_t, l_height * m_scale, "kFloat", 1, getFormat(), true);
+                Methods.LabelFormatVal(ref label_t, l_height * m_scale, "kFloat", 1, (lFormat)getFormat(), true);
 
                 l_height_lbl.Text = label_t;
 

@@ -2,27 +2,13 @@ using System;
 using System.Linq;
 using Cpl_Net;
 using QuavaNorSharp.Basics;
-using QuavaNorSharp.List_Views;
 using System.Windows.Controls;
 using QuavaNorSharp.Dialoge;
-using QuavaNorSharp.Repositories;
-using PRIBEREN.ERPSystems;
-using PRIBEREN.Model.ViewModels;
-using PRIBEREN.ViewModels.Contracts;
-using PRIBEREN.ViewModels.Infrastructure.Base;
-using PRIBEREN.ViewModels.Repositories;
-using PRIBEREN.ViewModels.Repositories.Tree;
-using ListViewItem = QuavaNorSharp.List_Views.ListViewItem;
-using PRIBEREN.Views.Controls.PropertiesEditor;
-using PRIBEREN.Views.Enums;
 using PRIBEREN.Model;
-using Solver_FEA_2D;
-using PRIBEREN.ViewModels;
 using ComboBox = System.Windows.Controls.ComboBox;
 using TreeView = System.Windows.Controls.TreeView;
 using Window = System.Windows.Window;
 using CheckBox = System.Windows.Controls.CheckBox;
-using ListView = QuavaNorSharp.List_Views.ListView;
 using Label = System.Windows.Controls.Label;
 
 namespace QuavaNorSharp.Dialoge

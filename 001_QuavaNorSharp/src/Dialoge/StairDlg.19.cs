@@ -1,6 +1,5 @@
 using System;
 using QuavaNorSharp.Basics;
-using QuavaNorSharp.Main;
 using Cpl_Net;
 
 namespace QuavaNorSharp.Dialoge

@@ -1,24 +1,15 @@
 using System.Windows.Forms;
 using Cpl_Net;
 
-using QuavaNorSharp.Algorithms;
 using QuavaNorSharp.Basics;
-using PRIBEREN.ViewModels;
 using Ath_Net;
-using QuavaNorSharp.Automation;
-using QuavaNorSharp.Objects;
-using PRIBEREN.ERPSystems;
-using QuavaNorSharp.SQL_DB;
-using PRIBEREN.Model.GeometricalObjects;
-using Cpl_CSharp;
-using QuavaNorSharp.Structure;
 
 
 namespace QuavaNorSharp.Dialoge
 {
 	public partial class StairDlg : QuavaNorSharp.Basics.CplForm
 	{
-		private Label obj_label_lbl;
+		// obj_label_lbl is declared with the other controls in StairDlg.cs.
 
 		/// <summary>
 		/// Loads the stair dialog's startup state: working mode, view to show and active entry. The

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Cpl_Net;
 using QuavaNorSharp.Basics;
-using Methods = QuavaNorSharp.Basics.Methods;
+using Methods = QuavaNorSharp.Methods;
 using QuavaNorSharp;
 
 namespace QuavaNorSharp.Dialoge

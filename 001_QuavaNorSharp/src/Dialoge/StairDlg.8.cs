@@ -1,4 +1,3 @@
-using QuavaNorSharp.Hook;
 using System;
 using System.Windows.Interop;
 using System.Windows.Forms;
@@ -7,7 +6,6 @@ using System.Windows.Forms.Integration;
 using NetBase.Views;
 using System.Linq;
 using System.Windows;
-using PRIBEREN.ViewModels;
 using PRIBEREN;
 using QuavaNorSharp.Basics;
 namespace QuavaNorSharp.Dialoge
@@ -15,47 +13,10 @@ namespace QuavaNorSharp.Dialoge
     public partial class StairDlg : CplForm
     {
         #region LOESA Statisch 
-        private GroupBox gb44;
-        private Label lbl1;
-        private Label incl_lbl;
-        private Label gs_lbl;
-        private Label bq_lbl;
-        private Label sm_lbl;
-        private Label na_lbl;
-        private Label ns_lbl;
-        private Label a_lbl2;
-        private Label s_lbl2;
-        private Label len_lbl2;
-        private Label y_lbl;
-        private Label incl0_lbl;
-        private Label gs0_lbl;
-        private Label bq0_lbl;
-        private Label sm0_lbl;
-        private Label a0_lbl;
-        private Label s0_lbl;
-        private PictureBox sm_warn_pb;
-        private PictureBox a_warn_pb;
-        private PictureBox s_warn_pb;
-        private Label sm_max_lbl;
-        private Label a_max_lbl;
-        private Label s_max_lbl;
-        private Label lbl14;
-        private Label sm_min_lbl;
-        private Label a_min_lbl2;
-        private Label s_min_lbl;
-        private Label lbl13;
-        private GroupBox gb45;
-        private CheckBox is_nbr_chk;
-        private Button step_nbr_plus_btn;
-        private Button step_nbr_minus_btn;
-        private Button first_btn;
-        private Button prev_btn;
-        private Button next_btn;
-        private Button last_btn;
-        private Label label5;
+        // These 38 controls are declared with the other controls in StairDlg.cs.
         #endregion
         #region LOESA Variable 
-        private double m_scale;
+        private double m_scale = 1;
 	    /// <summary>
 	    /// Handles one dialog command by key: changes the step count of the active section or moves
 	    /// the active section, then rebuilds the display through ath_stair_step_defaults.

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using QuavaNorSharp.Basics;
-using QuavaNorSharp.Managers;
 using QuavaNorSharp.Controls;
 
 namespace QuavaNorSharp.Dialoge

@@ -75,6 +75,15 @@ namespace NetBase.Basics
         }
 
         /// <summary>
+        /// Appends several elements at the end, in the order given, and arr is left unchanged.
+        /// Example: {"A"} plus "B", "C" gives {"A","B","C"}.
+        /// </summary>
+        public static T[] Append<T>(T[] arr, T _new, params T[] _more)
+        {
+            return Append(Append(arr, _new), _more);
+        }
+
+        /// <summary>
         /// adds an element at a given position into an array
         /// </summary>
         public static T[] InsertAt<T>(T[] arr, int pos, T _new)

@@ -2,7 +2,7 @@ using QuavaNorSharp.Basics;
 using Cpl_Net;
 using System;
 
-namespace SolriNia.Dialoge
+namespace QuavaNorSharp.Dialoge
 {
     public partial class StairDlg : CplForm
     {

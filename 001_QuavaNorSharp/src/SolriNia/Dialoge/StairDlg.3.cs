@@ -5,21 +5,17 @@ using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Media.Media3D;
 
-using LanlaVo;
 
 using Cpl_Net;
 
 using QuavaNorSharp.Basics;
-using ZenbeTo;
-using SolriNia.WPF.CustomControls;
 using System.Windows.Interactivity;
 using System.Windows.Media.TextFormatting;
 using static Cpl_Net.Main;
-using Solver_FEA_2D;
 using System.Windows.Media.Animation;
 using System.Runtime.Remoting.Messaging;
 
-namespace SolriNia.Dialoge
+namespace QuavaNorSharp.Dialoge
 {
     public partial class StairDlg : CplForm
     {

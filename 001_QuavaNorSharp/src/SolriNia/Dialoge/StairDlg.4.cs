@@ -1,10 +1,9 @@
 using System;
 using System.Windows.Forms;
-using Solver_FEA_2D;
 using QuavaNorSharp.Basics;
 using Cpl_Net;
 
-namespace SolriNia.Dialoge
+namespace QuavaNorSharp.Dialoge
 {
     public partial class StairDlg : CplForm
     {

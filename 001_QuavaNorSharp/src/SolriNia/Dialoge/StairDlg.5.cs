@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Cpl_Net;
 using QuavaNorSharp.Basics;
 
-namespace SolriNia.Dialoge
+namespace QuavaNorSharp.Dialoge
 {
     public partial class StairDlg : CplForm
     {

@@ -4,18 +4,14 @@ using System.Windows;
 using System.Windows.Automation;
 
 using Cpl_Net;
-using Cpl_Priberen;
 using Ath_Net;
-using Cpl.Diagram;
 
-using PRIBEREN.ViewModels;
 using PRIBEREN.ERPSystems;
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.Properties;
 using System.Linq;
-using Cpl.ElmerFEM;
 
-namespace SolriNia.Dialoge
+namespace QuavaNorSharp.Dialoge
 {
 	public partial class StairDlg : CplForm
 	{

@@ -4,7 +4,7 @@ using System.Windows;
 using Cpl_Net;
 using QuavaNorSharp.Basics;
 
-namespace SolriNia.Dialoge
+namespace QuavaNorSharp.Dialoge
 {
 	public partial class StairDlg : QuavaNorSharp.Basics.CplForm
 	{
@@ -161,10 +161,10 @@ namespace SolriNia.Dialoge
 
 			var vl = new VertexArray();
 			var vll = new Vertex2Array();
-			uint color1 = VMs.GdxFolder.PeldetroGdxBasics.flag_make(0, Cpl_Net.Gdx.color.red);
-			uint color2 = VMs.GdxFolder.PeldetroGdxBasics.flag_make(0, Cpl_Net.Gdx.color.green);
-			uint color3 = VMs.GdxFolder.PeldetroGdxBasics.flag_make(0, Cpl_Net.Gdx.color.yellow);
-			uint color4 = VMs.GdxFolder.PeldetroGdxBasics.flag_make(0, Cpl_Net.Gdx.color.grey_6);
+			uint color1 = VMs.GdxFolder.AthGdxBasics.flag_make(0, Cpl_Net.Gdx.color.red);
+			uint color2 = VMs.GdxFolder.AthGdxBasics.flag_make(0, Cpl_Net.Gdx.color.green);
+			uint color3 = VMs.GdxFolder.AthGdxBasics.flag_make(0, Cpl_Net.Gdx.color.yellow);
+			uint color4 = VMs.GdxFolder.AthGdxBasics.flag_make(0, Cpl_Net.Gdx.color.grey_6);
 			if (view == "CS")
 			{
 				DataItem obs = cpl_stair_cs_vll(obj, act);
