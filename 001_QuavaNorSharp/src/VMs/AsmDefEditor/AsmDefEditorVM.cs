@@ -531,7 +531,33 @@ namespace QuavaNorSharp.VMs.AsmDefEditor
             EditRotate = 5,
             EditMirror = 6,
             InsertAssembly = 7,
+            // The names AsmDefEditorCmd (002) reads: the edit modes, the opened editor and the
+            // positive answer of ShowMessageBox under its names.
+            NoResult = Cancel,
+            Confirm = Ok,
+            Yes = Ok,
+            Translate = EditMove,
+            Rotate = EditRotate,
+            Reflection = EditMirror,
         }
+
+        /// <summary>
+        /// Shows a message of the editor with Yes and No; Yes gives ReturnCode.Yes, anything else
+        /// NoResult.
+        /// </summary>
+        public static ReturnCode ShowMessageBox(string message)
+        {
+            var result = MessageBox.Show(message, _WindowTitleDefault, MessageBoxButton.YesNo);
+            return result == MessageBoxResult.Yes ? ReturnCode.Yes : ReturnCode.NoResult;
+        }
+
+        /// <summary>
+        /// Hooks AsmDefEditorCmd calls around a value picked in the drawing: before, with the
+        /// current value of the primary edit mode; after, with the editor, that mode and the two
+        /// parts of the picked value. Unset unless someone wants to follow the edit.
+        /// </summary>
+        public static Action<string> SetValueBefore { get; set; }
+        public static Action<AsmDefEditorVM, TransformationType, string, string> SetValueAfter { get; set; }
 
         private ICommand _CmdEditMove;
         public ICommand CmdEditMove
