@@ -109,12 +109,6 @@ namespace Cpl_Net
         public static void elemAxisColinear(ref string[] a0, DataItem a1, string a2, string a3) {  }
         // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg.2.cs:205
         public static void elemAxisDloSet(this DataItem a0, string a1, double a2, string[] a3, bool a4) {  }
-        // 5 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg_Elevation.Code.cs:166
-        public static bool elemCalc<T>(DataItem a0, ref DataItem a1, ref T a2) { return false; }
-        // 6 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg_Elevation.2.cs:384
-        public static bool elemCalcGet(ref Vertex3ArrayEx a0) { return false; }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg_Elevation.Code.cs:170
-        public static void elemCalcSet(DataItem a0, Vertex3ArrayEx a1) {  }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg_Elevation.2.cs:533
         public static object[] elemDir(string a0, string a1, string a2) { return new object[0]; }
         // 11 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemCutDlg.cs:784

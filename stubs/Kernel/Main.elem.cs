@@ -1,6 +1,7 @@
 // Stand-in for the kernel's Main members that the element dialogs call (ElemDlg, ElemDlg_Elevation,
 // ElemCutDlg, ElemPlusDlg_Elevation): the flag bits set from an unsigned mask, and the element
-// calculation reached as an extension of the element's DataItem.
+// calculation with its last result (elemCalc, elemCalcSet/elemCalcGet), also reached as an
+// extension of the element's DataItem.
 using System;
 
 namespace Cpl_Net
@@ -8,6 +9,42 @@ namespace Cpl_Net
     public static partial class Main
     {
         public static void setBits(ref uint flags, uint bits) { flags |= bits; }
+
+        /// <summary>
+        /// The element calculation: the outlines of the element's fields, each tagged "FIELD\" and its
+        /// stack key, and the calculated data (ERROR names a profile width the calculation corrected).
+        /// Stand-in: the element's outline (VL, else OUTL) is its root field "FIELD\0"; fields divided
+        /// by axes, frame and sash profiles are not calculated, and no width is corrected. False where
+        /// the element has no outline.
+        /// </summary>
+        public static bool elemCalc<T>(DataItem obj, ref DataItem gen, ref T erg)
+        {
+            VertexArray vl = new VertexArray();
+            if (obj == null || !(obj.get("VL", ref vl) || obj.get("OUTL", ref vl)) || vl == null || vl.len() < 3)
+                return false;
+            gen = new DataItem();
+            gen.set("ERROR", "");
+            if (typeof(T) == typeof(Vertex3ArrayEx))
+                erg = (T)(object)new Vertex3ArrayEx().append(new Vertex2ArrayEx().append(new VertexArray(vl), "FIELD\\0", 0));
+            return true;
+        }
+
+        private static Vertex3ArrayEx _elemCalcLast;
+
+        /// <summary>Keeps a calculation's result: its data as *ELEM_CALC*, its outlines for elemCalcGet.</summary>
+        public static void elemCalcSet(DataItem gen, Vertex3ArrayEx erg)
+        {
+            cfgSet("*ELEM_CALC*", gen);
+            _elemCalcLast = erg;
+        }
+
+        /// <summary>The outlines of the last calculation kept; false where none was.</summary>
+        public static bool elemCalcGet(ref Vertex3ArrayEx erg)
+        {
+            if (_elemCalcLast == null) return false;
+            erg = _elemCalcLast;
+            return true;
+        }
     }
 
     /// <summary>

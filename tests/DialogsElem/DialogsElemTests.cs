@@ -66,7 +66,7 @@ namespace QuavaNor.Tests.DialogsElem
 
         /// <summary>
         /// One element of the elevation as the element commands leave it before the dialog: field F1
-        /// (object FIX, depth 70) at the root (stack 0), in the given mode, and the last element calculation.
+        /// (object FIX, depth 70) at the root (stack 0) of a 1000 x 2000 outline, in the given mode.
         /// </summary>
         private static void Element(string mode)
         {
@@ -77,7 +77,7 @@ namespace QuavaNor.Tests.DialogsElem
             Main.cfgSet(new object[] { "*ELEM*", "TREE", "0", "" }, "F1");
             Main.cfgSet(new object[] { "*ELEM*", "FIELD", "F1", "OBJ" }, "FIX");
             Main.cfgSet(new object[] { "*ELEM*", "FIELD", "F1", "DEPTH" }, 70.0);
-            Main.cfgSet(new object[] { "*ELEM_CALC*", "ERROR" }, "");
+            Main.cfgSet(new object[] { "*ELEM*", "VL" }, new VertexArray().append(new Point3d(0, 0)).append(new Point3d(1000, 0)).append(new Point3d(1000, 2000)).append(new Point3d(0, 2000)));
         }
 
         // ath_elem_elevation_dial: only return codes 0 and 1 set *ELEM* MODE back to MAIN.
