@@ -61,7 +61,7 @@ namespace QuavaNorSharp.Data
             return null;
         }
 
-        static string GetGenType(PRIBEREN.Model.Data.Objects.DefinitionObject definitionObject)
+        internal static string GetGenType(PRIBEREN.Model.Data.Objects.DefinitionObject definitionObject)
         {
             switch (definitionObject)
             {

@@ -1,12 +1,8 @@
 using System;
-using System.Collections.Generic;
-using System.Windows;
 using System.Windows.Input;
 using Ath_Net;
 using Cpl_Net;
-using NetBase.Views;
 using NetBase.VMs;
-using NetBase.VMs.Helpers;
 using PRIBEREN.Model.Data.Objects;
 using PRIBEREN.Model.Data.Units;
 using QuavaNorSharp.Data;
@@ -15,7 +11,7 @@ namespace PRIBEREN.ViewModels.CommandVMs
 {
 	/// <summary>
 	/// Base of the object editors' view models (spacer, insulation, membrane, gasket, seal): the
-	/// edited definition of the object type the command opened (CommandView._ObjType), its
+	/// edited definition and its object type (the key it is read and written under), its
 	/// preview, and the toolbar that reads it from and writes it to the object library and the
 	/// type's presets. OK applies when CanApply's checks pass; the command writes the definition.
 	/// Written for this part: the first commit names it but holds it nowhere; its members are
@@ -26,20 +22,10 @@ namespace PRIBEREN.ViewModels.CommandVMs
 		private DefinitionObject _DataObject;
 		private ICommand _CmdToolBarCmd;
 
-		private readonly List<ToolBarButtonType> _ToolBarButtons = new List<ToolBarButtonType>
-		{
-			ToolBarButtonType.Open,
-			ToolBarButtonType.Save,
-			ToolBarButtonType.SaveAs,
-			ToolBarButtonType.EditPresetFile,
-			ToolBarButtonType.StoreAsPreset,
-		};
-
 		protected EditObjectVM(DefinitionObject dataObject)
 		{
 			_DataObject = dataObject;
-			ObjType = CommandView._ObjType;
-			VisibleToolbarItems.Add(_ToolBarButtons);
+			ObjType = Factory.GetGenType(dataObject);
 		}
 
 		/// <summary>The object type key ("KLOTZ", "DM", …) the definition is read and written under.</summary>
@@ -63,8 +49,6 @@ namespace PRIBEREN.ViewModels.CommandVMs
 		public bool EditMode { get; set; }
 
 		public Gdx CurrentPreview { get; } = new Gdx();
-
-		public KeyValueMap<ToolBarButtonType, Visibility> VisibleToolbarItems { get; } = new KeyValueMap<ToolBarButtonType, Visibility>(Visibility.Visible, Visibility.Collapsed);
 
 		/// <summary>The label settings of the object type, as the label settings dialog keeps them.</summary>
 		public string ObjLabel
