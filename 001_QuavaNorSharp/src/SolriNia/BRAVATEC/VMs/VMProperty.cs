@@ -22,7 +22,12 @@ namespace QuavaNorSharp.CPL.VMs
         /// The value starts as default(T), so null for reference types and zero for numbers.
         /// </summary>
         public static IVMProperty<T> Create(Action<T>? valueChangedCallback, bool isEnabled = true, bool isVisible = true) => Create(default(T), valueChangedCallback, isEnabled, isVisible);
-        public static IVMProperty<T> Create(T value, Action<T>? valueChangedCallback, bool isEnabled = true, bool isVisible = true) => new VMProperty<T>(value, valueChangedCallback) { IsEnabled = isEnabled, IsVisible = isVisible };
+        public static IVMProperty<T> Create(T getModelValue, Action<T>? setViewModelValue, bool isEnabled = true, bool isVisible = true) => new VMProperty<T>(getModelValue, setViewModelValue) { IsEnabled = isEnabled, IsVisible = isVisible };
+        /// <summary>
+        /// The form the multi-selection editors call: Value's setter already skips a value equal to
+        /// the stored one, which is what both prevent flags ask for.
+        /// </summary>
+        public static IVMProperty<T> Create(Action<T> action, bool preventSetSameValue, bool preventCompleteSetSameValue, bool isEnabled = true, bool isVisible = true) => Create(action, isEnabled, isVisible);
 
         private bool _IsEnabled = true;
         private bool _IsVisible = true;
