@@ -1,9 +1,14 @@
 using System;
 using System.IO;
+using System.Reflection;
+using Autodesk.AutoCAD.ApplicationServices.Core;
+using Cpl_Net;
 using Microsoft.Win32;
+using NetBase.VMs;
+using PRIBEREN.Model.Enums;
 using Xunit;
 
-namespace QuavaNor.Tests.RalvoNor
+namespace QuavaNor.Tests.RalvoNorStart
 {
     /// <summary>The plug-in's start, as the host shell does it: load RalvoNor.dll, Initialize, calls by name, Terminate at end of input.</summary>
     [Collection("HostShell")]
@@ -51,6 +56,60 @@ namespace QuavaNor.Tests.RalvoNor
                 // end of input and found no application to dispose.
                 Assert.Contains("; Fehler in Initialize NetCommands.AthCommandsPlugin: FileNotFoundException: Could not load file or assembly 'Presentation", output);
                 Assert.Contains("; Fehler in Terminate: NullReferenceException", output);
+            }
+        }
+
+        [Fact]
+        public void ATHDescription_keys_the_registry_by_alias_and_major_version_and_takes_its_folder_from_there_with_a_backslash()
+        {
+            string alias = "";
+            bool hadAlias = Main.cfgGet("*APPL*", ref alias);
+            try
+            {
+                Main.cfgSet("*APPL*", "QNT");
+                var description = new global::RalvoNor.ATHDescription();
+                int major = typeof(global::RalvoNor.ATHDescription).Assembly.GetName().Version.Major;
+                Assert.Equal(@"SOFTWARE\Contoso\QNT\" + major, description.RegKey);
+
+                Registry.SetValue(@"HKEY_CURRENT_USER\" + description.RegKey, "Applic", @"C:\Programs\Athena");
+                Assert.Equal(@"C:\Programs\Athena\", description.AppFolder);
+                Assert.EndsWith(@"\", description.DataFolder);
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Contoso\QNT", false);
+                Main.cfgSet("*APPL*", hadAlias ? alias : null);
+            }
+        }
+
+        [Fact]
+        public void The_start_takes_the_drawing_units_and_angles_into_the_document_settings()
+        {
+            // ATHENAApp does this whenever a document is activated or the host goes idle; its constructor
+            // cannot run under Mono (WPF), the settings update itself needs none.
+            MethodInfo update = typeof(global::RalvoNor.ATHENAApp).GetMethod("UpdateDocumentSettings", BindingFlags.NonPublic | BindingFlags.Static);
+            object lunits = Application.GetSystemVariable("LUNITS"), aunits = Application.GetSystemVariable("AUNITS"), auprec = Application.GetSystemVariable("AUPREC");
+            try
+            {
+                Application.SetSystemVariable("LUNITS", (short)4);
+                Application.SetSystemVariable("AUNITS", (short)3);
+                Application.SetSystemVariable("AUPREC", (short)3);
+                update.Invoke(null, null);
+                var settings = DocumentSettingsVM.Instance;
+                Assert.Equal(lFormat.Arquitectural, settings.Format);
+                Assert.Equal(AngleUnit.Radians, settings.AngleUnit);
+                Assert.Equal(3, settings.AnglePrecision);
+
+                // grads (2) are shown as decimal degrees, as is every value but radians
+                Application.SetSystemVariable("AUNITS", (short)2);
+                update.Invoke(null, null);
+                Assert.Equal(AngleUnit.DecimalDegrees, settings.AngleUnit);
+            }
+            finally
+            {
+                Application.SetSystemVariable("LUNITS", lunits);
+                Application.SetSystemVariable("AUNITS", aunits);
+                Application.SetSystemVariable("AUPREC", auprec);
             }
         }
     }
