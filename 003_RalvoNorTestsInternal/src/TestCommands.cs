@@ -9,6 +9,7 @@ using System.Linq;
 using Autodesk.AutoCAD.ApplicationServices.Core;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Geometry;
+using Point3d = Autodesk.AutoCAD.Geometry.Point3d;
 using Autodesk.AutoCAD.Runtime;
 
 namespace RalvoNor.Tests.Internal

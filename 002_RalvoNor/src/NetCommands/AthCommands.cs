@@ -411,7 +411,7 @@ namespace NetCommands
         {
             CutClassEditorView view = new CutClassEditorView();
 
-            var cutClasses = CutClassReader.ReadFromCfg(inclAthena:true);
+            var cutClasses = CutClassReader.ReadFromCfg(withLabel:true);
             // A class name that the cfg does not know is added as a context class so the editor
             // can still show and select it.
             if (!string.IsNullOrWhiteSpace(previousCutClass) && !cutClasses.Contains(previousCutClass))
@@ -1029,7 +1029,7 @@ namespace NetCommands
                     ACADScene scene = new ACADScene(oEditor);
                     Scene3DErrorCode errorCode;
                     var objs = scene.SelectEntities(null, null, out errorCode, SelectionFilterType.Group,null, false);
-                    if (errorCode == Scene3DErrorCode.Success && objs.Count>0)
+                    if (errorCode == Scene3DErrorCode.NoError && objs.Count>0)
                     {
                         buildSelectDlg.m_ret = 1;
                         obj_cnt = objs.Count;
@@ -1163,8 +1163,8 @@ namespace NetCommands
             if (GetParam(resBuff, 0, out type))
             {
                 PaletteSet.Type paletteType = PaletteSet.String2Type(type);
-                // An unknown type maps to NONE and is ignored.
-                if (paletteType!=PaletteSet.Type.NONE)
+                // An unknown type maps to UNKNOWN and is ignored.
+                if (paletteType!=PaletteSet.Type.UNKNOWN)
                     AthCommandsPlugin.App.PaletteSet.Hide(paletteType);
             }
         }

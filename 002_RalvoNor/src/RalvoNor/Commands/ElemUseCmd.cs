@@ -2,7 +2,6 @@ using System;
 
 using NetBase.Model.Libs;
 using QuavaNorSharp.VMs.Libraries;
-using RalvoNor.Extension;
 using RalvoNor.Model.Libs;
 using RalvoNor.VMs;
 using Cpl_Net;
