@@ -218,7 +218,8 @@ namespace QuavaNorSharp.Models.Static {
             for (int d = 0; d < dof; d++) {
                 if (!fix[d]) continue;
                 for (int j = 0; j < dof; j++) { K[d, j] = 0.0; K[j, d] = 0.0; }
-                K[d, d] = 1.0;
+                // a held value keeps the size of its stiffness, so the pivots stay comparable
+                K[d, d] = K0[d, d] > 0.0 ? K0[d, d] : 1.0;
                 F[d] = 0.0;
             }
             double[] u = gauss(K, F);
