@@ -1,4 +1,3 @@
-using QuavaNorSharp.VMs.Libraries;
 using QuavaNorSharp.VMs.Insulation;
 using QuavaNorSharp.Resources.Styles;
 using QuavaNorSharp.CPL.Views;
@@ -6,7 +5,6 @@ using NetBase.Model.Libs;
 using QuavaNorSharp.Views.RepresentationParams;
 
 using Cpl_Net;
-using NetBase.Paths;
 
 using PRIBEREN.Model;
 using PRIBEREN.Model.Data.Objects;
@@ -17,7 +15,6 @@ using NetBase.Views;
 using PRIBEREN.Views.CommandViews;
 using PRIBEREN.Views.ObjectParamsViews;
 
-using QuavaNorSharp.CPL.ViewModels;
 using QuavaNorSharp.Controls;
 
 using System.Windows.Controls;

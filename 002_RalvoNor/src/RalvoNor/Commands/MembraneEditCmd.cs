@@ -5,16 +5,15 @@ using QuavaNorSharp.Views.RepresentationParams;
 using NetBase.Model.Libs;
 
 using Cpl_Net;
-using NetBase.Paths;
 
 using PRIBEREN.Model;
 using PRIBEREN.Model.Data.Objects;
 using NetBase.GdxFolder;
 using PRIBEREN.ViewModels.CommandVMs;
+using PRIBEREN.ViewModels.Core;
 using PRIBEREN.Views.CommandViews;
 using PRIBEREN.Views.ObjectParamsViews;
 
-using QuavaNorSharp.CPL.ViewModels;
 using QuavaNorSharp.Controls;
 
 using System.Windows.Controls;

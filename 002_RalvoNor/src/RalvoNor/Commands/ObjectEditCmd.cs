@@ -6,7 +6,6 @@ using QuavaNorSharp.CPL.Views;
 using NetBase.Model.Libs;
 
 using Cpl_Net;
-using NetBase.Paths;
 using NetBase.VMs;
 
 using PRIBEREN.Model;
@@ -18,14 +17,13 @@ using NetBase.Views;
 using PRIBEREN.Views.CommandViews;
 using PRIBEREN.Views.ObjectParamsViews;
 
-using QuavaNorSharp.CPL.ViewModels;
 using QuavaNorSharp.Controls;
 
 using System.Windows.Controls;
 using QuavaNorSharp.Data;
 using RalvoNor.VMs;
 
-using CPL = QuavaNorSharp.CPL.Extensions;
+using CPL = BRAVATEC;
 
 namespace RalvoNor.Commands
 {

@@ -5,18 +5,17 @@ using QuavaNorSharp.CPL.Views;
 using QuavaNorSharp.Views.RepresentationParams;
 
 using Cpl_Net;
-using NetBase.Paths;
 
 using PRIBEREN.Model;
 using PRIBEREN.Model.Data.Objects;
 using NetBase.VMs;
 using NetBase.GdxFolder;
 using PRIBEREN.ViewModels.CommandVMs;
+using PRIBEREN.ViewModels.Core;
 using NetBase.Views;
 using PRIBEREN.Views.CommandViews;
 using PRIBEREN.Views.ObjectParamsViews;
 
-using QuavaNorSharp.CPL.ViewModels;
 using QuavaNorSharp.Controls;
 
 using System.Windows.Controls;

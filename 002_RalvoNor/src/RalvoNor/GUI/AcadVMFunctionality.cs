@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using PRIBEREN.ViewModels.CommandVMs;
+using PRIBEREN.ViewModels.Core.Interfaces;
 using Cpl_Net;
 using QuavaNorSharp.Dialoge;
 using PRIBEREN.Model.Data.Units;

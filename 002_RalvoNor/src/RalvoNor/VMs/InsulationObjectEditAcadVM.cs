@@ -5,7 +5,8 @@ using System.Windows.Input;
 using QuavaNorSharp.Data;
 using PRIBEREN.ViewModels.CommandVMs;
 using NetBase.VMs;
-using PRIBEREN.ViewModels.ValidationRules;
+using QuavaNorSharp.VMs.Insulation;
+using PRIBEREN.Model.Data.Objects;
 using Cpl_Net;
 using ACL = Autodesk.AutoCAD.Colors;
 using ACR = Autodesk.AutoCAD.Runtime;
@@ -17,7 +18,7 @@ namespace RalvoNor.VMs
     /// AutoCAD side of the insulation editor. Hatch and layer changes are also pushed into the
     /// platform settings as they are made.
     /// </summary>
-    internal class InsulationObjectEditAcadVM : InsulationObjectEditVM
+    internal partial class InsulationObjectEditAcadVM : InsulationObjectEditVM
     {
         #region Member
 

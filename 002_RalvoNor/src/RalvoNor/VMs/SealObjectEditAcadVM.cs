@@ -4,7 +4,9 @@ using System.Windows;
 using System.Windows.Input;
 using QuavaNorSharp.Data;
 using Cpl_Net;
-using PRIBEREN.Model.Libraries.PlatformFunctionalityLibrary;
+using QuavaNorSharp.VMs.Seals;
+using PRIBEREN.Model.Data.Objects;
+using PRIBEREN.ViewModels.Core;
 using PRIBEREN.ViewModels.CommandVMs;
 using NetBase.VMs;
 using PRIBEREN.ViewModels.Core.Interfaces;
@@ -19,7 +21,7 @@ namespace RalvoNor.VMs
 
     #region SealObjectEditVM
 
-    internal class SealObjectEditAcadVM : SealObjectEditVM
+    internal partial class SealObjectEditAcadVM : SealObjectEditVM
     {
         #region Member
         /// <summary>
