@@ -6,6 +6,9 @@ using Cpl_Net;
 using Microsoft.Win32;
 using NetBase.VMs;
 using PRIBEREN.Model.Enums;
+using QuavaNorSharp.Models.AthProject;
+using Autodesk.AutoCAD.DatabaseServices;
+using System.Linq;
 using Xunit;
 
 namespace QuavaNor.Tests.RalvoNorStart
@@ -110,6 +113,52 @@ namespace QuavaNor.Tests.RalvoNorStart
                 Application.SetSystemVariable("LUNITS", lunits);
                 Application.SetSystemVariable("AUNITS", aunits);
                 Application.SetSystemVariable("AUPREC", auprec);
+            }
+        }
+
+        static Ename NewProject(string name)
+        {
+            Ename id = null;
+            Assert.True(Main.dictXRec(ref id, new[] { "BUILD_PROJECT", name }, true));
+            var fp = DtaFilePointer.open(DtaType.Project, DtaFilePointer.kReadWrite, id);
+            fp.set(new DataKey(new[] { "", "TYPE" }), "PROJECT");
+            fp.set("NAME", name);
+            DtaFilePointer.close(ref fp);
+            return id;
+        }
+
+        static void Erase(Ename id)
+        {
+            var db = Application.DocumentManager.MdiActiveDocument.Database;
+            using (var tr = db.TransactionManager.StartTransaction())
+            {
+                tr.GetObject(id.ToObjectId(), OpenMode.ForWrite).Erase();
+                tr.Commit();
+            }
+        }
+
+        [Fact]
+        public void The_project_browser_reads_the_drawings_projects_and_follows_the_ones_added_and_erased_since()
+        {
+            // the browser's model over the active drawing, as the start's ProjectBrowserCmd builds it
+            var observer = new ProjectObserver(new NetCommands.ACADScene(Application.DocumentManager.MdiActiveDocument));
+            Ename first = NewProject("START_P1"), second = null;
+            try
+            {
+                observer.ReadProjects();
+                Assert.Contains(observer.GetProject().Items, p => p.Id.Equals(first));
+
+                second = NewProject("START_P2");
+                Erase(first);
+                observer.SynchronizeProjectData();
+                var ids = observer.GetProject().Items.Select(p => p.Id).ToList();
+                Assert.Contains(second, ids);
+                Assert.DoesNotContain(first, ids);
+            }
+            finally
+            {
+                if (!first.ToObjectId().IsErased) Erase(first);
+                if (second != null) Erase(second);
             }
         }
     }

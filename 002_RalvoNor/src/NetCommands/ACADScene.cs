@@ -46,9 +46,13 @@ namespace NetCommands
 			}
 		}
 
+		/// <summary>
+		/// The drawing's objects (entities) and the records the program keeps its projects in;
+		/// dictionaries and tables are no items of the scene.
+		/// </summary>
 		private static void Record(Database db, DBObject obj, DWGItemChangeType type)
 		{
-			if (!(obj is Entity))
+			if (!(obj is Entity) && !(obj is Xrecord))
 				return;
 			_Changes[db][ToEname(obj.ObjectId)] = type;
 		}
