@@ -170,9 +170,9 @@ namespace QuavaNorSharp.VMs.BarDefEditor
 				{
 					// Choosable, undefined and multiple colours are display states only and are
 					// never written into the model.
-					if (value != QuavaNorSharp.Models.General.Surface.ChoosableColor
-						&& value != QuavaNorSharp.Models.General.Surface.UndefinedColor
-						&& value != QuavaNorSharp.Models.General.Surface.MultipleColors
+					if (value != NetBase.Model.General.Surface.ChoosableColor
+						&& value != NetBase.Model.General.Surface.UndefinedColor
+						&& value != NetBase.Model.General.Surface.MultipleColors
 						&& !Model.Surface.Equals(value))
 					{
 						Model.Surface = value;

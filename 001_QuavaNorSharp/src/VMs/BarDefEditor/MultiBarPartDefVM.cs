@@ -308,7 +308,7 @@ namespace QuavaNorSharp.VMs.BarDefEditor
                         IEnumerable<Surface> values = Parts.Select(p => p.Surface.Value).Distinct();
 
                         // Mixed surfaces map to Surface.UndefinedColor.
-                        Surface value = values.Count() == 1 ? values.First() : Surface.UndefinedColor;
+                        Surface value = values.Count() == 1 ? values.First() : NetBase.Model.General.Surface.UndefinedColor;
 
                         Surface.SetValue(value);
                     }

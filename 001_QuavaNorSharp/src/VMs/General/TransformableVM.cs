@@ -1,4 +1,4 @@
-using QuavaNorSharp.Models.General.Interfaces            ;
+using NetBase.Model.General.Interfaces;
 using QuavaNorSharp.VMs.General.Interfaces;
 using Cpl_Net                       ;
 using NetBase.VMs;
