@@ -1,0 +1,56 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Cpl_Net;
+using QuavaNorSharp.Controls;
+using QuavaNorSharp.Dialoge;
+using QuavaNor.Tests.Dialogs8;
+using Xunit;
+
+namespace QuavaNor.Tests.DialogsStair
+{
+    // ath_table_tabgen_dial (AthCommands.adsTableTabgenDial): the table settings of the subtype
+    // *TABGEN*/SUBTYPE, with the columns the kernel defines for it (*TABGEN*/<subtype>/COLUMNS).
+    public class TableTabgenTests
+    {
+        static TableTabgenTests()
+        {
+            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("CPL_DATA_DIR")))
+                Environment.SetEnvironmentVariable("CPL_DATA_DIR", Path.Combine(Path.GetTempPath(), "QuavaNor.Tests.DialogsStair." + Guid.NewGuid().ToString("N")));
+        }
+
+        private static int adsTableTabgenDial(string button, Action<Form> edit)
+        {
+            TableTabgenDlg dlg = new TableTabgenDlg();
+            Dialogs8Tests.ShowAndPress(dlg, button, edit);
+            return dlg.m_ret;
+        }
+
+        [Fact]
+        public void Table_tabgen_dial_lists_the_columns_of_the_subtype()
+        {
+            Main.cfgSet(new object[] { "*TABGEN*", "SUBTYPE" }, "STAIR_TEST");
+            Main.cfgSet(new object[] { "*TABGEN*", "SUBTYPES", "STAIR_TEST" }, "Treppen");
+            Main.cfgSet(new object[] { "*TABGEN*", "STAIR_TEST", "COLUMNS", 1, "STR" }, "Pos");
+            Main.cfgSet(new object[] { "*TABGEN*", "STAIR_TEST", "COLUMNS", 1, "TYPE" }, "STRING");
+            Main.cfgSet(new object[] { "*TABGEN*", "STAIR_TEST", "COLUMNS", 1, "REQU" }, 1);
+            Main.cfgSet(new object[] { "*TABGEN*", "STAIR_TEST", "COLUMNS", 2, "STR" }, "Laenge");
+            Main.cfgSet(new object[] { "*TABGEN*", "STAIR_TEST", "COLUMNS", 2, "TYPE" }, "FLOAT");
+            Main.cfgSet(new object[] { "*TABLE*", "STAIR_TEST", "TABSEQU" }, new[] { 1, 2 });
+            Main.cfgSet(new object[] { "*TABLE*", "STAIR_TEST", "TABGEN" }, 3);
+
+            string name = null;
+            bool posLocked = false, lengthSummable = false;
+            Assert.Equal(1, adsTableTabgenDial("btn_OK", f =>
+            {
+                CplDataGridView sequ = Dialogs8Tests.Find<CplDataGridView>(f, "tabSequDgv");
+                name = (string)sequ.Rows[1].Cells[1].Value;
+                posLocked = sequ.Rows[0].Cells[0] is DataGridViewDisableCheckBoxCell;
+                lengthSummable = !sequ.Rows[1].Cells[2].ReadOnly;
+            }));
+            Assert.Equal("Laenge", name);
+            Assert.True(posLocked);        // a required column: its check box cannot be cleared
+            Assert.True(lengthSummable);   // a FLOAT column can be summed
+        }
+    }
+}
