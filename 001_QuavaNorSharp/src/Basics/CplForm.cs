@@ -43,6 +43,12 @@ namespace QuavaNorSharp.Basics
 		public int m_ret;
 
 		/// <summary>
+		/// The values of m_ret that OK and Cancel set.
+		/// </summary>
+		public const int kOk = 1;
+		public const int kCancel = 0;
+
+		/// <summary>
 		/// Set by the derived constructor once its controls exist; the load sequence runs only
 		/// for a fully built dialog.
 		/// </summary>

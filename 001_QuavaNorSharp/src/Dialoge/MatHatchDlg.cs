@@ -308,7 +308,7 @@ namespace QuavaNorSharp.Dialoge
 			vx000_arr1.append(new Vertex(new Cpl_Net.Point3d(0,100,0),new Cpl_Net.Point3d(0,0,0),0));
 
 			img_pb.gdx().imageReg(null ,/*flag mask*/ 18u
-				,new Cpl_Net.Vertex2Array(vx000_arr1), new Cpl_Net.Color(),(Matrix3d)null,null,null,null,new Cpl_Net.Color(),hpGDX);
+				,new Cpl_Net.Vertex2Array(vx000_arr1), new Cpl_Net.Color(),(Matrix3d)null,null,null,null,new Cpl_Net.Color(),hpGDX.ToInterface());
 
 			Cpl_Net.Color backColor = new Cpl_Net.Color();
 			// 16777215 is 0xFFFFFF, all three colour bytes at 255.
