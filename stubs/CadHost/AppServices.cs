@@ -210,7 +210,7 @@ namespace Autodesk.AutoCAD.ApplicationServices
     }
     public delegate void ExecuteInApplicationContextCallback(object userData);
 
-    public static class DocumentCollectionExtension
+    public static partial class DocumentCollectionExtension
     {
         public static Document Add(DocumentCollection c, string template) { return c.Add(template); }
         public static Document Open(DocumentCollection c, string fileName, bool forReadOnly, string password) { return c.Open(fileName, forReadOnly, password); }

@@ -6,7 +6,6 @@ using QuavaNorSharp.Models.BuildAudit;
 using QuavaNorSharp.VMs.BuildAudit;
 using QuavaNorSharp.Views;
 using NetBase.VMs;
-using PRIBEREN.ViewModels.ViewCubeFolder;
 using QuavaNorSharp.Dialoge;
 
 namespace RalvoNor.Commands

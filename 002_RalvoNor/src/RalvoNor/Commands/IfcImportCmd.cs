@@ -9,7 +9,7 @@ using PRIBEREN.GeometryModel.Reader.Impl;
 using PRIBEREN.ViewModels.CommandVMs;
 using PRIBEREN.Views.CommandViews;
 
-using CPL = QuavaNorSharp.CPL.Extensions;
+using CPL = BRAVATEC;
 using CAD = Autodesk.AutoCAD.ApplicationServices;
 
 namespace RalvoNor.Commands
@@ -48,7 +48,7 @@ namespace RalvoNor.Commands
 			{
 				var styles = new QuavaNorSharp.Resources.Styles.AthenaStyles();
 
-				var footer = new QuavaNorSharp.CPL.Views.SubmitView();
+				var footer = new NetBase.Views.SubmitView();
 				var page = new IfcImportView();
 				page.Resources.MergedDictionaries.Add(styles);
 				var dialog = new CommandDialogView(page, footer);

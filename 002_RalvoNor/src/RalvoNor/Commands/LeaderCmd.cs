@@ -1,12 +1,11 @@
-using QuavaNorSharp.VMs.Leader;
 using QuavaNorSharp.VMs;
 using Cpl_Net;
-using NetBase.Paths;
 using PRIBEREN.Model;
 using PRIBEREN.Model.Application;
 using PRIBEREN.Views.CommandViews;
+using NetBase.Views;
 
-using CPL = QuavaNorSharp.CPL.Extensions;
+using CPL = BRAVATEC;
 
 namespace RalvoNor.Commands
 {

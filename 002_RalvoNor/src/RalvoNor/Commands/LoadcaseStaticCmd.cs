@@ -12,6 +12,7 @@ using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 using Matrix3d = Autodesk.AutoCAD.Geometry.Matrix3d;
 using Point3d = Autodesk.AutoCAD.Geometry.Point3d;
+using Message = Cpl_Net.Message;
 
 namespace RalvoNor.Commands
 {

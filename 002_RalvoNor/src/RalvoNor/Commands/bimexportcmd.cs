@@ -15,7 +15,7 @@ using Autodesk.AutoCAD.Windows;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Runtime;
 using Application = Autodesk.AutoCAD.ApplicationServices.Application;
-using Message = Bravatec_Net.Message;
+using Message = Cpl_Net.Message;
 
 namespace RalvoNor.Commands
 {

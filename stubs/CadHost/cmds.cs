@@ -1,0 +1,9 @@
+// Stand-in for the CAD host's DocumentCollectionExtension.Open without a password (the IFC import
+// opens the drawing it wrote): opens the drawing file as the active document.
+namespace Autodesk.AutoCAD.ApplicationServices
+{
+    public static partial class DocumentCollectionExtension
+    {
+        public static Document Open(DocumentCollection c, string fileName, bool forReadOnly) { return c.Open(fileName, forReadOnly, null); }
+    }
+}
