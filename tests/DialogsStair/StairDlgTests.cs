@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using Cpl_Net;
+using QuavaNorSharp.Controls;
 using QuavaNorSharp.Dialoge;
 using QuavaNor.Tests.Dialogs8;
 using Xunit;
@@ -48,6 +49,43 @@ namespace QuavaNor.Tests.DialogsStair
             Assert.Equal(3 * 270 + 270, end.x, 6);
             Assert.Equal(4 * 180, end.y, 6);
             Assert.Equal(4, steps.len());
+        }
+
+        [Fact]
+        public void Preset_section_header_opens_its_section_and_closes_it_again()
+        {
+            Main.cfgSet(new object[] { "*STAIR*", "MODE" }, "PRESET");
+            Main.cfgSet(new object[] { "*STAIR*", "PRESET_MODE" }, null);
+            StairDlg dlg = new StairDlg();
+            string opened = null, closed = null;
+            bool expanded = false;
+            Dialogs8Tests.ShowAndPress(dlg, "btn_OK", f =>
+            {
+                CplModalPopup course = Dialogs8Tests.Find<CplModalPopup>(f, "preset_course_mp");
+                course.InternalButton.PerformClick();
+                Main.cfgGet(new object[] { "*STAIR*", "PRESET_MODE" }, ref opened);
+                expanded = course.IsExpanded;
+                course.InternalButton.PerformClick();
+                closed = "";
+                Main.cfgGet(new object[] { "*STAIR*", "PRESET_MODE" }, ref closed);
+            });
+            Assert.Equal("COURSE", opened);
+            Assert.True(expanded);
+            Assert.Equal("", closed);
+            Assert.Equal(1, dlg.m_ret);
+        }
+
+        [Fact]
+        public void Style_editor_OK_returns_the_parameters_it_leaves()
+        {
+            // as StairDlg's depart/arrive edit buttons open it, after cpl_stair_style_edit_init
+            Main.cfgSet(new object[] { "*STAIR_STYLE_EDIT*", "PARM", "D" }, 12.5);
+            DataItem parm;
+            using (Dialogs8Tests.PressWhenOpen<StairStyleEditDlg>("btn_OK"))
+                parm = StairStyleEditDlg.ath_stair_style_edit();
+            double d = 0;
+            Assert.True(parm.get("D", ref d));
+            Assert.Equal(12.5, d);
         }
     }
 }
