@@ -1,22 +1,19 @@
 using System.Windows.Controls;
 
-using QuavaNorSharp.SynolixSpecific.Definition;
 using QuavaNorSharp.Resources.Styles;
 using QuavaNorSharp.CPL.Views;
-using QuavaNorSharp.CPL.ViewModels;
 using RalvoNor.VMs;
-using RalvoNor.Model.Libs;
 using NetBase.Model.Libs;
 
 using Cpl_Net;
 using NetBase.VMs;
+using NetBase.Views;
 
 using PRIBEREN.Model.Libraries.BlockLibrary;
 using PRIBEREN.Views.CommandViews;
 
-using CPL = QuavaNorSharp.CPL.Extensions;
+using CPL = BRAVATEC;
 using CAD = Autodesk.AutoCAD.ApplicationServices;
-using NetBase.Paths;
 
 namespace RalvoNor.Commands
 {

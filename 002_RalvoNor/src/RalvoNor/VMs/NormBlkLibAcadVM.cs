@@ -39,7 +39,7 @@ namespace RalvoNor.VMs
             using (editor.StartUserInteraction(this.WindowHandle))
             {
                 var db = Application.DocumentManager.CurrentDocument.Database;
-                var entities = acadScene.SelectEntities("\nKonturen wählen", null, out var errorCode, SelectionFilterType.All, null, false);
+                var entities = acadScene.SelectEntities("\nKonturen wählen", null, out var errorCode, SelectionFilterType.None, null, false);
 
                 if (entities == null || entities.Count <= 0)
                 {
