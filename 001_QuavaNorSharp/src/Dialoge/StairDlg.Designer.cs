@@ -3011,7 +3011,7 @@ namespace QuavaNorSharp.Dialoge
             this.depart_edit6_btn.Text = "depart_edit6_btn";
             // flowLayoutPanel1
             this.flowLayoutPanel1.Name = "flowLayoutPanel1";
-            this.flowLayoutPanel1.Location = new System.Drawing.Point(6, 2887);
+            this.flowLayoutPanel1.Location = new System.Drawing.Point(6, 2454);
             this.flowLayoutPanel1.Size = new System.Drawing.Size(332, 290);
             this.flowLayoutPanel1.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
             this.flowLayoutPanel1.WrapContents = false;
@@ -3245,7 +3245,7 @@ namespace QuavaNorSharp.Dialoge
             this.end_is_a2_radio.Text = "end_is_a2_radio";
             // flowLayoutPanel2
             this.flowLayoutPanel2.Name = "flowLayoutPanel2";
-            this.flowLayoutPanel2.Location = new System.Drawing.Point(6, 2454);
+            this.flowLayoutPanel2.Location = new System.Drawing.Point(6, 2748);
             this.flowLayoutPanel2.Size = new System.Drawing.Size(332, 415);
             this.flowLayoutPanel2.FlowDirection = System.Windows.Forms.FlowDirection.TopDown;
             this.flowLayoutPanel2.WrapContents = false;
@@ -3526,6 +3526,7 @@ namespace QuavaNorSharp.Dialoge
             this.view_CS_radio.Size = new System.Drawing.Size(54, 30);
             this.view_CS_radio.Appearance = System.Windows.Forms.Appearance.Button;
             this.c_lst_dgv.ContextMenuStrip = this.contextMenu;
+            this.cplFlowLayoutForPopup2.Controls.Add(this.flowLayoutPanel1);
             this.Controls.Add(this.view_NW_radio);
             this.Controls.Add(this.view_NE_radio);
             this.Controls.Add(this.view_SE_radio);
@@ -4024,7 +4025,6 @@ namespace QuavaNorSharp.Dialoge
             this.gb47.Controls.Add(this.depart6_lbl);
             this.gb47.Controls.Add(this.depart_style6_cb);
             this.gb47.Controls.Add(this.depart_edit6_btn);
-            this.course_tab.Controls.Add(this.flowLayoutPanel1);
             this.main_course_prop_mp.InternalGroupBox.Controls.Add(this.main_spiral_prop_panel);
             this.main_spiral_prop_panel.Controls.Add(this.dir3_lbl);
             this.main_spiral_prop_panel.Controls.Add(this.width3_lbl);
