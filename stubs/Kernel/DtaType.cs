@@ -210,5 +210,6 @@ namespace Cpl_Net
         reseRW = 175,
         tIdx = 176,
         TABLE = 177,
+        BLOCKORDERBOOK = 178,
     }
 }

@@ -99,7 +99,7 @@ namespace RalvoNor.Commands
                     case BimExportType.IFC:
                         Exporter exporter = new();
                         exporter.setAttributes(vm.SelectedItems);
-                        exporter.ExportBimRevit(vm.ExportPath, guids);
+                        exporter.ExportBimRevit(vm.ExportPath, guids, true, false);
                         WriteIFCAttributesinProject(projectId, vm.SelectedItems);
                         // The notice is shown only when the file actually exists after the export.
                         if (File.Exists(vm.ExportPath))

@@ -1,0 +1,44 @@
+using System.Linq;
+using Cpl_Net;
+using RalvoNor.Model.Ifc;
+using Xunit;
+
+namespace QuavaNor.Tests.RalvoNorCommands
+{
+    /// <summary>
+    /// ath_bim_export (BimExportCmd): its window is WPF and does not run here; what it shows comes from
+    /// the project mapped to *IFC_OBJECTS* (the kernel's ifc_export_map) and read back by Exporter.ExportBim.
+    /// </summary>
+    public class BimExportTests
+    {
+        private static readonly DataKey ProjectType = new DataKey(new[] { "", "TYPE" });
+        private static long _next = 0x6D33000000;
+
+        private static Ename Record(params object[] keysAndValues)
+        {
+            var e = new Ename(++_next);
+            var fp = DtaFilePointer.open(DtaType.Project, DtaFilePointer.kReadWrite, e);
+            for (int i = 0; i < keysAndValues.Length; i += 2)
+                fp.set(keysAndValues[i], keysAndValues[i + 1]);
+            DtaFilePointer.close(ref fp);
+            return e;
+        }
+
+        [Fact]
+        public void ath_bim_export_lists_the_projects_bars_and_groups_by_item_number()
+        {
+            var bar = Record(ProjectType, "", "TYPE", "BAR", "LABEL", "Riegel", "ORDER", "100.2");
+            var group = Record(ProjectType, "GROUP", "NAME", "G1", "ORDER", "7", "EL", new[] { bar });
+            var project = Record(ProjectType, "PROJECT", "NAME", "P", "EL", new[] { group });
+            Main.cfgSet("*IFC_OBJECTS*", null);
+
+            Main.ifc_export_map(project);
+            var bim = new Exporter().ExportBim();
+
+            var item = Assert.Single(bim.Bars);
+            Assert.Equal("100", item.ItemNumber);
+            Assert.Equal("7", Assert.Single(bim.Groups).ItemNumber);
+            Assert.Empty(bim.Panels);
+        }
+    }
+}
