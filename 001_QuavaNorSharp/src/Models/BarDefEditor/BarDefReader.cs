@@ -111,9 +111,11 @@ namespace QuavaNorSharp.Models.BarDefEditor
                     throw new BarDefinitionNotSupportedException($"part {key} of kind {type} not supported");
             }
 
-            if (fp.TryGetValue(Key(key, _KeyLabelSource), out int labelSource))
+            // Contour parts keep their label source fixed and refuse any other; labels are read
+            // only into parts whose label can be edited.
+            if (fp.TryGetValue(Key(key, _KeyLabelSource), out int labelSource) && part.LabelSource != (LabelSource)labelSource)
                 part.LabelSource = (LabelSource)labelSource;
-            if (fp.TryGetValue(Key(key, _KeyLabel), out string label))
+            if (fp.TryGetValue(Key(key, _KeyLabel), out string label) && part.CanEditLabel())
                 part.ParseFormattedLabel(label);
             if (fp.TryGetValue(Key(key, _KeyItemNumber), out string itemNumber) && !(part is BarAxisPart))
                 part.ItemNumber = itemNumber;

@@ -1,0 +1,63 @@
+using Cpl_Net;
+using NetBase.Model.Bar;
+using QuavaNorSharp.Models.BarDefEditor;
+using Xunit;
+
+namespace QuavaNor.Tests.WPF2
+{
+	// The bar definition editor's data (ath_bar_edit_std: BarDefEditorCmd reads the BAR object
+	// through BarDefReader, the editor's OK writes it back). The editor's view-models need WPF's
+	// weak event manager, so they are not run here.
+	public class BarDefReaderTests
+	{
+		private static long _Next = 0x6478000001;
+
+		private static BarDefReader Bar(params BarPartBase[] parts)
+		{
+			var reader = new BarDefReader(new Ename(_Next++));
+			var definition = new BarDef { DefinitionUnit = lUnit.mm };
+			foreach (var part in parts)
+				definition.AddPart(part, part.Key);
+			reader.WriteToSource(definition);
+			return reader;
+		}
+
+		// What the editor writes comes back: the kinds of the parts, their values and placement,
+		// and a part taken out of the definition is gone from the BAR object.
+		[Fact]
+		public void Written_definition_reads_back_without_removed_parts()
+		{
+			var reader = Bar(new BarPartDef("A", lUnit.mm) { ItemNumber = "4711" },
+				new BarContourPart("B", lUnit.mm) { ExtendedPartId = "A" },
+				new BarAxisPart("AX", lUnit.mm));
+			var definition = reader.ReadFromSource();
+			definition.Parts["A"].Scale = new Point3d(-1, 1, 1);
+			definition.RemovePart("B");
+
+			reader.WriteToSource(definition);
+			var read = reader.ReadFromSource();
+
+			Assert.Equal(new[] { "A", "AX" }, read.Parts.Keys);
+			Assert.IsType<BarPartDef>(read.Parts["A"]);
+			Assert.IsType<BarAxisPart>(read.Parts["AX"]);
+			Assert.Equal("4711", read.Parts["A"].ItemNumber);
+			Assert.Equal(-1, read.Parts["A"].Scale.x);
+			Assert.Single(read.MainParts);
+		}
+
+		// A part of a kind the editor does not know makes the definition unsupported (the
+		// command then offers the classic editor); Reset leaves an empty definition to start anew.
+		[Fact]
+		public void Unknown_part_kind_is_not_supported_until_reset()
+		{
+			var reader = Bar(new BarPartDef("A", lUnit.mm));
+			using (var fp = DtaFilePointer.open(DtaType.ent, DtaFilePointer.kReadWrite, reader.Source))
+				fp.set(new object[] { "G", "TYPE" }, "GLAZING");
+
+			Assert.Throws<BarDefinitionNotSupportedException>(() => reader.ReadFromSource());
+
+			reader.Reset();
+			Assert.Empty(reader.ReadFromSource().Parts);
+		}
+	}
+}
