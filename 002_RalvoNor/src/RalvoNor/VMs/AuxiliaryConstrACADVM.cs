@@ -6,6 +6,7 @@ using QuavaNorSharp.Models;
 using Autodesk.AutoCAD.Internal;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.EditorInput;
+using Core = Autodesk.AutoCAD.ApplicationServices.Core;
 
 namespace RalvoNor.VMs
 {
@@ -69,10 +70,10 @@ namespace RalvoNor.VMs
                         va.fromPoints(lp);
                         var ptOption = new Message("K3006", "Seite für Neigung angeben");
                         var ptOptionOpts = new Message[0];
-                        var orientation = Orientation.Indifferent;
+                        var orientation = Orientation.Undefined;
                         // Repeats until a side is chosen; a pick on the baseline line itself gives
                         // d == 0 and asks again.
-                        while (orientation == Orientation.Indifferent)
+                        while (orientation == Orientation.Undefined)
                         {
                             var offsetResult = id.RequestOffset(ptOption, pl[0], ptOptionOpts, "~_K3D_FORM");
                             if (offsetResult.IsCanceled())
