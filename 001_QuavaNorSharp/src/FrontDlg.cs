@@ -15,7 +15,7 @@ namespace QuavaNorSharp
        *               FRAME   NAME
        */
 
-      void ath_front_field_action(string key)
+      void peldetro_front_field_action(string key)
       {
         object[] args;
 

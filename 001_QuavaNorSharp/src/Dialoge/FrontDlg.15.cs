@@ -6,7 +6,6 @@ using QuavaNorSharp.Basics;
 
 using Cpl_Net ;
 
-using cpl = Cpl_Net.Main ;
 using cplFl = Cpl_Net.CplFile ;
 using cplpv = Cpl_Net.CplPivot ;
 
@@ -14,6 +13,7 @@ using cplpv = Cpl_Net.CplPivot ;
 namespace QuavaNorSharp.Dialoge
 
 {
+    using cpl = Cpl_Net.Main ;
     public partial class FrontDlg :QuavaNorSharp.Basics.CplForm
     {
 

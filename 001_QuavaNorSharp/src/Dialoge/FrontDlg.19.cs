@@ -1,7 +1,4 @@
-using PRIBEREN.Controls;
-using PRIBEREN.Core;
 using PRIBEREN.Model;
-using PRIBEREN.Utils;
 using Cpl_Net;
 using PRIBEREN.ViewModels;
 using NetBase.GdxFolder;

@@ -6,7 +6,6 @@ using Cpl_Net;
 
 using QuavaNorSharp.Basics;
 
-using Priberen_Controls = PRIBEREN.Views.Controls;
 using QuavaNorSharp.Controls;
 
 using PRIBEREN.Model;
@@ -194,9 +193,9 @@ namespace QuavaNorSharp.Dialoge
                 athModalPopup_Check1.InternalCheckBox.Enabled = true;
             }
 
-            athModalPopup_Check2.InternalCheckBox.Checked = (splices_exist ? true : false);
+            peldetroModalPopup_Check2.InternalCheckBox.Checked = (splices_exist ? true : false);
 
-            athModalPopup_Check8.InternalCheckBox.Checked = (receptor_exist ? true : false);
+            peldetroModalPopup_Check8.InternalCheckBox.Checked = (receptor_exist ? true : false);
 
             // run for the right modal or clear FlowLayout
             string main_mode = "";
@@ -220,10 +219,10 @@ namespace QuavaNorSharp.Dialoge
                     athFlowLayoutForPopup1.UpdateView(athModalPopup_Check1);
                     break;
                 case "RECEPTOR":
-                    athFlowLayoutForPopup1.UpdateView(athModalPopup_Check8);
+                    athFlowLayoutForPopup1.UpdateView(peldetroModalPopup_Check8);
                     break;
                 case "SPLICE":
-                    athFlowLayoutForPopup1.UpdateView(athModalPopup_Check2);
+                    athFlowLayoutForPopup1.UpdateView(peldetroModalPopup_Check2);
                     break;
                 default: // if nothing is found then clear the View
                     athFlowLayoutForPopup1.CloseAll();

@@ -1,4 +1,3 @@
-using QuavaNorSharp.DB;
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.Models;
 using Cpl_Net;

@@ -5,7 +5,7 @@ using Cpl_Net;
 
 namespace QuavaNorSharp.Dialoge
 {
-    public class FrontDlg : CplForm
+    public partial class FrontDlg : CplForm
     {
         /// <summary>numbers the infill panels of a front and writes the tags into the result</summary>
         /// <param name="exr">pointer to the front</param>

@@ -4,9 +4,7 @@ using System.Linq;
 using Cpl_Net;
 using System.Windows;
 using System.Windows.Controls;
-using QuavaNorSharp.Tools;
 using QuavaNorSharp.Basics;
-using Solver_FEA_2D;
 
 namespace QuavaNorSharp.Dialoge
 {

@@ -8,13 +8,6 @@ using Ath_Net;
 
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.Controls;
-using PRIBEREN.Model.Entities;
-using Solver.Tools;
-using Solver.Elements;
-using Area = PRIBEREN.Model.Entities.Area;
-using PRIBEREN.Model.Abstractions.Enumerations;
-using PRIBEREN.Paradigm.Abstractions;
-using PRIBEREN.Model.Materialization;
 
 namespace QuavaNorSharp.Dialoge
 {

@@ -12,7 +12,7 @@ namespace QuavaNorSharp.Dialoge
         #region event functions
 
         // Axis
-        private void ath_front_setting_dim_action(string key)
+        private void peldetro_front_setting_dim_action(string key)
         {
             // Setting Checked, SelectedIndex or Text in the defaults routine fires the control
             // events that route here. Without this guard, every refresh would write the values it
@@ -653,7 +653,7 @@ namespace QuavaNorSharp.Dialoge
         /// settings and reloads the leader controls, under the same reentrancy guard as the
         /// dimension handler.
         /// </summary>
-        private void ath_front_setting_ldr_action(string key)
+        private void peldetro_front_setting_ldr_action(string key)
         {
             if (m_defaults_is_running)
                 return;

@@ -16,7 +16,7 @@ namespace QuavaNorSharp.Dialoge
         /// </summary>
         void ath_front_setting_ldr_defaults()
         {
-            // This flag makes ath_front_admin_action return at once, so control changes made while
+            // This flag makes peldetro_front_admin_action return at once, so control changes made while
             // the defaults load do not write back into the object.
             m_defaults_is_running = true;
 
@@ -202,7 +202,7 @@ namespace QuavaNorSharp.Dialoge
         /// Runs one admin action named by key against the current FRONT object and, where a build
         /// is configured, against the build as well. Both pointers are closed at the end.
         /// </summary>
-        void ath_front_admin_action(string key)
+        void peldetro_front_admin_action(string key)
         {
             // Events raised while the defaults fill the controls must not start actions.
             if (m_defaults_is_running) { return; };

@@ -5,7 +5,6 @@ using System.CodeDom.Compiler;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
-using QuavaNorSharp.Utilities;
 using QuavaNorSharp.Controls;
 
 namespace QuavaNorSharp.Dialoge

@@ -3,7 +3,7 @@ using Cpl_Net;
 using System;
 using System.Collections;
 
-namespace SolriNia.Dialoge
+namespace QuavaNorSharp.Dialoge
 {
 	public partial class FrontDlg : CplForm
 	{

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.Controls;
 
-namespace SolriNia.Dialoge {
+namespace QuavaNorSharp.Dialoge {
     public partial class FrontDlg : CplForm
     {
         private void dgv_dist_lst_dist2_RowEnter(object sender, DataGridViewCellEventArgs e)
@@ -23,13 +23,13 @@ namespace SolriNia.Dialoge {
             // The flag is set only around this action call, so the transom action can tell that
             // the change came from a row selection.
             m_dist_lst_is_running = true;
-            peldetro_front_transom_action("dist_lst_dist");
+            ath_front_transom_action("dist_lst_dist");
             m_dist_lst_is_running = false;
         }
 
         private void dgv_dist_lst_dist2_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            peldetro_front_transom_action("dist_dist");
+            ath_front_transom_action("dist_dist");
         }
 
         private void dgv_dist_lst_dist2_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
@@ -40,7 +40,7 @@ namespace SolriNia.Dialoge {
                 // m_trigger records where the request came from, so the shared is_lock action can
                 // tell a double-click from the context menu.
                 m_trigger = "DBL_CLICK";
-                peldetro_front_transom_action("is_lock");
+                ath_front_transom_action("is_lock");
             }
         }
 
@@ -49,27 +49,27 @@ namespace SolriNia.Dialoge {
             // The trigger is set before the call so the is_lock action sees this source and not an
             // earlier double-click.
             m_trigger = "CONTEXT_MENU";
-            peldetro_front_transom_action("is_lock");
+            ath_front_transom_action("is_lock");
         }
 
         private void context_dist2_dist_pick_Click(object sender, EventArgs e)
         {
-            peldetro_front_transom_action("dist_pick_dist");
+            ath_front_transom_action("dist_pick_dist");
         }
 
         private void context_dist2_axis_add_Click(object sender, EventArgs e)
         {
-            peldetro_front_transom_action("axis_add_dist");
+            ath_front_transom_action("axis_add_dist");
         }
 
         private void context_dist2_equal_all_Click(object sender, EventArgs e)
         {
-            peldetro_front_transom_action("equal_all_dist");
+            ath_front_transom_action("equal_all_dist");
         }
 
         private void context_dist2_unlock_all_Click(object sender, EventArgs e)
         {
-            peldetro_front_transom_action("unlock_all");
+            ath_front_transom_action("unlock_all");
         }
 
         private void peldetroModalPopup_Check5_InternalButton_Click(object sender, EventArgs e)
@@ -633,26 +633,26 @@ namespace SolriNia.Dialoge {
                 // Each tab first writes MODE, then refreshes the label and then its own defaults.
                 // The defaults routines therefore see the new MODE.
                 Cpl_Net.Main.cfgSet(new object[]{ "*FRONT*", "MODE" }, "MAIN");
-                peldetro_front_defaults0();
-                peldetro_front_main_defaults0();
+                ath_front_defaults0();
+                ath_front_main_defaults0();
                 // With no section active, the whole-front preview is drawn. Otherwise the
                 // section's defaults are loaded and its popup is expanded.
                 if (main_mode == "") {
                     cpl_dcl_image_front1(subObj, Cpl_Net.Main.cfgGet("*FRONT*"));
                 } else if (main_mode == "ROUGH") {
-                    peldetro_front_main_rough_defaults();
-                    peldetroModalPopup2.Expand();
+                    ath_front_main_rough_defaults();
+                    athModalPopup2.Expand();
                 } else if (main_mode == "DIV") {
                     peldetro_front_main_div_defaults();
-                    peldetroModalPopup1.Expand();
+                    athModalPopup1.Expand();
                 } else if (main_mode == "GAP") {
-                    peldetro_front_main_gap_defaults();
-                    peldetroModalPopup_Check1.Expand();
+                    ath_front_main_gap_defaults();
+                    athModalPopup_Check1.Expand();
                 } else if (main_mode == "RECEPTOR") {
-                    peldetro_front_main_receptor_defaults();
+                    ath_front_main_receptor_defaults();
                     peldetroModalPopup_Check8.Expand();
                 } else if (main_mode == "SPLICE") {
-                    peldetro_front_main_splice_defaults();
+                    ath_front_main_splice_defaults();
                     peldetroModalPopup_Check2.Expand();
                 }
                 // The preview is zoomed to extents after every tab switch, so the new content is
@@ -660,18 +660,18 @@ namespace SolriNia.Dialoge {
                 displayImage1.zoomExtents();
             } else if (TabCtrl.SelectedTab == tab_mullion) {
                 Cpl_Net.Main.cfgSet(new object[]{ "*FRONT*", "MODE" }, "MULLION");
-                peldetro_front_defaults0();
-                peldetro_front_mullion_defaults();
+                ath_front_defaults0();
+                ath_front_mullion_defaults();
                 displayImage1.zoomExtents();
             } else if (TabCtrl.SelectedTab == tab_transom) {
                 Cpl_Net.Main.cfgSet(new object[]{ "*FRONT*", "MODE" }, "TRANSOM");
-                peldetro_front_defaults0();
-                peldetro_front_transom_defaults();
+                ath_front_defaults0();
+                ath_front_transom_defaults();
                 displayImage1.zoomExtents();
             } else if (TabCtrl.SelectedTab == tab_field) {
                 Cpl_Net.Main.cfgSet(new object[]{ "*FRONT*", "MODE" }, "FIELD");
-                peldetro_front_defaults0();
-                peldetro_front_field_defaults();
+                ath_front_defaults0();
+                ath_front_field_defaults();
                 string field_mode = "";
                 Cpl_Net.Main.cfgGet(new object[]{ "*FRONT*", "FIELD_CLASS" }, ref field_mode);
                 // FIELD_CLASS chooses between the field, knee-wall and head-wall popups. When it
@@ -679,20 +679,20 @@ namespace SolriNia.Dialoge {
                 if (field_mode == "") {
                     cpl_dcl_image_front1(subObj, Cpl_Net.Main.cfgGet("*FRONT*"));
                 } else if (field_mode == "FIELD") {
-                    peldetro_front_field_defaults();
-                    peldetroModalPopup_Check5.Expand();
+                    ath_front_field_defaults();
+                    athModalPopup_Check5.Expand();
                 } else if (field_mode == "KNEWALL") {
-                    peldetro_front_field_defaults();
-                    peldetroModalPopup_Check7.Expand();
+                    ath_front_field_defaults();
+                    athModalPopup_Check7.Expand();
                 } else if (field_mode == "HEADWALL") {
-                    peldetro_front_field_defaults();
-                    peldetroModalPopup_Check6.Expand();
+                    ath_front_field_defaults();
+                    athModalPopup_Check6.Expand();
                 }
                 displayImage1.zoomExtents();
             } else if (TabCtrl.SelectedTab == tab_setting) {
                 Cpl_Net.Main.cfgSet(new object[]{ "*FRONT*", "MODE" }, "SETTING");
-                peldetro_front_defaults0();
-                peldetro_front_setting_defaults0();
+                ath_front_defaults0();
+                ath_front_setting_defaults0();
                 string setting_mode = "";
                 Cpl_Net.Main.cfgGet(new object[]{ "*FRONT*", "SETTING_MODE" }, ref setting_mode);
                 // SETTING_MODE chooses which settings popup is reopened. When it is empty, the
@@ -700,30 +700,30 @@ namespace SolriNia.Dialoge {
                 if (setting_mode == "") {
                     cpl_dcl_image_front1(subObj, Cpl_Net.Main.cfgGet("*FRONT*"));
                 } else if (setting_mode == "CALC") {
-                    peldetro_front_setting_calc_defaults();
-                    peldetroModalPopup6.Expand();
+                    ath_front_setting_calc_defaults();
+                    athModalPopup6.Expand();
                 } else if (setting_mode == "DRAW") {
-                    peldetro_front_setting_draw_defaults();
-                    peldetroModalPopup3.Expand();
+                    ath_front_setting_draw_defaults();
+                    athModalPopup3.Expand();
                 } else if (setting_mode == "DIM") {
-                    peldetro_front_setting_dim_defaults();
-                    peldetroModalPopup_Check4.Expand();
+                    ath_front_setting_dim_defaults();
+                    athModalPopup_Check4.Expand();
                 } else if (setting_mode == "LDR") {
-                    peldetro_front_setting_ldr_defaults();
-                    peldetroModalPopup_Check3.Expand();
+                    ath_front_setting_ldr_defaults();
+                    athModalPopup_Check3.Expand();
                 }
                 displayImage1.zoomExtents();
             } else if (TabCtrl.SelectedTab == tab_admin) {
                 Cpl_Net.Main.cfgSet(new object[]{ "*FRONT*", "MODE" }, "ADMIN");
-                peldetro_front_defaults0();
-                peldetro_front_admin_defaults();
+                ath_front_defaults0();
+                ath_front_admin_defaults();
                 displayImage1.zoomExtents();
             }
             // The pointer is closed on every path, including when no object was opened.
             Cpl_Net.DtaFilePointer.close(ref subObj);
         }
 
-        private void peldetro_front_defaults0()
+        private void ath_front_defaults0()
         {
             // This flag is true only while the label is being refreshed.
             // peldetro_front_main_action0 checks it to ignore events raised by the refresh.
@@ -743,7 +743,7 @@ namespace SolriNia.Dialoge {
 
         private void peldetro_front_main_action0(string key)
         {
-            // While peldetro_front_defaults0 refills controls, their change events land here.
+            // While ath_front_defaults0 refills controls, their change events land here.
             // Returning early keeps a refill from being taken as a user edit.
             if (m_defaults_is_running) {
                 return;
@@ -767,9 +767,9 @@ namespace SolriNia.Dialoge {
                 }
                 // After any mode change, the label, the main tab and the section are refreshed in
                 // that order. This keeps the shown controls in step with the new MAIN_MODE.
-                peldetro_front_defaults0();
-                peldetro_front_main_defaults0();
-                peldetro_front_main_rough_defaults();
+                ath_front_defaults0();
+                ath_front_main_defaults0();
+                ath_front_main_rough_defaults();
             }
             else if (key == "div")
             {
@@ -778,8 +778,8 @@ namespace SolriNia.Dialoge {
                 } else {
                     Cpl_Net.Main.cfgSet(new object[]{ "*FRONT*", "MAIN_MODE" }, null);
                 }
-                peldetro_front_defaults0();
-                peldetro_front_main_defaults0();
+                ath_front_defaults0();
+                ath_front_main_defaults0();
                 peldetro_front_main_div_defaults();
             }
             else if (key == "gap")
@@ -789,19 +789,19 @@ namespace SolriNia.Dialoge {
                 } else {
                     Cpl_Net.Main.cfgSet(new object[]{ "*FRONT*", "MAIN_MODE" }, null);
                 }
-                peldetro_front_defaults0();
-                peldetro_front_main_defaults0();
-                peldetro_front_main_gap_defaults();
+                ath_front_defaults0();
+                ath_front_main_defaults0();
+                ath_front_main_gap_defaults();
             }
             else if (key == "is_gap")
             {
-                if (peldetroModalPopup_Check1.InternalCheckBox.Checked) {
+                if (athModalPopup_Check1.InternalCheckBox.Checked) {
                     if (main_mode != "GAP") {
                         Cpl_Net.Main.cfgSet(new object[]{ "*FRONT*", "MAIN_MODE" }, "GAP");
                     } else {
                         // When GAP mode is already active, checking the box unchecks it again
                         // instead of switching modes.
-                        this.peldetroModalPopup_Check1.InternalCheckBox.Checked = false;
+                        this.athModalPopup_Check1.InternalCheckBox.Checked = false;
                     }
                 } else {
                     // Unchecking gaps resets all four sides to 0.0 and sets EQUAL back to 1. These
@@ -820,9 +820,9 @@ namespace SolriNia.Dialoge {
                     // The front is recalculated only after the gap values have been reset.
                     cpl_front_recalc(subObj);
                 }
-                peldetro_front_defaults0();
-                peldetro_front_main_defaults0();
-                peldetro_front_main_gap_defaults();
+                ath_front_defaults0();
+                ath_front_main_defaults0();
+                ath_front_main_gap_defaults();
             }
             else if (key == "receptor")
             {
@@ -831,9 +831,9 @@ namespace SolriNia.Dialoge {
                 } else {
                     Cpl_Net.Main.cfgSet(new object[]{ "*FRONT*", "MAIN_MODE" }, null);
                 }
-                peldetro_front_defaults0();
-                peldetro_front_main_defaults0();
-                peldetro_front_main_receptor_defaults();
+                ath_front_defaults0();
+                ath_front_main_defaults0();
+                ath_front_main_receptor_defaults();
             }
             else if (key == "is_receptor")
             {
@@ -879,9 +879,9 @@ namespace SolriNia.Dialoge {
                         }
                     }
                     // The refresh runs only when the stored state actually changed.
-                    peldetro_front_defaults0();
-                    peldetro_front_main_defaults0();
-                    peldetro_front_main_receptor_defaults();
+                    ath_front_defaults0();
+                    ath_front_main_defaults0();
+                    ath_front_main_receptor_defaults();
                 }
             }
             else if (key == "splice")
@@ -891,9 +891,9 @@ namespace SolriNia.Dialoge {
                 } else {
                     Cpl_Net.Main.cfgSet(new object[]{ "*FRONT*", "MAIN_MODE" }, null);
                 }
-                peldetro_front_defaults0();
-                peldetro_front_main_defaults0();
-                peldetro_front_main_splice_defaults();
+                ath_front_defaults0();
+                ath_front_main_defaults0();
+                ath_front_main_splice_defaults();
             }
             else if (key == "is_splice")
             {
@@ -922,9 +922,9 @@ namespace SolriNia.Dialoge {
                         Cpl_Net.Main.cfgSet(new object[]{ "*FRONT*", "MAIN_MODE" }, null);
                     }
                 }
-                peldetro_front_defaults0();
-                peldetro_front_main_defaults0();
-                peldetro_front_main_splice_defaults();
+                ath_front_defaults0();
+                ath_front_main_defaults0();
+                ath_front_main_splice_defaults();
             }
             // The pointer is closed on every key path, including unknown keys that change nothing.
             Cpl_Net.DtaFilePointer.close(ref subObj);

@@ -11,7 +11,7 @@ using QuavaNorSharp.Basics;
 using QuavaNorSharp.Controls;
 
 
-namespace SolriNia.Dialoge {
+namespace QuavaNorSharp.Dialoge {
 /* =======================================================================================================================
     CLASS.
    ======================================================================================================================= */
@@ -287,7 +287,7 @@ namespace SolriNia.Dialoge {
 
             //============================================
             //-- CHECKBOX 
-            athModalPopup_Check8.InternalCheckBox.Checked = use_rec;
+            peldetroModalPopup_Check8.InternalCheckBox.Checked = use_rec;
 
             //-- FEED TXTBOXES
             tb_width.setVal(rec_width);

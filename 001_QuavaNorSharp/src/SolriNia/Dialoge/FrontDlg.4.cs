@@ -1,11 +1,11 @@
 using Cpl_Net;
 using System.Windows.Forms;
 
-namespace SolriNia.Dialoge
+namespace QuavaNorSharp.Dialoge
 {
     public partial class FrontDlg : QuavaNorSharp.Basics.CplForm
     {
-        private void peldetro_front_transom_defaults()
+        private void ath_front_transom_defaults()
         {
             // Stays true for the whole load and is cleared only at the end, so the control changes
             // made below happen while the flag is set.
@@ -278,7 +278,7 @@ namespace SolriNia.Dialoge
 
             // Distance defaults run while the file is still open and the running flag is still
             // set.
-            peldetro_front_transom_dist_defaults();
+            ath_front_transom_dist_defaults();
             Cpl_Net.DtaFilePointer.close(ref frontObj);
 
             m_defaults_is_running = false;

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.Controls;
 
-namespace SolriNia.Dialoge
+namespace QuavaNorSharp.Dialoge
 {
     public partial class FrontDlg : QuavaNorSharp.Basics.CplForm
     {
@@ -17,7 +17,7 @@ namespace SolriNia.Dialoge
         /// Refreshes every field, knee wall and head wall control from the FRONT object and the
         /// *FRONT* config. Validation messages are set per mode, then the preview is redrawn.
         /// m_defaults_is_running stays true for the whole run so change handlers that call
-        /// ath_front_setting_action0 return at once instead of writing half-loaded values back.
+        /// peldetro_front_setting_action0 return at once instead of writing half-loaded values back.
         /// </summary>
         private void ath_front_field_defaults()
         {
@@ -721,7 +721,7 @@ namespace SolriNia.Dialoge
         /// object or the *FRONT* config and then refreshes the affected pages. It returns at once
         /// while a refresh is running, so programmatic control updates cause no writes.
         /// </summary>
-        private void ath_front_setting_action0(string key)
+        private void peldetro_front_setting_action0(string key)
         {
             // Wenn gerendert wird, direkt returnen
             if (m_defaults_is_running) return;

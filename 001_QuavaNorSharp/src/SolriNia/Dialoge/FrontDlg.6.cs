@@ -6,11 +6,10 @@ using System.Windows.Interop;
 
 using Cpl_Net;
 using QuavaNorSharp.Basics;
-using Solver_FEA_2D;
 using QuavaNorSharp.Controls;
 using System.Windows.Forms;
 
-namespace SolriNia.Dialoge
+namespace QuavaNorSharp.Dialoge
 {
     public partial class FrontDlg : QuavaNorSharp.Basics.CplForm
     {
@@ -119,7 +118,7 @@ namespace SolriNia.Dialoge
         /// is_mullion_dlo, is_mullion_dist, is_transom_dlo or is_transom_dist. Any other key only
         /// opens and closes the data.
         /// </summary>
-        private void ath_front_setting_calc_action(string key)
+        private void peldetro_front_setting_calc_action(string key)
         {
             // While a defaults method is filling the controls, the radio buttons raise events
             // here, and this return keeps that refill from writing back or recalculating.
@@ -319,7 +318,7 @@ namespace SolriNia.Dialoge
         /// Handles every drawing option and every splice control. All current values are read
         /// first, so each branch can compare against them and update only on a change.
         /// </summary>
-        private void ath_front_setting_draw_action(string key)
+        private void peldetro_front_setting_draw_action(string key)
         {
             if (m_defaults_is_running) return;
 

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using Cpl_Net;
 using QuavaNorSharp.Basics;
 
-namespace SolriNia.Dialoge
+namespace QuavaNorSharp.Dialoge
 {
     public partial class FrontDlg : CplForm
     {

@@ -6,7 +6,7 @@ using System.Windows.Controls;
 using QuavaNorSharp.Basics;
 using PRIBEREN.ViewModels;
 
-namespace SolriNia.Dialoge
+namespace QuavaNorSharp.Dialoge
 {
     public partial class FrontDlg : CplForm
     {

@@ -1,4 +1,4 @@
-namespace SolriNia.Dialoge
+namespace QuavaNorSharp.Dialoge
 {
     using System;
     using System.Drawing;
@@ -11,7 +11,6 @@ namespace SolriNia.Dialoge
     using NetBase.Views;
     #endregion
 
-    using SolriNia.Front;
 
     using CplNet = Cpl_Net.Main;
 
@@ -251,13 +250,13 @@ namespace SolriNia.Dialoge
                 if (mode == "MULLION")
                 {
                     // "img" tells the action that the request came from a click on the preview.
-                    peldetro_front_mullion_action("img");
+                    ath_front_mullion_action("img");
                     return;
                 }
 
                 if (mode == "TRANSOM")
                 {
-                    peldetro_front_transom_action("img");
+                    ath_front_transom_action("img");
                     return;
                 }
 

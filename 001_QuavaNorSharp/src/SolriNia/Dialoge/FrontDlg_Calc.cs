@@ -5,7 +5,7 @@ using Cpl_Net;
 using QuavaNorSharp.Basics;
 
 
-namespace SolriNia.Dialoge
+namespace QuavaNorSharp.Dialoge
 {
 	public partial class FrontDlg : CplForm
 	{
