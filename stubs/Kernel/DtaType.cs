@@ -83,6 +83,7 @@ namespace Cpl_Net
         kEntity = 57,
         EXR = 58,
         EXT = 59,
+        EXED = 59,
         EXTENDED_ENTITY = 60,
         EXTR = 61,
         FIGURE = 62,

@@ -74,6 +74,7 @@ namespace Cpl_Net
         CM = 5,
         LUNIT_CM = 5,
         UN_CENTIMETER = 5,
+        CENTIMETER = 5,
         U_CENTIMETER = 5,
         cLCM = 5,
         kCM = 5,

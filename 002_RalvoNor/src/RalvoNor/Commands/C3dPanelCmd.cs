@@ -343,7 +343,7 @@ namespace RalvoNor.Commands
 
         private CommandState SelectPanelDefinition()
         {
-            Ename selectedPanelDef = _LibLoad.SelectDefinition(QuavaNorSharp.Models.Libs.LibraryType.Panel, LibraryObjectType.Definition, null);
+            Ename selectedPanelDef = _LibLoad.SelectDefinition(LibraryType.Panel, LibraryObjectType.Definition, null);
             if (Ename.isNullOrEmpty(selectedPanelDef))
                 return CommandState.Cancel;
 
@@ -360,7 +360,7 @@ namespace RalvoNor.Commands
             while (true)
             {
                 Ename selectedEntity = scene.SelectEntity(_MessageSelectBorderObject, _HelpAction.Execute, out Scene3DErrorCode selectionResult);
-                if (selectionResult != Scene3DErrorCode.OK)
+                if (selectionResult != Scene3DErrorCode.NoError)
                     return CommandState.Cancel;
                 else if (Ename.isNullOrEmpty(selectedEntity))
                     return CommandState.Cancel;
