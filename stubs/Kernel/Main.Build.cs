@@ -109,14 +109,6 @@ namespace Cpl_Net
         public static void elemAxisColinear(ref string[] a0, DataItem a1, string a2, string a3) {  }
         // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg.2.cs:205
         public static void elemAxisDloSet(this DataItem a0, string a1, double a2, string[] a3, bool a4) {  }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg_Elevation.2.cs:533
-        public static object[] elemDir(string a0, string a1, string a2) { return new object[0]; }
-        // 11 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemCutDlg.cs:784
-        public static object[] elemDir(string[] a0) { return new object[0]; }
-        // 26 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg_Elevation.2.cs:543
-        public static bool elemGet<T>(object[] a0, ref T a1) { return false; }
-        // 12 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg_Elevation.3.cs:108
-        public static DataItem elemGet(object[] a0) { return new DataItem(); }
         // 4 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg.2.cs:807
         public static void elemInit() {  }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/SolriNia/Dialoge/ElemDlg_Elevation.cs:565

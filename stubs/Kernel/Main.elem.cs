@@ -1,7 +1,8 @@
 // Stand-in for the kernel's Main members that the element dialogs call (ElemDlg, ElemDlg_Elevation,
-// ElemCutDlg, ElemPlusDlg_Elevation): the flag bits set from an unsigned mask, and the element
-// calculation with its last result (elemCalc, elemCalcSet/elemCalcGet), also reached as an
-// extension of the element's DataItem.
+// ElemCutDlg, ElemPlusDlg_Elevation): the flag bits set from an unsigned mask, the element
+// definitions (elemGet/elemDir: the configuration's *ATH_ELEM* entry, which the same dialogs also
+// read through cfgGet("*ATH_ELEM*", "ELEVATION", ...)), and the element calculation with its last
+// result (elemCalc, elemCalcSet/elemCalcGet), also reached as an extension of the element's DataItem.
 using System;
 
 namespace Cpl_Net
@@ -9,6 +10,29 @@ namespace Cpl_Net
     public static partial class Main
     {
         public static void setBits(ref uint flags, uint bits) { flags |= bits; }
+
+        private static object[] ElemDefPath(object[] path)
+        {
+            object[] p = new object[path.Length + 1];
+            p[0] = "*ATH_ELEM*";
+            path.CopyTo(p, 1);
+            return p;
+        }
+
+        /// <summary>A value of the element definitions, e.g. {"ELEVATION", type, "", "COMPOUND"}.</summary>
+        public static bool elemGet<T>(object[] path, ref T value) { return cfgGet(ElemDefPath(path), ref value); }
+
+        /// <summary>A branch of the element definitions; empty where there is none.</summary>
+        public static DataItem elemGet(object[] path) { return cfgGet(ElemDefPath(path)) ?? new DataItem(); }
+
+        /// <summary>The keys under a branch of the element definitions, e.g. the element types of {"ELEVATION"}.</summary>
+        public static object[] elemDir(string[] path)
+        {
+            object[] keys = new object[0];
+            return cfgDir(ElemDefPath(path), ref keys) && keys != null ? keys : new object[0];
+        }
+
+        public static object[] elemDir(string a0, string a1, string a2) { return elemDir(new[] { a0, a1, a2 }); }
 
         /// <summary>
         /// The element calculation: the outlines of the element's fields, each tagged "FIELD\" and its

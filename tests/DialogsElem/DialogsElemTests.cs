@@ -65,8 +65,8 @@ namespace QuavaNor.Tests.DialogsElem
         }
 
         /// <summary>
-        /// One element of the elevation as the element commands leave it before the dialog: field F1
-        /// (object FIX, depth 70) at the root (stack 0) of a 1000 x 2000 outline, in the given mode.
+        /// One element of the elevation as the element commands leave it before the dialog: its root
+        /// field 0 (object FIX, depth 70) in a 1000 x 2000 outline, in the given mode.
         /// </summary>
         private static void Element(string mode)
         {
@@ -74,9 +74,9 @@ namespace QuavaNor.Tests.DialogsElem
             Main.cfgSet(new object[] { "*ELEM*", "VIEW" }, 0);
             Main.cfgSet(new object[] { "*ELEM*", "MODE" }, mode);
             Main.cfgSet(new object[] { "*ELEM*", "STACK" }, new[] { "0" });
-            Main.cfgSet(new object[] { "*ELEM*", "TREE", "0", "" }, "F1");
-            Main.cfgSet(new object[] { "*ELEM*", "FIELD", "F1", "OBJ" }, "FIX");
-            Main.cfgSet(new object[] { "*ELEM*", "FIELD", "F1", "DEPTH" }, 70.0);
+            Main.cfgSet(new object[] { "*ELEM*", "TREE", "0", "" }, "0");
+            Main.cfgSet(new object[] { "*ELEM*", "FIELD", "0", "OBJ" }, "FIX");
+            Main.cfgSet(new object[] { "*ELEM*", "FIELD", "0", "DEPTH" }, 70.0);
             Main.cfgSet(new object[] { "*ELEM*", "VL" }, new VertexArray().append(new Point3d(0, 0)).append(new Point3d(1000, 0)).append(new Point3d(1000, 2000)).append(new Point3d(0, 2000)));
         }
 
@@ -95,9 +95,29 @@ namespace QuavaNor.Tests.DialogsElem
         {
             Element("PARAM");
             Assert.Equal(1, ElemElevationDial("btn_OK", f => Enter(Find<cplTextBox>(f, "tb_depth"), "80")));
-            Assert.Equal(80.0, Cfg(0.0, "*ELEM*", "FIELD", "F1", "DEPTH"));
+            Assert.Equal(80.0, Cfg(0.0, "*ELEM*", "FIELD", "0", "DEPTH"));
             Assert.Equal(80.0, Cfg(0.0, "*ELEM*", "FIELD0", "FIX", "DEPTH"));
             Assert.Equal("MAIN", Cfg("", "*ELEM*", "MODE"));
+        }
+
+        // Choosing another object for the field fills the field from that object's definition
+        // (*ATH_ELEM*, the values after its TYPE).
+        [Fact]
+        public void ElemElevation_dial_field_choice_fills_the_field_from_the_objects_definition()
+        {
+            Element("MAIN");
+            Main.cfgSet(new object[] { "*ELEM*", "FLD_LST" }, new[] { "FIX", "DOOR" });
+            Main.cfgSet("*ATH_ELEM*", null);
+            Main.cfgSet(new object[] { "*ATH_ELEM*", "ELEVATION", "FIX", "", "LABEL" }, "Fix");
+            Main.cfgSet(new object[] { "*ATH_ELEM*", "ELEVATION", "DOOR", "", "LABEL" }, "Door");
+            Main.cfgSet(new object[] { "*ATH_ELEM*", "ELEVATION", "DOOR", "FIELD", "0", "TYPE" }, "GLASS");
+            Main.cfgSet(new object[] { "*ATH_ELEM*", "ELEVATION", "DOOR", "FIELD", "0", "DEPTH" }, 90.0);
+            Assert.Equal(1, ElemElevationDial("btn_OK", f => Find<ComboBox>(f, "cb_field").SelectedIndex = 2));
+            DataItem field = ElemDlg_Elevation.ath_elem_field_data("0");
+            string obj = "", type = "";
+            double depth = 0;
+            Assert.True(field.get("OBJ", ref obj) && field.get("TYPE", ref type) && field.get("DEPTH", ref depth));
+            Assert.Equal("DOOR GLASS 90", obj + " " + type + " " + depth);
         }
 
         [Fact]
@@ -114,17 +134,17 @@ namespace QuavaNor.Tests.DialogsElem
         public void ElemCut_dialog_Cancel_puts_the_corner_cuts_back()
         {
             Element("MAIN");
-            Main.cfgSet(new object[] { "*ELEM*", "FIELD", "F1", "CUT", "TL" }, "G");
+            Main.cfgSet(new object[] { "*ELEM*", "FIELD", "0", "CUT", "TL" }, "G");
             string shownTl = null;
             using (Dialogs8Tests.PressWhenOpen<ElemCutDlg>("btn_Cancel", f =>
             {
                 shownTl = Find<RadioButton>(f, "radio_tl_g").Checked ? "G" : "?";
                 Find<RadioButton>(f, "radio_tl_h").PerformClick();
-                shownTl += Cfg("", "*ELEM*", "FIELD", "F1", "CUT", "TL");
+                shownTl += Cfg("", "*ELEM*", "FIELD", "0", "CUT", "TL");
             }))
                 Assert.Equal(1, ElemElevationDial("btn_OK", f => Find<Button>(f, "btn_fld_cut").PerformClick()));
             Assert.Equal("GH", shownTl);
-            Assert.Equal("G", Cfg("", "*ELEM*", "FIELD", "F1", "CUT", "TL"));
+            Assert.Equal("G", Cfg("", "*ELEM*", "FIELD", "0", "CUT", "TL"));
         }
 
         // elem+: `dlg.ShowDialog(); return dlg.m_ret;` on a placed element (ORIG, whose data
@@ -136,12 +156,12 @@ namespace QuavaNor.Tests.DialogsElem
             Element("MAIN");
             Ename orig = new Ename(0x6439000201);
             DtaFilePointer fp = DtaFilePointer.open(DtaType.ENAME, DtaFilePointer.kReadWrite, orig);
-            fp.set(new object[] { "ATT", "FIELD", "F1", "OBJ" }, "FIX");
+            fp.set(new object[] { "ATT", "FIELD", "0", "OBJ" }, "FIX");
             DtaFilePointer.close(ref fp);
             Main.cfgSet(new object[] { "*ELEM*", "ORIG" }, orig);
             ElemPlusDlg_Elevation dlg = new ElemPlusDlg_Elevation();
             Assert.Equal(1, Show(dlg, "btn_OK", f => Find<RadioButton>(f, "radio_3").PerformClick()));
-            Assert.Equal("3", Cfg("", "*ELEM*", "FRAME", "F1", "ACT_OKTANT"));
+            Assert.Equal("3", Cfg("", "*ELEM*", "FRAME", "0", "ACT_OKTANT"));
         }
 
         // ath_logi_elem_input_elevation_dial: `dlg.ShowDialog(); return dlg.m_ret;` Stepping past

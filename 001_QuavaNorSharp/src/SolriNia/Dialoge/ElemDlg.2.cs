@@ -517,7 +517,7 @@ namespace QuavaNorSharp.Dialoge
             // its elevation label.
             Cpl.cfgGet(new object[] { "*ELEM*", "FIELD", key, "OBJ" }, ref fieldId);
             string sLabel = "";
-            Cpl.cfgGet(new object[] { "*PELDETRO_ELEM*", "ELEVATION", fieldId, "", "LABEL" }, ref sLabel);
+            Cpl.cfgGet(new object[] { "*ATH_ELEM*", "ELEVATION", fieldId, "", "LABEL" }, ref sLabel);
 
             // If no dimension array matches the selected row, d2 stays empty and an empty axis
             // list is stored.

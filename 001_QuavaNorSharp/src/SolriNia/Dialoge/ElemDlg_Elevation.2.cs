@@ -408,19 +408,19 @@ namespace QuavaNorSharp.Dialoge
                 // is also missing, cpl_elem_init_value gets the 0 it started with.
                 if (!Main.cfgGet(new string[] { "*ELEM*", "FIELD0", pai, "B0" }, ref bfz1))
                 {
-                    Main.cfgGet(new string[] { "*PELDETRO_ELEM*", "ELEVATION", pai, "FIELD", "0", "B0" }, ref bfz1);
+                    Main.cfgGet(new string[] { "*ATH_ELEM*", "ELEVATION", pai, "FIELD", "0", "B0" }, ref bfz1);
                     bfz1 = cpl_elem_init_value(bfz1);
                 }
 
                 if (!Main.cfgGet(new string[] { "*ELEM*", "FIELD0", pai, "B1" }, ref bfz2))
                 {
-                    Main.cfgGet(new string[] { "*PELDETRO_ELEM*", "ELEVATION", pai, "FIELD", "0", "B1" }, ref bfz2);
+                    Main.cfgGet(new string[] { "*ATH_ELEM*", "ELEVATION", pai, "FIELD", "0", "B1" }, ref bfz2);
                     bfz2 = cpl_elem_init_value(bfz2);
                 }
 
                 if (!Main.cfgGet(new string[] { "*ELEM*", "FIELD0", pai, "DEPTH" }, ref fz2ef))
                 {
-                    Main.cfgGet(new string[] { "*PELDETRO_ELEM*", "ELEVATION", pai, "FIELD", "0", "DEPTH" }, ref fz2ef);
+                    Main.cfgGet(new string[] { "*ATH_ELEM*", "ELEVATION", pai, "FIELD", "0", "DEPTH" }, ref fz2ef);
                     fz2ef = cpl_elem_init_value(fz2ef);
                 }
 
@@ -474,11 +474,11 @@ namespace QuavaNorSharp.Dialoge
                 // leaves the value null.
                 if (bfz1bar1 == null)
                 {
-                    if (Main.cfgGet(new string[] { "*PELDETRO_ELEM*", "ELEVATION", "FRAME1",
+                    if (Main.cfgGet(new string[] { "*ATH_ELEM*", "ELEVATION", "FRAME1",
                                     "VARIANT", "1", "AXIS", "1", "B0" }, ref bfz1bar1))
                         bfz1bar1 = cpl_elem_init_value((double)bfz1bar1);
 
-                    if (Main.cfgGet(new string[] { "*PELDETRO_ELEM*", "ELEVATION", "FRAME1",
+                    if (Main.cfgGet(new string[] { "*ATH_ELEM*", "ELEVATION", "FRAME1",
                                     "VARIANT", "1", "AXIS", "1", "DEPTH" }, ref fz2barbt))
                         fz2barbt = cpl_elem_init_value((double)fz2barbt);
                 }
@@ -563,22 +563,22 @@ namespace QuavaNorSharp.Dialoge
                     // null.
                     string kn = win_doo == "WINDOW" ? "DFL" : "DFL-TA";
 
-                    if (Main.cfgGet(new string[] { "*PELDETRO_ELEM*", "ELEVATION", kn, "FIELD", "0", "B0" }, ref shb1))
+                    if (Main.cfgGet(new string[] { "*ATH_ELEM*", "ELEVATION", kn, "FIELD", "0", "B0" }, ref shb1))
                         shb1 = cpl_elem_init_value((double)shb1);
 
-                    if (Main.cfgGet(new string[] { "*PELDETRO_ELEM*", "ELEVATION", kn, "FIELD", "0", "B1" }, ref shb2))
+                    if (Main.cfgGet(new string[] { "*ATH_ELEM*", "ELEVATION", kn, "FIELD", "0", "B1" }, ref shb2))
                         shb2 = cpl_elem_init_value((double)shb2);
 
-                    if (Main.cfgGet(new string[] { "*PELDETRO_ELEM*", "ELEVATION", kn, "FIELD", "0", "FB0" }, ref fshb1))
+                    if (Main.cfgGet(new string[] { "*ATH_ELEM*", "ELEVATION", kn, "FIELD", "0", "FB0" }, ref fshb1))
                         fshb1 = cpl_elem_init_value((double)fshb1);
 
-                    if (Main.cfgGet(new string[] { "*PELDETRO_ELEM*", "ELEVATION", kn, "FIELD", "0", "FB1" }, ref fshb2))
+                    if (Main.cfgGet(new string[] { "*ATH_ELEM*", "ELEVATION", kn, "FIELD", "0", "FB1" }, ref fshb2))
                         fshb2 = cpl_elem_init_value((double)fshb2);
 
-                    if (Main.cfgGet(new string[] { "*PELDETRO_ELEM*", "ELEVATION", kn, "FIELD", "0", "DEPTH" }, ref vt2sashbt))
+                    if (Main.cfgGet(new string[] { "*ATH_ELEM*", "ELEVATION", kn, "FIELD", "0", "DEPTH" }, ref vt2sashbt))
                         vt2sashbt = cpl_elem_init_value((double)vt2sashbt);
 
-                    if (Main.cfgGet(new string[] { "*PELDETRO_ELEM*", "ELEVATION", kn, "FIELD", "0", "VT" }, ref sashvt))
+                    if (Main.cfgGet(new string[] { "*ATH_ELEM*", "ELEVATION", kn, "FIELD", "0", "VT" }, ref sashvt))
                         sashvt = cpl_elem_init_value((double)sashvt);
 
                 }
@@ -588,10 +588,10 @@ namespace QuavaNorSharp.Dialoge
                 if (shbarb1 == null)
                 {
                     // The sash-bar fallback is always DFL variant 5, for both window and door.
-                    if (Main.cfgGet(new string[] { "*PELDETRO_ELEM*", "ELEVATION", "DFL", "VARIANT", "5", "AXIS", "1", "B0" }, ref shbarb1))
+                    if (Main.cfgGet(new string[] { "*ATH_ELEM*", "ELEVATION", "DFL", "VARIANT", "5", "AXIS", "1", "B0" }, ref shbarb1))
                         shbarb1 = cpl_elem_init_value((double)shbarb1);
 
-                    if (Main.cfgGet(new string[] { "*PELDETRO_ELEM*", "ELEVATION", "DFL", "VARIANT", "5", "AXIS", "1", "DEPTH" }, ref sashbardp))
+                    if (Main.cfgGet(new string[] { "*ATH_ELEM*", "ELEVATION", "DFL", "VARIANT", "5", "AXIS", "1", "DEPTH" }, ref sashbardp))
                         sashbardp = cpl_elem_init_value((double)sashbardp);
                 }
 
