@@ -1,5 +1,8 @@
+using Autodesk.AutoCAD.DatabaseServices;
+using Point2d = Autodesk.AutoCAD.Geometry.Point2d;
 using Cpl_Net;
 using NetBase.Model.Bar;
+using AcCore = Autodesk.AutoCAD.ApplicationServices.Core;
 using QuavaNorSharp.Models.BarDefEditor;
 using Xunit;
 
@@ -58,6 +61,35 @@ namespace QuavaNor.Tests.WPF2
 
 			reader.Reset();
 			Assert.Empty(reader.ReadFromSource().Parts);
+		}
+	
+		private static Ename Add(Entity ent)
+		{
+			var db = AcCore.Application.DocumentManager.MdiActiveDocument.Database;
+			using (var tr = db.TransactionManager.StartTransaction())
+			{
+				var ms = (BlockTableRecord)tr.GetObject(((BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForRead))[BlockTableRecord.ModelSpace], OpenMode.ForWrite);
+				var id = ms.AppendEntity(ent);
+				tr.AddNewlyCreatedDBObject(ent, true);
+				tr.Commit();
+				return new Ename(id);
+			}
+		}
+
+		// Picked objects become parts only with a closed outline (BarEditObjects counts the rest
+		// as unsuitable).
+		[Fact]
+		public void Only_closed_outlines_can_become_parts()
+		{
+			var square = new Polyline();
+			square.AddVertexAt(0, new Point2d(0, 0), 0, 0, 0);
+			square.AddVertexAt(1, new Point2d(10, 0), 0, 0, 0);
+			square.AddVertexAt(2, new Point2d(10, 10), 0, 0, 0);
+			square.Closed = true;
+			var line = new Line(new Autodesk.AutoCAD.Geometry.Point3d(0, 0, 0), new Autodesk.AutoCAD.Geometry.Point3d(10, 0, 0));
+
+			Assert.True(BarDefReader.CanAddToBarDefinition(Add(square)));
+			Assert.False(BarDefReader.CanAddToBarDefinition(Add(line)));
 		}
 	}
 }
