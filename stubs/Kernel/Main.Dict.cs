@@ -45,7 +45,7 @@ namespace Cpl_Net
         public static string[] dictDir(object path) => DictKeys(DictEntry(DictPath(path)));
 
         /// <summary>The entry names of the dictionary `dict`.</summary>
-        public static string[] dictDir(Ename dict, bool all) => Ename.isNullOrEmpty(dict) ? new string[0] : DictKeys(dict.ToObjectId());
+        public static List<string> dictDir(Ename dict, bool all) => Ename.isNullOrEmpty(dict) ? new List<string>() : DictKeys(dict.ToObjectId()).ToList();
 
         /// <summary>The object at the dictionary path; an empty name where there is none.</summary>
         public static Ename dictObj(object path) => ToEname(DictEntry(DictPath(path)));

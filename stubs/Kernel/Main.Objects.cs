@@ -9,7 +9,7 @@ namespace Cpl_Net
     public static partial class Main
     {
         // 5 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:1155
-        public static void atePath(string a0, ref string[] a1, bool a2) {  }
+        public static void atePath(string a0, ref string[] a1, bool a2) { a1 = LibTreePath(a0, a2); }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:429
         public static void atePath(object a0, ref string[] a1) {  }
         /// <summary>The reference name of an object of the ATE catalogue.</summary>
@@ -58,7 +58,7 @@ namespace Cpl_Net
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:288
         public static void libPath(string a0, ref string[] a1) {  }
         // 6 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:452
-        public static void libPath(string a0, ref string[] a1, bool a2) {  }
+        public static void libPath(string a0, ref string[] a1, bool a2) { a1 = LibTreePath(a0, a2); }
         /// <summary>The reference name of a library object: its type and folder path.</summary>
         public static string libRef(string type, string[] path) => strLib(type, string.Join("\\", path ?? new string[0]));
         /// <summary>Whether the name is a library reference (has a type prefix other than ATE).</summary>

@@ -19,14 +19,14 @@ namespace RalvoNor.Commands
             WindowTitle = new Cpl_Net.Message("ATH_DCL_BLCH_143", "Stabbaugruppe anwenden");
         }
 
-        protected override QuavaNorSharp.Models.Libs.LibraryObjectType ObjectType => QuavaNorSharp.Models.Libs.LibraryObjectType.Bar;
+        protected override NetBase.Model.Libs.LibraryObjectType ObjectType => NetBase.Model.Libs.LibraryObjectType.Bar;
 
-        protected override void ExecuteUseMode(QuavaNorSharp.VMs.Libraries.UseModeType useModeType, Ename selectedDefinitionId, ViewDirection selectedViewDirection, ViewType selectedViewMode)
+        protected override void ExecuteUseMode(NetBase.VMs.Libs.UseModeType useModeType, Ename selectedDefinitionId, ViewDirection selectedViewDirection, ViewType selectedViewMode)
         {
             // Set by InvokeLisp; the result buffer is disposed only when it reports 5100 and a
             // buffer came back.
             int retVal = 0;
-            if (useModeType == QuavaNorSharp.VMs.Libraries.UseModeType.Insert)
+            if (useModeType == NetBase.VMs.Libs.UseModeType.Insert)
             {
                 var resultBuffer = new ResultBuffer();
                 var definitionId = selectedDefinitionId;
@@ -42,7 +42,7 @@ namespace RalvoNor.Commands
                 if (retVal == 5100 && resultBufferEval != null)
                     resultBufferEval.Dispose();
             }
-            else if (useModeType == QuavaNorSharp.VMs.Libraries.UseModeType.Detach)
+            else if (useModeType == NetBase.VMs.Libs.UseModeType.Detach)
             {
                 var resultBuffer = new ResultBuffer();
                 var id = selectedDefinitionId;
@@ -54,7 +54,7 @@ namespace RalvoNor.Commands
                 if (retVal == 5100 && resultBufferEval != null)
                     resultBufferEval.Dispose();
             }
-            else if (useModeType == QuavaNorSharp.VMs.Libraries.UseModeType.Attach)
+            else if (useModeType == NetBase.VMs.Libs.UseModeType.Attach)
             {
                 var resultBuffer = new ResultBuffer();
                 var id = selectedDefinitionId;
@@ -66,7 +66,7 @@ namespace RalvoNor.Commands
                 if (retVal == 5100 && resultBufferEval != null)
                     resultBufferEval.Dispose();
             }
-            else if (useModeType == QuavaNorSharp.VMs.Libraries.UseModeType.Update)
+            else if (useModeType == NetBase.VMs.Libs.UseModeType.Update)
             {
                 var resultBuffer = new ResultBuffer();
                 var id = selectedDefinitionId;
@@ -78,7 +78,7 @@ namespace RalvoNor.Commands
                 if (retVal == 5100 && resultBufferEval != null)
                     resultBufferEval.Dispose();
             }
-            else if (useModeType == QuavaNorSharp.VMs.Libraries.UseModeType.CrossSection)
+            else if (useModeType == NetBase.VMs.Libs.UseModeType.CrossSection)
             {
                 var parmOk = false;
                 // The definition file is opened read-write only to ask whether the bar has

@@ -20,16 +20,16 @@ namespace RalvoNor.Commands
             WindowTitle = new Cpl_Net.Message("ATH_DCL_BLCH_184", "Baugruppe anwenden");
         }
 
-        protected override QuavaNorSharp.Models.Libs.LibraryObjectType ObjectType => QuavaNorSharp.Models.Libs.LibraryObjectType.AssemblyDefinition;
+        protected override NetBase.Model.Libs.LibraryObjectType ObjectType => NetBase.Model.Libs.LibraryObjectType.AssemblyDefinition;
 
-        protected override void ExecuteUseMode(QuavaNorSharp.VMs.Libraries.UseModeType useModeType, Ename selectedDefinitionId, ViewDirection selectedViewDirection, ViewType selectedViewMode)
+        protected override void ExecuteUseMode(NetBase.VMs.Libs.UseModeType useModeType, Ename selectedDefinitionId, ViewDirection selectedViewDirection, ViewType selectedViewMode)
         {
             // Project mode string handed to both the solid and the projection call.
             const string _projectMode = "~\\~_BGR_USE";
 
             var objId = selectedDefinitionId;
 
-            if (useModeType == QuavaNorSharp.VMs.Libraries.UseModeType.Update)
+            if (useModeType == NetBase.VMs.Libs.UseModeType.Update)
             {
                 int retVal = 0;
                 var resultBuffer = new ResultBuffer();
@@ -41,11 +41,11 @@ namespace RalvoNor.Commands
                 if (retVal == 5100 && resultBufferEval != null)
                     resultBufferEval.Dispose();
             }
-            else if (useModeType == QuavaNorSharp.VMs.Libraries.UseModeType.Part)
+            else if (useModeType == NetBase.VMs.Libs.UseModeType.Part)
             {
                 Ath_Net.LspFcn.BgrSolid(objId, _projectMode);
             }
-            else if (useModeType == QuavaNorSharp.VMs.Libraries.UseModeType.Projection)
+            else if (useModeType == NetBase.VMs.Libs.UseModeType.Projection)
             {
                 // Curves are projected in addition only when the chosen view is the additional
                 // view.

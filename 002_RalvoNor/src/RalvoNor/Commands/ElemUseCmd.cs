@@ -1,17 +1,15 @@
 using System;
 
 using NetBase.Model.Libs;
-using QuavaNorSharp.VMs.Libraries;
+using NetBase.VMs.Libs;
 using RalvoNor.Model.Libs;
 using RalvoNor.VMs;
 using Cpl_Net;
-using NetBase.Paths;
 using NetBase.VMs;
 
 using NetBase.GdxFolder;
 
 using CMD = Cpl_Net.Main;
-using PATH = NetBase.Paths.FilePaths;
 
 namespace RalvoNor.Commands
 {

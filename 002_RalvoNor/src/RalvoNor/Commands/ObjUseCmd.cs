@@ -1,19 +1,19 @@
 using System.Windows.Controls;
 
 using NetBase.Model.Libs;
-using QuavaNorSharp.VMs.Libraries;
+using NetBase.VMs.Libs;
 using QuavaNorSharp.Views.Libraries;
 using RalvoNor.Model.Libs;
 using RalvoNor.VMs;
 
 using Cpl_Net;
+using PRIBEREN.ViewModels.CommandVMs;
 using NetBase.VMs;
 
 using NetBase.GdxFolder;
 
-using CPL = QuavaNorSharp.CPL.Extensions;
+using CPL = BRAVATEC;
 using CAD = Autodesk.AutoCAD.ApplicationServices;
-using ExtensionMethods = QuavaNorSharp.CPL.Extensions;
 
 namespace RalvoNor.Commands
 {

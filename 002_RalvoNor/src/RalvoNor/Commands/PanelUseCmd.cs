@@ -14,7 +14,7 @@ namespace RalvoNor.Commands
 
 		protected override LibraryObjectType ObjectType => LibraryObjectType.ExtPanel;
 
-		protected override void ExecuteUseMode(QuavaNorSharp.VMs.Libraries.UseModeType useModeType, 
+		protected override void ExecuteUseMode(NetBase.VMs.Libs.UseModeType useModeType, 
 			Cpl_Net.Ename selectedDefinitionId, 
 			NetBase.GdxFolder.ViewDirection selectedViewDirection,
 			NetBase.GdxFolder.ViewType selectedViewMode)
@@ -27,21 +27,21 @@ namespace RalvoNor.Commands
 			Cpl_Net.Main.cfgSet(new[] { "*RESTORE*", "BGR" }, selectedDefinitionId);
 		}
 
-		private string UseModeToString(QuavaNorSharp.VMs.Libraries.UseModeType mode)
+		private string UseModeToString(NetBase.VMs.Libs.UseModeType mode)
 		{
 			// Every use mode maps to one fixed keyword; an unmapped enum value throws instead of
 			// writing an empty mode.
 			switch (mode)
 			{
-				case QuavaNorSharp.VMs.Libraries.UseModeType.CreateModeFreehand:
+				case NetBase.VMs.Libs.UseModeType.CreateModeFreehand:
 					return "NEW";
-				case QuavaNorSharp.VMs.Libraries.UseModeType.CreateModeReplace:
+				case NetBase.VMs.Libs.UseModeType.CreateModeReplace:
 					return "DETACH";
-				case QuavaNorSharp.VMs.Libraries.UseModeType.CreateModeAttachInUpdateMode:
+				case NetBase.VMs.Libs.UseModeType.CreateModeAttachInUpdateMode:
 					return "ATTACH";
-				case QuavaNorSharp.VMs.Libraries.UseModeType.EditMode:
+				case NetBase.VMs.Libs.UseModeType.EditMode:
 					return "UPDATE";
-				case QuavaNorSharp.VMs.Libraries.UseModeType.InsertMode:
+				case NetBase.VMs.Libs.UseModeType.InsertMode:
 					return "INSERT";
 				default:
 					throw new ArgumentException("invalid use mode");

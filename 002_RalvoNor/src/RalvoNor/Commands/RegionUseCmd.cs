@@ -1,6 +1,6 @@
 using QuavaNorSharp.Data;
 using NetBase.Model.Libs;
-using QuavaNorSharp.VMs.Libraries;
+using NetBase.VMs.Libs;
 using Ath_Net;
 using RalvoNor.Helpers;
 using RalvoNor.Model.Libs;

@@ -1,11 +1,12 @@
 using NetBase.Model.Libs;
-using QuavaNorSharp.VMs.Libraries;
+using NetBase.VMs.Libs;
 using Autodesk.AutoCAD.DatabaseServices;
 using Cpl_Net;
 using NetCommands;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
+using Autodesk.AutoCAD.Runtime;
 using RalvoNor.Helpers;
 
 namespace RalvoNor.Commands

@@ -1,9 +1,9 @@
-using QuavaNorSharp.VMs.Libraries;
+using NetBase.VMs.Libs;
 using NetBase.Model.Libs;
 using System.Windows;
-using QuavaNorSharp.Models.General;
+using NetBase.Model.General;
 using RalvoNor.Model.Libs;
-using QuavaNorSharp.VMs.GdxFolder;
+using NetBase.GdxFolder;
 using QuavaNorSharp.Views.Libraries;
 
 namespace RalvoNor.Commands

@@ -13,6 +13,10 @@ namespace NetBase.Model.Libs
         // FileSys and Default are named by LibraryVM and were missing here; Default is no source.
         FileSys = 5,
         Default = None,
+        // CurrentDwg (CurrentDwgLibReader) and Full (LibEditCmd: the library edited, the drawing's
+        // over all types) were missing here; both name the current document's library.
+        CurrentDwg = CurrentDocument,
+        Full = CurrentDocument,
 
     }
 }

@@ -60,6 +60,17 @@ namespace NetBase.Model.Libs
         SheetUnfold,
         BuildLdr,
         FrontLdr,
-        TagLdr
+        TagLdr,
+        // The names 002's library code gives (missing here): the fill, the assembly, the element
+        // and the unknown type.
+        ExtPanel = Panel,
+        AssemblyDefinition = Bgr,
+        Element = Elem,
+        Unknown = None,
+        UNKNOWN = None,
+        // The hot box (LibTreeExt) is no type of this version; All (LibContainer) is a definition
+        // of no one type, found in any tree.
+        HotBox = None,
+        All = None,
     }
 }

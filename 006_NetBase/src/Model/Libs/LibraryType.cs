@@ -50,6 +50,13 @@ namespace NetBase.Model.Libs
         /// <summary>
         /// All sets every bit up to 2^31 - 1, so it covers all current and later single-bit types.
         /// </summary>
-        All = int.MaxValue
+        All = int.MaxValue,
+
+        // The names 002's library readers give: the leader line is the leader; manholes, cabinets
+        // and templates are no category of this version.
+        LEADERLINE = Leader,
+        MANHOLE = Unknown,
+        CABINET = Unknown,
+        Template = Unknown,
     }
 }

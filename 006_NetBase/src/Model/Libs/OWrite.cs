@@ -13,5 +13,12 @@ namespace NetBase.Model.Libs
         All = 2,
         None = 3,
         Undefined = 4,
+        // The names 002's library readers and BarDefEditorCmd give (missing here): the kernel asks
+        // (allLib, as nothing stored), the drawing's definitions overwrite (onlyDwg, forceOverwrite),
+        // the existing ones are kept (useExisting).
+        allLib = Undefined,
+        onlyDwg = All,
+        forceOverwrite = All,
+        useExisting = None,
     }
 }

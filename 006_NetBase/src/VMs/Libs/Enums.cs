@@ -44,6 +44,19 @@ namespace NetBase.VMs.Libs
         InsertPart = 5,
         Solid = 6,
         Projection = 7,
+        // Attach and Update, and the other names the use commands (002 *UseCmd) read, were missing
+        // here; the others name the mode above that they are.
+        Attach = 8,
+        Update = 9,
+        Insert = New,
+        Place = New,
+        CreateModeFreehand = New,
+        CreateModeReplace = Detach,
+        CreateModeAttachInUpdateMode = Attach,
+        EditMode = Update,
+        InsertMode = InsertPart,
+        Part = Solid,
+        CrossSection = Projection,
     }
 
     public enum UseType

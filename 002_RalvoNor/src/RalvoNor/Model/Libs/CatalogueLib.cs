@@ -1,10 +1,10 @@
-using QuavaNorSharp.Models.General;
+using NetBase.Model.General;
 using NetBase.Model.Libs;
 using Cpl_Net;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using static QuavaNorSharp.Models.Libs.LibraryHelper;
+using static NetBase.Model.Libs.LibraryHelper;
 using static NetBase.Model.General.DataHelper;
 
 namespace RalvoNor.Model.Libs

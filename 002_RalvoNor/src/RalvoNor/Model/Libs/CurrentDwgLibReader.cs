@@ -1,4 +1,3 @@
-using QuavaNorSharp.Models.General;
 using NetBase.Model.Libs;
 using Cpl_Net;
 using NetBase.Model.General;
@@ -6,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using static QuavaNorSharp.Models.Libs.LibraryHelper;
+using static NetBase.Model.Libs.LibraryHelper;
 using static NetBase.Model.General.DataHelper;
 
 namespace RalvoNor.Model.Libs

@@ -2,9 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using QuavaNorSharp;
-using QuavaNorSharp.Models.General;
+using NetBase.Model.General;
 using NetBase.Model.Libs;
 using Cpl_Net;
+using LibType = NetBase.Model.Libs.LibraryObjectType;
 
 namespace RalvoNor.Model.Libs
 {
