@@ -39,6 +39,7 @@ namespace Cpl_Net
 
         public bool isEqualTo(Point3d p) { return isEqualTo(p, Tol); }
         public bool isEqualTo(Point3d p, double tol) { return p != null && distanceTo(p) <= tol; }
+        public bool Equals(Point3d p, double tol) { return isEqualTo(p, tol); }
 
         /// <summary>Transforms this point in place and returns it.</summary>
         public Point3d transformBy(Matrix3d m) { m.apply(x, y, z, 1.0, out x, out y, out z); return this; }

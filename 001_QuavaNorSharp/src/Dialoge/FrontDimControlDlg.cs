@@ -1340,25 +1340,25 @@ namespace QuavaNorSharp.Dialoge
 			this.tb_fac_right.setVal ( fac_right );
 			string txt1 = "";
 			Methods.LabelFormatVal (
-				ref txt1, maxDim * fac_right, "kFloat", 3, getFormat (), false
+				ref txt1, maxDim * fac_right, "kFloat", 3, (lFormat)getFormat (), false
 			);
 			lbl_eff_right.Text = txt1;
 			this.tb_fac_left.setVal ( fac_left );
 			txt1 = "";
 			Methods.LabelFormatVal (
-				ref txt1, maxDim * fac_left, "kFloat", 3, getFormat (), false
+				ref txt1, maxDim * fac_left, "kFloat", 3, (lFormat)getFormat (), false
 			);
 			lbl_eff_left.Text = txt1;
 			this.tb_fac_top.setVal ( fac_top );
 			txt1 = "";
 			Methods.LabelFormatVal (
-				ref txt1, maxDim * fac_top, "kFloat", 3, getFormat (), false
+				ref txt1, maxDim * fac_top, "kFloat", 3, (lFormat)getFormat (), false
 			);
 			lbl_eff_top.Text = txt1;
 			this.tb_fac_bot.setVal ( fac_bot );
 			txt1 = "";
 			Methods.LabelFormatVal (
-				ref txt1, maxDim * fac_bot, "kFloat", 3, getFormat (), false
+				ref txt1, maxDim * fac_bot, "kFloat", 3, (lFormat)getFormat (), false
 			);
 			lbl_eff_bot.Text = txt1;
 			// The preview is redrawn from the same open pointer, before it is closed.

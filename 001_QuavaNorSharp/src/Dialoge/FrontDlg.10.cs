@@ -9,6 +9,7 @@ using static QuavaNorSharp.Basics.CplArray;
 
 namespace QuavaNorSharp.Dialoge
 {
+    using static NetBase.Basics.CplArray;
     using Resources = QuavaNorSharp.Properties.Resources;
     public partial class FrontDlg : CplForm
     {

@@ -366,7 +366,7 @@ namespace QuavaNorSharp.Dialoge
                                     );
                 // If the locked divisions reject the new width, the old value is put back into the
                 // text box and nothing is saved.
-                if (!cpl_front_chk_input(athfrnt, key_width, d_input_width
+                if (!cpl_front_chk_input(athfrnt, (object[])key_width, d_input_width
                                         , ref with_transoms, ref with_mullions)
                     )
                 {
@@ -420,7 +420,7 @@ namespace QuavaNorSharp.Dialoge
                                      "ROUGH", skey_height
                                      }
                                     );
-                if (!cpl_front_chk_input(athfrnt, key_height, d_input_height
+                if (!cpl_front_chk_input(athfrnt, (object[])key_height, d_input_height
                                         , ref with_transoms, ref with_mullions)
                     )
                 {
@@ -504,7 +504,7 @@ namespace QuavaNorSharp.Dialoge
                                      "ROUGH", skey_left
                                      }
                                     );
-                if (!cpl_front_chk_input(athfrnt, key_left, d_input_left
+                if (!cpl_front_chk_input(athfrnt, (object[])key_left, d_input_left
                                         , ref with_transoms, ref with_mullions)
                     )
                 {
@@ -576,7 +576,7 @@ namespace QuavaNorSharp.Dialoge
                                      "ROUGH", skey_right
                                      }
                                     );
-                if (!cpl_front_chk_input(athfrnt, key_right, d_input_right
+                if (!cpl_front_chk_input(athfrnt, (object[])key_right, d_input_right
                                         , ref with_transoms, ref with_mullions)
                     )
                 {
@@ -619,7 +619,7 @@ namespace QuavaNorSharp.Dialoge
 
                     // Ortho is written only after cpl_front_chk_input accepts it; otherwise the
                     // checkbox is reset and nothing is stored.
-                    if (!cpl_front_chk_input(athfrnt, key_ortho, 1
+                    if (!cpl_front_chk_input(athfrnt, (object[])key_ortho, 1
                                             , ref vt_with_transoms, ref vt_with_mullions)
                     )
                     {
@@ -722,7 +722,7 @@ namespace QuavaNorSharp.Dialoge
                         bool vt_with_mullions = false;
                         // The result of the check is ignored here; it is called only to learn
                         // which divisions must be recalculated before ORTHO is written back.
-                        cpl_front_chk_input(athfrnt, key_ortho, 1
+                        cpl_front_chk_input(athfrnt, (object[])key_ortho, 1
                                                 , ref vt_with_transoms, ref vt_with_mullions);
                         if (vt_with_mullions)
                         {
@@ -851,7 +851,7 @@ namespace QuavaNorSharp.Dialoge
                     // recalc mullions and transoms
                     bool vt_with_transoms = false;
                     bool vt_with_mullions = false;
-                    if (!cpl_front_chk_input(athfrnt, key_arch, d_input_arch
+                    if (!cpl_front_chk_input(athfrnt, (object[])key_arch, d_input_arch
                                             , ref vt_with_transoms, ref vt_with_mullions)
                     )
                     {
@@ -900,7 +900,7 @@ namespace QuavaNorSharp.Dialoge
                         // recalc mullions and transoms
                         bool vt_with_transoms = false;
                         bool vt_with_mullions = false;
-                        if (!cpl_front_chk_input(athfrnt, key_arch, d_input_arch
+                        if (!cpl_front_chk_input(athfrnt, (object[])key_arch, d_input_arch
                                                 , ref vt_with_transoms, ref vt_with_mullions)
                         )
                         {

@@ -167,7 +167,7 @@ namespace QuavaNorSharp.Dialoge
                 dfp.lobjSet(new object[] { "MULLION", "EQUAL" }, chk_mullion_equal.Checked ? 1 : 0);
                 bool cons2 = false;
                 bool res1 = false;
-                if (chk_mullion_equal.Checked && !cpl_front_chk_input(dfp, new object[] { "MULLION", "EQUAL" }, 1, out cons2, out res1))
+                if (chk_mullion_equal.Checked && !cpl_front_chk_input(dfp, new object[] { "MULLION", "EQUAL" }, 1, ref cons2, ref res1))
                 {
                     dfp.lobjSet(new object[] { "MULLION", "EQUAL" }, 0);
                 }
@@ -294,7 +294,7 @@ namespace QuavaNorSharp.Dialoge
                 // the bar check fails, leaving cons2 false, so transoms are not recalculated in
                 // that case.
                 bool change = cpl_front_chk_bar(dfp, new object[] { "MULLION", mullion_type, "WIDTH" }, val_new1)
-                   && cpl_front_chk_input(dfp, new object[] { "MULLION", mullion_type, "WIDTH" }, val_new1, out cons2, out res3);
+                   && cpl_front_chk_input(dfp, new object[] { "MULLION", mullion_type, "WIDTH" }, val_new1, ref cons2, ref res3);
                 if (!change)
                 {
                     val_new1 = val_old1;
@@ -650,7 +650,7 @@ namespace QuavaNorSharp.Dialoge
                     {
                         dfp.lobjGet(new object[] { "MULLION", "OUT", "WIDTH" }, out width_total_mull1_old);
                     }
-                    if (cpl_front_chk_input(dfp, new object[] { "MULLION", "DIFFER", index }, null, out test1, out test2))
+                    if (cpl_front_chk_input(dfp, new object[] { "MULLION", "DIFFER", index }, null, ref test1, ref test2))
                     {
                         double width_old = 0;
                         dfp.lobjGet(new object[] { "MULLION", "DIFFER", index, "WIDTH" }, out width_old);
@@ -743,7 +743,7 @@ namespace QuavaNorSharp.Dialoge
                 // only when the last check actually runs.
                 bool change = cpl_front_chk_bar(dfp, new object[] { "MULLION", "DIFFER", index, "WIDTH" }, val_new1)
                    && cpl_front_chk_width(dfp, "MULLION", index, val_old1, val_new1)
-                   && cpl_front_chk_input(dfp, new object[] { "MULLION", "DIFFER", index, "WIDTH" }, val_new1, out res1, out res2);
+                   && cpl_front_chk_input(dfp, new object[] { "MULLION", "DIFFER", index, "WIDTH" }, val_new1, ref res1, ref res2);
                 if (!change)
                 {
                     val_new1 = val_old1;
@@ -1230,7 +1230,7 @@ namespace QuavaNorSharp.Dialoge
                 int row = dgv.CurrentCellAddress.Y;
                 int col = dgv.CurrentCellAddress.X;
                 double val_new1 = val_old1;
-                dgv.getVal(row, col, out val_new1);
+                dgv.getVal(row, col, ref val_new1);
                 if (!cpl_front_chk_dist(dfp, "MULLION", mode, index, val_old1, val_new1))
                 {
                     val_new1 = val_old1;

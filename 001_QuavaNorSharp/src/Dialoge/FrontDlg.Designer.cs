@@ -8,6 +8,21 @@ namespace QuavaNorSharp.Dialoge
     public partial class FrontDlg : QuavaNorSharp.Basics.CplForm
     {
         private System.ComponentModel.IContainer components = null;
+
+        // State the pieces share: the grow/shrink step of a field in cells, the row and check state
+        // of the receptor table, what opened the preview's menu and where it was clicked, the
+        // running refills of the distance lists, and the infill data drawn into the preview.
+        private const int cpl_front_idx_offset = 1;
+        private int m_curRow = -1;
+        private bool m_chkState = false;
+        private bool rowChanged = false;
+        private string m_trigger = "";
+        private System.Drawing.Point clickedPoint;
+        private bool m_dist_lst_is_running = false;
+        private bool m_dist_defaults_is_running = false;
+        private Cpl_Net.DataItem m_infill_gen = null;
+        private System.Windows.Forms.Panel panel1;
+
         private System.Windows.Forms.FlowLayoutPanel flowControls;
         private System.Windows.Forms.ContextMenuStrip contextFront;
         private System.Windows.Forms.TabControl TabCtrl;
@@ -285,7 +300,7 @@ namespace QuavaNorSharp.Dialoge
         private QuavaNorSharp.Controls.cplTextBox tb_hor_field;
         private QuavaNorSharp.Controls.cplTextBox tb_hor_headwall;
         private QuavaNorSharp.Controls.cplTextBox tb_hor_knewall;
-        private QuavaNorSharp.Controls.cplTextBox tb_label;
+        private QuavaNorSharp.Controls.CplLabelTextBox tb_label;
         private QuavaNorSharp.Controls.cplTextBox tb_mullion_depth;
         private QuavaNorSharp.Controls.cplTextBox tb_mullion_gap;
         private QuavaNorSharp.Controls.cplTextBox tb_mullion_splice2;
@@ -318,6 +333,15 @@ namespace QuavaNorSharp.Dialoge
         private QuavaNorSharp.Controls.cplTextBox tb_width4;
         private QuavaNorSharp.Controls.cplTextBox tb_width5;
         private QuavaNorSharp.Controls.CplTxtgenButton txtgen_btn;
+        private System.Windows.Forms.Button btn_OK;
+        private System.Windows.Forms.Button btn_Cancel;
+        private QuavaNorSharp.Controls.cplTextBox tb_hor_nbr;
+        private QuavaNorSharp.Controls.cplTextBox tb_ver_nbr;
+        private System.Windows.Forms.CheckBox chk_head_transom;
+        private QuavaNorSharp.Controls.cplTextBox tb_head_inset;
+        private System.Windows.Forms.CheckBox chk_sill_transom;
+        private QuavaNorSharp.Controls.cplTextBox tb_sill_inset;
+        private System.Windows.Forms.Button btn_layer;
 
         public FrontDlg()
         {
@@ -329,6 +353,9 @@ namespace QuavaNorSharp.Dialoge
         {
             this.components = new System.ComponentModel.Container();
             this.flowControls = new System.Windows.Forms.FlowLayoutPanel();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.panel1.Name = "panel1";
+            this.flowControls.Controls.Add(this.panel1);
             this.contextFront = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.TabCtrl = new System.Windows.Forms.TabControl();
             this.athFlowLayoutForPopup1 = new QuavaNorSharp.Controls.CplFlowLayoutForPopup();
@@ -605,7 +632,7 @@ namespace QuavaNorSharp.Dialoge
             this.tb_hor_field = new QuavaNorSharp.Controls.cplTextBox();
             this.tb_hor_headwall = new QuavaNorSharp.Controls.cplTextBox();
             this.tb_hor_knewall = new QuavaNorSharp.Controls.cplTextBox();
-            this.tb_label = new QuavaNorSharp.Controls.cplTextBox();
+            this.tb_label = new QuavaNorSharp.Controls.CplLabelTextBox();
             this.tb_mullion_depth = new QuavaNorSharp.Controls.cplTextBox();
             this.tb_mullion_gap = new QuavaNorSharp.Controls.cplTextBox();
             this.tb_mullion_splice2 = new QuavaNorSharp.Controls.cplTextBox();
@@ -638,6 +665,15 @@ namespace QuavaNorSharp.Dialoge
             this.tb_width4 = new QuavaNorSharp.Controls.cplTextBox();
             this.tb_width5 = new QuavaNorSharp.Controls.cplTextBox();
             this.txtgen_btn = new QuavaNorSharp.Controls.CplTxtgenButton();
+            this.btn_OK = new System.Windows.Forms.Button();
+            this.btn_Cancel = new System.Windows.Forms.Button();
+            this.tb_hor_nbr = new QuavaNorSharp.Controls.cplTextBox();
+            this.tb_ver_nbr = new QuavaNorSharp.Controls.cplTextBox();
+            this.chk_head_transom = new System.Windows.Forms.CheckBox();
+            this.tb_head_inset = new QuavaNorSharp.Controls.cplTextBox();
+            this.chk_sill_transom = new System.Windows.Forms.CheckBox();
+            this.tb_sill_inset = new QuavaNorSharp.Controls.cplTextBox();
+            this.btn_layer = new System.Windows.Forms.Button();
             this.SuspendLayout();
             //
             // TabCtrl
@@ -1389,6 +1425,29 @@ namespace QuavaNorSharp.Dialoge
             this.txtgen_btn.Name = "txtgen_btn";
             this.txtgen_btn.Text = "txtgen_btn";
             this.flowControls.Controls.Add(this.txtgen_btn);
+            this.btn_OK.Name = "btn_OK";
+            this.btn_OK.Text = "btn_OK";
+            this.flowControls.Controls.Add(this.btn_OK);
+            this.btn_Cancel.Name = "btn_Cancel";
+            this.btn_Cancel.Text = "btn_Cancel";
+            this.flowControls.Controls.Add(this.btn_Cancel);
+            this.tb_hor_nbr.Name = "tb_hor_nbr";
+            this.flowControls.Controls.Add(this.tb_hor_nbr);
+            this.tb_ver_nbr.Name = "tb_ver_nbr";
+            this.flowControls.Controls.Add(this.tb_ver_nbr);
+            this.chk_head_transom.Name = "chk_head_transom";
+            this.chk_head_transom.Text = "chk_head_transom";
+            this.flowControls.Controls.Add(this.chk_head_transom);
+            this.tb_head_inset.Name = "tb_head_inset";
+            this.flowControls.Controls.Add(this.tb_head_inset);
+            this.chk_sill_transom.Name = "chk_sill_transom";
+            this.chk_sill_transom.Text = "chk_sill_transom";
+            this.flowControls.Controls.Add(this.chk_sill_transom);
+            this.tb_sill_inset.Name = "tb_sill_inset";
+            this.flowControls.Controls.Add(this.tb_sill_inset);
+            this.btn_layer.Name = "btn_layer";
+            this.btn_layer.Text = "btn_layer";
+            this.flowControls.Controls.Add(this.btn_layer);
             //
             // contextFront
             //
@@ -1500,12 +1559,18 @@ namespace QuavaNorSharp.Dialoge
             this.tb_rough_left.Validating += new System.ComponentModel.CancelEventHandler(this.tb_rough_left_Validating);
             this.tb_rough_right.Validating += new System.ComponentModel.CancelEventHandler(this.tb_rough_right_Validating);
             this.tb_rough_arch.Validating += new System.ComponentModel.CancelEventHandler(this.tb_rough_arch_Validating);
+            this.tb_hor_nbr.Validating += new System.ComponentModel.CancelEventHandler(this.tb_hor_nbr_Validating);
+            this.tb_ver_nbr.Validating += new System.ComponentModel.CancelEventHandler(this.tb_ver_nbr_Validating);
+            this.chk_head_transom.CheckedChanged += new System.EventHandler(this.chk_head_transom_CheckedChanged);
             this.chk_head_continuous.CheckedChanged += new System.EventHandler(this.chk_head_continuous_CheckedChanged);
             this.btn_head_inset_pick.Click += new System.EventHandler(this.btn_head_inset_pick_Click);
+            this.tb_head_inset.Validating += new System.ComponentModel.CancelEventHandler(this.tb_head_inset_Validating);
             this.chk_head_mitre_left.CheckedChanged += new System.EventHandler(this.chk_head_mitre_left_CheckedChanged);
             this.chk_head_mitre_right.CheckedChanged += new System.EventHandler(this.chk_head_mitre_right_CheckedChanged);
+            this.chk_sill_transom.CheckedChanged += new System.EventHandler(this.chk_sill_transom_CheckedChanged);
             this.chk_sill_continuous.CheckedChanged += new System.EventHandler(this.chk_sill_continuous_CheckedChanged);
             this.btn_sill_inset_pick.Click += new System.EventHandler(this.btn_sill_inset_pick_Click);
+            this.tb_sill_inset.Validating += new System.ComponentModel.CancelEventHandler(this.tb_sill_inset_Validating);
             this.chk_sill_mitre_left.CheckedChanged += new System.EventHandler(this.chk_sill_mitre_left_CheckedChanged);
             this.chk_sill_mitre_right.CheckedChanged += new System.EventHandler(this.chk_sill_mitre_right_CheckedChanged);
             this.chk_gap_equal.CheckedChanged += new System.EventHandler(this.chk_gap_equal_CheckedChanged);
@@ -1642,6 +1707,7 @@ namespace QuavaNorSharp.Dialoge
             this.chk_is_symbol.CheckedChanged += new System.EventHandler(this.chk_is_symbol_CheckedChanged);
             this.chk_is_rough.CheckedChanged += new System.EventHandler(this.chk_is_rough_CheckedChanged);
             this.chk_is_profil_hide.CheckedChanged += new System.EventHandler(this.chk_is_profil_hide_CheckedChanged);
+            this.btn_layer.Click += new System.EventHandler(this.btn_layer_Click);
             this.chk_transom_equal2.CheckedChanged += new System.EventHandler(this.chk_transom_equal2_CheckedChanged);
             this.tb_transom_splice2.Validating += new System.ComponentModel.CancelEventHandler(this.tb_transom_splice2_Validating);
             this.cb_mullion_type2.SelectedIndexChanged += new System.EventHandler(this.cb_mullion_type2_SelectedIndexChanged);
@@ -1692,6 +1758,7 @@ namespace QuavaNorSharp.Dialoge
             this.txtgen_btn.Click += new System.EventHandler(this.txtgen_btn_Click);
             this.TabCtrl.SelectedIndexChanged += new System.EventHandler(this.TabCtrl_SelectedIndexChanged);
             this.displayImage1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.displayImage1_MouseDown);
+            this.cb_transom_type2.SelectedIndexChanged += new System.EventHandler(this.gb_transom_type2_SelectedIndexChanged);
             //
             // FrontDlg
             //

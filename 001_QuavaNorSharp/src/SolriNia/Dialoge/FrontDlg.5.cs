@@ -8,6 +8,7 @@ using QuavaNorSharp.Controls;
 
 namespace QuavaNorSharp.Dialoge
 {
+    using Color = System.Drawing.Color;
     public partial class FrontDlg : QuavaNorSharp.Basics.CplForm
     {
         // Ist das Objektes Elemente ermittelt wurde und ob das Feld grösser als der Sturz/Parapetelemente ist

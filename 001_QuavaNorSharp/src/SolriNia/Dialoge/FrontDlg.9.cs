@@ -264,7 +264,7 @@ namespace QuavaNorSharp.Dialoge
                 {
                     VertexArray b1 = vll.getVertexArray(j);
 
-                    if (m.intersectWith(b1, Ath_Beginn.Main.VertexIntFlag).len() > 0)
+                    if (m.intersectWith(b1, Cpl_Net.VertexIntFlag.BOUNDED).len() > 0)
                     {
                         VertexArray vl = new VertexArray();
 
