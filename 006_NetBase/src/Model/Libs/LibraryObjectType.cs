@@ -68,9 +68,10 @@ namespace NetBase.Model.Libs
         Element = Elem,
         Unknown = None,
         UNKNOWN = None,
-        // The hot box (LibTreeExt) is no type of this version; All (LibContainer) is a definition
-        // of no one type, found in any tree.
+        // The hot box (LibTreeExt) is no type of this version; All (LibContainer) and Definition
+        // (C3dPanelCmd's pick of a panel definition) are a definition of no one type, found in any tree.
         HotBox = None,
         All = None,
+        Definition = None,
     }
 }
