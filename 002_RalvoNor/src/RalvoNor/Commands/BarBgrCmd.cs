@@ -1,7 +1,6 @@
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.EditorInput;
-using NetBase.BaseCommands;
 using NetBase.VMs;
 using NetBase.VMs.General;
 using System;
