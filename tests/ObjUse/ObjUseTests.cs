@@ -1,0 +1,95 @@
+using System;
+using System.Linq;
+using Cpl_Net;
+using NetBase.GdxFolder;
+using NetBase.Model.Libs;
+using NetBase.VMs.Libs;
+using RalvoNor.Commands;
+using RalvoNor.Model.Libs;
+using Xunit;
+
+namespace QuavaNor.Tests.ObjUse
+{
+    /// <summary>
+    /// The object-use jobs (ath_*_use_internal) on a library object kept in the drawing's library
+    /// (CPL_OBJ). ObjUseCmd.Run's dialog (ObjUseView, ObjUseACADVM over NetBase's library tree view
+    /// model) needs WPF, which does not load here: the tests take Run's steps around it, the
+    /// object chosen read through the libraries Run makes (CreateLibraries), as the dialog reads it.
+    /// </summary>
+    public class ObjUseTests
+    {
+        /// <summary>A library object of the type in folder F1 of the drawing's library.</summary>
+        internal static Ename AddLibraryObject(string type, string name)
+        {
+            Ename e = null;
+            Assert.True(Main.dictXRec(ref e, new[] { "CPL_OBJ", "FOLDER:F1", Main.strLib(type, name) }, true));
+            using (var fp = DtaFilePointer.open(DtaType.OBJ, DtaFilePointer.kReadWrite, e))
+            {
+                fp.set(new[] { "", "TYPE" }, type);
+                fp.set(new[] { "", "NAME" }, name);
+            }
+            return e;
+        }
+
+        private class ElemUse : ElemUseCmd
+        {
+            internal void Execute(UseModeType mode, Ename definition)
+                => ExecuteUseMode(mode, definition, ViewDirection.SouthWest, ViewType.Shaded);
+        }
+
+        private class PanelUse : PanelUseCmd
+        {
+            internal void Execute(UseModeType mode, Ename definition)
+                => ExecuteUseMode(mode, definition, ViewDirection.SouthWest, ViewType.Shaded);
+        }
+
+        [Fact]
+        public void ath_elem_use_internal_hands_the_chosen_drawing_element_and_mode_to_the_kernel()
+        {
+            var e = AddLibraryObject("ELEM", "E_USE");
+            AddLibraryObject("BAR", "B_OTHER");
+            var cmd = new ElemUse();
+            var libraries = cmd.CreateLibraries();
+            var current = libraries.CurrentLibrary;
+            current.Load();
+            var definitions = current.CollectDefinitions().ToList();
+            Assert.DoesNotContain(definitions, d => d.Name == "B_OTHER");
+            var definition = definitions.Single(d => d.Name == "E_USE");
+
+            cmd.Execute(UseModeType.Attach, ((CurrentDwgLibReader)current.Reader).GetSourceId(definition));
+
+            string mode = null;
+            Main.cfgGet(new[] { "*ELEM_USE*", "3D_MODE" }, ref mode);
+            Assert.Equal("ATTACH", mode);
+            Ename restored = null;
+            Main.cfgGet(new[] { "*RESTORE*", "BGR" }, ref restored);
+            Assert.Equal(e, restored);
+        }
+
+        [Fact]
+        public void ath_panel_use_internal_refuses_a_mode_the_fill_has_not()
+        {
+            var e = AddLibraryObject("PANEL", "P_USE");
+            Assert.Throws<ArgumentException>(() => new PanelUse().Execute(UseModeType.Refresh, e));
+        }
+
+        [Fact]
+        public void the_last_chosen_object_is_found_again_in_the_libraries_of_the_next_call()
+        {
+            AddLibraryObject("WALL", "W_LAST");
+            var cmd = new WallUseCmd();
+            var first = cmd.CreateLibraries();
+            var definition = LibraryObjectSelection.FindDefinition(first.CurrentLibrary, "F1\\W_LAST");
+            Assert.NotNull(definition);
+            var selection = new LibraryObjectSelection();
+            selection.StoreSelection(first, first.CurrentLibrary, definition);
+
+            var again = selection.GetLastSelection(cmd.CreateLibraries(), LibraryObjectType.Wall);
+
+            Assert.NotNull(again);
+            Assert.NotSame(definition, again);
+            Assert.Equal(definition.Path, again.Path);
+            Assert.Null(selection.GetLastSelection(cmd.CreateLibraries(), LibraryObjectType.Bar));
+        }
+    }
+}
