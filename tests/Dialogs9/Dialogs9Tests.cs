@@ -40,7 +40,7 @@ namespace QuavaNor.Tests.Dialogs9
             return new Finally(() => { timer.Dispose(); if (error != null) throw new Exception("in the dialog", error); });
         }
 
-        private static void ValidateOnlyFocused(Control parent, Control focused)
+        internal static void ValidateOnlyFocused(Control parent, Control focused)
         {
             foreach (Control c in parent.Controls)
             {

@@ -47,6 +47,9 @@ namespace QuavaNor.Tests.DialogsStair
                 name = (string)sequ.Rows[1].Cells[1].Value;
                 posLocked = sequ.Rows[0].Cells[0] is DataGridViewDisableCheckBoxCell;
                 lengthSummable = !sequ.Rows[1].Cells[2].ReadOnly;
+                // Closing validates only the focused box, as on Windows: Mono's validating of the
+                // empty scale box would set the drawing's DIMSCALE to 0 for the tests after it.
+                QuavaNor.Tests.Dialogs9.Dialogs9Tests.ValidateOnlyFocused(f, f.ActiveControl);
             }));
             Assert.Equal("Laenge", name);
             Assert.True(posLocked);        // a required column: its check box cannot be cleared
