@@ -14,6 +14,9 @@ namespace QuavaNorSharp.VMs.BuildAudit
     /// </summary>
     public class BuildAuditVM : BaseVM
     {
+        /// <summary>The audit dialog's results as BuildAuditCmd reads them.</summary>
+        public enum ReturnCode { NoResult = 0, Confirm = 1 }
+
         readonly ItemNumberDBChecker _Model;
 
         bool _FilterValid;
