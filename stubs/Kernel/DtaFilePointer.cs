@@ -68,6 +68,11 @@ namespace Cpl_Net
                 case DataKey k:
                     fp = OpenNamed(k.Segments, subPath, mode);
                     break;
+                case string[] cfgPath when type == DtaType.CFG:
+                    // A configuration path (DtaType.CFG): the configuration's tree there.
+                    if (mode == kRead && Main.cfgGet(cfgPath) == null) return null;
+                    fp = new DtaFilePointer(Main.cfgGet(cfgPath) ?? new DataItem(), subPath, mode, d => Main.cfgSet(cfgPath, d));
+                    break;
                 case string s when LooksLikeFile(s):
                     if (mode == kRead && !File.Exists(s)) return null;
                     fp = new DtaFilePointer(DataStore.Load(s), subPath, mode, d => DataStore.Save(d, s));

@@ -91,5 +91,27 @@ namespace QuavaNor.Tests.ObjUse
             Assert.Equal(definition.Path, again.Path);
             Assert.Null(selection.GetLastSelection(cmd.CreateLibraries(), LibraryObjectType.Bar));
         }
+    
+
+        [Fact]
+        public void a_library_file_lists_its_folders_objects_of_the_type_with_their_data()
+        {
+            var file = new System.IO.FileInfo(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "objuse_lib.olbx"));
+            var data = new DataItem();
+            data.set(new[] { "LIB", "FOLDER:Profiles", "BAR:B_FILE", "", "TYPE" }, "BAR");
+            data.set(new[] { "LIB", "FOLDER:Profiles", "BAR:B_FILE", "", "NAME" }, "B_FILE");
+            data.set(new[] { "LIB", "FOLDER:Profiles", "PANEL:P_FILE", "", "TYPE" }, "PANEL");
+            Assert.True(Main.d_bwrite(null, file.FullName, data));
+
+            var library = LibraryFactory.Create(LibraryType.Bar).Create(file);
+            library.Load();
+
+            var definition = library.CollectDefinitions().Single();
+            Assert.Equal("B_FILE", definition.Name);
+            Assert.Equal(LibraryObjectType.Bar, definition.ObjectType);
+            string type = null;
+            library.GetDefinitionData(definition).get(new[] { "", "TYPE" }, ref type);
+            Assert.Equal("BAR", type);
+        }
     }
 }
