@@ -21,7 +21,6 @@ using RalvoNor.Model.Ifc;
 using BRAVATEC;
 using Cpl_Net;
 using NetBase.Model.General;
-using PRIBEREN.Views.Extensions;
 
 namespace NetCommands
 {
