@@ -333,10 +333,10 @@ namespace QuavaNorSharp.Dialoge
             string label = "";
             // Stored sizes are multiplied by m_scale and shown as floats with one decimal. For
             // example, 0.05 with m_scale 1000 shows as 50.0.
-            Methods.LabelFormatVal(ref label, width * m_scale, "kFloat", 1, (lFormat)getFormat());
+            Methods.LabelFormatVal(ref label, width * m_scale, "kFloat", 1, (lFormat)getFormat(), false);
             widthMullionTabLbl.Text = label;
             label = "";
-            Methods.LabelFormatVal(ref label, depth * m_scale, "kFloat", 1, (lFormat)getFormat());
+            Methods.LabelFormatVal(ref label, depth * m_scale, "kFloat", 1, (lFormat)getFormat(), false);
             depthMullionTabLbl.Text = label;
 
             // The profile preview shows only when at least one of bar or glazing is set. Otherwise

@@ -120,10 +120,10 @@ namespace QuavaNorSharp.Dialoge
 
 			// fix to format "label" string : rounded off values  29.3.2019
 			var lb_val = "";
-			Methods.LabelFormatVal(ref lb_val, width, "kFloat", 1, getFormat());
+			Methods.LabelFormatVal(ref lb_val, width, "kFloat", 1, (lFormat)getFormat(), false);
 			widthTransomTabLbl.Text = lb_val;
 			lb_val = "";
-			Methods.LabelFormatVal(ref lb_val, depth, "kFloat", 1, getFormat());
+			Methods.LabelFormatVal(ref lb_val, depth, "kFloat", 1, (lFormat)getFormat(), false);
 			depthTransomTabLbl.Text = lb_val;
 
 			if (!ent.isNullOrEmpty() || !gln_ent.isNullOrEmpty())
@@ -374,10 +374,10 @@ namespace QuavaNorSharp.Dialoge
 				string lb_val = "";
 				if (receptorTypeLb.SelectedIndex != -1)
 				{
-					Methods.LabelFormatVal(ref lb_val, width, "kFloat", 1, getFormat(), false);
+					Methods.LabelFormatVal(ref lb_val, width, "kFloat", 1, (lFormat)getFormat(), false);
 					widthReceptorTabLbl.Text = lb_val;
 					lb_val = "";
-					Methods.LabelFormatVal(ref lb_val, depth, "kFloat", 1, getFormat(), false);
+					Methods.LabelFormatVal(ref lb_val, depth, "kFloat", 1, (lFormat)getFormat(), false);
 					depthReceptorTabLbl.Text = lb_val;
 				}
 				else
@@ -394,7 +394,7 @@ namespace QuavaNorSharp.Dialoge
 
 					// image field
 					barImgReceptorTabDp.Visible = true;
-					imageBarFront(barImgReceptorTabDp, ent, attr);
+					imageBarFront(barImgReceptorTabDp, ent, attr, null, null);
 				}
 				else
 				{
