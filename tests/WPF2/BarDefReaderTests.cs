@@ -91,5 +91,31 @@ namespace QuavaNor.Tests.WPF2
 			Assert.True(BarDefReader.CanAddToBarDefinition(Add(square)));
 			Assert.False(BarDefReader.CanAddToBarDefinition(Add(line)));
 		}
+	
+		// ath_bar_edit_std's object pick (BarEditObjects): the picked closed outlines become
+		// contour parts placed from the base point; the others are counted as unsuitable.
+		[Fact]
+		public void Picked_outlines_become_contour_parts_from_the_base_point()
+		{
+			var square = new Polyline();
+			square.AddVertexAt(0, new Point2d(10, 0), 0, 0, 0);
+			square.AddVertexAt(1, new Point2d(20, 0), 0, 0, 0);
+			square.AddVertexAt(2, new Point2d(20, 10), 0, 0, 0);
+			square.Closed = true;
+			var line = new Line(new Autodesk.AutoCAD.Geometry.Point3d(0, 0, 0), new Autodesk.AutoCAD.Geometry.Point3d(10, 0, 0));
+			var reader = Bar(new BarPartDef("P1", lUnit.mm));
+
+			bool added = RalvoNor.VMs.BarDefEditorVM.AddParts(new[] { Add(square), Add(line) }, new Point3d(10, 0, 0),
+				null, reader, null, out string info);
+
+			var part = reader.ReadFromSource().Parts["P2"];
+			Point3d min = new Point3d(), max = new Point3d();
+			part.Contour.getVertex2Array(0).getVertexArray(0).extents(ref min, ref max);
+			Assert.True(added);
+			Assert.IsType<BarContourPart>(part);
+			Assert.Equal(0, min.x, 9);
+			Assert.Equal(10, max.x, 9);
+			Assert.StartsWith("1 ", info);
+		}
 	}
 }
