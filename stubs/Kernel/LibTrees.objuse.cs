@@ -189,6 +189,36 @@ namespace Cpl_Net
 
     public static partial class Main
     {
+        /// <summary>
+        /// Imports the catalogue or library object `id` into the drawing's library (CPL_OBJ, in the
+        /// same folders), and records under its "LIB@" id the drawing's object in `newDefinitions`.
+        /// An object of the name the drawing has already keeps its data where the overwrite choice
+        /// (*OBJ_LIB*/OWRITE) is No (0) or None (3).
+        /// </summary>
+        internal static void LibObjImport(string objType, string id, DataItem newDefinitions)
+        {
+            var data = cfgGet(LibTreePath(id, true));
+            var rel = CfgLibTree.RelPath(id, out _, out _);
+            if (data == null || rel.Length == 0) return;
+            var dwgPath = new[] { LobjTree.Root }
+                .Concat(rel.Take(rel.Length - 1).Select(f => strLib("FOLDER", f)))
+                .Concat(new[] { strLib(objType, rel[rel.Length - 1]) }).ToArray();
+            Ename e = null;
+            if (dictXRec(ref e, dwgPath))
+            {
+                int owrite = -1;
+                cfgGet(new[] { "*OBJ_LIB*", "OWRITE" }, ref owrite);
+                if (owrite != 0 && owrite != 3) EntityData.Save(e, data);
+            }
+            else
+            {
+                if (!dictXRec(ref e, dwgPath, true)) return;
+                EntityData.Save(e, data);
+            }
+            newDefinitions?.set(id.Replace("ATE@", "LIB@"), e);
+        }
+
+
         /// <summary>The configuration path of a library ("LIB@...") or catalogue ("ATE@...") id.</summary>
         internal static string[] LibTreePath(string id, bool isLeaf)
         {

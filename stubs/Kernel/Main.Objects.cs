@@ -47,7 +47,7 @@ namespace Cpl_Net
         // 1 call(s), e.g. 002_RalvoNor/src/ATH/BarDefEditorCmd.cs:228
         public static void lib_obj_import(string a0, string a1, DataItem a2) {  }
         // 2 call(s), e.g. 002_RalvoNor/src/RalvoNor/Commands/BarDefEditorCmd.cs:392
-        public static void lib_obj_import(string a0, string a1, DataItem a2, object a3) {  }
+        public static void lib_obj_import(string a0, string a1, DataItem a2, object a3) => LibObjImport(a0, a1, a2);
         public static List<Ename> libDwgObjects(string a0) { return new List<Ename>(objDictDir(objDict(a0))); }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:161
         public static string libFolderPath(string[] a0) { return ""; }

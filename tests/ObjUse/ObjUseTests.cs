@@ -113,5 +113,34 @@ namespace QuavaNor.Tests.ObjUse
             library.GetDefinitionData(definition).get(new[] { "", "TYPE" }, ref type);
             Assert.Equal("BAR", type);
         }
+    
+
+        [Fact]
+        public void an_element_chosen_from_the_catalogue_is_imported_into_the_drawing_and_used_from_there()
+        {
+            var data = new DataItem();
+            data.set(new[] { "", "TYPE" }, "ELEM");
+            data.set(new[] { "", "NAME" }, "E_CAT");
+            data.set(new[] { "GEN", "WIDTH" }, 600);
+            Main.cfgSet(new[] { "*ATE*", "ELEM", "FOLDER:Cat", "ELEM:E_CAT" }, data);
+            var cmd = new ElemUse();
+            var libraries = cmd.CreateLibraries();
+            libraries.Catalogue.Load();
+            var chosen = libraries.Catalogue.CollectDefinitions().Single(d => d.Name == "E_CAT");
+
+            libraries.CurrentLibrary.Load();
+            var imported = libraries.CurrentLibrary.ImportFrom(libraries.Catalogue, chosen, IntPtr.Zero);
+            var id = ((CurrentDwgLibReader)libraries.CurrentLibrary.Reader).GetSourceId(imported);
+            cmd.Execute(UseModeType.New, id);
+
+            Assert.Equal("E_CAT", imported.Name);
+            int width = 0;
+            using (var fp = DtaFilePointer.open(DtaType.OBJ, DtaFilePointer.kRead, id))
+                fp.get(new[] { "GEN", "WIDTH" }, ref width);
+            Assert.Equal(600, width);
+            Ename restored = null;
+            Main.cfgGet(new[] { "*RESTORE*", "BGR" }, ref restored);
+            Assert.Equal(id, restored);
+        }
     }
 }
