@@ -50,7 +50,8 @@ namespace Cpl_Net
         /// <summary>The object at the dictionary path; an empty name where there is none.</summary>
         public static Ename dictObj(object path) => ToEname(DictEntry(DictPath(path)));
 
-        public static Ename dictObj(string[] path, bool create) => ToEname(DictEntry(path ?? new string[0], create));
+        /// <summary>The dictionary at the path; with `create` the missing dictionaries on it are made (the last one too).</summary>
+        public static Ename dictObj(string[] path, bool create) => ToEname(DictEntry(path ?? new string[0], create, false));
 
         private static Ename ToEname(ObjectId id) => id.IsNull ? new Ename() : new Ename(id);
 
