@@ -4,7 +4,6 @@ namespace RalvoNor.Commands
 {
 	using QuavaNorSharp.Interfaces;
 	using QuavaNorSharp.Models.BarDefEditor;
-	using QuavaNorSharp.Models.BarRecognizer;
 	using QuavaNorSharp.Views.Interfaces;
 	using Autodesk.AutoCAD.ApplicationServices;
 	using Autodesk.AutoCAD.DatabaseServices;
@@ -22,7 +21,7 @@ namespace RalvoNor.Commands
 	using NetBase;
 	using NetBase.Model.Libs;
 	using NetCommands;
-	using PRIBEREN.Views.Controls;
+	using NetBase.Views.Controls;
 
 	/// <summary>
 	/// The Command class that has to be registered.
@@ -289,21 +288,22 @@ namespace RalvoNor.Commands
 			using (Transaction trans = Application.DocumentManager.MdiActiveDocument.Database.TransactionManager.StartTransaction())
 			{
 				//select entities to move
-				Scene3DErrorCode retcode = Scene3DErrorCode.invalidInput;
-				// Selection repeats only while the result is invalidInput. Entities found in
+				Scene3DErrorCode retcode = Scene3DErrorCode.Unknown;
+				// Selection repeats only while the result is an input error. Entities found in
 				// earlier rounds stay in the set, and the HashSet drops duplicate picks.
-				while (retcode == Scene3DErrorCode.invalidInput)
+				while (retcode == Scene3DErrorCode.Unknown)
 				{
 					int invalid_count = 0;
+					// No filter of the scene takes only what a bar definition can hold: each picked
+					// object is checked below (CanAddToBarDefinition).
 					var selection = scene.SelectEntities(
-						message: null, callBack: null,
+						PromptText: null, HelpAction: null,
 						out retcode,
-						filter: SelectionFilterType.bardef_entity, //do not allow elevations, references or hims
-						invalids: null,
-						udi: true);
+						selectionFilterType: SelectionFilterType.None,
+						excludedEntities: null);
 					// The message reports the running total of accepted objects and the invalid
 					// count from this round only.
-					if (retcode == Scene3DErrorCode.OK && selection.Count > 0)
+					if (retcode == Scene3DErrorCode.NoError && selection.Count > 0)
 					{
 						//selection result valida, add them to the selections list
 
@@ -345,11 +345,11 @@ namespace RalvoNor.Commands
 
 			//tell user to select the base point
 			Cpl_Net.Point3d base_pt = scene.SelectPoint(
-				msg: new Cpl_Net.Message("ST3D076", "Basispunkt der Baugruppe angeben"),
-				callback: helpAction.Execute,
+				promptText: new Cpl_Net.Message("ST3D076", "Basispunkt der Baugruppe angeben"),
+				helpAction: helpAction.Execute,
 				out var retcode_pt);
 
-			if (retcode_pt != Scene3DErrorCode.OK)
+			if (retcode_pt != Scene3DErrorCode.NoError)
 				return; //no base point selected
 
 			Cpl_Net.Ename bef_dev_edit = new Cpl_Net.Ename();
