@@ -10,12 +10,14 @@ namespace QuavaNor.Tests.DialogsFront
     public class FrontDlgTests
     {
         [Fact]
-        public void FrontDlg_opens_and_Cancel_gives_0()
+        public void FrontDlg_opens_with_its_texts_and_Cancel_gives_0()
         {
             using (FrontDlg dlg = new FrontDlg())
             {
-                Dialogs8Tests.ShowAndPress(dlg, "btn_Cancel");
+                string tabText = null;
+                Dialogs8Tests.ShowAndPress(dlg, "btn_Cancel", f => tabText = Dialogs8Tests.Find<System.Windows.Forms.TabPage>(f, "tab_main").Text);
                 Assert.Equal(0, dlg.m_ret);
+                Assert.Equal("Fassade", tabText);
             }
         }
 

@@ -6,9 +6,21 @@ namespace QuavaNorSharp.Dialoge
 {
     // Pieces of the front dialog that its callers use and no piece holds: adding and removing an
     // axis in the distance list with the tables keyed by axis or cell (the counterparts of
-    // cpl_front_axis_rem_field/_headwall/_knewall), and the main tab's division section.
+    // cpl_front_axis_rem_field/_headwall/_knewall), the main tab's division section, and the
+    // dialog's start.
     public partial class FrontDlg : CplForm
     {
+        /// <summary>
+        /// The texts of the controls (setRscMAP) and the help topic, as FrontPlusDlg names its own
+        /// ("~_FRONT+", "FRONT+"). The tabs are filled as they are chosen (TabCtrl_SelectedIndexChanged).
+        /// </summary>
+        public override void DlgInit()
+        {
+            m_helpTopic = "~_FRONT";
+            m_bez = "FRONT";
+            setRscMAP();
+        }
+
         /// <summary>
         /// Splits the spacing act of the mullion or transom distances (typ INT DIST) into two equal
         /// ones, so a new axis stands in its middle; the spacings after it move up by one. mode
