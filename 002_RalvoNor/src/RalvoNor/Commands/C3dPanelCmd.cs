@@ -1,5 +1,5 @@
 using NetBase.Model.Libs;
-using QuavaNorSharp.Views.Interfaces;
+using NetBase.Views.Interfaces;
 
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.ApplicationServices.Core;
