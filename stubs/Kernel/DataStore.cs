@@ -51,8 +51,9 @@ namespace Cpl_Net
             {
                 foreach (var kv in item.Items)
                 {
-                    var c = new XElement("item", new XAttribute("key", DataItem.KeyText(kv.Key)));
+                    var c = new XElement("item", new XAttribute("key", kv.Key is Ename ek ? ek.e0.ToString(Inv) : DataItem.KeyText(kv.Key)));
                     if (kv.Key is int) c.Add(new XAttribute("kt", "i"));
+                    if (kv.Key is Ename) c.Add(new XAttribute("kt", "e"));
                     Write(kv.Value, c);
                     el.Add(c);
                 }
@@ -89,7 +90,8 @@ namespace Cpl_Net
             foreach (var c in el.Elements("item"))
             {
                 var keyText = (string)c.Attribute("key") ?? "";
-                object key = (string)c.Attribute("kt") == "i" ? (object)int.Parse(keyText, Inv) : keyText;
+                var kt = (string)c.Attribute("kt");
+                object key = kt == "i" ? (object)int.Parse(keyText, Inv) : kt == "e" ? new Ename(long.Parse(keyText, Inv)) : (object)keyText;
                 if (c.Elements("item").Any())
                 {
                     var sub = new DataItem();

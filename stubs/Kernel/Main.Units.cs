@@ -201,7 +201,8 @@ namespace Cpl_Net
         public static object acadGetVar(string name)
         {
             if (name == null) return null;
-            try { return Autodesk.AutoCAD.ApplicationServices.Core.Application.GetSystemVariable(name); }
+            // Integer variables come as the LISP side sees them: the host's 16-bit values as int.
+            try { var v = Autodesk.AutoCAD.ApplicationServices.Core.Application.GetSystemVariable(name); return v is short sv ? (int)sv : v; }
             catch (Autodesk.AutoCAD.Runtime.Exception) { return _sysVars.TryGetValue(name, out var v) ? v : null; }
         }
 

@@ -29,34 +29,52 @@ namespace QuavaNor.Tests.Dialogs8
         }
 
         /// <summary>
-        /// Shows the dialog; once shown, runs the edit and presses the button.
+        /// Shows the dialog; once shown, runs the edit and presses the button. An edit that
+        /// throws, or a button that is disabled, would leave the modal dialog open and the test
+        /// run hanging: the dialog is closed then, and the edit's exception thrown once it is.
         /// </summary>
         internal static void ShowAndPress(Form f, string button, Action<Form> edit = null)
         {
+            Exception error = null;
             f.Shown += (s, e) =>
             {
-                edit?.Invoke(f);
+                try { edit?.Invoke(f); }
+                catch (Exception ex) { error = ex; }
                 Find<Button>(f, button).PerformClick();
+                if (f.Visible && f.DialogResult == DialogResult.None) f.Close();
             };
             f.ShowDialog();
+            if (error != null)
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
         }
 
         /// <summary>
         /// For dialogs that a static method creates and shows: a timer finds the open dialog of
-        /// the type, runs the edit and presses the button.
+        /// the type, runs the edit and presses the button. It acts one tick after it first sees
+        /// the dialog, so the dialog has filled its controls by then.
         /// </summary>
         internal static IDisposable PressWhenOpen<T>(string button, Action<Form> edit = null) where T : Form
         {
             Timer timer = new Timer { Interval = 50 };
+            Form seen = null;
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms)
                 {
                     if (f is T && f.Visible)
                     {
+                        if (f != seen)
+                        {
+                            seen = f;
+                            return;
+                        }
                         timer.Stop();
-                        edit?.Invoke(f);
-                        Find<Button>(f, button).PerformClick();
+                        try { edit?.Invoke(f); }
+                        finally
+                        {
+                            Find<Button>(f, button).PerformClick();
+                            if (f.Visible && f.DialogResult == DialogResult.None) f.Close();
+                        }
                         return;
                     }
                 }

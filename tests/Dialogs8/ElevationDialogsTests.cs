@@ -1,0 +1,172 @@
+using System;
+using System.Windows.Forms;
+using Cpl_Net;
+using QuavaNorSharp.Dialoge;
+using Xunit;
+
+namespace QuavaNor.Tests.Dialogs8
+{
+    // ath_elevation_dial, ath_dim_pos_dial, ath_dim_bgla_dial and quavanor3d_panel_edit_dial, done
+    // as AthCommands' methods do them: `new Dlg(); dlg.ShowDialog(); return dlg.m_ret;`.
+    public class ElevationDialogsTests
+    {
+        // The configuration in a folder of the test run's own (Dialogs8Tests sets it).
+        static ElevationDialogsTests() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Dialogs8Tests).TypeHandle); }
+
+        private static readonly Ename Project = new Ename(0x6438000001);
+        private static readonly Ename Lot = new Ename(0x6438000002);
+        private static readonly Ename Bar = new Ename(0x6438000003);
+
+        private static void Write(Ename e, params object[] pathsAndValues)
+        {
+            DtaFilePointer fp = DtaFilePointer.open(DtaType.ELEVATION, DtaFilePointer.kReadWrite, e);
+            for (int i = 0; i + 1 < pathsAndValues.Length; i += 2)
+                fp.set(pathsAndValues[i], pathsAndValues[i + 1]);
+            DtaFilePointer.close(ref fp);
+        }
+
+        /// <summary>
+        /// One project with one FRONT elevation (CPL_BIM/E1) ordering nbr pieces in one lot and
+        /// holding the given CAD-positions; the elevation is the tree's active entry.
+        /// </summary>
+        private static Ename Elevation(int nbr, Ename[] bims)
+        {
+            Ename el = Main.dictObj(new[] { "CPL_BIM", "E1" }, true);
+            Write(Project, "NAME", "P1", new object[] { "", "TYPE" }, "PROJECT");
+            DtaFilePointer fp = DtaFilePointer.open(DtaType.ELEVATION, DtaFilePointer.kReadWrite, el);
+            fp.set("BUILD", null);
+            DtaFilePointer.close(ref fp);
+            Write(el, new object[] { "", "TYPE" }, "ELEVATION", new object[] { "", "SUBTYPE" }, "FRONT",
+                "TAG", "E1", "PROJECT", Project, "BARS", new[] { Bar }, "BIM", bims,
+                new object[] { "BUILD", Lot, "NBR" }, nbr, new object[] { "BUILD", Lot, "CPOS" }, "1");
+            Main.cfgSet("*ELEV_TREE*", null);
+            Main.cfgSet(new object[] { "*ELEV_TREE*", Project, el }, 1);
+            Main.cfgSet(new object[] { "*ELEVATION*", "ACT" }, 1);
+            Main.cfgSet(new object[] { "*ELEVATION*", "OBJ" }, el);
+            return el;
+        }
+
+        // adsElevationDial: m_ret 0 and 1 set MODE back to MAIN.
+        private static int ElevationDial(string button, Action<Form> edit)
+        {
+            ElevationDlg dlg = new ElevationDlg();
+            Dialogs8Tests.ShowAndPress(dlg, button, edit);
+            if (dlg.m_ret == 0 || dlg.m_ret == 1)
+                Main.cfgSet(new object[] { "*ELEVATION*", "MODE" }, "MAIN");
+            return dlg.m_ret;
+        }
+
+        // The bar evaluation of a FRONT elevation counts its bars and passes the bar check, yet
+        // output and list stay off: the Assembling licence is refused.
+        [Fact]
+        public void Elevation_dial_counts_the_bars_but_the_licence_check_keeps_the_output_off()
+        {
+            Elevation(2, new Ename[0]);
+            Main.cfgSet(new object[] { "*ELEVATION*", "MODE" }, "EVALUATION");
+            Main.cfgSet(new object[] { "*ELEVATION*", "EVAL", "MODE" }, "BAR");
+            string bars = null, title = null;
+            bool output = true, list = true;
+            Assert.Equal(0, ElevationDial("btn_Cancel", f =>
+            {
+                title = f.Text;
+                bars = Dialogs8Tests.Find<Label>(f, "barsLbl1").Text;
+                output = Dialogs8Tests.Find<Button>(f, "barOutputBtn").Enabled;
+                list = Dialogs8Tests.Find<Button>(f, "barListBtn").Enabled;
+            }));
+            Assert.Equal("Einsatzelement", title);
+            Assert.Equal("1 Objekt", bars);
+            Assert.False(output);
+            Assert.False(list);
+            string mode = "";
+            Main.cfgGet(new object[] { "*ELEVATION*", "MODE" }, ref mode);
+            Assert.Equal("MAIN", mode);
+        }
+
+        // Main tab: a lot ordering fewer pieces than the CAD-positions placed in it is a conflict
+        // that "=" mends by raising its NBR; CAD-positions are inserted only while pieces are left,
+        // and with them the view is the outside one.
+        [Fact]
+        public void Elevation_main_tab_raises_a_lot_to_its_CAD_positions_and_inserts_only_pieces_left()
+        {
+            Ename b1 = new Ename(0x6438000011), b2 = new Ename(0x6438000012);
+            Write(b1, "BUILD", Lot);
+            Write(b2, "BUILD", Lot);
+            Ename el = Elevation(1, new[] { b1, b2 });
+            Main.cfgSet(new object[] { "*ELEVATION*", "MODE" }, "MAIN");
+            Main.cfgSet(new object[] { "*ELEVATION*", "SOLID" }, 1);
+            Main.cfgSet(new object[] { "*ELEVATION*", "VIEW" }, 0);
+            bool conflict = false, insertAfterMend = true, insertAsDrawing = false, inside = true;
+            string placed = null;
+            Assert.Equal(1, ElevationDial("btn_OK", f =>
+            {
+                conflict = Dialogs8Tests.Find<Button>(f, "nbrBtn").Enabled;
+                placed = Dialogs8Tests.Find<Label>(f, "bimObjectsLbl").Text;
+                inside = Dialogs8Tests.Find<RadioButton>(f, "view0Radio").Enabled;
+                Dialogs8Tests.Find<Button>(f, "nbrBtn").PerformClick();
+                insertAfterMend = Dialogs8Tests.Find<Button>(f, "btn_OK").Enabled;
+                Dialogs8Tests.Find<RadioButton>(f, "drawRadio").PerformClick();
+                insertAsDrawing = Dialogs8Tests.Find<Button>(f, "btn_OK").Enabled;
+            }));
+            Assert.True(conflict);
+            Assert.Equal("2 Objekt", placed);
+            Assert.False(inside);
+            Assert.False(insertAfterMend);
+            Assert.True(insertAsDrawing);
+            int nbr = 0, view = -1;
+            DtaFilePointer.open(DtaType.ELEVATION, DtaFilePointer.kRead, el).get(new object[] { "BUILD", Lot, "NBR" }, ref nbr);
+            Main.cfgGet(new object[] { "*ELEVATION*", "VIEW" }, ref view);
+            Assert.Equal(2, nbr);
+            Assert.Equal(1, view);
+        }
+
+        // adsDimPosDial: a stored symbol the list lacks gives way to the first; the direction
+        // chosen is stored in *DIM_POS*.
+        [Fact]
+        public void DimPos_dial_replaces_an_unknown_symbol_and_stores_the_direction()
+        {
+            Main.cfgSet("*POS*", null);
+            Main.cfgSet("*DIM_POS*", null);
+            Main.cfgSet(new object[] { "*POS*", "SYM" }, "NONE");
+            object[] keys = new object[0];
+            QuavaNorSharp.ath.dim_pos_sym_lst(3, "P").getKeyList(ref keys);
+            DimPosDlg dlg = new DimPosDlg();
+            int shown = -2;
+            Dialogs8Tests.ShowAndPress(dlg, "btn_OK", f =>
+            {
+                shown = Dialogs8Tests.Find<ComboBox>(f, "symLstCb").SelectedIndex;
+                Dialogs8Tests.Find<RadioButton>(f, "verRadio").PerformClick();
+            });
+            Assert.Equal(1, dlg.m_ret);
+            Assert.Equal(0, shown);
+            string sym = "", dir = "";
+            Main.cfgGet(new object[] { "*POS*", "SYM" }, ref sym);
+            Main.cfgGet(new object[] { "*DIM_POS*", "DIR" }, ref dir);
+            Assert.Equal((string)keys[0], sym);
+            Assert.Equal("V", dir);
+        }
+
+        // adsDimBglaDial: opens on the text tab and returns m_ret.
+        [Fact]
+        public void DimBgla_dial_returns_m_ret()
+        {
+            Main.cfgSet("*BGLA*", null);
+            DimBglaDlg dlg = new DimBglaDlg();
+            string title = null;
+            Dialogs8Tests.ShowAndPress(dlg, "btn_Cancel", f => title = f.Text);
+            Assert.Equal(0, dlg.m_ret);
+            Assert.Equal("Füllelemente", title);
+        }
+
+        // adsC3dPanelEditDial: without a panel to edit the dialog opens empty and returns m_ret.
+        [Fact]
+        public void C3dPanelEdit_dial_returns_m_ret()
+        {
+            Main.cfgSet("*PANEL_EDIT*", null);
+            C3dPanelEditDlg dlg = new C3dPanelEditDlg();
+            string title = null;
+            Dialogs8Tests.ShowAndPress(dlg, "btn_Cancel", f => title = f.Text);
+            Assert.Equal(0, dlg.m_ret);
+            Assert.Equal("Füllung anwenden", title);
+        }
+    }
+}
