@@ -52,6 +52,27 @@ namespace QuavaNor.Tests.RalvoNorTestsInternal
         }
 
         [Fact]
+        public void CreateBarsTimeTest_finds_its_bar_definition_in_the_catalogue_and_goes_on_to_the_bars()
+        {
+            var data = new Cpl_Net.DataItem();
+            data.set(new[] { "", "TYPE" }, "BAR");
+            data.set(new[] { "", "NAME" }, "HRL_18233");
+            Cpl_Net.Main.cfgSet(new[] { "*ATE*", "BAR", "FOLDER:HEROAL_C_50", "FOLDER:HE-02", "BAR:HRL_18233" }, data);
+            try
+            {
+                string result = After(Run("(CreateBarsTimeTest)"), "(CreateBarsTimeTest)");
+                Assert.NotEqual("\"preselection is null\"", result);
+                if (!RalvoNorStartTests.WpfRuns)
+                    // the use dialog's view-model derives from a WPF class this runtime cannot load
+                    Assert.StartsWith("; Fehler in CreateBarsTimeTest: TypeLoadException", result);
+            }
+            finally
+            {
+                Cpl_Net.Main.cfgSet(new[] { "*ATE*", "BAR", "FOLDER:HEROAL_C_50" }, null);
+            }
+        }
+
+        [Fact]
         public void cpl_dl_getpoint_hands_the_prepared_bar_points_in_turn()
         {
             string output = Run("(CreateBarsTimeTest)", "(cpl_dl_getpoint)", "(cpl_dl_getpoint )", "(cpl_dl_getpoint  )");
