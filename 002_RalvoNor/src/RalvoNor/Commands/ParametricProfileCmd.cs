@@ -5,13 +5,12 @@ using Microsoft.Win32;
 using PRIBEREN.Model;
 using PRIBEREN.Model.Application;
 using PRIBEREN.Model.Definitions;
-using PRIBEREN.Model.Editors;
+using PRIBEREN.Model.Enums;
 using NetBase.Views;
 using PRIBEREN.Views.CommandViews.ParametricProfiles;
 using PRIBEREN.ViewModels.CommandVMs.ParametricProfiles;
 using System;
 using NetBase.GdxFolder;
-using PRIBEREN.ViewModels.Support;
 
 namespace RalvoNor.Commands
 {

@@ -33,6 +33,9 @@ namespace PRIBEREN.Model.Application
 		public abstract int MainWindowHandle { get; }
 		public abstract void ResetCurrentElement();
 
+		/// <summary>The parametric profile library the application works with (none until one is set).</summary>
+		public object CurrentParametricProfileLib { get; protected set; }
+
 		/// <summary>
 		/// Takes the language of the given settings (none: keeps the current one) and applies
 		/// the language in use.
