@@ -212,5 +212,7 @@ namespace Cpl_Net
         tIdx = 176,
         TABLE = 177,
         BLOCKORDERBOOK = 178,
+        ENTDATA = 179,
+        ATAB = 180,
     }
 }

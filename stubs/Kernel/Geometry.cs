@@ -136,6 +136,8 @@ namespace Cpl_Net
         public Matrix3d setTranslation(Vector3d v) { m[0, 3] = v.x; m[1, 3] = v.y; m[2, 3] = v.z; return this; }
         public Matrix3d setToTranslation(Vector3d v) { setToIdentity(); return setTranslation(v); }
 
+        public static Matrix3d CreateCoordinateSystem(Point3d origin, Vector3d xAxis, Vector3d yAxis, Vector3d zAxis) { return new Matrix3d().setCoordSystem(origin, xAxis, yAxis, zAxis); }
+
         public Matrix3d setCoordSystem(Point3d origin, Vector3d xAxis, Vector3d yAxis, Vector3d zAxis)
         {
             setToIdentity();

@@ -11,6 +11,13 @@ namespace QuavaNorSharp.Models.BarBgr
         Node,
         Raster,
         FreeDistance,
-        UserDefined
+        UserDefined,
+        // The names the bar editor's ACAD view model gives: line start and end, the raster spread along
+        // the bar, free distances from the line's middle and a point given directly.
+        LineStart = Start,
+        LineEnd = End,
+        Distributed = Raster,
+        LineMiddle = FreeDistance,
+        DirectInsertionPoint = UserDefined
     }
 }

@@ -16,7 +16,6 @@ using QuavaNorSharp.Models;
 using NetBase.GdxFolder;
 using System.Windows.Controls;
 using NetBase.VMs;
-using Cpl_Net.VMs;
 using RequestResultStatus = Cpl_Net.TransformationStepResult;
 using Application = Autodesk.AutoCAD.ApplicationServices.Core.Application;
 
@@ -202,12 +201,12 @@ namespace RalvoNor.Commands
         /// </summary>
         private static bool IsAlignedView(ViewDirection viewDirection)
         {
-            return viewDirection == ViewDirection.Front
-                || viewDirection == ViewDirection.Rear
-                || viewDirection == ViewDirection.Left
-                || viewDirection == ViewDirection.Right
-                || viewDirection == ViewDirection.Top
-                || viewDirection == ViewDirection.Bottom;
+            return viewDirection == ViewDirection.FrontView
+                || viewDirection == ViewDirection.RearView
+                || viewDirection == ViewDirection.SideViewLeft
+                || viewDirection == ViewDirection.SideViewRight
+                || viewDirection == ViewDirection.TopView
+                || viewDirection == ViewDirection.BottomView;
         }
 
         private void PrepareContext(IsolatedInputContext context)

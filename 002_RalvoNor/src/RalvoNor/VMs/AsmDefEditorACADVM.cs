@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Autodesk.AutoCAD.DatabaseServices;
 using Cpl_Net;
 using NetBase.Model.Assembly;
@@ -124,6 +125,60 @@ namespace RalvoNor.VMs
         protected override void InsertAssembly()
         {
             throw new NotSupportedException("AsmDefEditorACADVM.InsertAssembly is not yet written");
+        }
+
+        private static readonly Message _MessageContainsVariants = new Message("ATH_BGR_EDIT_STD_101", "Die Baugruppe enth\u00e4lt Varianten, die der Editor nicht bearbeiten kann. Mit den Vorgaben der Bibliothek fortfahren?");
+        private static readonly Message _MessageContainsDeprecatedParts = new Message("ATH_BGR_EDIT_STD_102", "Die Baugruppe enth\u00e4lt Teile einer nicht mehr unterst\u00fctzten Art. Mit den Vorgaben der Bibliothek fortfahren?");
+        private static readonly Message _MessageTransformationChanged = new Message("ATH_BGR_EDIT_STD_103", "Die Lage von Teilen der Baugruppe wurde beim Lesen umgerechnet.");
+        private static readonly Message _MessageEvaluateProjectionActivated = new Message("ATH_BGR_EDIT_STD_104", "F\u00fcr mindestens eine Definition der Baugruppe ist die Auswertung in der Projektion aktiviert.");
+
+        /// <summary>The text shown for a status of the assembly read: for the two that stop reading,
+        /// the question whether to go on with the library's defaults (AsmDefEditorCmd goes on on Yes).</summary>
+        internal static string GetMessage(AssemblyStatus reason)
+        {
+            switch (reason)
+            {
+                case AssemblyStatus.ContainsVariants:
+                    return _MessageContainsVariants;
+                case AssemblyStatus.ContainsDeprecatedParts:
+                    return _MessageContainsDeprecatedParts;
+                case AssemblyStatus.TransformationChanged:
+                    return _MessageTransformationChanged;
+                case AssemblyStatus.EvaluateProjectionActivated:
+                    return _MessageEvaluateProjectionActivated;
+                default:
+                    return reason.ToString();
+            }
+        }
+
+        /// <summary>The conversions the reader made while reading, one line each, or empty. Each is
+        /// told once: the reader's set is emptied, so the dialog opens again without it.</summary>
+        internal string GetMessageForState()
+        {
+            var states = _Reader.DataConversion;
+            if (states == null || states.Count == 0)
+                return string.Empty;
+            var text = string.Join("\n", states.Select(GetMessage));
+            states.Clear();
+            return text;
+        }
+
+        /// <summary>The block of the edited assembly to drag, with no part picked (not yet written: it rests on CreateBlock).</summary>
+        internal string CreateBlockWithOutSelection()
+        {
+            throw new NotSupportedException("AsmDefEditorACADVM.CreateBlockWithOutSelection is not yet written");
+        }
+
+        /// <summary>The value of a transformation mode of the selected parts, as the request gives it back (not yet written).</summary>
+        internal string GetValue(TransformationType type)
+        {
+            throw new NotSupportedException("AsmDefEditorACADVM.GetValue is not yet written");
+        }
+
+        /// <summary>Stores the value the transformation request gave (before, after) (not yet written).</summary>
+        internal void SetValue(Tuple<string, string> values)
+        {
+            throw new NotSupportedException("AsmDefEditorACADVM.SetValue is not yet written");
         }
     }
 }

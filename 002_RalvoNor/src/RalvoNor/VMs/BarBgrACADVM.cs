@@ -2,7 +2,7 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Cpl_Net; using Bravatec_Net = Cpl_Net;
 using NetBase.Model.General;
 using System.Collections.Generic;
-using QuavaNorSharp.Views.Interfaces;
+using NetBase.Views.Interfaces;
 using QuavaNorSharp.VMs.BarBgr;
 using QuavaNorSharp.Models.BarBgr;
 using NetBase.Model.Libs;
@@ -88,7 +88,7 @@ namespace RalvoNor.VMs
         {
             if (SelectedRasterVM == null)
                 return;
-            var id = LibLoadCmd.SelectDefinition(LibraryType.AssemblyBgr, LibraryObjectType.ENTDATA);
+            var id = LibLoadCmd.SelectDefinition(LibraryType.AssemblyBgr, LibraryObjectType.ENTDATA, null);
             if (!Ename.isNullOrEmpty(id))
             {
                 SelectedRasterVM.SetAssembly(id);
@@ -103,7 +103,7 @@ namespace RalvoNor.VMs
             // Does nothing until an assembly has been picked.
             if (Ename.isNullOrEmpty(AssemblyDefinition))
                 return;
-            CompleteAction(code);
+            CompleteAction((int)code);
             SelectedRasterVM?.SetChangedFlag(true);
         }
 
@@ -218,5 +218,10 @@ namespace RalvoNor.VMs
             mtx.setTranslation(transformation);
         }
 
+
+        /// <summary>The interactive request the command steps through while the assembly is dragged
+        /// along the bar (not yet written: the bar and assembly blocks it drags rest on the kernel's
+        /// generator).</summary>
+        internal TransformationRequest Request => throw new System.NotSupportedException("BarBgrACADVM.Request is not yet written");
     }
 }

@@ -73,5 +73,7 @@ namespace NetBase.Model.Libs
         HotBox = None,
         All = None,
         Definition = None,
+        // The bar editor's filter for assembly definitions (kept as entity data).
+        ENTDATA = Bgr,
     }
 }

@@ -58,5 +58,7 @@ namespace NetBase.Model.Libs
         MANHOLE = Unknown,
         CABINET = Unknown,
         Template = Unknown,
+        // The bar editor loads its assemblies from the assembly (Bgr) library.
+        AssemblyBgr = Bgr,
     }
 }
