@@ -91,7 +91,7 @@ namespace Cpl_Net
         {
             var d = BezParts(label);
             if (d.Count == 0) return "";
-            country = country ?? CurrentCountry;
+            country = country == null || country == "-1" ? CurrentCountry : country;
             if (d.TryGetValue(country, out var t)) return t;
             if (d.TryGetValue("", out t)) return t;
             return "";
@@ -101,11 +101,13 @@ namespace Cpl_Net
         public static bool bezSet(ref string label, string text, string country = null)
         {
             var d = BezParts(label);
+            if (country == "-1") country = CurrentCountry; // the program's "no country chosen"
             if (country == null || d.Count == 0 && country == CurrentCountry) { d.Clear(); d[""] = text ?? ""; }
             else
             {
                 if (d.TryGetValue("", out var plain) && !d.ContainsKey(CurrentCountry)) { d.Remove(""); d[CurrentCountry] = plain; }
-                d[country] = text ?? "";
+                // An empty text takes the country's entry out of the label.
+                if (string.IsNullOrEmpty(text)) d.Remove(country); else d[country] = text;
             }
             label = d.Count == 1 && d.ContainsKey("") ? d[""] : string.Concat(d.Where(kv => kv.Key.Length > 0).Select(kv => "\\" + kv.Key + "\\" + kv.Value));
             return true;
