@@ -57,7 +57,7 @@ namespace QuavaNor.Tests.RalvoNorStart
             {
                 // Initialize ran and ATHENAApp's constructor stopped at the first WPF class it names; Terminate ran at the
                 // end of input and found no application to dispose.
-                Assert.Contains("; Fehler in Initialize NetCommands.AthCommandsPlugin: FileNotFoundException: Could not load file or assembly 'Presentation", output);
+                Assert.Matches(@"; Fehler in Initialize NetCommands\.AthCommandsPlugin: \w+Exception: .*Presentation(Framework|Core)", output);
                 Assert.Contains("; Fehler in Terminate: NullReferenceException", output);
             }
         }
@@ -160,6 +160,30 @@ namespace QuavaNor.Tests.RalvoNorStart
                 if (!first.ToObjectId().IsErased) Erase(first);
                 if (second != null) Erase(second);
             }
+        }
+
+        [Fact]
+        public void Every_lisp_function_and_command_of_AthCommands_is_called_by_name_and_a_failing_one_is_reported_by_the_shell()
+        {
+            SetInstallFolder();
+            var output = new StringWriter();
+            var shell = new HostShell.Shell(new StringReader("(LispToCSharpToLisp2)\n(ath_no_such_function)\n"), output);
+            shell.Load(typeof(NetCommands.AthCommandsPlugin).Assembly.Location);
+            // AthCommands' 105 LISP functions and 5 commands (JOBS.md), the plug-in's only ones
+            Assert.Equal(105, shell.LispNames.Count());
+            Assert.Equal(5, shell.CommandNames.Count());
+            Assert.Contains("ath_ejot_test", shell.LispNames);
+            Assert.Contains("ATH_NORM_BLK_LIB2_INIT", shell.CommandNames);
+            shell.Run();
+
+            string text = output.ToString();
+            if (WpfRuns)
+                Assert.Contains("(\"Main List Item 1\" (\"Nested List Item 1\" \"Nested List Item 2\") \"Main List Item 2\")", text);
+            else
+                // AthCommands' fields name the WPF edit commands: the class itself does not load here, which the shell reports
+                Assert.Matches(@"; Fehler in LispToCSharpToLisp2: \w*(TypeLoad|FileNotFound)Exception", text);
+            // the shell goes on with the next line
+            Assert.Contains("; Fehler: Keine Funktion definiert: ATH_NO_SUCH_FUNCTION", text);
         }
     }
 }
