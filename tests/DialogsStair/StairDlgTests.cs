@@ -81,7 +81,8 @@ namespace QuavaNor.Tests.DialogsStair
             // as StairDlg's depart/arrive edit buttons open it, after cpl_stair_style_edit_init
             Main.cfgSet(new object[] { "*STAIR_STYLE_EDIT*", "PARM", "D" }, 12.5);
             DataItem parm;
-            using (Dialogs8Tests.PressWhenOpen<StairStyleEditDlg>("btn_OK"))
+            // closing validates only the focused box, as on Windows (Mono validates them all)
+            using (Dialogs8Tests.PressWhenOpen<StairStyleEditDlg>("btn_OK", f => QuavaNor.Tests.Dialogs9.Dialogs9Tests.ValidateOnlyFocused(f, f.ActiveControl)))
                 parm = StairStyleEditDlg.ath_stair_style_edit();
             double d = 0;
             Assert.True(parm.get("D", ref d));
