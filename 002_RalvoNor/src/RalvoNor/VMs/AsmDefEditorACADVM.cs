@@ -1,8 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.EditorInput;
+using Ath_Net;
 using Cpl_Net;
+using NetBase.Model.General;
+using NetBase.Model.General.Interfaces;
+using NetCommands;
 using NetBase.Model.Assembly;
 using NetBase.Model.Assembly.Interfaces;
 using QuavaNorSharp.Models.AsmDefEditor;
@@ -14,6 +20,8 @@ namespace RalvoNor.VMs
     /// The assembly definition editor on the drawing: the editor's parts are read from and written
     /// to the assembly object picked (through its AsmDefReader). What needs a pick in the drawing,
     /// the library or the block builder says so (NotSupportedException) until it is written.
+    /// Blocks of the assembly are made by the kernel's object generator (obj_make) into an anonymous
+    /// block; parts picked in the drawing come from the document's editor prompts.
     /// </summary>
     internal class AsmDefEditorACADVM : AsmDefEditorVM
     {
@@ -30,10 +38,31 @@ namespace RalvoNor.VMs
             AddPart<ExtrusionDefinition>();
         }
 
-        /// <summary>A block of the assembly's data in the given unit (not yet written).</summary>
+        private static readonly Message _MessageSelectOutlines = new Message("ATH_BGR_EDIT_STD_105", "Umrisse der neuen Teile w\u00e4hlen");
+        private static readonly Message _MessageSelectOutline = new Message("ATH_BGR_EDIT_STD_106", "Umriss des Teils w\u00e4hlen");
+        private static readonly Message _MessageBasePoint = new Message("ST3D076", "Basispunkt der Baugruppe angeben");
+
+        /// <summary>An anonymous block of the assembly's data in the given unit: its parts, made in the
+        /// data's own unit (centimetres when it names none, as the reader reads it), scaled into the
+        /// unit the block is marked with.</summary>
         public static ObjectId CreateBlock(DataItem data, lUnit unit)
         {
-            throw new NotSupportedException("AsmDefEditorACADVM.CreateBlock: the block of an assembly definition is not yet written");
+            var db = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Database;
+            ObjectId id;
+            using (var transaction = db.TransactionManager.StartTransaction())
+            {
+                var block = Helpers.BlockHelper.CreateUnnamedBlock(transaction, db);
+                block.UpgradeOpen();
+                block.Units = (UnitsValue)(int)unit;
+                id = block.ObjectId;
+                transaction.Commit();
+            }
+            var dataUnit = lUnit.CM;
+            Main.lobjUnit(data, ref dataUnit);
+            double factor = 1.0;
+            Main.acad_unit_cv(ref factor, dataUnit, unit);
+            Main.obj_make(data, new Matrix3d().setToScaling(factor), id.ToEname());
+            return id;
         }
 
         protected override bool CanApply()
@@ -72,9 +101,12 @@ namespace RalvoNor.VMs
             SaveModel(true);
         }
 
+        /// <summary>Writes the assembly to the object picked, then saves it to the library through the
+        /// library dialog (as the object editors' Save and Save as do).</summary>
         protected override bool SaveToLibrary(bool saveAs)
         {
-            throw new NotSupportedException("AsmDefEditorACADVM.SaveToLibrary is not yet written");
+            _Reader.WriteToSource(CurrentAssemblyVM.Model);
+            return saveAs ? LspDlg.ObjSaveAs("BGR", WindowHandle.ToInt64()) : LspDlg.ObjSave("BGR", WindowHandle.ToInt64());
         }
 
         protected override void EditItemNumber(AssemblyVM assemblyVM)
@@ -87,9 +119,43 @@ namespace RalvoNor.VMs
             throw new NotSupportedException("AsmDefEditorACADVM.EditItemNumber is not yet written");
         }
 
+        /// <summary>Objects picked in the drawing become extrusions: each closed outline, taken relative
+        /// to the base point asked for next, in the drawing's unit. Objects without a closed outline
+        /// are left out; nothing picked, or no base point, adds nothing.</summary>
         protected override ICollection<AssemblyPartVM> AddParts()
         {
-            throw new NotSupportedException("AsmDefEditorACADVM.AddParts is not yet written");
+            var editor = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Editor;
+            var selection = editor.GetSelection(new PromptSelectionOptions { MessageForAdding = "\n" + (string)_MessageSelectOutlines });
+            if (selection.Status != PromptStatus.OK)
+                return null;
+            var outlines = selection.Value.GetObjectIds().Select(id => Main.gEVl(id.ToEname(), false)).Where(vl => vl != null && vl.isClosed()).ToList();
+            if (outlines.Count == 0)
+                return null;
+            var toBase = PickBasePoint(editor);
+            if (toBase == null)
+                return null;
+            var added = new List<AssemblyPartVM>();
+            foreach (var outline in outlines)
+            {
+                var genData = new DataItem();
+                genData.set(DataKeys.Type, "EXTR");
+                genData.set(DataKeys.Insunit, Main.acadUnitGet());
+                genData.set(DataKeys.Region, new Vertex2Array(outline.getTransformedCopy(toBase)));
+                var part = _Reader.AddPart(typeof(ExtrusionDefinition), genData);
+                var partVM = part != null ? CurrentAssemblyVM.AddPart(part) : null;
+                if (partVM != null)
+                    added.Add(partVM);
+            }
+            return added;
+        }
+
+        /// <summary>The move from the base point picked to the origin, or null when none is picked.</summary>
+        private static Matrix3d PickBasePoint(Editor editor)
+        {
+            var basePoint = editor.GetPoint(new PromptPointOptions("\n" + (string)_MessageBasePoint + ": "));
+            if (basePoint.Status != PromptStatus.OK)
+                return null;
+            return new Matrix3d().setToTranslation(new Vector3d(-basePoint.Value.X, -basePoint.Value.Y, -basePoint.Value.Z));
         }
 
         protected override AssemblyPartVM CreateCopy(AssemblyPartVM partVM)
@@ -102,9 +168,58 @@ namespace RalvoNor.VMs
             return copy is IAssemblyOccurence occurence ? CurrentAssemblyVM.AddOccurence(occurence) : null;
         }
 
+        /// <summary>The extrusion's outline of another kind: a user-defined one is picked in the drawing
+        /// (relative to a base point, scaled into the assembly's unit); the others are object data of
+        /// their kind's type, given in the object editor. A cancelled pick or edit changes nothing.</summary>
         protected override void SetRegionType(ExtrusionVM extrusionVM, ExtrusionDefinition.RegionType regionType)
         {
-            throw new NotSupportedException("AsmDefEditorACADVM.SetRegionType is not yet written");
+            var unit = CurrentAssemblyVM.Model.DefinitionUnit;
+            if (regionType == ExtrusionDefinition.RegionType.UserDefined)
+            {
+                var editor = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Editor;
+                var picked = editor.GetEntity(new PromptEntityOptions("\n" + (string)_MessageSelectOutline + ": "));
+                if (picked.Status != PromptStatus.OK)
+                    return;
+                var outline = Main.gEVl(picked.ObjectId.ToEname(), false);
+                if (outline == null || !outline.isClosed())
+                    return;
+                var toBase = PickBasePoint(editor);
+                if (toBase == null)
+                    return;
+                double factor = 1.0;
+                Main.acad_unit_cv(ref factor, Main.acadUnitGet(), unit);
+                _Reader.SetPartRegion(extrusionVM.Model, new Vertex2Array(outline.getTransformedCopy(new Matrix3d().setToScaling(factor).multiply(toBase))));
+            }
+            else
+            {
+                var genData = new DataItem();
+                genData.set(DataKeys.Type, ToRegionCode(regionType));
+                genData.set(DataKeys.Insunit, unit);
+                var edited = LspFcn.athObjEdit(genData, 1);
+                if (edited == null)
+                    return;
+                _Reader.SetPartGenData(extrusionVM.Model, edited);
+            }
+            extrusionVM.Refresh();
+            SaveModel(true);
+        }
+
+        /// <summary>The object type of a kind of outline, as the reader maps it back.</summary>
+        private static string ToRegionCode(ExtrusionDefinition.RegionType regionType)
+        {
+            switch (regionType)
+            {
+                case ExtrusionDefinition.RegionType.Spacer:
+                    return "KLOTZ";
+                case ExtrusionDefinition.RegionType.StandardPart:
+                    return "DIN";
+                case ExtrusionDefinition.RegionType.SemiFinishedProduct:
+                    return "HLBZ";
+                case ExtrusionDefinition.RegionType.Gasket:
+                    return "DICHT";
+                default:
+                    return "OUTLINE";
+            }
         }
 
         protected override IPartDefinition CreatePart<T>(IComponentDefinition copyFrom = null)
@@ -117,9 +232,24 @@ namespace RalvoNor.VMs
             return (T)_Reader.AddOccurence(typeof(T), new Ename(), copyFrom);
         }
 
+        /// <summary>The part's object data edited in the object editor; with several parts selected,
+        /// the first one's data, edited, goes to all of them. Occurrences hold no object data of their
+        /// own (their definition is edited through CmdEditDefinition). A cancelled edit changes nothing.</summary>
         protected override void EditComponent(IAssemblyPartVM partVM)
         {
-            throw new NotSupportedException("AsmDefEditorACADVM.EditComponent is not yet written");
+            var partVMs = partVM is MultiAssemblyPartVM multi ? multi.Parts.ToList() : new List<AssemblyPartVM> { partVM as AssemblyPartVM };
+            var parts = partVMs.Where(p => p?.Model is IPartDefinition).ToList();
+            if (parts.Count == 0)
+                return;
+            var edited = LspFcn.athObjEdit(_Reader.GetPartGenData((IPartDefinition)parts[0].Model), 1);
+            if (edited == null)
+                return;
+            foreach (var p in parts)
+            {
+                _Reader.SetPartGenData((IPartDefinition)p.Model, new DataItem(edited));
+                p.Refresh();
+            }
+            SaveModel(true);
         }
 
         protected override void InsertAssembly()
@@ -163,22 +293,84 @@ namespace RalvoNor.VMs
             return text;
         }
 
-        /// <summary>The block of the edited assembly to drag, with no part picked (not yet written: it rests on CreateBlock).</summary>
+        /// <summary>The name of a block of the edited assembly without the selected parts, in the
+        /// drawing's unit: what stays in place while a selected part is moved, turned or mirrored.</summary>
         internal string CreateBlockWithOutSelection()
         {
-            throw new NotSupportedException("AsmDefEditorACADVM.CreateBlockWithOutSelection is not yet written");
+            // a copy: the parts left out stay in the object's data
+            var data = new DataItem(_Reader.GetData());
+            foreach (var partVM in SelectedItems.OfType<AssemblyPartVM>())
+                data.set(new object[] { partVM.Model.Name }, null);
+            var id = CreateBlock(data, Main.acadUnitGet());
+            using (var transaction = id.Database.TransactionManager.StartTransaction())
+                return ((BlockTableRecord)transaction.GetObject(id, OpenMode.ForRead)).Name;
         }
 
-        /// <summary>The value of a transformation mode of the selected parts, as the request gives it back (not yet written).</summary>
+        /// <summary>The kind of value last asked for: SetValue reads the request's value as this kind.</summary>
+        private TransformationType _ValueType;
+
+        /// <summary>The selected part's value of a kind of step, as the transformation request gives it:
+        /// a move its translation in the drawing's unit ("x,y,z"), a rotation its angle about Z in
+        /// degrees, a reflection the normal of the plane it is mirrored at ("0,0,0" when it is not).
+        /// Null with no single part selected.</summary>
         internal string GetValue(TransformationType type)
         {
-            throw new NotSupportedException("AsmDefEditorACADVM.GetValue is not yet written");
+            _ValueType = type;
+            var partVM = CurrentPartVM as AssemblyPartVM;
+            if (!(partVM?.Model is ITransformable3d transformable))
+                return null;
+            switch (type)
+            {
+                case TransformationType.Rotate:
+                    return transformable.RotationZ.ToDegrees().Value.ToString(CultureInfo.InvariantCulture);
+                case TransformationType.ReflectionNormal:
+                    return ToText(new Vector3d(transformable.MirrorX ? 1 : 0, transformable.MirrorY ? 1 : 0, transformable.MirrorZ ? 1 : 0));
+                default:
+                    var factor = 1.0;
+                    Main.acad_unit_cv(ref factor, partVM.DefinitionUnit, Main.acadUnitGet());
+                    return ToText(new Vector3d(transformable.Translation).scale(factor));
+            }
         }
 
-        /// <summary>Stores the value the transformation request gave (before, after) (not yet written).</summary>
+        /// <summary>Stores the value the transformation request gave (before, after) into the selected
+        /// part, read as the kind GetValue was last asked for: a reflection mirrors the part at the
+        /// plane of the normal's main axis. A value that is no number leaves the part as it is.</summary>
         internal void SetValue(Tuple<string, string> values)
         {
-            throw new NotSupportedException("AsmDefEditorACADVM.SetValue is not yet written");
+            var partVM = CurrentPartVM as AssemblyPartVM;
+            if (values?.Item2 == null || !(partVM?.Model is ITransformable3d transformable))
+                return;
+            var numbers = values.Item2.Split(',').Select(t => double.TryParse(t.Trim(), NumberStyles.Float, CultureInfo.InvariantCulture, out var d) ? (double?)d : null).ToList();
+            if (numbers.Any(n => n == null))
+                return;
+            switch (_ValueType)
+            {
+                case TransformationType.Rotate:
+                    transformable.RotationZ = new Radians(new Degrees(numbers[0].Value));
+                    break;
+                case TransformationType.ReflectionNormal:
+                    if (numbers.Count < 3)
+                        return;
+                    var n = numbers.Select(v => Math.Abs(v.Value)).ToList();
+                    if (n[0] >= n[1] && n[0] >= n[2])
+                        transformable.MirrorX = !transformable.MirrorX;
+                    else if (n[1] >= n[2])
+                        transformable.MirrorY = !transformable.MirrorY;
+                    else
+                        transformable.MirrorZ = !transformable.MirrorZ;
+                    break;
+                default:
+                    if (numbers.Count < 3)
+                        return;
+                    var factor = 1.0;
+                    Main.acad_unit_cv(ref factor, Main.acadUnitGet(), partVM.DefinitionUnit);
+                    transformable.Translation = new Vector3d(numbers[0].Value, numbers[1].Value, numbers[2].Value).scale(factor);
+                    break;
+            }
+            SaveModel(partVM.Model);
+            partVM.Refresh();
         }
+
+        private static string ToText(Vector3d v) => string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", v.x, v.y, v.z);
     }
 }
