@@ -253,7 +253,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     // Blocks
     // ---------------------------------------------------------------------------------------
 
-    public class BlockTable : SymbolTable
+    public partial class BlockTable : SymbolTable
     {
         internal override string NextAnonymousName(SymbolTableRecord value) { return "*U" + (_order.Count + 1); }
     }
