@@ -30,10 +30,7 @@ namespace Cpl_Net
         public static DataItem dwgInfo(string a0) { return new DataItem(); }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BuildAdminDlg.cs:2312
         public static int? dwgOpen(string a0) { return default(int?); }
-        // 182 call(s), e.g. 001_QuavaNorSharp/src/StairDlg.cs:25
-        public static bool editObj(ref Ename a0, string a1) { return false; }
-        // 6 call(s), e.g. 003_RalvoNorTestsInternal/src/TestCommands.cs:101
-        public static bool editObj(ref Ename a0, string a1, bool createNew) { return false; }
+        // editObj(ref Ename, string[, bool createNew]): Main.front3.cs (the object being edited).
         // The out form (the entity comes back from the edit): kept apart from the ref form by the type.
         public static bool editObj(out Ename a0, object a1) { a0 = new Ename(); return editObj(ref a0, a1 as string); }
         // 1 call(s), e.g. 002_RalvoNor/src/RalvoNor/Model/Libs/CurrentDwgLibReader.cs:237
