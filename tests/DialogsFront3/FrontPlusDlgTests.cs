@@ -1,0 +1,117 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Autodesk.AutoCAD.DatabaseServices;
+using Cpl_Net;
+using QuavaNorSharp.Dialoge;
+using QuavaNor.Tests.Dialogs8;
+using Xunit;
+using Application = Autodesk.AutoCAD.ApplicationServices.Core.Application;
+
+namespace QuavaNor.Tests.DialogsFront3
+{
+    // The front's second dialog (FrontPlusDlg, "FRONT+"): it works on the FRONT being edited, the
+    // one picked in the drawing. No job of AthCommands opens it; it is opened as AthCommands opens
+    // its dialogs (new, ShowDialog, m_ret).
+    public class FrontPlusDlgTests : IDisposable
+    {
+        static FrontPlusDlgTests()
+        {
+            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("CPL_DATA_DIR")))
+                Environment.SetEnvironmentVariable("CPL_DATA_DIR", Path.Combine(Path.GetTempPath(), "QuavaNor.Tests.DialogsFront3." + Guid.NewGuid().ToString("N")));
+        }
+
+        // nothing stays picked for the tests after these
+        public void Dispose() => Application.DocumentManager.MdiActiveDocument.Editor.SetImpliedSelection(new ObjectId[0]);
+
+        /// <summary>An entity of the drawing carrying the data.</summary>
+        internal static Ename Entity(DataItem data)
+        {
+            Database db = Application.DocumentManager.MdiActiveDocument.Database;
+            ObjectId id;
+            using (Transaction t = db.TransactionManager.StartTransaction())
+            {
+                BlockTableRecord ms = (BlockTableRecord)t.GetObject(((BlockTable)t.GetObject(db.BlockTableId, OpenMode.ForRead))[BlockTableRecord.ModelSpace], OpenMode.ForWrite);
+                DBPoint p = new DBPoint();
+                id = ms.AppendEntity(p);
+                t.AddNewlyCreatedDBObject(p, true);
+                t.Commit();
+            }
+            Ename e = new Ename(id);
+            DtaFilePointer fp = DtaFilePointer.open(DtaType.OBJ, DtaFilePointer.kReadWrite, e);
+            fp.set(null, data);
+            DtaFilePointer.close(ref fp);
+            return e;
+        }
+
+        /// <summary>The entity picked in the drawing (the pick-first selection), as the user does before editing it.</summary>
+        internal static Ename Pick(Ename e)
+        {
+            Application.DocumentManager.MdiActiveDocument.Editor.SetImpliedSelection(new[] { e.ToObjectId() });
+            return e;
+        }
+
+        internal static DataItem Data(Ename e) => DtaFilePointer.open(DtaType.OBJ, DtaFilePointer.kRead, e).get();
+
+        // a front of one bay, 2000 x 2500, with head and sill
+        private static Ename Front()
+        {
+            DataItem d = new DataItem();
+            d.set(new object[] { "", "TYPE" }, "FRONT");
+            d.set(new object[] { "", "LABEL" }, "F1");
+            d.set(new object[] { "ROUGH", "WIDTH" }, 2000.0);
+            d.set(new object[] { "ROUGH", "HEIGHT" }, 2500.0);
+            d.set(new object[] { "MULLION", "OUT", "WIDTH" }, 50.0);
+            d.set(new object[] { "MULLION", "INT", "DIST", 0 }, 1950.0);
+            d.set(new object[] { "TRANSOM", "INT", "DIST", 0 }, 2450.0);
+            d.set(new object[] { "TRANSOM", "SILL", "NBR" }, 1);
+            d.set(new object[] { "TRANSOM", "SILL", "WIDTH" }, 50.0);
+            d.set(new object[] { "TRANSOM", "HEAD", "NBR" }, 1);
+            d.set(new object[] { "TRANSOM", "HEAD", "WIDTH" }, 50.0);
+            return Pick(Entity(d));
+        }
+
+        private static int FrontPlusDial(string button, Action<Form> edit)
+        {
+            FrontPlusDlg dlg = new FrontPlusDlg();
+            Dialogs8Tests.ShowAndPress(dlg, button, edit);
+            return dlg.m_ret;
+        }
+
+        [Fact]
+        public void FrontPlus_opens_on_the_picked_front_and_OK_keeps_the_bar_chosen_for_its_outer_mullions()
+        {
+            Main.cfgSet(new object[] { "*FRONT*", "MODE" }, "MULLION");
+            DataItem barData = new DataItem();
+            barData.set(new object[] { "", "TYPE" }, "BAR");
+            Ename bar = Entity(barData);
+            // the bar offered when a mullion type gets one
+            Main.cfgSet(new object[] { "*FRONT*", "LAST_OBJ", "BAR" }, bar);
+            Ename front = Front();
+            string label = null;
+            Assert.Equal(1, FrontPlusDial("btn_OK", f =>
+            {
+                label = Dialogs8Tests.Find<Label>(f, "objLabelLbl").Text;
+                Dialogs8Tests.Find<CheckBox>(f, "isBarMullionTabChk").Checked = true;
+            }));
+            Assert.Equal("F1", label);
+            Ename kept = new Ename();
+            Assert.True(Data(front).get(new object[] { "MULLION", "OUT", "BAR", "OBJ" }, ref kept));
+            Assert.Equal(bar.e0, kept.e0);
+        }
+
+        [Fact]
+        public void FrontPlus_Cancel_after_going_through_its_tabs_leaves_the_front_as_it_was()
+        {
+            Main.cfgSet(new object[] { "*FRONT*", "MODE" }, "MULLION");
+            Ename front = Front();
+            string before = Data(front).ToString();
+            Assert.Equal(0, FrontPlusDial("btn_Cancel", f =>
+            {
+                TabControl tabs = Dialogs8Tests.Find<TabControl>(f, "TabCtrl");
+                for (int i = 0; i < tabs.TabCount; i++) tabs.SelectedIndex = i;
+            }));
+            Assert.Equal(before, Data(front).ToString());
+        }
+    }
+}
