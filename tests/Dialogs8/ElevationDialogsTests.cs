@@ -129,14 +129,13 @@ namespace QuavaNor.Tests.Dialogs8
             Main.cfgSet(new object[] { "*POS*", "SYM" }, "NONE");
             object[] keys = new object[0];
             QuavaNorSharp.ath.dim_pos_sym_lst(3, "P").getKeyList(ref keys);
-            DimPosDlg dlg = new DimPosDlg();
             int shown = -2;
-            Dialogs8Tests.ShowAndPress(dlg, "btn_OK", f =>
+            using (Dialogs8Tests.PressWhenOpen<DimPosDlg>("btn_OK", f =>
             {
                 shown = Dialogs8Tests.Find<ComboBox>(f, "symLstCb").SelectedIndex;
                 Dialogs8Tests.Find<RadioButton>(f, "verRadio").PerformClick();
-            });
-            Assert.Equal(1, dlg.m_ret);
+            }))
+                Assert.Equal(1, QuavaNor.Tests.RalvoNorStart.AthJob.Call("ath_dim_pos_dial"));
             Assert.Equal(0, shown);
             string sym = "", dir = "";
             Main.cfgGet(new object[] { "*POS*", "SYM" }, ref sym);
