@@ -65,8 +65,6 @@ namespace Cpl_Net
         public static void buildObjImport(Ename a0, object a1) {  }
         // 5 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BuildRenumberListDlg.cs:121
         public static Ename buildObjLot(Ename a0) { return new Ename(); }
-        // 33 call(s), e.g. 001_QuavaNorSharp/src/BuildGroupEditDlg.cs:94
-        public static Ename buildObjProject(Ename a0) { return new Ename(); }
         // 7 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BuildSelectDlg.cs:223
         public static void buildObjRefs(Ename a0, ref Ename[] a1) {  }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Controls/CplBuildTreeView.cs:377

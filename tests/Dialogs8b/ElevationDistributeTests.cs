@@ -1,0 +1,110 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Cpl_Net;
+using QuavaNorSharp.Dialoge;
+using Xunit;
+using D8 = QuavaNor.Tests.Dialogs8.Dialogs8Tests;
+
+namespace QuavaNor.Tests.Dialogs8b
+{
+    // ath_elevation_distribute_dial, done as AthCommands' method does it:
+    // `new ElevationDistributeDlg(); dlg.ShowDialog(); return dlg.m_ret;`. The caller leaves in
+    // *ELEVATION*/DISTRIBUTE the elevation's record (EXR: its TAG and label), the list of
+    // quantities per cabinet (OBJ_LST) and the chosen source and target rows.
+    public class ElevationDistributeTests
+    {
+        // The configuration in a folder of the test run's own (Dialogs8Tests sets it).
+        static ElevationDistributeTests() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(D8).TypeHandle); }
+
+        private static readonly Ename Project = new Ename(0x6439000001);
+        private static readonly Ename Lot1 = new Ename(0x6439000002);
+        private static readonly Ename Lot2 = new Ename(0x6439000003);
+
+        private static void Write(Ename e, params object[] pathsAndValues)
+        {
+            using (DtaFilePointer fp = DtaFilePointer.open(DtaType.EXR, DtaFilePointer.kReadWrite, e))
+                for (int i = 0; i + 1 < pathsAndValues.Length; i += 2)
+                    fp.set(pathsAndValues[i], pathsAndValues[i + 1]);
+        }
+
+        private static object[] Distribute(params object[] path) => new object[] { "*ELEVATION*", "DISTRIBUTE" }.Concat(path).ToArray();
+
+        private static int Get(params object[] path)
+        {
+            int n = -1;
+            Main.cfgGet(Distribute(path), ref n);
+            return n;
+        }
+
+        private static void Row(DataItem lst, string key, Ename build, int nbr)
+        {
+            lst.set(new object[] { key, "KEY" }, key);
+            lst.set(new object[] { key, "BUILD" }, build);
+            lst.set(new object[] { key, "NBR" }, nbr);
+            lst.set(new object[] { key, "TOTAL" }, nbr);
+        }
+
+        /// <summary>
+        /// Elevation E7 ("Front") to distribute over the lots of project P1: three pieces in L1
+        /// (the source), one in L2 (the target).
+        /// </summary>
+        private static void Arrange()
+        {
+            Ename el = Main.dictObj(new[] { "CPL_BIM", "E7" }, true);
+            Write(el, "TAG", "E7", "LABEL", "Front");
+            Write(Project, "NAME", "P1", new object[] { "", "TYPE" }, "PROJECT", "SUB", new[] { Lot1, Lot2 });
+            Write(Lot1, "NAME", "L1", "TOP", Project, new object[] { "", "TYPE" }, "LOT");
+            Write(Lot2, "NAME", "L2", "TOP", Project, new object[] { "", "TYPE" }, "LOT");
+            DataItem lst = new DataItem();
+            Row(lst, "P1/L1", Lot1, 3);
+            Row(lst, "P1/L2", Lot2, 1);
+            Main.cfgSet(Distribute(), null);
+            Main.cfgSet(Distribute("EXR"), el);
+            Main.cfgSet(Distribute("OBJ_LST"), lst);
+            Main.cfgSet(Distribute("SOURCE"), "P1/L1");
+            Main.cfgSet(Distribute("TARGET"), "P1/L2");
+        }
+
+        private static int Dial(string button, Action<Form> edit)
+        {
+            ElevationDistributeDlg dlg = new ElevationDistributeDlg();
+            D8.ShowAndPress(dlg, button, edit);
+            return dlg.m_ret;
+        }
+
+        private static string Items(Form f, string name)
+        {
+            ListBox lb = D8.Find<ListBox>(f, name);
+            return string.Join("|", lb.Items.Cast<object>()) + "@" + lb.SelectedIndex;
+        }
+
+        // Cancel gives 0 and leaves the list; ">" moves one piece from the source lot to the
+        // target lot at once, and OK gives 1.
+        [Fact]
+        public void Distribute_dial_shows_the_quantities_and_moves_one_piece()
+        {
+            Arrange();
+            string label = null, source = null, target = null;
+            bool moveAll = false;
+            Assert.Equal(0, Dial("btn_Cancel", f =>
+            {
+                label = D8.Find<Label>(f, "labelLbl").Text;
+                source = Items(f, "sourceLb");
+                target = Items(f, "targetLb");
+                moveAll = D8.Find<Button>(f, "moveAllBtn").Enabled;
+            }));
+            Assert.Equal("Front", label);
+            Assert.Equal("3 x P1/L1|1 x P1/L2@0", source);
+            Assert.Equal("3 x P1/L1|1 x P1/L2@1", target);
+            Assert.True(moveAll);
+            Assert.Equal(3, Get("OBJ_LST", "P1/L1", "NBR"));
+
+            Assert.Equal(1, Dial("btn_OK", f => D8.Find<Button>(f, "move1Btn").PerformClick()));
+            Assert.Equal(2, Get("OBJ_LST", "P1/L1", "NBR"));
+            Assert.Equal(2, Get("OBJ_LST", "P1/L1", "TOTAL"));
+            Assert.Equal(2, Get("OBJ_LST", "P1/L2", "NBR"));
+            Assert.Equal(2, Get("OBJ_LST", "P1/L2", "TOTAL"));
+        }
+    }
+}
