@@ -260,7 +260,7 @@ namespace Cpl_Net
         }
     }
 
-    public class Radians
+    public struct Radians
     {
         public Radians() { }
         public Radians(double value) { Value = value; }
@@ -273,6 +273,10 @@ namespace Cpl_Net
         public static bool operator >(Radians a, Radians b) { return a.Value > b.Value; }
         public static bool operator <=(Radians a, Radians b) { return a.Value <= b.Value; }
         public static bool operator >=(Radians a, Radians b) { return a.Value >= b.Value; }
+        public static bool operator ==(Radians a, Radians b) { return a.Value == b.Value; }
+        public static bool operator !=(Radians a, Radians b) { return a.Value != b.Value; }
+        public override bool Equals(object o) { return o is Radians r && r.Value == Value; }
+        public override int GetHashCode() { return Value.GetHashCode(); }
         public override string ToString() { return Value.ToString(System.Globalization.CultureInfo.InvariantCulture); }
     }
 

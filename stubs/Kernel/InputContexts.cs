@@ -87,7 +87,7 @@ namespace Cpl_Net
 
         TransformationResult request(Point3d position, Radians rotation, TransformationType[] types, TransformationOptions options)
         {
-            TransformationResult r = new TransformationResult { Position = new Point3d(position ?? new Point3d()), Rotation = new Radians(rotation == null ? 0.0 : rotation.Value) };
+            TransformationResult r = new TransformationResult { Position = new Point3d(position ?? new Point3d()), Rotation = new Radians(rotation.Value) };
             foreach (TransformationType t in types ?? new TransformationType[0])
             {
                 Message m;

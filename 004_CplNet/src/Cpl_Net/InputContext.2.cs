@@ -45,7 +45,7 @@ namespace Cpl_Net
             /// </summary>
             private TransformationResult requestTransform(Point3d position, Radians rotation, TransformationDescription[] descriptions)
             {
-                var result = new TransformationResult { Position = new Point3d(position ?? Point3d.kOrigin), Rotation = new Radians(rotation == null ? 0.0 : rotation.Value) };
+                var result = new TransformationResult { Position = new Point3d(position ?? Point3d.kOrigin), Rotation = new Radians(rotation.Value) };
                 foreach (var desc in descriptions.Where(d => d != null))
                 {
                     bool allowNull = desc.Options != null && desc.Options.Contains(TransformationOption.allowNullResponse);
