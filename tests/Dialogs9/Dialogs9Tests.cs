@@ -7,12 +7,13 @@ using QuavaNorSharp.Basics;
 using QuavaNorSharp.Dialoge;
 using QuavaNor.Tests.Dialogs8;
 using Xunit;
+using AthJob = QuavaNor.Tests.RalvoNorStart.AthJob;
 
 namespace QuavaNor.Tests.Dialogs9
 {
-    // Each job that opens one of these dialogs, done as the program's method does it: the dialog
-    // runs modal under Xvfb, a handler edits controls and presses a button, and the test checks
-    // what the method returns or leaves in the configuration.
+    // Each job of AthCommands that opens one of these dialogs, called through its method: the
+    // dialog runs modal under Xvfb, a timer edits its controls and presses a button, and the test
+    // checks what the method returns or leaves in the configuration.
     public class Dialogs9Tests
     {
         static Dialogs9Tests()
@@ -62,8 +63,12 @@ namespace QuavaNor.Tests.Dialogs9
             return fallback;
         }
 
+        // The menus' values: T (RTT) for OK, nil (RTNIL) else.
+        private const int RTT = 5021, RTNIL = 5019;
+
         // ath_logi_elem_label_bar_menu: menu() copies the element's stored order into the
-        // attribute, shows the dialog and writes the attribute's order to the element only on OK.
+        // attribute, shows the dialog and writes the attribute's order to the element only on OK;
+        // the function gives T for OK.
         [Fact]
         public void LogiElemLabelBar_menu_writes_the_order_to_the_element_only_on_OK()
         {
@@ -74,24 +79,18 @@ namespace QuavaNor.Tests.Dialogs9
             AttributeMgr a = new AttributeMgr("LOGI_ELEM");
             a.att_set("ORIG", e);
             a.att_set("LABEL_BAR\\ORDER", new[] { "P1", "P2" });
-            Func<string, int> menu = button =>
+            Func<string, object> menu = button =>
             {
-                int ret;
-                using (LogiElemLabelBarDlg dlg = new LogiElemLabelBarDlg())
                 using (PressWhenOpen<LogiElemLabelBarDlg>(button))
-                {
-                    dlg.menu();
-                    ret = dlg.m_ret;
-                }
-                return ret;
+                    return AthJob.Call("ath_logi_elem_label_bar_menu");
             };
             string[] order = null;
 
-            Assert.Equal(0, menu("btn_Cancel"));
+            Assert.Equal(RTNIL, menu("btn_Cancel"));
             fp = DtaFilePointer.open(DtaType.LOGI_ELEM_LST, DtaFilePointer.kRead, e);
             Assert.False(fp.get(new object[] { "DIMENSION", "LABEL", "BAR", "ORDER" }, ref order));
 
-            Assert.Equal(1, menu("btn_OK"));
+            Assert.Equal(RTT, menu("btn_OK"));
             fp = DtaFilePointer.open(DtaType.LOGI_ELEM_LST, DtaFilePointer.kRead, e);
             Assert.True(fp.get(new object[] { "DIMENSION", "LABEL", "BAR", "ORDER" }, ref order));
             Assert.Equal(new[] { "P1", "P2" }, order);
@@ -105,19 +104,13 @@ namespace QuavaNor.Tests.Dialogs9
             Main.cfgSet(new object[] { "*LDR_SCALES*" }, null);
             Main.cfgSet(new object[] { "*LDR_SCALES*", "LDR" }, new[] { 0.01 });
             string[] shown = null;
-            int ret;
-            using (LdrScalesDlg dlg = new LdrScalesDlg())
             using (PressWhenOpen<LdrScalesDlg>("btn_OK", f =>
             {
                 Find<ListBox>(f, "lb_scales").SelectedIndex = 6;
                 Find<Button>(f, "btn_add").PerformClick();
                 shown = Find<ListBox>(f, "lb_ldr").Items.Cast<string>().ToArray();
             }))
-            {
-                dlg.ShowDialog();
-                ret = dlg.m_ret;
-            }
-            Assert.Equal(1, ret);
+                Assert.Equal(1, AthJob.Call("ath_ldr_scales_dial"));
             Assert.Equal(new[] { 0.01, 0.02 }, Cfg(new double[0], "*LDR_SCALES*", "LDR"));
             Assert.Equal(0.02, Cfg(0.0, "*LDR_SCALES*", "ACT_LDR"));
             Assert.Equal(new[] { " \t1:100", " \t1:50" }, shown);
@@ -131,8 +124,6 @@ namespace QuavaNor.Tests.Dialogs9
             Main.cfgSet(new object[] { "*LDR_ANNO*" }, null);
             Main.cfgSet(new object[] { "*LDR_ANNO*", "DIMSCALE" }, 0.3);
             string before = null, after = null;
-            int ret;
-            using (LdrAnnoSetDlg dlg = new LdrAnnoSetDlg())
             using (PressWhenOpen<LdrAnnoSetDlg>("btn_Cancel", f =>
             {
                 before = (string)Find<ListBox>(f, "ldrLb").Items[0];
@@ -140,11 +131,7 @@ namespace QuavaNor.Tests.Dialogs9
                 Find<Button>(f, "addBtn").PerformClick();
                 after = (string)Find<ListBox>(f, "ldrLb").Items[0];
             }))
-            {
-                dlg.ShowDialog();
-                ret = dlg.m_ret;
-            }
-            Assert.Equal(0, ret);
+                Assert.Equal(0, AthJob.Call("ath_ldr_anno_set_dial"));
             Assert.Equal(" \t3.33:1", before);
             Assert.Equal(" \t1:20", after);
             Assert.Equal(0.05, Cfg(0.0, "*LDR_ANNO*", "DIMSCALE"));
@@ -157,19 +144,13 @@ namespace QuavaNor.Tests.Dialogs9
         {
             Main.cfgSet(new object[] { "*ATTRIBUTES*", "VPDETA" }, null);
             bool markLocked = false;
-            int ret;
-            using (VpDetaDlg dlg = new VpDetaDlg())
             using (PressWhenOpen<VpDetaDlg>("btn_OK", f =>
             {
                 Find<CheckBox>(f, "syncChk").Checked = true;
                 markLocked = !Find<CheckBox>(f, "markChk").Enabled && Find<CheckBox>(f, "markChk").Checked;
                 Find<ListBox>(f, "scalesLb").SelectedIndex = 7;
             }))
-            {
-                dlg.ShowDialog();
-                ret = dlg.m_ret;
-            }
-            Assert.Equal(1, ret);
+                Assert.Equal(1, AthJob.Call("ath_vp_deta_dial"));
             AttributeMgr a = new AttributeMgr("VPDETA");
             bool mark = false;
             double scale = 0;
@@ -182,21 +163,18 @@ namespace QuavaNor.Tests.Dialogs9
         // ath_fplate_dial, ath_k3d_cons_dial, ath_obj_lib_dial, ath_weld_cs_dial:
         // `dlg.ShowDialog(); return dlg.m_ret;`
         [Theory]
-        [InlineData(typeof(FplateEditDlg), "btn_OK", 1)]
-        [InlineData(typeof(K3dConsDlg), "btn_Cancel", 0)]
-        [InlineData(typeof(ObjLibDlg), "btn_Cancel", 0)]
-        [InlineData(typeof(WeldCsDlg), "btn_OK", 1)]
-        public void Dial_returns_the_dialogs_m_ret(Type type, string button, int expected)
+        [InlineData("ath_fplate_dial", typeof(FplateEditDlg), "btn_OK", 1)]
+        [InlineData("ath_k3d_cons_dial", typeof(K3dConsDlg), "btn_Cancel", 0)]
+        [InlineData("ath_obj_lib_dial", typeof(ObjLibDlg), "btn_Cancel", 0)]
+        [InlineData("ath_weld_cs_dial", typeof(WeldCsDlg), "btn_OK", 1)]
+        public void Dial_returns_the_dialogs_m_ret(string function, Type type, string button, int expected)
         {
-            int ret;
-            using (CplForm dlg = (CplForm)Activator.CreateInstance(type))
-            {
-                dlg.m_ret = 99;
-                dlg.Shown += (s, e) => Find<Button>(dlg, button).PerformClick();
-                dlg.ShowDialog();
-                ret = dlg.m_ret;
-            }
-            Assert.Equal(expected, ret);
+            string cancel = null;
+            Action<Form> edit = f => cancel = Find<Button>(f, "btn_Cancel").Text;
+            var press = typeof(Dialogs9Tests).GetMethod(nameof(PressWhenOpen), System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).MakeGenericMethod(type);
+            using ((IDisposable)press.Invoke(null, new object[] { button, edit }))
+                Assert.Equal(expected, AthJob.Call(function));
+            Assert.Equal("Abbrechen", cancel);
         }
 
         // ath_hole_dial: OK and Cancel both set the *HOLE* mode back to HOLE.
@@ -204,16 +182,8 @@ namespace QuavaNor.Tests.Dialogs9
         public void Hole_dial_sets_the_mode_back_to_HOLE()
         {
             Main.cfgSet(new object[] { "*HOLE*", "MODE" }, "DRILL");
-            int ret;
-            using (HoleDlg dlg = new HoleDlg())
             using (PressWhenOpen<HoleDlg>("btn_Cancel"))
-            {
-                dlg.ShowDialog();
-                if (dlg.m_ret == 0 || dlg.m_ret == 1)
-                    Main.cfgSet(new object[] { "*HOLE*", "MODE" }, "HOLE");
-                ret = dlg.m_ret;
-            }
-            Assert.Equal(0, ret);
+                Assert.Equal(0, AthJob.Call("ath_hole_dial"));
             Assert.Equal("HOLE", Cfg("", "*HOLE*", "MODE"));
         }
 

@@ -9,12 +9,13 @@ using QuavaNorSharp.Controls;
 using QuavaNorSharp.Dialoge;
 using QuavaNor.Tests.Dialogs8;
 using Xunit;
+using AthJob = QuavaNor.Tests.RalvoNorStart.AthJob;
 
 namespace QuavaNor.Tests.DialogsElem
 {
-    // The element dialogs' jobs, done as AthCommands' methods do them: the dialog runs modal under
-    // Xvfb, its Shown handler edits controls and presses a button, and the test checks what the
-    // method returns and what the dialog left in the element's configuration (*ELEM*, *LOGI_INPUT*).
+    // The element dialogs' jobs, called through AthCommands' methods: the dialog runs modal under
+    // Xvfb, a timer edits its controls and presses a button, and the test checks what the method
+    // returns and what the dialog left in the element's configuration (*ELEM*, *LOGI_INPUT*).
     public class DialogsElemTests
     {
         static DialogsElemTests()
@@ -32,19 +33,18 @@ namespace QuavaNor.Tests.DialogsElem
         }
 
         /// <summary>
-        /// Shows the dialog; once shown, runs the edit and presses the button. Closing validates no
-        /// box (Mono validates them all; on Windows only the focused one): edits validate their own.
+        /// Calls the LISP function; once its dialog of the type is open, runs the edit and presses
+        /// the button. Closing validates no box (Mono validates them all; on Windows only the
+        /// focused one): edits validate their own.
         /// </summary>
-        private static int Show(CplForm dlg, string button, Action<Form> edit = null)
+        private static object Call<T>(string function, string button, Action<Form> edit = null) where T : Form
         {
-            dlg.Shown += (s, e) =>
+            using (Dialogs8Tests.PressWhenOpen<T>(button, f =>
             {
-                edit?.Invoke(dlg);
-                NoValidation(dlg);
-                Find<Button>(dlg, button).PerformClick();
-            };
-            dlg.ShowDialog();
-            return dlg.m_ret;
+                edit?.Invoke(f);
+                NoValidation(f);
+            }))
+                return AthJob.Call(function);
         }
 
         private static void NoValidation(Control parent)
@@ -81,14 +81,8 @@ namespace QuavaNor.Tests.DialogsElem
         }
 
         // ath_elem_elevation_dial: only return codes 0 and 1 set *ELEM* MODE back to MAIN.
-        private static int ElemElevationDial(string button, Action<Form> edit = null)
-        {
-            ElemDlg_Elevation dlg = new ElemDlg_Elevation();
-            int ret = Show(dlg, button, edit);
-            if (ret == 0 || ret == 1)
-                Main.cfgSet(new object[] { "*ELEM*", "MODE" }, "MAIN");
-            return ret;
-        }
+        private static object ElemElevationDial(string button, Action<Form> edit = null) =>
+            Call<ElemDlg_Elevation>("ath_elem_elevation_dial", button, edit);
 
         [Fact]
         public void ElemElevation_dial_writes_the_entered_depth_to_the_field_and_its_object()
@@ -159,8 +153,7 @@ namespace QuavaNor.Tests.DialogsElem
             fp.set(new object[] { "ATT", "FIELD", "0", "OBJ" }, "FIX");
             DtaFilePointer.close(ref fp);
             Main.cfgSet(new object[] { "*ELEM*", "ORIG" }, orig);
-            ElemPlusDlg_Elevation dlg = new ElemPlusDlg_Elevation();
-            Assert.Equal(1, Show(dlg, "btn_OK", f => Find<RadioButton>(f, "radio_3").PerformClick()));
+            Assert.Equal(1, Call<ElemPlusDlg_Elevation>("elem+", "btn_OK", f => Find<RadioButton>(f, "radio_3").PerformClick()));
             Assert.Equal("3", Cfg("", "*ELEM*", "FRAME", "0", "ACT_OKTANT"));
         }
 
@@ -175,8 +168,7 @@ namespace QuavaNor.Tests.DialogsElem
             VertexArray outl = new VertexArray().append(new Point3d(0, 0)).append(new Point3d(1000, 0)).append(new Point3d(1000, 2000)).append(new Point3d(0, 2000));
             Main.cfgSet(new object[] { "*LOGI_INPUT*", "VL" }, outl);
             Main.cfgSet(new object[] { "*LOGI_INPUT*", "IDX" }, 3);
-            LogiElemInputDlg_Elevation dlg = new LogiElemInputDlg_Elevation();
-            Assert.Equal(1, Show(dlg, "btn_OK", f => Find<Button>(f, "btn_next").PerformClick()));
+            Assert.Equal(1, Call<LogiElemInputDlg_Elevation>("ath_logi_elem_input_elevation_dial", "btn_OK", f => Find<Button>(f, "btn_next").PerformClick()));
             Assert.Equal(0, Cfg(-1, "*LOGI_INPUT*", "IDX"));
         }
     }

@@ -19,11 +19,13 @@ namespace QuavaNor.Tests.DialogsStair
                 Environment.SetEnvironmentVariable("CPL_DATA_DIR", Path.Combine(Path.GetTempPath(), "QuavaNor.Tests.DialogsStair." + Guid.NewGuid().ToString("N")));
         }
 
-        private static int adsTableTabgenDial(string button, Action<Form> edit)
+        // The function's values: T (RTT) for OK, nil else.
+        private const int RTT = 5021;
+
+        private static object adsTableTabgenDial(string button, Action<Form> edit)
         {
-            TableTabgenDlg dlg = new TableTabgenDlg();
-            Dialogs8Tests.ShowAndPress(dlg, button, edit);
-            return dlg.m_ret;
+            using (Dialogs8Tests.PressWhenOpen<TableTabgenDlg>(button, edit))
+                return QuavaNor.Tests.RalvoNorStart.AthJob.Call("ath_table_tabgen_dial");
         }
 
         [Fact]
@@ -41,7 +43,7 @@ namespace QuavaNor.Tests.DialogsStair
 
             string name = null;
             bool posLocked = false, lengthSummable = false;
-            Assert.Equal(1, adsTableTabgenDial("btn_OK", f =>
+            Assert.Equal(RTT, adsTableTabgenDial("btn_OK", f =>
             {
                 CplDataGridView sequ = Dialogs8Tests.Find<CplDataGridView>(f, "tabSequDgv");
                 name = (string)sequ.Rows[1].Cells[1].Value;
