@@ -2,16 +2,21 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Autodesk.AutoCAD.DatabaseServices;
 using Cpl_Net;
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.Dialoge;
+using QuavaNor.Tests.Dialogs8;
+using QuavaNor.Tests.RalvoNorCommands;
+using QuavaNor.Tests.RalvoNorStart;
 using Xunit;
+using Point3d = Autodesk.AutoCAD.Geometry.Point3d;
 
 namespace QuavaNor.Tests.Dialogs10
 {
-    // Each job of AthCommands that opens one of these dialogs, done as its method does it: the
-    // dialog runs modal under Xvfb, its Shown handler presses a button, and the test checks what
-    // the method returns or leaves in the configuration.
+    // Each job of AthCommands that opens one of these dialogs, called through AthCommands' method
+    // (AthJob): the dialog runs modal under Xvfb, a timer presses a button once it is open, and
+    // the test checks what the method returns or leaves in the configuration.
     [Collection("HostShell")]
     public class Dialogs10Tests
     {
@@ -32,65 +37,63 @@ namespace QuavaNor.Tests.Dialogs10
             };
         }
 
+        /// <summary>
+        /// Calls the job through AthCommands, pressing the button of the dialog it opens; the
+        /// dialog's type goes to shown.
+        /// </summary>
+        private static object Job(string function, string button, out Type shown, Action<Form> edit = null, params object[] args)
+        {
+            Type type = null;
+            object ret;
+            using (Dialogs8Tests.PressWhenOpen<CplForm>(button, f =>
+            {
+                type = f.GetType();
+                edit?.Invoke(f);
+            }))
+                ret = AthJob.Call(function, args);
+            shown = type;
+            return ret;
+        }
+
         // ath_bar_sat_export_dial, ath_build_item_edit_dial, ath_dim_blk_label_dial,
         // ath_dim_cssym_dial, ath_fsheet_dial, ath_grid_dial, ath_logi_elem_import_prop_dial,
-        // ath_logi2_project_import_dial, ath_opt_table_dial, ath_surface_edit_dial, ath_weld_dial,
-        // ath_ifc_export_dial: `dlg.ShowDialog(); return dlg.m_ret;`
+        // ath_logi2_project_import_dial, ath_opt_table_dial, ath_weld_dial:
+        // `dlg.ShowDialog(); return dlg.m_ret;`
         [Theory]
-        [InlineData(typeof(BarSatExportDlg), "btn_OK", 1)]
-        [InlineData(typeof(BuildItemEditDlg), "btn_Cancel", 0)]
-        [InlineData(typeof(DimBlkLabelDlg), "btn_OK", 1)]
-        [InlineData(typeof(DimCssymDlg), "btn_Cancel", 0)]
-        [InlineData(typeof(FSheetDlg), "btn_OK", 1)]
-        [InlineData(typeof(GridDlgNew), "btn_Cancel", 0)]
-        [InlineData(typeof(LogiElemImportPropDlg), "btn_OK", 1)]
-        [InlineData(typeof(Logi2ProjectImportDlg), "btn_Cancel", 0)]
-        [InlineData(typeof(OptTableDlg), "btn_OK", 1)]
-        [InlineData(typeof(SurfaceEditDlg), "btn_Cancel", 0)]
-        [InlineData(typeof(WeldDlg), "btn_OK", 1)]
-        [InlineData(typeof(IfcExportDlg), "btn_Cancel", 0)]
-        public void Dial_returns_the_dialogs_m_ret(Type type, string button, int expected)
+        [InlineData("ath_bar_sat_export_dial", typeof(BarSatExportDlg), "btn_OK", 1)]
+        [InlineData("ath_build_item_edit_dial", typeof(BuildItemEditDlg), "btn_Cancel", 0)]
+        [InlineData("ath_dim_blk_label_dial", typeof(DimBlkLabelDlg), "btn_OK", 1)]
+        [InlineData("ath_dim_cssym_dial", typeof(DimCssymDlg), "btn_Cancel", 0)]
+        [InlineData("ath_fsheet_dial", typeof(FSheetDlg), "btn_OK", 1)]
+        [InlineData("ath_grid_dial", typeof(GridDlgNew), "btn_Cancel", 0)]
+        [InlineData("ath_logi_elem_import_prop_dial", typeof(LogiElemImportPropDlg), "btn_OK", 1)]
+        [InlineData("ath_logi2_project_import_dial", typeof(Logi2ProjectImportDlg), "btn_Cancel", 0)]
+        [InlineData("ath_opt_table_dial", typeof(OptTableDlg), "btn_OK", 1)]
+        [InlineData("ath_weld_dial", typeof(WeldDlg), "btn_OK", 1)]
+        public void Dial_returns_the_dialogs_m_ret(string function, Type type, string button, int expected)
         {
-            using (CplForm dlg = (CplForm)Activator.CreateInstance(type))
-            {
-                dlg.m_ret = 99;
-                PressOnShown(dlg, button);
-                dlg.ShowDialog();
-                Assert.Equal(expected, dlg.m_ret);
-            }
+            Assert.Equal(expected, Job(function, button, out Type shown));
+            Assert.Equal(type, shown);
         }
 
         [Fact]
         public void Banister_dial_sets_mode_PROP_after_OK()
         {
             new AttributeMgr("BANISTER").att_set("MODE", "CHANGE");
-            int ret;
-            using (BanisterDlg dlg = new BanisterDlg())
-            {
-                PressOnShown(dlg, "btn_OK");
-                dlg.ShowDialog();
-                if (dlg.m_ret == 0 || dlg.m_ret == 1)
-                    dlg._banisterData.att_set("MODE", "PROP");
-                ret = dlg.m_ret;
-            }
+            Assert.Equal(1, Job("ath_banister_dial", "btn_OK", out Type shown));
             string mode = "";
             new AttributeMgr("BANISTER").att_get("MODE", ref mode);
-            Assert.Equal(1, ret);
+            Assert.Equal(typeof(BanisterDlg), shown);
             Assert.Equal("PROP", mode);
         }
 
         [Fact]
         public void Obj_lib_pieces_dial_opens_with_the_help_topic_given()
         {
-            using (ObjLibPieces dlg = new ObjLibPieces())
-            {
-                dlg.m_helpTopic = "ATH_BAR_CS_PROP";
-                string topic = null;
-                PressOnShown(dlg, "btn_OK", f => topic = ((CplForm)f).m_helpTopic);
-                dlg.ShowDialog();
-                Assert.Equal("ATH_BAR_CS_PROP", topic);
-                Assert.Equal(1, dlg.m_ret);
-            }
+            string topic = null;
+            Assert.Equal(1, Job("ath_obj_lib_pieces_dial", "btn_OK", out Type shown, f => topic = ((CplForm)f).m_helpTopic, "ATH_BAR_CS_PROP"));
+            Assert.Equal(typeof(ObjLibPieces), shown);
+            Assert.Equal("ATH_BAR_CS_PROP", topic);
         }
 
         [Fact]
@@ -115,15 +118,41 @@ namespace QuavaNor.Tests.Dialogs10
         [Fact]
         public void Obj_lib_top_dial_shows_the_object_given()
         {
-            using (ObjLibTopDlg dlg = new ObjLibTopDlg())
-            {
-                dlg.obj = "BAR/PROFILE/RS 60";
-                string shown = null;
-                PressOnShown(dlg, "btn_Cancel", f => shown = Find<Label>(f, "objLbl").Text);
-                dlg.ShowDialog();
-                Assert.Equal("BAR/PROFILE/RS 60", shown);
-                Assert.Equal(0, dlg.m_ret);
-            }
+            // Only an entity name is taken as the object.
+            ObjectId id = StepExportTests.AddToModelSpace(new Line(new Point3d(0, 0, 0), new Point3d(10, 0, 0)));
+            DtaFilePointer fp = DtaFilePointer.open(DtaType.ENAME, DtaFilePointer.kReadWrite, new Ename(id));
+            fp.set("LABEL", "RS 60");
+            DtaFilePointer.close(ref fp);
+            string shown = null;
+            Assert.Equal(0, Job("ath_obj_lib_top_dial", "btn_Cancel", out Type type, f => shown = Find<Label>(f, "objLbl").Text, id));
+            Assert.Equal(typeof(ObjLibTopDlg), type);
+            Assert.Equal("RS 60", shown);
+        }
+
+        [Fact]
+        public void Surface_edit_dial_Cancel_leaves_the_type()
+        {
+            Main.cfgSet(new object[] { "*SURFACE*", "BT" }, "OLD");
+            Assert.Equal(0, Job("ath_surface_edit_dial", "btn_Cancel", out Type type));
+            string bt = null;
+            Main.cfgGet(new object[] { "*SURFACE*", "BT" }, ref bt);
+            Assert.Equal(typeof(SurfaceEditDlg), type);
+            Assert.Equal("OLD", bt);
+        }
+
+        [Fact]
+        public void Sheet_composite_tool_opens_its_dialog()
+        {
+            Assert.Null(Job("ath_sheet_composite_tool", "btn_OK", out Type type));
+            Assert.Equal(typeof(SheetCompositeToolDlg), type);
+        }
+
+        // ath_ldr_dial_old shows a WPF window: under the stand-in a window opens and closes at
+        // once, as cancelled.
+        [Fact]
+        public void Ldr_dial_old_returns_0_when_the_window_is_closed()
+        {
+            Assert.Equal(0, AthJob.Call("ath_ldr_dial_old"));
         }
 
         /// <summary>
@@ -173,18 +202,15 @@ namespace QuavaNor.Tests.Dialogs10
         {
             Main.cfgSet(new object[] { "*IFC_EXPORT*", "TARGET" }, "/tmp/a.ifc");
             Main.cfgSet(new object[] { "*SOLID_EXPORT*" }, 0);
-            using (IfcExportDlg dlg = new IfcExportDlg())
+            string shown = null;
+            Assert.Equal(1, Job("ath_ifc_export_dial", "btn_OK", out Type type, f =>
             {
-                string shown = null;
-                PressOnShown(dlg, "btn_OK", f =>
-                {
-                    shown = Find<TextBox>(f, "targetTb").Text;
-                    Find<TextBox>(f, "targetTb").Text = " /tmp/b.ifc ";
-                    Find<CheckBox>(f, "solidChk").Checked = true;
-                });
-                dlg.ShowDialog();
-                Assert.Equal("/tmp/a.ifc", shown);
-            }
+                shown = Find<TextBox>(f, "targetTb").Text;
+                Find<TextBox>(f, "targetTb").Text = " /tmp/b.ifc ";
+                Find<CheckBox>(f, "solidChk").Checked = true;
+            }));
+            Assert.Equal(typeof(IfcExportDlg), type);
+            Assert.Equal("/tmp/a.ifc", shown);
             string target = "";
             int solids = -1;
             Main.cfgGet(new object[] { "*IFC_EXPORT*", "TARGET" }, ref target);
@@ -192,11 +218,7 @@ namespace QuavaNor.Tests.Dialogs10
             Assert.Equal("/tmp/b.ifc", target);
             Assert.Equal(1, solids);
 
-            using (IfcExportDlg dlg = new IfcExportDlg())
-            {
-                PressOnShown(dlg, "btn_Cancel", f => Find<CheckBox>(f, "solidChk").Checked = false);
-                dlg.ShowDialog();
-            }
+            Assert.Equal(0, Job("ath_ifc_export_dial", "btn_Cancel", out type, f => Find<CheckBox>(f, "solidChk").Checked = false));
             Main.cfgGet(new object[] { "*SOLID_EXPORT*" }, ref solids);
             Assert.Equal(1, solids);
         }
