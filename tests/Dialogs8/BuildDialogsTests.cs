@@ -2,12 +2,13 @@ using System.Windows.Forms;
 using Cpl_Net;
 using QuavaNorSharp.Dialoge;
 using Xunit;
+using AthJob = QuavaNor.Tests.RalvoNorStart.AthJob;
 
 namespace QuavaNor.Tests.Dialogs8
 {
     // ath_build_select_dial, ath_build_select_prod_dial, ath_build_group_edit_dial and
-    // ath_build_solid_edit_dial, done as AthCommands' methods do them:
-    // `new Dlg(); dlg.ShowDialog(); return dlg.m_ret;`.
+    // ath_build_solid_edit_dial, called through AthCommands' methods
+    // (`new Dlg(); dlg.ShowDialog(); return dlg.m_ret;`).
     public class BuildDialogsTests
     {
         static BuildDialogsTests() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Dialogs8Tests).TypeHandle); }
@@ -16,11 +17,10 @@ namespace QuavaNor.Tests.Dialogs8
         [Fact]
         public void BuildSelect_dial_offers_OK_only_for_a_choice()
         {
-            BuildSelectDlg dlg = new BuildSelectDlg();
             bool ok = true;
-            Dialogs8Tests.ShowAndPress(dlg, "btn_Cancel", f => ok = Dialogs8Tests.Find<Button>(f, "btn_OK").Enabled);
+            using (Dialogs8Tests.PressWhenOpen<BuildSelectDlg>("btn_Cancel", f => ok = Dialogs8Tests.Find<Button>(f, "btn_OK").Enabled))
+                Assert.Equal(0, AthJob.Call("ath_build_select_dial"));
             Assert.False(ok);
-            Assert.Equal(0, dlg.m_ret);
         }
 
         // In production mode Cancel gives 2 (DialogResult.Cancel), which SelectNode reads as
@@ -28,10 +28,8 @@ namespace QuavaNor.Tests.Dialogs8
         [Fact]
         public void BuildSelect_prod_dial_returns_m_ret()
         {
-            BuildSelectDlg dlg = new BuildSelectDlg();
-            dlg._mode = "production";
-            Dialogs8Tests.ShowAndPress(dlg, "btn_Cancel");
-            Assert.Equal(2, dlg.m_ret);
+            using (Dialogs8Tests.PressWhenOpen<BuildSelectDlg>("btn_Cancel"))
+                Assert.Equal(2, AthJob.Call("ath_build_select_prod_dial"));
         }
 
         // The group's count must be set: the count box refuses an empty or zero value with a
@@ -43,14 +41,13 @@ namespace QuavaNor.Tests.Dialogs8
             Main.cfgSet("*GROUP*", null);
             Main.cfgSet(new object[] { "*GROUP*", "NBR" }, 2);
             Main.cfgSet(new object[] { "C3D", "OFFER", "GROUP" }, "G0");
-            BuildGroupEditDlg dlg = new BuildGroupEditDlg();
             string name = null, nbr = null;
-            Dialogs8Tests.ShowAndPress(dlg, "btn_Cancel", f =>
+            using (Dialogs8Tests.PressWhenOpen<BuildGroupEditDlg>("btn_Cancel", f =>
             {
                 name = Dialogs8Tests.Find<TextBox>(f, "nameTb").Text;
                 nbr = Dialogs8Tests.Find<TextBox>(f, "nbrTb").Text;
-            });
-            Assert.Equal(0, dlg.m_ret);
+            }))
+                Assert.Equal(0, AthJob.Call("ath_build_group_edit_dial"));
             Assert.Equal("G1", name);
             Assert.Equal("2", nbr);
         }
@@ -59,10 +56,9 @@ namespace QuavaNor.Tests.Dialogs8
         public void BuildSolidEdit_dial_returns_m_ret()
         {
             Main.cfgSet("*SOLID*", null);
-            BuildSolidEditDlg dlg = new BuildSolidEditDlg();
             string title = null;
-            Dialogs8Tests.ShowAndPress(dlg, "btn_Cancel", f => title = f.Text);
-            Assert.Equal(0, dlg.m_ret);
+            using (Dialogs8Tests.PressWhenOpen<BuildSolidEditDlg>("btn_Cancel", f => title = f.Text))
+                Assert.Equal(0, AthJob.Call("ath_build_solid_edit_dial"));
             Assert.Equal("Volumenkoerper", title);
         }
     }

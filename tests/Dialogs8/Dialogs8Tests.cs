@@ -5,12 +5,14 @@ using Cpl_Net;
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.Dialoge;
 using Xunit;
+using AthJob = QuavaNor.Tests.RalvoNorStart.AthJob;
 
 namespace QuavaNor.Tests.Dialogs8
 {
-    // Each job of AthCommands that opens one of these dialogs, done as its method does it: the
-    // dialog runs modal under Xvfb, its Shown handler edits controls and presses a button, and the
-    // test checks what the method returns or leaves in the configuration.
+    // Each job of AthCommands that opens one of these dialogs, called through its method: the
+    // dialog runs modal under Xvfb, a timer edits its controls and presses a button, and the test
+    // checks what the method returns or leaves in the configuration. Dialogs that other dialogs
+    // open are shown directly.
     public class Dialogs8Tests
     {
         static Dialogs8Tests()
@@ -90,16 +92,15 @@ namespace QuavaNor.Tests.Dialogs8
             return s;
         }
 
+        // The menus' values: T (RTT) for OK, nil (RTNIL) else.
+        private const int RTT = 5021, RTNIL = 5019;
+
         // ath_ehseet_project_menu: the dialog writes each change at once; on Cancel (m_ret 0) the
         // method sets back the PROJECT entry it copied before.
-        private static int ESheetProjectMenu(string button, Action<Form> edit)
+        private static object ESheetProjectMenu(string button, Action<Form> edit)
         {
-            DataItem data = Main.cfgGet(new object[] { "*EASY_SHEET*", "PROJECT" });
-            ESheetProjectDlg dlg = new ESheetProjectDlg();
-            ShowAndPress(dlg, button, edit);
-            if (dlg.m_ret == 0)
-                Main.cfgSet(new object[] { "*EASY_SHEET*", "PROJECT" }, data);
-            return dlg.m_ret;
+            using (PressWhenOpen<ESheetProjectDlg>(button, edit))
+                return AthJob.Call("ath_ehseet_project_menu");
         }
 
         [Fact]
@@ -108,7 +109,7 @@ namespace QuavaNor.Tests.Dialogs8
             Main.cfgSet(new object[] { "*EASY_SHEET*", "PROJECT", "EDGE" }, "BLK");
             Main.cfgSet(new object[] { "*EASY_SHEET*", "PROJECT", "HIDDEN" }, 0);
             bool blkShown = false;
-            Assert.Equal(0, ESheetProjectMenu("btn_Cancel", f =>
+            Assert.Equal(RTNIL, ESheetProjectMenu("btn_Cancel", f =>
             {
                 blkShown = Find<RadioButton>(f, "blkRadio").Checked;
                 Find<RadioButton>(f, "solidRadio").Checked = true;
@@ -118,7 +119,7 @@ namespace QuavaNor.Tests.Dialogs8
             Assert.Equal("BLK", Cfg("*EASY_SHEET*", "PROJECT", "EDGE"));
             Assert.Equal("0", Cfg("*EASY_SHEET*", "PROJECT", "HIDDEN"));
 
-            Assert.Equal(1, ESheetProjectMenu("btn_OK", f => Find<RadioButton>(f, "matRadio").Checked = true));
+            Assert.Equal(RTT, ESheetProjectMenu("btn_OK", f => Find<RadioButton>(f, "matRadio").Checked = true));
             Assert.Equal("MAT", Cfg("*EASY_SHEET*", "PROJECT", "EDGE"));
         }
 
@@ -127,19 +128,15 @@ namespace QuavaNor.Tests.Dialogs8
         {
             Main.cfgSet(new object[] { "*EASY_SHEET*", "DIMENSION" }, null);
             Main.cfgSet(new object[] { "*EASY_SHEET*", "DIMENSION", "IS_DIM" }, 1);
-            Func<string, Action<Form>, int> menu = (button, edit) =>
+            Func<string, Action<Form>, object> menu = (button, edit) =>
             {
-                DataItem data = Main.cfgGet(new object[] { "*EASY_SHEET*", "DIMENSION" });
-                ESheetUnfoldDimDlg dlg = new ESheetUnfoldDimDlg();
-                ShowAndPress(dlg, button, edit);
-                if (dlg.m_ret == 0)
-                    Main.cfgSet(new object[] { "*EASY_SHEET*", "DIMENSION" }, data);
-                return dlg.m_ret;
+                using (PressWhenOpen<ESheetUnfoldDimDlg>(button, edit))
+                    return AthJob.Call("ath_ehseet_unfold_dim_menu");
             };
 
             // IS_DIM without any kind of dimension shows as off.
             bool shownOn = true;
-            Assert.Equal(0, menu("btn_Cancel", f =>
+            Assert.Equal(RTNIL, menu("btn_Cancel", f =>
             {
                 shownOn = Find<CheckBox>(f, "isDimChk").Checked;
                 Find<CheckBox>(f, "isDimChk").Checked = true;
@@ -149,7 +146,7 @@ namespace QuavaNor.Tests.Dialogs8
             Assert.Equal("", Cfg("*EASY_SHEET*", "DIMENSION", "DIM", "HOLE"));
 
             bool holeEnabled = false;
-            Assert.Equal(1, menu("btn_OK", f =>
+            Assert.Equal(RTT, menu("btn_OK", f =>
             {
                 Find<CheckBox>(f, "isDimChk").Checked = true;
                 holeEnabled = Find<CheckBox>(f, "dimHoleChk").Enabled;
@@ -160,8 +157,8 @@ namespace QuavaNor.Tests.Dialogs8
             Assert.Equal("1", Cfg("*EASY_SHEET*", "DIMENSION", "IS_DIM"));
         }
 
-        // quavanor3d_project_dial: `dlg.ShowDialog(); return dlg.m_ret;` The dialog stores each
-        // choice in the BUILD_PROJECT attributes at once.
+        // quavanor3d_project_dial: the dialog stores each choice in the BUILD_PROJECT attributes
+        // at once.
         [Fact]
         public void C3dProject_dial_stores_the_choices_in_the_BUILD_PROJECT_attributes()
         {
@@ -172,15 +169,14 @@ namespace QuavaNor.Tests.Dialogs8
             objects.set("PANEL", 1);
             att.att_set("OBJECTS", objects);
 
-            C3dProjectDlg dlg = new C3dProjectDlg();
             bool barShown = false;
-            ShowAndPress(dlg, "btn_OK", f =>
+            using (PressWhenOpen<C3dProjectDlg>("btn_OK", f =>
             {
                 barShown = Find<CheckBox>(f, "isBarChk").Checked;
                 Find<RadioButton>(f, "isWcsRadio").Checked = true;
                 Find<CheckBox>(f, "isPanelChk").Checked = false;
-            });
-            Assert.Equal(1, dlg.m_ret);
+            }))
+                Assert.Equal(1, AthJob.Call("quavanor3d_project_dial"));
             Assert.True(barShown);
 
             att = new AttributeMgr("BUILD_PROJECT");
@@ -207,14 +203,15 @@ namespace QuavaNor.Tests.Dialogs8
             Main.cfgSet(new object[] { "*BAR_EXT*", "BIND", "CAPTION", "OLD" }, "FILE");
         }
 
-        // ath_bar_workshop_att_binds (CAPTION T): binds the layout's attributes that carry a
-        // default name to their automatic value, drops binds of attributes the layout lacks and
-        // offers only the values not bound yet.
+        // (ath_bar_workshop_att_binds "CAPTION" 1): binds the layout's attributes that carry a
+        // default name to their automatic value and drops binds of attributes the layout lacks;
+        // the values offered afterwards are only those not bound yet.
         [Fact]
         public void Bar_workshop_att_binds_binds_the_default_names_and_offers_the_rest()
         {
             WorkshopLayout();
-            DataItem binds = BarWorkshopAttDlg.ath_bar_workshop_att_binds("CAPTION", true);
+            Assert.Null(AthJob.Call("ath_bar_workshop_att_binds", "CAPTION", 1));
+            DataItem binds = BarWorkshopAttDlg.ath_bar_workshop_att_binds("CAPTION", false);
             Assert.Equal("CCOM", Cfg("*BAR_EXT*", "BIND", "CAPTION", "AUFTR"));
             Assert.Equal("SCALE", Cfg("*BAR_EXT*", "BIND", "CAPTION", "MASST"));
             Assert.Null(Main.cfgGet(new object[] { "*BAR_EXT*", "BIND", "CAPTION", "NOTE" }));
@@ -285,7 +282,7 @@ namespace QuavaNor.Tests.Dialogs8
             Assert.True(parm("btn_OK", null));
         }
 
-        // ath_bar_prop_dial: `dlg.ShowDialog(); return dlg.m_ret;` Its tabs draw the bar the
+        // ath_bar_prop_dial: its tabs draw the bar the
         // kernel computes (barCalc), which the stand-in leaves empty: opened here without a tab
         // mode, on an object that is no parametric bar, the parameter tab stays closed.
         [Theory]
@@ -294,15 +291,14 @@ namespace QuavaNor.Tests.Dialogs8
         public void BarProp_dial_returns_m_ret_and_closes_parameters_of_a_plain_bar(string button, int expected)
         {
             Main.cfgSet("*BAR_PROP*", null);
-            BarPropDlg dlg = new BarPropDlg();
             bool parmEnabled = true;
             string title = null;
-            ShowAndPress(dlg, button, f =>
+            using (PressWhenOpen<BarPropDlg>(button, f =>
             {
                 title = f.Text;
                 parmEnabled = Find<TabPage>(f, "parmTab").Enabled;
-            });
-            Assert.Equal(expected, dlg.m_ret);
+            }))
+                Assert.Equal(expected, AthJob.Call("ath_bar_prop_dial"));
             Assert.Equal("Eigenschaften", title);
             Assert.False(parmEnabled);
         }
@@ -333,7 +329,7 @@ namespace QuavaNor.Tests.Dialogs8
             Assert.Equal("MAIN", Cfg("*DRILL*", "MODE"));
         }
 
-        // ath_bgr_workshop_dial: `dlg.ShowDialog(); return dlg.m_ret;` The templates offered are
+        // ath_bgr_workshop_dial: the templates offered are
         // the application's peldetro_work*.dwt, shown without that part of the name; a stored
         // template that is no longer there gives way to the first one.
         [Fact]
@@ -346,22 +342,21 @@ namespace QuavaNor.Tests.Dialogs8
             Main.cfgSet(new object[] { "*BGR_EXT*", "DWT" }, "gone");
             Main.cfgSet(new object[] { "*DWT*", "peldetro_work_A3", "LAYOUT", "L1", "CAPTION", "NAME" }, "SCHRIFTFELD");
 
-            BgrWorkshopDlg dlg = new BgrWorkshopDlg();
             string[] forms = null;
-            ShowAndPress(dlg, "btn_OK", f =>
+            using (PressWhenOpen<BgrWorkshopDlg>("btn_OK", f =>
             {
                 ComboBox cb = Find<ComboBox>(f, "dwt_cb");
                 forms = new string[cb.Items.Count];
                 cb.Items.CopyTo(forms, 0);
                 Find<RadioButton>(f, "ucs_radio").PerformClick();
-            });
-            Assert.Equal(1, dlg.m_ret);
+            }))
+                Assert.Equal(1, AthJob.Call("ath_bgr_workshop_dial"));
             Assert.Equal(new[] { "A3", "A4" }, forms);
             Assert.Equal("peldetro_work_A3", Cfg("*BGR_EXT*", "DWT"));
             Assert.Equal("UCS", Cfg("*BGR_EXT*", "TARGET"));
         }
 
-        // ath_bar_cs_edit_dial: `new BarCsEditDlg(cmd)`, returns m_ret. A shear given by angles
+        // ath_bar_cs_edit_dial (`new BarCsEditDlg(cmd)`, returns m_ret): a shear given by angles
         // shows them in degrees and leaves the shear button on.
         [Fact]
         public void BarCsEdit_dial_shows_the_shear_angles_in_degrees()
@@ -369,16 +364,15 @@ namespace QuavaNor.Tests.Dialogs8
             Main.cfgSet("*CS_EDIT*", null);
             Main.cfgSet(new object[] { "*CS_EDIT*", "SHEAR", "ROT" }, Math.PI / 4);
             Main.cfgSet(new object[] { "*CS_EDIT*", "SHEAR", "TILT" }, Math.PI / 6);
-            BarCsEditDlg dlg = new BarCsEditDlg(null);
             string rot = null, tilt = null;
             bool shear = false;
-            ShowAndPress(dlg, "btn_OK", f =>
+            using (PressWhenOpen<BarCsEditDlg>("btn_OK", f =>
             {
                 rot = Find<Label>(f, "lbl_rot").Text;
                 tilt = Find<Label>(f, "lbl_tilt").Text;
                 shear = Find<Button>(f, "btn_shear").Enabled;
-            });
-            Assert.Equal(1, dlg.m_ret);
+            }))
+                Assert.Equal(1, AthJob.Call("ath_bar_cs_edit_dial"));
             Assert.Equal("45.0", rot.Replace(',', '.').TrimEnd('\u00B0'));
             Assert.Equal("30.0", tilt.Replace(',', '.').TrimEnd('\u00B0'));
             Assert.True(shear);

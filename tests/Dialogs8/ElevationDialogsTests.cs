@@ -3,11 +3,12 @@ using System.Windows.Forms;
 using Cpl_Net;
 using QuavaNorSharp.Dialoge;
 using Xunit;
+using AthJob = QuavaNor.Tests.RalvoNorStart.AthJob;
 
 namespace QuavaNor.Tests.Dialogs8
 {
-    // ath_elevation_dial, ath_dim_pos_dial, ath_dim_bgla_dial and quavanor3d_panel_edit_dial, done
-    // as AthCommands' methods do them: `new Dlg(); dlg.ShowDialog(); return dlg.m_ret;`.
+    // ath_elevation_dial, ath_dim_pos_dial, ath_dim_bgla_dial and quavanor3d_panel_edit_dial, called
+    // through AthCommands' methods (`new Dlg(); dlg.ShowDialog(); return dlg.m_ret;`).
     public class ElevationDialogsTests
     {
         // The configuration in a folder of the test run's own (Dialogs8Tests sets it).
@@ -47,13 +48,10 @@ namespace QuavaNor.Tests.Dialogs8
         }
 
         // adsElevationDial: m_ret 0 and 1 set MODE back to MAIN.
-        private static int ElevationDial(string button, Action<Form> edit)
+        private static object ElevationDial(string button, Action<Form> edit)
         {
-            ElevationDlg dlg = new ElevationDlg();
-            Dialogs8Tests.ShowAndPress(dlg, button, edit);
-            if (dlg.m_ret == 0 || dlg.m_ret == 1)
-                Main.cfgSet(new object[] { "*ELEVATION*", "MODE" }, "MAIN");
-            return dlg.m_ret;
+            using (Dialogs8Tests.PressWhenOpen<ElevationDlg>(button, edit))
+                return AthJob.Call("ath_elevation_dial");
         }
 
         // The bar evaluation of a FRONT elevation counts its bars and passes the bar check, yet
@@ -135,7 +133,7 @@ namespace QuavaNor.Tests.Dialogs8
                 shown = Dialogs8Tests.Find<ComboBox>(f, "symLstCb").SelectedIndex;
                 Dialogs8Tests.Find<RadioButton>(f, "verRadio").PerformClick();
             }))
-                Assert.Equal(1, QuavaNor.Tests.RalvoNorStart.AthJob.Call("ath_dim_pos_dial"));
+                Assert.Equal(1, AthJob.Call("ath_dim_pos_dial"));
             Assert.Equal(0, shown);
             string sym = "", dir = "";
             Main.cfgGet(new object[] { "*POS*", "SYM" }, ref sym);
@@ -149,10 +147,9 @@ namespace QuavaNor.Tests.Dialogs8
         public void DimBgla_dial_returns_m_ret()
         {
             Main.cfgSet("*BGLA*", null);
-            DimBglaDlg dlg = new DimBglaDlg();
             string title = null;
-            Dialogs8Tests.ShowAndPress(dlg, "btn_Cancel", f => title = f.Text);
-            Assert.Equal(0, dlg.m_ret);
+            using (Dialogs8Tests.PressWhenOpen<DimBglaDlg>("btn_Cancel", f => title = f.Text))
+                Assert.Equal(0, AthJob.Call("ath_dim_bgla_dial"));
             Assert.Equal("Füllelemente", title);
         }
 
@@ -161,10 +158,9 @@ namespace QuavaNor.Tests.Dialogs8
         public void C3dPanelEdit_dial_returns_m_ret()
         {
             Main.cfgSet("*PANEL_EDIT*", null);
-            C3dPanelEditDlg dlg = new C3dPanelEditDlg();
             string title = null;
-            Dialogs8Tests.ShowAndPress(dlg, "btn_Cancel", f => title = f.Text);
-            Assert.Equal(0, dlg.m_ret);
+            using (Dialogs8Tests.PressWhenOpen<C3dPanelEditDlg>("btn_Cancel", f => title = f.Text))
+                Assert.Equal(0, AthJob.Call("quavanor3d_panel_edit_dial"));
             Assert.Equal("Füllung anwenden", title);
         }
     }
