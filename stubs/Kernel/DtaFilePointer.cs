@@ -5,6 +5,7 @@
 // came from. The DtaType says which of the kernel's data kinds is meant; all kinds of one entity
 // or name share that entity's tree here, a sub key (open's fourth argument) selects a part of it.
 using System;
+using System.Collections.Generic;
 using System.IO;
 
 namespace Cpl_Net
@@ -57,7 +58,7 @@ namespace Cpl_Net
                     break;
                 case Ename e:
                     if (Ename.isNullOrEmpty(e)) return null;
-                    fp = new DtaFilePointer(EntityData.Load(e), subPath, mode, d => EntityData.Save(e, d));
+                    fp = OpenEntity(e, subPath, mode);
                     break;
                 case DtaFilePointer p:
                     fp = new DtaFilePointer(p.Data, subPath, mode, null);
@@ -83,6 +84,33 @@ namespace Cpl_Net
             }
             if (fp != null) fp.Type = type;
             return fp;
+        }
+
+        // The trees of the entities that read-write pointers hold open, with their count: pointers
+        // opened on one entity share its one record (what one writes, the others read, as a
+        // dialog's action and the routines it calls each open the edited object); each close of a
+        // read-write pointer writes it back, and it is read afresh once none is open.
+        private static readonly Dictionary<long, KeyValuePair<DataItem, int>> _openEntities = new Dictionary<long, KeyValuePair<DataItem, int>>();
+
+        private static DtaFilePointer OpenEntity(Ename e, object[] sub, int mode)
+        {
+            DataItem tree;
+            lock (_openEntities)
+            {
+                tree = _openEntities.TryGetValue(e.e0, out var open) ? open.Key : EntityData.Load(e);
+                if (mode != kReadWrite) return new DtaFilePointer(tree, sub, mode, null);
+                _openEntities[e.e0] = new KeyValuePair<DataItem, int>(tree, open.Value + 1);
+            }
+            return new DtaFilePointer(tree, sub, mode, d =>
+            {
+                EntityData.Save(e, d);
+                lock (_openEntities)
+                {
+                    if (!_openEntities.TryGetValue(e.e0, out var open) || open.Key != d) return;
+                    if (open.Value > 1) _openEntities[e.e0] = new KeyValuePair<DataItem, int>(d, open.Value - 1);
+                    else _openEntities.Remove(e.e0);
+                }
+            });
         }
 
         private static bool LooksLikeFile(string s)

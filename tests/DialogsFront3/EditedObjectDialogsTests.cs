@@ -10,12 +10,12 @@ using Application = Autodesk.AutoCAD.ApplicationServices.Core.Application;
 
 namespace QuavaNor.Tests.DialogsFront3
 {
-    // The front's second dialog (FrontPlusDlg, "FRONT+"): it works on the FRONT being edited, the
-    // one picked in the drawing. No job of AthCommands opens it; it is opened as AthCommands opens
-    // its dialogs (new, ShowDialog, m_ret).
-    public class FrontPlusDlgTests : IDisposable
+    // The dialogs that work on the object being edited, the one picked in the drawing: the front's
+    // second dialog (FrontPlusDlg, "FRONT+") and the stair dialog. No job of AthCommands opens
+    // them; they are opened as AthCommands opens its dialogs (new, ShowDialog, m_ret).
+    public class EditedObjectDialogsTests : IDisposable
     {
-        static FrontPlusDlgTests()
+        static EditedObjectDialogsTests()
         {
             if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("CPL_DATA_DIR")))
                 Environment.SetEnvironmentVariable("CPL_DATA_DIR", Path.Combine(Path.GetTempPath(), "QuavaNor.Tests.DialogsFront3." + Guid.NewGuid().ToString("N")));
@@ -112,6 +112,37 @@ namespace QuavaNor.Tests.DialogsFront3
                 for (int i = 0; i < tabs.TabCount; i++) tabs.SelectedIndex = i;
             }));
             Assert.Equal(before, Data(front).ToString());
+        }
+
+        // The admin page's reset empties the stair's record and builds its flight anew from the
+        // stair's own defaults.
+        [Fact]
+        public void Reset_on_the_admin_page_rebuilds_the_picked_stairs_flight_from_its_defaults()
+        {
+            DataItem d = new DataItem();
+            d.set(new object[] { "", "TYPE" }, "STAIR");
+            d.set(new object[] { "", "LABEL" }, "T1");
+            d.set(new object[] { "DEFAULT", "COURSE", "HEIGHT" }, 3000.0);
+            d.set(new object[] { "C", 0, "HEIGHT" }, 2000.0);
+            Ename stair = Pick(Entity(d));
+            Main.cfgSet(new object[] { "*STAIR*", "MODE" }, "ADMIN");
+
+            StairDlg dlg = new StairDlg();
+            string shown = null;
+            Dialogs8Tests.ShowAndPress(dlg, "btn_OK", f =>
+            {
+                shown = Dialogs8Tests.Find<Label>(f, "obj_label_lbl").Text;
+                Dialogs8Tests.Find<Button>(f, "reset_btn").PerformClick();
+            });
+            Assert.Equal(1, dlg.m_ret);
+            Assert.Equal("T1", shown);
+            DataItem after = Data(stair);
+            string label = null;
+            double height = 0;
+            after.get(new object[] { "", "LABEL" }, ref label);
+            Assert.True(string.IsNullOrEmpty(label));
+            Assert.True(after.get(new object[] { "C", 0, "HEIGHT" }, ref height));
+            Assert.Equal(3000.0, height);
         }
     }
 }
