@@ -40,26 +40,13 @@ namespace QuavaNor.Tests.RalvoNorStart
             return output.ToString();
         }
 
-        /// <summary>WPF's assemblies are there (on Windows) or not (under Mono, where the start stops where ATHENAApp needs them).</summary>
-        internal static bool WpfRuns => Type.GetType("System.Windows.Controls.UserControl, PresentationFramework, Version=4.0.0.0, Culture=neutral, PublicKeyToken=31bf3856ad364e35") != null;
-
         [Fact]
         public void The_shell_starts_RalvoNor_and_terminates_it_at_end_of_input()
         {
             string output = Run(typeof(NetCommands.AthCommandsPlugin).Assembly.Location);
 
-            if (WpfRuns)
-            {
-                Assert.DoesNotContain("Fehler in Initialize", output);
-                Assert.DoesNotContain("Fehler in Terminate", output);
-            }
-            else
-            {
-                // Initialize ran and ATHENAApp's constructor stopped at the first WPF class it names; Terminate ran at the
-                // end of input and found no application to dispose.
-                Assert.Matches(@"; Fehler in Initialize NetCommands\.AthCommandsPlugin: \w+Exception: .*Presentation(Framework|Core)", output);
-                Assert.Contains("; Fehler in Terminate: NullReferenceException", output);
-            }
+            Assert.DoesNotContain("Fehler in Initialize", output);
+            Assert.DoesNotContain("Fehler in Terminate", output);
         }
 
         [Fact]
@@ -88,8 +75,7 @@ namespace QuavaNor.Tests.RalvoNorStart
         [Fact]
         public void The_start_takes_the_drawing_units_and_angles_into_the_document_settings()
         {
-            // ATHENAApp does this whenever a document is activated or the host goes idle; its constructor
-            // cannot run under Mono (WPF), the settings update itself needs none.
+            // ATHENAApp does this whenever a document is activated or the host goes idle.
             MethodInfo update = typeof(global::RalvoNor.ATHENAApp).GetMethod("UpdateDocumentSettings", BindingFlags.NonPublic | BindingFlags.Static);
             object lunits = Application.GetSystemVariable("LUNITS"), aunits = Application.GetSystemVariable("AUNITS"), auprec = Application.GetSystemVariable("AUPREC");
             try
@@ -177,11 +163,7 @@ namespace QuavaNor.Tests.RalvoNorStart
             shell.Run();
 
             string text = output.ToString();
-            if (WpfRuns)
-                Assert.Contains("(\"Main List Item 1\" (\"Nested List Item 1\" \"Nested List Item 2\") \"Main List Item 2\")", text);
-            else
-                // AthCommands' fields name the WPF edit commands: the class itself does not load here, which the shell reports
-                Assert.Matches(@"; Fehler in LispToCSharpToLisp2: \w*(TypeLoad|FileNotFound)Exception", text);
+            Assert.Contains("(\"Main List Item 1\" (\"Nested List Item 1\" \"Nested List Item 2\") \"Main List Item 2\")", text);
             // the shell goes on with the next line
             Assert.Contains("; Fehler: Keine Funktion definiert: ATH_NO_SUCH_FUNCTION", text);
         }

@@ -61,10 +61,8 @@ namespace QuavaNor.Tests.RalvoNorTestsInternal
             try
             {
                 string result = After(Run("(CreateBarsTimeTest)"), "(CreateBarsTimeTest)");
-                Assert.NotEqual("\"preselection is null\"", result);
-                if (!RalvoNorStartTests.WpfRuns)
-                    // the use dialog's view-model derives from a WPF class this runtime cannot load
-                    Assert.StartsWith("; Fehler in CreateBarsTimeTest: TypeLoadException", result);
+                // the bar insert hands each bar to the LISP routine ath_st3d_bar_new, which no part holds: no bar is made
+                Assert.Equal("\"quantity of bars (0) not as expected (1000)\"", result);
             }
             finally
             {
@@ -105,14 +103,10 @@ namespace QuavaNor.Tests.RalvoNorTestsInternal
         }
 
         [Fact]
-        public void CreateBlockUnitsTest_failing_is_reported_by_the_shell_which_goes_on()
+        public void CreateBlockUnitsTest_with_no_assembly_picked_makes_empty_blocks_and_says_so()
         {
             string output = Run("(CreateBlockUnitsTest)", "(DWGcreated)");
-            string result = After(output, "(CreateBlockUnitsTest)");
-            Assert.StartsWith("; Fehler in CreateBlockUnitsTest: ", result);
-            if (!RalvoNorStartTests.WpfRuns)
-                // the editor's view-model derives from a WPF class this runtime cannot load
-                Assert.StartsWith("; Fehler in CreateBlockUnitsTest: TypeLoadException", result);
+            Assert.Equal("\"bounds are zero\"", After(output, "(CreateBlockUnitsTest)"));
             Assert.Equal("\"TEST_PASSED\"", After(output, "(DWGcreated)"));
         }
     }
