@@ -52,14 +52,24 @@ namespace QuavaNor.Tests.Dialogs8
             Assert.Equal("2", nbr);
         }
 
+        // The solid's article and its area, given in mm², shown in m².
         [Fact]
-        public void BuildSolidEdit_dial_returns_m_ret()
+        public void BuildSolidEdit_dial_shows_the_article_and_the_area_in_square_metres()
         {
             Main.cfgSet("*SOLID*", null);
-            string title = null;
-            using (Dialogs8Tests.PressWhenOpen<BuildSolidEditDlg>("btn_Cancel", f => title = f.Text))
+            Main.cfgSet(new object[] { "*SOLID*", "ORDER" }, "A-17");
+            Main.cfgSet(new object[] { "*SOLID*", "AREA" }, 2500000.0);
+            string title = null, order = null, area = null;
+            using (Dialogs8Tests.PressWhenOpen<BuildSolidEditDlg>("btn_Cancel", f =>
+            {
+                title = f.Text;
+                order = Dialogs8Tests.Find<Label>(f, "orderLbl").Text;
+                area = Dialogs8Tests.Find<Label>(f, "areaLbl").Text;
+            }))
                 Assert.Equal(0, AthJob.Call("ath_build_solid_edit_dial"));
             Assert.Equal("Volumenkoerper", title);
+            Assert.Equal("A-17", order);
+            Assert.Equal("2.500 m²", area.Replace(',', '.'));
         }
     }
 }

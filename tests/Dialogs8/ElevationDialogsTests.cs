@@ -153,15 +153,23 @@ namespace QuavaNor.Tests.Dialogs8
             Assert.Equal("Füllelemente", title);
         }
 
-        // adsC3dPanelEditDial: without a panel to edit the dialog opens empty and returns m_ret.
+        // adsC3dPanelEditDial: without a panel to edit the dialog opens empty; the tab chosen is
+        // stored as *PANEL_EDIT* MODE and the function returns m_ret.
         [Fact]
-        public void C3dPanelEdit_dial_returns_m_ret()
+        public void C3dPanelEdit_dial_stores_the_tab_chosen()
         {
             Main.cfgSet("*PANEL_EDIT*", null);
             string title = null;
-            using (Dialogs8Tests.PressWhenOpen<C3dPanelEditDlg>("btn_Cancel", f => title = f.Text))
-                Assert.Equal(0, AthJob.Call("quavanor3d_panel_edit_dial"));
+            using (Dialogs8Tests.PressWhenOpen<C3dPanelEditDlg>("btn_OK", f =>
+            {
+                title = f.Text;
+                Dialogs8Tests.Find<TabControl>(f, "tabControl1").SelectedTab = Dialogs8Tests.Find<TabPage>(f, "partTab");
+            }))
+                Assert.Equal(1, AthJob.Call("quavanor3d_panel_edit_dial"));
             Assert.Equal("Füllung anwenden", title);
+            string mode = "";
+            Main.cfgGet(new object[] { "*PANEL_EDIT*", "MODE" }, ref mode);
+            Assert.Equal("PART", mode);
         }
     }
 }
