@@ -20,6 +20,9 @@ namespace QuavaNor.Tests.Dialogs8b
         private static readonly Ename Project = new Ename(0x6439000001);
         private static readonly Ename Lot1 = new Ename(0x6439000002);
         private static readonly Ename Lot2 = new Ename(0x6439000003);
+        private static readonly Ename Lot3 = new Ename(0x6439000004);
+        private static readonly Ename Project2 = new Ename(0x6439000005);
+        private static readonly Ename Lot4 = new Ename(0x6439000006);
 
         private static void Write(Ename e, params object[] pathsAndValues)
         {
@@ -105,6 +108,62 @@ namespace QuavaNor.Tests.Dialogs8b
             Assert.Equal(2, Get("OBJ_LST", "P1/L1", "TOTAL"));
             Assert.Equal(2, Get("OBJ_LST", "P1/L2", "NBR"));
             Assert.Equal(2, Get("OBJ_LST", "P1/L2", "TOTAL"));
+        }
+
+        /// <summary>Closes the message boxes shown meanwhile (on a timer, as they are modal) and counts them.</summary>
+        private static int ClosingMessageBoxes(Action run)
+        {
+            int shown = 0;
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                        if (f.GetType().DeclaringType == typeof(MessageBox) && f.Visible) { shown++; f.Close(); }
+                };
+                timer.Start();
+                run();
+            }
+            return shown;
+        }
+
+        // "Hinzu" asks for a build object (BuildSelectDlg): one of the same project gets its own
+        // row, keyed by the names from the project down (its record's TOP entries), with the
+        // piece taken from the source; one of another project is refused with a message.
+        [Fact]
+        public void Distribute_add_keys_a_lot_of_the_same_project_by_its_path_and_refuses_another_project()
+        {
+            Arrange();
+            Write(Project, "SUB", new[] { Lot1, Lot2, Lot3 });
+            Write(Lot3, "NAME", "L3", "TOP", Project, new object[] { "", "TYPE" }, "LOT");
+            Write(Project2, "NAME", "P2", new object[] { "", "TYPE" }, "PROJECT", "SUB", new[] { Lot4 });
+            Write(Lot4, "NAME", "L4", "TOP", Project2, new object[] { "", "TYPE" }, "LOT");
+            try
+            {
+                Main.cfgSet("*BUILD*", null);
+                Main.cfgSet(new object[] { "*BUILD*", "FILTER" }, Project2);
+                Main.cfgSet(new object[] { "*BUILD*", "OBJ" }, Lot4);
+                Main.cfgSet(new object[] { "*BUILD*", "ACT" }, 2);
+                int refused = 0;
+                using (D8.PressWhenOpen<BuildSelectDlg>("btn_OK"))
+                    refused = ClosingMessageBoxes(() => Dial("btn_OK", f => D8.Find<Button>(f, "addBtn").PerformClick()));
+                Assert.Equal(1, refused);
+                Assert.Null(Main.cfgGet(Distribute("OBJ_LST", "P2/L4")));
+                Assert.Equal(3, Get("OBJ_LST", "P1/L1", "NBR"));
+
+                Main.cfgSet(new object[] { "*BUILD*", "FILTER" }, Project);
+                Main.cfgSet(new object[] { "*BUILD*", "OBJ" }, Lot3);
+                Main.cfgSet(new object[] { "*BUILD*", "ACT" }, 4);
+                using (D8.PressWhenOpen<BuildSelectDlg>("btn_OK"))
+                    Assert.Equal(1, Dial("btn_OK", f => D8.Find<Button>(f, "addBtn").PerformClick()));
+                Assert.Equal(1, Get("OBJ_LST", "P1/L3", "NBR"));
+                Assert.Equal(1, Get("OBJ_LST", "P1/L3", "TOTAL"));
+                Assert.Equal(2, Get("OBJ_LST", "P1/L1", "NBR"));
+                string target = "";
+                Main.cfgGet(Distribute("TARGET"), ref target);
+                Assert.Equal("P1/L3", target);
+            }
+            finally { Main.cfgSet("*BUILD*", null); }
         }
     }
 }
