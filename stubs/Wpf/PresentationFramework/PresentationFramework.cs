@@ -48,25 +48,6 @@ namespace System.Windows
     public partial class Application : global::System.Windows.Threading.DispatcherObject
     {
         public Application() { }
-        /// <summary>
-        /// Reads no markup: each element field of the component that is still empty gets a new element of its
-        /// declared type, so that the code behind reaches its named elements.
-        /// </summary>
-        public static void LoadComponent(object component, global::System.Uri resourceLocator)
-        {
-            const global::System.Reflection.BindingFlags fields = global::System.Reflection.BindingFlags.Instance | global::System.Reflection.BindingFlags.Public | global::System.Reflection.BindingFlags.NonPublic | global::System.Reflection.BindingFlags.DeclaredOnly;
-            foreach (var f in component.GetType().GetFields(fields))
-            {
-                var t = f.FieldType;
-                if (f.GetValue(component) != null || !typeof(global::System.Windows.DependencyObject).IsAssignableFrom(t))
-                    continue;
-                if (t == component.GetType()) { f.SetValue(component, component); continue; }  // the root's own name
-                if (t.IsAbstract || t.GetConstructor(global::System.Type.EmptyTypes) == null)
-                    continue;
-                try { f.SetValue(component, global::System.Activator.CreateInstance(t)); }
-                catch (global::System.Reflection.TargetInvocationException) { }
-            }
-        }
     }
     public partial class Condition
     {
@@ -141,7 +122,7 @@ namespace System.Windows
         public double MinWidth { get { return (double)GetValue(MinWidthProperty); } set { SetValue(MinWidthProperty, value); } }
         public string Name { get { return (string)GetValue(NameProperty); } set { SetValue(NameProperty, value); } }
         public global::System.Windows.DependencyObject Parent { get; private set; }
-        public global::System.Windows.ResourceDictionary Resources { get; set; }
+        public global::System.Windows.ResourceDictionary Resources { get; set; } = new global::System.Windows.ResourceDictionary();
         public global::System.Windows.Style Style { get { return (global::System.Windows.Style)GetValue(StyleProperty); } set { SetValue(StyleProperty, value); } }
         public object Tag { get { return (object)GetValue(TagProperty); } set { SetValue(TagProperty, value); } }
         public double Width { get { return (double)GetValue(WidthProperty); } set { SetValue(WidthProperty, value); } }
