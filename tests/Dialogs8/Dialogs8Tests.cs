@@ -378,6 +378,31 @@ namespace QuavaNor.Tests.Dialogs8
             Assert.True(shear);
         }
 
+        // ath_bar_cs_edit_dial's "Scheren" opens ObjShearDlg (ath_bar_cs_shear_menu) with the
+        // shear's angles; its reset drops the shear at once, Cancel sets *CS_EDIT* back, OK keeps it.
+        [Fact]
+        public void BarCsShear_menu_resets_the_shear_on_OK_and_sets_it_back_on_Cancel()
+        {
+            Main.cfgSet("*CS_EDIT*", null);
+            Main.cfgSet(new object[] { "*CS_EDIT*", "SHEAR", "ROT" }, Math.PI / 4);
+            Func<string, string> shear = button =>
+            {
+                string rot = null;
+                using (PressWhenOpen<ObjShearDlg>(button, f =>
+                {
+                    rot = Find<TextBox>(f, "tb_rot").Text;
+                    Find<Button>(f, "btn_reset").PerformClick();
+                }))
+                using (PressWhenOpen<BarCsEditDlg>("btn_OK", f => Find<Button>(f, "btn_shear").PerformClick()))
+                    Assert.Equal(1, AthJob.Call("ath_bar_cs_edit_dial"));
+                return rot;
+            };
+            Assert.Equal("45.0", shear("btn_Cancel").Replace(',', '.').TrimEnd('\u00B0'));
+            Assert.NotNull(Main.cfgGet(new object[] { "*CS_EDIT*", "SHEAR" }));
+            shear("btn_OK");
+            Assert.Null(Main.cfgGet(new object[] { "*CS_EDIT*", "SHEAR" }));
+        }
+
         // BarCsEditDlg's "Schnitt" opens BarCsPropDlg: each click is written to the bar's
         // *ATH_OBJ_PROP* entry; Cancel sets it back, "Vorgabe" removes the value.
         [Fact]
