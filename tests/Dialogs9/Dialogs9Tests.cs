@@ -29,7 +29,7 @@ namespace QuavaNor.Tests.Dialogs9
         /// the edit closes the form and is thrown again when the returned object is disposed.
         /// Closing validates only the focused control, as on Windows (Mono validates them all).
         /// </summary>
-        private static IDisposable PressWhenOpen<T>(string button, Action<Form> edit = null) where T : Form
+        internal static IDisposable PressWhenOpen<T>(string button, Action<Form> edit = null) where T : Form
         {
             Exception error = null;
             IDisposable timer = Dialogs8Tests.PressWhenOpen<T>(button, f =>
@@ -57,7 +57,7 @@ namespace QuavaNor.Tests.Dialogs9
             public void Dispose() => _action();
         }
 
-        private static T Cfg<T>(T fallback, params object[] path)
+        internal static T Cfg<T>(T fallback, params object[] path)
         {
             Main.cfgGet(path, ref fallback);
             return fallback;

@@ -36,6 +36,7 @@ namespace QuavaNorSharp.Dialoge
       InitializeComponent();
       // Runs after InitializeComponent because it fills controls that must already exist.
       ath_panel_overview_drawing_defaults();
+      m_isInitialized = true;
     }
     public override void DlgInit()
     {
