@@ -187,6 +187,28 @@ namespace QuavaNor.Tests.Dialogs9
             Assert.Equal("HOLE", Cfg("", "*HOLE*", "MODE"));
         }
 
+        // The edge seal chooser as the panel dialogs open it (ath_panel_seal_select): a stored
+        // seal the pane count does not offer falls back to the first; the one picked is kept on OK.
+        [Fact]
+        public void PanelSeal_select_keeps_the_picked_seal()
+        {
+            Main.cfgSet(new object[] { "*PANEL_EDIT*", "SEAL" }, null);
+            Main.cfgSet(new object[] { "*PANEL_EDIT*", "SEAL", "NBR" }, 1);
+            Main.cfgSet(new object[] { "*PANEL_EDIT*", "SEAL", "NAME" }, "ITS_3");
+            string shown = null;
+            bool ok;
+            using (PressWhenOpen<PanelSealSelectDlg>("btn_OK", f =>
+            {
+                ListBox lb = Find<ListBox>(f, "name_lb");
+                shown = (string)lb.SelectedItem;
+                lb.SelectedIndex = 1;
+            }))
+                ok = PanelSealSelectDlg.ath_panel_seal_select();
+            Assert.True(ok);
+            Assert.Equal("ITS", shown);
+            Assert.Equal("SWISS", Cfg("", "*PANEL_EDIT*", "SEAL", "NAME"));
+        }
+
         // The article number dialog as the build audit and the object editors open it: Cancel
         // gives no number; without an ERP client its search group stays hidden.
         [Fact]
