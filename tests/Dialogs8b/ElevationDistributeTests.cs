@@ -11,7 +11,8 @@ namespace QuavaNor.Tests.Dialogs8b
     // ath_elevation_distribute_dial, done as AthCommands' method does it:
     // `new ElevationDistributeDlg(); dlg.ShowDialog(); return dlg.m_ret;`. The caller leaves in
     // *ELEVATION*/DISTRIBUTE the elevation's record (EXR: its TAG and label), the list of
-    // quantities per cabinet (OBJ_LST) and the chosen source and target rows.
+    // quantities per cabinet (OBJ_LST) and the chosen source and target rows. The build tree
+    // arranged for it (project P1 and its lots) also serves the group editor's name check.
     public class ElevationDistributeTests
     {
         // The configuration in a folder of the test run's own (Dialogs8Tests sets it).
@@ -164,6 +165,29 @@ namespace QuavaNor.Tests.Dialogs8b
                 Assert.Equal("P1/L3", target);
             }
             finally { Main.cfgSet("*BUILD*", null); }
+        }
+
+        // ath_build_group_edit_dial: the name offered for a new group skips the names the
+        // groups of its build's project already have; those are listed as existing.
+        [Fact]
+        public void BuildGroupEdit_dial_offers_a_name_no_group_of_the_project_has()
+        {
+            Arrange();
+            foreach (string name in new[] { "G1", "G2" })
+                Write(Main.dictObj(new[] { "BUILD_GROUP", name }, true), "NAME", name, "PROJECT", Project);
+            Main.cfgSet("*GROUP*", null);
+            Main.cfgSet(new object[] { "*GROUP*", "BUILD" }, Lot1);
+            Main.cfgSet(new object[] { "*GROUP*", "NBR" }, 1);
+            Main.cfgSet(new object[] { "C3D", "OFFER", "GROUP" }, "G0");
+            BuildGroupEditDlg dlg = new BuildGroupEditDlg();
+            string offered = null, existing = null;
+            D8.ShowAndPress(dlg, "btn_Cancel", f =>
+            {
+                offered = D8.Find<TextBox>(f, "nameTb").Text;
+                existing = string.Join("|", D8.Find<ComboBox>(f, "existCb").Items.Cast<object>());
+            });
+            Assert.Equal("G3", offered);
+            Assert.Equal("G1|G2", existing);
         }
     }
 }
