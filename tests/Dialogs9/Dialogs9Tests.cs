@@ -160,13 +160,10 @@ namespace QuavaNor.Tests.Dialogs9
             Assert.True(markLocked);
         }
 
-        // ath_fplate_dial, ath_k3d_cons_dial, ath_obj_lib_dial, ath_weld_cs_dial:
-        // `dlg.ShowDialog(); return dlg.m_ret;`
+        // ath_k3d_cons_dial, ath_obj_lib_dial: `dlg.ShowDialog(); return dlg.m_ret;`
         [Theory]
-        [InlineData("ath_fplate_dial", typeof(FplateEditDlg), "btn_OK", 1)]
         [InlineData("ath_k3d_cons_dial", typeof(K3dConsDlg), "btn_Cancel", 0)]
         [InlineData("ath_obj_lib_dial", typeof(ObjLibDlg), "btn_Cancel", 0)]
-        [InlineData("ath_weld_cs_dial", typeof(WeldCsDlg), "btn_OK", 1)]
         public void Dial_returns_the_dialogs_m_ret(string function, Type type, string button, int expected)
         {
             string cancel = null;
@@ -175,6 +172,47 @@ namespace QuavaNor.Tests.Dialogs9
             using ((IDisposable)press.Invoke(null, new object[] { button, edit }))
                 Assert.Equal(expected, AthJob.Call(function));
             Assert.Equal("Abbrechen", cancel);
+        }
+
+        // ath_fplate_dial: the view picked is kept; outside the schema view the direction arrow
+        // is off and locked, its stored setting kept.
+        [Fact]
+        public void Fplate_dial_keeps_the_view_and_the_arrow_setting()
+        {
+            Main.cfgSet(new object[] { "*FPLATE*", "VIEW" }, 1);
+            Main.cfgSet(new object[] { "*FPLATE*", "IS_ARROW" }, true);
+            bool arrowShown = false, arrowOff = false;
+            using (PressWhenOpen<FplateEditDlg>("btn_OK", f =>
+            {
+                CheckBox arrow = Find<CheckBox>(f, "isArrowChk");
+                arrowShown = arrow.Enabled && arrow.Checked;
+                Find<RadioButton>(f, "view3Radio").Checked = true;
+                arrowOff = !arrow.Enabled && !arrow.Checked;
+            }))
+                Assert.Equal(1, AthJob.Call("ath_fplate_dial"));
+            Assert.True(arrowShown);
+            Assert.True(arrowOff);
+            Assert.Equal(3, Cfg(0, "*FPLATE*", "VIEW"));
+            Assert.True(Cfg(false, "*FPLATE*", "IS_ARROW"));
+        }
+
+        // ath_weld_cs_dial: the throat thickness is shown and an entered one kept.
+        [Fact]
+        public void WeldCs_dial_keeps_the_entered_throat_thickness()
+        {
+            Main.cfgSet(new object[] { "*WELD_CS*", "A" }, 3.0);
+            string shown = null;
+            using (PressWhenOpen<WeldCsDlg>("btn_OK", f =>
+            {
+                QuavaNorSharp.Controls.cplTextBox tb = Find<QuavaNorSharp.Controls.cplTextBox>(f, "aTb");
+                shown = tb.Text;
+                tb.Text = "5";
+                tb.Modified = true;
+                typeof(Control).GetMethod("OnValidating", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(tb, new object[] { new System.ComponentModel.CancelEventArgs() });
+            }))
+                Assert.Equal(1, AthJob.Call("ath_weld_cs_dial"));
+            Assert.Equal("3.00", shown);
+            Assert.Equal(5.0, Cfg(0.0, "*WELD_CS*", "A"));
         }
 
         // ath_hole_dial: OK and Cancel both set the *HOLE* mode back to HOLE.
