@@ -160,18 +160,32 @@ namespace QuavaNor.Tests.Dialogs9
             Assert.True(markLocked);
         }
 
-        // ath_k3d_cons_dial, ath_obj_lib_dial: `dlg.ShowDialog(); return dlg.m_ret;`
-        [Theory]
-        [InlineData("ath_k3d_cons_dial", typeof(K3dConsDlg), "btn_Cancel", 0)]
-        [InlineData("ath_obj_lib_dial", typeof(ObjLibDlg), "btn_Cancel", 0)]
-        public void Dial_returns_the_dialogs_m_ret(string function, Type type, string button, int expected)
+        // ath_k3d_cons_dial: `dlg.ShowDialog(); return dlg.m_ret;` (the dialog shows an empty image).
+        [Fact]
+        public void K3dCons_dial_returns_the_dialogs_m_ret()
         {
             string cancel = null;
-            Action<Form> edit = f => cancel = Find<Button>(f, "btn_Cancel").Text;
-            var press = typeof(Dialogs9Tests).GetMethod(nameof(PressWhenOpen), System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).MakeGenericMethod(type);
-            using ((IDisposable)press.Invoke(null, new object[] { button, edit }))
-                Assert.Equal(expected, AthJob.Call(function));
+            using (PressWhenOpen<K3dConsDlg>("btn_OK", f => cancel = Find<Button>(f, "btn_Cancel").Text))
+                Assert.Equal(1, AthJob.Call("ath_k3d_cons_dial"));
             Assert.Equal("Abbrechen", cancel);
+        }
+
+        // ath_obj_lib_dial: a filter stored as text for the library type turns the filter on.
+        [Fact]
+        public void ObjLib_dial_shows_a_filter_stored_as_text_as_on()
+        {
+            Main.cfgSet(new object[] { "*OBJ_LIB*", "TYPE" }, "BGR");
+            Main.cfgSet(new object[] { "*OBJ_LIB*", "BGR", "FILTER" }, "ON");
+            bool filter = false;
+            string title = null;
+            using (PressWhenOpen<ObjLibDlg>("btn_Cancel", f =>
+            {
+                title = f.Text;
+                filter = Find<CheckBox>(f, "filterChk").Checked;
+            }))
+                Assert.Equal(0, AthJob.Call("ath_obj_lib_dial"));
+            Assert.StartsWith("Baugruppenbibliothek", title);
+            Assert.True(filter);
         }
 
         // ath_fplate_dial: the view picked is kept; outside the schema view the direction arrow
