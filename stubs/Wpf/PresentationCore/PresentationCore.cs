@@ -262,15 +262,15 @@ namespace System.Windows.Media
     public partial class Brushes
     {
         public Brushes() { }
-        public static global::System.Windows.Media.SolidColorBrush Black { get; private set; }
-        public static global::System.Windows.Media.SolidColorBrush Blue { get; private set; }
-        public static global::System.Windows.Media.SolidColorBrush LightGray { get; private set; }
-        public static global::System.Windows.Media.SolidColorBrush White { get; private set; }
+        public static global::System.Windows.Media.SolidColorBrush Black { get; } = new global::System.Windows.Media.SolidColorBrush(global::System.Windows.Media.Colors.Black);
+        public static global::System.Windows.Media.SolidColorBrush Blue { get; } = new global::System.Windows.Media.SolidColorBrush(global::System.Windows.Media.Color.FromRgb(0, 0, 255));
+        public static global::System.Windows.Media.SolidColorBrush LightGray { get; } = new global::System.Windows.Media.SolidColorBrush(global::System.Windows.Media.Color.FromRgb(211, 211, 211));
+        public static global::System.Windows.Media.SolidColorBrush White { get; } = new global::System.Windows.Media.SolidColorBrush(global::System.Windows.Media.Colors.White);
     }
     public partial struct Color
     {
-        public static global::System.Windows.Media.Color FromArgb(byte a, byte r, byte g, byte b) { return default; }
-        public static global::System.Windows.Media.Color FromRgb(byte r, byte g, byte b) { return default; }
+        public static global::System.Windows.Media.Color FromArgb(byte a, byte r, byte g, byte b) { return new global::System.Windows.Media.Color { A = a, R = r, G = g, B = b }; }
+        public static global::System.Windows.Media.Color FromRgb(byte r, byte g, byte b) { return FromArgb(255, r, g, b); }
         public byte A { get; set; }
         public byte B { get; set; }
         public byte G { get; set; }
@@ -279,9 +279,9 @@ namespace System.Windows.Media
     public partial class Colors
     {
         public Colors() { }
-        public static global::System.Windows.Media.Color Black { get; private set; }
-        public static global::System.Windows.Media.Color Gray { get; private set; }
-        public static global::System.Windows.Media.Color White { get; private set; }
+        public static global::System.Windows.Media.Color Black { get; } = global::System.Windows.Media.Color.FromRgb(0, 0, 0);
+        public static global::System.Windows.Media.Color Gray { get; } = global::System.Windows.Media.Color.FromRgb(128, 128, 128);
+        public static global::System.Windows.Media.Color White { get; } = global::System.Windows.Media.Color.FromRgb(255, 255, 255);
     }
     public partial class FontFamily
     {
