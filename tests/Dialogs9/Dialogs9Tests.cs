@@ -229,13 +229,16 @@ namespace QuavaNor.Tests.Dialogs9
             Assert.Equal(5.0, Cfg(0.0, "*WELD_CS*", "A"));
         }
 
-        // ath_hole_dial: OK and Cancel both set the *HOLE* mode back to HOLE.
+        // ath_hole_dial: opens on the tab of the stored mode; OK and Cancel both set the *HOLE*
+        // mode back to HOLE.
         [Fact]
         public void Hole_dial_sets_the_mode_back_to_HOLE()
         {
-            Main.cfgSet(new object[] { "*HOLE*", "MODE" }, "DRILL");
-            using (PressWhenOpen<HoleDlg>("btn_Cancel"))
+            Main.cfgSet(new object[] { "*HOLE*", "MODE" }, "ADMIN");
+            string tab = null;
+            using (PressWhenOpen<HoleDlg>("btn_Cancel", f => tab = Find<TabControl>(f, "tabControl1").SelectedTab.Name))
                 Assert.Equal(0, AthJob.Call("ath_hole_dial"));
+            Assert.Equal("adminTab", tab);
             Assert.Equal("HOLE", Cfg("", "*HOLE*", "MODE"));
         }
 
