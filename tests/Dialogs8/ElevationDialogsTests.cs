@@ -117,6 +117,38 @@ namespace QuavaNor.Tests.Dialogs8
             Assert.Equal(1, view);
         }
 
+        // The project tab's add picks a lot through BuildSelectDlg (ath_build_select_menu): its OK
+        // gives the lot chosen (*BUILD* OBJ), which joins the elevation with one piece, and the
+        // elevation joins the lot's EL list.
+        [Fact]
+        public void Elevation_project_tab_adds_the_lot_chosen_in_the_build_selection()
+        {
+            Ename lot2 = new Ename(0x6438000004);
+            Write(lot2, new object[] { "", "TYPE" }, "LOT", "NAME", "L2");
+            Ename el = Elevation(1, new Ename[0]);
+            Main.cfgSet(new object[] { "*ELEVATION*", "MODE" }, "PROJECT");
+            // The build tree shows only the lot (its FILTER), the lot chosen in it.
+            Main.cfgSet(new object[] { "*BUILD*", "FILTER" }, lot2);
+            Main.cfgSet(new object[] { "*BUILD*", "ACT" }, 1);
+            Main.cfgSet(new object[] { "*BUILD*", "OBJ" }, lot2);
+            bool add = false, ok = false;
+            using (Dialogs8Tests.PressWhenOpen<BuildSelectDlg>("btn_OK", f => ok = Dialogs8Tests.Find<Button>(f, "btn_OK").Enabled))
+                Assert.Equal(0, ElevationDial("btn_Cancel", f =>
+                {
+                    add = Dialogs8Tests.Find<Button>(f, "addBtn").Enabled;
+                    Dialogs8Tests.Find<Button>(f, "addBtn").PerformClick();
+                }));
+            Main.cfgSet(new object[] { "*BUILD*", "FILTER" }, null);
+            Assert.True(add);
+            Assert.True(ok);
+            int nbr = 0;
+            Ename[] els = new Ename[0];
+            DtaFilePointer.open(DtaType.ELEVATION, DtaFilePointer.kRead, el).get(new object[] { "BUILD", lot2, "NBR" }, ref nbr);
+            DtaFilePointer.open(DtaType.ELEVATION, DtaFilePointer.kRead, lot2).get("EL", ref els);
+            Assert.Equal(1, nbr);
+            Assert.Equal(new[] { el }, els);
+        }
+
         // adsDimPosDial: a stored symbol the list lacks gives way to the first; the direction
         // chosen is stored in *DIM_POS*.
         [Fact]
