@@ -111,6 +111,45 @@ namespace QuavaNor.Tests.Dialogs8b
             Assert.Equal(2, Get("OBJ_LST", "P1/L2", "TOTAL"));
         }
 
+        // A positioned piece (a row with CPOS under its lot's KEY) moves only alone: ">>" is off
+        // for it. ">" gives it a row under the target lot's key, counts it in the target's TOTAL
+        // and out of its own lot's, and the source goes back to its lot's row.
+        [Fact]
+        public void Distribute_dial_moves_a_positioned_piece_alone_under_the_target_lot()
+        {
+            Arrange();
+            DataItem lst = Main.cfgGet(Distribute("OBJ_LST"));
+            lst.set(new object[] { "P1/L1", "TOTAL" }, 4);
+            lst.set(new object[] { "P1/L1/1", "KEY" }, "P1/L1");
+            lst.set(new object[] { "P1/L1/1", "BUILD" }, Lot1);
+            lst.set(new object[] { "P1/L1/1", "CPOS" }, "1");
+            Main.cfgSet(Distribute("OBJ_LST"), lst);
+            Main.cfgSet(Distribute("SOURCE"), "P1/L1/1");
+            string source = null, target = null;
+            bool moveAll = true;
+            Assert.Equal(1, Dial("btn_OK", f =>
+            {
+                source = Items(f, "sourceLb");
+                target = Items(f, "targetLb");
+                moveAll = D8.Find<Button>(f, "moveAllBtn").Enabled;
+                D8.Find<Button>(f, "move1Btn").PerformClick();
+            }));
+            Assert.Equal("3 x P1/L1|1 x P1/L2|\tP1/L1\t1@2", source);
+            Assert.Equal("4 x P1/L1|1 x P1/L2@1", target);
+            Assert.False(moveAll);
+            Assert.Null(Main.cfgGet(Distribute("OBJ_LST", "P1/L1/1")));
+            string cpos = "", key = "", back = "";
+            Main.cfgGet(Distribute("OBJ_LST", "P1/L2/ 1", "CPOS"), ref cpos);
+            Main.cfgGet(Distribute("OBJ_LST", "P1/L2/ 1", "KEY"), ref key);
+            Main.cfgGet(Distribute("SOURCE"), ref back);
+            Assert.Equal("1", cpos);
+            Assert.Equal("P1/L2", key);
+            Assert.Equal("P1/L1", back);
+            Assert.Equal(3, Get("OBJ_LST", "P1/L1", "TOTAL"));
+            Assert.Equal(2, Get("OBJ_LST", "P1/L2", "TOTAL"));
+            Assert.Equal(1, Get("OBJ_LST", "P1/L2", "NBR"));
+        }
+
         /// <summary>Closes the message boxes shown meanwhile (on a timer, as they are modal) and counts them.</summary>
         private static int ClosingMessageBoxes(Action run)
         {
