@@ -16,6 +16,12 @@ namespace QuavaNor.Tests.Dialogs9
     // dialog opens with what it reads, OK keeps what it edits, the function gives its value.
     public class Jobs9Tests
     {
+        static Jobs9Tests()
+        {
+            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("CPL_DATA_DIR")))
+                Environment.SetEnvironmentVariable("CPL_DATA_DIR", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "QuavaNor.Tests.Jobs9." + Guid.NewGuid().ToString("N")));
+        }
+
         private static T Find<T>(Form f, string name) where T : Control => Dialogs8Tests.Find<T>(f, name);
 
         private static T Cfg<T>(T fallback, params object[] path) => Dialogs9Tests.Cfg(fallback, path);
