@@ -114,6 +114,29 @@ namespace QuavaNor.Tests.DialogsFront3
             Assert.Equal(before, Data(front).ToString());
         }
 
+        // FrontPlusDlg's front button (m_ret 2) goes on to FrontDlg on the same front: its mullion
+        // page lists the front's bays with their spacing.
+        [Fact]
+        public void FrontDlg_lists_the_picked_fronts_bay_spacing_on_its_mullion_page()
+        {
+            Front();
+            // the spacing section open
+            Main.cfgSet(new object[] { "*FRONT*", "MULLION", "MODE" }, "DIST");
+            FrontDlg dlg = new FrontDlg();
+            string[] row = null;
+            try
+            {
+                Dialogs8Tests.ShowAndPress(dlg, "btn_Cancel", f =>
+                {
+                    Dialogs8Tests.Find<TabControl>(f, "TabCtrl").SelectedTab = Dialogs8Tests.Find<TabPage>(f, "tab_mullion");
+                    DataGridView dist = Dialogs8Tests.Find<DataGridView>(f, "dgv_dist_lst_dist");
+                    row = new[] { dist.RowCount.ToString(), dist.Rows[0].Cells[0].Value?.ToString(), dist.Rows[0].Cells[1].Value?.ToString() };
+                });
+            }
+            finally { Main.cfgSet(new object[] { "*FRONT*", "MULLION", "MODE" }, null); }
+            Assert.Equal(new[] { "1", "1", "1950.00" }, row);
+        }
+
         // The admin page's reset empties the stair's record and builds its flight anew from the
         // stair's own defaults.
         [Fact]

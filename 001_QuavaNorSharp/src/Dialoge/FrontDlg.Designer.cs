@@ -1043,6 +1043,27 @@ namespace QuavaNorSharp.Dialoge
             this.dgv_types.Name = "dgv_types";
             this.dgv_types.AllowUserToAddRows = false;
             this.flowControls.Controls.Add(this.dgv_types);
+            // The lists' columns as the dialog fills them (UpdateLine, getVal, HeaderText): the
+            // distance lists number, spacing and lock symbol, the axis lists also the own-data
+            // mark; the splice lists one height each, with a row to add one; the receptor types
+            // their name and whether the side has one.
+            foreach (QuavaNorSharp.Controls.CplDataGridView dgv in new[] { this.dgv_dist_lst_axis, this.dgv_dist_lst_axis2, this.dgv_dist_lst_dist, this.dgv_dist_lst_dist2, this.dgv_dist_lst_dlo, this.dgv_dist_lst_dlo2 })
+            {
+                dgv.InsertColumn("", 40, QuavaNorSharp.Controls.CplDataGridView.ColumnType.kTextbox, null, new QuavaNorSharp.Controls.CplColumnProp { type = QuavaNorSharp.Controls.CplDataGridView.DataType.kInt });
+                dgv.Columns[0].ReadOnly = true;
+                dgv.InsertColumn("", 80, QuavaNorSharp.Controls.CplDataGridView.ColumnType.kTextbox, null, new QuavaNorSharp.Controls.CplColumnProp { type = QuavaNorSharp.Controls.CplDataGridView.DataType.kFloat });
+                dgv.InsertColumn("", 24, QuavaNorSharp.Controls.CplDataGridView.ColumnType.kImage, null, new QuavaNorSharp.Controls.CplColumnProp { type = QuavaNorSharp.Controls.CplDataGridView.DataType.kImage });
+                if (dgv == this.dgv_dist_lst_axis || dgv == this.dgv_dist_lst_axis2)
+                    dgv.InsertColumn("", 24, QuavaNorSharp.Controls.CplDataGridView.ColumnType.kImage, null, new QuavaNorSharp.Controls.CplColumnProp { type = QuavaNorSharp.Controls.CplDataGridView.DataType.kImage });
+            }
+            foreach (QuavaNorSharp.Controls.CplDataGridView dgv in new[] { this.dgv_head_lst, this.dgv_sill_lst, this.dgv_splice_lst })
+            {
+                dgv.AllowUserToAddRows = true;
+                dgv.InsertColumn("", 80, QuavaNorSharp.Controls.CplDataGridView.ColumnType.kTextbox, null, new QuavaNorSharp.Controls.CplColumnProp { type = QuavaNorSharp.Controls.CplDataGridView.DataType.kFloat });
+            }
+            this.dgv_types.InsertColumn("", 120, QuavaNorSharp.Controls.CplDataGridView.ColumnType.kTextbox, null, null);
+            this.dgv_types.Columns[0].ReadOnly = true;
+            this.dgv_types.InsertColumn("", 40, QuavaNorSharp.Controls.CplDataGridView.ColumnType.kCheckbox, null, new QuavaNorSharp.Controls.CplColumnProp { type = QuavaNorSharp.Controls.CplDataGridView.DataType.kBool });
             this.displayImage1.Name = "displayImage1";
             this.displayImage1.Location = new System.Drawing.Point(436, 8);
             this.displayImage1.Size = new System.Drawing.Size(400, 548);

@@ -3321,6 +3321,26 @@ namespace QuavaNorSharp.Dialoge
             this.landing_lst3_dgv.Name = "landing_lst3_dgv";
             this.landing_lst3_dgv.Location = new System.Drawing.Point(6, 105);
             this.landing_lst3_dgv.Size = new System.Drawing.Size(300, 120);
+            // The lists show what the dialog writes into them (UpdateLine): the flights (number,
+            // type, direction, side, height, absolute height, start and end step), a flight's
+            // segments (number, width, length, inside/outside, side) and its landings (number,
+            // width, depth, height; angle and direction for spiral and spindle flights).
+            object[][] lists =
+            {
+                new object[] { this.c_lst_dgv, "Nr", QuavaNorSharp.Controls.CplDataGridView.DataType.kInt, "Typ", null, "Richtung", QuavaNorSharp.Controls.CplDataGridView.DataType.kAngle, "Seite", null, "Höhe", QuavaNorSharp.Controls.CplDataGridView.DataType.kFloat, "Höhe abs.", QuavaNorSharp.Controls.CplDataGridView.DataType.kFloat, "Start", null, "Ende", null },
+                new object[] { this.segm_lst_dgv, "Nr", QuavaNorSharp.Controls.CplDataGridView.DataType.kInt, "Breite", QuavaNorSharp.Controls.CplDataGridView.DataType.kFloat, "Länge", QuavaNorSharp.Controls.CplDataGridView.DataType.kFloat, "I/A", null, "L/R", null },
+                new object[] { this.landing_lst_dgv, "Nr", QuavaNorSharp.Controls.CplDataGridView.DataType.kInt, "Breite", QuavaNorSharp.Controls.CplDataGridView.DataType.kFloat, "Tiefe", QuavaNorSharp.Controls.CplDataGridView.DataType.kFloat, "Höhe", QuavaNorSharp.Controls.CplDataGridView.DataType.kFloat },
+                new object[] { this.landing_lst2_dgv, "Nr", QuavaNorSharp.Controls.CplDataGridView.DataType.kInt, "Winkel", QuavaNorSharp.Controls.CplDataGridView.DataType.kAngle, "Richtung", QuavaNorSharp.Controls.CplDataGridView.DataType.kAngle, "Höhe", QuavaNorSharp.Controls.CplDataGridView.DataType.kFloat },
+                new object[] { this.landing_lst3_dgv, "Nr", QuavaNorSharp.Controls.CplDataGridView.DataType.kInt, "Winkel", QuavaNorSharp.Controls.CplDataGridView.DataType.kAngle, "Richtung", QuavaNorSharp.Controls.CplDataGridView.DataType.kAngle, "Höhe", QuavaNorSharp.Controls.CplDataGridView.DataType.kFloat },
+            };
+            foreach (object[] list in lists)
+            {
+                QuavaNorSharp.Controls.CplDataGridView dgv = (QuavaNorSharp.Controls.CplDataGridView)list[0];
+                dgv.AllowUserToAddRows = false;
+                dgv.ReadOnly = true;
+                for (int i = 1; i + 1 < list.Length; i += 2)
+                    dgv.InsertColumn((string)list[i], 50, QuavaNorSharp.Controls.CplDataGridView.ColumnType.kTextbox, null, new QuavaNorSharp.Controls.CplColumnProp { type = (QuavaNorSharp.Controls.CplDataGridView.DataType?)list[i + 1] ?? QuavaNorSharp.Controls.CplDataGridView.DataType.kString });
+            }
             // panel9
             this.panel9.Name = "panel9";
             this.panel9.Location = new System.Drawing.Point(6, 554);
