@@ -228,5 +228,34 @@ namespace QuavaNor.Tests.Dialogs8b
             Assert.Equal("G3", offered);
             Assert.Equal("G1|G2", existing);
         }
+
+        // ath_build_group_edit_dial: the count box takes whole pieces only; a count of 0 is
+        // refused with a message and not stored, a count of 3 is stored in the group's settings.
+        [Fact]
+        public void BuildGroupEdit_dial_refuses_a_count_of_zero_and_stores_another()
+        {
+            Main.cfgSet("*GROUP*", null);
+            Main.cfgSet(new object[] { "*GROUP*", "NBR" }, 2);
+            BuildGroupEditDlg dlg = new BuildGroupEditDlg();
+            int refused = 0, kept = -1;
+            Action<string> enter = text =>
+            {
+                QuavaNorSharp.Controls.cplTextBox tb = D8.Find<QuavaNorSharp.Controls.cplTextBox>(dlg, "nbrTb");
+                tb.Text = text;
+                tb.Modified = true;
+                typeof(Control).GetMethod("OnValidating", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(tb, new object[] { new System.ComponentModel.CancelEventArgs() });
+            };
+            D8.ShowAndPress(dlg, "btn_OK", f =>
+            {
+                refused = ClosingMessageBoxes(() => enter("0"));
+                Main.cfgGet(new object[] { "*GROUP*", "NBR" }, ref kept);
+                enter("3");
+            });
+            Assert.Equal(1, refused);
+            Assert.Equal(2, kept);
+            int nbr = 0;
+            Main.cfgGet(new object[] { "*GROUP*", "NBR" }, ref nbr);
+            Assert.Equal(3, nbr);
+        }
     }
 }
