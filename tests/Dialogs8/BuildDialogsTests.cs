@@ -13,14 +13,31 @@ namespace QuavaNor.Tests.Dialogs8
     {
         static BuildDialogsTests() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Dialogs8Tests).TypeHandle); }
 
-        // Nothing chosen in the tree: OK is off, the dialog closes with Cancel's 0.
+        // Nothing chosen in the tree: OK is off, the dialog closes with Cancel's 0. A lot chosen
+        // (the one the tree shows, its FILTER) stays chosen on OK, which gives 1.
         [Fact]
         public void BuildSelect_dial_offers_OK_only_for_a_choice()
         {
+            Main.cfgSet("*BUILD*", null);
             bool ok = true;
             using (Dialogs8Tests.PressWhenOpen<BuildSelectDlg>("btn_Cancel", f => ok = Dialogs8Tests.Find<Button>(f, "btn_OK").Enabled))
                 Assert.Equal(0, AthJob.Call("ath_build_select_dial"));
             Assert.False(ok);
+
+            Ename lot = new Ename(0x6438000021);
+            DtaFilePointer fp = DtaFilePointer.open(DtaType.DEFAULT, DtaFilePointer.kReadWrite, lot);
+            fp.set(new object[] { "", "TYPE" }, "LOT");
+            fp.set("NAME", "L1");
+            DtaFilePointer.close(ref fp);
+            Main.cfgSet(new object[] { "*BUILD*", "FILTER" }, lot);
+            Main.cfgSet(new object[] { "*BUILD*", "ACT" }, 1);
+            Main.cfgSet(new object[] { "*BUILD*", "OBJ" }, lot);
+            using (Dialogs8Tests.PressWhenOpen<BuildSelectDlg>("btn_OK"))
+                Assert.Equal(1, AthJob.Call("ath_build_select_dial"));
+            Ename chosen = new Ename();
+            Main.cfgGet(new object[] { "*BUILD*", "OBJ" }, ref chosen);
+            Main.cfgSet("*BUILD*", null);
+            Assert.Equal(lot, chosen);
         }
 
         // In production mode Cancel gives 2 (DialogResult.Cancel), which SelectNode reads as

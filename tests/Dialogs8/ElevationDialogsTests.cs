@@ -138,7 +138,7 @@ namespace QuavaNor.Tests.Dialogs8
                     add = Dialogs8Tests.Find<Button>(f, "addBtn").Enabled;
                     Dialogs8Tests.Find<Button>(f, "addBtn").PerformClick();
                 }));
-            Main.cfgSet(new object[] { "*BUILD*", "FILTER" }, null);
+            Main.cfgSet("*BUILD*", null);
             Assert.True(add);
             Assert.True(ok);
             int nbr = 0;
