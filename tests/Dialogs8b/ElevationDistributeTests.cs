@@ -8,8 +8,7 @@ using D8 = QuavaNor.Tests.Dialogs8.Dialogs8Tests;
 
 namespace QuavaNor.Tests.Dialogs8b
 {
-    // ath_elevation_distribute_dial, done as AthCommands' method does it:
-    // `new ElevationDistributeDlg(); dlg.ShowDialog(); return dlg.m_ret;`. The caller leaves in
+    // ath_elevation_distribute_dial, through AthCommands' method (the dialog's m_ret). The caller leaves in
     // *ELEVATION*/DISTRIBUTE the elevation's record (EXR: its TAG and label), the list of
     // quantities per cabinet (OBJ_LST) and the chosen source and target rows. The build tree
     // arranged for it (project P1 and its lots) also serves the group editor's name check.
@@ -72,9 +71,8 @@ namespace QuavaNor.Tests.Dialogs8b
 
         private static int Dial(string button, Action<Form> edit)
         {
-            ElevationDistributeDlg dlg = new ElevationDistributeDlg();
-            D8.ShowAndPress(dlg, button, edit);
-            return dlg.m_ret;
+            using (D8.PressWhenOpen<ElevationDistributeDlg>(button, edit))
+                return (int)QuavaNor.Tests.RalvoNorStart.AthJob.Call("ath_elevation_distribute_dial");
         }
 
         private static string Items(Form f, string name)
