@@ -51,7 +51,7 @@ namespace QuavaNor.Tests.Dialogs8
 
         // The group's count must be set: the count box refuses an empty or zero value with a
         // message box when the dialog closes. A configured name base ending in 0 is proposed
-        // incremented once.
+        // incremented once; a name typed in is stored trimmed as the box is left.
         [Fact]
         public void BuildGroupEdit_dial_proposes_the_next_name_of_a_base_ending_in_0()
         {
@@ -59,14 +59,21 @@ namespace QuavaNor.Tests.Dialogs8
             Main.cfgSet(new object[] { "*GROUP*", "NBR" }, 2);
             Main.cfgSet(new object[] { "C3D", "OFFER", "GROUP" }, "G0");
             string name = null, nbr = null;
-            using (Dialogs8Tests.PressWhenOpen<BuildGroupEditDlg>("btn_Cancel", f =>
+            using (Dialogs8Tests.PressWhenOpen<BuildGroupEditDlg>("btn_OK", f =>
             {
-                name = Dialogs8Tests.Find<TextBox>(f, "nameTb").Text;
+                TextBox nameTb = Dialogs8Tests.Find<TextBox>(f, "nameTb");
+                name = nameTb.Text;
                 nbr = Dialogs8Tests.Find<TextBox>(f, "nbrTb").Text;
+                nameTb.Focus();
+                nameTb.Text = " G5 ";
+                Dialogs8Tests.Find<TextBox>(f, "nbrTb").Focus();
             }))
-                Assert.Equal(0, AthJob.Call("ath_build_group_edit_dial"));
+                Assert.Equal(1, AthJob.Call("ath_build_group_edit_dial"));
             Assert.Equal("G1", name);
             Assert.Equal("2", nbr);
+            string stored = "";
+            Main.cfgGet(new object[] { "*GROUP*", "NAME" }, ref stored);
+            Assert.Equal("G5", stored);
         }
 
         // The solid's article and its area, given in mm², shown in m².
