@@ -174,15 +174,38 @@ namespace QuavaNor.Tests.Dialogs8
             Assert.Equal("V", dir);
         }
 
-        // adsDimBglaDial: opens on the text tab and returns m_ret.
+        // adsDimBglaDial: opens on the tab *BGLA* MODE names, the admin tab on the panel symbol
+        // being edited (picked) with its article; the tab chosen is stored at once.
         [Fact]
-        public void DimBgla_dial_returns_m_ret()
+        public void DimBgla_dial_opens_on_the_stored_tab_and_stores_the_one_chosen()
         {
             Main.cfgSet("*BGLA*", null);
-            string title = null;
-            using (Dialogs8Tests.PressWhenOpen<DimBglaDlg>("btn_Cancel", f => title = f.Text))
-                Assert.Equal(0, AthJob.Call("ath_dim_bgla_dial"));
+            Main.cfgSet(new object[] { "*BGLA*", "MODE" }, "ADMIN");
+            DataItem sym = new DataItem();
+            sym.set(new object[] { "", "TYPE" }, "BGLA");
+            sym.set(new object[] { "", "ORDER" }, "ART-1");
+            QuavaNor.Tests.DialogsFront3.EditedObjectDialogsTests.Pick(QuavaNor.Tests.DialogsFront3.EditedObjectDialogsTests.Entity(sym));
+            string title = null, order = null;
+            bool admin = false;
+            try
+            {
+                using (Dialogs8Tests.PressWhenOpen<DimBglaDlg>("btn_OK", f =>
+                {
+                    title = f.Text;
+                    TabControl tabs = Dialogs8Tests.Find<TabControl>(f, "tabControl1");
+                    admin = tabs.SelectedTab == Dialogs8Tests.Find<TabPage>(f, "adminTab");
+                    order = Dialogs8Tests.Find<Label>(f, "orderLbl").Text;
+                    tabs.SelectedTab = Dialogs8Tests.Find<TabPage>(f, "textTab");
+                }))
+                    Assert.Equal(1, AthJob.Call("ath_dim_bgla_dial"));
+            }
+            finally { Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Editor.SetImpliedSelection(new Autodesk.AutoCAD.DatabaseServices.ObjectId[0]); }
             Assert.Equal("Füllelemente", title);
+            Assert.True(admin);
+            Assert.Equal("ART-1", order);
+            string mode = "";
+            Main.cfgGet(new object[] { "*BGLA*", "MODE" }, ref mode);
+            Assert.Equal("TEXT", mode);
         }
 
         // adsC3dPanelEditDial: without a panel to edit the dialog opens empty; the tab chosen is
