@@ -139,6 +139,7 @@ namespace QuavaNor.Tests.Dialogs8
                     Dialogs8Tests.Find<Button>(f, "addBtn").PerformClick();
                 }));
             Main.cfgSet("*BUILD*", null);
+            Main.cfgSet(new object[] { "*ELEVATION*", "ACT_LOT" }, null);
             Assert.True(add);
             Assert.True(ok);
             int nbr = 0;
