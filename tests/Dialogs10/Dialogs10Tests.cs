@@ -147,12 +147,18 @@ namespace QuavaNor.Tests.Dialogs10
             Assert.Equal(typeof(SheetCompositeToolDlg), type);
         }
 
-        // ath_ldr_dial_old shows a WPF window: under the stand-in a window opens and closes at
-        // once, as cancelled.
+        // ath_ldr_dial_old and ath_test show WPF windows: under the stand-in a window opens and
+        // closes at once, as cancelled.
         [Fact]
         public void Ldr_dial_old_returns_0_when_the_window_is_closed()
         {
             Assert.Equal(0, AthJob.Call("ath_ldr_dial_old"));
+        }
+
+        [Fact]
+        public void Test_returns_0_when_the_window_is_closed()
+        {
+            Assert.Equal(0, AthJob.Call("ath_test"));
         }
 
         /// <summary>
