@@ -3,12 +3,13 @@ using System.IO;
 using System.Text.RegularExpressions;
 using Autodesk.AutoCAD.DatabaseServices;
 using Cpl_Net;
-using RalvoNor.Model.Ifc;
+using QuavaNor.Tests.RalvoNorStart;
 using Xunit;
 
 namespace QuavaNor.Tests.RalvoNorCommands
 {
-    /// <summary>ath_export_ifc: Exporter.ExportIfc over the *IFC_OBJECTS* tree the kernel leaves in the configuration.</summary>
+    /// <summary>ath_export_ifc (Exporter.ExportIfc) over the *IFC_OBJECTS* tree the kernel leaves in the configuration.</summary>
+    [Collection("HostShell")]
     public class IfcExportTests
     {
         private static string Export()
@@ -38,7 +39,7 @@ namespace QuavaNor.Tests.RalvoNorCommands
                 Main.cfgSet(new object[] { "*IFC_OBJECTS*", "G1", bar[0], "", "SOLID" }, solid);
             }
 
-            new Exporter().ExportIfc();
+            AthJob.Call("ath_export_ifc");
             return File.ReadAllText(file);
         }
 

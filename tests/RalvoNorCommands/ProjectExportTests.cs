@@ -1,12 +1,14 @@
 using System;
 using System.IO;
 using Cpl_Net;
+using QuavaNor.Tests.RalvoNorStart;
 using RalvoNor.Commands;
 using Xunit;
 
 namespace QuavaNor.Tests.RalvoNorCommands
 {
-    /// <summary>ath_projects_export and ath_get_invalid_projects: ProjectExportCmd over the drawing's BUILD_PROJECT dictionary.</summary>
+    /// <summary>ath_projects_export and ath_get_invalid_projects (ProjectExportCmd) over the drawing's BUILD_PROJECT dictionary.</summary>
+    [Collection("HostShell")]
     public class ProjectExportTests
     {
         private static readonly DataKey ProjectType = new DataKey(new[] { "", "TYPE" });
@@ -42,14 +44,13 @@ namespace QuavaNor.Tests.RalvoNorCommands
             string dir = Path.Combine(Path.GetTempPath(), "cmds_prj_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
 
-            var cmd = new ProjectExportCmd { ExportPath = dir, FilePrefix = "A" };
-            Assert.Equal(0, cmd.Run(null));
+            Assert.Null(AthJob.Call("ath_projects_export", dir, "A"));
 
             string xml = File.ReadAllText(Path.Combine(dir, "A_PX1.xml"));
             Assert.Contains("PX1", xml);
             Assert.Contains("1250", xml);
             Assert.Null(Main.cfgGet(new object[] { "*BUILD*", "TARGET" }));
-            Assert.Empty(new ProjectExportCmd().GetInvalidProjects());
+            Assert.Null(AthJob.Call("ath_get_invalid_projects"));
         }
 
         [Fact]

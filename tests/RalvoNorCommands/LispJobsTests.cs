@@ -1,0 +1,57 @@
+using Autodesk.AutoCAD.DatabaseServices;
+using Cpl_Net;
+using QuavaNor.Tests.RalvoNorStart;
+using Xunit;
+using PaletteType = ATH.GUI.PaletteSet.Type;
+
+namespace QuavaNor.Tests.RalvoNorCommands
+{
+    /// <summary>The no-UI LISP functions and the palettes through AthCommands.</summary>
+    [Collection("HostShell")]
+    public class LispJobsTests
+    {
+        [Fact]
+        public void LispToCSharpToLisp1_reads_its_five_arguments_and_answers_T()
+        {
+            var value = (TypedValue)AthJob.Call("LispToCSharpToLisp1", new HostShell.LispReader.Symbol { Name = "T" }, null, "text", 3, 2.5);
+            Assert.Equal(5021, value.TypeCode);
+        }
+
+        [Fact]
+        public void LispToCSharpToLisp2_answers_a_list_with_a_nested_list()
+        {
+            Assert.Equal("(\"Main List Item 1\" (\"Nested List Item 1\" \"Nested List Item 2\") \"Main List Item 2\")",
+                HostShell.LispPrinter.Print(AthJob.Call("LispToCSharpToLisp2")));
+        }
+
+        [Fact]
+        public void ath_ejot_test_walks_the_production_orders_EJOT_norm_tree()
+        {
+            Main.cfgSet(new object[] { "*ATH_PROD_ORDER*", "DIN", "NRM_EJOT", "DIN7504", "M5", "", "L20", "ART1", "-" }, "4711");
+            Main.cfgSet(new object[] { "*ATH_PROD_ORDER*", "DIN", "NRM_EJOT", "DIN7504", "M6", "", "L25", "ART2", "-" }, "4712");
+
+            Assert.Equal(0, AthJob.Call("ath_ejot_test"));
+        }
+
+        [Fact]
+        public void ath_palette_open_shows_the_plate_palette_and_ath_palette_close_hides_it()
+        {
+
+            AthJob.Call("ath_palette_open", "FPLATE");
+            Assert.True(NetCommands.AthCommandsPlugin.App.PaletteSet.IsVisible(PaletteType.FPLATE));
+
+            AthJob.Call("ath_palette_close", "FPLATE");
+            Assert.False(NetCommands.AthCommandsPlugin.App.PaletteSet.IsVisible(PaletteType.FPLATE));
+        }
+
+        [Fact]
+        public void ath_project_browser_creates_and_shows_the_project_tree_palette()
+        {
+            AthJob.Call("ath_project_browser");
+
+            var set = NetCommands.AthCommandsPlugin.App.PaletteSet;
+            Assert.True(set.Has(PaletteType.PBROWSER));
+            Assert.True(set.IsVisible(PaletteType.PBROWSER));
+        }
+    }
+}
