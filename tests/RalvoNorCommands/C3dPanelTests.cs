@@ -1,24 +1,23 @@
-using System.IO;
-using RalvoNor.Commands;
 using Xunit;
 
 namespace QuavaNor.Tests.RalvoNorCommands
 {
-    /// <summary>QUAVANOR3D_PANEL (C3dPanelCmd): the 3D panel feature is licensed; the refusal ends the command at once.</summary>
+    /// <summary>
+    /// The licensed commands (QUAVANOR3D_PANEL: C3dPanelCmd; ATH_BGR_EDIT_STD: AsmDefEditorCmd; ATH_BAR_BGR_STD: BarBgrCmd):
+    /// run from the shell, the licence refusal ends each at once, before any prompt or window.
+    /// </summary>
+    [Collection("HostShell")]
     public class C3dPanelTests
     {
-        [Fact]
-        public void QUAVANOR3D_PANEL_stops_at_the_licence_refusal_before_any_prompt()
+        [Theory]
+        [InlineData("QUAVANOR3D_PANEL")]
+        [InlineData("ATH_BGR_EDIT_STD")]
+        [InlineData("ATH_BAR_BGR_STD")]
+        public void A_licensed_command_stops_at_the_licence_refusal_before_any_prompt(string command)
         {
-            var output = new StringWriter();
-            var before = global::CadHost.HostIO.Out;
-            global::CadHost.HostIO.Out = output;
-            try
-            {
-                Assert.Equal(0, new C3dPanelCmd(null).Run());
-            }
-            finally { global::CadHost.HostIO.Out = before; }
-            Assert.DoesNotContain("FÜLLUNG", output.ToString());
+            string output = RalvoNorStart.RalvoNorStartTests.Run(typeof(NetCommands.AthCommandsPlugin).Assembly.Location, command);
+
+            Assert.EndsWith("Befehl: " + command + "\nBefehl: ", output.Replace("\r\n", "\n"));
         }
     }
 }
