@@ -1,37 +1,69 @@
 using Autodesk.AutoCAD.DatabaseServices;
+using Cpl_Net;
 using QuavaNor.Tests.Dialogs8;
+using QuavaNor.Tests.RalvoNorStart;
 using QuavaNorSharp.Dialoge;
-using RalvoNor.Commands;
 using Xunit;
 using AcCore = Autodesk.AutoCAD.ApplicationServices.Core;
 
 namespace QuavaNor.Tests.RalvoNorCommands
 {
-    /// <summary>ath_stik1 (AthCommands.adsStatikCals → LoadcaseStaticCmd.Run): the command's own ends around the dialog.</summary>
+    /// <summary>ath_stik1 and ath_stik_edit_obj_init (LoadcaseStaticCmd) through AthCommands.</summary>
+    [Collection("HostShell")]
     public class LoadcaseStaticTests
     {
+        private static int Count()
+        {
+            var db = AcCore.Application.DocumentManager.MdiActiveDocument.Database;
+            using (var tr = db.TransactionManager.StartTransaction())
+            {
+                var bt = (BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForRead);
+                int n = 0;
+                foreach (ObjectId id in (BlockTableRecord)tr.GetObject(bt[BlockTableRecord.ModelSpace], OpenMode.ForRead)) n++;
+                return n;
+            }
+        }
+
+        private static ObjectId StikObject()
+        {
+            var id = StepExportTests.AddToModelSpace(new DBPoint(new Autodesk.AutoCAD.Geometry.Point3d(0, 0, 0)));
+            using (var fp = DtaFilePointer.open(DtaType.Wall, DtaFilePointer.kReadWrite, new Ename(id)))
+                fp.set(new object[] { "", "TYPE" }, "STIK");
+            return id;
+        }
+
         [Fact]
         public void ath_stik1_cancelled_returns_minus_1_and_places_nothing()
         {
-            var db = AcCore.Application.DocumentManager.MdiActiveDocument.Database;
-            int Count()
-            {
-                using (var tr = db.TransactionManager.StartTransaction())
-                {
-                    var bt = (BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForRead);
-                    int n = 0;
-                    foreach (ObjectId id in (BlockTableRecord)tr.GetObject(bt[BlockTableRecord.ModelSpace], OpenMode.ForRead)) n++;
-                    return n;
-                }
-            }
             int before = Count();
-            var cmd = new LoadcaseStaticCmd();
 
             using (Dialogs8Tests.PressWhenOpen<StatikDlg>("btn_Cancel"))
-                Assert.Equal(-1, cmd.Run(null));
+                Assert.Equal(-1, AthJob.Call("ath_stik1"));
 
-            Assert.False(cmd.Active());
             Assert.Equal(before, Count());
+        }
+
+        [Fact]
+        public void ath_stik_edit_obj_init_writes_the_load_case_type_into_the_picked_object()
+        {
+            var id = StikObject();
+            var editor = AcCore.Application.DocumentManager.MdiActiveDocument.Editor;
+            editor.SetImpliedSelection(new[] { id });
+            try
+            {
+                Assert.Equal(1, AthJob.Call("ath_stik_edit_obj_init", 1));
+            }
+            finally { editor.SetImpliedSelection(new ObjectId[0]); }
+
+            int last = 0;
+            Main.cfgGet(new object[] { "*STIK*", "LASTTYPE" }, ref last);
+            Assert.Equal(1, last);
+            using (var fp = DtaFilePointer.open(DtaType.Wall, DtaFilePointer.kRead, new Ename(id)))
+            {
+                Assert.NotNull(fp.get(new object[] { "GEN" }));
+                string label = null;
+                Assert.True(fp.get(new object[] { "", "LABEL" }, ref label));
+            }
         }
     }
 }
