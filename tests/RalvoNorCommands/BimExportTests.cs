@@ -1,14 +1,16 @@
 using System.Linq;
 using Cpl_Net;
+using QuavaNor.Tests.RalvoNorStart;
 using RalvoNor.Model.Ifc;
 using Xunit;
 
 namespace QuavaNor.Tests.RalvoNorCommands
 {
     /// <summary>
-    /// ath_bim_export (BimExportCmd): its window is WPF and does not run here; what it shows comes from
-    /// the project mapped to *IFC_OBJECTS* (the kernel's ifc_export_map) and read back by Exporter.ExportBim.
+    /// ath_bim_export (BimExportCmd): the project handed over in *BUILD* EXPORT is mapped to *IFC_OBJECTS* (the kernel's
+    /// ifc_export_map) and read back by Exporter.ExportBim for the export window.
     /// </summary>
+    [Collection("HostShell")]
     public class BimExportTests
     {
         private static readonly DataKey ProjectType = new DataKey(new[] { "", "TYPE" });
@@ -39,6 +41,23 @@ namespace QuavaNor.Tests.RalvoNorCommands
             Assert.Equal("100", item.ItemNumber);
             Assert.Equal("7", Assert.Single(bim.Groups).ItemNumber);
             Assert.Empty(bim.Panels);
+        }
+
+        [Fact]
+        public void ath_bim_export_maps_the_handed_over_project_and_ends_the_export_mode_when_the_window_is_cancelled()
+        {
+            var bar = Record(ProjectType, "", "TYPE", "BAR", "LABEL", "Pfosten", "ORDER", "300.1");
+            var project = Record(ProjectType, "PROJECT", "NAME", "P2", "EL", new[] { bar });
+            Main.cfgSet(new object[] { "*IFC_OBJECTS*" }, null);
+            Main.cfgSet(new object[] { "*BUILD*", "EXPORT" }, project);
+
+            AthJob.Call("ath_bim_export");
+
+            Assert.Null(Main.cfgGet(new object[] { "*BUILD*", "EXPORT" }));
+            int mode = 0;
+            Main.cfgGet(new object[] { "*IFC_EXPORT_MODE*", "MODE" }, ref mode);
+            Assert.Equal(-1, mode);
+            Assert.Equal("300", Assert.Single(new Exporter().ExportBim().Bars).ItemNumber);
         }
     }
 }

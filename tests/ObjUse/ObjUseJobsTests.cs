@@ -1,0 +1,75 @@
+using System.IO;
+using System.Linq;
+using Autodesk.AutoCAD.DatabaseServices;
+using Cpl_Net;
+using NetBase.Model.Libs;
+using RalvoNor.Model.Libs;
+using QuavaNor.Tests.RalvoNorStart;
+using Xunit;
+
+namespace QuavaNor.Tests.ObjUse
+{
+    /// <summary>
+    /// The object-use and library jobs through AthCommands: each makes its library view-model and view; the window
+    /// closes at once as cancelled here, so nothing is used, loaded or moved.
+    /// </summary>
+    [Collection("HostShell")]
+    public class ObjUseJobsTests
+    {
+        [Theory]
+        [InlineData("ath_bar_use_internal", "BAR")]
+        [InlineData("ath_panel_use_internal", "PANEL")]
+        [InlineData("ath_bgr_use_internal", "BGR")]
+        [InlineData("ath_region_use_internal", "REGION")]
+        [InlineData("ath_wall_use_internal", "WALL")]
+        [InlineData("ath_elem_use_internal", "ELEM")]
+        public void An_object_use_job_cancelled_returns_0_and_uses_nothing(string function, string type)
+        {
+            ObjUseTests.AddLibraryObject(type, type + "_JOB");
+            Main.cfgSet(new[] { "*RESTORE*", "BGR" }, null);
+
+            Assert.Equal(0, AthJob.Call(function));
+
+            Assert.Null(Main.cfgGet(new[] { "*RESTORE*", "BGR" }));
+        }
+
+        private static int DrawingDefinitions()
+        {
+            var current = LibraryFactory.CreateLibraries(LibraryType.All).CurrentLibrary;
+            current.Load();
+            return current.CollectDefinitions().Count();
+        }
+
+        [Fact]
+        public void ath_obj_select_cancelled_answers_nil()
+        {
+            ObjUseTests.AddLibraryObject("BAR", "B_SELECT");
+            Assert.Null(AthJob.Call("ath_obj_select", "BAR"));
+        }
+
+        [Fact]
+        public void ath_lib_load_cancelled_loads_nothing_into_the_drawings_library()
+        {
+            ObjUseTests.AddLibraryObject("BAR", "B_LOAD");
+            int before = DrawingDefinitions();
+            AthJob.Call("ath_lib_load");
+            Assert.Equal(before, DrawingDefinitions());
+        }
+
+        [Fact]
+        public void ath_obj_save_dial_on_an_entity_using_no_library_object_ends_cancelled()
+        {
+            var id = RalvoNorCommands.StepExportTests.AddToModelSpace(new Line(new Autodesk.AutoCAD.Geometry.Point3d(0, 0, 0), new Autodesk.AutoCAD.Geometry.Point3d(5, 0, 0)));
+            string handle;
+            using (var tr = id.Database.TransactionManager.StartTransaction())
+                handle = tr.GetObject(id, OpenMode.ForRead).Handle.ToString();
+            var input = global::CadHost.HostIO.In;
+            global::CadHost.HostIO.In = new StringReader(handle + "\n");
+            try
+            {
+                Assert.Equal(0, AthJob.Call("ath_obj_save_dial"));
+            }
+            finally { global::CadHost.HostIO.In = input; }
+        }
+    }
+}
