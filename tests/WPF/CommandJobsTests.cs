@@ -1,0 +1,85 @@
+using Autodesk.AutoCAD.DatabaseServices;
+using QuavaNor.Tests.RalvoNorStart;
+using Xunit;
+using AcCore = Autodesk.AutoCAD.ApplicationServices.Core;
+using WindowSettings = PRIBEREN.Model.Application.ApplicationSettings.WindowSettings;
+
+namespace QuavaNor.Tests.WPF
+{
+	// The WPF command jobs through AthCommands: each makes its view and view-model and opens the
+	// window, which closes at once as cancelled here; what the command does then is asserted.
+	[Collection("HostShell")]
+	public class CommandJobsTests
+	{
+		private static int ModelSpaceCount()
+		{
+			var db = AcCore.Application.DocumentManager.MdiActiveDocument.Database;
+			using (var tr = db.TransactionManager.StartTransaction())
+			{
+				var bt = (BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForRead);
+				int n = 0;
+				foreach (ObjectId id in (BlockTableRecord)tr.GetObject(bt[BlockTableRecord.ModelSpace], OpenMode.ForRead)) n++;
+				return n;
+			}
+		}
+
+		// ath_opt_path_menu (AthPathsCmd), pla_profile_defcenter, pla_parametric_profile
+		// (ParametricProfileCmd): the window's code, 0 when cancelled.
+		[Theory]
+		[InlineData("ath_opt_path_menu")]
+		[InlineData("pla_profile_defcenter")]
+		[InlineData("pla_parametric_profile")]
+		public void A_cancelled_window_job_returns_0(string function)
+		{
+			Assert.Equal(0, AthJob.Call(function));
+		}
+
+		// ath_ifc_import (IfcImportCmd): its view-model proposes the host's metric template from
+		// the template folder; cancelled, nothing is imported.
+		[Fact]
+		public void ath_ifc_import_cancelled_returns_0()
+		{
+			HostApplicationServices.Current.SetEnvironmentVariable("TemplatePath", System.IO.Path.GetTempPath());
+			Assert.Equal(0, AthJob.Call("ath_ifc_import"));
+		}
+
+		// ath_aux_constr (AuxConstructionsCmd): only an OK builds the construction lines.
+		[Fact]
+		public void ath_aux_constr_cancelled_draws_nothing()
+		{
+			int before = ModelSpaceCount();
+			AthJob.Call("ath_aux_constr");
+			Assert.Equal(before, ModelSpaceCount());
+		}
+
+		// ath_ldr_dial (LeaderCmd) and the object editors (ObjectEditCmd): cancelled, nothing is
+		// written but the window's place, kept per object type.
+		[Theory]
+		[InlineData("ath_ldr_dial", "LDR")]
+		[InlineData("ath_spacer_dial", "KLOTZ")]
+		[InlineData("ath_dm_dial", "DM")]
+		[InlineData("ath_fo_dial", "FOLIE")]
+		[InlineData("ath_di_dial", "DICHT")]
+		[InlineData("ath_si_dial", "SILIKON")]
+		public void An_editor_cancelled_returns_0_and_keeps_its_window_place(string function, string objType)
+		{
+			AthJob.Call("LispToCSharpToLisp2"); // the plug-in started
+			var settings = NetCommands.AthCommandsPlugin.App.Settings;
+			settings.WriteWindowSettings(objType, new WindowSettings(-7, -7, 1, 1));
+
+			Assert.Equal(0, AthJob.Call(function));
+
+			Assert.NotEqual(-7, settings.ReadWindowSettings(objType).Left);
+		}
+
+		// ATH_NORM_BLK_LIB2 (NormBlkLibCmd) and its layer set-up, from the shell.
+		[Theory]
+		[InlineData("ATH_NORM_BLK_LIB2")]
+		[InlineData("ATH_NORM_BLK_LIB2_INIT")]
+		public void The_norm_block_library_commands_run_from_the_shell(string command)
+		{
+			string output = RalvoNorStartTests.Run(typeof(NetCommands.AthCommandsPlugin).Assembly.Location, command);
+			Assert.EndsWith("Befehl: " + command + "\nBefehl: ", output.Replace("\r\n", "\n"));
+		}
+	}
+}
