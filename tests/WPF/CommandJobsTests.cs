@@ -24,9 +24,10 @@ namespace QuavaNor.Tests.WPF
 		}
 
 		// ath_opt_path_menu (AthPathsCmd), pla_profile_defcenter, pla_parametric_profile
-		// (ParametricProfileCmd): the window's code, 0 when cancelled.
+		// (ParametricProfileCmd), ath_ldr_dial_old (LeaderView): the window's code, 0 when cancelled.
 		[Theory]
 		[InlineData("ath_opt_path_menu")]
+		[InlineData("ath_ldr_dial_old")]
 		[InlineData("pla_profile_defcenter")]
 		[InlineData("pla_parametric_profile")]
 		public void A_cancelled_window_job_returns_0(string function)
