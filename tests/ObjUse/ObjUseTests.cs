@@ -12,9 +12,9 @@ namespace QuavaNor.Tests.ObjUse
 {
     /// <summary>
     /// The object-use jobs (ath_*_use_internal) on a library object kept in the drawing's library
-    /// (CPL_OBJ). ObjUseCmd.Run's dialog (ObjUseView, ObjUseACADVM over NetBase's library tree view
-    /// model) needs WPF, which does not load here: the tests take Run's steps around it, the
-    /// object chosen read through the libraries Run makes (CreateLibraries), as the dialog reads it.
+    /// (CPL_OBJ). ObjUseCmd.Run's window closes as cancelled here (the jobs: ObjUseJobsTests), so
+    /// these take Run's steps after an OK: the object chosen through the libraries Run makes
+    /// (CreateLibraries) and its view-model (ObjUseACADVM), then the use mode carried out.
     /// </summary>
     public class ObjUseTests
     {
@@ -128,12 +128,14 @@ namespace QuavaNor.Tests.ObjUse
             libraries.Catalogue.Load();
             var chosen = libraries.Catalogue.CollectDefinitions().Single(d => d.Name == "E_CAT");
 
-            libraries.CurrentLibrary.Load();
-            var imported = libraries.CurrentLibrary.ImportFrom(libraries.Catalogue, chosen, IntPtr.Zero);
-            var id = ((CurrentDwgLibReader)libraries.CurrentLibrary.Reader).GetSourceId(imported);
-            cmd.Execute(UseModeType.New, id);
+            var vm = cmd.CreateVM(libraries, chosen);
+            vm.CompleteAction = c => { };
+            vm.CmdApply.Execute(null);
+            var id = vm.ImportedDefinitionId;
+            cmd.Execute(vm.SelectedUseModeType, id);
 
-            Assert.Equal("E_CAT", imported.Name);
+            Assert.Equal(UseModeType.New, vm.SelectedUseModeType);
+            Assert.Equal("E_CAT", vm.ImportedDefinition.Name);
             int width = 0;
             using (var fp = DtaFilePointer.open(DtaType.OBJ, DtaFilePointer.kRead, id))
                 fp.get(new[] { "GEN", "WIDTH" }, ref width);

@@ -6,9 +6,9 @@ using Xunit;
 namespace QuavaNor.Tests.RalvoNorCommands
 {
     /// <summary>
-    /// The object editors (ath_spacer_dial, ath_dm_dial, ath_fo_dial, ath_di_dial, ath_si_dial): their
-    /// windows and view models are WPF and do not run here; the platform side their hatch and layer
-    /// choices go through does: the chosen source is written to the object type's settings.
+    /// The object editors (ath_spacer_dial, ath_dm_dial, ath_fo_dial, ath_di_dial, ath_si_dial; the jobs
+    /// themselves: tests/WPF CommandJobsTests): the platform side their hatch and layer choices go
+    /// through writes the chosen source to the object type's settings.
     /// </summary>
     public class ObjectEditTests
     {

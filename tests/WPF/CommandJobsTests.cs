@@ -35,6 +35,15 @@ namespace QuavaNor.Tests.WPF
 			Assert.Equal(0, AthJob.Call(function));
 		}
 
+		// pla_norm_profile (NormProfileCmd): its view-model reads the source of the application's
+		// current object, which the command's application (ParametricProfileCmd.MyApp) never
+		// has: the job stops there before its window.
+		[Fact]
+		public void pla_norm_profile_stops_at_the_missing_current_object()
+		{
+			Assert.Throws<System.NullReferenceException>(() => AthJob.Call("pla_norm_profile"));
+		}
+
 		// ath_ifc_import (IfcImportCmd): its view-model proposes the host's metric template from
 		// the template folder; cancelled, nothing is imported.
 		[Fact]
