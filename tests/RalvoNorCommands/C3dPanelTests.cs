@@ -16,6 +16,8 @@ namespace QuavaNor.Tests.RalvoNorCommands
         public void A_licensed_command_stops_at_the_licence_refusal_before_any_prompt(string command)
         {
             string output = RalvoNorStart.RalvoNorStartTests.Run(typeof(NetCommands.AthCommandsPlugin).Assembly.Location, command);
+            // the shell terminated the plug-in at the end of its input: started again for the AthJob calls
+            ((Autodesk.AutoCAD.Runtime.IExtensionApplication)new NetCommands.AthCommandsPlugin()).Initialize();
 
             Assert.EndsWith("Befehl: " + command + "\nBefehl: ", output.Replace("\r\n", "\n"));
         }

@@ -89,6 +89,8 @@ namespace QuavaNor.Tests.WPF
 		public void The_norm_block_library_commands_run_from_the_shell(string command)
 		{
 			string output = RalvoNorStartTests.Run(typeof(NetCommands.AthCommandsPlugin).Assembly.Location, command);
+			// the shell terminated the plug-in at the end of its input: started again for the AthJob calls
+			((Autodesk.AutoCAD.Runtime.IExtensionApplication)new NetCommands.AthCommandsPlugin()).Initialize();
 			Assert.EndsWith("Befehl: " + command + "\nBefehl: ", output.Replace("\r\n", "\n"));
 		}
 	}
