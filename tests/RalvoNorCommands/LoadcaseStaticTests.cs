@@ -8,7 +8,7 @@ using AcCore = Autodesk.AutoCAD.ApplicationServices.Core;
 
 namespace QuavaNor.Tests.RalvoNorCommands
 {
-    /// <summary>ath_stik1 and ath_stik_edit_obj_init (LoadcaseStaticCmd) through AthCommands.</summary>
+    /// <summary>ath_stik1, ath_stik_edit_obj_init and ath_stik_edit (LoadcaseStaticCmd) through AthCommands.</summary>
     [Collection("HostShell")]
     public class LoadcaseStaticTests
     {
@@ -64,6 +64,34 @@ namespace QuavaNor.Tests.RalvoNorCommands
                 string label = null;
                 Assert.True(fp.get(new object[] { "", "LABEL" }, ref label));
             }
+        }
+
+        [Fact]
+        public void ath_stik_edit_cancelled_on_a_load_case_without_beam_length_tells_so_and_leaves_the_object()
+        {
+            var id = StikObject();
+            var input = global::CadHost.HostIO.In;
+            var output = global::CadHost.HostIO.Out;
+            var answers = new System.IO.StringWriter();
+            global::CadHost.HostIO.In = new System.IO.StringReader("!btn_Cancel\n\n");
+            global::CadHost.HostIO.Out = answers;
+            HostShell.DialogRobot.Start();
+            try
+            {
+                Assert.Equal(0, AthJob.Call("ath_stik_edit", id));
+            }
+            finally
+            {
+                HostShell.DialogRobot.Stop();
+                global::CadHost.HostIO.In = input;
+                global::CadHost.HostIO.Out = output;
+            }
+
+            Assert.Contains("[Dialog NORSADEX]", answers.ToString());
+            string type = null;
+            using (var fp = DtaFilePointer.open(DtaType.Load, DtaFilePointer.kRead, new Ename(id)))
+                Assert.True(fp.get(new object[] { "", "TYPE" }, ref type));
+            Assert.Equal("STIK", type);
         }
     }
 }
