@@ -9,7 +9,7 @@ using System.Xml.Linq;
 
 namespace Cpl_Net
 {
-    internal static class DataStore
+    internal static partial class DataStore
     {
         private static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 
@@ -79,7 +79,9 @@ namespace Cpl_Net
                     el.SetAttributeValue("t", "a");
                     foreach (var o in a) { var c = new XElement("v"); if (o != null) WriteValue(o, c); el.Add(c); }
                     return;
-                default: t = "x:" + v.GetType().FullName; s = Convert.ToString(v, Inv); break;
+                default:
+                    if (WriteGeometry(v, el)) return;
+                    t = "x:" + v.GetType().FullName; s = Convert.ToString(v, Inv); break;
             }
             el.SetAttributeValue("t", t);
             el.Add(new XText(s ?? ""));
@@ -127,7 +129,7 @@ namespace Cpl_Net
                     var arr = Array.CreateInstance(et, vals.Length);
                     for (int i = 0; i < vals.Length; i++) arr.SetValue(vals[i], i);
                     return arr;
-                default: return s;
+                default: return t.StartsWith("g:") ? ReadGeometry(t, el) : s;
             }
         }
     }

@@ -42,25 +42,28 @@ namespace RalvoNor.VMs
         private static readonly Message _MessageSelectOutline = new Message("ATH_BGR_EDIT_STD_106", "Umriss des Teils w\u00e4hlen");
         private static readonly Message _MessageBasePoint = new Message("ST3D076", "Basispunkt der Baugruppe angeben");
 
-        /// <summary>An anonymous block of the assembly's data in the given unit: its parts, made in the
-        /// data's own unit (centimetres when it names none, as the reader reads it), scaled into the
-        /// unit the block is marked with.</summary>
+        /// <summary>An anonymous block of the assembly's data taken in the given unit: its lengths are
+        /// read as lengths in that unit and drawn in the assembly's own unit (centimetres when it names
+        /// none, as the reader reads it), which the block is marked with. So the same data makes a
+        /// block 25.4 times larger in inches than in millimetres (003's CreateBlockUnitsTest), and in
+        /// its own unit the block of its parts as they are (BarBgrACADVM then scales that into the
+        /// drawing's unit).</summary>
         public static ObjectId CreateBlock(DataItem data, lUnit unit)
         {
+            var dataUnit = lUnit.CM;
+            Main.lobjUnit(data, ref dataUnit);
             var db = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Database;
             ObjectId id;
             using (var transaction = db.TransactionManager.StartTransaction())
             {
                 var block = Helpers.BlockHelper.CreateUnnamedBlock(transaction, db);
                 block.UpgradeOpen();
-                block.Units = (UnitsValue)(int)unit;
+                block.Units = (UnitsValue)(int)dataUnit;
                 id = block.ObjectId;
                 transaction.Commit();
             }
-            var dataUnit = lUnit.CM;
-            Main.lobjUnit(data, ref dataUnit);
             double factor = 1.0;
-            Main.acad_unit_cv(ref factor, dataUnit, unit);
+            Main.acad_unit_cv(ref factor, unit, dataUnit);
             Main.obj_make(data, new Matrix3d().setToScaling(factor), id.ToEname());
             return id;
         }
@@ -301,9 +304,9 @@ namespace RalvoNor.VMs
             var data = new DataItem(_Reader.GetData());
             foreach (var partVM in SelectedItems.OfType<AssemblyPartVM>())
                 data.set(new object[] { partVM.Model.Name }, null);
-            var id = CreateBlock(data, Main.acadUnitGet());
-            using (var transaction = id.Database.TransactionManager.StartTransaction())
-                return ((BlockTableRecord)transaction.GetObject(id, OpenMode.ForRead)).Name;
+            var unit = lUnit.CM;
+            Main.lobjUnit(data, ref unit);
+            return Helpers.BlockHelper.CreateScaledBlock(CreateBlock(data, unit), unit, Main.acadUnitGet());
         }
 
         /// <summary>The kind of value last asked for: SetValue reads the request's value as this kind.</summary>
