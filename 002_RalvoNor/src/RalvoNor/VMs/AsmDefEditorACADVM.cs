@@ -18,8 +18,9 @@ namespace RalvoNor.VMs
 {
     /// <summary>
     /// The assembly definition editor on the drawing: the editor's parts are read from and written
-    /// to the assembly object picked (through its AsmDefReader). What needs a pick in the drawing,
-    /// the library or the block builder says so (NotSupportedException) until it is written.
+    /// to the assembly object picked (through its AsmDefReader). The item number edits and the insert
+    /// say so (NotSupportedException): nothing in the program tells which dialog gives an item number
+    /// or how the editor hands the insert to its command.
     /// Blocks of the assembly are made by the kernel's object generator (obj_make) into an anonymous
     /// block; parts picked in the drawing come from the document's editor prompts.
     /// </summary>
@@ -112,11 +113,14 @@ namespace RalvoNor.VMs
             return saveAs ? LspDlg.ObjSaveAs("BGR", WindowHandle.ToInt64()) : LspDlg.ObjSave("BGR", WindowHandle.ToInt64());
         }
 
+        /// <summary>Not written: no dialog of the program gives an item number (the label has
+        /// Dlg.LabelEdit, item numbers have none).</summary>
         protected override void EditItemNumber(AssemblyVM assemblyVM)
         {
             throw new NotSupportedException("AsmDefEditorACADVM.EditItemNumber is not yet written");
         }
 
+        /// <summary>Not written: as EditItemNumber(AssemblyVM).</summary>
         protected override void EditItemNumber(AssemblyPartVM partVM)
         {
             throw new NotSupportedException("AsmDefEditorACADVM.EditItemNumber is not yet written");
@@ -255,6 +259,9 @@ namespace RalvoNor.VMs
             SaveModel(true);
         }
 
+        /// <summary>Not written: the insert commands and the choice between them are AsmDefEditorCmd's
+        /// (GetInsertCommand, private and called nowhere), and the command's dialog loop ends on the
+        /// InsertAssembly code, so how the editor hands the insert over cannot be told.</summary>
         protected override void InsertAssembly()
         {
             throw new NotSupportedException("AsmDefEditorACADVM.InsertAssembly is not yet written");

@@ -220,8 +220,10 @@ namespace RalvoNor.VMs
 
 
         /// <summary>The interactive request the command steps through while the assembly is dragged
-        /// along the bar (not yet written: the bar and assembly blocks it drags rest on the kernel's
-        /// generator).</summary>
+        /// along the bar (not yet written: BarBgrCmd asks it again after every result but next and
+        /// leaves only on an exception, its step orders are never set, and the editor's move and
+        /// turn buttons close the dialog with codes it takes as leaving, so what the request asks and
+        /// how it ends cannot be told).</summary>
         internal TransformationRequest Request => throw new System.NotSupportedException("BarBgrACADVM.Request is not yet written");
     }
 }
