@@ -71,6 +71,23 @@ namespace QuavaNor.Tests.AsmCmds3
             Assert.Equal(2, reader.ReadFromSource().Parts.Count);
         }
 
+        // Another kind of outline for an extrusion: object data of that kind's type, given in the
+        // object editor, becomes the part's outline.
+        [Fact]
+        public void A_spacer_outline_chosen_for_an_extrusion_is_written_as_its_object_data()
+        {
+            var vm = Editor(0x6173330024, 1, out var reader);
+            vm.SelectedItems.Add(vm.CurrentAssemblyVM.Parts[0]);
+
+            vm.CmdEditRegionType.Execute(ExtrusionDefinition.RegionType.Spacer);
+
+            var part = (ExtrusionDefinition)reader.ReadFromSource().Parts.Single();
+            Assert.Equal(ExtrusionDefinition.RegionType.Spacer, part.Region);
+            string type = null;
+            Assert.True(reader.GetPartGenData(part).get("TYPE", ref type));
+            Assert.Equal("KLOTZ", type);
+        }
+
         // Adding parts: each picked closed outline, taken relative to the base point, becomes an
         // extrusion of that outline in the assembly's unit.
         [Fact]
