@@ -103,10 +103,11 @@ namespace QuavaNor.Tests.RalvoNorTestsInternal
         }
 
         [Fact]
-        public void CreateBlockUnitsTest_with_no_assembly_picked_makes_empty_blocks_and_says_so()
+        public void CreateBlockUnitsTest_finds_the_assembly_blocks_in_inches_and_millimetres_25_4_apart()
         {
-            string output = Run("(CreateBlockUnitsTest)", "(DWGcreated)");
-            Assert.Equal("\"bounds are zero\"", After(output, "(CreateBlockUnitsTest)"));
+            // no assembly picked: the second look for one makes it (editObj with createNew)
+            string output = Run("(CreateBlockUnitsTest \"x\")", "(DWGcreated)");
+            Assert.EndsWith("\"TEST_PASSED\"", After(output, "(CreateBlockUnitsTest \"x\")"));
             Assert.Equal("\"TEST_PASSED\"", After(output, "(DWGcreated)"));
         }
     }
