@@ -21,6 +21,12 @@ namespace QuavaNor.Tests.Dialogs8
                 Environment.SetEnvironmentVariable("CPL_DATA_DIR", Path.Combine(Path.GetTempPath(), "QuavaNor.Tests.Dialogs8." + Guid.NewGuid().ToString("N")));
         }
 
+        /// <summary>
+        /// Handles the events still waiting on this thread (left by forms closed before): else the next modal
+        /// dialog's loop may take them and end at once, before it is shown.
+        /// </summary>
+        internal static void FlushEvents() => Application.DoEvents();
+
         internal static T Find<T>(Form f, string name) where T : Control
         {
             Control[] found = f.Controls.Find(name, true);
@@ -38,6 +44,7 @@ namespace QuavaNor.Tests.Dialogs8
         internal static void ShowAndPress(Form f, string button, Action<Form> edit = null)
         {
             Exception error = null;
+            FlushEvents();
             f.Shown += (s, e) =>
             {
                 try { edit?.Invoke(f); }
@@ -57,6 +64,7 @@ namespace QuavaNor.Tests.Dialogs8
         /// </summary>
         internal static IDisposable PressWhenOpen<T>(string button, Action<Form> edit = null) where T : Form
         {
+            FlushEvents();
             Timer timer = new Timer { Interval = 50 };
             Form seen = null;
             timer.Tick += (s, e) =>
