@@ -57,6 +57,15 @@ namespace QuavaNor.Tests.ObjUse
         }
 
         [Fact]
+        public void ath_lib_edit_opens_the_editor_on_no_library_and_changes_nothing()
+        {
+            ObjUseTests.AddLibraryObject("BAR", "B_EDIT");
+            int before = DrawingDefinitions();
+            Assert.Null(AthJob.Call("ath_lib_edit"));
+            Assert.Equal(before, DrawingDefinitions());
+        }
+
+        [Fact]
         public void ath_obj_save_dial_on_an_entity_using_no_library_object_ends_cancelled()
         {
             var id = RalvoNorCommands.StepExportTests.AddToModelSpace(new Line(new Autodesk.AutoCAD.Geometry.Point3d(0, 0, 0), new Autodesk.AutoCAD.Geometry.Point3d(5, 0, 0)));

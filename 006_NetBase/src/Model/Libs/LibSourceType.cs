@@ -13,10 +13,11 @@ namespace NetBase.Model.Libs
         // FileSys and Default are named by LibraryVM and were missing here; Default is no source.
         FileSys = 5,
         Default = None,
-        // CurrentDwg (CurrentDwgLibReader) and Full (LibEditCmd: the library edited, the drawing's
-        // over all types) were missing here; both name the current document's library.
+        // CurrentDwg (CurrentDwgLibReader) and Full (LibEditCmd) were missing here. CurrentDwg names the
+        // current document's library; Full names no source the code reads: the factory makes no library
+        // for it, and the library editor opens on none (one is loaded through its load command).
         CurrentDwg = CurrentDocument,
-        Full = CurrentDocument,
+        Full = 6,
 
     }
 }
