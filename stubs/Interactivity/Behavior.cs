@@ -1,6 +1,6 @@
 // Stand-in for System.Windows.Interactivity (Blend SDK): Behavior and Behavior<T> with
 // AssociatedObject, OnAttached and OnDetaching, and Interaction.GetBehaviors to attach them.
-// Compile-only here: WPF does not run on this machine.
+// At run time it sits on the WPF stand-ins of stubs/Wpf.
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Media.Animation;
