@@ -8,19 +8,25 @@ namespace System.Windows
 {
     public static partial class Clipboard
     {
-        public static global::System.Windows.IDataObject GetDataObject() { return default; }
-        public static string GetText() { return default; }
-        public static void SetDataObject(object data) { }
+        // The clipboard of this process: what was put on it last.
+        private static global::System.Windows.IDataObject _Data;
+        public static global::System.Windows.IDataObject GetDataObject() { return _Data; }
+        public static string GetText() { return _Data?.GetData("Text") as string ?? ""; }
+        public static void SetDataObject(object data) { _Data = data as global::System.Windows.IDataObject ?? new global::System.Windows.DataObject(data); }
     }
     public partial class ContentElement : global::System.Windows.DependencyObject
     {
         public ContentElement() { }
     }
-    public partial class DataObject
+    public partial class DataObject : global::System.Windows.IDataObject
     {
-        public DataObject(object data) { /* data */ }
+        private readonly global::System.Collections.Generic.Dictionary<string, object> _Formats = new global::System.Collections.Generic.Dictionary<string, object>();
+        /// <summary>The data under its type's name, a text also as "Text".</summary>
+        public DataObject(object data) { SetData(data is string ? "Text" : data.GetType().FullName, data); }
         public DataObject() { }
-        public void SetData(string format, object data) { }
+        public void SetData(string format, object data) { _Formats[format] = data; }
+        public object GetData(string format) { return _Formats.TryGetValue(format, out var data) ? data : null; }
+        public string[] GetFormats() { return new global::System.Collections.Generic.List<string>(_Formats.Keys).ToArray(); }
     }
     public static partial class DragDrop
     {

@@ -105,10 +105,16 @@ namespace System.Windows
         public static readonly global::System.Windows.DependencyProperty WidthProperty = global::System.Windows.DependencyProperty.Register("Width", typeof(double), typeof(FrameworkElement), new global::System.Windows.PropertyMetadata(default(double)));
         public bool ApplyTemplate() { return default; }
         public void BringIntoView() { }
-        public object FindResource(object resourceKey) { return default; }
+        public object FindResource(object resourceKey) { return TryFindResource(resourceKey); }
         public global::System.Windows.Data.BindingExpression GetBindingExpression(global::System.Windows.DependencyProperty dp) { return default; }
         public global::System.Windows.Data.BindingExpressionBase SetBinding(global::System.Windows.DependencyProperty dp, global::System.Windows.Data.BindingBase binding) { return default; }
-        public object TryFindResource(object resourceKey) { return default; }
+        /// <summary>The resource under the key in this element's resources or its parents'.</summary>
+        public object TryFindResource(object resourceKey)
+        {
+            for (var e = this; e != null; e = e.Parent as global::System.Windows.FrameworkElement)
+                if (e.Resources?[resourceKey] is object found) return found;
+            return null;
+        }
         public double ActualHeight { get { return (double)GetValue(ActualHeightProperty); } set { SetValue(ActualHeightProperty, value); } }
         public double ActualWidth { get { return (double)GetValue(ActualWidthProperty); } set { SetValue(ActualWidthProperty, value); } }
         public global::System.Windows.Controls.ContextMenu ContextMenu { get { return (global::System.Windows.Controls.ContextMenu)GetValue(ContextMenuProperty); } set { SetValue(ContextMenuProperty, value); } }
