@@ -39,20 +39,24 @@ namespace Cpl_Net
             return true;
         }
 
-        /// <summary>A new object of the type: an entity at the origin of model space carrying the type in its data.</summary>
-        private static Ename editObjMake(Database db, string type)
+        /// <summary>Adds the entity to the drawing's model space.</summary>
+        internal static Ename addToModelSpace(Database db, Entity entity)
         {
-            ObjectId id;
             using (var t = db.TransactionManager.StartTransaction())
             {
                 var bt = (BlockTable)t.GetObject(db.BlockTableId, OpenMode.ForRead);
                 var ms = (BlockTableRecord)t.GetObject(bt[BlockTableRecord.ModelSpace], OpenMode.ForWrite);
-                var pt = new DBPoint(Autodesk.AutoCAD.Geometry.Point3d.Origin);
-                id = ms.AppendEntity(pt);
-                t.AddNewlyCreatedDBObject(pt, true);
+                var id = ms.AppendEntity(entity);
+                t.AddNewlyCreatedDBObject(entity, true);
                 t.Commit();
+                return new Ename(id);
             }
-            var e = new Ename(id);
+        }
+
+        /// <summary>A new object of the type: an entity at the origin of model space carrying the type in its data.</summary>
+        private static Ename editObjMake(Database db, string type)
+        {
+            var e = addToModelSpace(db, new DBPoint(Autodesk.AutoCAD.Geometry.Point3d.Origin));
             var data = new DataItem();
             data.set(new object[] { "", "TYPE" }, type);
             EntityData.Save(e, data);

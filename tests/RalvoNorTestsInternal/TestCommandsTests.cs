@@ -52,7 +52,7 @@ namespace QuavaNor.Tests.RalvoNorTestsInternal
         }
 
         [Fact]
-        public void CreateBarsTimeTest_finds_its_bar_definition_in_the_catalogue_and_goes_on_to_the_bars()
+        public void CreateBarsTimeTest_makes_its_thousand_bars_from_the_catalogue_definition_then_times_them()
         {
             var data = new Cpl_Net.DataItem();
             data.set(new[] { "", "TYPE" }, "BAR");
@@ -61,8 +61,8 @@ namespace QuavaNor.Tests.RalvoNorTestsInternal
             try
             {
                 string result = After(Run("(CreateBarsTimeTest)"), "(CreateBarsTimeTest)");
-                // the bar insert hands each bar to the LISP routine ath_st3d_bar_new, which no part holds: no bar is made
-                Assert.Equal("\"quantity of bars (0) not as expected (1000)\"", result);
+                // the 1000 bars are made (the count passes); the time check wants 26 to 46 s
+                Assert.StartsWith("\"creation time too long: needed time = ", result);
             }
             finally
             {
