@@ -135,5 +135,34 @@ namespace QuavaNor.Tests.AsmCmds3
             Assert.Equal(4, max.x, 6);
             Assert.Equal(2, max.y, 6);
         }
+
+        // The item number button: a number given in the item number dialog becomes the part's, written
+        // to the object; a cancelled dialog leaves it as it was.
+        [Fact]
+        public void An_item_number_given_in_its_dialog_is_written_to_the_part_and_Cancel_keeps_it()
+        {
+            var vm = Editor(0x6173330025, 1, out var reader);
+            var partVM = vm.CurrentAssemblyVM.Parts[0];
+
+            using (Dialogs9.Dialogs9Tests.PressWhenOpen<QuavaNorSharp.Dialoge.ObjOrderNewDlg>("btn_OK", f => Dialogs8.Dialogs8Tests.Find<System.Windows.Forms.TextBox>(f, "orderTb").Text = "HRL-7"))
+                vm.CmdSetItemNumber.Execute(partVM);
+            using (Dialogs9.Dialogs9Tests.PressWhenOpen<QuavaNorSharp.Dialoge.ObjOrderNewDlg>("btn_Cancel"))
+                vm.CmdSetItemNumber.Execute(partVM);
+
+            Assert.Equal("HRL-7", reader.ReadFromSource().Parts.Single().ItemNumber);
+        }
+
+        // The insert button closes the editor with the insert code, as the move button does with its own.
+        [Fact]
+        public void Insert_closes_the_editor_with_the_insert_code()
+        {
+            var vm = Editor(0x6173330026, 1, out _);
+            int? code = null;
+            vm.CompleteAction = c => code = c;
+
+            vm.CmdInsertAssembly.Execute(null);
+
+            Assert.Equal((int)QuavaNorSharp.VMs.AsmDefEditor.AsmDefEditorVM.ReturnCode.InsertAssembly, code);
+        }
     }
 }

@@ -18,9 +18,7 @@ namespace RalvoNor.VMs
 {
     /// <summary>
     /// The assembly definition editor on the drawing: the editor's parts are read from and written
-    /// to the assembly object picked (through its AsmDefReader). The item number edits and the insert
-    /// say so (NotSupportedException): nothing in the program tells which dialog gives an item number
-    /// or how the editor hands the insert to its command.
+    /// to the assembly object picked (through its AsmDefReader).
     /// Blocks of the assembly are made by the kernel's object generator (obj_make) into an anonymous
     /// block; parts picked in the drawing come from the document's editor prompts.
     /// </summary>
@@ -113,17 +111,19 @@ namespace RalvoNor.VMs
             return saveAs ? LspDlg.ObjSaveAs("BGR", WindowHandle.ToInt64()) : LspDlg.ObjSave("BGR", WindowHandle.ToInt64());
         }
 
-        /// <summary>Not written: no dialog of the program gives an item number (the label has
-        /// Dlg.LabelEdit, item numbers have none).</summary>
+        /// <summary>The assembly's item number, as given in the item number dialog for its data (as the
+        /// object editors ask one); a cancelled dialog changes nothing.</summary>
         protected override void EditItemNumber(AssemblyVM assemblyVM)
         {
-            throw new NotSupportedException("AsmDefEditorACADVM.EditItemNumber is not yet written");
+            if (QuavaNorSharp.Dialoge.ObjOrderNewDlg.ShowDialog(_Reader.GetData(), out string itemNumber))
+                assemblyVM.ItemNumber = itemNumber;
         }
 
-        /// <summary>Not written: as EditItemNumber(AssemblyVM).</summary>
+        /// <summary>The part's item number, as given in the item number dialog for its object data.</summary>
         protected override void EditItemNumber(AssemblyPartVM partVM)
         {
-            throw new NotSupportedException("AsmDefEditorACADVM.EditItemNumber is not yet written");
+            if (partVM.Model is IPartDefinition part && QuavaNorSharp.Dialoge.ObjOrderNewDlg.ShowDialog(_Reader.GetPartGenData(part), out string itemNumber))
+                partVM.ItemNumber.Value = itemNumber;
         }
 
         /// <summary>Objects picked in the drawing become extrusions: each closed outline, taken relative
@@ -259,12 +259,11 @@ namespace RalvoNor.VMs
             SaveModel(true);
         }
 
-        /// <summary>Not written: the insert commands and the choice between them are AsmDefEditorCmd's
-        /// (GetInsertCommand, private and called nowhere), and the command's dialog loop ends on the
-        /// InsertAssembly code, so how the editor hands the insert over cannot be told.</summary>
+        /// <summary>Closes the editor with the insert code, as its move, turn and mirror buttons close
+        /// it with theirs; the command takes it as leaving.</summary>
         protected override void InsertAssembly()
         {
-            throw new NotSupportedException("AsmDefEditorACADVM.InsertAssembly is not yet written");
+            CompleteAction?.Invoke((int)ReturnCode.InsertAssembly);
         }
 
         private static readonly Message _MessageContainsVariants = new Message("ATH_BGR_EDIT_STD_101", "Die Baugruppe enth\u00e4lt Varianten, die der Editor nicht bearbeiten kann. Mit den Vorgaben der Bibliothek fortfahren?");
