@@ -36,7 +36,8 @@ namespace Cpl_Net
         // 3 call(s), e.g. 001_QuavaNorSharp/src/ath.cs:160
         public static bool barSurfacep(DtaFilePointer a0) { return false; }
         // 5 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/C3dPanelEditDlg.cs:1788
-        public static bool barType(Ename a0) { return false; }
+        /// <summary>Whether the object is a bar (its data's TYPE is BAR).</summary>
+        public static bool barType(Ename a0) { string type = ""; return objectType(a0, ref type) && type == "BAR"; }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ListingDlg.cs:585
         public static string[] bgrTableBuildOrder(Ename a0) { return new string[0]; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Models/AthProject/Operations.cs:563

@@ -145,12 +145,14 @@ namespace Cpl_Net
             o?.Erase();
         }
 
-        /// <summary>The program's object type of the entity (its data's TYPE entry); false where it has none.</summary>
+        /// <summary>The program's object type of the entity (its data's TYPE entry, or its "" entry's, as lobjType reads it); false where it has none.</summary>
         public static bool objectType(Ename e, ref string type)
         {
             if (Ename.isNullOrEmpty(e)) return false;
-            using (var fp = DtaFilePointer.open(DtaType.ENAME, DtaFilePointer.kRead, e))
-                return fp != null && fp.get("TYPE", ref type);
+            var t = (string)lobjType(EntityData.Load(e));
+            if (t.Length == 0) return false;
+            type = t;
+            return true;
         }
     }
 }

@@ -76,20 +76,29 @@ namespace QuavaNor.Tests.WPF2
 			}
 		}
 
-		// Picked objects become parts only with a closed outline (BarEditObjects counts the rest
-		// as unsuitable).
-		[Fact]
-		public void Only_closed_outlines_can_become_parts()
+		// Picked objects become parts only with a closed outline and when no bar themselves
+		// (BarEditObjects counts the rest as unsuitable).
+		static Polyline Square()
 		{
 			var square = new Polyline();
 			square.AddVertexAt(0, new Point2d(0, 0), 0, 0, 0);
 			square.AddVertexAt(1, new Point2d(10, 0), 0, 0, 0);
 			square.AddVertexAt(2, new Point2d(10, 10), 0, 0, 0);
 			square.Closed = true;
-			var line = new Line(new Autodesk.AutoCAD.Geometry.Point3d(0, 0, 0), new Autodesk.AutoCAD.Geometry.Point3d(10, 0, 0));
+			return square;
+		}
 
-			Assert.True(BarDefReader.CanAddToBarDefinition(Add(square)));
+		[Fact]
+		public void Only_closed_outlines_that_are_no_bars_can_become_parts()
+		{
+			var line = new Line(new Autodesk.AutoCAD.Geometry.Point3d(0, 0, 0), new Autodesk.AutoCAD.Geometry.Point3d(10, 0, 0));
+			var bar = Add(Square());
+			using (var fp = DtaFilePointer.open(DtaType.ent, DtaFilePointer.kReadWrite, bar))
+				fp.set(new object[] { "", "TYPE" }, "BAR");
+
+			Assert.True(BarDefReader.CanAddToBarDefinition(Add(Square())));
 			Assert.False(BarDefReader.CanAddToBarDefinition(Add(line)));
+			Assert.False(BarDefReader.CanAddToBarDefinition(bar));
 		}
 	
 		// ath_bar_edit_std's object pick (BarEditObjects): the picked closed outlines become
