@@ -232,6 +232,8 @@ namespace Autodesk.AutoCAD.EditorInput
         public void Command(params object[] parameter) { Application.DocumentManager.MdiActiveDocument.SendStringToExecute(string.Join(" ", parameter.Select(p => Convert.ToString(p, CultureInfo.InvariantCulture))), true, false, false); }
         public void CommandAsync(params object[] parameter) { Command(parameter); }
         public event EventHandler EnteringQuiescentState;
+        /// <summary>For the shell: the editor is idle, waiting for the next command (raised between input lines).</summary>
+        public void RaiseEnteringQuiescentState() { EnteringQuiescentState?.Invoke(this, EventArgs.Empty); }
         public event EventHandler LeavingQuiescentState;
         public event EventHandler SelectionAdded2;
         public event PointMonitorEventHandler PointMonitor;
