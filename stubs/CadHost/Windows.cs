@@ -79,22 +79,30 @@ namespace Autodesk.AutoCAD.Windows
             {
                 if (_visible == value) return;
                 _visible = value;
-                var controls = _palettes.Select(p => p.Content).OfType<System.Windows.Forms.Control>().ToList();
-                if (value && _form == null && controls.Count > 0)
-                {
-                    _form = new System.Windows.Forms.Form { Text = Name, Size = Size, ShowInTaskbar = false };
-                    foreach (var c in controls) { c.Dock = System.Windows.Forms.DockStyle.Fill; _form.Controls.Add(c); }
-                }
+                Place();
                 if (_form != null) _form.Visible = value;
                 StateChanged?.Invoke(this, new PaletteSetStateEventArgs(value ? StateEventIndex.Show : StateEventIndex.Hide));
             }
         }
 
-        public Palette Add(string name, System.Windows.Forms.Control control) { var p = new Palette(this, name, control); _palettes.Add(p); return p; }
+        /// <summary>The WinForms controls onto the form: made when first shown with some, a control added later joins it.</summary>
+        void Place()
+        {
+            var controls = _palettes.Select(p => p.Content).OfType<System.Windows.Forms.Control>().Where(c => _form == null || c.Parent != _form).ToList();
+            if (controls.Count == 0 || (_form == null && !_visible)) return;
+            if (_form == null) _form = new System.Windows.Forms.Form { Text = Name, Size = Size, ShowInTaskbar = false };
+            foreach (var c in controls) { c.Dock = System.Windows.Forms.DockStyle.Fill; _form.Controls.Add(c); }
+        }
+
+        public Palette Add(string name, System.Windows.Forms.Control control) { var p = new Palette(this, name, control); _palettes.Add(p); Place(); return p; }
         public Palette Add(string name, Uri htmlPage) { var p = new Palette(this, name, htmlPage); _palettes.Add(p); return p; }
         public Palette AddVisual(string name, System.Windows.Media.Visual control) { return AddVisual(name, control, true); }
         public Palette AddVisual(string name, System.Windows.Media.Visual control, bool bResizeContentToPaletteSize) { var p = new Palette(this, name, control); _palettes.Add(p); return p; }
-        public void Remove(int index) { _palettes.RemoveAt(index); }
+        public void Remove(int index)
+        {
+            if (_form != null && _palettes[index].Content is System.Windows.Forms.Control c) _form.Controls.Remove(c);
+            _palettes.RemoveAt(index);
+        }
 
         public event PaletteActivatedEventHandler PaletteActivated;
         public event PaletteSetStateEventHandler StateChanged;
