@@ -66,14 +66,13 @@ namespace QuavaNor.Tests.RalvoNorCommands
             }
         }
 
-        [Fact]
-        public void ath_stik_edit_cancelled_on_a_load_case_without_beam_length_tells_so_and_leaves_the_object()
+        /// <summary>ath_stik_edit on the object, its dialogs answered from the input lines as the host shell does; gives what was asked.</summary>
+        private static string StikEdit(ObjectId id, string input)
         {
-            var id = StikObject();
-            var input = global::CadHost.HostIO.In;
-            var output = global::CadHost.HostIO.Out;
+            var oldIn = global::CadHost.HostIO.In;
+            var oldOut = global::CadHost.HostIO.Out;
             var answers = new System.IO.StringWriter();
-            global::CadHost.HostIO.In = new System.IO.StringReader("!btn_Cancel\n\n");
+            global::CadHost.HostIO.In = new System.IO.StringReader(input);
             global::CadHost.HostIO.Out = answers;
             HostShell.DialogRobot.Start();
             try
@@ -83,15 +82,45 @@ namespace QuavaNor.Tests.RalvoNorCommands
             finally
             {
                 HostShell.DialogRobot.Stop();
-                global::CadHost.HostIO.In = input;
-                global::CadHost.HostIO.Out = output;
+                global::CadHost.HostIO.In = oldIn;
+                global::CadHost.HostIO.Out = oldOut;
             }
+            return answers.ToString();
+        }
 
-            Assert.Contains("[Dialog NORSADEX]", answers.ToString());
+        [Fact]
+        public void ath_stik_edit_cancelled_on_a_load_case_without_beam_length_tells_so_and_leaves_the_object()
+        {
+            var id = StikObject();
+
+            Assert.Contains("[Dialog NORSADEX]", StikEdit(id, "!btn_Cancel\n\n"));
             string type = null;
             using (var fp = DtaFilePointer.open(DtaType.Load, DtaFilePointer.kRead, new Ename(id)))
                 Assert.True(fp.get(new object[] { "", "TYPE" }, ref type));
             Assert.Equal("STIK", type);
+        }
+
+        // The beam length typed in the dialog's length popup: on OK the load case computed for
+        // that length is written to the object (its support moved to the beam's new end).
+        [Fact]
+        public void ath_stik_edit_stores_the_load_case_computed_for_the_typed_beam_length()
+        {
+            var id = StikObject();
+            var editor = AcCore.Application.DocumentManager.MdiActiveDocument.Editor;
+            editor.SetImpliedSelection(new[] { id });
+            try { Assert.Equal(1, AthJob.Call("ath_stik_edit_obj_init", 1)); }
+            finally { editor.SetImpliedSelection(new ObjectId[0]); }
+
+            StikEdit(id, "!cplModalPopup4.InternalButton\nTextBox_Bar_Laenge=4000;!btn_OK\n\n");
+
+            double length = 0, support = 0;
+            using (var fp = DtaFilePointer.open(DtaType.Load, DtaFilePointer.kRead, new Ename(id)))
+            {
+                Assert.True(fp.get(new object[] { "LENGTH" }, ref length));
+                Assert.True(fp.get(new object[] { "SUPPORTS", "0", "POS" }, ref support));
+            }
+            Assert.Equal(4000, length);
+            Assert.Equal(4000, support);
         }
     }
 }
