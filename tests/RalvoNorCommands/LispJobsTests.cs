@@ -11,9 +11,11 @@ namespace QuavaNor.Tests.RalvoNorCommands
     public class LispJobsTests
     {
         [Fact]
-        public void LispToCSharpToLisp1_reads_its_five_arguments_and_answers_T()
+        public void LispToCSharpToLisp1_reads_its_five_arguments_an_integer_as_a_number_and_answers_T()
         {
             var value = (TypedValue)AthJob.Call("LispToCSharpToLisp1", new HostShell.LispReader.Symbol { Name = "T" }, null, "text", 3, 2.5);
+            Assert.Equal(5021, value.TypeCode);
+            value = (TypedValue)AthJob.Call("LispToCSharpToLisp1", new HostShell.LispReader.Symbol { Name = "T" }, null, "text", 3, 5);  // an integer is a number too
             Assert.Equal(5021, value.TypeCode);
         }
 

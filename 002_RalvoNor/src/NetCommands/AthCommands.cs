@@ -203,7 +203,7 @@ namespace NetCommands
 
         private static double RB_NUM(TypedValue arg)
         {
-            return (double)arg.Value;
+            return Convert.ToDouble(arg.Value);
         }
 
         private TypedValue acedRetT()
