@@ -32,10 +32,17 @@ namespace QuavaNor.Tests.Teltedex
         }
 
         [Fact]
-        public void DrawingDerivate_writes_the_derived_drawing_with_replaced_texts_and_index_values()
+        public void DrawingDerivate_stops_without_a_configuration_and_writes_the_derived_drawing_with_replaced_texts_and_index_values()
         {
             using (var w = new Work())
             {
+                // The first run writes the standard configuration and stops, as does a cancelled prompt.
+                File.Delete(Tx.DerivateDaten.StandardConfigFullName);
+                Tx.Properties.Settings.Default.LastConfigFile = "";
+                string first = Work.Run(null, "_DrawingDerivate");
+                Assert.Contains("Can't find the configuration-file!", first);
+                Assert.DoesNotContain("Fehler", first + Work.Run(null, "_DrawingDerivate", "*cancel*"));
+
                 string cfg = w.At("cfg.xml");
                 new Tx.DerivateDaten(true, cfg);
                 Tx.Properties.Settings.Default.LastConfigFile = cfg;

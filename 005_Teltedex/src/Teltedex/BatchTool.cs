@@ -42,6 +42,7 @@ namespace Teltedex
             // drawing in the selected folder.
             DerivateDaten cfg = DerivateDaten.SelectConfig(Autodesk.AutoCAD.ApplicationServices.
               Core.Application.DocumentManager.MdiActiveDocument.Editor);
+            if (cfg == null) return;
 
             cfg.FillStandardDatas();
 
