@@ -66,7 +66,7 @@ namespace QuavaNor.Tests.Teltedex
         }
 
         [Fact]
-        public void NewByCopy_moves_and_renames_the_drawing_and_writes_the_row_into_it()
+        public void NewByCopy_moves_and_renames_the_drawing_writes_the_row_into_it_and_logs_an_edit_error()
         {
             using (var w = new Work())
             {
@@ -76,9 +76,11 @@ namespace QuavaNor.Tests.Teltedex
                     Work.Block(db, tr, ms, "TB", "PROJECT", "");
                     ms.AppendEntity(new DBText { TextString = "Plan P1-15" });
                 });
+                Work.Drawing(w.Dir + "\\OLD2.dwg", (db, tr, ms) => Work.Block(db, tr, ms, "TB", "PROJECT", ""));  // no index block
                 Work.Xlsx(w.At("list.xlsx"), "OUTPUT",
                     new[] { "OLD_FILENAME", "Filename", "SHEET", "M_REV", "OLD", "NEW", "PROJECT", "Date_1" },
-                    new[] { "OLD1", "NEW1", "01", "A", "P1-15", "P1-17", "Hall 3", "13.12.2026" });
+                    new[] { "OLD1", "NEW1", "01", "A", "P1-15", "P1-17", "Hall 3", "13.12.2026" },
+                    new[] { "OLD2", "NEW2", "01", "A", "P1-15", "P1-17", "Hall 4", "13.12.2026" });
 
                 Work.Run(null, "_NewByCopy", w.Dir, w.At("list.xlsx"));
 
@@ -87,6 +89,9 @@ namespace QuavaNor.Tests.Teltedex
                 Assert.Equal(new[] { "Plan P1-17" }, Work.Texts(d));
                 Assert.Equal("Hall 3", Work.Attributes(d, "TB")["PROJECT"]);
                 Assert.Equal("13.12.2026", Work.Attributes(d, "REVISION ENGLISH_01")["DATE_1"]);
+                string[] log = File.ReadAllLines(Work.Find(w.Dir, "\\log.txt"));
+                Assert.EndsWith("\\NEW1-01-A.dwg", log[0]);
+                Assert.Contains("\\NEW2-01-A.dwg\t*ERROR*[W01]: ", log[1]);
             }
         }
 

@@ -560,7 +560,7 @@ namespace Teltedex
                             {
                                 // Every path in _FileNames came from exactly one row's NewFile, so
                                 // First finds the matching row.
-                                BatchWork2(_db, _f, _toWorkItems.First(a => a.NewFile == _f), _LogEntry);
+                                BatchWork2(_db, _f, _toWorkItems.First(a => a.NewFile == _f), ref _LogEntry);
                             }
                             catch (System.Exception _e)
                             {
@@ -598,7 +598,7 @@ namespace Teltedex
                                 catch { }
                             }
                             // Exactly one log line is written per file, starting with the path,
-                            // followed by any error tags from [001] to [003].
+                            // followed by any error tags from [001] to [003] and the edit's [W01].
                             _sw.WriteLine(_LogEntry);
                         }
                         // The status dialog marks the step as failed when any error was recorded
@@ -615,10 +615,11 @@ namespace Teltedex
         }
 
         /// <summary>
-        /// Wraps one drawing's edit and reports failure through the return value. Its exception is
-        /// caught here, so the caller's [002] handler does not see it.
+        /// Wraps one drawing's edit and reports failure through the return value and, as [W01], in
+        /// the caller's log entry. Its exception is caught here, so the caller's [002] handler does
+        /// not see it.
         /// </summary>
-        private static Boolean BatchWork2(Database _selectedDB, string _dwgFullPath, Teltedex.NewByCopy.Objects.CreateDatensatz _daten, string _LogEntry)
+        private static Boolean BatchWork2(Database _selectedDB, string _dwgFullPath, Teltedex.NewByCopy.Objects.CreateDatensatz _daten, ref string _LogEntry)
         {
             Boolean _erg = false;
             try
@@ -825,7 +826,7 @@ namespace Teltedex
                             {
                                 // Each drawing is processed with its own spreadsheet row and the
                                 // shared settings.
-                                BatchWork(_db, _f, _toWorkItems.First(a => a.NewFile == _f), _XDaten, _LogEntry);
+                                BatchWork(_db, _f, _toWorkItems.First(a => a.NewFile == _f), _XDaten, ref _LogEntry);
                             }
                             catch (System.Exception _e)
                             {
@@ -873,7 +874,7 @@ namespace Teltedex
         /// <summary>
         /// Same wrapper as BatchWork2, for the CopyDatensatz path.
         /// </summary>
-        private static Boolean BatchWork(Database _selectedDB, string _dwgFullPath, Teltedex.NewByCopy.Objects.CopyDatensatz _daten, DerivateDaten _Ddaten, string _LogEntry)
+        private static Boolean BatchWork(Database _selectedDB, string _dwgFullPath, Teltedex.NewByCopy.Objects.CopyDatensatz _daten, DerivateDaten _Ddaten, ref string _LogEntry)
         {
             Boolean _erg = false;
             try
