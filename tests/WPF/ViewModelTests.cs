@@ -64,6 +64,8 @@ namespace QuavaNor.Tests.WPF
         public void CutClassEditor_Ok_BuildsTheEditedLibrary()
         {
             var vm = new CutClassEditorVM(Library(), null, new CutClass("GRUND"));
+            Assert.Equal("CTX", Assert.Single(vm.ContextItems).Name);
+            Assert.Same(vm.SelectedItem, Assert.Single(vm.LibraryItems));
             Assert.Equal("GRUND", vm.SelectedItem.Name);
             Assert.Equal("Grund", vm.SelectedItem.Label);
             vm.SelectedItem.Name = "BASIS";
@@ -88,6 +90,30 @@ namespace QuavaNor.Tests.WPF
             Assert.False(vm.CmdOk.CanExecute(null));
             vm.Items.First(i => i.IsContextClass).Name = " ";
             Assert.False(vm.CmdOk.CanExecute(null));
+        }
+
+        // ath_dim_kote_basics_dial: OK in DimKoteBasicView's footer writes the table back to
+        // *DIM_EDIT* sorted by height; a height standing twice keeps OK disabled.
+        [Fact]
+        public void DimKoteBasic_Ok_WritesTheHeightsSorted()
+        {
+            Main.cfgSet(new object[] { DimKoteBasicVM.CfgKey, "VAL" }, new[] { 3.0, 1.0 });
+            Main.cfgSet(new object[] { DimKoteBasicVM.CfgKey, "SUFFIX" }, new[] { "c", "a" });
+            var vm = new DimKoteBasicVM();
+            vm.CompleteAction = c => { };
+            vm.Rows.Add(new DimKoteRow { Height = 3.0 });
+            Assert.False(vm.CmdOk.CanExecute(null));
+
+            vm.Rows[2].Height = 2.0;
+            vm.Rows[2].Suffix = "b";
+            vm.CmdOk.Execute(null);
+
+            double[] vals = null;
+            string[] suffixes = null;
+            Main.cfgGet(new object[] { DimKoteBasicVM.CfgKey, "VAL" }, ref vals);
+            Main.cfgGet(new object[] { DimKoteBasicVM.CfgKey, "SUFFIX" }, ref suffixes);
+            Assert.Equal(new[] { 1.0, 2.0, 3.0 }, vals);
+            Assert.Equal(new[] { "a", "b", "c" }, suffixes);
         }
 
         // ath_csheet_dial: a step button keeps the values in *CSHEET* and closes with its code.

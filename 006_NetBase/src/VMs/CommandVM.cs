@@ -27,6 +27,7 @@ namespace NetBase.VMs
 		private string _WindowTitle;
 		private ICommand _CmdOk;
 		private ICommand _CmdCancel;
+		private ICommand _CmdHelp;
 
 		protected CommandVM()
 		{
@@ -91,6 +92,11 @@ namespace NetBase.VMs
 		public ICommand CmdOk => _CmdOk ??= new RelayCommand(o => Ok(), o => !HasValidationErrors && CanApply());
 
 		public ICommand CmdCancel => _CmdCancel ??= new RelayCommand(o => Cancel());
+
+		/// <summary>
+		/// Opens the help at HelpTopic (the footer's help button).
+		/// </summary>
+		public ICommand CmdHelp => _CmdHelp ??= new RelayCommand(o => Cpl_Net.Dlg.help(HelpTopic));
 
 		protected abstract void OnApply();
 

@@ -21,7 +21,7 @@ namespace NetBase.Views
             set { SetValue(CancelButtonVisibilityProperty, value); }
         }
         /// <summary>
-        /// Registered like CancelButtonVisibility, but nothing in SubmitView.xaml binds to it.
+        /// Bound from the XAML to the help button's Visibility, so the host can hide it.
         /// </summary>
         public Visibility HelpButtonVisibility
         {

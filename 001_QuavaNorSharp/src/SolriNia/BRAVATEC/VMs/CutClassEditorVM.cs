@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
@@ -73,6 +74,12 @@ namespace QuavaNorSharp.CPL.VMs
         public FileInfo DexFile { get; }
 
         public ObservableCollection<CutClassItemVM> Items { get; } = new ObservableCollection<CutClassItemVM>();
+
+        /// <summary>The rows of the library's classes: the view's first list.</summary>
+        public IList<CutClassItemVM> LibraryItems => Items.Where(i => !i.IsContextClass).ToList();
+
+        /// <summary>The rows of the context's classes: the view's second list.</summary>
+        public IList<CutClassItemVM> ContextItems => Items.Where(i => i.IsContextClass).ToList();
 
         public CutClassItemVM SelectedItem
         {
