@@ -92,6 +92,34 @@ namespace QuavaNor.Tests.WPF
             Assert.False(vm.CmdOk.CanExecute(null));
         }
 
+        // ath_blk_rename_dial: typing in BlkRenameView's text box (cmdTextChanged) proposes the new
+        // name, reserved characters blanked, and leaves the block to rename; a name the drawing has
+        // keeps OK disabled. OK (cmdOkBtnClick) trims the name into *BLK_RENAME* NEW and closes with 1.
+        [Fact]
+        public void BlkRename_TypedName_IsTrimmedIntoNewOnOk()
+        {
+            Main.cfgSet("*BLK_RENAME*", null);
+            Main.cfgSet(new object[] { "*BLK_RENAME*", "NAMES" }, new[] { "A", "B1", "C" });
+            Main.cfgSet(new object[] { "*BLK_RENAME*", "ORIG" }, "B1");
+            Main.cfgSet(new object[] { "*BLK_RENAME*", "MODE" }, "NAMED");
+            var vm = new BlkRenameVM();
+            int code = -1;
+            vm.CompleteAction = c => code = c;
+
+            vm.cmdTextChanged(new System.Windows.Controls.TextBox { Text = " B/2" }, null);
+            Assert.True(vm.isOkEnable);
+            vm.cmdOkBtnClick(null, System.EventArgs.Empty);
+
+            string newName = null, act = null;
+            Main.cfgGet(new object[] { "*BLK_RENAME*", "NEW" }, ref newName);
+            Main.cfgGet(new object[] { "*BLK_RENAME*", "ACT" }, ref act);
+            Assert.Equal(1, code);
+            Assert.Equal("B 2", newName);
+            Assert.Equal("B1", act);
+            vm.cmdTextChanged(new System.Windows.Controls.TextBox { Text = "C" }, null);
+            Assert.False(vm.isOkEnable);
+        }
+
         // ath_dim_kote_basics_dial: OK in DimKoteBasicView's footer writes the table back to
         // *DIM_EDIT* sorted by height; a height standing twice keeps OK disabled.
         [Fact]

@@ -181,8 +181,9 @@ namespace QuavaNorSharp.VMs {
       set {
         _actName = value;
         Main.cfgSet(new object[]{"*BLK_RENAME*", "ACT"}, _actName);
-        // In NAMED mode the selected name also becomes the proposed new name.
-        if (mode == "NAMED")
+        // In NAMED mode a name picked in the list also becomes the proposed new name; the list
+        // following the typed text (cmdTextChanged) leaves the typed name.
+        if (mode == "NAMED" && _source != "Textbox")
           Main.cfgSet(new object[]{"*BLK_RENAME*", "NEW"}, _actName);
       }
     }

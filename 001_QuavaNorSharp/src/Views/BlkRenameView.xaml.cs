@@ -37,6 +37,11 @@ namespace QuavaNorSharp.Views
             // button
             btnOK.Content = Main.msgGet("DLG_001", "OK");
             btnCancel.Content = Main.msgGet("DLG_002", "Abbrechen");
+
+            // The view-model's handlers: typing proposes the new name (NEW), OK trims it and closes.
+            tbNew.TextChanged += _vm.cmdTextChanged;
+            btnOK.Click += _vm.cmdOkBtnClick;
+            btnHelp.Click += _vm.cmdHelpBtnClick;
         }
         #endregion
         //─────────────────────────────────────────────────────────────────────
@@ -52,6 +57,8 @@ namespace QuavaNorSharp.Views
             // When the VM has no active name (-1), the list selection is cleared so the view does
             // not show a stale highlight.
             if (_vm.actNameIndex == -1) lb.SelectedIndex = -1;
+            // A picked block's name is loaded into the text box (NAMED mode).
+            else if (lb.SelectedIndex != -1) _vm.cmdLbSelectionChanged(sender, e);
         }
         //---------------------------------------------------------------------
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
