@@ -120,6 +120,26 @@ namespace QuavaNor.Tests.WPF
             Assert.False(vm.isOkEnable);
         }
 
+        // ath_tagging_dial: TaggingView's panel radio button sets the tagging type, which goes to
+        // *TAGGING* TYPE and names the window; OK closes with 1.
+        [Fact]
+        public void Tagging_PanelType_IsWrittenAndNamesTheWindow()
+        {
+            Main.cfgSet(new object[] { "*TAGGING*", "TYPE" }, "BAR");
+            var vm = new TaggingVM();
+            int code = -1;
+            vm.CompleteAction = c => code = c;
+
+            vm.taggingType = TaggingVM.TaggingTypeEnum.Panel;
+            vm.CmdOk.Execute(null);
+
+            string type = null;
+            Main.cfgGet(new object[] { "*TAGGING*", "TYPE" }, ref type);
+            Assert.Equal("PANEL", type);
+            Assert.Equal("Tagging panels", vm.WindowTitle);
+            Assert.Equal(1, code);
+        }
+
         // ath_dim_kote_basics_dial: OK in DimKoteBasicView's footer writes the table back to
         // *DIM_EDIT* sorted by height; a height standing twice keeps OK disabled.
         [Fact]

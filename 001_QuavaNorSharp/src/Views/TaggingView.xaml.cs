@@ -29,6 +29,17 @@ namespace QuavaNorSharp.Views
             itemsLbl.Content = Bravatec_Net.Main.msgGet("ATH_BUILD_056", "Artikel");
             taggingGb.Header = Bravatec_Net.Main.msgGet("ATH_BUILD_057", "Tagging");
             startLbl.Content = Bravatec_Net.Main.msgGet("ATH_BUILD_058", "Start");
+
+            // The radio buttons show the tagging type and set it (TypeRadio_Checked).
+            barRadio.IsChecked = _vm.taggingType == VMs.TaggingVM.TaggingTypeEnum.Bar;
+            panelRadio.IsChecked = !barRadio.IsChecked;
+        }
+
+        private void TypeRadio_Checked(object sender, System.Windows.RoutedEventArgs e)
+        {
+            var type = sender == panelRadio ? VMs.TaggingVM.TaggingTypeEnum.Panel : VMs.TaggingVM.TaggingTypeEnum.Bar;
+            if (_vm.taggingType != type)
+                _vm.taggingType = type;
         }
     }
 }
