@@ -1,6 +1,7 @@
 using System.Linq;
 using Cpl_Net;
 using QuavaNor.Tests.RalvoNorStart;
+using QuavaNorSharp.VMs.BIMExport;
 using RalvoNor.Model.Ifc;
 using Xunit;
 
@@ -41,6 +42,30 @@ namespace QuavaNor.Tests.RalvoNorCommands
             Assert.Equal("100", item.ItemNumber);
             Assert.Equal("7", Assert.Single(bim.Groups).ItemNumber);
             Assert.Empty(bim.Panels);
+        }
+
+        // The items picked in the window's lists reach the selection that OK and the export read; a pick in
+        // another category replaces it, and with nothing picked OK stays disabled.
+        [Fact]
+        public void ath_bim_export_window_hands_the_picked_items_to_its_ok()
+        {
+            var bar = Record(ProjectType, "", "TYPE", "BAR", "LABEL", "Riegel", "ORDER", "200.1");
+            var group = Record(ProjectType, "GROUP", "NAME", "G2", "ORDER", "8", "EL", new[] { bar });
+            Main.cfgSet("*IFC_OBJECTS*", null);
+            Main.ifc_export_map(Record(ProjectType, "PROJECT", "NAME", "P3", "EL", new[] { group }));
+            var vm = new BimExportVM(new Exporter().ExportBim(), null, "plan.dwg");
+            int code = -1;
+            vm.CompleteAction = c => code = c;
+            Assert.False(vm.CmdOk.CanExecute(null));
+
+            vm.SelectedBars.Add(vm.Bars.Single());
+            Assert.Equal("200", Assert.Single(vm.SelectedItems).ItemNumber);
+            vm.SelectedGroups.Add(vm.Groups.Single());
+            vm.CmdOk.Execute(null);
+
+            Assert.Equal(1, code);
+            Assert.Equal("8", Assert.Single(vm.SelectedItems).ItemNumber);
+            Assert.Empty(vm.SelectedBars);
         }
 
         [Fact]

@@ -95,6 +95,9 @@ namespace QuavaNorSharp.VMs.BIMExport
 			// Only one category may hold a selection. Adding to one list empties all the others,
 			// so the export always works on a single category.
 			foreach(var list in Selections) if(list != selection) list.Clear();
+			// SelectedItems, which OK and the export read, is the category's selection.
+			SelectedItems.Clear();
+			SelectedItems.AddRange(selection);
 			// The IFC view model gets its own copy of the selection, so it sees each change but
 			// later edits to the list do not reach it.
 			if(ContextVM is IFCExportVM iVM) iVM.CurrentBimItems = new List<BimItem>(selection);

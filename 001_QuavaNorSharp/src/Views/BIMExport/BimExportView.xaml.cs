@@ -1,5 +1,8 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using QuavaNorSharp.Models.BimExport;
 
 namespace QuavaNorSharp.Views.BIMExport
 {
@@ -44,6 +47,21 @@ namespace QuavaNorSharp.Views.BIMExport
         public BimExportView()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// The items picked in a list reach the view-model's selection of that category (the list's Tag); picking in
+        /// one list unpicks the others, whose selections the view-model empties.
+        /// </summary>
+        private void List_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            var list = (ListBox)sender;
+            if (!(list.Tag is IList<BimItem> picked))
+                return;
+            foreach (BimItem item in e.RemovedItems) picked.Remove(item);
+            foreach (BimItem item in e.AddedItems) picked.Add(item);
+            if (e.AddedItems.Count > 0)
+                foreach (var other in ((Panel)list.Parent).Children.OfType<ListBox>().Where(l => l != list)) other.UnselectAll();
         }
 
     }
