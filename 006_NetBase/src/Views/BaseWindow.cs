@@ -21,7 +21,8 @@ namespace NetBase.Views
 			if (dict["BaseWindow"] is Style style)
 				Style = style;
 			Content = view;
-			Title = (view.DataContext as VMs.CommandVM)?.WindowTitle ?? string.Empty;
+			// The title follows the view-model's, which ShowModalWindow may set on the view only after this.
+			SetBinding(TitleProperty, new System.Windows.Data.Binding("DataContext.WindowTitle") { Source = view, TargetNullValue = string.Empty });
 			ShowInTaskbar = false;
 			WindowStartupLocation = WindowStartupLocation.CenterOwner;
 			var helper = new WindowInteropHelper(this) { Owner = parent };
