@@ -64,6 +64,8 @@ namespace QuavaNor.Tests.WPF
         public void CutClassEditor_Ok_BuildsTheEditedLibrary()
         {
             var vm = new CutClassEditorVM(Library(), null, new CutClass("GRUND"));
+            Assert.Equal("CTX", Assert.Single(vm.ContextItems).Name);
+            Assert.Same(vm.SelectedItem, Assert.Single(vm.LibraryItems));
             Assert.Equal("GRUND", vm.SelectedItem.Name);
             Assert.Equal("Grund", vm.SelectedItem.Label);
             vm.SelectedItem.Name = "BASIS";
@@ -88,6 +90,78 @@ namespace QuavaNor.Tests.WPF
             Assert.False(vm.CmdOk.CanExecute(null));
             vm.Items.First(i => i.IsContextClass).Name = " ";
             Assert.False(vm.CmdOk.CanExecute(null));
+        }
+
+        // ath_blk_rename_dial: typing in BlkRenameView's text box (cmdTextChanged) proposes the new
+        // name, reserved characters blanked, and leaves the block to rename; a name the drawing has
+        // keeps OK disabled. OK (cmdOkBtnClick) trims the name into *BLK_RENAME* NEW and closes with 1.
+        [Fact]
+        public void BlkRename_TypedName_IsTrimmedIntoNewOnOk()
+        {
+            Main.cfgSet("*BLK_RENAME*", null);
+            Main.cfgSet(new object[] { "*BLK_RENAME*", "NAMES" }, new[] { "A", "B1", "C" });
+            Main.cfgSet(new object[] { "*BLK_RENAME*", "ORIG" }, "B1");
+            Main.cfgSet(new object[] { "*BLK_RENAME*", "MODE" }, "NAMED");
+            var vm = new BlkRenameVM();
+            int code = -1;
+            vm.CompleteAction = c => code = c;
+
+            vm.cmdTextChanged(new System.Windows.Controls.TextBox { Text = " B/2" }, null);
+            Assert.True(vm.isOkEnable);
+            vm.cmdOkBtnClick(null, System.EventArgs.Empty);
+
+            string newName = null, act = null;
+            Main.cfgGet(new object[] { "*BLK_RENAME*", "NEW" }, ref newName);
+            Main.cfgGet(new object[] { "*BLK_RENAME*", "ACT" }, ref act);
+            Assert.Equal(1, code);
+            Assert.Equal("B 2", newName);
+            Assert.Equal("B1", act);
+            vm.cmdTextChanged(new System.Windows.Controls.TextBox { Text = "C" }, null);
+            Assert.False(vm.isOkEnable);
+        }
+
+        // ath_tagging_dial: TaggingView's panel radio button sets the tagging type, which goes to
+        // *TAGGING* TYPE and names the window; OK closes with 1.
+        [Fact]
+        public void Tagging_PanelType_IsWrittenAndNamesTheWindow()
+        {
+            Main.cfgSet(new object[] { "*TAGGING*", "TYPE" }, "BAR");
+            var vm = new TaggingVM();
+            int code = -1;
+            vm.CompleteAction = c => code = c;
+
+            vm.taggingType = TaggingVM.TaggingTypeEnum.Panel;
+            vm.CmdOk.Execute(null);
+
+            string type = null;
+            Main.cfgGet(new object[] { "*TAGGING*", "TYPE" }, ref type);
+            Assert.Equal("PANEL", type);
+            Assert.Equal("Tagging panels", vm.WindowTitle);
+            Assert.Equal(1, code);
+        }
+
+        // ath_dim_kote_basics_dial: OK in DimKoteBasicView's footer writes the table back to
+        // *DIM_EDIT* sorted by height; a height standing twice keeps OK disabled.
+        [Fact]
+        public void DimKoteBasic_Ok_WritesTheHeightsSorted()
+        {
+            Main.cfgSet(new object[] { DimKoteBasicVM.CfgKey, "VAL" }, new[] { 3.0, 1.0 });
+            Main.cfgSet(new object[] { DimKoteBasicVM.CfgKey, "SUFFIX" }, new[] { "c", "a" });
+            var vm = new DimKoteBasicVM();
+            vm.CompleteAction = c => { };
+            vm.Rows.Add(new DimKoteRow { Height = 3.0 });
+            Assert.False(vm.CmdOk.CanExecute(null));
+
+            vm.Rows[2].Height = 2.0;
+            vm.Rows[2].Suffix = "b";
+            vm.CmdOk.Execute(null);
+
+            double[] vals = null;
+            string[] suffixes = null;
+            Main.cfgGet(new object[] { DimKoteBasicVM.CfgKey, "VAL" }, ref vals);
+            Main.cfgGet(new object[] { DimKoteBasicVM.CfgKey, "SUFFIX" }, ref suffixes);
+            Assert.Equal(new[] { 1.0, 2.0, 3.0 }, vals);
+            Assert.Equal(new[] { "a", "b", "c" }, suffixes);
         }
 
         // ath_csheet_dial: a step button keeps the values in *CSHEET* and closes with its code.
