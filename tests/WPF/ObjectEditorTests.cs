@@ -1,3 +1,4 @@
+using System.Linq;
 using PRIBEREN.Model.Data.Objects;
 using QuavaNorSharp.Data;
 using QuavaNorSharp.VMs.Insulation;
@@ -48,6 +49,26 @@ namespace QuavaNor.Tests.WPF
 			Assert.Equal(3, read.Chamfer.Value);
 			Assert.Equal("EPDM", read.Material);
 			Assert.Equal("K-1", read.ItemNumber.Value);
+		}
+
+		// ath_ldr_dial: LeaderCmd reads "LDR", OK takes the checked scales, the command writes
+		// the definition: the leader's SCALES hold them when it is read again.
+		[Fact]
+		public void Leader_Ok_WritesTheCheckedScales()
+		{
+			var vm = new QuavaNorSharp.VMs.Leader2VM(Factory.ReadDefinition("LDR") as AthLeaderDefinition);
+			Assert.True(vm.ObjectVM.ScaleList.Count > 2);
+			for (int i = 0; i < vm.ObjectVM.ScaleList.Count; i++)
+				vm.ObjectVM.ScaleList[i].IsChecked = i == 1 || i == 2;
+			int code = -1;
+			vm.CompleteAction = c => code = c;
+
+			vm.CmdOk.Execute(null);
+			Factory.WriteDefinition(vm.ObjectVM.DataObject);
+
+			var read = (AthLeaderDefinition)Factory.ReadDefinition("LDR");
+			Assert.Equal(1, code);
+			Assert.Equal(new[] { vm.ObjectVM.ScaleDefinitions[1].m_scale, vm.ObjectVM.ScaleDefinitions[2].m_scale }.OrderBy(x => x), read.Scales);
 		}
 
 		// CanApply: a spacer with a chamfer needs one above zero, and both sides above zero.

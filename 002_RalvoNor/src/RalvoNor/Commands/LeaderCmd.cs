@@ -2,6 +2,7 @@ using QuavaNorSharp.VMs;
 using Cpl_Net;
 using PRIBEREN.Model;
 using PRIBEREN.Model.Application;
+using PRIBEREN.ViewModels.CommandVMs;
 using PRIBEREN.Views.CommandViews;
 using NetBase.Views;
 
@@ -57,6 +58,9 @@ namespace RalvoNor.Commands
 			var trVm = new QuavaNorSharp.VMs.Leader2VM(definitionObject);
 			var result = trVm.ShowModalWindow(_WinProps);
 			_Active = false;
+
+			// The definition is written only on OK, as the object editors' (ObjectEditCmd).
+			if (result == (int)CommandResult.Ok) QuavaNorSharp.Data.Factory.WriteDefinition(trVm.ObjectVM.DataObject);
 
 			// Geometry is saved after every run, whether confirmed or cancelled. Values are
 			// truncated to whole pixels.
