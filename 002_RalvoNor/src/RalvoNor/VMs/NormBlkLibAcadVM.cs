@@ -113,8 +113,16 @@ namespace RalvoNor.VMs
                     string blockName = selectedBlock.InternalName;
 
                     BlockTable bt = (BlockTable)db.BlockTableId.GetObject(OpenMode.ForRead);
-                    // The indexer needs the block's internal name to already be defined in this
-                    // drawing's block table.
+                    // The indexer needs the block's internal name to be defined in this drawing's
+                    // block table: a configured block the drawing lacks is brought in from its file.
+                    if (!bt.Has(blockName) && selectedBlock.File != null)
+                    {
+                        using (var source = new Database(false, true))
+                        {
+                            source.ReadDwgFile(selectedBlock.File, FileOpenMode.OpenForReadAndAllShare, true, string.Empty);
+                            db.Insert(blockName, source, true);
+                        }
+                    }
                     BlockTableRecord block = (BlockTableRecord)bt[blockName].GetObject(OpenMode.ForRead);
 
                     BlockTableRecord btr = (BlockTableRecord)bt[BlockTableRecord.ModelSpace].GetObject(OpenMode.ForWrite);

@@ -7,15 +7,19 @@ namespace PRIBEREN.Model.Libraries.BlockLibrary
 	/// </summary>
 	public class Block
 	{
-		public Block(string internalName, string name)
+		public Block(string internalName, string name, string file = null)
 		{
 			InternalName = internalName;
 			Name = string.IsNullOrEmpty(name) ? internalName : name;
+			File = string.IsNullOrEmpty(file) ? null : file;
 		}
 
 		/// <summary>The name of the block definition in the drawing's block table.</summary>
 		public string InternalName { get; }
 
 		public string Name { get; }
+
+		/// <summary>The drawing file the definition is brought in from where the drawing has none; null for the drawing's own blocks.</summary>
+		public string File { get; }
 	}
 }

@@ -5,8 +5,8 @@ namespace PRIBEREN.Model.Libraries.BlockLibrary
 {
 	/// <summary>
 	/// The norm-block library (ATH_NORM_BLK_LIB2): the block groups the configuration lists under
-	/// *NORM_BLK_LIB* (group name → block definition name → label), and the blocks made in this
-	/// drawing.
+	/// *NORM_BLK_LIB* (group name → block definition name → LABEL, and FILE: the drawing whose
+	/// model space is the block's definition), and the blocks made in this drawing.
 	/// Written for this part: the first commit names it but holds it nowhere.
 	/// </summary>
 	public class BlockLibrary
@@ -34,9 +34,10 @@ namespace PRIBEREN.Model.Libraries.BlockLibrary
 				{
 					foreach (var name in names)
 					{
-						string label = "";
-						blocks.get(name, ref label);
-						collection.Blocks.Add(new Block(name.ToString(), label));
+						string label = "", file = "";
+						blocks.get(new[] { name, "LABEL" }, ref label);
+						blocks.get(new[] { name, "FILE" }, ref file);
+						collection.Blocks.Add(new Block(name.ToString(), label, file));
 					}
 				}
 				Libraries.Add(collection);
