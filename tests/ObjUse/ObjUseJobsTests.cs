@@ -80,5 +80,44 @@ namespace QuavaNor.Tests.ObjUse
             }
             finally { global::CadHost.HostIO.In = input; }
         }
+
+        // ath_obj_save_dial on an entity using a library object: the item number button gives the number
+        // through the item number dialog, and OK writes it to the library object.
+        [Fact]
+        public void ath_obj_save_dial_saves_the_item_number_given_in_its_dialog()
+        {
+            var e = ObjUseTests.AddLibraryObject("BAR", "B_SAVE");
+            var id = RalvoNorCommands.StepExportTests.AddToModelSpace(new Line(new Autodesk.AutoCAD.Geometry.Point3d(0, 0, 0), new Autodesk.AutoCAD.Geometry.Point3d(5, 0, 0)));
+            Ename rec = null;
+            Assert.True(Main.dictXRec(ref rec, new[] { "CPL_LOBJ", "REF" }, true));
+            using (var fp = DtaFilePointer.open(DtaType.DATAITEM, DtaFilePointer.kReadWrite, rec))
+                fp.set(e, new[] { new Ename(id) });
+            string handle;
+            using (var tr = id.Database.TransactionManager.StartTransaction())
+                handle = tr.GetObject(id, OpenMode.ForRead).Handle.ToString();
+            var cmd = new RalvoNor.Commands.LibSaveCmd
+            {
+                ShowDialog = vm =>
+                {
+                    using (Dialogs9.Dialogs9Tests.PressWhenOpen<QuavaNorSharp.Dialoge.ObjOrderNewDlg>("btn_OK", f => Dialogs8.Dialogs8Tests.Find<System.Windows.Forms.TextBox>(f, "orderTb").Text = "IT-42"))
+                        vm.CmdSetItemNumber.Execute(null);
+                    vm.Name = "B_SAVED";
+                    vm.LibTreeRoot.SelectedLibTreeItems.Add(vm.LibTreeRoot.LibTreeItems.SelectMany(l => l.AllItems).OfType<global::NetBase.VMs.Libs.LibTreeVMs.LibraryFolderVM>().First(f => f.ModelLibraryFolder.Name == "F1"));
+                    int code = 0;
+                    vm.CompleteAction = c => code = c;
+                    vm.CmdOk.Execute(null);
+                    return code;
+                }
+            };
+            var input = global::CadHost.HostIO.In;
+            global::CadHost.HostIO.In = new StringReader(handle + "\n");
+            try { Assert.Equal(1, cmd.Run()); }
+            finally { global::CadHost.HostIO.In = input; }
+
+            string order = null;
+            using (var fp = DtaFilePointer.open(DtaType.OBJ, DtaFilePointer.kReadWrite, e))
+                fp.get(new[] { "", "ORDER" }, ref order);
+            Assert.Equal("IT-42", order);
+        }
     }
 }

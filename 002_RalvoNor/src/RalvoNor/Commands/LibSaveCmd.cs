@@ -12,8 +12,8 @@ using PRIBEREN.ViewModels.CommandVMs;
 namespace RalvoNor.Commands
 {
     /// <summary>
-    /// Saves the library object of an object picked in the drawing under a name into a folder of the
-    /// drawing's library (ath_obj_save_dial) (written: held nowhere in the tree; AthCommands names it).
+    /// Saves the library object of an object picked in the drawing under a name, label and item number
+    /// into a folder of the drawing's library (ath_obj_save_dial) (written: held nowhere in the tree; AthCommands names it).
     /// </summary>
     internal class LibSaveCmd : BRAVATEC.ICommand
     {
@@ -42,13 +42,20 @@ namespace RalvoNor.Commands
                 if (definition == null) return (int)CommandResult.Cancel;
 
                 var vm = new LibSaveVM(current, new LibObjectPreviewFactory(), new LibObjectTest(), definition.ObjectType,
-                    definition, null, _LastFolder, null) { HelpTopic = helpTopic };
+                    definition, null, _LastFolder, new ItemNumberDlg()) { HelpTopic = helpTopic };
                 if (ShowDialog(vm) != (int)CommandResult.Ok) return (int)CommandResult.Cancel;
 
                 _LastFolder = vm.SelectedFolder;
                 if (vm.DefinitionToOverwrite != null && vm.DefinitionToOverwrite != definition)
                     current.Reader.Delete(vm.DefinitionToOverwrite);
                 current.Reader.Move(definition, vm.SelectedFolder, string.IsNullOrWhiteSpace(vm.Name) ? null : vm.Name);
+                // The label and item number OK set on an editable definition, where the library reads them.
+                if (definition.IsEditable)
+                {
+                    current.Reader.UpdateDescription(definition, definition.Description.ToFormattedLabel());
+                    using (var fp = DtaFilePointer.open(DtaType.LibObject, DtaFilePointer.kReadWrite, reader.GetSourceId(definition)))
+                        fp.set(new[] { "", "ORDER" }, definition.ItemNumber);
+                }
                 return (int)CommandResult.Ok;
             }
             finally

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Cpl_Net;
 using NetBase.GdxFolder;
 using NetBase.Model.Libs;
+using NetBase.Views.Interfaces;
 
 namespace RalvoNor.Model.Libs
 {
@@ -75,6 +76,23 @@ namespace RalvoNor.Model.Libs
 
         public void TestDefinition(Library source, LibObjectDefinition definition, IntPtr ownerWindow)
         {
+        }
+    }
+
+    /// <summary>
+    /// The item number dialog of the library dialogs (the save's item number button): the one the
+    /// object editors give item numbers through (ObjOrderNewDlg), on the definition's type, label
+    /// and item number.
+    /// </summary>
+    internal class ItemNumberDlg : IItemNumberDlg
+    {
+        public bool CallItemNumberDlg(LibObjectDefinition definition, out string itemNumber)
+        {
+            var data = new DataItem();
+            data.set("TYPE", definition.ObjectType.ToStringType());
+            data.set("LABEL", definition.Description.ToFormattedLabel());
+            data.set("ORDER", definition.ItemNumber);
+            return QuavaNorSharp.Dialoge.ObjOrderNewDlg.ShowDialog(data, out itemNumber);
         }
     }
 }
