@@ -3,6 +3,8 @@ using System.Linq;
 using Autodesk.AutoCAD.DatabaseServices;
 using Cpl_Net;
 using NetBase.Model.Libs;
+using NetBase.VMs.Libs;
+using NetBase.VMs.Libs.LibTreeVMs;
 using RalvoNor.Model.Libs;
 using QuavaNor.Tests.RalvoNorStart;
 using Xunit;
@@ -63,6 +65,50 @@ namespace QuavaNor.Tests.ObjUse
             int before = DrawingDefinitions();
             Assert.Null(AthJob.Call("ath_lib_edit"));
             Assert.Equal(before, DrawingDefinitions());
+        }
+
+        private static System.Collections.Generic.IEnumerable<LibTreeItemVM> Items(LibTreeItemVM item)
+        {
+            item.LoadChildren();
+            return new[] { item }.Concat(item.AllItems.SelectMany(Items));
+        }
+
+        // ath_lib_edit's New: the editor gets a new, empty library file; an object of the drawing's library
+        // checked in the load dialog is imported into it, and the library saved as a file holds it.
+        [Fact]
+        public void ath_lib_edit_New_imports_into_an_empty_library_file_that_Save_as_writes()
+        {
+            ObjUseTests.AddLibraryObject("BAR", "B_NEWLIB");
+            var load = new RalvoNor.Commands.LibLoadCmd
+            {
+                ShowDialog = vm =>
+                {
+                    var item = vm.LibTreeRoot.LibTreeItems.SelectMany(Items).OfType<LibraryObjectVM>().First(o => o.Model.Name == "B_NEWLIB");
+                    item.IsChecked = true;
+                    int code = 0;
+                    vm.CompleteAction = c => code = c;
+                    vm.CmdOk.Execute(null);
+                    return code;
+                }
+            };
+            var factory = LibraryFactory.Create(LibraryType.All);
+            var editor = new LibEditVM(factory.Create(LibSourceType.Full), factory, load, new LibObjectPreviewFactory(), new LibObjectTest());
+
+            editor.CmdNew.Execute(null);
+            Assert.Equal(LibSourceType.OLBX, editor.ModelLibrary.SourceType);
+            Assert.False(editor.ModelLibrary.File.Exists);
+            editor.CmdSelectObject.Execute(null);
+            Assert.True(editor.ModelHasChanged);
+            // Save as proposes the library's name (its title's) in the file dialog, which the test can't
+            // answer (the runtime's), then saves the library to the file chosen.
+            Assert.EndsWith(" - " + editor.ModelLibrary.File.Name, editor.WindowTitle);
+            string file = Path.Combine(Path.GetTempPath(), "libedit_new.olbx");
+            File.Delete(file);
+            Assert.True(editor.ModelLibrary.SaveAs(new FileInfo(file)));
+
+            var saved = factory.Create(new FileInfo(file));
+            saved.Load();
+            Assert.Equal(new[] { "B_NEWLIB" }, saved.CollectDefinitions().Select(d => d.Name));
         }
 
         [Fact]

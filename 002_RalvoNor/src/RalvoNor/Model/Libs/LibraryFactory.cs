@@ -6,8 +6,8 @@ using NetBase.Model.Libs;
 namespace RalvoNor.Model.Libs
 {
     /// <summary>
-    /// Creates the libraries of a type filter: the current drawing's, the catalogue and object
-    /// library files (written: held nowhere in the tree; ObjUseCmd and LibEditCmd name it).
+    /// Creates the libraries of a type filter: the current drawing's, the catalogue, object library
+    /// files and a new, empty one (written: held nowhere in the tree; ObjUseCmd and LibEditCmd name it).
     /// </summary>
     internal class LibraryFactory : ILibraryFactory
     {
@@ -41,11 +41,26 @@ namespace RalvoNor.Model.Libs
                     return new Library(new Cpl_Net.Message("CPL_LIB_001", "Aktuelle Zeichnung").ToString(), new CurrentDwgLibReader(LibType));
                 case LibSourceType.Catalogue:
                     return new Library(new Cpl_Net.Message("CPL_LIB_002", "Katalog").ToString(), new CatalogueReader(LibType));
+                case LibSourceType.OLBX:
+                    return Create(NewFile());
                 default:
                     return null;
             }
         }
 
         public Library Create(FileInfo file) => new Library(file.Name, new LibraryReader(LibType, file));
+
+        /// <summary>
+        /// A new library's file (the library editor's New): one not yet on disk, so the library is empty until
+        /// saved, in the folder the editor opens library files from.
+        /// </summary>
+        private static FileInfo NewFile()
+        {
+            string name = new Cpl_Net.Message("ATH_LIB_019", "Neu").ToString();
+            var file = new FileInfo(Path.Combine(NetBase.VMs.Libs.LibEditVM.InitialDirectory, name + ".olbx"));
+            for (int i = 2; file.Exists; i++)
+                file = new FileInfo(Path.Combine(NetBase.VMs.Libs.LibEditVM.InitialDirectory, name + " " + i + ".olbx"));
+            return file;
+        }
     }
 }
