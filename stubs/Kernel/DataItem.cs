@@ -24,7 +24,7 @@ namespace Cpl_Net
 
         public DataItem(object value)
         {
-            if (value is DataItem d) CopyFrom(d); else _value = value;
+            if (value is DataItem d) CopyFrom(d); else _value = Own(value);
         }
 
         internal object Value => _value;
@@ -32,8 +32,21 @@ namespace Cpl_Net
 
         private void CopyFrom(DataItem other)
         {
-            _value = other._value is Array a ? (object)a.Clone() : other._value;
+            _value = Own(other._value);
             _items = other._items?.Select(kv => new KeyValuePair<object, DataItem>(kv.Key, new DataItem(kv.Value))).ToList();
+        }
+
+        /// <summary>The value as an entry keeps it and as a read gives it: arrays, points and vectors as
+        /// copies, so that a caller changing its value changes no entry.</summary>
+        private static object Own(object v)
+        {
+            switch (v)
+            {
+                case Array a: return a.Clone();
+                case Point3d p: return new Point3d(p);
+                case Vector3d d: return new Vector3d(d);
+                default: return v;
+            }
         }
 
         public bool isDir() => _items != null && _items.Count > 0;
@@ -113,7 +126,7 @@ namespace Cpl_Net
             if (node == null)
             {
                 // An index into an item holding a list reads that element.
-                if (key is int i && _value is Array a && i >= 0 && i < a.Length && DataConvert.TryConvert(a.GetValue(i), typeof(T), out var o)) { value = (T)o; return true; }
+                if (key is int i && _value is Array a && i >= 0 && i < a.Length && DataConvert.TryConvert(a.GetValue(i), typeof(T), out var o)) { value = (T)Own(o); return true; }
                 return false;
             }
             return node.ValueAs(ref value);
@@ -152,7 +165,7 @@ namespace Cpl_Net
                 return false;
             }
             if (!DataConvert.TryConvert(_value, typeof(T), out var r)) return false;
-            value = (T)r;
+            value = (T)(ReferenceEquals(r, _value) ? Own(r) : r);
             return true;
         }
 
@@ -179,7 +192,7 @@ namespace Cpl_Net
             else
             {
                 node._items = null;
-                node._value = value is Array a ? a.Clone() : value;
+                node._value = Own(value);
             }
         }
 

@@ -230,16 +230,44 @@ namespace QuavaNor.Tests.Dialogs9
         }
 
         // ath_hole_dial: opens on the tab of the stored mode; OK and Cancel both set the *HOLE*
-        // mode back to HOLE.
+        // mode back to HOLE. A contour clicked in the list copies its scale into *HOLE*; mirroring
+        // the contour afterwards changes the contour's scale, not the copy.
         [Fact]
         public void Hole_dial_sets_the_mode_back_to_HOLE()
         {
             Main.cfgSet(new object[] { "*HOLE*", "MODE" }, "ADMIN");
+            var hole = new DataItem();
+            hole.set(new object[] { "", "TYPE" }, "HOLE");
+            foreach (string bt in new[] { "1", "2" })
+            {
+                hole.set(new object[] { "BT", bt, "SCAL" }, new Vector3d(1, -1, 1));
+                hole.set(new object[] { "BT", bt, "GEN" }, new Vertex2Array(new VertexArray().append(new Point3d(0, 0, 0)).append(new Point3d(10, 0, 0)).append(new Point3d(10, 5, 0))));
+            }
+            var id = QuavaNor.Tests.RalvoNorCommands.StepExportTests.AddToModelSpace(new Autodesk.AutoCAD.DatabaseServices.DBPoint());
+            DtaFilePointer fp = DtaFilePointer.open(DtaType.ENAME, DtaFilePointer.kReadWrite, new Ename(id));
+            fp.set(null, hole);
+            DtaFilePointer.close(ref fp);
+            var editor = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Editor;
+            editor.SetImpliedSelection(new[] { id });
             string tab = null;
-            using (PressWhenOpen<HoleDlg>("btn_Cancel", f => tab = Find<TabControl>(f, "tabControl1").SelectedTab.Name))
-                Assert.Equal(0, AthJob.Call("ath_hole_dial"));
+            try
+            {
+                using (PressWhenOpen<HoleDlg>("btn_Cancel", f =>
+                {
+                    TabControl tabs = Find<TabControl>(f, "tabControl1");
+                    tab = tabs.SelectedTab.Name;
+                    tabs.SelectedTab = (TabPage)Find<Control>(f, "holeTab");
+                    Find<ListBox>(f, "holeLstLb").SelectedIndex = 1;
+                    Find<CheckBox>(f, "mirxChk").Checked = true;
+                }))
+                    Assert.Equal(0, AthJob.Call("ath_hole_dial"));
+            }
+            finally { editor.SetImpliedSelection(new Autodesk.AutoCAD.DatabaseServices.ObjectId[0]); }
             Assert.Equal("adminTab", tab);
             Assert.Equal("HOLE", Cfg("", "*HOLE*", "MODE"));
+            Vector3d scal = null;
+            Assert.True(Main.cfgGet(new object[] { "*HOLE*", "SCAL" }, ref scal));
+            Assert.Equal(new[] { 1.0, -1.0, 1.0 }, new[] { scal.x, scal.y, scal.z });
         }
 
         // The edge seal chooser as the panel dialogs open it (ath_panel_seal_select): a stored
