@@ -1,7 +1,9 @@
 // Stand-in for the kernel's AttributeMgr: the attribute settings of one object type (and subtype),
 // kept in the configuration tree under *<type>*/<subtype> (AttributeMgr("ELEM") is the *ELEM* that
-// the same dialogs also read and write through cfgGet/cfgSet). att_get reads and att_set writes
-// through to the configuration; gen_* move the whole set between the configuration, objects and DataItems.
+// the same dialogs also read and write through cfgGet/cfgSet); a leader subtype's (type LDR) in the
+// entry its row of ldrSubtypes names as SOURCE. att_get reads and att_set writes through to the
+// configuration; init sets the entry up (empty: the stand-in knows no defaults) where it is absent;
+// gen_* move the whole set between the configuration, objects and DataItems.
 using System;
 
 namespace Cpl_Net
@@ -15,14 +17,23 @@ namespace Cpl_Net
         {
             ObjType = objType; SubType = subType;
             _path = subType == null ? new object[] { "*" + objType + "*" } : new object[] { "*" + objType + "*", subType };
-            init();
+            string source = null;
+            if (objType == "LDR" && subType != null && Main.ldrSubtypes().get(new object[] { subType, "SOURCE" }, ref source))
+                _path = new object[] { source };
+            Load();
         }
 
         public string ObjType { get; }
         public string SubType { get; }
 
-        /// <summary>Reads the type's settings from the configuration.</summary>
-        public void init() => _att = Main.cfgGet(_path) ?? new DataItem();
+        private void Load() => _att = Main.cfgGet(_path) ?? new DataItem();
+
+        /// <summary>Reads the type's settings from the configuration, where it holds none setting them up there.</summary>
+        public void init()
+        {
+            Load();
+            if (Main.cfgGet(_path) == null) Main.cfgSet(_path, _att);
+        }
 
         public DataItem att_get(string name) => Live().get(name) is DataItem d ? new DataItem(d) : null;
 
@@ -72,7 +83,7 @@ namespace Cpl_Net
         /// <summary>The settings as the configuration holds them now (others may have written them since), or the object's once loaded.</summary>
         private DataItem Live()
         {
-            if (!_fromObj) init();
+            if (!_fromObj) Load();
             return _att;
         }
 

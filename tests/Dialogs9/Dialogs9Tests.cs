@@ -68,7 +68,8 @@ namespace QuavaNor.Tests.Dialogs9
 
         // ath_logi_elem_label_bar_menu: menu() copies the element's stored order into the
         // attribute, shows the dialog and writes the attribute's order to the element only on OK;
-        // the function gives T for OK.
+        // the function gives T for OK. An element without a bar label style gets the style of the
+        // bar leaders' settings, horizontal and top centre.
         [Fact]
         public void LogiElemLabelBar_menu_writes_the_order_to_the_element_only_on_OK()
         {
@@ -94,6 +95,14 @@ namespace QuavaNor.Tests.Dialogs9
             fp = DtaFilePointer.open(DtaType.LOGI_ELEM_LST, DtaFilePointer.kRead, e);
             Assert.True(fp.get(new object[] { "DIMENSION", "LABEL", "BAR", "ORDER" }, ref order));
             Assert.Equal(new[] { "P1", "P2" }, order);
+
+            Ename first = new Ename(0x6439000002);
+            a.att_set("ORIG", first);
+            Assert.Equal(RTNIL, menu("btn_Cancel"));
+            fp = DtaFilePointer.open(DtaType.LOGI_ELEM_LST, DtaFilePointer.kRead, first);
+            string align = null;
+            Assert.True(fp.get(new object[] { "DIMENSION", "LABEL", "BAR", "LDR", "ALIGN" }, ref align));
+            Assert.Equal("TC", align);
         }
 
         // ath_ldr_scales_dial: a scale picked in the drawing's list joins the leader scales,

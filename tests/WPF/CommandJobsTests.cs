@@ -82,6 +82,32 @@ namespace QuavaNor.Tests.WPF
 			Assert.NotEqual(-7, settings.ReadWindowSettings(objType).Left);
 		}
 
+		// ath_ldr_dial's editor (LeaderCmd's view-model over the leader definition) on a picked
+		// leader: a text typed into its row becomes the leader's label at once.
+		[Fact]
+		public void The_leader_editor_writes_a_typed_text_to_the_picked_leader()
+		{
+			Cpl_Net.Main.cfgSet(new object[] { "*LDR*", "SUBTYPE" }, null);
+			var id = RalvoNorCommands.StepExportTests.AddToModelSpace(new DBPoint());
+			var leader = new Cpl_Net.Ename(id);
+			var fp = Cpl_Net.DtaFilePointer.open(Cpl_Net.DtaType.ENAME, Cpl_Net.DtaFilePointer.kReadWrite, leader);
+			fp.set(new object[] { "", "TYPE" }, "LDR");
+			Cpl_Net.DtaFilePointer.close(ref fp);
+			var editor = AcCore.Application.DocumentManager.MdiActiveDocument.Editor;
+			editor.SetImpliedSelection(new[] { id });
+			try
+			{
+				var vm = new QuavaNorSharp.VMs.Leader2VM((QuavaNorSharp.Data.AthLeaderDefinition)QuavaNorSharp.Data.Factory.ReadDefinition("LDR"));
+				vm.ObjectVM.TextList[0].Name = "Riegel";
+			}
+			finally { editor.SetImpliedSelection(new ObjectId[0]); }
+
+			string label = "";
+			fp = Cpl_Net.DtaFilePointer.open(Cpl_Net.DtaType.ENAME, Cpl_Net.DtaFilePointer.kRead, leader);
+			Assert.True(fp.get(new object[] { "", "LABEL" }, ref label));
+			Assert.Equal("Riegel", Cpl_Net.Main.bezGet(label));
+		}
+
 		// ATH_NORM_BLK_LIB2 (NormBlkLibCmd) and its layer set-up, from the shell.
 		[Theory]
 		[InlineData("ATH_NORM_BLK_LIB2")]
