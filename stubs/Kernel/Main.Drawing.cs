@@ -42,14 +42,14 @@ namespace Cpl_Net
         public static void matCreate(string a0, bool a1) {  }
         // 7 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/FrontPlusDlg.3.cs:710
         public static void matCutRevers(ref string a0) {  }
-        /// <summary>The material's density (*MAT*/mat/DENSITY, kg/m³); 0 where unset.</summary>
-        public static double matDensity(string mat) { double d = 0; if (mat != null) cfgGet(new object[] { "*MAT*", mat, "DENSITY" }, ref d); return d; }
-        /// <summary>The density of the material's system (*MAT*/mat/DENSITY_SYS), else the material's own.</summary>
-        public static double matDensitySys(string mat) { double d = 0; return mat != null && cfgGet(new object[] { "*MAT*", mat, "DENSITY_SYS" }, ref d) ? d : matDensity(mat); }
+        /// <summary>The material's density (*CPL_MAT*/MAT/mat/DENSITY, kg/m³); 0 where unset.</summary>
+        public static double matDensity(string mat) { double d = 0; if (mat != null) cfgGet(new object[] { "*CPL_MAT*", "MAT", mat, "DENSITY" }, ref d); return d; }
+        /// <summary>The density of the material's system (*CPL_MAT*/MAT/mat/DENSITY_SYS), else the material's own.</summary>
+        public static double matDensitySys(string mat) { double d = 0; return mat != null && cfgGet(new object[] { "*CPL_MAT*", "MAT", mat, "DENSITY_SYS" }, ref d) ? d : matDensity(mat); }
         /// <summary>Whether the material draws edges.</summary>
         public static bool matEdgeEnable(string mat) { var p = new MatProp(); return new MatMgr().propGet(mat, ref p) && p.is_edge != PropMode.NONE; }
-        /// <summary>The material's layer of that kind (*MAT*/mat/LAYER/kind); false where unset.</summary>
-        public static bool matLayer(string mat, string kind, ref string layer) => mat != null && cfgGet(new object[] { "*MAT*", mat, "LAYER", kind ?? "" }, ref layer);
+        /// <summary>The material's layer of that kind (*CPL_MAT*/MAT/mat/LAYER/kind); false where unset.</summary>
+        public static bool matLayer(string mat, string kind, ref string layer) => mat != null && cfgGet(new object[] { "*CPL_MAT*", "MAT", mat, "LAYER", kind ?? "" }, ref layer);
         // 5 call(s), e.g. 001_QuavaNorSharp/src/ath.cs:917
         public static string[] matLayerAll() { return new string[0]; }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/CoatDlg.cs:786
@@ -58,8 +58,8 @@ namespace Cpl_Net
         public static void matObjHatchInit(DataItem a0) {  }
         // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/FrontDlg.12.cs:415
         public static void matObjLayerInit(DataItem a0) {  }
-        /// <summary>The material that stands for this one (*MAT*/mat/SUBST), else the material itself.</summary>
-        public static string matSubst(string mat) { string s = null; return mat != null && cfgGet(new object[] { "*MAT*", mat, "SUBST" }, ref s) && s.Length > 0 ? s : mat; }
+        /// <summary>The material that stands for this one (*CPL_MAT*/MAT/mat/SUBST), else the material itself.</summary>
+        public static string matSubst(string mat) { string s = null; return mat != null && cfgGet(new object[] { "*CPL_MAT*", "MAT", mat, "SUBST" }, ref s) && s.Length > 0 ? s : mat; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Controls/CplDisplayImage.cs:1224
         public static void refreshWmf(object a0, object a1, int a2, int a3) {  }
         /// <summary>The table subtypes (*TABGEN*/SUBTYPES: key and message id), by key.</summary>

@@ -1,5 +1,6 @@
-// Stand-in for the kernel's MatMgr: the materials and cut classes kept in the configuration tree
-// (*MAT*/<material> with LABEL, PATH, PROP…; *CUT*/<class> with LABEL and PERM, a library class).
+// Stand-in for the kernel's MatMgr: the materials and cut classes kept in the configuration tree's
+// material branch *CPL_MAT* (the one cpl_mat.dex holds): MAT/<material> with LABEL, PATH, PROP…;
+// CUT/<class> with its entry "" holding LABEL and PERM (a library class).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,8 +9,8 @@ namespace Cpl_Net
 {
     public class MatMgr : IDisposable
     {
-        private static readonly object[] Mats = { "*MAT*" };
-        private static readonly object[] Cuts = { "*CUT*" };
+        private static readonly object[] Mats = { "*CPL_MAT*", "MAT" };
+        private static readonly object[] Cuts = { "*CPL_MAT*", "CUT" };
 
         private static object[] P(object[] root, params object[] rest) => root.Concat(rest).ToArray();
 
@@ -92,7 +93,7 @@ namespace Cpl_Net
             foreach (var cut in keys.Select(k => DataItem.KeyText(k)))
             {
                 bool perm = false;
-                Main.cfgGet(P(Cuts, cut, "PERM"), ref perm);
+                Main.cfgGet(P(Cuts, cut, "", "PERM"), ref perm);
                 if (!libraryOnly || perm) r.Add(cut);
             }
             cuts = r.ToArray();
@@ -103,10 +104,10 @@ namespace Cpl_Net
         public void cutCreate(string cut, string formattedLabel, bool permanent)
         {
             if (string.IsNullOrEmpty(cut)) return;
-            var d = Main.cfgGet(P(Cuts, cut)) ?? new DataItem();
+            var d = Main.cfgGet(P(Cuts, cut, "")) ?? new DataItem();
             if (formattedLabel != null) d.set("LABEL", formattedLabel);
             d.set("PERM", permanent);
-            Main.cfgSet(P(Cuts, cut), d);
+            Main.cfgSet(P(Cuts, cut, ""), d);
         }
 
         public void cutRemove(string cut)
@@ -118,7 +119,7 @@ namespace Cpl_Net
         public string cutLabel(string cut, bool key = false, string country = null)
         {
             string label = null;
-            var text = cut != null && Main.cfgGet(P(Cuts, cut, "LABEL"), ref label) ? Main.bezGet(label, country == null || country == "-1" ? null : country) : "";
+            var text = cut != null && Main.cfgGet(P(Cuts, cut, "", "LABEL"), ref label) ? Main.bezGet(label, country == null || country == "-1" ? null : country) : "";
             if (text.Length == 0) text = cut ?? "";
             return key && text != cut ? cut + " - " + text : text;
         }
@@ -127,7 +128,7 @@ namespace Cpl_Net
         public string cutLabelComplete(string cut)
         {
             string label = null;
-            return cut != null && Main.cfgGet(P(Cuts, cut, "LABEL"), ref label) ? label ?? "" : "";
+            return cut != null && Main.cfgGet(P(Cuts, cut, "", "LABEL"), ref label) ? label ?? "" : "";
         }
 
         public void Dispose() { }

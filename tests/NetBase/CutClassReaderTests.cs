@@ -22,16 +22,23 @@ namespace QuavaNor.Tests.NetBase
             return CutClassLibrary.InitFrom(lib, contextClasses.ToDictionary(c => new CutClass(c), c => (ILabel)new Label()));
         }
 
+        // As the cut class editor's OK (ath_mat_cut_menu) writes them: to the configuration, then
+        // its material branch to the group's cpl_mat.dex.
         [Fact]
         public void CutClassesWrittenToTheConfigurationReadBackAsLibraryAndContextClasses()
         {
             CutClassReader.WriteToCfg(Library("Temp"));
+            CutClassReader.WriteCfgToDexFile();
 
             var read = CutClassReader.ReadFromCfg();
 
             Assert.Equal(new[] { "ALU" }, read.LibraryClasses.Select(c => c.Name));
             Assert.Equal(new[] { "TEMP" }, read.ContextClasses.Select(c => c.Name));
             Assert.Equal("Aluminium", ((ILabel)read.GetLabel(new CutClass("ALU"))).GetLocalization("US"));
+            var dex = Cpl_Net.Main.d_bread(null, CutClassReader.GetDexFileInfo().FullName);
+            string label = null;
+            Assert.True(dex.get(new object[] { "CUT", "ALU", "", "LABEL" }, ref label));
+            Assert.Equal("Aluminium", Cpl_Net.Main.bezGet(label, "US"));
         }
 
         [Fact]
