@@ -28,7 +28,8 @@ namespace Cpl_Net
         public static void delBits(ref int flags, int bits) { flags &= ~bits; }
         /// <summary>The data kept on the entity (empty where it holds none).</summary>
         public static DataItem extrData(Ename e) => Ename.isNullOrEmpty(e) ? new DataItem() : EntityData.Load(e);
-        /// <summary>The names of the files (mode 1: folders) matching the path pattern ("dir\\*.olb"); false where there are none.</summary>
+        /// <summary>The names of the files (mode 1: their full paths) matching the path pattern ("dir\\*.olb",
+        /// its case ignored as by the host's file system); false where there are none.</summary>
         public static bool fileDir(ref string[] names, string pattern, int mode)
         {
             names = new string[0];
@@ -38,7 +39,9 @@ namespace Cpl_Net
             var mask = System.IO.Path.GetFileName(pattern);
             if (string.IsNullOrEmpty(mask)) mask = "*";
             if (!System.IO.Directory.Exists(dir)) return false;
-            names = (mode == 1 ? System.IO.Directory.GetDirectories(dir, mask) : System.IO.Directory.GetFiles(dir, mask)).Select(System.IO.Path.GetFileName).OrderBy(n => n, StringComparer.OrdinalIgnoreCase).ToArray();
+            var match = new System.Text.RegularExpressions.Regex("^" + System.Text.RegularExpressions.Regex.Escape(mask).Replace("\\*", ".*").Replace("\\?", ".") + "$", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            names = System.IO.Directory.GetFiles(dir).Where(f => match.IsMatch(System.IO.Path.GetFileName(f)))
+                .Select(f => mode == 1 ? f : System.IO.Path.GetFileName(f)).OrderBy(n => n, StringComparer.OrdinalIgnoreCase).ToArray();
             return names.Length > 0;
         }
         /// <summary>Whether the file can be written (an existing one not read-only and not locked, a new one in an existing folder).</summary>

@@ -176,16 +176,31 @@ namespace QuavaNor.Tests.Dialogs9
             Assert.Equal(1, Cfg(0, "*REGION*", "VIEW"));
         }
 
-        // ath_panel_overview on a build given beforehand: no selection; the overview's Cancel is the
-        // function's value, and the build and the filter are taken back.
+        // ath_panel_overview on a build given beforehand: no selection; the overview lists the
+        // group's overview templates and, the last one used among them, takes it (OK enabled); its
+        // Cancel is the function's value, and the build and the filter are taken back.
         [Fact]
         public void Panel_overview_on_a_given_build_takes_the_build_back()
         {
+            string group = Main.regRead("ATH", "DataGroup");
+            using (var template = new Database(true, true))
+                template.SaveAs(group + "ath_overview_A3.dwt", DwgVersion.Current);
+            System.IO.File.WriteAllText(group + "ath_overview_A3.dwg", "");
+            Main.cfgSet(new object[] { "*PANEL_OVERVIEW*", "PROTOTYP" }, group + "ath_overview_A3.dwt");
             Main.cfgSet(new object[] { "*PANEL_OVERVIEW*", "BUILD" }, new Ename(0x6439000901));
             Main.cfgSet(new object[] { "*PANEL_OVERVIEW*", "OUTPUTPATH" }, null);
             string title = null;
-            Assert.Equal(0, Call<PanelOverviewDlg>("ath_panel_overview", "btn_Cancel", f => title = f.Text));
+            object[] templates = null;
+            bool ok = false;
+            Assert.Equal(0, Call<PanelOverviewDlg>("ath_panel_overview", "btn_Cancel", f =>
+            {
+                title = f.Text;
+                templates = Find<ComboBox>(f, "cb_dwt_overview").Items.Cast<object>().ToArray();
+                ok = Find<Button>(f, "btn_OK").Enabled;
+            }));
             Assert.Equal("Auszug Füllung", title);
+            Assert.Equal(new object[] { "A3.dwt" }, templates);
+            Assert.True(ok);
             Assert.True(Ename.isNullOrEmpty(Cfg(new Ename(), "*PANEL_OVERVIEW*", "BUILD")));
             Assert.Equal("", Cfg("x", "*BUILD*", "FILTER"));
             Assert.EndsWith("\\", Cfg("", "*PANEL_OVERVIEW*", "OUTPUTPATH"));
