@@ -106,36 +106,44 @@ namespace Cpl_Net
             return withLib ? name : strLibName(name);
         }
 
-        /// <summary>The dictionary path of the object from the named objects dictionary; false where it is not in one.</summary>
+        /// <summary>
+        /// The path of the dictionary the object is (a dictionary) or is held in: first the named objects
+        /// dictionary itself (its handle), then the keys down from it (the callers drop the first to
+        /// address it, as dictObj and objDictPathSet take it); false where the object is in none.
+        /// </summary>
         public static bool objDictPath(Ename e, ref string[] path)
         {
             var db = Dwg;
             var o = Ename.isNullOrEmpty(e) || db == null ? null : Obj(e.ToObjectId());
+            if (o == null) return false;
             var r = new List<string>();
-            for (var cur = o; cur != null && cur.ObjectId != db.NamedObjectsDictionaryId;)
+            for (var cur = o is DBDictionary ? o : Obj(o.OwnerId) as DBDictionary; cur != null && cur.ObjectId != db.NamedObjectsDictionaryId;)
             {
                 if (!(Obj(cur.OwnerId) is DBDictionary d)) return false;
                 r.Insert(0, d.Cast<DBDictionaryEntry>().Where(x => x.Value == cur.ObjectId).Select(x => x.Key).FirstOrDefault() ?? "");
                 cur = d;
             }
-            if (o == null) return false;
+            if (!(o is DBDictionary) && !(Obj(o.OwnerId) is DBDictionary)) return false;
+            r.Insert(0, db.NamedObjectsDictionaryId.Handle.ToString());
             path = r.ToArray();
             return true;
         }
 
-        /// <summary>Moves the object to the dictionary path (the last element is its new name).</summary>
+        /// <summary>Moves the object, under its key, into the dictionary at the path from the named objects
+        /// dictionary (made where missing).</summary>
         public static void objDictPathSet(Ename e, string[] path)
         {
             if (path == null || path.Length == 0) return;
             var o = Ename.isNullOrEmpty(e) ? null : Obj(e.ToObjectId());
             if (o == null) return;
+            string key = null;
             if (Obj(o.OwnerId) is DBDictionary old)
             {
-                var key = old.Cast<DBDictionaryEntry>().Where(x => x.Value == o.ObjectId).Select(x => x.Key).FirstOrDefault();
+                key = old.Cast<DBDictionaryEntry>().Where(x => x.Value == o.ObjectId).Select(x => x.Key).FirstOrDefault();
                 if (key != null) { old.UpgradeOpen(); old.Remove(key); }
             }
-            var parent = DictEntry(path.Take(path.Length - 1).ToArray(), true, false);
-            if (Obj(parent, OpenMode.ForWrite) is DBDictionary pd) pd.SetAt(path[path.Length - 1], o);
+            var parent = DictEntry(path, true, false);
+            if (key != null && Obj(parent, OpenMode.ForWrite) is DBDictionary pd) pd.SetAt(key, o);
         }
 
         /// <summary>Erases the object from the drawing.</summary>

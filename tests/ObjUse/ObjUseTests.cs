@@ -93,6 +93,21 @@ namespace QuavaNor.Tests.ObjUse
         }
     
 
+        // As ath_obj_save_dial saves the picked object's library object under a new name into a folder
+        // (CurrentDwgLibReader.Move): it lands in that folder of the drawing's library.
+        [Fact]
+        public void a_library_object_moved_under_a_new_name_into_a_folder_lands_in_that_folder()
+        {
+            var e = AddLibraryObject("BAR", "B_SAVE");
+            Main.dictObj(new[] { "CPL_OBJ", "FOLDER:F2" }, true);
+            var current = new BarUseCmd().CreateLibraries().CurrentLibrary;
+            current.Load();
+
+            current.Reader.Move(current.FindDefinition("F1\\B_SAVE"), current.FindFolder("F2"), "B_NEW");
+
+            Assert.Equal(e, Main.dictObj(new[] { "CPL_OBJ", "FOLDER:F2", "BAR:B_NEW" }));
+        }
+
         [Fact]
         public void a_library_file_lists_its_folders_objects_of_the_type_with_their_data()
         {

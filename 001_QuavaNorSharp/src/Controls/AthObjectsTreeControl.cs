@@ -411,10 +411,10 @@ namespace QuavaNorSharp.Controls
 			if (e.Label != null && name.Length > 0 && name != _tempName && e.Node is AthDrwTreeObject d)
 			{
 				string[] path = new string[0];
-				if (Main.objDictPath(d.GetEname(), ref path) && path.Length > 0)
+				// The path of the dictionary holding the object, after the named objects dictionary's own entry.
+				if (Main.objDictPath(d.GetEname(), ref path) && path.Length > 1
+					&& Main.dictRename(Main.dictObj(cpl.lst_cut(path, 1)), Main.objDictName(d.GetEname(), true), Main.strLib(m_libType, name)))
 				{
-					path[path.Length - 1] = Main.strLib(m_libType, name);
-					Main.objDictPathSet(d.GetEname(), path);
 					e.Node.Name = name;
 				}
 				else
