@@ -1,7 +1,8 @@
 // Part of the kernel stand-in: routines of the product's LISP layer that the plug-ins call through the
 // host (Application.Invoke); the host shell finds them here where no loaded plug-in defines the name.
-// They ask through the product's prompt functions cpl_dl_entsel, cpl_dl_getpoint and cpl_dl_getkword,
-// LISP functions as well (the test-commands plug-in defines them).
+// The bar insert asks through the product's prompt functions cpl_dl_entsel, cpl_dl_getpoint and
+// cpl_dl_getkword, LISP functions as well (the test-commands plug-in defines them); the STEP export
+// asks at the host's editor.
 using Autodesk.AutoCAD.ApplicationServices.Core;
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Runtime;
@@ -34,6 +35,23 @@ namespace Cpl_Net
                 made++;
             }
             return made;
+        }
+
+        /// <summary>
+        /// (ath_step_export_data): the STEP export that ath_obj_step_export hands over. Asks for the solid and for the file
+        /// (at the command line, as the host asks for a file without its dialog), then calls back ath_exportstep_solid
+        /// with both, which writes it; answers its value (1 written, 0 no solid), nothing where one is not given.
+        /// </summary>
+        [LispFunction("ath_step_export_data")]
+        public ResultBuffer StepExportData(ResultBuffer args)
+        {
+            var editor = Application.DocumentManager.MdiActiveDocument.Editor;
+            var solid = editor.GetEntity("Volumenkörper wählen");
+            if (solid.Status != Autodesk.AutoCAD.EditorInput.PromptStatus.OK) return null;
+            var file = editor.GetString("STEP-Datei");
+            if (file.Status != Autodesk.AutoCAD.EditorInput.PromptStatus.OK || string.IsNullOrWhiteSpace(file.StringResult)) return null;
+            return Application.Invoke(new ResultBuffer(new TypedValue((int)LispDataType.Text, "ath_exportstep_solid"),
+                new TypedValue((int)LispDataType.ObjectId, solid.ObjectId), new TypedValue((int)LispDataType.Text, file.StringResult)));
         }
 
         /// <summary>The first value a LISP prompt function answers (null for none).</summary>
