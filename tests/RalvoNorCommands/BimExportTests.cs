@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using Cpl_Net;
 using QuavaNor.Tests.RalvoNorStart;
 using RalvoNor.Model.Ifc;
@@ -41,6 +42,47 @@ namespace QuavaNor.Tests.RalvoNorCommands
             Assert.Equal("100", item.ItemNumber);
             Assert.Equal("7", Assert.Single(bim.Groups).ItemNumber);
             Assert.Empty(bim.Panels);
+        }
+
+        /// <summary>A bar of the drawing as the bar insert makes it: its axis carrying its type and definition.</summary>
+        private static Ename Bar(Ename definition, double length, string order)
+        {
+            var bar = new Ename(StepExportTests.AddToModelSpace(new Autodesk.AutoCAD.DatabaseServices.Line(
+                new Autodesk.AutoCAD.Geometry.Point3d(0, 0, 0), new Autodesk.AutoCAD.Geometry.Point3d(length, 0, 0))));
+            var fp = DtaFilePointer.open(DtaType.BAR, DtaFilePointer.kReadWrite, bar);
+            fp.set(new object[] { "", "TYPE" }, "BAR");
+            fp.set(new object[] { "", "DEF" }, definition);
+            fp.set("ORDER", order);
+            DtaFilePointer.close(ref fp);
+            return bar;
+        }
+
+        // The IFC export of ath_bim_export's window (BimExportCmd after OK: the items chosen by their
+        // item numbers) on a project with a lot and a bar, the lot holding another: one file, the
+        // project its root, each bar with its body (the definition's section along its axis).
+        [Fact]
+        public void ath_bim_export_writes_a_projects_lot_and_bars_with_their_bodies_to_the_IFC_file()
+        {
+            var section = new Ename(StepExportTests.AddToModelSpace(new Autodesk.AutoCAD.DatabaseServices.DBPoint()));
+            var rectangle = new VertexArray().append(new Point3d(-30, -20, 0)).append(new Point3d(30, -20, 0)).append(new Point3d(30, 20, 0)).append(new Point3d(-30, 20, 0)).append(new Point3d(-30, -20, 0));
+            var fp = DtaFilePointer.open(DtaType.BAR_DEF, DtaFilePointer.kReadWrite, section);
+            fp.set("CS", rectangle);
+            DtaFilePointer.close(ref fp);
+            var lot = Record(ProjectType, "LOT", "NAME", "L1", "EL", new[] { Bar(section, 1000, "100.1") });
+            var project = Record(ProjectType, "PROJECT", "NAME", "P3", "SUB", new[] { lot }, "EL", new[] { Bar(section, 500, "100.2") });
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "bim_" + System.Guid.NewGuid().ToString("N") + ".ifc");
+            Main.cfgSet("*IFC_OBJECTS*", null);
+
+            Main.ifc_export_map(project);
+            var chosen = new Exporter().ExportBim().Bars.Select(b => b.ItemNumber).ToList();
+            new Exporter().ExportBimRevit(file, chosen, true, false);
+
+            string ifc = System.IO.File.ReadAllText(file);
+            Assert.Matches(@"IFCPROJECT\('[^']{22}',\$,'P3'", ifc);
+            Assert.Matches(@"IFCELEMENTASSEMBLY\('[^']{22}',\$,'L1'", ifc);
+            Assert.Equal(2, Regex.Matches(ifc, "=IFCMEMBER\\(").Count);
+            Assert.Equal(12, Regex.Matches(ifc, "=IFCFACE\\(").Count);
+            Assert.Matches(@"IFCCARTESIANPOINT\(\(1000\.?0*,-?30\.?0*,", ifc);
         }
 
         [Fact]
