@@ -2,11 +2,16 @@
 // else: on a host entity (Ename), under a name in the drawing (dictionary paths, object names),
 // in a data file (a path), on a DataItem or another pointer the caller passes. Reads and writes go
 // to the tree; close (or Dispose) of a pointer opened kReadWrite writes the tree back to where it
-// came from. The DtaType says which of the kernel's data kinds is meant; all kinds of one entity
-// or name share that entity's tree here, a sub key (open's fourth argument) selects a part of it.
+// came from. The DtaType says which of the kernel's data kinds is meant; the kinds of one entity
+// or name share that entity's record here, apart from those the kernel keeps beside it (the data
+// of the entity's extension dictionary, kLISPXDICT, where the build dialogs keep a build object's
+// text settings and read them back as CPL_FILE_OBJECT; a load case's data, Load, the record's GEN
+// part), so that one kind's whole-record write leaves the others'. A sub key (open's fourth
+// argument) selects a part of it.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace Cpl_Net
 {
@@ -44,8 +49,9 @@ namespace Cpl_Net
 
         /// <summary>
         /// Opens the data of `target` (Ename, name or path string, dictionary path, DataItem, DtaFilePointer).
-        /// Gives null where there is nothing to open: a null or empty entity name, or, for reading,
-        /// a file or name that holds no data.
+        /// Gives null where there is nothing to read: for reading, an empty entity name, a file or
+        /// name that holds no data. Opened for writing, an empty entity name gives a tree of its own
+        /// that is written nowhere, as no target does.
         /// </summary>
         public static DtaFilePointer open(DtaType type, int mode, object target = null, object sub = null)
         {
@@ -56,9 +62,13 @@ namespace Cpl_Net
                 case null:
                     fp = new DtaFilePointer(new DataItem(), subPath, mode, null);
                     break;
+                case Ename e when Ename.isNullOrEmpty(e):
+                    if (mode == kRead) return null;
+                    fp = new DtaFilePointer(new DataItem(), subPath, mode, null);
+                    break;
                 case Ename e:
-                    if (Ename.isNullOrEmpty(e)) return null;
-                    fp = OpenEntity(e, subPath, mode);
+                    fp = OpenEntity(e, type == DtaType.kLISPXDICT || type == DtaType.CPL_FILE_OBJECT ? EntityData.DictKey : EntityData.Key,
+                        type == DtaType.Load ? new object[] { "GEN" }.Concat(subPath).ToArray() : subPath, mode);
                     break;
                 case DtaFilePointer p:
                     fp = new DtaFilePointer(p.Data, subPath, mode, null);
@@ -79,7 +89,8 @@ namespace Cpl_Net
                     fp = new DtaFilePointer(DataStore.Load(s), subPath, mode, d => DataStore.Save(d, s));
                     break;
                 default:
-                    fp = OpenNamed(DataItem.PathOf(target), subPath, mode);
+                    // The drawing's reference lists of library objects (rese) are there, empty, until a reference is made.
+                    fp = OpenNamed(DataItem.PathOf(target), subPath, mode, type == DtaType.rese);
                     break;
             }
             if (fp != null) fp.Type = type;
@@ -90,25 +101,26 @@ namespace Cpl_Net
         // opened on one entity share its one record (what one writes, the others read, as a
         // dialog's action and the routines it calls each open the edited object); each close of a
         // read-write pointer writes it back, and it is read afresh once none is open.
-        private static readonly Dictionary<long, KeyValuePair<DataItem, int>> _openEntities = new Dictionary<long, KeyValuePair<DataItem, int>>();
+        private static readonly Dictionary<string, KeyValuePair<DataItem, int>> _openEntities = new Dictionary<string, KeyValuePair<DataItem, int>>();
 
-        private static DtaFilePointer OpenEntity(Ename e, object[] sub, int mode)
+        private static DtaFilePointer OpenEntity(Ename e, string record, object[] sub, int mode)
         {
             DataItem tree;
+            string key = record + e.e0;
             lock (_openEntities)
             {
-                tree = _openEntities.TryGetValue(e.e0, out var open) ? open.Key : EntityData.Load(e);
+                tree = _openEntities.TryGetValue(key, out var open) ? open.Key : EntityData.Load(e, record);
                 if (mode != kReadWrite) return new DtaFilePointer(tree, sub, mode, null);
-                _openEntities[e.e0] = new KeyValuePair<DataItem, int>(tree, open.Value + 1);
+                _openEntities[key] = new KeyValuePair<DataItem, int>(tree, open.Value + 1);
             }
             return new DtaFilePointer(tree, sub, mode, d =>
             {
-                EntityData.Save(e, d);
+                EntityData.Save(e, d, record);
                 lock (_openEntities)
                 {
-                    if (!_openEntities.TryGetValue(e.e0, out var open) || open.Key != d) return;
-                    if (open.Value > 1) _openEntities[e.e0] = new KeyValuePair<DataItem, int>(d, open.Value - 1);
-                    else _openEntities.Remove(e.e0);
+                    if (!_openEntities.TryGetValue(key, out var open) || open.Key != d) return;
+                    if (open.Value > 1) _openEntities[key] = new KeyValuePair<DataItem, int>(d, open.Value - 1);
+                    else _openEntities.Remove(key);
                 }
             });
         }
@@ -116,10 +128,10 @@ namespace Cpl_Net
         private static bool LooksLikeFile(string s)
             => s.IndexOfAny(new[] { '/', '\\' }) >= 0 || Path.HasExtension(s) && File.Exists(s);
 
-        private static DtaFilePointer OpenNamed(object[] path, object[] sub, int mode)
+        private static DtaFilePointer OpenNamed(object[] path, object[] sub, int mode, bool always = false)
         {
             var tree = EntityData.Named(path);
-            if (tree == null && mode == kRead) return null;
+            if (tree == null && mode == kRead && !always) return null;
             return new DtaFilePointer(tree ?? new DataItem(), sub, mode, d => EntityData.SetNamed(path, d));
         }
 

@@ -21,7 +21,7 @@ namespace Cpl_Net
 
         /// <summary>The entry at the path from the named objects dictionary (ObjectId.Null where absent);
         /// with `create` missing dictionaries are made on the way and a last missing entry becomes
-        /// an Xrecord.</summary>
+        /// an Xrecord; a last key "*U" asks for a new entry under the next free key "*U&lt;n&gt;".</summary>
         private static ObjectId DictEntry(string[] path, bool create = false, bool lastIsRecord = true)
         {
             var db = Dwg;
@@ -30,10 +30,17 @@ namespace Cpl_Net
             for (int i = 0; i < path.Length; i++)
             {
                 if (!(Obj(id) is DBDictionary d)) return ObjectId.Null;
-                if (d.Contains(path[i])) { id = d.GetAt(path[i]); continue; }
+                string key = path[i];
+                if (create && i == path.Length - 1 && key == "*U")
+                {
+                    int n = 1;
+                    while (d.Contains("*U" + n)) n++;
+                    key = "*U" + n;
+                }
+                if (d.Contains(key)) { id = d.GetAt(key); continue; }
                 if (!create) return ObjectId.Null;
                 d.UpgradeOpen();
-                id = d.SetAt(path[i], i == path.Length - 1 && lastIsRecord ? (DBObject)new Xrecord() : new DBDictionary());
+                id = d.SetAt(key, i == path.Length - 1 && lastIsRecord ? (DBObject)new Xrecord() : new DBDictionary());
             }
             return id;
         }

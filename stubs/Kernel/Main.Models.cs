@@ -17,7 +17,7 @@ namespace Cpl_Net
         private static readonly DataKey _KeyModelsENT = new DataKey("ENT");
         private static long _ModelsLastRecord = 0x7E00000000000000;
 
-        /// <summary>The data record of an object (all its data kinds, as the stand-in keeps them in one tree).</summary>
+        /// <summary>The data record of an object.</summary>
         public static DataItem xrObj(Ename e)
         {
             var fp = DtaFilePointer.open(DtaType.ANY_OBJ, DtaFilePointer.kRead, e);

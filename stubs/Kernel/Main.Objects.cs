@@ -144,8 +144,6 @@ namespace Cpl_Net
         public static string normTreeTxt(string[] a0) { return ""; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/NormLockDlg.cs:316
         public static string[] normTypes() { return new string[0]; }
-        // 2 call(s), e.g. 002_RalvoNor/src/ATH/LoadcaseStaticCmd.cs:56
-        public static Ename obj_make(DataItem a0, Matrix3d a1) { return new Ename(); }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/FrontDlg.2.cs:43
         public static bool objBuildGen(ref DataItem a0) { return false; }
         // 5 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg_Elevation.7.cs:292

@@ -2,6 +2,8 @@
 // ElevationDistributeDlg, BuildSelectDlg and the other build dialogs): the objects of the
 // drawing's BUILD_PROJECT tree keep their parent in the record's TOP entry (the tree view and the
 // distribute dialog's key walk read it so) and the project, the tree's root, is typed PROJECT.
+// The records are read as the pointers open on them hold them (a new record is still open while
+// the build dialog updates it).
 namespace Cpl_Net
 {
     public static partial class Main
@@ -12,7 +14,8 @@ namespace Cpl_Net
             Ename e = obj;
             while (!Ename.isNullOrEmpty(e))
             {
-                DataItem d = EntityData.Load(e);
+                var fp = DtaFilePointer.open(DtaType.Project, DtaFilePointer.kRead, e);
+                DataItem d = fp.get(null);
                 Ename top = new Ename();
                 if (d.get("TOP", ref top) && !Ename.isNullOrEmpty(top))
                 {

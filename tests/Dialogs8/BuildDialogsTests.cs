@@ -40,6 +40,49 @@ namespace QuavaNor.Tests.Dialogs8
             Assert.Equal(lot, chosen);
         }
 
+        /// <summary>Hinzufügen in ath_build_select_dial with the name (and offer) typed into the new order's dialog,
+        /// confirmed; the texts the tree shows then, one line a node, indented by its depth.</summary>
+        internal static string AddInSelectDialog(string name, string offer)
+        {
+            string tree = "";
+            using (Dialogs8Tests.PressWhenOpen<BuildSelectDlg>("btn_Cancel", f =>
+            {
+                using (Dialogs8Tests.PressWhenOpen<BuildObjNewDlg>("btn_OK", g =>
+                {
+                    DialogsElem.DialogsElemTests.Enter(Dialogs8Tests.Find<QuavaNorSharp.Controls.cplTextBox>(g, "name_tb"), name);
+                    if (offer != null) DialogsElem.DialogsElemTests.Enter(Dialogs8Tests.Find<QuavaNorSharp.Controls.cplTextBox>(g, "offer_tb"), offer);
+                }))
+                    Dialogs8Tests.Find<Button>(f, "add_btn").PerformClick();
+                foreach (TreeNode n in Dialogs8Tests.Find<TreeView>(f, "project_tv").Nodes) tree += Lines(n, "");
+            }))
+                AthJob.Call("ath_build_select_dial");
+            return tree;
+        }
+
+        private static string Lines(TreeNode node, string indent)
+        {
+            string s = indent + node.Text + "\n";
+            foreach (TreeNode child in node.Nodes) s += Lines(child, indent + " ");
+            return s;
+        }
+
+        // Hinzufügen with no order chosen (ACT 0) makes a project of the drawing, shown under its
+        // name and offer; with the project chosen, each new order is a lot of it.
+        [Fact]
+        public void BuildSelect_dial_adds_a_project_and_lots_of_it_to_the_tree()
+        {
+            Main.cfgSet("*BUILD*", null);
+            Assert.Contains("\n P1 A1\n", AddInSelectDialog("P1", "A1"));
+            Ename project = new Ename();
+            Main.cfgGet(new object[] { "*BUILD*", "OBJ" }, ref project);
+
+            AddInSelectDialog("L1", null);
+            Main.cfgSet(new object[] { "*BUILD*", "ACT" }, 1);
+            Main.cfgSet(new object[] { "*BUILD*", "OBJ" }, project);
+            Assert.Contains("\n P1 A1\n  L1\n  L2\n", AddInSelectDialog("L2", null));
+            Main.cfgSet("*BUILD*", null);
+        }
+
         // In production mode Cancel gives 2 (DialogResult.Cancel), which SelectNode reads as
         // not confirmed.
         [Fact]

@@ -170,22 +170,28 @@ namespace QuavaNor.Tests.Dialogs9
             Assert.Equal("Abbrechen", cancel);
         }
 
-        // ath_obj_lib_dial: a filter stored as text for the library type turns the filter on.
+        // ath_obj_lib_dial: a filter stored as text for the library type turns the filter on. The
+        // first opening keeps its choice of none (an empty drawing object), and the next opens
+        // on it.
         [Fact]
         public void ObjLib_dial_shows_a_filter_stored_as_text_as_on()
         {
             Main.cfgSet(new object[] { "*OBJ_LIB*", "TYPE" }, "BGR");
+            Main.cfgSet(new object[] { "*OBJ_LIB*", "BGR" }, null);
             Main.cfgSet(new object[] { "*OBJ_LIB*", "BGR", "FILTER" }, "ON");
-            bool filter = false;
-            string title = null;
-            using (PressWhenOpen<ObjLibDlg>("btn_Cancel", f =>
+            for (int opening = 0; opening < 2; opening++)
             {
-                title = f.Text;
-                filter = Find<CheckBox>(f, "filterChk").Checked;
-            }))
-                Assert.Equal(0, AthJob.Call("ath_obj_lib_dial"));
-            Assert.StartsWith("Baugruppenbibliothek", title);
-            Assert.True(filter);
+                bool filter = false;
+                string title = null;
+                using (PressWhenOpen<ObjLibDlg>("btn_Cancel", f =>
+                {
+                    title = f.Text;
+                    filter = Find<CheckBox>(f, "filterChk").Checked;
+                }))
+                    Assert.Equal(0, AthJob.Call("ath_obj_lib_dial"));
+                Assert.StartsWith("Baugruppenbibliothek", title);
+                Assert.True(filter);
+            }
         }
 
         // ath_fplate_dial: the view picked is kept; outside the schema view the direction arrow

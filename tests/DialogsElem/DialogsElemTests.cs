@@ -57,7 +57,7 @@ namespace QuavaNor.Tests.DialogsElem
         }
 
         /// <summary>Types the text into the box and leaves it, as the user does.</summary>
-        private static void Enter(cplTextBox tb, string text)
+        internal static void Enter(cplTextBox tb, string text)
         {
             tb.Text = text;
             tb.Modified = true;
@@ -143,7 +143,7 @@ namespace QuavaNor.Tests.DialogsElem
 
         // elem+: `dlg.ShowDialog(); return dlg.m_ret;` on a placed element (ORIG, whose data
         // names the fields' objects). A frame side picked on the frame page is the field's active
-        // side at once.
+        // side at once, shown with its bar (it has no glazing).
         [Fact]
         public void ElemPlus_dial_makes_the_picked_frame_side_active()
         {
@@ -151,10 +151,17 @@ namespace QuavaNor.Tests.DialogsElem
             Ename orig = new Ename(0x6439000201);
             DtaFilePointer fp = DtaFilePointer.open(DtaType.ENAME, DtaFilePointer.kReadWrite, orig);
             fp.set(new object[] { "ATT", "FIELD", "0", "OBJ" }, "FIX");
+            fp.set(new object[] { "PROFILE", "FRAME", "0", "3", "BAR", "OBJ" }, new Ename(0x6439000202));
             DtaFilePointer.close(ref fp);
             Main.cfgSet(new object[] { "*ELEM*", "ORIG" }, orig);
-            Assert.Equal(1, Call<ElemPlusDlg_Elevation>("elem+", "btn_OK", f => Find<RadioButton>(f, "radio_3").PerformClick()));
+            bool bar = false;
+            Assert.Equal(1, Call<ElemPlusDlg_Elevation>("elem+", "btn_OK", f =>
+            {
+                Find<RadioButton>(f, "radio_3").PerformClick();
+                bar = Find<CheckBox>(f, "isBarChk").Checked;
+            }));
             Assert.Equal("3", Cfg("", "*ELEM*", "FRAME", "0", "ACT_OKTANT"));
+            Assert.True(bar);
         }
 
         // ath_logi_elem_input_elevation_dial: `dlg.ShowDialog(); return dlg.m_ret;` Stepping past

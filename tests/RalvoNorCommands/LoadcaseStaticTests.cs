@@ -32,15 +32,60 @@ namespace QuavaNor.Tests.RalvoNorCommands
             return id;
         }
 
+        private static ObjectId Last()
+        {
+            var db = AcCore.Application.DocumentManager.MdiActiveDocument.Database;
+            using (var tr = db.TransactionManager.StartTransaction())
+            {
+                var bt = (BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForRead);
+                ObjectId last = ObjectId.Null;
+                foreach (ObjectId id in (BlockTableRecord)tr.GetObject(bt[BlockTableRecord.ModelSpace], OpenMode.ForRead)) last = id;
+                return last;
+            }
+        }
+
+        /// <summary>A load case placed by ath_stik1: its dialog confirmed, its insertion point answered.</summary>
+        private static ObjectId PlacedLoadCase()
+        {
+            var input = global::CadHost.HostIO.In;
+            global::CadHost.HostIO.In = new System.IO.StringReader("100,50\n");
+            try
+            {
+                using (Dialogs8Tests.PressWhenOpen<StatikDlg>("btn_OK"))
+                    Assert.Equal(1, AthJob.Call("ath_stik1"));
+            }
+            finally { global::CadHost.HostIO.In = input; }
+            return Last();
+        }
+
+        // Cancelled, nothing is placed; confirmed, the load case is placed at the point given: an
+        // object of the kernel carrying the load case (TYPE STIK, its label and its data as GEN).
         [Fact]
-        public void ath_stik1_cancelled_returns_minus_1_and_places_nothing()
+        public void ath_stik1_places_the_confirmed_load_case_at_the_point_given()
         {
             int before = Count();
 
             using (Dialogs8Tests.PressWhenOpen<StatikDlg>("btn_Cancel"))
                 Assert.Equal(-1, AthJob.Call("ath_stik1"));
-
             Assert.Equal(before, Count());
+
+            var id = PlacedLoadCase();
+            Assert.Equal(before + 1, Count());
+            string type = null;
+            double length = 0;
+            using (var fp = DtaFilePointer.open(DtaType.STIK, DtaFilePointer.kRead, new Ename(id)))
+            {
+                Assert.True(fp.get(new object[] { "", "TYPE" }, ref type));
+                Assert.True(fp.get(new object[] { "GEN", "LENGTH" }, ref length));
+            }
+            Assert.Equal("STIK", type);
+            Assert.True(length > 0);
+            using (var tr = id.Database.TransactionManager.StartTransaction())
+            {
+                var placed = (BlockReference)tr.GetObject(id, OpenMode.ForRead);
+                Assert.Equal(new Autodesk.AutoCAD.Geometry.Point3d(100, 50, 0), placed.Position);
+                Assert.NotEmpty((BlockTableRecord)tr.GetObject(placed.BlockTableRecord, OpenMode.ForRead));
+            }
         }
 
         [Fact]
@@ -89,9 +134,33 @@ namespace QuavaNor.Tests.RalvoNorCommands
 
             Assert.Contains("[Dialog NORSADEX]", answers.ToString());
             string type = null;
-            using (var fp = DtaFilePointer.open(DtaType.Load, DtaFilePointer.kRead, new Ename(id)))
+            using (var fp = DtaFilePointer.open(DtaType.Wall, DtaFilePointer.kRead, new Ename(id)))
                 Assert.True(fp.get(new object[] { "", "TYPE" }, ref type));
             Assert.Equal("STIK", type);
+        }
+
+        // OK on a placed load case writes its load case data (GEN) anew; the object stays a load
+        // case with its label.
+        [Fact]
+        public void ath_stik_edit_confirmed_rewrites_the_load_case_data_and_keeps_its_type_and_label()
+        {
+            var id = PlacedLoadCase();
+            Main.cfgSet(new object[] { "*STIK*", "GEN" }, null);
+
+            using (Dialogs8Tests.PressWhenOpen<StatikDlg>("btn_OK"))
+                Assert.Equal(0, AthJob.Call("ath_stik_edit", id));
+
+            Assert.NotNull(Main.cfgGet(new object[] { "*STIK*", "GEN" }));
+            string type = null, label = null;
+            double length = 0;
+            using (var fp = DtaFilePointer.open(DtaType.STIK, DtaFilePointer.kRead, new Ename(id)))
+            {
+                Assert.True(fp.get(new object[] { "", "TYPE" }, ref type));
+                Assert.True(fp.get(new object[] { "", "LABEL" }, ref label));
+                Assert.True(fp.get(new object[] { "GEN", "LENGTH" }, ref length));
+            }
+            Assert.Equal("STIK", type);
+            Assert.True(length > 0);
         }
     }
 }

@@ -70,7 +70,8 @@ namespace QuavaNorSharp.Controls
         /// <returns></returns>
         public Ename? getSelectedItem()
         {
-            if (SelectedNode == null)
+            // A cleared tree has no selection, though the runtime may still hold the removed node.
+            if (SelectedNode == null || Nodes.Count == 0)
             {
                 return null;
             }
