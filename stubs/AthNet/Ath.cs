@@ -1,6 +1,7 @@
 // Stand-in for Ath_Net.Ath, the kernel's program functions used from .NET: presets, favourites,
-// object orders and labels kept in the configuration tree; info texts; project attachment,
-// exports and LogiKal functions that need the native core answer that nothing was done.
+// object orders and labels kept in the configuration tree; info texts; new records of the project
+// tree; the other project attachments, exports and LogiKal functions that need the native core
+// answer that nothing was done.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -118,10 +119,59 @@ namespace Ath_Net
 
         // ---- project tree (native core) -----------------------------------------------------------
 
-        public static Ename buildAttachProject() { return null; }
-        public static Ename buildAttachLot(Ename target) { return null; }
-        public static Ename buildAttachGroup(Ename target) { return null; }
-        public static Ename buildAttachItem(Ename target) { return null; }
+        // A new project is a record of the drawing's BUILD_PROJECT keyed by a new UUID, a lot, group or
+        // item a record of BUILD_LOT, BUILD_GROUP or BUILD_ITEM under the next free key; each is typed in
+        // its "" entry, links its parent as TOP and is listed in the parent's SUB (a lot) or EL list;
+        // a group keeps its PROJECT. Projects, lots and groups are named as the next free "<kind> n"
+        // beside their siblings, an item counts once (NBR 1).
+
+        public static Ename buildAttachProject()
+        {
+            return buildAttachNew("BUILD_PROJECT", Main.strUuidCreate(), "PROJECT", null, Main.msgGet("ATH_BUILD_023", "Auftrag"),
+                Main.dictDir("BUILD_PROJECT").Select(k => Main.dictObj(new[] { "BUILD_PROJECT", k })));
+        }
+
+        public static Ename buildAttachLot(Ename target) { return buildAttachNew("BUILD_LOT", "*U", "LOT", target, Main.msgGet("ATH_BUILD_033", "Teilauftrag"), null); }
+        public static Ename buildAttachGroup(Ename target) { return buildAttachNew("BUILD_GROUP", "*U", "GROUP", target, Main.msgGet("ATH_BUILD_052", "Gruppe"), null); }
+        public static Ename buildAttachItem(Ename target) { return buildAttachNew("BUILD_ITEM", "*U", "ITEM", target, null, null); }
+
+        private static Ename buildAttachNew(string dict, string key, string type, Ename target, string kind, IEnumerable<Ename> siblings)
+        {
+            if (type != "PROJECT" && Ename.isNullOrEmpty(target)) return null;
+            string list = type == "LOT" ? "SUB" : "EL";
+            var top = type == "PROJECT" ? null : DtaFilePointer.open(DtaType.Project, DtaFilePointer.kReadWrite, target);
+            var children = new Ename[0];
+            top?.get(list, ref children);
+            Ename record = new Ename();
+            if (!Main.dictXRec(ref record, new[] { dict, key }, true)) return null;
+            var fp = DtaFilePointer.open(DtaType.Project, DtaFilePointer.kReadWrite, record);
+            fp.set(new object[] { "", "TYPE" }, type);
+            fp.set(new object[] { "", "CREATE" }, DateTime.Now);
+            fp.set(new object[] { "", "CHANGE" }, DateTime.Now);
+            if (kind != null)
+            {
+                var names = new HashSet<string>((siblings ?? children).Select(e =>
+                {
+                    string n = "";
+                    DtaFilePointer.open(DtaType.Project, DtaFilePointer.kRead, e)?.get("NAME", ref n);
+                    return n;
+                }));
+                int i = 1;
+                while (names.Contains(kind + " " + i)) i++;
+                fp.set("NAME", kind + " " + i);
+            }
+            else fp.set("NBR", 1);
+            if (top != null)
+            {
+                fp.set("TOP", target);
+                if (type == "GROUP") fp.set("PROJECT", Main.buildObjProject(target));
+                top.set(list, children.Concat(new[] { record }).ToArray());
+                DtaFilePointer.close(ref top);
+            }
+            DtaFilePointer.close(ref fp);
+            return record;
+        }
+
         public static Ename buildAttachAdd(Ename item) { return null; }
         public static bool buildAttachEdit(Ename item) { return false; }
         public static bool barCutlineMenu() { return false; }

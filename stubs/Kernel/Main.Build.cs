@@ -46,10 +46,6 @@ namespace Cpl_Net
         public static void buildAttachRem(object a0, object a1) {  }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Models/AthProject/Operations.cs:321
         public static void buildAttachXref(object a0, object a1, Ename[] a2) {  }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Models/BuildAudit/BuildAuditReader.cs:23
-        public static DataItem buildAuditOrderMap(Ename a0) { return new DataItem(); }
-        // 2 call(s), e.g. 002_RalvoNor/src/ATH/BuildAuditCmd.cs:62
-        public static void buildAuditOrderSet(object a0, object a1, object a2) {  }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/C3dRenumberDlg.cs:1031
         public static Ename[] buildBarAll() { return new Ename[0]; }
         // 42 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BuildImportDlg.cs:330
@@ -66,8 +62,6 @@ namespace Cpl_Net
         public static void buildObjImport(Ename a0, object a1) {  }
         // 5 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BuildRenumberListDlg.cs:121
         public static Ename buildObjLot(Ename a0) { return new Ename(); }
-        // 7 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BuildSelectDlg.cs:223
-        public static void buildObjRefs(Ename a0, ref Ename[] a1) {  }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Controls/CplBuildTreeView.cs:377
         public static int buildObjTotal(Ename a0, Ename a1) { return default(int); }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/C3dRenumberDlg.cs:1032
@@ -80,8 +74,6 @@ namespace Cpl_Net
         public static void buildPositionRem(ref string[] a0, Ename a1, string a2) {  }
         // 7 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/LogiElemInputDlg_Elevation.cs:1123
         public static void buildPositions(ref string[] a0, Ename a1) {  }
-        // 4 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BuildSelectDlg.cs:229
-        public static Ename[] buildRefsTotal(Ename[] a0) { return new Ename[0]; }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BuildSolidEditDlg.cs:282
         public static void buildSolidWeight(Ename a0) {  }
         // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ListingDlg.cs:1049

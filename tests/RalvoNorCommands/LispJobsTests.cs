@@ -44,6 +44,8 @@ namespace QuavaNor.Tests.RalvoNorCommands
             Assert.False(NetCommands.AthCommandsPlugin.App.PaletteSet.IsVisible(PaletteType.FPLATE));
         }
 
+        // The palette's New project, then New group on the project and New item on the group (as
+        // its buttons call the view model): each one made in the drawing and shown where made.
         [Fact]
         public void ath_project_browser_creates_and_shows_the_project_tree_palette()
         {
@@ -52,6 +54,20 @@ namespace QuavaNor.Tests.RalvoNorCommands
             var set = NetCommands.AthCommandsPlugin.App.PaletteSet;
             Assert.True(set.Has(PaletteType.PBROWSER));
             Assert.True(set.IsVisible(PaletteType.PBROWSER));
+
+            var browser = (QuavaNorSharp.VMs.AthProjectBrowserVM)set.GetWpfControl(PaletteType.PBROWSER).DataContext;
+            browser.CmdNewProject.Execute(null);
+            var project = (QuavaNorSharp.Models.AthProject.Project)browser.ActiveItem.Model;
+            Assert.StartsWith("Auftrag ", project.Name);
+            Assert.Contains(Main.dictDir("BUILD_PROJECT"), k => Main.dictObj(new[] { "BUILD_PROJECT", k }).Equals(project.Id));
+            browser.CmdNewGroup.Execute(null);
+            var group = (QuavaNorSharp.Models.AthProject.Group)browser.ActiveItem.Model;
+            Assert.Equal("Gruppe 1", group.Name);
+            Assert.Same(project, group.Parent);
+            Assert.Equal(project.Id, Main.buildObjProject(group.Id));
+            browser.CmdNewItem.Execute(null);
+            Assert.IsType<QuavaNorSharp.Models.AthProject.FreePosition>(browser.ActiveItem.Model);
+            Assert.Same(group, browser.ActiveItem.Model.Parent);
         }
     }
 }
