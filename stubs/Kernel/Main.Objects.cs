@@ -183,22 +183,14 @@ namespace Cpl_Net
         public static string[] objPieceTypes() { return new string[0]; }
         // 3 call(s), e.g. 001_QuavaNorSharp/src/Controls/CplHatchButton.cs:242
         public static void objPresetSync(object a0, DataItem a1) {  }
-        // 5 call(s), e.g. 001_QuavaNorSharp/src/VMs/TaggingVM.cs:264
-        public static string objString(string a0) { return ""; }
         // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/HoleDlg.cs:1774
         public static int objTxtBit(DataItem a0) { return default(int); }
         // 6 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/HoleDlg.cs:1948
         public static int objTxtBit(DataItem a0, bool a1) { return default(int); }
-        // 4 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:394
-        public static bool objTxtGen(ref string[] a0, DataItem a1, object a2, bool a3, string a4) { return false; }
-        // 14 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DimBglaDlg.cs:1491
-        public static bool objTxtGen(ref string[] a0, DataItem a1) { return false; }
         // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BuildObjNewDlg.cs:819
         public static int[] objTxtLine(string a0) { return new int[0]; }
         // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BuildObjNewDlg.cs:820
         public static int[] objTxtSequ(string a0) { return new int[0]; }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Models/AthProject/TreeItem.cs:464
-        public static string objTxtString(DataItem a0, string a1) { return ""; }
         /// <summary>The display name of an object type.</summary>
         public static string objTypeLabel(string type) => msgGet("OBJ_TYPE_" + type, type ?? "");
         // 9 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:984

@@ -176,12 +176,32 @@ namespace QuavaNor.Tests.Dialogs8
         }
 
         // adsDimBglaDial: opens on the tab *BGLA* MODE names, the admin tab on the panel symbol
-        // being edited (picked) with its article; the tab chosen is stored at once.
+        // being edited (picked) with its article; the tab chosen is stored at once. In project
+        // mode the symbol's text is the label its data makes: here the project and lot of its
+        // build on the first line, its label on the second.
         [Fact]
         public void DimBgla_dial_opens_on_the_stored_tab_and_stores_the_one_chosen()
         {
             Main.cfgSet("*BGLA*", null);
             Main.cfgSet(new object[] { "*BGLA*", "MODE" }, "ADMIN");
+            Ename project = new Ename(0x6437000401), lot = new Ename(0x6437000402);
+            using (var fp = DtaFilePointer.open(DtaType.BUILD, DtaFilePointer.kReadWrite, project))
+            {
+                fp.set(new object[] { "", "TYPE" }, "PROJECT");
+                fp.set("NAME", "P9");
+            }
+            using (var fp = DtaFilePointer.open(DtaType.BUILD, DtaFilePointer.kReadWrite, lot))
+            {
+                fp.set(new object[] { "", "TYPE" }, "LOT");
+                fp.set("NAME", "L9");
+                fp.set("TOP", project);
+            }
+            Main.cfgSet(new object[] { "*BGLA*", "BUILD" }, lot);
+            Main.cfgSet(new object[] { "*BGLA*", "GEN", "BUILD" }, lot);
+            Main.cfgSet(new object[] { "*BGLA*", "GEN", "LABEL" }, "Glas");
+            Main.cfgSet(new object[] { "*BGLA*", "GEN", "TXTGEN" }, 0x40 | 0x20000 | 0x8000);
+            Main.cfgSet(new object[] { "*BGLA*", "GEN", "TXTSEQU" }, new[] { 0x40, 0x20000, 0x8000 });
+            Main.cfgSet(new object[] { "*BGLA*", "GEN", "TXTLINE" }, new[] { 0, 0, 1 });
             DataItem sym = new DataItem();
             sym.set(new object[] { "", "TYPE" }, "BGLA");
             sym.set(new object[] { "", "ORDER" }, "ART-1");
@@ -207,6 +227,10 @@ namespace QuavaNor.Tests.Dialogs8
             string mode = "";
             Main.cfgGet(new object[] { "*BGLA*", "MODE" }, ref mode);
             Assert.Equal("TEXT", mode);
+            string[] text = null;
+            Main.cfgGet(new object[] { "*DIM_BGLA*", "TXT" }, ref text);
+            Assert.Equal(new[] { "P9 L9", "Glas" }, text);
+            Main.cfgSet("*BGLA*", null);
         }
 
         // adsC3dPanelEditDial: without a panel to edit the dialog opens empty; the tab chosen is

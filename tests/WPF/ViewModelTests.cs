@@ -37,6 +37,28 @@ namespace QuavaNor.Tests.WPF
             Assert.Equal(new[] { 100.0, 250.5 }, vm.ParseDistances());
         }
 
+        // ath_tagging_dial: TaggingView makes a TaggingVM; its rows show each order of the project
+        // (a start tag marked *) with its label in the current country.
+        [Fact]
+        public void Tagging_Rows_ShowTheProjectsOrdersWithTheirLabels()
+        {
+            Ename project = new Ename(0x6437000501);
+            Main.cfgSet("*TAGGING*", null);
+            Main.cfgSet(new object[] { "*TAGGING*", "PROJECT" }, project);
+            Main.cfgSet(new object[] { "*TAGGING*", "TYPE" }, "BAR");
+            Main.cfgSet(new object[] { "*BAR_TAG*", project, "A1", "LABEL" }, "\\DE\\Rohr\\US\\Pipe");
+            Main.cfgSet(new object[] { "*BAR_TAG*", project, "A2", "LABEL" }, "Profil");
+            using (var fp = DtaFilePointer.open(DtaType._DWG, DtaFilePointer.kReadWrite, project))
+                fp.set(new object[] { "TAG0", "BAR", "A2" }, "S1");
+
+            var vm = new TaggingVM();
+
+            Assert.Equal(new[] { " \tA1\tRohr", "*\tA2\tProfil" }, vm.orderLstTxt);
+            Assert.Equal("Rohr", vm.label);
+            Main.cfgSet("*BAR_TAG*", null);
+            Main.cfgSet("*TAGGING*", null);
+        }
+
         // CanApply: a distance that is no number, or a negative gap, keeps OK disabled.
         [Fact]
         public void BarPbreak_BadDistanceOrNegativeGap_CannotApply()
