@@ -1,7 +1,7 @@
 // Stand-in for the kernel's cut-list export of a project (Ath.exportFile with ExportType.CUT_XML_ALL):
 // writes the project's build record and, depth first, the records of the items under it (their EL
-// lists) to the file named in the configuration at *BUILD*/TARGET, in the kernel stand-in's XML
-// data format.
+// lists, and the lots of their SUB lists) to the file named in the configuration at *BUILD*/TARGET,
+// in the kernel stand-in's XML data format.
 using Cpl_Net;
 
 namespace Ath_Net
@@ -26,9 +26,12 @@ namespace Ath_Net
             DtaFilePointer.close(ref fp);
             if (data == null) return;
             output.set(key, data);
-            var elements = new Ename[0];
-            if (!data.get("EL", ref elements) || elements == null) return;
-            foreach (var element in elements) AddRecord(output, "ITEM" + (++count), element, ref count);
+            foreach (var list in new[] { "EL", "SUB" })
+            {
+                var elements = new Ename[0];
+                if (!data.get(list, ref elements) || elements == null) continue;
+                foreach (var element in elements) AddRecord(output, "ITEM" + (++count), element, ref count);
+            }
         }
     }
 }

@@ -37,10 +37,14 @@ namespace QuavaNor.Tests.RalvoNorCommands
             return bar;
         }
 
+        // A project's items are written with those of its lots.
         [Fact]
         public void ath_projects_export_writes_one_cut_list_file_per_project_and_clears_the_target()
         {
-            Project("PX1", Bar(1250.0));
+            var project = Project("PX1", Bar(1250.0));
+            var lot = new Ename(++_next);
+            Write(lot, ProjectType, "LOT", "NAME", "LX1", "TOP", project, "EL", new[] { Bar(870.0) });
+            Write(project, "SUB", new[] { lot });
             string dir = Path.Combine(Path.GetTempPath(), "cmds_prj_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
 
@@ -49,6 +53,8 @@ namespace QuavaNor.Tests.RalvoNorCommands
             string xml = File.ReadAllText(Path.Combine(dir, "A_PX1.xml"));
             Assert.Contains("PX1", xml);
             Assert.Contains("1250", xml);
+            Assert.Contains("LX1", xml);
+            Assert.Contains("870", xml);
             Assert.Null(Main.cfgGet(new object[] { "*BUILD*", "TARGET" }));
             Assert.Null(AthJob.Call("ath_get_invalid_projects"));
         }
