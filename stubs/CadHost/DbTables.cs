@@ -192,7 +192,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 bodies.Add(new KeyValuePair<DBObject, string>(obj, line.Substring(b + 1)));
             }
             Func<string, ObjectId> idIn = h => { DBObject o; return h != "0" && _byHandle.TryGetValue(Convert.ToInt64(h, 16), out o) ? o._id : ObjectId.Null; };
-            foreach (var kv in bodies) { CadHost.Storage.Decode(kv.Key, kv.Value, idIn); kv.Key._handle = kv.Key._handle; }
+            foreach (var kv in bodies) CadHost.Storage.Decode(kv.Key, kv.Value, idIn);
             if (header != null) CadHost.Storage.Decode(this, header, idIn);
             foreach (var kv in bodies) kv.Key.OnLoaded();
         }
