@@ -14,7 +14,7 @@ using Autodesk.AutoCAD.Geometry;
 
 namespace Autodesk.AutoCAD.EditorInput
 {
-    public enum PromptStatus { None = 5000, Modeless = 5027, Other = 5028, OK = 5100, Keyword = -5005, Cancel = -5002, Error = -5001 }
+    public enum PromptStatus { None = 5000, OK = 5100, Keyword = -5005, Cancel = -5002, Error = -5001 }
 
     public class PromptResult
     {
@@ -25,7 +25,6 @@ namespace Autodesk.AutoCAD.EditorInput
     }
     public class PromptPointResult : PromptResult { internal PromptPointResult(PromptStatus s, string str) : base(s, str) { } public Point3d Value { get; internal set; } }
     public class PromptEntityResult : PromptResult { internal PromptEntityResult(PromptStatus s, string str) : base(s, str) { } public ObjectId ObjectId { get; internal set; } public Point3d PickedPoint { get; internal set; } }
-    public class PromptIntegerResult : PromptResult { internal PromptIntegerResult(PromptStatus s, string str) : base(s, str) { } public int Value { get; internal set; } }
     public class PromptDoubleResult : PromptResult { internal PromptDoubleResult(PromptStatus s, string str) : base(s, str) { } public double Value { get; internal set; } }
     public class PromptSelectionResult { internal PromptSelectionResult(PromptStatus s, SelectionSet v) { Status = s; Value = v; } public PromptStatus Status { get; private set; } public SelectionSet Value { get; private set; } }
 
@@ -35,21 +34,15 @@ namespace Autodesk.AutoCAD.EditorInput
         public string GlobalName { get; set; }
         public string LocalName { get; set; }
         public string DisplayName { get; set; }
-        public bool Enabled { get; set; } = true;
         public bool Visible { get; set; } = true;
-        public bool IsReadOnly { get { return false; } }
     }
 
     public class KeywordCollection : IEnumerable
     {
         readonly List<Keyword> _k = new List<Keyword>();
         public void Add(string globalName) { Add(globalName, globalName, globalName); }
-        public void Add(string globalName, string localName) { Add(globalName, localName, localName); }
         public void Add(string globalName, string localName, string displayName) { _k.Add(new Keyword(globalName, localName, displayName)); }
-        public void Add(string globalName, string localName, string displayName, bool visible, bool enabled) { _k.Add(new Keyword(globalName, localName, displayName) { Visible = visible, Enabled = enabled }); }
-        public void Clear() { _k.Clear(); }
         public int Count { get { return _k.Count; } }
-        public Keyword this[int i] { get { return _k[i]; } }
         public string Default { get; set; }
         public string GetDisplayString(bool showNoDefault) { return _k.Count == 0 ? "" : "[" + string.Join("/", _k.Where(k => k.Visible).Select(k => k.DisplayName)) + "]"; }
         public IEnumerator GetEnumerator() { return _k.GetEnumerator(); }
@@ -66,27 +59,15 @@ namespace Autodesk.AutoCAD.EditorInput
     public abstract class PromptOptions
     {
         protected PromptOptions(string message) { Message = message; }
-        protected PromptOptions(string messageAndKeywords, string globalKeywords) { SetMessageAndKeywords(messageAndKeywords, globalKeywords); }
         public string Message { get; set; }
         public KeywordCollection Keywords { get; } = new KeywordCollection();
         public bool AppendKeywordsToMessage { get; set; } = true;
-        public bool IsReadOnly { get { return false; } }
-        public void SetMessageAndKeywords(string messageAndKeywords, string globalKeywords)
-        {
-            Message = messageAndKeywords;
-            var globals = (globalKeywords ?? "").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-            int a = messageAndKeywords.IndexOf('['), b = messageAndKeywords.IndexOf(']');
-            var locals = a >= 0 && b > a ? messageAndKeywords.Substring(a + 1, b - a - 1).Split('/') : globals;
-            for (int i = 0; i < globals.Length; i++) Keywords.Add(globals[i], i < locals.Length ? locals[i] : globals[i]);
-            AppendKeywordsToMessage = false;
-        }
         internal string FullMessage { get { return (Message ?? "") + (AppendKeywordsToMessage && Keywords.Count > 0 ? " " + Keywords.GetDisplayString(true) : ""); } }
     }
 
     public class PromptKeywordOptions : PromptOptions
     {
         public PromptKeywordOptions(string message) : base(message) { }
-        public PromptKeywordOptions(string messageAndKeywords, string globalKeywords) : base(messageAndKeywords, globalKeywords) { }
         public bool AllowNone { get; set; }
         public bool AllowArbitraryInput { get; set; }
     }
@@ -102,27 +83,21 @@ namespace Autodesk.AutoCAD.EditorInput
         protected PromptCornerOptionsBase(string message) : base(message) { }
         public Point3d BasePoint { get; set; }
         public bool UseBasePoint { get; set; }
-        public bool UseDashedLine { get; set; }
         public bool AllowNone { get; set; }
-        public bool AllowArbitraryInput { get; set; }
-        public bool LimitsChecked { get; set; }
     }
-    public class PromptPointOptions : PromptCornerOptionsBase { public PromptPointOptions(string message) : base(message) { } public PromptPointOptions(string m, string k) : base(m) { SetMessageAndKeywords(m, k); } }
+    public class PromptPointOptions : PromptCornerOptionsBase { public PromptPointOptions(string message) : base(message) { } }
     public class PromptNumericalOptions : PromptOptions
     {
         public PromptNumericalOptions(string message) : base(message) { }
         public bool AllowNone { get; set; }
         public bool AllowZero { get; set; } = true;
         public bool AllowNegative { get; set; } = true;
-        public bool AllowArbitraryInput { get; set; }
         public bool UseDefaultValue { get; set; }
         public bool UseBasePoint { get; set; }
         public Point3d BasePoint { get; set; }
-        public bool UseDashedLine { get; set; }
     }
-    public class PromptIntegerOptions : PromptNumericalOptions { public PromptIntegerOptions(string message) : base(message) { } public int DefaultValue { get; set; } public int LowerLimit { get; set; } = int.MinValue; public int UpperLimit { get; set; } = int.MaxValue; }
     public class PromptDoubleOptions : PromptNumericalOptions { public PromptDoubleOptions(string message) : base(message) { } public double DefaultValue { get; set; } }
-    public class PromptDistanceOptions : PromptDoubleOptions { public PromptDistanceOptions(string message) : base(message) { } public bool Only2d { get; set; } }
+    public class PromptDistanceOptions : PromptDoubleOptions { public PromptDistanceOptions(string message) : base(message) { } }
     public class PromptAngleOptions : PromptDoubleOptions { public PromptAngleOptions(string message) : base(message) { } }
     public class PromptEntityOptions : PromptOptions
     {
@@ -130,53 +105,14 @@ namespace Autodesk.AutoCAD.EditorInput
         string _reject = "";
         public PromptEntityOptions(string message) : base(message) { }
         public bool AllowNone { get; set; }
-        public bool AllowObjectOnLockedLayer { get; set; }
-        public void SetRejectMessage(string message) { _reject = message; }
-        public void AddAllowedClass(Type type, bool exactMatch) { _allowed.Add(type); }
-        public void RemoveAllowedClass(Type type) { _allowed.Remove(type); }
         internal bool Allows(DBObject o) { return _allowed.Count == 0 || _allowed.Any(t => t.IsInstanceOfType(o)); }
         internal string Reject { get { return _reject; } }
     }
-    public class PromptNestedEntityOptions : PromptEntityOptions { public PromptNestedEntityOptions(string message) : base(message) { } }
     public class PromptSelectionOptions
     {
         public string MessageForAdding { get; set; } = "Objekte wählen: ";
-        public string MessageForRemoval { get; set; } = "";
         public bool SingleOnly { get; set; }
         public bool SinglePickInSpace { get; set; }
-        public bool AllowDuplicates { get; set; }
-        public bool RejectObjectsOnLockedLayers { get; set; }
-        public bool RejectObjectsFromNonCurrentSpace { get; set; }
-        public bool AllowSubSelections { get; set; }
-        public KeywordCollection Keywords { get; } = new KeywordCollection();
-    }
-
-    public class SelectionFilter
-    {
-        readonly TypedValue[] _v;
-        public SelectionFilter(TypedValue[] value) { _v = value ?? new TypedValue[0]; }
-        public TypedValue[] GetFilter() { return _v; }
-        /// <summary>Object type (0), layer (8) and block name (2) tests with '*' wildcards and ',' lists; other codes pass.</summary>
-        internal bool Accepts(Entity e)
-        {
-            foreach (var t in _v)
-            {
-                string pattern = t.Value as string;
-                if (pattern == null) continue;
-                string value;
-                if (t.TypeCode == 0) value = e.GetRXClass().DxfName;
-                else if (t.TypeCode == 8) value = e.Layer;
-                else if (t.TypeCode == 2) value = e is BlockReference ? ((BlockReference)e).Name : null;
-                else continue;
-                if (value == null || !Wild(value, pattern)) return false;
-            }
-            return true;
-        }
-        static bool Wild(string value, string pattern)
-        {
-            return pattern.Split(',').Any(p => System.Text.RegularExpressions.Regex.IsMatch(value,
-                "^" + System.Text.RegularExpressions.Regex.Escape(p).Replace("\\*", ".*").Replace("\\?", ".") + "$", System.Text.RegularExpressions.RegexOptions.IgnoreCase));
-        }
     }
 
     public class SelectedObject
@@ -185,26 +121,20 @@ namespace Autodesk.AutoCAD.EditorInput
         public ObjectId ObjectId { get; private set; }
         public SelectionMethod SelectionMethod { get; private set; }
     }
-    public enum SelectionMethod { NonGraphical = 0, PickPoint = 1, Crossing = 2, Window = 3, Fence = 4, Unavailable = -1 }
+    public enum SelectionMethod { NonGraphical = 0 }
 
     public class SelectionSet : IEnumerable
     {
         readonly List<ObjectId> _ids;
         internal SelectionSet(IEnumerable<ObjectId> ids) { _ids = ids.ToList(); }
-        public static SelectionSet FromObjectIds(ObjectId[] ids) { return new SelectionSet(ids); }
-        public int Count { get { return _ids.Count; } }
-        public SelectedObject this[int index] { get { return new SelectedObject(_ids[index], SelectionMethod.NonGraphical, IntPtr.Zero); } }
         public ObjectId[] GetObjectIds() { return _ids.ToArray(); }
         public IEnumerator GetEnumerator() { return _ids.Select(i => new SelectedObject(i, SelectionMethod.NonGraphical, IntPtr.Zero)).GetEnumerator(); }
     }
 
     public class EditorUserInteraction : IDisposable
     {
-        public void End() { }
         public void Dispose() { }
     }
-
-    public class ViewTableRecordStub { }
 
     public sealed class Editor
     {
@@ -212,31 +142,16 @@ namespace Autodesk.AutoCAD.EditorInput
         ObjectId[] _implied = new ObjectId[0];
         Matrix3d _ucs = Matrix3d.Identity;
         internal Editor(Document doc) { _doc = doc; }
-        public Document Document { get { return _doc; } }
-        public bool IsQuiescent { get { return true; } }
-        public bool IsDragging { get { return false; } }
         public Matrix3d CurrentUserCoordinateSystem { get { return _ucs; } set { _ucs = value; } }
-        public bool UseCommandLineInterface { get { return true; } }
 
         public void WriteMessage(string message) { CadHost.HostIO.Out.Write(message); CadHost.HostIO.Out.Flush(); }
-        public void WriteMessage(string message, params object[] parameter) { WriteMessage(parameter == null || parameter.Length == 0 ? message : string.Format(message, parameter)); }
-        public void Regen() { }
         public void UpdateScreen() { }
-        public void UpdateTiledViewportsFromDatabase() { }
-        public void SwitchToModelSpace() { }
-        public void SwitchToPaperSpace() { }
         public EditorUserInteraction StartUserInteraction(IntPtr hwnd) { return new EditorUserInteraction(); }
-        public EditorUserInteraction StartUserInteraction(System.Windows.Window window) { return new EditorUserInteraction(); }
-        public EditorUserInteraction StartUserInteraction(System.Windows.Forms.Control control) { return new EditorUserInteraction(); }
         /// <summary>Runs host commands given as strings: the shell takes them as typed input after the current one.</summary>
         public void Command(params object[] parameter) { Application.DocumentManager.MdiActiveDocument.SendStringToExecute(string.Join(" ", parameter.Select(p => Convert.ToString(p, CultureInfo.InvariantCulture))), true, false, false); }
-        public void CommandAsync(params object[] parameter) { Command(parameter); }
         public event EventHandler EnteringQuiescentState;
         /// <summary>For the shell: the editor is idle, waiting for the next command (raised between input lines).</summary>
         public void RaiseEnteringQuiescentState() { EnteringQuiescentState?.Invoke(this, EventArgs.Empty); }
-        public event EventHandler LeavingQuiescentState;
-        public event EventHandler SelectionAdded2;
-        public event PointMonitorEventHandler PointMonitor;
 
         static string Ask(string message)
         {
@@ -259,7 +174,6 @@ namespace Autodesk.AutoCAD.EditorInput
             return true;
         }
 
-        public PromptPointResult GetPoint(string message) { return GetPoint(new PromptPointOptions(message)); }
         public PromptPointResult GetPoint(PromptPointOptions options)
         {
             string a = Ask(options.FullMessage);
@@ -270,7 +184,6 @@ namespace Autodesk.AutoCAD.EditorInput
             string k = options.Keywords.Match(a);
             return k != null ? new PromptPointResult(PromptStatus.Keyword, k) : new PromptPointResult(PromptStatus.Error, a);
         }
-        public PromptPointResult GetCorner(PromptCornerOptions options) { return GetPoint(new PromptPointOptions(options.Message)); }
 
         public PromptEntityResult GetEntity(string message) { return GetEntity(new PromptEntityOptions(message)); }
         public PromptEntityResult GetEntity(PromptEntityOptions options)
@@ -292,8 +205,6 @@ namespace Autodesk.AutoCAD.EditorInput
                 return new PromptEntityResult(PromptStatus.OK, "") { ObjectId = id, PickedPoint = picked };
             }
         }
-        public PromptEntityResult GetNestedEntity(PromptNestedEntityOptions options) { return GetEntity(options); }
-        public PromptEntityResult GetNestedEntity(string message) { return GetEntity(message); }
 
         /// <summary>An entity named by its handle (hex), "last" (newest entity of the current space).</summary>
         ObjectId Resolve(string s)
@@ -309,12 +220,6 @@ namespace Autodesk.AutoCAD.EditorInput
             return ObjectId.Null;
         }
 
-        public PromptResult GetKeywords(string message, params string[] globalKeywords)
-        {
-            var o = new PromptKeywordOptions(message);
-            foreach (var k in globalKeywords) o.Keywords.Add(k);
-            return GetKeywords(o);
-        }
         public PromptResult GetKeywords(PromptKeywordOptions options)
         {
             while (true)
@@ -346,29 +251,6 @@ namespace Autodesk.AutoCAD.EditorInput
             return new PromptResult(PromptStatus.OK, a);
         }
 
-        public PromptIntegerResult GetInteger(string message) { return GetInteger(new PromptIntegerOptions(message)); }
-        public PromptIntegerResult GetInteger(PromptIntegerOptions options)
-        {
-            while (true)
-            {
-                string a = Ask(options.FullMessage);
-                if (a == null) return new PromptIntegerResult(PromptStatus.Cancel, "");
-                if (a.Length == 0)
-                {
-                    if (options.UseDefaultValue) return new PromptIntegerResult(PromptStatus.OK, "") { Value = options.DefaultValue };
-                    if (options.AllowNone) return new PromptIntegerResult(PromptStatus.None, "");
-                    continue;
-                }
-                string k = options.Keywords.Match(a);
-                if (k != null) return new PromptIntegerResult(PromptStatus.Keyword, k);
-                int v;
-                if (int.TryParse(a, NumberStyles.Integer, CultureInfo.InvariantCulture, out v) && v >= options.LowerLimit && v <= options.UpperLimit
-                    && (options.AllowZero || v != 0) && (options.AllowNegative || v >= 0))
-                    return new PromptIntegerResult(PromptStatus.OK, "") { Value = v };
-                WriteMessage("\nGanze Zahl erforderlich.\n");
-            }
-        }
-
         PromptDoubleResult AskDouble(PromptDoubleOptions options, bool angle)
         {
             while (true)
@@ -392,39 +274,31 @@ namespace Autodesk.AutoCAD.EditorInput
                 WriteMessage("\nZahl erforderlich.\n");
             }
         }
-        public PromptDoubleResult GetDouble(string message) { return GetDouble(new PromptDoubleOptions(message)); }
-        public PromptDoubleResult GetDouble(PromptDoubleOptions options) { return AskDouble(options, false); }
         public PromptDoubleResult GetDistance(string message) { return GetDistance(new PromptDistanceOptions(message)); }
         public PromptDoubleResult GetDistance(PromptDistanceOptions options) { return AskDouble(options, false); }
-        /// <summary>Angles are typed in degrees and returned in radians, as the host does.</summary>
-        public PromptDoubleResult GetAngle(string message) { return GetAngle(new PromptAngleOptions(message)); }
         public PromptDoubleResult GetAngle(PromptAngleOptions options) { return AskDouble(options, true); }
 
-        public PromptSelectionResult GetSelection() { return GetSelection(new PromptSelectionOptions(), null); }
-        public PromptSelectionResult GetSelection(SelectionFilter filter) { return GetSelection(new PromptSelectionOptions(), filter); }
-        public PromptSelectionResult GetSelection(PromptSelectionOptions options) { return GetSelection(options, null); }
-        public PromptSelectionResult GetSelection(PromptSelectionOptions options, SelectionFilter filter)
+        public PromptSelectionResult GetSelection(PromptSelectionOptions options)
         {
             string a = Ask(options.MessageForAdding);
             if (a == null || a.Length == 0) return new PromptSelectionResult(PromptStatus.Error, null);
             IEnumerable<ObjectId> ids;
             if (a.Equals("all", StringComparison.OrdinalIgnoreCase)) ids = SpaceEntities();
             else ids = a.Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries).Select(Resolve).Where(i => !i.IsNull && !i.IsErased);
-            return Filtered(ids, filter);
+            return Filtered(ids);
         }
         IEnumerable<ObjectId> SpaceEntities()
         {
             var space = (BlockTableRecord)_doc.Database.CurrentSpaceId.Target;
             return space.Cast<ObjectId>();
         }
-        PromptSelectionResult Filtered(IEnumerable<ObjectId> ids, SelectionFilter filter)
+        PromptSelectionResult Filtered(IEnumerable<ObjectId> ids)
         {
-            var l = ids.Where(i => i.Target is Entity && (filter == null || filter.Accepts((Entity)i.Target))).ToList();
+            var l = ids.Where(i => i.Target is Entity).ToList();
             return l.Count == 0 ? new PromptSelectionResult(PromptStatus.Error, null) : new PromptSelectionResult(PromptStatus.OK, new SelectionSet(l));
         }
-        /// <summary>Every entity of the database's layouts that passes the filter.</summary>
-        public PromptSelectionResult SelectAll() { return SelectAll(null); }
-        public PromptSelectionResult SelectAll(SelectionFilter filter)
+        /// <summary>Every entity of the database's layouts.</summary>
+        public PromptSelectionResult SelectAll()
         {
             var db = _doc.Database;
             var ids = new List<ObjectId>();
@@ -433,35 +307,9 @@ namespace Autodesk.AutoCAD.EditorInput
                 var b = (BlockTableRecord)bid.Target;
                 if (b.IsLayout) ids.AddRange(b.Cast<ObjectId>());
             }
-            return Filtered(ids, filter);
+            return Filtered(ids);
         }
         public PromptSelectionResult SelectImplied() { return _implied.Length == 0 ? new PromptSelectionResult(PromptStatus.Error, null) : new PromptSelectionResult(PromptStatus.OK, new SelectionSet(_implied)); }
         public void SetImpliedSelection(ObjectId[] selectedObjects) { _implied = selectedObjects ?? new ObjectId[0]; }
-        public void SetImpliedSelection(SelectionSet selectionSet) { _implied = selectionSet == null ? new ObjectId[0] : selectionSet.GetObjectIds(); }
-        public PromptSelectionResult SelectLast() { var l = SpaceEntities().LastOrDefault(); return l.IsNull ? new PromptSelectionResult(PromptStatus.Error, null) : new PromptSelectionResult(PromptStatus.OK, new SelectionSet(new[] { l })); }
-        public PromptSelectionResult SelectWindow(Point3d pt1, Point3d pt2) { return SelectWindow(pt1, pt2, null); }
-        public PromptSelectionResult SelectWindow(Point3d pt1, Point3d pt2, SelectionFilter filter) { return Filtered(SpaceEntities().Where(i => Inside(i, pt1, pt2, true)), filter); }
-        public PromptSelectionResult SelectCrossingWindow(Point3d pt1, Point3d pt2) { return SelectCrossingWindow(pt1, pt2, null); }
-        public PromptSelectionResult SelectCrossingWindow(Point3d pt1, Point3d pt2, SelectionFilter filter) { return Filtered(SpaceEntities().Where(i => Inside(i, pt1, pt2, false)), filter); }
-        static bool Inside(ObjectId id, Point3d a, Point3d b, bool whole)
-        {
-            var e = id.Target as Entity;
-            var ext = e == null ? null : e.Bounds;
-            if (!ext.HasValue) return false;
-            double x0 = Math.Min(a.X, b.X), x1 = Math.Max(a.X, b.X), y0 = Math.Min(a.Y, b.Y), y1 = Math.Max(a.Y, b.Y);
-            var mn = ext.Value.MinPoint; var mx = ext.Value.MaxPoint;
-            return whole ? mn.X >= x0 && mx.X <= x1 && mn.Y >= y0 && mx.Y <= y1 : !(mx.X < x0 || mn.X > x1 || mx.Y < y0 || mn.Y > y1);
-        }
-        public ViewTableRecord GetCurrentView() { return new ViewTableRecord { CenterPoint = new Point2d(0, 0), Height = 100, Width = 100, ViewDirection = Vector3d.ZAxis }; }
-        public void SetCurrentView(ViewTableRecord value) { }
-        public void TurnForcedPickOn() { }
-        public void TurnForcedPickOff() { }
-        public int GetCommandVersion() { return 1; }
-        public void PostCommandPrompt() { }
     }
-
-    public class PromptCornerOptions : PromptCornerOptionsBase { public PromptCornerOptions(string message, Point3d basePoint) : base(message) { BasePoint = basePoint; UseBasePoint = true; } }
-
-    public delegate void PointMonitorEventHandler(object sender, PointMonitorEventArgs e);
-    public class PointMonitorEventArgs : EventArgs { }
 }
