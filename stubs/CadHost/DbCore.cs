@@ -1,6 +1,6 @@
 // Stand-in for the CAD host's drawing database (Autodesk.AutoCAD.DatabaseServices): object ids kept in
 // a process-wide registry, objects, transactions (nested; disposing without Commit rolls back through
-// state snapshots), extension data, dictionaries and xrecords.
+// state snapshots), dictionaries and xrecords.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -9,7 +9,7 @@ using Autodesk.AutoCAD.Runtime;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-    public enum OpenMode { ForRead = 0, ForWrite = 1, ForNotify = 2 }
+    public enum OpenMode { ForRead = 0, ForWrite = 1 }
 
     /// <summary>Registry of every object of every database in the process, by id.</summary>
     internal static class IdRegistry
@@ -39,14 +39,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public bool IsValid { get { return Target != null; } }
         public bool IsErased { get { var t = Target; return t == null || t.IsErased; } }
         public bool IsEffectivelyErased { get { return IsErased; } }
-        public bool IsResident { get { return Target != null; } }
-        public bool IsWellBehaved { get { return Target != null; } }
         public Database Database { get { var t = Target; return t == null ? null : t.Database; } }
-        public Database OriginalDatabase { get { return Database; } }
         public Handle Handle { get { var t = Target; return t == null ? new Handle(0) : t.Handle; } }
         public RXClass ObjectClass { get { var t = Target; return t == null ? null : t.GetRXClass(); } }
         public DBObject GetObject(OpenMode mode) { return GetObject(mode, false, false); }
-        public DBObject GetObject(OpenMode mode, bool openErased) { return GetObject(mode, openErased, false); }
         public DBObject GetObject(OpenMode mode, bool openErased, bool forceOpenOnLockedLayer)
         {
             var db = Database;
@@ -60,14 +56,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
             var t = Target;
             if (t == null) throw new Runtime.Exception(ErrorStatus.NullObjectId);
             if (t.IsErased && !openErased) throw new Runtime.Exception(ErrorStatus.WasErased);
-            t.OpenedAs(mode);
             return t;
         }
         public int CompareTo(ObjectId other) { return _id.CompareTo(other._id); }
         public static bool operator ==(ObjectId a, ObjectId b) { return a._id == b._id; }
         public static bool operator !=(ObjectId a, ObjectId b) { return a._id != b._id; }
-        public static bool operator <(ObjectId a, ObjectId b) { return a._id < b._id; }
-        public static bool operator >(ObjectId a, ObjectId b) { return a._id > b._id; }
         public override bool Equals(object o) { return o is ObjectId && ((ObjectId)o)._id == _id; }
         public override int GetHashCode() { return _id.GetHashCode(); }
         public override string ToString() { return "(" + _id + ")"; }
@@ -79,8 +72,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public Handle(long value) { _v = value; }
         public long Value { get { return _v; } }
         public override string ToString() { return _v.ToString("X"); }
-        public static bool operator ==(Handle a, Handle b) { return a._v == b._v; }
-        public static bool operator !=(Handle a, Handle b) { return a._v != b._v; }
         public override bool Equals(object o) { return o is Handle && ((Handle)o)._v == _v; }
         public override int GetHashCode() { return _v.GetHashCode(); }
     }
@@ -100,8 +91,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public int IndexOf(ObjectId id) { return _ids.IndexOf(id); }
         public void Insert(int index, ObjectId id) { _ids.Insert(index, id); }
         public void Clear() { _ids.Clear(); }
-        public void CopyTo(ObjectId[] array, int index) { _ids.CopyTo(array, index); }
-        public void Dispose() { }
         public IEnumerator<ObjectId> GetEnumerator() { return _ids.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return _ids.GetEnumerator(); }
         object IList.this[int index] { get { return _ids[index]; } set { _ids[index] = (ObjectId)value; } }
@@ -117,36 +106,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         object ICollection.SyncRoot { get { return this; } }
     }
 
-    public enum DxfCode
-    {
-        Invalid = -9999, XDictionary = -6, PReactors = -5, Operator = -4, XDataStart = -3, FirstEntityId = -2,
-        HeaderId = -2, End = -1, Start = 0, XRefPath = 1, Text = 1, AttributeTag = 2, ShapeName = 2, BlockName = 2,
-        SymbolTableName = 2, MlineStyleName = 2, SymbolTableRecordName = 2, AttributePrompt = 3, DimStyleName = 3,
-        LinetypeProse = 3, TextFontFile = 3, Description = 3, DimPostString = 3, TextBigFontFile = 4,
-        DimensionAlternativePrefixSuffix = 4, CLShapeName = 4, SymbolTableRecordComments = 4, Handle = 5,
-        DimensionBlock = 5, LinetypeName = 6, DimBlk1 = 6, TextStyleName = 7, DimBlk2 = 7, LayerName = 8,
-        CLShapeText = 9, XCoordinate = 10, YCoordinate = 20, ZCoordinate = 30, Elevation = 38, Thickness = 39,
-        Real = 40, TxtSize = 40, ViewportHeight = 40, TxtStyleXScale = 41, ViewWidth = 41, ViewportAspect = 41,
-        TxtStylePSize = 42, ViewLensLength = 42, ViewFrontClip = 43, ViewBackClip = 44, ShapeXOffset = 44,
-        ShapeYOffset = 45, ViewHeight = 45, ShapeScale = 46, PixelScale = 47, LinetypeScale = 48, DashLength = 49,
-        MlineOffset = 49, LinetypeElement = 49, Angle = 50, ViewportSnapAngle = 50, ViewportTwist = 51,
-        Visibility = 60, LayerLinetype = 61, Color = 62, HasSubentities = 66, ViewportVisibility = 67,
-        ViewportActive = 68, ViewportNumber = 69, Int16 = 70, ViewMode = 71, CircleSides = 72, ViewportZoom = 73,
-        ViewportIcon = 74, ViewportSnap = 75, ViewportGrid = 76, ViewportSnapStyle = 77, ViewportSnapPair = 78,
-        RegAppFlags = 71, TxtStyleFlags = 71, LinetypeAlign = 72, LinetypePdc = 73, Int32 = 90, Subclass = 100,
-        EmbeddedObjectStart = 101, ControlString = 102, DimVarHandle = 105, UcsOrg = 110, UcsOrientationX = 111,
-        UcsOrientationY = 112, ExtendedDataAsciiString = 1000, ExtendedDataRegAppName = 1001,
-        ExtendedDataControlString = 1002, ExtendedDataLayerName = 1003, ExtendedDataBinaryChunk = 1004,
-        ExtendedDataHandle = 1005, ExtendedDataXCoordinate = 1010, ExtendedDataWorldXCoordinate = 1011,
-        ExtendedDataWorldXDisp = 1012, ExtendedDataWorldXDir = 1013, ExtendedDataYCoordinate = 1020,
-        ExtendedDataWorldYCoordinate = 1021, ExtendedDataWorldYDisp = 1022, ExtendedDataWorldYDir = 1023,
-        ExtendedDataZCoordinate = 1030, ExtendedDataWorldZCoordinate = 1031, ExtendedDataWorldZDisp = 1032,
-        ExtendedDataWorldZDir = 1033, ExtendedDataReal = 1040, ExtendedDataDist = 1041, ExtendedDataScale = 1042,
-        ExtendedDataInteger16 = 1070, ExtendedDataInteger32 = 1071, Real1 = 140, Int8 = 280, Bool = 290,
-        Int64 = 160, SoftPointerId = 330, HardPointerId = 340, SoftOwnershipId = 350, HardOwnershipId = 360,
-        ArbitraryHandle = 320, Comment = 999, XTextString = 300, BinaryChunk = 310, ColorRgb = 420, ColorName = 430,
-        Transparency = 440, Normal = 210, ExtendedDataAsciiStringLast = 1000, LayoutName = 1, Start2 = 410
-    }
+    public enum DxfCode { Text = 1 }
 
     public struct TypedValue
     {
@@ -168,12 +128,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ResultBuffer() { }
         public ResultBuffer(params TypedValue[] values) { if (values != null) _values.AddRange(values); }
         public void Add(TypedValue value) { _values.Add(value); }
-        public void Add(object value) { _values.Add((TypedValue)value); }
         public TypedValue[] AsArray() { return _values.ToArray(); }
         public ResultBufferEnumerator GetEnumerator() { return new ResultBufferEnumerator(_values); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
         public override string ToString() { return "(" + string.Join(" ", _values.Select(v => v.ToString())) + ")"; }
-        internal List<TypedValue> Values { get { return _values; } }
     }
 
     public class ResultBufferEnumerator : IEnumerator
@@ -191,12 +149,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         [NonSerialized] internal Database _db;
         [NonSerialized] internal ObjectId _id;
-        [NonSerialized] internal OpenMode _openMode = OpenMode.ForWrite;
-        [NonSerialized] internal bool _isNew = true;
         internal long _handle;
         internal ObjectId _ownerId;
         internal bool _erased;
-        internal List<TypedValue> _xdata = new List<TypedValue>();
         internal ObjectId _extDict;
 
         public ObjectId ObjectId { get { return _id; } }
@@ -205,24 +160,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public Database Database { get { return _db; } }
         public Handle Handle { get { return new Handle(_handle); } }
         public bool IsErased { get { return _erased; } }
-        public bool IsWriteEnabled { get { return _openMode == OpenMode.ForWrite; } }
-        public bool IsReadEnabled { get { return true; } }
-        public bool IsNotifyEnabled { get { return _openMode == OpenMode.ForNotify; } }
-        public bool IsNewObject { get { return _isNew; } }
-        public bool IsModified { get { return true; } }
-        public bool IsTransactionResident { get { return _db != null; } }
-        public bool IsAProxy { get { return false; } }
-        public bool IsPersistent { get { return _db != null; } }
         public ObjectId ExtensionDictionary { get { return _extDict; } }
-        public bool IsUndoing { get { return false; } }
 
-        internal void OpenedAs(OpenMode mode) { _openMode = mode; }
-        public void UpgradeOpen() { _openMode = OpenMode.ForWrite; }
-        public void DowngradeOpen() { _openMode = OpenMode.ForRead; }
-        public void UpgradeFromNotify() { _openMode = OpenMode.ForWrite; }
-        public void DowngradeToNotify(bool wasWritable) { }
+        public void UpgradeOpen() { }
+        public void DowngradeOpen() { }
         public void Close() { }
-        public void Cancel() { }
 
         public void Erase() { Erase(true); }
         public virtual void Erase(bool erasing)
@@ -242,46 +184,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
         internal void SetErased(bool erasing) { Touch(); _erased = erasing; }
 
-        public ResultBuffer XData
-        {
-            get { return _xdata.Count == 0 ? null : new ResultBuffer(_xdata.ToArray()); }
-            set
-            {
-                if (value == null) return;
-                // like the host: setting extension data replaces the data of each application named
-                var incoming = value.AsArray();
-                int i = 0;
-                while (i < incoming.Length)
-                {
-                    if (incoming[i].TypeCode != (short)DxfCode.ExtendedDataRegAppName) { i++; continue; }
-                    string app = (string)incoming[i].Value;
-                    int j = i + 1;
-                    while (j < incoming.Length && incoming[j].TypeCode != (short)DxfCode.ExtendedDataRegAppName) j++;
-                    RemoveXData(app);
-                    if (j - i > 1) _xdata.AddRange(incoming.Skip(i).Take(j - i));
-                    i = j;
-                }
-            }
-        }
-
-        void RemoveXData(string app)
-        {
-            int s = _xdata.FindIndex(t => t.TypeCode == (short)DxfCode.ExtendedDataRegAppName && string.Equals((string)t.Value, app, StringComparison.OrdinalIgnoreCase));
-            if (s < 0) return;
-            int e = s + 1;
-            while (e < _xdata.Count && _xdata[e].TypeCode != (short)DxfCode.ExtendedDataRegAppName) e++;
-            _xdata.RemoveRange(s, e - s);
-        }
-
-        public ResultBuffer GetXDataForApplication(string applicationName)
-        {
-            int s = _xdata.FindIndex(t => t.TypeCode == (short)DxfCode.ExtendedDataRegAppName && string.Equals((string)t.Value, applicationName, StringComparison.OrdinalIgnoreCase));
-            if (s < 0) return null;
-            int e = s + 1;
-            while (e < _xdata.Count && _xdata[e].TypeCode != (short)DxfCode.ExtendedDataRegAppName) e++;
-            return new ResultBuffer(_xdata.Skip(s).Take(e - s).ToArray());
-        }
-
         public void CreateExtensionDictionary()
         {
             if (!_extDict.IsNull && !_extDict.IsErased) return;
@@ -289,41 +191,16 @@ namespace Autodesk.AutoCAD.DatabaseServices
             var d = new DBDictionary();
             _extDict = _db.AddObject(d, _id);
         }
-        public void ReleaseExtensionDictionary()
-        {
-            if (_extDict.IsNull) return;
-            var d = _extDict.Target as DBDictionary;
-            if (d != null && d.Count > 0) throw new Runtime.Exception(ErrorStatus.NotApplicable);
-            if (d != null) d.SetErased(true);
-            _extDict = ObjectId.Null;
-        }
-
-        public void SetOwnerId(ObjectId owner) { _ownerId = owner; }
 
         /// <summary>A copy not in any database.</summary>
         public virtual object Clone()
         {
             var c = (DBObject)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(GetType());
             CadHost.Storage.Decode(c, CadHost.Storage.Encode(this, id => id.OldId.ToString()), s => new ObjectId(new IntPtr(long.Parse(s))));
-            c._db = null; c._id = ObjectId.Null; c._handle = 0; c._extDict = ObjectId.Null; c._isNew = true; c._openMode = OpenMode.ForWrite;
+            c._db = null; c._id = ObjectId.Null; c._handle = 0; c._extDict = ObjectId.Null;
             c._erased = false;
             return c;
         }
-
-        public DBObject DeepClone(DBObject owner, IdMapping idMap, bool isPrimary)
-        {
-            var c = (DBObject)Clone();
-            Database db = owner != null ? owner.Database : _db;
-            ObjectId nid = db.AddObject(c, owner != null ? owner.ObjectId : _ownerId);
-            if (idMap != null) idMap.Add(new IdPair(_id, nid, true, isPrimary, true));
-            return c;
-        }
-
-        public event EventHandler Modified;
-        public event ObjectErasedEventHandler Erased;
-        public event EventHandler Copied;
-        public event EventHandler Reappended;
-        public event EventHandler Goodbye;
 
         protected internal virtual void OnAddedToDatabase() { }
         internal virtual void OnLoaded() { }
@@ -349,7 +226,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public abstract class Drawable : RXObject
     {
         public virtual ObjectId Id { get { return ObjectId.Null; } }
-        public virtual bool IsPersistent2 { get { return false; } }
     }
 
     public struct IdPair
@@ -369,12 +245,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public void Add(IdPair pair) { _pairs[pair.Key] = pair; }
         public IdPair this[ObjectId key] { get { return _pairs[key]; } }
         public bool Contains(ObjectId key) { return _pairs.ContainsKey(key); }
-        public Database OriginalDatabase { get; internal set; }
-        public Database DestinationDatabase { get; internal set; }
         public IEnumerator GetEnumerator() { return _pairs.Values.GetEnumerator(); }
     }
 
-    public enum DuplicateRecordCloning { NotApplicable = 0, Ignore = 1, Replace = 2, XrefMangleName = 3, MangleName = 4, Merge = 5 }
+    public enum DuplicateRecordCloning { Ignore = 1 }
 
     // ---------------------------------------------------------------------------------------
     // Transactions
@@ -388,7 +262,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal bool _done;
 
         internal Transaction(TransactionManager tm) { _tm = tm; }
-        public TransactionManager TransactionManager { get { return _tm; } }
 
         public DBObject GetObject(ObjectId id, OpenMode mode) { return GetObject(id, mode, false, false); }
         public DBObject GetObject(ObjectId id, OpenMode mode, bool openErased) { return GetObject(id, mode, openErased, false); }
@@ -398,7 +271,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             if (o == null) throw new Runtime.Exception(ErrorStatus.NullObjectId);
             if (o.IsErased && !openErased) throw new Runtime.Exception(ErrorStatus.WasErased);
             Snapshot(o);
-            o.OpenedAs(mode);
             return o;
         }
 
@@ -431,7 +303,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 }
                 foreach (var c in _created) if (!outer._created.Contains(c)) outer._created.Add(c);
             }
-            foreach (var c in _created) c._isNew = false;
             if (outer == null) _tm._db.RaiseObjectsModified(_snapshots, _created);
         }
 
@@ -467,10 +338,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public Transaction StartTransaction() { var t = new Transaction(this); _stack.Add(t); return t; }
         public OpenCloseTransaction StartOpenCloseTransaction() { var t = new OpenCloseTransaction(this); _stack.Add(t); return t; }
         public Transaction TopTransaction { get { return _stack.Count == 0 ? null : _stack[_stack.Count - 1]; } }
-        public int NumberOfActiveTransactions { get { return _stack.Count; } }
         internal void Pop(Transaction t) { _stack.Remove(t); }
 
-        public DBObject GetObject(ObjectId id, OpenMode mode) { return GetObject(id, mode, false, false); }
         public DBObject GetObject(ObjectId id, OpenMode mode, bool openErased) { return GetObject(id, mode, openErased, false); }
         public DBObject GetObject(ObjectId id, OpenMode mode, bool openErased, bool forceOpenOnLockedLayer)
         {
@@ -478,15 +347,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
             if (t == null) return id.Open(mode, openErased);
             return t.GetObject(id, mode, openErased);
         }
-        public void AddNewlyCreatedDBObject(DBObject obj, bool add)
-        {
-            var t = TopTransaction;
-            if (t == null) throw new Runtime.Exception(ErrorStatus.NoActiveTransactions);
-            t.AddNewlyCreatedDBObject(obj, add);
-        }
         public void QueueForGraphicsFlush() { }
         public void FlushGraphics() { }
         public void EnableGraphicsFlush(bool doEnable) { }
-        public Transaction[] GetAllTopTransactions() { return _stack.ToArray(); }
     }
 }

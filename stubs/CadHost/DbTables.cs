@@ -12,10 +12,10 @@ using Autodesk.AutoCAD.Runtime;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-    public enum DwgVersion { Current = 33, Newest = 33, AC1009 = 16, AC1015 = 23, AC1018 = 25, AC1021 = 27, AC1024 = 29, AC1027 = 31, AC1032 = 33, MC0To0 = 0 }
-    public enum FileOpenMode { OpenForReadAndReadShare = 1, OpenForReadAndWriteNoShare = 2, OpenForReadAndAllShare = 3, OpenTryForReadShare = 4 }
+    public enum DwgVersion { Current = 33 }
+    public enum FileOpenMode { OpenForReadAndWriteNoShare = 2, OpenForReadAndAllShare = 3 }
     public enum MeasurementValue { English = 0, Metric = 1 }
-    public enum UnitsValue { Undefined = 0, Inches = 1, Feet = 2, Miles = 3, Millimeters = 4, Centimeters = 5, Meters = 6, Kilometers = 7 }
+    public enum UnitsValue { Undefined = 0, Millimeters = 4 }
 
     public partial class Database : DisposableWrapper
     {
@@ -27,16 +27,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal ObjectId _blockTable, _layerTable, _textStyleTable, _linetypeTable, _dimStyleTable, _regAppTable,
             _ucsTable, _viewTable, _viewportTable, _namedObjects;
         internal ObjectId _clayer, _textstyle, _celtype, _dimstyle, _currentSpace;
-        internal UnitsValue _insunits = UnitsValue.Millimeters;
-        internal bool _tilemode = true;
-        internal double _ltscale = 1, _textsize = 2.5, _dimscale = 1;
         internal Point3d _insbase;
         internal MeasurementValue _measurement = MeasurementValue.Metric;
         public MeasurementValue Measurement { get { return _measurement; } set { _measurement = value; } }
-        internal Dictionary<string, string> _summary = new Dictionary<string, string>();
-        internal Dictionary<string, string> _customProps = new Dictionary<string, string>();
 
-        public Database() : this(true, false) { }
         public Database(bool buildDefaultDrawing, bool noDocument)
         {
             _tm = new TransactionManager(this);
@@ -111,7 +105,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
         public TransactionManager TransactionManager { get { return _tm; } }
         public string Filename { get { return _filename; } }
-        public string OriginalFileName { get { return _filename; } }
         public ObjectId BlockTableId { get { return _blockTable; } }
         public ObjectId LayerTableId { get { return _layerTable; } }
         public ObjectId TextStyleTableId { get { return _textStyleTable; } }
@@ -122,36 +115,20 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public ObjectId ViewTableId { get { return _viewTable; } }
         public ObjectId ViewportTableId { get { return _viewportTable; } }
         public ObjectId NamedObjectsDictionaryId { get { return _namedObjects; } }
-        public ObjectId GroupDictionaryId { get { return NodEntry("ACAD_GROUP"); } }
         public ObjectId LayoutDictionaryId { get { return NodEntry("ACAD_LAYOUT"); } }
-        public ObjectId MLStyleDictionaryId { get { return NodEntry("ACAD_MLINESTYLE"); } }
-        public ObjectId PlotSettingsDictionaryId { get { return NodEntry("ACAD_PLOTSETTINGS"); } }
         ObjectId NodEntry(string key) { var d = (DBDictionary)_namedObjects.Target; return d.Contains(key) ? d.GetAt(key) : ObjectId.Null; }
         public ObjectId CurrentSpaceId { get { return _currentSpace; } }
         public ObjectId ModelSpaceId { get { return ((BlockTable)_blockTable.Target)[BlockTableRecord.ModelSpace]; } }
-        public ObjectId PaperSpaceVportId { get { return ObjectId.Null; } }
         public ObjectId Clayer { get { return _clayer; } set { _clayer = value; } }
         public ObjectId Textstyle { get { return _textstyle; } set { _textstyle = value; } }
         public ObjectId Celtype { get { return _celtype; } set { _celtype = value; } }
         public ObjectId Dimstyle { get { return _dimstyle; } set { _dimstyle = value; } }
-        public UnitsValue Insunits { get { return _insunits; } set { _insunits = value; } }
-        public bool TileMode { get { return _tilemode; } set { _tilemode = value; } }
-        public double Ltscale { get { return _ltscale; } set { _ltscale = value; } }
-        public double Textsize { get { return _textsize; } set { _textsize = value; } }
-        public double Dimscale { get { return _dimscale; } set { _dimscale = value; } }
-        public Point3d Insbase { get { return _insbase; } set { _insbase = value; } }
         public bool CloseInput(bool closeFile) { return true; }
-        public Handle Handseed { get { return new Handle(_handseed); } }
 
         public ObjectId GetObjectId(bool createIfNotFound, Handle objHandle, int xRefId)
         {
             DBObject o;
             return _byHandle.TryGetValue(objHandle.Value, out o) ? o._id : ObjectId.Null;
-        }
-        public bool TryGetObjectId(Handle handle, out ObjectId id)
-        {
-            id = GetObjectId(false, handle, 0);
-            return !id.IsNull;
         }
 
         // ---------------- drawing files ----------------
@@ -187,7 +164,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 long handle = Convert.ToInt64(line.Substring(7, a - 7), 16);
                 Type t = CadHost.Storage.FindType(line.Substring(a + 1, b - a - 1));
                 var obj = (DBObject)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(t);
-                obj._db = this; obj._handle = handle; obj._id = IdRegistry.Register(obj); obj._isNew = false; obj._openMode = OpenMode.ForRead;
+                obj._db = this; obj._handle = handle; obj._id = IdRegistry.Register(obj);
                 _byHandle[handle] = obj;
                 bodies.Add(new KeyValuePair<DBObject, string>(obj, line.Substring(b + 1)));
             }
@@ -218,7 +195,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             File.WriteAllText(fileName, Save(), new UTF8Encoding(false));
             _filename = Path.GetFullPath(fileName);
         }
-        public void Save(string fileName) { SaveAs(fileName, DwgVersion.Current); }
 
         // ---------------- cloning between databases ----------------
         /// <summary>Copies the objects (and all they own) into dest under owner; ids inside are re-mapped.</summary>
@@ -237,7 +213,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             foreach (var src in queue)
             {
                 var c = (DBObject)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(src.GetType());
-                c._isNew = true; c._openMode = OpenMode.ForWrite;
                 ObjectId nid = dest.AddObject(c, ObjectId.Null);
                 var p = map[src._id];
                 map.Add(new IdPair(src._id, nid, true, p.IsPrimary, true));
@@ -303,23 +278,11 @@ namespace Autodesk.AutoCAD.DatabaseServices
             return one[rec._id].Value;
         }
 
-        public void WblockCloneObjects(ObjectIdCollection identifiers, ObjectId id, IdMapping mapping, DuplicateRecordCloning cloning, bool deferTranslation)
-        {
-            mapping.OriginalDatabase = this; mapping.DestinationDatabase = id.Database;
-            CloneInto(identifiers, id.Database, id, mapping, cloning, true);
-        }
-        public void DeepCloneObjects(ObjectIdCollection identifiers, ObjectId id, IdMapping mapping, bool deferXlation)
-        {
-            mapping.OriginalDatabase = this; mapping.DestinationDatabase = this;
-            CloneInto(identifiers, this, id, mapping, DuplicateRecordCloning.Ignore, true);
-        }
-
         /// <summary>A new database holding the given entities (in its model space).</summary>
         public Database Wblock(ObjectIdCollection outObjIds, Point3d basePoint)
         {
             var db = new Database(true, true);
             db._insbase = basePoint;
-            db._insunits = _insunits;
             CloneInto(outObjIds, db, db.ModelSpaceId, new IdMapping(), DuplicateRecordCloning.Ignore, true);
             return db;
         }
@@ -328,13 +291,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         {
             var btr = (BlockTableRecord)blockId.Target;
             var db = Wblock(new ObjectIdCollection(btr._entities.Where(e => !e.IsErased)), btr.Origin);
-            return db;
-        }
-        /// <summary>A copy of the whole database.</summary>
-        public Database Wblock()
-        {
-            var db = new Database(false, true);
-            db.Load(Save());
             return db;
         }
 
@@ -365,13 +321,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             }
             return btrId;
         }
-        public void Insert(Matrix3d transform, Database fromDatabase, bool preserveSourceDatabase)
-        {
-            var ms = (BlockTableRecord)fromDatabase.ModelSpaceId.Target;
-            var map = new IdMapping();
-            fromDatabase.CloneInto(ms._entities.Where(e => !e.IsErased), this, ModelSpaceId, map, DuplicateRecordCloning.Ignore, true);
-            foreach (IdPair p in map) if (p.IsPrimary && p.Value.Target is Entity) ((Entity)p.Value.Target).TransformBy(transform);
-        }
 
         /// <summary>Removes from ids those objects that something in the database refers to: what stays may be erased.</summary>
         public void Purge(ObjectIdCollection ids)
@@ -391,47 +340,8 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 if (keep) ids.Remove(id);
             }
         }
-        public void Purge(ObjectIdGraph idGraph) { }
-
-        public DatabaseSummaryInfo SummaryInfo
-        {
-            get { return new DatabaseSummaryInfo(_summary, _customProps); }
-            set { _summary = new Dictionary<string, string>(value._values); _customProps = new Dictionary<string, string>(value._custom); }
-        }
 
         protected override void DeleteUnmanagedObject() { }
-        public void Dispose2() { }
-    }
-
-    public class ObjectIdGraph { }
-
-    public class DatabaseSummaryInfo
-    {
-        internal readonly Dictionary<string, string> _values, _custom;
-        internal DatabaseSummaryInfo(Dictionary<string, string> v, Dictionary<string, string> c) { _values = new Dictionary<string, string>(v); _custom = new Dictionary<string, string>(c); }
-        string Get(string k) { string s; return _values.TryGetValue(k, out s) ? s : ""; }
-        public string Title { get { return Get("Title"); } }
-        public string Subject { get { return Get("Subject"); } }
-        public string Author { get { return Get("Author"); } }
-        public string Keywords { get { return Get("Keywords"); } }
-        public string Comments { get { return Get("Comments"); } }
-        public IDictionaryEnumerator CustomProperties { get { return ((IDictionary)_custom).GetEnumerator(); } }
-        public int NumCustomProperties { get { return _custom.Count; } }
-    }
-
-    public class DatabaseSummaryInfoBuilder
-    {
-        readonly Dictionary<string, string> _v, _c;
-        public DatabaseSummaryInfoBuilder() { _v = new Dictionary<string, string>(); _c = new Dictionary<string, string>(); }
-        public DatabaseSummaryInfoBuilder(DatabaseSummaryInfo info) { _v = new Dictionary<string, string>(info._values); _c = new Dictionary<string, string>(info._custom); }
-        public string Title { get { return Get("Title"); } set { _v["Title"] = value; } }
-        public string Subject { get { return Get("Subject"); } set { _v["Subject"] = value; } }
-        public string Author { get { return Get("Author"); } set { _v["Author"] = value; } }
-        public string Keywords { get { return Get("Keywords"); } set { _v["Keywords"] = value; } }
-        public string Comments { get { return Get("Comments"); } set { _v["Comments"] = value; } }
-        string Get(string k) { string s; return _v.TryGetValue(k, out s) ? s : ""; }
-        public IDictionary CustomPropertyTable { get { return _c; } }
-        public DatabaseSummaryInfo ToDatabaseSummaryInfo() { return new DatabaseSummaryInfo(_v, _c); }
     }
 
     // ---------------------------------------------------------------------------------------
@@ -455,7 +365,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal List<ObjectId> _order = new List<ObjectId>();
 
         public bool Has(string key) { ObjectId id; return _names.TryGetValue(key.ToUpperInvariant(), out id) && !id.IsErased; }
-        public bool Has(ObjectId id) { return _order.Contains(id) && !id.IsErased; }
         public ObjectId this[string key]
         {
             get
@@ -484,7 +393,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public SymbolTableEnumerator GetEnumerator() { return new SymbolTableEnumerator(_order.Where(i => !i.IsErased)); }
         IEnumerator<ObjectId> IEnumerable<ObjectId>.GetEnumerator() { return GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
-        public SymbolTable IncludingErased { get { return this; } }
         internal override IEnumerable<ObjectId> OwnedIds() { return base.OwnedIds().Concat(_order); }
     }
 
@@ -507,7 +415,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             }
         }
         public bool IsDependent { get { return _name.Contains("|"); } }
-        public bool IsResolved { get { return true; } }
         internal virtual bool IsDependentDefault { get { return false; } }
         public override void Erase(bool erasing)
         {
@@ -528,42 +435,23 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public class LayerTableRecord : SymbolTableRecord
     {
         internal Colors.Color _color = Colors.Color.FromColorIndex(Colors.ColorMethod.ByAci, 7);
-        internal bool _off, _frozen, _locked, _plottable = true;
+        internal bool _locked;
         internal ObjectId _linetype;
-        internal LineWeight _lineweight = LineWeight.ByLineWeightDefault;
-        internal string _description = "";
         public Colors.Color Color { get { return _color; } set { _color = value; } }
-        public bool IsOff { get { return _off; } set { _off = value; } }
-        public bool IsFrozen { get { return _frozen; } set { _frozen = value; } }
         public bool IsLocked { get { return _locked; } set { _locked = value; } }
-        public bool IsPlottable { get { return _plottable; } set { _plottable = value; } }
-        public bool IsHidden { get; set; }
-        public bool IsUsed { get { return true; } }
         public ObjectId LinetypeObjectId { get { return _linetype; } set { _linetype = value; } }
-        public LineWeight LineWeight { get { return _lineweight; } set { _lineweight = value; } }
-        public string Description { get { return _description; } set { _description = value; } }
         internal override bool IsDependentDefault { get { return _name == "0" || _name == "Defpoints"; } }
     }
 
     public class LinetypeTableRecord : SymbolTableRecord
     {
-        internal string _comments = "", _ascii = "";
-        internal double _patternLength;
-        public string Comments { get { return _comments; } set { _comments = value; } }
-        public string AsciiDescription { get { return _ascii; } set { _ascii = value; } }
-        public double PatternLength { get { return _patternLength; } set { _patternLength = value; } }
         internal override bool IsDependentDefault { get { return _name == "ByBlock" || _name == "ByLayer" || _name == "Continuous"; } }
     }
 
     public class TextStyleTableRecord : SymbolTableRecord
     {
-        internal string _file = "", _bigFont = "";
-        internal double _textSize, _xscale = 1, _oblique;
+        internal string _file = "";
         public string FileName { get { return _file; } set { _file = value; } }
-        public string BigFontFileName { get { return _bigFont; } set { _bigFont = value; } }
-        public double TextSize { get { return _textSize; } set { _textSize = value; } }
-        public double XScale { get { return _xscale; } set { _xscale = value; } }
-        public double ObliquingAngle { get { return _oblique; } set { _oblique = value; } }
         internal override bool IsDependentDefault { get { return _name == "Standard"; } }
     }
 
@@ -575,21 +463,9 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         internal override bool IsDependentDefault { get { return _name == "ACAD"; } }
     }
-    public class UcsTableRecord : SymbolTableRecord
-    {
-        public Point3d Origin { get; set; }
-        public Vector3d XAxis { get; set; }
-        public Vector3d YAxis { get; set; }
-    }
     public class AbstractViewTableRecord : SymbolTableRecord
     {
-        public Point2d CenterPoint { get; set; }
-        public double Height { get; set; }
-        public double Width { get; set; }
-        public Vector3d ViewDirection { get; set; }
-        public Point3d Target { get; set; }
     }
-    public class ViewTableRecord : AbstractViewTableRecord { }
     public class ViewportTableRecord : AbstractViewTableRecord { }
 
     // ---------------------------------------------------------------------------------------
@@ -623,20 +499,16 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         internal List<string> _keys = new List<string>();
         internal List<ObjectId> _values = new List<ObjectId>();
-        internal bool _treatElementsAsHard;
 
         int IndexOf(string key) { return _keys.FindIndex(k => string.Equals(k, key, StringComparison.OrdinalIgnoreCase) ); }
         List<DBDictionaryEntry> Live() { var r = new List<DBDictionaryEntry>(); for (int i = 0; i < _keys.Count; i++) if (!_values[i].IsErased) r.Add(new DBDictionaryEntry(_keys[i], _values[i])); return r; }
-        public int Count { get { return Live().Count; } }
         public bool Contains(string searchKey) { int i = IndexOf(searchKey); return i >= 0 && !_values[i].IsErased; }
-        public bool Contains(ObjectId id) { return _values.Contains(id) && !id.IsErased; }
         public ObjectId GetAt(string entryName)
         {
             int i = IndexOf(entryName);
             if (i < 0 || _values[i].IsErased) throw new Runtime.Exception(ErrorStatus.KeyNotFound);
             return _values[i];
         }
-        public string NameAt(ObjectId id) { int i = _values.IndexOf(id); if (i < 0) throw new Runtime.Exception(ErrorStatus.KeyNotFound); return _keys[i]; }
         public ObjectId SetAt(string searchKey, DBObject newValue)
         {
             if (_db == null) throw new Runtime.Exception(ErrorStatus.NotInDatabase);
@@ -655,12 +527,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             _keys.RemoveAt(i); _values.RemoveAt(i);
             return id;
         }
-        public void Remove(ObjectId id)
-        {
-            int i = _values.IndexOf(id);
-            if (i < 0) throw new Runtime.Exception(ErrorStatus.KeyNotFound);
-            _keys.RemoveAt(i); _values.RemoveAt(i);
-        }
         public bool SetName(string oldName, string newName)
         {
             int i = IndexOf(oldName);
@@ -668,7 +534,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             _keys[i] = newName;
             return true;
         }
-        public bool TreatElementsAsHard { get { return _treatElementsAsHard; } set { _treatElementsAsHard = value; } }
         public DbDictionaryEnumerator GetEnumerator() { return new DbDictionaryEnumerator(Live()); }
         IEnumerator<DBDictionaryEntry> IEnumerable<DBDictionaryEntry>.GetEnumerator() { return GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
@@ -688,6 +553,5 @@ namespace Autodesk.AutoCAD.DatabaseServices
             get { return _data.Count == 0 ? null : new ResultBuffer(_data.ToArray()); }
             set { _data = value == null ? new List<TypedValue>() : value.AsArray().ToList(); }
         }
-        public bool XlateReferences { get; set; }
     }
 }
