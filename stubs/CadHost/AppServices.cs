@@ -28,7 +28,7 @@ namespace CadHost
 
 namespace Autodesk.AutoCAD.ApplicationServices
 {
-    public enum DocumentLockMode { NotLocked = 0, AutoWrite = 1, ProtectedAutoWrite = 2, Read = 4, ExclusiveWrite = 8, Write = 16 }
+    public enum DocumentLockMode { NotLocked = 0, Write = 16 }
 
     public class DocumentLock : IDisposable
     {
@@ -42,39 +42,25 @@ namespace Autodesk.AutoCAD.ApplicationServices
         internal DocumentLockMode _lock = DocumentLockMode.NotLocked;
         readonly Database _db;
         readonly Editor _ed;
-        readonly Hashtable _userData = new Hashtable();
         internal Document(Database db, string name) { _db = db; Name = name; _ed = new Editor(this); }
         public Database Database { get { return _db; } }
         public Editor Editor { get { return _ed; } }
         public string Name { get; internal set; }
-        public bool IsReadOnly { get { return false; } }
-        public bool IsActive { get { return Core.Application.DocumentManager.MdiActiveDocument == this; } }
-        public Hashtable UserData { get { return _userData; } }
         public string CommandInProgress { get; internal set; } = "";
-        public DocumentLockMode LockMode() { return _lock; }
         public Autodesk.AutoCAD.DatabaseServices.TransactionManager TransactionManager { get { return _db.TransactionManager; } }
         public DocumentLock LockDocument() { return new DocumentLock(this, DocumentLockMode.Write); }
-        public DocumentLock LockDocument(DocumentLockMode lockMode, string globalCommandName, string localCommandName, bool promptIfFails) { return new DocumentLock(this, lockMode); }
         /// <summary>Queues the string as if typed: the shell runs it after the current input line.</summary>
         public void SendStringToExecute(string command, bool activate, bool wrapUpInactiveDoc, bool echoCommand)
         {
             Core.Application.Pending.Enqueue(command);
         }
-        public void CloseAndDiscard() { Core.Application.DocumentManager.Remove(this); }
-        public void CloseAndSave(string fileName) { _db.SaveAs(fileName, DwgVersion.Current); Core.Application.DocumentManager.Remove(this); }
-        public object GetAcadDocument() { return this; }
-        public object AcadDocument { get { return this; } }
-        public DocumentWindow Window { get { return new DocumentWindow(); } }
 
         public event CommandEventHandler CommandWillStart;
         public event CommandEventHandler CommandEnded;
         public event CommandEventHandler CommandCancelled;
-        public event CommandEventHandler CommandFailed;
         public event LispWillStartEventHandler LispWillStart;
         public event EventHandler LispEnded;
         public event EventHandler LispCancelled;
-        public event EventHandler BeginDocumentClose;
-        public event EventHandler ImpliedSelectionChanged;
 
         internal void RaiseCommandWillStart(string name) { CommandInProgress = name; CommandWillStart?.Invoke(this, new CommandEventArgs(name)); }
         internal void RaiseCommandEnded(string name, bool failed)
@@ -93,13 +79,6 @@ namespace Autodesk.AutoCAD.ApplicationServices
             public static void LispWillStart(Document d, string e) { d.RaiseLispWillStart(e); }
             public static void LispEnded(Document d, bool failed) { d.RaiseLispEnded(failed); }
         }
-    }
-
-    public class DocumentWindow
-    {
-        public string Text { get; set; } = "";
-        public IntPtr Handle { get { return IntPtr.Zero; } }
-        public bool WindowState2 { get; set; }
     }
 
     public delegate void CommandEventHandler(object sender, CommandEventArgs e);
@@ -124,19 +103,8 @@ namespace Autodesk.AutoCAD.ApplicationServices
     public delegate void DocumentLockModeChangedEventHandler(object sender, DocumentLockModeChangedEventArgs e);
     public class DocumentLockModeChangedEventArgs : EventArgs
     {
-        public DocumentLockModeChangedEventArgs(Document d, string cmd) { Document = d; GlobalCommandName = cmd; }
-        public Document Document { get; private set; }
         public string GlobalCommandName { get; private set; }
-        public DocumentLockMode CurrentMode { get { return Document._lock; } }
-        public DocumentLockMode MyCurrentMode { get { return Document._lock; } }
-        public DocumentLockMode MyPreviousMode { get { return DocumentLockMode.NotLocked; } }
         public void Veto() { }
-    }
-    public delegate void DocumentDestroyedEventHandler(object sender, DocumentDestroyedEventArgs e);
-    public class DocumentDestroyedEventArgs : EventArgs
-    {
-        public DocumentDestroyedEventArgs(string fileName) { FileName = fileName; }
-        public string FileName { get; private set; }
     }
 
     public class DocumentCollection : IEnumerable
@@ -154,14 +122,9 @@ namespace Autodesk.AutoCAD.ApplicationServices
             set { _active = value; HostApplicationServices.WorkingDatabase = value.Database; DocumentActivated?.Invoke(this, new DocumentCollectionEventArgs(value)); }
         }
         public Document CurrentDocument { get { return MdiActiveDocument; } }
-        public int Count { get { return _docs.Count; } }
         public bool IsApplicationContext { get { return false; } }
-        public bool DocumentActivationEnabled { get; set; } = true;
-        public Document GetDocument(Database db) { return _docs.FirstOrDefault(d => d.Database == db); }
         public IEnumerator GetEnumerator() { return _docs.ToList().GetEnumerator(); }
 
-        /// <summary>Opens the drawing file as a document and makes it the active one.</summary>
-        public Document Open(string fileName) { return Open(fileName, false, null); }
         public Document Open(string fileName, bool forReadOnly) { return Open(fileName, forReadOnly, null); }
         public Document Open(string fileName, bool forReadOnly, string password)
         {
@@ -173,54 +136,16 @@ namespace Autodesk.AutoCAD.ApplicationServices
             MdiActiveDocument = doc;
             return doc;
         }
-        public Document Add(string templateFileName)
-        {
-            var db = string.IsNullOrEmpty(templateFileName) || !File.Exists(templateFileName) ? new Database(true, false) : LoadTemplate(templateFileName);
-            var doc = new Document(db, "Drawing" + (_docs.Count + 1) + ".dwg");
-            _docs.Add(doc);
-            DocumentCreated?.Invoke(this, new DocumentCollectionEventArgs(doc));
-            MdiActiveDocument = doc;
-            return doc;
-        }
-        static Database LoadTemplate(string f) { var db = new Database(false, false); db.ReadDwgFile(f, FileOpenMode.OpenForReadAndAllShare, true, null); return db; }
-        internal void Remove(Document d)
-        {
-            DocumentToBeDestroyed?.Invoke(this, new DocumentCollectionEventArgs(d));
-            _docs.Remove(d);
-            if (_active == d) { _active = _docs.LastOrDefault(); if (_active != null) HostApplicationServices.WorkingDatabase = _active.Database; }
-        }
-        /// <summary>Makes db the active document's database (the shell's drawing argument).</summary>
-        public Document OpenDatabase(Database db, string name)
-        {
-            var doc = new Document(db, name);
-            _docs.Add(doc);
-            MdiActiveDocument = doc;
-            return doc;
-        }
-        public void ExecuteInApplicationContext(ExecuteInApplicationContextCallback callback, object data) { callback(data); }
-        public void CloseAll() { foreach (var d in _docs.ToList()) Remove(d); }
 
         public event DocumentCollectionEventHandler DocumentActivated;
         public event DocumentCollectionEventHandler DocumentCreated;
         public event DocumentCollectionEventHandler DocumentToBeDestroyed;
         public event DocumentCollectionEventHandler DocumentToBeDeactivated;
-        public event DocumentCollectionEventHandler DocumentBecameCurrent;
-        public event DocumentDestroyedEventHandler DocumentDestroyed;
         public event DocumentLockModeChangedEventHandler DocumentLockModeChanged;
     }
-    public delegate void ExecuteInApplicationContextCallback(object userData);
 
     public static partial class DocumentCollectionExtension
     {
-        public static Document Add(DocumentCollection c, string template) { return c.Add(template); }
-        public static Document Open(DocumentCollection c, string fileName, bool forReadOnly, string password) { return c.Open(fileName, forReadOnly, password); }
-        public static void CloseAll(this DocumentCollection c) { c.CloseAll(); }
-    }
-
-    public static class DocumentExtension
-    {
-        public static void CloseAndDiscard(Document d) { d.CloseAndDiscard(); }
-        public static void CloseAndSave(Document d, string fileName) { d.CloseAndSave(fileName); }
     }
 
     public class SystemVariableChangedEventArgs : EventArgs
@@ -240,41 +165,24 @@ namespace Autodesk.AutoCAD.ApplicationServices
     public class MainWindowStub
     {
         public IntPtr Handle { get { return IntPtr.Zero; } }
-        public string Text { get; set; } = "CadHost";
-        public System.Drawing.Point DeviceIndependentLocation { get; set; }
-        public System.Drawing.Size DeviceIndependentSize { get; set; } = new System.Drawing.Size(1280, 1024);
-        public void Focus() { }
     }
 
     public class StatusBar
     {
         public List<TrayItem> TrayItems { get; } = new List<TrayItem>();
-        public List<Pane> Panes { get; } = new List<Pane>();
         public void Update() { }
     }
     public class Pane
     {
-        public string Text { get; set; }
-        public string ToolTipText { get; set; }
-        public bool Visible { get; set; } = true;
-        public PaneStyles Style { get; set; }
-        public int MinimumWidth { get; set; }
-        public int MaximumWidth { get; set; }
     }
-    [Flags] public enum PaneStyles { Normal = 1, Popup = 2, NoBorders = 4, PopOut = 8, Command = 16, Stretch = 32 }
     public class TrayItem : Pane
     {
-        public System.Drawing.Icon Icon { get; set; }
         public void ShowBubbleWindow(TrayItemBubbleWindow bubble) { if (bubble != null) CadHost.HostIO.Out.WriteLine(bubble.Title + ": " + bubble.Text); }
-        public void CloseBubbleWindows() { }
     }
     public class TrayItemBubbleWindow
     {
         public string Title { get; set; }
         public string Text { get; set; }
-        public string HyperText { get; set; }
-        public string HyperLink { get; set; }
-        public System.Drawing.Icon IconType2 { get; set; }
     }
 
     /// <summary>The application (reached through Core.Application and Application alike).</summary>
@@ -282,31 +190,10 @@ namespace Autodesk.AutoCAD.ApplicationServices
     {
         Application() { }
         public static DocumentCollection DocumentManager { get { return Core.Application.DocumentManager; } }
-        public static MainWindowStub MainWindow { get { return Core.Application.MainWindow; } }
-        public static object GetSystemVariable(string name) { return Core.Application.GetSystemVariable(name); }
-        public static void SetSystemVariable(string name, object value) { Core.Application.SetSystemVariable(name, value); }
-        public static void ShowAlertDialog(string message) { Core.Application.ShowAlertDialog(message); }
-        public static System.Windows.Forms.DialogResult ShowModalDialog(System.Windows.Forms.Form formToShow) { return Core.Application.ShowModalDialog(formToShow); }
-        public static System.Windows.Forms.DialogResult ShowModalDialog(System.Windows.Forms.IWin32Window owner, System.Windows.Forms.Form formToShow) { return Core.Application.ShowModalDialog(formToShow); }
-        public static System.Windows.Forms.DialogResult ShowModalDialog(System.Windows.Forms.IWin32Window owner, System.Windows.Forms.Form formToShow, bool persistSizeAndPosition) { return Core.Application.ShowModalDialog(formToShow); }
         public static void ShowModelessDialog(System.Windows.Forms.Form formToShow) { Core.Application.ShowModelessDialog(formToShow); }
-        public static void ShowModelessDialog(System.Windows.Forms.IWin32Window owner, System.Windows.Forms.Form formToShow) { Core.Application.ShowModelessDialog(formToShow); }
-        public static bool? ShowModalWindow(System.Windows.Window window) { return Core.Application.ShowModalWindow(window); }
-        public static bool? ShowModalWindow(IntPtr owner, System.Windows.Window window) { return Core.Application.ShowModalWindow(window); }
-        public static void ShowModelessWindow(System.Windows.Window window) { Core.Application.ShowModelessWindow(window); }
-        public static void DoEvents() { System.Windows.Forms.Application.DoEvents(); }
-        public static void Invoke(Delegate d) { d.DynamicInvoke(); }
         public static ResultBuffer Invoke(ResultBuffer args) { return Core.Application.Invoke(args); }
         public static StatusBar StatusBar { get { return Core.Application.StatusBar; } }
         public static object AcadApplication { get { return null; } }
-        public static object Preferences { get { return null; } }
-        public static System.Collections.Specialized.StringDictionary ApplicationSettings { get { return Core.Application.Settings; } }
-        public static Version Version { get { return Core.Application.Version; } }
-        public static event EventHandler Idle { add { Core.Application.Idle += value; } remove { Core.Application.Idle -= value; } }
-        public static event SystemVariableChangedEventHandler SystemVariableChanged { add { Core.Application.SystemVariableChanged += value; } remove { Core.Application.SystemVariableChanged -= value; } }
-        public static event SystemVariableChangingEventHandler SystemVariableChanging { add { Core.Application.SystemVariableChanging += value; } remove { Core.Application.SystemVariableChanging -= value; } }
-        public static event EventHandler QuitWillStart { add { Core.Application.QuitWillStart += value; } remove { Core.Application.QuitWillStart -= value; } }
-        public static event EventHandler BeginQuit { add { Core.Application.BeginQuit += value; } remove { Core.Application.BeginQuit -= value; } }
     }
 }
 
@@ -318,7 +205,6 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
         static readonly DocumentCollection _docs = new DocumentCollection();
         static readonly MainWindowStub _main = new MainWindowStub();
         static readonly StatusBar _status = new StatusBar();
-        internal static readonly System.Collections.Specialized.StringDictionary Settings = new System.Collections.Specialized.StringDictionary();
         internal static readonly Queue<string> Pending = new Queue<string>();
         static readonly Dictionary<string, object> _vars = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase)
         {
@@ -336,7 +222,6 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
         public static DocumentCollection DocumentManager { get { return _docs; } }
         public static MainWindowStub MainWindow { get { return _main; } }
         public static StatusBar StatusBar { get { return _status; } }
-        public static Version Version { get { return new Version(24, 0); } }
         public static object GetSystemVariable(string name)
         {
             object v;
@@ -356,22 +241,9 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
             _vars[name] = value;
             SystemVariableChanged?.Invoke(null, new SystemVariableChangedEventArgs(name, true));
         }
-        /// <summary>For the shell: defines a system variable (or sets one without events).</summary>
-        public static void DefineSystemVariable(string name, object value) { _vars[name] = value; }
         public static void ShowAlertDialog(string message) { CadHost.HostIO.Out.WriteLine("[Alert] " + message); }
-        public static System.Windows.Forms.DialogResult ShowModalDialog(System.Windows.Forms.Form formToShow) { return formToShow.ShowDialog(); }
-        public static System.Windows.Forms.DialogResult ShowModalDialog(System.Windows.Forms.IWin32Window owner, System.Windows.Forms.Form formToShow) { return formToShow.ShowDialog(); }
-        public static System.Windows.Forms.DialogResult ShowModalDialog(System.Windows.Forms.IWin32Window owner, System.Windows.Forms.Form formToShow, bool persistSizeAndPosition) { return formToShow.ShowDialog(); }
         public static void ShowModelessDialog(System.Windows.Forms.Form formToShow) { formToShow.Show(); }
-        public static void ShowModelessDialog(System.Windows.Forms.IWin32Window owner, System.Windows.Forms.Form formToShow) { formToShow.Show(); }
-        public static bool? ShowModalWindow(System.Windows.Window window) { return window.ShowDialog(); }
         public static bool? ShowModalWindow(IntPtr owner, System.Windows.Window window) { return window.ShowDialog(); }
-        public static bool? ShowModalWindow(IntPtr owner, System.Windows.Window window, bool persistSizeAndPosition) { return window.ShowDialog(); }
-        public static void ShowModelessWindow(System.Windows.Window window) { window.Show(); }
-        public static void ShowModelessWindow(IntPtr owner, System.Windows.Window window) { window.Show(); }
-        public static void DoEvents() { System.Windows.Forms.Application.DoEvents(); }
-        public static void Invoke(Delegate d) { d.DynamicInvoke(); }
-        public static void Invoke(Action a) { a(); }
         /// <summary>Calls a LISP function: the first value names it, the rest are its arguments (the shell sets LispInvoker).</summary>
         public static ResultBuffer Invoke(ResultBuffer args)
         {
@@ -379,7 +251,6 @@ namespace Autodesk.AutoCAD.ApplicationServices.Core
             return LispInvoker(args);
         }
         public static Func<ResultBuffer, ResultBuffer> LispInvoker;
-        public static void UpdateScreen() { }
         public static void RaiseIdle() { Idle?.Invoke(null, EventArgs.Empty); }
         public static void RaiseQuit() { QuitWillStart?.Invoke(null, EventArgs.Empty); BeginQuit?.Invoke(null, EventArgs.Empty); }
         /// <summary>For the shell: the next string queued by SendStringToExecute, or null.</summary>
