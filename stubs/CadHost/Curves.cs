@@ -9,10 +9,9 @@ using Autodesk.AutoCAD.Runtime;
 
 namespace Autodesk.AutoCAD.DatabaseServices
 {
-    public enum Intersect { OnBothOperands = 0, ExtendThis = 1, ExtendArgument = 2, ExtendBoth = 3 }
-    public enum Poly2dType { SimplePoly = 0, FitCurvePoly = 1, QuadSplinePoly = 2, CubicSplinePoly = 3 }
-    public enum Poly3dType { SimplePoly = 0, QuadSplinePoly = 1, CubicSplinePoly = 2 }
-    public enum Vertex2dType { Vertex = 0, SplineCtlVertex = 1, SplineFitVertex = 2, CurveFitVertex = 3 }
+    public enum Intersect { ExtendThis = 1, ExtendArgument = 2, ExtendBoth = 3 }
+    public enum Poly2dType { SimplePoly = 0 }
+    public enum Poly3dType { SimplePoly = 0 }
 
     /// <summary>Shared segment math: a chain of points with a bulge per segment.</summary>
     internal static class Segments
@@ -58,30 +57,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             if (whole < SegCount(n, closed)) d += SegLength(pts[whole], pts[(whole + 1) % n], bulges == null ? 0 : bulges[whole]) * (param - whole);
             return d;
         }
-        internal static double ParamAtDist(IList<Point3d> pts, IList<double> bulges, bool closed, double dist)
-        {
-            int n = pts.Count;
-            for (int i = 0; i < SegCount(n, closed); i++)
-            {
-                double l = SegLength(pts[i], pts[(i + 1) % n], bulges == null ? 0 : bulges[i]);
-                if (dist <= l + 1e-12) return i + (l == 0 ? 0 : dist / l);
-                dist -= l;
-            }
-            throw new Runtime.Exception(ErrorStatus.InvalidInput);
-        }
-        internal static double ParamAtPoint(IList<Point3d> pts, bool closed, Point3d p)
-        {
-            int n = pts.Count; double best = double.MaxValue, param = 0;
-            for (int i = 0; i < SegCount(n, closed); i++)
-            {
-                Point3d a = pts[i], b = pts[(i + 1) % n];
-                Vector3d ab = b - a;
-                double t = ab.LengthSqrd == 0 ? 0 : Math.Max(0, Math.Min(1, (p - a).DotProduct(ab) / ab.LengthSqrd));
-                double d = (a + ab * t).DistanceTo(p);
-                if (d < best - 1e-12) { best = d; param = i + t; }
-            }
-            return param;
-        }
         /// <summary>Straight segments of an entity, for intersections (arcs as their chords).</summary>
         internal static List<Point3d[]> Of(Entity e)
         {
@@ -118,11 +93,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public abstract partial class Entity
     {
-        /// <summary>Intersections of straight segments (lines and polylines; arcs taken as chords).</summary>
-        public void IntersectWith(Entity entityPointer, Intersect intersectType, Point3dCollection points, IntPtr thisGraphicSystemMarker, IntPtr otherGraphicSystemMarker)
-        {
-            IntersectWith(entityPointer, intersectType, points, thisGraphicSystemMarker.ToInt64(), otherGraphicSystemMarker.ToInt64());
-        }
         public void IntersectWith(Entity entityPointer, Intersect intersectType, Point3dCollection points, long thisGraphicSystemMarker, long otherGraphicSystemMarker)
         {
             bool e1 = intersectType == Intersect.ExtendThis || intersectType == Intersect.ExtendBoth;
@@ -134,10 +104,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
                     if (Segments.Cross(s[0], s[1], o[0], o[1], e1, e2, out p) && !points.Cast<Point3d>().Any(q => q.IsEqualTo(p))) points.Add(p);
                 }
         }
-        public void IntersectWith(Entity entityPointer, Intersect intersectType, Plane projectionPlane, Point3dCollection points, IntPtr thisGraphicSystemMarker, IntPtr otherGraphicSystemMarker)
-        {
-            IntersectWith(entityPointer, intersectType, points, thisGraphicSystemMarker, otherGraphicSystemMarker);
-        }
     }
 
     public class Polyline : Curve
@@ -146,38 +112,23 @@ namespace Autodesk.AutoCAD.DatabaseServices
         internal struct V { public Point2d Pt; public double Bulge, StartWidth, EndWidth; }
         internal List<V> _v = new List<V>();
         internal bool _closed;
-        internal double _elevation, _constantWidth, _thickness;
-        internal Vector3d _normal = Vector3d.ZAxis;
+        internal double _elevation, _constantWidth;
 
         public Polyline() { }
-        public Polyline(int vertices) { }
         public int NumberOfVertices { get { return _v.Count; } }
         public override bool Closed { get { return _closed; } set { _closed = value; } }
         public double Elevation { get { return _elevation; } set { _elevation = value; } }
         public double ConstantWidth { get { return _constantWidth; } set { _constantWidth = value; for (int i = 0; i < _v.Count; i++) { var x = _v[i]; x.StartWidth = value; x.EndWidth = value; _v[i] = x; } } }
-        public double Thickness { get { return _thickness; } set { _thickness = value; } }
-        public override Vector3d Normal { get { return _normal; } set { _normal = value; } }
-        public bool HasBulges { get { return _v.Any(x => x.Bulge != 0); } }
-        public bool HasWidth { get { return _v.Any(x => x.StartWidth != 0 || x.EndWidth != 0); } }
-        public bool IsOnlyLines { get { return !HasBulges; } }
 
         public void AddVertexAt(int index, Point2d pt, double bulge, double startWidth, double endWidth)
         {
             _v.Insert(index, new V { Pt = pt, Bulge = bulge, StartWidth = startWidth, EndWidth = endWidth });
         }
-        public void RemoveVertexAt(int index) { _v.RemoveAt(index); }
         public Point2d GetPoint2dAt(int index) { return _v[index].Pt; }
         public Point3d GetPoint3dAt(int index) { return new Point3d(_v[index].Pt.X, _v[index].Pt.Y, _elevation); }
-        public void SetPointAt(int index, Point2d pt) { var x = _v[index]; x.Pt = pt; _v[index] = x; }
         public double GetBulgeAt(int index) { return _v[index].Bulge; }
-        public void SetBulgeAt(int index, double bulge) { var x = _v[index]; x.Bulge = bulge; _v[index] = x; }
         public double GetStartWidthAt(int index) { return _v[index].StartWidth; }
         public double GetEndWidthAt(int index) { return _v[index].EndWidth; }
-        public void SetStartWidthAt(int index, double w) { var x = _v[index]; x.StartWidth = w; _v[index] = x; }
-        public void SetEndWidthAt(int index, double w) { var x = _v[index]; x.EndWidth = w; _v[index] = x; }
-        public SegmentType GetSegmentType(int index) { return _v[index].Bulge == 0 ? SegmentType.Line : SegmentType.Arc; }
-        public LineSegment3d GetLineSegmentAt(int index) { return new LineSegment3d(GetPoint3dAt(index), GetPoint3dAt((index + 1) % _v.Count)); }
-        public LineSegment2d GetLineSegment2dAt(int index) { return new LineSegment2d(GetPoint2dAt(index), GetPoint2dAt((index + 1) % _v.Count)); }
 
         internal List<Point3d> Points3d() { return _v.Select(x => new Point3d(x.Pt.X, x.Pt.Y, _elevation)).ToList(); }
         List<double> Bulges() { return _v.Select(x => x.Bulge).ToList(); }
@@ -187,22 +138,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public override Point3d EndPoint { get { return _closed ? GetPoint3dAt(0) : GetPoint3dAt(_v.Count - 1); } }
         public override Point3d GetPointAtParameter(double value) { return Segments.At(Points3d(), Bulges(), _closed, value); }
         public override double GetDistanceAtParameter(double value) { return Segments.DistAt(Points3d(), Bulges(), _closed, value); }
-        public override double GetParameterAtDistance(double dist) { return Segments.ParamAtDist(Points3d(), Bulges(), _closed, dist); }
-        public override double GetParameterAtPoint(Point3d point) { return Segments.ParamAtPoint(Points3d(), _closed, point); }
-        public override Point3d GetClosestPointTo(Point3d p, bool extend) { return GetPointAtParameter(GetParameterAtPoint(p)); }
         public override Vector3d GetFirstDerivative(double value)
         {
             double a = Math.Max(StartParam, value - 1e-6), b = Math.Min(EndParam, value + 1e-6);
             return (GetPointAtParameter(b) - GetPointAtParameter(a)) / (b - a);
-        }
-        public override double Area
-        {
-            get
-            {
-                double s = 0; var p = _v;
-                for (int i = 0; i < p.Count; i++) { var a = p[i].Pt; var b = p[(i + 1) % p.Count].Pt; s += a.X * b.Y - b.X * a.Y; }
-                return Math.Abs(s) / 2;
-            }
         }
         /// <summary>The polyline cut at the given parameters (sorted), each piece a new polyline.</summary>
         public DBObjectCollection GetSplitCurves(DoubleCollection parameters)
@@ -212,7 +151,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
             var r = new DBObjectCollection();
             for (int k = 0; k + 1 < cuts.Count; k++)
             {
-                var pl = new Polyline { _elevation = _elevation, _normal = _normal, _layer = _layer, _color = _color };
+                var pl = new Polyline { _elevation = _elevation, _layer = _layer, _color = _color };
                 double s = cuts[k], e = cuts[k + 1];
                 var ps = new List<double> { s };
                 for (int i = (int)Math.Floor(s) + 1; i < e; i++) ps.Add(i);
@@ -233,7 +172,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             }
             return r;
         }
-        public DBObjectCollection GetSplitCurves(Point3dCollection points) { var d = new DoubleCollection(); foreach (Point3d p in points) d.Add(GetParameterAtPoint(p)); return GetSplitCurves(d); }
         public override void TransformBy(Matrix3d m)
         {
             for (int i = 0; i < _v.Count; i++) { var x = _v[i]; var p = GetPoint3dAt(i).TransformBy(m); x.Pt = new Point2d(p.X, p.Y); _v[i] = x; }
@@ -256,70 +194,26 @@ namespace Autodesk.AutoCAD.DatabaseServices
         }
     }
 
-    public enum SegmentType { Line = 0, Arc = 1, Coincident = 2, Point = 3, Empty = 4 }
-
-    public class Vertex2d : Entity
-    {
-        internal Point3d _pos; internal double _bulge, _sw, _ew;
-        public Vertex2d() { }
-        public Vertex2d(Point3d position, double bulge, double startWidth, double endWidth, double tangent) { _pos = position; _bulge = bulge; _sw = startWidth; _ew = endWidth; }
-        public Point3d Position { get { return _pos; } set { _pos = value; } }
-        public double Bulge { get { return _bulge; } set { _bulge = value; } }
-        public double StartWidth { get { return _sw; } set { _sw = value; } }
-        public double EndWidth { get { return _ew; } set { _ew = value; } }
-        public Vertex2dType VertexType { get { return Vertex2dType.Vertex; } }
-        public override void TransformBy(Matrix3d m) { _pos = _pos.TransformBy(m); }
-        internal override IEnumerable<Point3d> ExtentPoints() { yield return _pos; }
-    }
-
-    public class PolylineVertex3d : Entity
-    {
-        internal Point3d _pos;
-        public PolylineVertex3d() { }
-        public PolylineVertex3d(Point3d position) { _pos = position; }
-        public Point3d Position { get { return _pos; } set { _pos = value; } }
-        public override void TransformBy(Matrix3d m) { _pos = _pos.TransformBy(m); }
-        internal override IEnumerable<Point3d> ExtentPoints() { yield return _pos; }
-    }
-
     /// <summary>2d polyline; its vertices are kept inline (a new polyline needs no database to hold them).</summary>
     public class Polyline2d : Curve, IVertexCurve, IEnumerable
     {
         internal List<Point3d> _pts = new List<Point3d>();
         internal List<double> _bulges = new List<double>();
         internal List<ObjectId> _vertexIds = new List<ObjectId>();
-        internal bool _closed; internal double _elevation, _sw, _ew; internal Poly2dType _type;
-        internal Vector3d _normal = Vector3d.ZAxis;
-        public Polyline2d() { }
+        internal bool _closed;
         public Polyline2d(Poly2dType type, Point3dCollection vertices, double elevation, bool closed, double startWidth, double endWidth, DoubleCollection bulges)
         {
-            _type = type; _pts = vertices.Cast<Point3d>().ToList(); _elevation = elevation; _closed = closed; _sw = startWidth; _ew = endWidth;
+            _pts = vertices.Cast<Point3d>().ToList(); _closed = closed;
             _bulges = bulges == null ? _pts.Select(p => 0.0).ToList() : bulges.Cast<double>().ToList();
             while (_bulges.Count < _pts.Count) _bulges.Add(0);
         }
         public List<Point3d> VertexPoints() { return _pts.ToList(); }
-        public Poly2dType PolyType { get { return _type; } set { _type = value; } }
         public override bool Closed { get { return _closed; } set { _closed = value; } }
-        public double Elevation { get { return _elevation; } set { _elevation = value; } }
-        public double DefaultStartWidth { get { return _sw; } set { _sw = value; } }
-        public double DefaultEndWidth { get { return _ew; } set { _ew = value; } }
-        public override Vector3d Normal { get { return _normal; } set { _normal = value; } }
-        public ObjectId AppendVertex(Vertex2d vertexToAppend)
-        {
-            _pts.Add(vertexToAppend._pos); _bulges.Add(vertexToAppend._bulge);
-            if (_db == null) return ObjectId.Null;
-            ObjectId id = _db.AddObject(vertexToAppend, _id);
-            _vertexIds.Add(id);
-            return id;
-        }
         public override double EndParam { get { return Segments.SegCount(_pts.Count, _closed); } }
         public override Point3d StartPoint { get { return _pts[0]; } }
         public override Point3d EndPoint { get { return _closed ? _pts[0] : _pts[_pts.Count - 1]; } }
         public override Point3d GetPointAtParameter(double value) { return Segments.At(_pts, _bulges, _closed, value); }
         public override double GetDistanceAtParameter(double value) { return Segments.DistAt(_pts, _bulges, _closed, value); }
-        public override double GetParameterAtDistance(double dist) { return Segments.ParamAtDist(_pts, _bulges, _closed, dist); }
-        public override double GetParameterAtPoint(Point3d p) { return Segments.ParamAtPoint(_pts, _closed, p); }
-        public override Point3d GetClosestPointTo(Point3d p, bool extend) { return GetPointAtParameter(GetParameterAtPoint(p)); }
         public override void TransformBy(Matrix3d m) { _pts = _pts.Select(p => p.TransformBy(m)).ToList(); }
         internal override IEnumerable<Point3d> ExtentPoints() { return _pts; }
         public IEnumerator GetEnumerator() { return _vertexIds.GetEnumerator(); }
@@ -330,28 +224,15 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         internal List<Point3d> _pts = new List<Point3d>();
         internal List<ObjectId> _vertexIds = new List<ObjectId>();
-        internal bool _closed; internal Poly3dType _type;
-        public Polyline3d() { }
-        public Polyline3d(Poly3dType type, Point3dCollection vertices, bool closed) { _type = type; _pts = vertices.Cast<Point3d>().ToList(); _closed = closed; }
+        internal bool _closed;
+        public Polyline3d(Poly3dType type, Point3dCollection vertices, bool closed) { _pts = vertices.Cast<Point3d>().ToList(); _closed = closed; }
         public List<Point3d> VertexPoints() { return _pts.ToList(); }
-        public Poly3dType PolyType { get { return _type; } set { _type = value; } }
         public override bool Closed { get { return _closed; } set { _closed = value; } }
-        public ObjectId AppendVertex(PolylineVertex3d vertexToAppend)
-        {
-            _pts.Add(vertexToAppend._pos);
-            if (_db == null) return ObjectId.Null;
-            ObjectId id = _db.AddObject(vertexToAppend, _id);
-            _vertexIds.Add(id);
-            return id;
-        }
         public override double EndParam { get { return Segments.SegCount(_pts.Count, _closed); } }
         public override Point3d StartPoint { get { return _pts[0]; } }
         public override Point3d EndPoint { get { return _closed ? _pts[0] : _pts[_pts.Count - 1]; } }
         public override Point3d GetPointAtParameter(double value) { return Segments.At(_pts, null, _closed, value); }
         public override double GetDistanceAtParameter(double value) { return Segments.DistAt(_pts, null, _closed, value); }
-        public override double GetParameterAtDistance(double dist) { return Segments.ParamAtDist(_pts, null, _closed, dist); }
-        public override double GetParameterAtPoint(Point3d p) { return Segments.ParamAtPoint(_pts, _closed, p); }
-        public override Point3d GetClosestPointTo(Point3d p, bool extend) { return GetPointAtParameter(GetParameterAtPoint(p)); }
         public override void TransformBy(Matrix3d m) { _pts = _pts.Select(p => p.TransformBy(m)).ToList(); }
         internal override IEnumerable<Point3d> ExtentPoints() { return _pts; }
         public IEnumerator GetEnumerator() { return _vertexIds.GetEnumerator(); }
@@ -362,12 +243,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     public class Field : DBObject
     {
         internal string _code = "", _value = "";
-        public Field() { }
         public Field(string value) { _code = value ?? ""; }
-        public Field(string value, bool textField) { _code = value ?? ""; }
-        public string GetFieldCode() { return _code; }
-        public void SetFieldCode(string code) { _code = code; }
-        public string Value { get { return _value; } }
         public void Evaluate() { _value = System.Text.RegularExpressions.Regex.Replace(_code, @"%<[^>]*>%", "####"); }
         public override string ToString() { return _value; }
     }
@@ -378,8 +254,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public bool HasFields { get { return _fieldCode != null; } }
         public string getTextWithFieldCodes() { return _fieldCode ?? _text; }
         public ObjectId SetField(Field field) { _fieldCode = field._code; field.Evaluate(); _text = field._value; return ObjectId.Null; }
-        public ObjectId GetField() { return ObjectId.Null; }
-        public void RemoveField() { _fieldCode = null; }
     }
 }
 
@@ -390,18 +264,8 @@ namespace Autodesk.AutoCAD.Geometry
         public LineSegment3d(Point3d start, Point3d end) { StartPoint = start; EndPoint = end; }
         public Point3d StartPoint { get; private set; }
         public Point3d EndPoint { get; private set; }
-        public double Length { get { return StartPoint.DistanceTo(EndPoint); } }
-        public Point3d MidPoint { get { return StartPoint + (EndPoint - StartPoint) * 0.5; } }
-        public Vector3d Direction { get { return (EndPoint - StartPoint).GetNormal(); } }
         public override Point3d StartPointOf() { return StartPoint; }
         public override Point3d EndPointOf() { return EndPoint; }
-    }
-    public class LineSegment2d : Entity3d
-    {
-        public LineSegment2d(Point2d start, Point2d end) { StartPoint = start; EndPoint = end; }
-        public Point2d StartPoint { get; private set; }
-        public Point2d EndPoint { get; private set; }
-        public double Length { get { return StartPoint.DistanceTo(EndPoint); } }
     }
 }
 
@@ -472,8 +336,5 @@ namespace Autodesk.AutoCAD.Runtime
     {
         /// <summary>The product language: German, as the suite's strings are.</summary>
         public int ProductLcid { get { return 1031; } }
-        public string ProductKey { get { return @"Software\Autodesk\AutoCAD\R24.0\ACAD-4101"; } }
-        public bool LoadModule(string fileName, bool printit, bool asCmd) { return System.IO.File.Exists(fileName); }
-        public bool LoadApp(string appName, bool printit, bool asCmd) { return false; }
     }
 }
