@@ -1,6 +1,5 @@
 // Stand-in for the CAD host's display layer (Autodesk.AutoCAD.GraphicsInterface) and overrules:
-// nothing is drawn here; transients are kept by the manager, draw calls reach the drawables, and
-// overrules are registered per class.
+// nothing is drawn here; transients are kept by the manager, and overrules are registered per class.
 using System;
 using System.Collections.Generic;
 using Autodesk.AutoCAD.Colors;
@@ -10,26 +9,17 @@ using Autodesk.AutoCAD.Runtime;
 
 namespace Autodesk.AutoCAD.GraphicsInterface
 {
-    public enum TransientDrawingMode { Main = 0, Sprite = 1, DirectShortTerm = 2, Highlight = 3, DirectTopmost = 4, Contrast = 5 }
+    public enum TransientDrawingMode { DirectShortTerm = 2, Highlight = 3 }
 
     public class DrawableTraits : RXObject
     {
-        public short Color { get; set; }
         public EntityColor TrueColor { get; set; }
-        public ObjectId Layer { get; set; }
-        public LineWeight LineWeight { get; set; }
-        public Transparency Transparency { get; set; }
     }
-    public class SubEntityTraits : DrawableTraits { public FillType FillType { get; set; } }
-    public enum FillType { FillAlways = 1, FillNever = 2 }
+    public class SubEntityTraits : DrawableTraits { }
 
     public class Geometry
     {
-        internal readonly List<object> Drawn = new List<object>();
-        public bool Draw(Drawable value) { Drawn.Add(value); return true; }
-        public bool Polyline(Point3dCollection points, Vector3d normal, IntPtr subEntityMarker) { Drawn.Add(points); return true; }
-        public bool Circle(Point3d center, double radius, Vector3d normal) { Drawn.Add(center); return true; }
-        public bool Text(Point3d position, Vector3d normal, Vector3d direction, double height, double width, double oblique, string message) { Drawn.Add(message); return true; }
+        public bool Draw(Drawable value) { return true; }
     }
     public class WorldGeometry : Geometry { }
     public class ViewportGeometry : Geometry { }
@@ -37,30 +27,19 @@ namespace Autodesk.AutoCAD.GraphicsInterface
     public class WorldDraw : RXObject
     {
         public WorldGeometry Geometry { get; } = new WorldGeometry();
-        public SubEntityTraits SubEntityTraits { get; } = new SubEntityTraits();
-        public bool RegenAbort { get { return false; } }
-        public bool IsDragging { get { return false; } }
     }
     public class ViewportDraw : RXObject
     {
         public ViewportGeometry Geometry { get; } = new ViewportGeometry();
-        public SubEntityTraits SubEntityTraits { get; } = new SubEntityTraits();
-        public bool RegenAbort { get { return false; } }
     }
 
     public class DeviceInputEventArgs : EventArgs
     {
-        public DeviceInputEventArgs(int message, IntPtr wParam, IntPtr lParam) { Message = message; WParam = wParam; LParam = lParam; }
         public int Message { get; private set; }
-        public IntPtr WParam { get; private set; }
-        public IntPtr LParam { get; private set; }
         public bool Handled { get; set; }
     }
     public class PointInputEventArgs : EventArgs
     {
-        public PointInputEventArgs(Point3d point) { Point = point; }
-        public Point3d Point { get; private set; }
-        public bool Handled { get; set; }
     }
 
     /// <summary>A drawable shown only on screen, not in the drawing.</summary>
@@ -71,14 +50,6 @@ namespace Autodesk.AutoCAD.GraphicsInterface
         protected virtual void SubViewportDraw(ViewportDraw vd) { }
         protected virtual void OnDeviceInput(DeviceInputEventArgs e) { }
         protected virtual void OnPointInput(PointInputEventArgs e) { }
-        public int SetAttributes(DrawableTraits traits) { return SubSetAttributes(traits); }
-        public bool WorldDraw(WorldDraw wd) { return SubWorldDraw(wd); }
-        public void ViewportDraw(ViewportDraw vd) { SubViewportDraw(vd); }
-        /// <summary>Passes a device message to the transient (as the host does for the one under the cursor).</summary>
-        public void SendDeviceInput(DeviceInputEventArgs e) { OnDeviceInput(e); }
-        public void SendPointInput(PointInputEventArgs e) { OnPointInput(e); }
-        public event EventHandler<DeviceInputEventArgs> DeviceInput;
-        public event EventHandler<PointInputEventArgs> PointInput;
         public override RXClass GetRXClass() { return RXClass.GetClass(GetType()); }
     }
 
@@ -86,9 +57,7 @@ namespace Autodesk.AutoCAD.GraphicsInterface
     {
         static readonly TransientManager _current = new TransientManager();
         readonly List<Drawable> _transients = new List<Drawable>();
-        readonly Dictionary<Drawable, Drawable> _children = new Dictionary<Drawable, Drawable>();
         public static TransientManager CurrentTransientManager { get { return _current; } }
-        public IList<Drawable> Transients { get { return _transients.AsReadOnly(); } }
         public bool AddTransient(Drawable drawable, TransientDrawingMode mode, int subDrawingMode, IntegerCollection viewportNumbers)
         {
             if (_transients.Contains(drawable)) return false;
@@ -97,14 +66,9 @@ namespace Autodesk.AutoCAD.GraphicsInterface
         }
         public bool EraseTransient(Drawable drawable, IntegerCollection viewportNumbers)
         {
-            foreach (var k in new List<Drawable>(_children.Keys)) if (_children[k] == drawable) _children.Remove(k);
             return _transients.Remove(drawable);
         }
-        public void EraseTransients(TransientDrawingMode mode, int subDrawingMode, IntegerCollection viewportNumbers) { _transients.Clear(); _children.Clear(); }
-        public void UpdateTransient(Drawable drawable, IntegerCollection viewportNumbers) { }
-        public bool AddChildTransient(Drawable child, Drawable parent) { _children[child] = parent; return true; }
-        public bool EraseChildTransient(Drawable child, Drawable parent) { return _children.Remove(child); }
-        public void UpdateChildTransient(Drawable child, Drawable parent) { }
+        public bool AddChildTransient(Drawable child, Drawable parent) { return true; }
     }
 }
 
@@ -121,16 +85,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
 
     public struct SubentityId
     {
-        public SubentityId(SubentityType type, IntPtr index) { Type = type; IndexPtr = index; }
-        public SubentityType Type { get; private set; }
-        public IntPtr IndexPtr { get; private set; }
     }
-    public enum SubentityType { Null = 0, Face = 1, Edge = 2, Vertex = 3 }
     public struct FullSubentityPath
     {
-        public FullSubentityPath(ObjectId[] objectIds, SubentityId subentId) { _ids = objectIds; SubentId = subentId; }
-        readonly ObjectId[] _ids;
-        public ObjectId[] GetObjectIds() { return _ids ?? new ObjectId[0]; }
+        public FullSubentityPath(ObjectId[] objectIds, SubentityId subentId) { SubentId = subentId; }
         public SubentityId SubentId { get; private set; }
     }
 
@@ -145,10 +103,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
             if (addAtLast) _registered.Add(kv); else _registered.Insert(0, kv);
         }
         public static void RemoveOverrule(RXClass targetClass, Overrule overrule) { _registered.RemoveAll(kv => kv.Key == targetClass && kv.Value == overrule); }
-        public static bool HasOverrule(RXObject overruledSubject, RXClass overruleClass)
-        {
-            return _registered.Exists(kv => overruleClass.IsDerivedFrom(RXClass.GetClass(kv.Value.GetType())) || RXClass.GetClass(kv.Value.GetType()).IsDerivedFrom(overruleClass));
-        }
         internal static IEnumerable<T> For<T>(RXObject subject) where T : Overrule
         {
             if (!Overruling) yield break;
@@ -163,11 +117,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
         public virtual void Highlight(Entity entity, FullSubentityPath subId, bool highlightAll) { }
         public virtual void Unhighlight(Entity entity, FullSubentityPath subId, bool highlightAll) { }
     }
-    public abstract class DrawableOverrule : Overrule
-    {
-        public virtual bool WorldDraw(Drawable drawable, GraphicsInterface.WorldDraw wd) { return true; }
-        public virtual void ViewportDraw(Drawable drawable, GraphicsInterface.ViewportDraw vd) { }
-    }
 }
 
 namespace Autodesk.AutoCAD.Runtime
@@ -177,10 +126,8 @@ namespace Autodesk.AutoCAD.Runtime
     {
         int _limit, _pos;
         public void SetLimit(int max) { _limit = max; }
-        public void Start() { Start(""); }
         public void Start(string displayString) { _pos = 0; CadHost.HostIO.Out.Write(displayString); }
         public void MeterProgress() { _pos++; }
         public void Stop() { CadHost.HostIO.Out.WriteLine(" (" + _pos + "/" + _limit + ")"); }
-        public int Position { get { return _pos; } }
     }
 }
