@@ -17,22 +17,11 @@ namespace Autodesk.AutoCAD.Geometry
     public struct Point2d
     {
         public Point2d(double x, double y) { X = x; Y = y; }
-        public Point2d(double[] xy) { X = xy[0]; Y = xy[1]; }
         public double X { get; private set; }
         public double Y { get; private set; }
-        public static Point2d Origin { get { return new Point2d(0, 0); } }
-        public double this[int i] { get { return i == 0 ? X : Y; } }
         public double DistanceTo(Point2d p) { return Math.Sqrt((X - p.X) * (X - p.X) + (Y - p.Y) * (Y - p.Y)); }
-        public Vector2d GetVectorTo(Point2d p) { return new Vector2d(p.X - X, p.Y - Y); }
-        public Vector2d GetAsVector() { return new Vector2d(X, Y); }
         public bool IsEqualTo(Point2d p) { return IsEqualTo(p, Tolerance.Global); }
         public bool IsEqualTo(Point2d p, Tolerance t) { return DistanceTo(p) <= t.EqualPoint; }
-        public Point2d Add(Vector2d v) { return new Point2d(X + v.X, Y + v.Y); }
-        public Point2d Subtract(Vector2d v) { return new Point2d(X - v.X, Y - v.Y); }
-        public double[] ToArray() { return new[] { X, Y }; }
-        public static Point2d operator +(Point2d p, Vector2d v) { return p.Add(v); }
-        public static Point2d operator -(Point2d p, Vector2d v) { return p.Subtract(v); }
-        public static Vector2d operator -(Point2d a, Point2d b) { return new Vector2d(a.X - b.X, a.Y - b.Y); }
         public static bool operator ==(Point2d a, Point2d b) { return a.IsEqualTo(b); }
         public static bool operator !=(Point2d a, Point2d b) { return !a.IsEqualTo(b); }
         public override bool Equals(object o) { return o is Point2d && this == (Point2d)o; }
@@ -45,20 +34,7 @@ namespace Autodesk.AutoCAD.Geometry
         public Vector2d(double x, double y) { X = x; Y = y; }
         public double X { get; private set; }
         public double Y { get; private set; }
-        public static Vector2d XAxis { get { return new Vector2d(1, 0); } }
-        public static Vector2d YAxis { get { return new Vector2d(0, 1); } }
-        public double Length { get { return Math.Sqrt(X * X + Y * Y); } }
         public double Angle { get { double a = Math.Atan2(Y, X); return a < 0 ? a + 2 * Math.PI : a; } }
-        public Vector2d GetNormal() { double l = Length; return l == 0 ? this : new Vector2d(X / l, Y / l); }
-        public double DotProduct(Vector2d v) { return X * v.X + Y * v.Y; }
-        public double GetAngleTo(Vector2d v) { double l = Length * v.Length; return l == 0 ? 0 : Math.Acos(Math.Max(-1, Math.Min(1, DotProduct(v) / l))); }
-        public Vector2d MultiplyBy(double f) { return new Vector2d(X * f, Y * f); }
-        public Vector2d Negate() { return new Vector2d(-X, -Y); }
-        public static Vector2d operator *(Vector2d v, double f) { return v.MultiplyBy(f); }
-        public static Vector2d operator *(double f, Vector2d v) { return v.MultiplyBy(f); }
-        public static Vector2d operator +(Vector2d a, Vector2d b) { return new Vector2d(a.X + b.X, a.Y + b.Y); }
-        public static Vector2d operator -(Vector2d a, Vector2d b) { return new Vector2d(a.X - b.X, a.Y - b.Y); }
-        public static Vector2d operator -(Vector2d a) { return a.Negate(); }
         public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0},{1})", X, Y); }
     }
 
@@ -71,7 +47,6 @@ namespace Autodesk.AutoCAD.Geometry
         public double Y { get; private set; }
         public double Z { get; private set; }
         public static Point3d Origin { get { return new Point3d(0, 0, 0); } }
-        public double this[int i] { get { return i == 0 ? X : i == 1 ? Y : Z; } }
         public double DistanceTo(Point3d p) { return (p - this).Length; }
         public Vector3d GetVectorTo(Point3d p) { return p - this; }
         public Vector3d GetAsVector() { return new Vector3d(X, Y, Z); }
@@ -79,29 +54,11 @@ namespace Autodesk.AutoCAD.Geometry
         public bool IsEqualTo(Point3d p, Tolerance t) { return DistanceTo(p) <= t.EqualPoint; }
         public Point3d Add(Vector3d v) { return new Point3d(X + v.X, Y + v.Y, Z + v.Z); }
         public Point3d Subtract(Vector3d v) { return new Point3d(X - v.X, Y - v.Y, Z - v.Z); }
-        public Point3d MultiplyBy(double f) { return new Point3d(X * f, Y * f, Z * f); }
-        public Point3d DivideBy(double f) { return new Point3d(X / f, Y / f, Z / f); }
         public Point3d TransformBy(Matrix3d m) { return m * this; }
-        public Point2d Convert2d(Plane plane)
-        {
-            Vector3d d = this - plane.PointOnPlane;
-            return new Point2d(d.DotProduct(plane.XAxisDir()), d.DotProduct(plane.YAxisDir()));
-        }
-        public Point3d Project(Plane plane, Vector3d dir)
-        {
-            double den = dir.DotProduct(plane.Normal);
-            double t = den == 0 ? 0 : (plane.PointOnPlane - this).DotProduct(plane.Normal) / den;
-            return this + dir * t;
-        }
-        public Point3d OrthoProject(Plane plane) { return Project(plane, plane.Normal); }
-        public double[] ToArray() { return new[] { X, Y, Z }; }
         public static Point3d operator +(Point3d p, Vector3d v) { return p.Add(v); }
         public static Point3d operator -(Point3d p, Vector3d v) { return p.Subtract(v); }
         public static Vector3d operator -(Point3d a, Point3d b) { return new Vector3d(a.X - b.X, a.Y - b.Y, a.Z - b.Z); }
-        public static Point3d operator *(Point3d p, double f) { return p.MultiplyBy(f); }
-        public static Point3d operator *(double f, Point3d p) { return p.MultiplyBy(f); }
         public static Point3d operator *(Matrix3d m, Point3d p) { return m.Apply(p); }
-        public static Point3d operator /(Point3d p, double f) { return p.DivideBy(f); }
         public static bool operator ==(Point3d a, Point3d b) { return a.IsEqualTo(b); }
         public static bool operator !=(Point3d a, Point3d b) { return !a.IsEqualTo(b); }
         public override bool Equals(object o) { return o is Point3d && this == (Point3d)o; }
@@ -112,49 +69,28 @@ namespace Autodesk.AutoCAD.Geometry
     public struct Vector3d
     {
         public Vector3d(double x, double y, double z) { X = x; Y = y; Z = z; }
-        public Vector3d(double[] xyz) { X = xyz[0]; Y = xyz[1]; Z = xyz.Length > 2 ? xyz[2] : 0; }
         public double X { get; private set; }
         public double Y { get; private set; }
         public double Z { get; private set; }
         public static Vector3d XAxis { get { return new Vector3d(1, 0, 0); } }
         public static Vector3d YAxis { get { return new Vector3d(0, 1, 0); } }
         public static Vector3d ZAxis { get { return new Vector3d(0, 0, 1); } }
-        public double this[int i] { get { return i == 0 ? X : i == 1 ? Y : Z; } }
         public double Length { get { return Math.Sqrt(LengthSqrd); } }
         public double LengthSqrd { get { return X * X + Y * Y + Z * Z; } }
-        public bool IsZeroLength() { return Length <= Tolerance.Global.EqualVector; }
-        public bool IsUnitLength() { return Math.Abs(Length - 1) <= Tolerance.Global.EqualVector; }
         public Vector3d GetNormal() { double l = Length; return l == 0 ? this : new Vector3d(X / l, Y / l, Z / l); }
-        public Vector3d GetNormal(Tolerance t) { return GetNormal(); }
         public double DotProduct(Vector3d v) { return X * v.X + Y * v.Y + Z * v.Z; }
         public Vector3d CrossProduct(Vector3d v) { return new Vector3d(Y * v.Z - Z * v.Y, Z * v.X - X * v.Z, X * v.Y - Y * v.X); }
         public Vector3d Negate() { return new Vector3d(-X, -Y, -Z); }
         public Vector3d MultiplyBy(double f) { return new Vector3d(X * f, Y * f, Z * f); }
         public Vector3d DivideBy(double f) { return new Vector3d(X / f, Y / f, Z / f); }
-        public Vector3d Add(Vector3d v) { return this + v; }
-        public Vector3d Subtract(Vector3d v) { return this - v; }
         public Vector3d TransformBy(Matrix3d m) { return m.ApplyVector(this); }
-        public Vector3d RotateBy(double angle, Vector3d axis) { return Matrix3d.Rotation(angle, axis, Point3d.Origin).ApplyVector(this); }
-        public double GetAngleTo(Vector3d v)
-        {
-            double l = Length * v.Length;
-            return l == 0 ? 0 : Math.Acos(Math.Max(-1, Math.Min(1, DotProduct(v) / l)));
-        }
-        public double GetAngleTo(Vector3d v, Vector3d reference)
-        {
-            double a = GetAngleTo(v);
-            return CrossProduct(v).DotProduct(reference) < 0 ? 2 * Math.PI - a : a;
-        }
         public Vector3d GetPerpendicularVector()
         {
             Vector3d n = GetNormal();
             return (Math.Abs(n.X) < 1.0 / 64 && Math.Abs(n.Y) < 1.0 / 64 ? YAxis.CrossProduct(n) : ZAxis.CrossProduct(n)).GetNormal();
         }
-        public bool IsParallelTo(Vector3d v) { return IsParallelTo(v, Tolerance.Global); }
         public bool IsParallelTo(Vector3d v, Tolerance t) { return GetNormal().CrossProduct(v.GetNormal()).Length <= Math.Max(t.EqualVector, 1e-9); }
-        public bool IsCodirectionalTo(Vector3d v) { return IsCodirectionalTo(v, Tolerance.Global); }
         public bool IsCodirectionalTo(Vector3d v, Tolerance t) { return IsParallelTo(v, t) && DotProduct(v) > 0; }
-        public bool IsPerpendicularTo(Vector3d v) { return Math.Abs(GetNormal().DotProduct(v.GetNormal())) <= 1e-9; }
         public bool IsEqualTo(Vector3d v) { return IsEqualTo(v, Tolerance.Global); }
         public bool IsEqualTo(Vector3d v, Tolerance t) { return (this - v).Length <= t.EqualVector; }
         public Vector2d Convert2d() { return new Vector2d(X, Y); }
@@ -165,13 +101,10 @@ namespace Autodesk.AutoCAD.Geometry
             double a = Math.Atan2(y, x);
             return a < 0 ? a + 2 * Math.PI : a;
         }
-        public double[] ToArray() { return new[] { X, Y, Z }; }
         public static Vector3d operator +(Vector3d a, Vector3d b) { return new Vector3d(a.X + b.X, a.Y + b.Y, a.Z + b.Z); }
         public static Vector3d operator -(Vector3d a, Vector3d b) { return new Vector3d(a.X - b.X, a.Y - b.Y, a.Z - b.Z); }
         public static Vector3d operator -(Vector3d a) { return a.Negate(); }
         public static Vector3d operator *(Vector3d v, double f) { return v.MultiplyBy(f); }
-        public static Vector3d operator *(double f, Vector3d v) { return v.MultiplyBy(f); }
-        public static Vector3d operator *(Matrix3d m, Vector3d v) { return m.ApplyVector(v); }
         public static Vector3d operator /(Vector3d v, double f) { return v.DivideBy(f); }
         public static bool operator ==(Vector3d a, Vector3d b) { return a.IsEqualTo(b); }
         public static bool operator !=(Vector3d a, Vector3d b) { return !a.IsEqualTo(b); }
@@ -187,7 +120,6 @@ namespace Autodesk.AutoCAD.Geometry
         public double X { get; private set; }
         public double Y { get; private set; }
         public double Z { get; private set; }
-        public double this[int i] { get { return i == 0 ? X : i == 1 ? Y : Z; } }
         public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0},{1},{2})", X, Y, Z); }
     }
 
@@ -209,7 +141,6 @@ namespace Autodesk.AutoCAD.Geometry
         public double this[int row, int column] { get { return M[row * 4 + column]; } }
         public static Matrix3d Identity { get { return new Matrix3d(new double[] { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1 }); } }
         public double[] ToArray() { return (double[])M.Clone(); }
-        public bool IsUniscaledOrtho() { var cs = CoordinateSystem3d; return Math.Abs(cs.Xaxis.Length - cs.Yaxis.Length) < 1e-9 && Math.Abs(cs.Xaxis.DotProduct(cs.Yaxis)) < 1e-9; }
         public double GetScale() { return CoordinateSystem3d.Xaxis.Length; }
 
         internal Point3d Apply(Point3d p)
@@ -222,7 +153,6 @@ namespace Autodesk.AutoCAD.Geometry
             double[] m = M;
             return new Vector3d(m[0] * p.X + m[1] * p.Y + m[2] * p.Z, m[4] * p.X + m[5] * p.Y + m[6] * p.Z, m[8] * p.X + m[9] * p.Y + m[10] * p.Z);
         }
-        public Vector3d Translation { get { return new Vector3d(M[3], M[7], M[11]); } }
         public CoordinateSystem3d CoordinateSystem3d
         {
             get { return new CoordinateSystem3d(Apply(Point3d.Origin), ApplyVector(Vector3d.XAxis), ApplyVector(Vector3d.YAxis)); }
@@ -240,8 +170,6 @@ namespace Autodesk.AutoCAD.Geometry
                 }
             return new Matrix3d(r);
         }
-        public Matrix3d PreMultiplyBy(Matrix3d left) { return left * this; }
-        public Matrix3d PostMultiplyBy(Matrix3d right) { return this * right; }
 
         public Matrix3d Inverse()
         {
@@ -272,10 +200,6 @@ namespace Autodesk.AutoCAD.Geometry
         {
             return new Matrix3d(new double[] { 1, 0, 0, v.X, 0, 1, 0, v.Y, 0, 0, 1, v.Z, 0, 0, 0, 1 });
         }
-        public static Matrix3d Scaling(double f, Point3d center)
-        {
-            return Displacement(center.GetAsVector()) * new Matrix3d(new double[] { f, 0, 0, 0, 0, f, 0, 0, 0, 0, f, 0, 0, 0, 0, 1 }) * Displacement(-center.GetAsVector());
-        }
         public static Matrix3d Rotation(double angle, Vector3d axis, Point3d center)
         {
             Vector3d u = axis.GetNormal();
@@ -287,17 +211,6 @@ namespace Autodesk.AutoCAD.Geometry
                 0, 0, 0, 1 });
             return Displacement(center.GetAsVector()) * r * Displacement(-center.GetAsVector());
         }
-        public static Matrix3d Mirroring(Plane plane)
-        {
-            Vector3d n = plane.Normal;
-            var r = new Matrix3d(new double[] {
-                1 - 2 * n.X * n.X, -2 * n.X * n.Y, -2 * n.X * n.Z, 0,
-                -2 * n.X * n.Y, 1 - 2 * n.Y * n.Y, -2 * n.Y * n.Z, 0,
-                -2 * n.X * n.Z, -2 * n.Y * n.Z, 1 - 2 * n.Z * n.Z, 0,
-                0, 0, 0, 1 });
-            Vector3d o = plane.PointOnPlane.GetAsVector();
-            return Displacement(o) * r * Displacement(-o);
-        }
         /// <summary>Maps world coordinates into the given system's coordinates... the host's meaning: maps the WCS onto the system.</summary>
         public static Matrix3d AlignCoordinateSystem(Point3d fromOrigin, Vector3d fromXAxis, Vector3d fromYAxis, Vector3d fromZAxis,
                                                      Point3d toOrigin, Vector3d toXAxis, Vector3d toYAxis, Vector3d toZAxis)
@@ -306,17 +219,10 @@ namespace Autodesk.AutoCAD.Geometry
             Matrix3d to = Frame(toOrigin, toXAxis, toYAxis, toZAxis);
             return to * from.Inverse();
         }
-        public static Matrix3d CreateCoordinateSystem(Point3d origin, Vector3d xAxis, Vector3d yAxis, Vector3d zAxis)
-        {
-            return Frame(origin, xAxis, yAxis, zAxis);
-        }
-        public static Matrix3d PlaneToWorld(Vector3d normal) { return PlaneToWorld(new Plane(Point3d.Origin, normal)); }
         public static Matrix3d PlaneToWorld(Plane plane)
         {
             return Frame(plane.PointOnPlane, plane.XAxisDir(), plane.YAxisDir(), plane.Normal);
         }
-        public static Matrix3d WorldToPlane(Vector3d normal) { return PlaneToWorld(normal).Inverse(); }
-        public static Matrix3d WorldToPlane(Plane plane) { return PlaneToWorld(plane).Inverse(); }
         static Matrix3d Frame(Point3d o, Vector3d x, Vector3d y, Vector3d z)
         {
             return new Matrix3d(new double[] { x.X, y.X, z.X, o.X, x.Y, y.Y, z.Y, o.Y, x.Z, y.Z, z.Z, o.Z, 0, 0, 0, 1 });
@@ -342,14 +248,10 @@ namespace Autodesk.AutoCAD.Geometry
     public abstract class Surface : Entity3d
     {
         public bool IsNormalReversed { get; set; }
-        public virtual string Name { get { return GetType().Name; } }
     }
-
-    public class PlanarEntity : Surface { }
 
     public class Plane : Surface
     {
-        public Plane() : this(Point3d.Origin, Vector3d.ZAxis) { }
         public Plane(Point3d origin, Vector3d normal) { PointOnPlane = origin; Normal = normal.GetNormal(); }
         public Plane(Point3d origin, Vector3d uAxis, Vector3d vAxis) : this(origin, uAxis.CrossProduct(vAxis)) { _u = uAxis.GetNormal(); }
         /// <summary>The plane through three points; the first is its origin, the x axis points to the second.</summary>
@@ -367,10 +269,6 @@ namespace Autodesk.AutoCAD.Geometry
         }
         internal Vector3d YAxisDir() { return Normal.CrossProduct(XAxisDir()).GetNormal(); }
         public CoordinateSystem3d GetCoordinateSystem() { return new CoordinateSystem3d(PointOnPlane, XAxisDir(), YAxisDir()); }
-        public double DistanceTo(Point3d p) { return Math.Abs((p - PointOnPlane).DotProduct(Normal)); }
-        public Point3d ClosestPointTo(Point3d p) { return p - Normal * (p - PointOnPlane).DotProduct(Normal); }
-        public bool IsOn(Point3d p) { return DistanceTo(p) <= 1e-9; }
-        public void Set(Point3d origin, Vector3d normal) { PointOnPlane = origin; Normal = normal.GetNormal(); _u = null; }
     }
 
     public class Point3dCollection : List<Point3d>, IDisposable
@@ -380,21 +278,13 @@ namespace Autodesk.AutoCAD.Geometry
         public Point3dCollection(Point3d[] points) : base(points) { }
     }
 
-    public class Point2dCollection : List<Point2d>
-    {
-        public Point2dCollection() { }
-        public Point2dCollection(Point2d[] points) : base(points) { }
-    }
-
     public class IntegerCollection : List<int>
     {
         public IntegerCollection() { }
-        public IntegerCollection(int[] values) : base(values) { }
     }
 
     public class DoubleCollection : List<double>
     {
         public DoubleCollection() { }
-        public DoubleCollection(double[] values) : base(values) { }
     }
 }
