@@ -20,9 +20,6 @@ namespace Autodesk.AutoCAD.Geometry
 
     public class CircularArc3d : Curve3d
     {
-        public CircularArc3d(Point3d center, Vector3d normal, double radius) : this(center, normal, normal.GetPerpendicularVector(), radius, 0, 2 * Math.PI) { }
-        public CircularArc3d(Point3d center, Vector3d normal, Vector3d referenceVector, double radius, double startAngle, double endAngle)
-        { Center = center; Normal = normal.GetNormal(); ReferenceVector = referenceVector.GetNormal(); Radius = radius; StartAngle = startAngle; EndAngle = endAngle; }
         public Point3d Center { get; private set; }
         public Vector3d Normal { get; private set; }
         public Vector3d ReferenceVector { get; private set; }
@@ -38,8 +35,6 @@ namespace Autodesk.AutoCAD.Geometry
 
     public class EllipticalArc3d : Curve3d
     {
-        public EllipticalArc3d(Point3d center, Vector3d majorAxis, Vector3d minorAxis, double majorRadius, double minorRadius, double startAngle, double endAngle)
-        { Center = center; MajorAxis = majorAxis.GetNormal(); MinorAxis = minorAxis.GetNormal(); MajorRadius = majorRadius; MinorRadius = minorRadius; StartAngle = startAngle; EndAngle = endAngle; }
         public Point3d Center { get; private set; }
         public Vector3d MajorAxis { get; private set; }
         public Vector3d MinorAxis { get; private set; }
@@ -58,40 +53,25 @@ namespace Autodesk.AutoCAD.Geometry
     public class KnotCollection : IEnumerable<double>
     {
         readonly List<double> _k;
-        public KnotCollection() { _k = new List<double>(); }
-        public KnotCollection(IEnumerable<double> knots) { _k = knots.ToList(); }
         public int Count { get { return _k.Count; } }
         public double this[int index] { get { return _k[index]; } set { _k[index] = value; } }
-        public int Add(double knot) { _k.Add(knot); return _k.Count - 1; }
-        public double Tolerance { get; set; } = 1e-9;
         public IEnumerator<double> GetEnumerator() { return _k.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return _k.GetEnumerator(); }
     }
 
     public class NurbCurve3dData
     {
-        internal NurbCurve3dData(int degree, Point3dCollection cps, KnotCollection knots, DoubleCollection weights, bool periodic)
-        { Degree = degree; ControlPoints = cps; Knots = knots; Weights = weights; Periodic = periodic; }
         public int Degree { get; private set; }
         public Point3dCollection ControlPoints { get; private set; }
         public KnotCollection Knots { get; private set; }
-        public DoubleCollection Weights { get; private set; }
-        public bool Periodic { get; private set; }
-        public bool Rational { get { return Weights != null && Weights.Count > 0; } }
     }
 
     public class NurbCurve3d : Curve3d
     {
         readonly NurbCurve3dData _d;
-        public NurbCurve3d(int degree, KnotCollection knots, Point3dCollection controlPoints, bool isPeriodic)
-        { _d = new NurbCurve3dData(degree, controlPoints, knots, new DoubleCollection(), isPeriodic); }
-        public NurbCurve3d(int degree, KnotCollection knots, Point3dCollection controlPoints, DoubleCollection weights, bool isPeriodic)
-        { _d = new NurbCurve3dData(degree, controlPoints, knots, weights, isPeriodic); }
         public int Degree { get { return _d.Degree; } }
         public int NumberOfControlPoints { get { return _d.ControlPoints.Count; } }
-        public int NumberOfKnots { get { return _d.Knots.Count; } }
         public Point3d ControlPointAt(int index) { return _d.ControlPoints[index]; }
-        public double KnotAt(int index) { return _d.Knots[index]; }
         public NurbCurve3dData DefinitionData { get { return _d; } }
         public override Point3d StartPointOf() { return ControlPointAt(0); }
         public override Point3d EndPointOf() { return ControlPointAt(NumberOfControlPoints - 1); }
@@ -102,15 +82,12 @@ namespace Autodesk.AutoCAD.Geometry
     {
         public ExternalCurve3d(Curve3d native) { NativeCurve = native; }
         public Curve3d NativeCurve { get; private set; }
-        public bool IsNativeCurve { get { return NativeCurve != null; } }
         public override Point3d StartPointOf() { return NativeCurve.StartPointOf(); }
         public override Point3d EndPointOf() { return NativeCurve.EndPointOf(); }
     }
 
     public class Cylinder : Surface
     {
-        public Cylinder(double radius, Point3d origin, Vector3d axisOfSymmetry, Vector3d referenceAxis)
-        { Radius = radius; Origin = origin; AxisOfSymmetry = axisOfSymmetry.GetNormal(); ReferenceAxis = referenceAxis.GetNormal(); IsOuterNormal = true; }
         public double Radius { get; private set; }
         public Point3d Origin { get; private set; }
         public Vector3d AxisOfSymmetry { get; private set; }
@@ -120,20 +97,15 @@ namespace Autodesk.AutoCAD.Geometry
 
     public class Cone : Surface
     {
-        public Cone(double cosineAngle, double sineAngle, Point3d baseOrigin, double baseRadius, Vector3d axisOfSymmetry, Vector3d refAxis)
-        { HalfAngle = Math.Atan2(sineAngle, cosineAngle); BaseCenter = baseOrigin; BaseRadius = baseRadius; AxisOfSymmetry = axisOfSymmetry.GetNormal(); ReferenceAxis = refAxis.GetNormal(); }
         public double HalfAngle { get; private set; }
         public Point3d BaseCenter { get; private set; }
         public double BaseRadius { get; private set; }
         public Vector3d AxisOfSymmetry { get; private set; }
         public Vector3d ReferenceAxis { get; private set; }
-        public Point3d Apex { get { return BaseCenter + AxisOfSymmetry * (BaseRadius / Math.Tan(HalfAngle)); } }
     }
 
     public class Torus : Surface
     {
-        public Torus(double majorRadius, double minorRadius, Point3d origin, Vector3d axisOfSymmetry)
-        { MajorRadius = majorRadius; MinorRadius = minorRadius; Center = origin; AxisOfSymmetry = axisOfSymmetry.GetNormal(); ReferenceAxis = AxisOfSymmetry.GetPerpendicularVector(); }
         public double MajorRadius { get; private set; }
         public double MinorRadius { get; private set; }
         public Point3d Center { get; private set; }
@@ -151,7 +123,7 @@ namespace Autodesk.AutoCAD.Geometry
 
 namespace Autodesk.AutoCAD.Colors
 {
-    public enum TransparencyMethod { ByLayer = 0, ByBlock = 1, ByAlpha = 2, ErrorValue = 3 }
+    public enum TransparencyMethod { ByBlock = 1, ByAlpha = 2 }
 }
 
 namespace Autodesk.AutoCAD.DatabaseServices
@@ -160,20 +132,14 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         public Int32Collection() { }
         public Int32Collection(int capacity) : base(capacity) { }
-        public Int32Collection(int[] values) : base(values) { }
     }
 
     /// <summary>A 3d face of three or four corners.</summary>
     public class Face : Entity
     {
         internal Point3d[] _v = new Point3d[4];
-        internal bool[] _edgeVisible = { true, true, true, true };
-        public Face() { }
         public Face(Point3d p0, Point3d p1, Point3d p2, bool e0, bool e1, bool e2, bool e3) : this(p0, p1, p2, p2, e0, e1, e2, e3) { }
-        public Face(Point3d p0, Point3d p1, Point3d p2, Point3d p3, bool e0, bool e1, bool e2, bool e3) { _v = new[] { p0, p1, p2, p3 }; _edgeVisible = new[] { e0, e1, e2, e3 }; }
-        public Point3d GetVertexAt(short index) { return _v[index]; }
-        public void SetVertexAt(short index, Point3d point) { _v[index] = point; }
-        public bool IsEdgeVisibleAt(short index) { return _edgeVisible[index]; }
+        public Face(Point3d p0, Point3d p1, Point3d p2, Point3d p3, bool e0, bool e1, bool e2, bool e3) { _v = new[] { p0, p1, p2, p3 }; }
         public override void TransformBy(Matrix3d m) { for (int i = 0; i < 4; i++) _v[i] = _v[i].TransformBy(m); }
         internal override IEnumerable<Point3d> ExtentPoints() { return _v; }
     }
@@ -183,15 +149,10 @@ namespace Autodesk.AutoCAD.DatabaseServices
     {
         internal List<Point3d> _vertices = new List<Point3d>();
         internal List<int> _faces = new List<int>();
-        internal int _smooth;
         public void SetSubDMesh(Point3dCollection vertexArray, Int32Collection indexArray, int smoothLevel)
         {
-            _vertices = vertexArray.Cast<Point3d>().ToList(); _faces = indexArray.ToList(); _smooth = smoothLevel;
+            _vertices = vertexArray.Cast<Point3d>().ToList(); _faces = indexArray.ToList();
         }
-        public Point3dCollection Vertices { get { return new Point3dCollection(_vertices.ToArray()); } }
-        public Int32Collection FaceArray { get { return new Int32Collection(_faces.ToArray()); } }
-        public int NumberOfFaces { get { return Polygons().Count; } }
-        public int SmoothLevel { get { return _smooth; } }
         internal List<List<Point3d>> Polygons()
         {
             var r = new List<List<Point3d>>();
@@ -256,17 +217,6 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 return Math.Abs(v);
             }
         }
-        public double Area
-        {
-            get
-            {
-                double a = 0;
-                foreach (var f in _faces)
-                    for (int i = 1; i + 1 < f.Count; i++) a += (f[i] - f[0]).CrossProduct(f[i + 1] - f[0]).Length / 2;
-                return a;
-            }
-        }
-        public bool IsNull { get { return _faces.Count == 0; } }
         public override void TransformBy(Matrix3d m) { _faces = _faces.Select(f => f.Select(p => p.TransformBy(m)).ToList()).ToList(); }
         internal override IEnumerable<Point3d> ExtentPoints() { return _faces.SelectMany(f => f); }
         internal List<List<Point3d>> Faces { get { return _faces; } }
@@ -277,7 +227,7 @@ namespace Autodesk.AutoCAD.BoundaryRepresentation
 {
     using Autodesk.AutoCAD.DatabaseServices;
 
-    public enum LoopType { LoopUnclassified = 0, LoopExterior = 1, LoopInterior = 2, LoopWinding = 3 }
+    public enum LoopType { LoopExterior = 1 }
 
     public class Vertex : IDisposable
     {
@@ -353,7 +303,6 @@ namespace Autodesk.AutoCAD.BoundaryRepresentation
         }
         public IEnumerable<Face> Faces { get { return _faces; } }
         public IEnumerable<Edge> Edges { get { return _edges; } }
-        public IEnumerable<Vertex> Vertices { get { return _edges.SelectMany(e => new[] { e.Vertex1, e.Vertex2 }).GroupBy(v => v.Point.ToString()).Select(g => g.First()); } }
         public void Dispose() { }
     }
 }
