@@ -7,9 +7,8 @@ namespace Autodesk.AutoCAD.Runtime
 {
     public enum LispDataType
     {
-        None = 5000, Double = 5001, Point2d = 5002, Int16 = 5003, Angle = 5004, Text = 5005, ObjectId = 5006,
-        SelectionSet = 5007, Orientation = 5008, Point3d = 5009, Int32 = 5010, Void = 5014, ListBegin = 5016,
-        ListEnd = 5017, DottedPair = 5018, Nil = 5019, T_atom = 5021
+        Double = 5001, Point2d = 5002, Int16 = 5003, Text = 5005, ObjectId = 5006, Point3d = 5009, Int32 = 5010, Void = 5014,
+        ListBegin = 5016, ListEnd = 5017, DottedPair = 5018, Nil = 5019, T_atom = 5021
     }
 
     public interface IExtensionApplication
@@ -19,43 +18,27 @@ namespace Autodesk.AutoCAD.Runtime
     }
 
     [Flags]
-    public enum CommandFlags
-    {
-        Modal = 0, Transparent = 1, UsePickSet = 2, Redraw = 4, NoPerspective = 8, NoMultiple = 16,
-        NoTileMode = 32, NoPaperSpace = 64, NoOem = 256, Undefined = 512, InProgress = 1024, Defun = 2048,
-        NoNewStack = 65536, NoInternalLock = 131072, DocReadLock = 524288, DocExclusiveLock = 1048576,
-        Session = 2097152, Interruptible = 4194304, NoHistory = 8388608, NoUndoMarker = 16777216,
-        NoBlockEditor = 33554432, NoActionRecording = 67108864, ActionMacro = 134217728, NoInferConstraint = 1073741824
-    }
+    public enum CommandFlags { Modal = 0, NoPaperSpace = 64 }
 
     [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
     public class CommandMethodAttribute : Attribute
     {
         public CommandMethodAttribute(string globalName) { GlobalName = globalName; }
         public CommandMethodAttribute(string globalName, CommandFlags flags) { GlobalName = globalName; Flags = flags; }
-        public CommandMethodAttribute(string groupName, string globalName, CommandFlags flags) { GroupName = groupName; GlobalName = globalName; Flags = flags; }
         public CommandMethodAttribute(string groupName, string globalName, string localizedNameId, CommandFlags flags)
         { GroupName = groupName; GlobalName = globalName; LocalizedNameId = localizedNameId; Flags = flags; }
-        public CommandMethodAttribute(string groupName, string globalName, string localizedNameId, CommandFlags flags, string helpTopic)
-        { GroupName = groupName; GlobalName = globalName; LocalizedNameId = localizedNameId; Flags = flags; HelpTopic = helpTopic; }
         public string GroupName { get; private set; }
         public string GlobalName { get; private set; }
         public string LocalizedNameId { get; private set; }
         public CommandFlags Flags { get; private set; }
-        public string HelpTopic { get; private set; }
-        public Type ContextMenuExtensionType { get; set; }
-        public string HelpFileName { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
     public sealed class LispFunctionAttribute : Attribute
     {
         public LispFunctionAttribute(string globalName) { GlobalName = globalName; }
-        public LispFunctionAttribute(string globalName, string localizedNameId) { GlobalName = globalName; LocalizedNameId = localizedNameId; }
         public string GlobalName { get; private set; }
         public string LocalizedNameId { get; private set; }
-        public string HelpFileName { get; set; }
-        public string HelpTopic { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
@@ -74,18 +57,13 @@ namespace Autodesk.AutoCAD.Runtime
 
     public enum ErrorStatus
     {
-        OK = 0, NotImplementedYet = 1, NotApplicable = 2, InvalidInput = 3, KeyNotFound = 6, DuplicateKey = 7,
-        InvalidIndex = 8, NullObjectId = 11, NullObjectPointer = 13, WasErased = 20, WasOpenedForWrite = 24,
-        WasOpenedForRead = 25, NotOpenForWrite = 27, NotInDatabase = 49, FileNotFound = 53, InvalidKey = 55,
-        NoActiveTransactions = 60, NotTopTransaction = 61, InvalidDwgVersion = 69, DuplicateRecordName = 102,
-        InvalidSymbolTableName = 105, NotFromThisDocument = 152, CannotBeErasedByCaller = 113,
-        FilerError = 9, BadDxfSequence = 10, InvalidObjectId = 12, WrongDatabase = 48, NullPtr = 200,
-        UserBreak = 300, LockViolation = 301, InvalidContext = 302, AlreadyInDb = 303
+        NotImplementedYet = 1, NotApplicable = 2, InvalidInput = 3, KeyNotFound = 6, NullObjectId = 11, WasErased = 20,
+        NotInDatabase = 49, FileNotFound = 53, NoActiveTransactions = 60, NotTopTransaction = 61, InvalidDwgVersion = 69,
+        DuplicateRecordName = 102, CannotBeErasedByCaller = 113, FilerError = 9, AlreadyInDb = 303
     }
 
     public class Exception : System.Exception
     {
-        public Exception() : base("eInvalidInput") { ErrorStatus = ErrorStatus.InvalidInput; }
         public Exception(ErrorStatus status) : base("e" + status) { ErrorStatus = status; }
         public Exception(ErrorStatus status, string message) : base(message) { ErrorStatus = status; }
         public ErrorStatus ErrorStatus { get; private set; }
@@ -114,8 +92,6 @@ namespace Autodesk.AutoCAD.Runtime
         internal Type Type { get; private set; }
         public string Name { get; private set; }
         public string DxfName { get; private set; }
-        public string AppName { get { return "ObjectDBX Classes"; } }
-        public RXClass MyParent { get { return Type.BaseType == null || Type.BaseType == typeof(object) ? null : GetClass(Type.BaseType); } }
         public bool IsDerivedFrom(RXClass other) { return other != null && other.Type.IsAssignableFrom(Type); }
         public static RXClass GetClass(Type type)
         {
@@ -146,8 +122,6 @@ namespace Autodesk.AutoCAD.Runtime
     public class DisposableWrapper : MarshalByRefObject, IDisposable
     {
         public bool IsDisposed { get; protected set; }
-        public virtual bool AutoDelete { get { return false; } }
-        public IntPtr UnmanagedObject { get { return IntPtr.Zero; } }
         public void Dispose() { if (!IsDisposed) { IsDisposed = true; DeleteUnmanagedObject(); } GC.SuppressFinalize(this); }
         protected virtual void DeleteUnmanagedObject() { }
     }
