@@ -9,12 +9,12 @@ using System.Linq;
 namespace Autodesk.AutoCAD.Windows
 {
     [Flags]
-    public enum PaletteSetStyles { NameEditable = 1, ShowPropertiesMenu = 2, ShowAutoHideButton = 4, ShowCloseButton = 8, Snappable = 16, ShowTabForSingle = 64, UsePaletteNameAsTitleForSingle = 128, NoTitleBar = 32768, Notify = 256 }
+    public enum PaletteSetStyles { NameEditable = 1, ShowPropertiesMenu = 2, ShowAutoHideButton = 4, ShowCloseButton = 8, Snappable = 16 }
 
     [Flags]
     public enum DockSides { None = 0, Left = 0x1000, Right = 0x2000, Top = 0x4000, Bottom = 0x8000 }
 
-    public enum StateEventIndex { Hide = 0, Show = 1, ThemeChange = 2, ShowOnStartup = 3, Destroy = 4 }
+    public enum StateEventIndex { Hide = 0, Show = 1, Destroy = 4 }
 
     public class PaletteSetStateEventArgs : EventArgs
     {
@@ -27,9 +27,6 @@ namespace Autodesk.AutoCAD.Windows
 
     public class PaletteActivatedEventArgs : EventArgs
     {
-        public PaletteActivatedEventArgs(Palette activated, Palette deactivated) { Activated = activated; Deactivated = deactivated; }
-        public Palette Activated { get; private set; }
-        public Palette Deactivated { get; private set; }
     }
     public delegate void PaletteActivatedEventHandler(object sender, PaletteActivatedEventArgs e);
 
@@ -48,8 +45,6 @@ namespace Autodesk.AutoCAD.Windows
         bool _visible;
         System.Windows.Forms.Form _form;
 
-        public PaletteSet(string name) : this(name, null, Guid.Empty) { }
-        public PaletteSet(string name, Guid toolId) : this(name, null, toolId) { }
         public PaletteSet(string name, string cmd, Guid toolId) { Name = name; Command = cmd; Id = toolId; }
 
         public string Name { get; set; }
@@ -65,12 +60,7 @@ namespace Autodesk.AutoCAD.Windows
         public bool KeepFocus { get; set; }
         public bool AutoRollUp { get; set; }
         public bool RolledUp { get; set; }
-        public double Opacity { get; set; } = 100;
-        public int Count { get { return _palettes.Count; } }
-        public Palette this[int index] { get { return _palettes[index]; } }
-        public int Activate(int index) { PaletteActivated?.Invoke(this, new PaletteActivatedEventArgs(_palettes[index], null)); return index; }
         public void Focus() { if (_form != null) _form.Activate(); }
-        public void CopyTo(Palette[] array, int index) { _palettes.CopyTo(array, index); }
 
         public bool Visible
         {
@@ -95,7 +85,6 @@ namespace Autodesk.AutoCAD.Windows
         }
 
         public Palette Add(string name, System.Windows.Forms.Control control) { var p = new Palette(this, name, control); _palettes.Add(p); Place(); return p; }
-        public Palette Add(string name, Uri htmlPage) { var p = new Palette(this, name, htmlPage); _palettes.Add(p); return p; }
         public Palette AddVisual(string name, System.Windows.Media.Visual control) { return AddVisual(name, control, true); }
         public Palette AddVisual(string name, System.Windows.Media.Visual control, bool bResizeContentToPaletteSize) { var p = new Palette(this, name, control); _palettes.Add(p); return p; }
         public void Remove(int index)
@@ -108,9 +97,6 @@ namespace Autodesk.AutoCAD.Windows
         public event PaletteSetStateEventHandler StateChanged;
         public event PaletteSetHelpEventHandler Help;
         public event PaletteSetDestroyEventHandler PaletteSetDestroy;
-        public event EventHandler SizeChanged;
-        public event EventHandler Load;
-        public event EventHandler Save;
 
         public void Dispose()
         {
@@ -123,17 +109,12 @@ namespace Autodesk.AutoCAD.Windows
     public class OpenFileDialog
     {
         [Flags]
-        public enum OpenFileDialogFlags
-        {
-            DefaultIsFolder = 1, ForceDefaultFolder = 2, DoNotTransferRemoteFiles = 4, NoUrls = 8, NoFtpSites = 16,
-            SearchPath = 32, AllowAnyExtension = 64, AllowMultiple = 128, AllowFoldersOnly = 256
-        }
+        public enum OpenFileDialogFlags { DoNotTransferRemoteFiles = 4, AllowMultiple = 128 }
         readonly string _title, _defaultName, _extension;
         readonly OpenFileDialogFlags _flags;
         string[] _files = new string[0];
         public OpenFileDialog(string title, string defaultName, string extension, string dialogName, OpenFileDialogFlags flags)
         { _title = title; _defaultName = defaultName; _extension = extension; _flags = flags; }
-        public string Filename { get { return _files.Length == 0 ? "" : _files[0]; } }
         public string[] GetFilenames() { return (string[])_files.Clone(); }
         public System.Windows.Forms.DialogResult ShowDialog()
         {
@@ -148,37 +129,6 @@ namespace Autodesk.AutoCAD.Windows
                 return r;
             }
         }
-    }
-
-    public class SaveFileDialog
-    {
-        [Flags]
-        public enum SaveFileDialogFlags { DefaultIsFolder = 1, ForceDefaultFolder = 2, DoNotTransferRemoteFiles = 4, NoUrls = 8, NoFtpSites = 16, AllowAnyExtension = 64, DoNotWarnIfFileExist = 512 }
-        readonly string _title, _defaultName, _extension;
-        string _file = "";
-        public SaveFileDialog(string title, string defaultName, string extension, string dialogName, SaveFileDialogFlags flags)
-        { _title = title; _defaultName = defaultName; _extension = extension; }
-        public string Filename { get { return _file; } }
-        public System.Windows.Forms.DialogResult ShowDialog()
-        {
-            using (var d = new System.Windows.Forms.SaveFileDialog())
-            {
-                d.Title = _title;
-                d.FileName = _defaultName ?? "";
-                var r = d.ShowDialog();
-                if (r == System.Windows.Forms.DialogResult.OK) _file = d.FileName;
-                return r;
-            }
-        }
-    }
-}
-
-namespace Autodesk.Windows
-{
-    public static class ComponentManager
-    {
-        public static object Ribbon { get { return null; } }
-        public static System.Windows.Window ApplicationWindow { get { return null; } }
     }
 }
 
@@ -200,10 +150,8 @@ namespace Autodesk.Windows.Palettes
             Func<byte, byte> s = v => (byte)Math.Max(0, Math.Min(255, f < 1 ? v * f : v + (255 - v) * (f - 1)));
             return System.Windows.Media.Color.FromRgb(s(c.R), s(c.G), s(c.B));
         }
-        public System.Windows.Media.Color PaletteBackgroundColor { get { return OverallColor; } }
         public System.Windows.Media.Color PaletteTabBackgroundColor { get { return Shade(OverallColor, 0.85); } }
         public System.Windows.Media.Color PaletteContainerBackgroundColor { get { return Shade(OverallColor, 1.1); } }
-        public System.Windows.Media.Color PaletteTabTextColor { get { return OverallColor.R + OverallColor.G + OverallColor.B > 384 ? System.Windows.Media.Colors.Black : System.Windows.Media.Colors.White; } }
     }
 }
 
