@@ -132,7 +132,6 @@ namespace CadHost
         {
             readonly string _s; int _p;
             internal Reader(string s) { _s = s; }
-            internal bool AtEnd { get { SkipWs(); return _p >= _s.Length; } }
             void SkipWs() { while (_p < _s.Length && char.IsWhiteSpace(_s[_p])) _p++; }
             internal char Peek() { SkipWs(); return _p < _s.Length ? _s[_p] : '\0'; }
             internal string Token()
@@ -159,14 +158,6 @@ namespace CadHost
                 int st = _p;
                 while (_p < _s.Length && !char.IsWhiteSpace(_s[_p])) _p++;
                 return _s.Substring(st, _p - st);
-            }
-            internal string Line()
-            {
-                int st = _p;
-                while (_p < _s.Length && _s[_p] != '\n') _p++;
-                string r = _s.Substring(st, _p - st).TrimEnd('\r');
-                if (_p < _s.Length) _p++;
-                return r;
             }
         }
 
