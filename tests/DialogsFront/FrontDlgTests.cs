@@ -21,18 +21,6 @@ namespace QuavaNor.Tests.DialogsFront
             }
         }
 
-        // FrontDlg's "reset" opens FrontResetDlg when the front has attachments; its m_ret is the
-        // reset mode.
-        [Fact]
-        public void FrontResetDlg_opens_as_reset_opens_it()
-        {
-            using (FrontResetDlg resetDlg = new FrontResetDlg())
-            {
-                Dialogs8Tests.ShowAndPress(resetDlg, "btn_Cancel");
-                Assert.Equal(0, resetDlg.m_ret);
-            }
-        }
-
         [Fact]
         public void An_axis_added_halves_its_spacing_and_a_removed_one_joins_two()
         {

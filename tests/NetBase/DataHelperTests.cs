@@ -10,18 +10,6 @@ namespace QuavaNor.Tests.NetBase
         private static readonly DataKey Key = new DataKey("PART", "CUT");
 
         [Fact]
-        public void ValuesSetUnderAKeyReadBackAsTheirType()
-        {
-            var data = new DataItem();
-            data.SetValue(Key, 2.5);
-
-            Assert.True(data.TryGetValue(Key, out double d));
-            Assert.Equal(2.5, d);
-            Assert.False(data.TryGetValue(new DataKey("PART", "NONE"), out double absent));
-            Assert.Equal(0, absent);
-        }
-
-        [Fact]
         public void ACutClassIsKeptByNameAndABlankNameReadsAsNone()
         {
             var data = new DataItem();

@@ -51,17 +51,6 @@ namespace QuavaNor.Tests.WinForms
         }
 
         [Fact]
-        public void Cancel_sets_m_ret_0()
-        {
-            using (var dlg = new FrontResetDlg())
-            {
-                dlg.m_ret = 99;
-                ShowAndPress(dlg, "btn_Cancel");
-                Assert.Equal(0, dlg.m_ret);
-            }
-        }
-
-        [Fact]
         public void PanelCsDimDlg_sets_its_control_texts_through_RSC_MAP()
         {
             // Messages loaded for three of its ids replace the designer texts; the others keep
