@@ -8,7 +8,8 @@ using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.GraphicsInterface;
 
-using Cpl_Net; using Bravatec_Net = Cpl_Net;
+using Cpl_Net;
+using Bravatec_Net = Cpl_Net;
 
 using NetBase.VMs.General;
 

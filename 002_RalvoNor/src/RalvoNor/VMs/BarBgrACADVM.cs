@@ -1,5 +1,6 @@
 using Autodesk.AutoCAD.DatabaseServices;
-using Cpl_Net; using Bravatec_Net = Cpl_Net;
+using Cpl_Net;
+using Bravatec_Net = Cpl_Net;
 using NetBase.Model.General;
 using System.Collections.Generic;
 using NetBase.Views.Interfaces;
