@@ -200,15 +200,6 @@ namespace Cpl_Net
 
         public void SetValue(DataKey key, object value) => set(key, value);
 
-        /// <summary>Appends an entry under the next free numeric key and gives that key.</summary>
-        public object append(object value)
-        {
-            int n = 0;
-            while (Child(n) != null) n++;
-            set(n, value);
-            return n;
-        }
-
         public DataItem mergeFrom(DataItem source, MergeMode mode = MergeMode.Overwrite)
         {
             if (source == null || ReferenceEquals(source, this)) return this;

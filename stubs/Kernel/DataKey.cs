@@ -30,8 +30,6 @@ namespace Cpl_Net
         public static DataKey concat(DataKey a, string b)
             => new DataKey { _segments = (a?._segments ?? new object[0]).Concat(new object[] { b }).ToArray() };
 
-        public object[] toArray() => (object[])_segments.Clone();
-
         public override string ToString() => string.Join("/", _segments.Select(DataItem.KeyText));
 
         public override bool Equals(object obj) => obj is DataKey k && k._segments.Length == _segments.Length && k._segments.Zip(_segments, DataItem.KeyEquals).All(x => x);

@@ -17,8 +17,6 @@ namespace Cpl_Net
         public string typ { get; set; }
         public string helpFile { get; set; }
         public string helpTopic { get; set; }
-        public string title { get; set; }
-        public DataItem parm { get; set; }
     }
 
     /// <summary>Environment of the material tree: which materials it lists (filter, phys) and how.</summary>

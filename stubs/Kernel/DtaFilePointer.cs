@@ -230,12 +230,6 @@ namespace Cpl_Net
             return fp.lobjGet(path, ref value);
         }
 
-        public static bool get<T>(this DtaFilePointer fp, object path, out T value)
-        {
-            value = default(T);
-            return fp.get(path, ref value);
-        }
-
         public static bool get<T>(this DataItem item, object path, out T value)
         {
             value = default(T);

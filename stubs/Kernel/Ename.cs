@@ -12,8 +12,6 @@ namespace Cpl_Net
 
         public Ename(long id) { e0 = e1 = id; }
 
-        public Ename(Ename other) { if (other != null) { e0 = other.e0; e1 = other.e1; } }
-
         public Ename(Autodesk.AutoCAD.DatabaseServices.ObjectId id) { e0 = e1 = id.OldIdPtr.ToInt64(); }
 
         /// <summary>The host object this name stands for.</summary>

@@ -53,7 +53,7 @@ namespace Cpl_Net
 
         /// <summary>Bits of an item's flag below the colour mode.</summary>
         [Flags]
-        public enum flag : uint { NONE = 0, UNSELECTABLE = 0x1000 }
+        public enum flag : uint { UNSELECTABLE = 0x1000 }
 
         readonly List<GdxItem> items = new List<GdxItem>();
         Matrix3d viewMtx = new Matrix3d();
@@ -100,9 +100,7 @@ namespace Cpl_Net
             return true;
         }
         public bool imageVl(int[] ids, uint? flag, VertexArray vl) { return imageVl(ids, flag ?? 0u, vl); }
-        public bool imageVl(int[] ids, int flag, VertexArray vl) { return imageVl(ids, (uint)flag, vl); }
         public bool imageVl(int[] ids, int flag, VertexArray vl, Color col) { return imageVl(ids, (uint)flag, vl, col); }
-        public bool imageVl(int[] ids, int flag, VertexArray vl, Color col, Matrix3d mtx) { return imageVl(ids, (uint)flag, vl, col, mtx); }
         public bool imageVl(int[] ids, int flag, VertexArray vl, Color col, Matrix3d mtx, double[] lt) { return imageVl(ids, (uint)flag, vl, col, mtx, lt); }
         public bool imageVl(int[] ids, int flag, VertexArray vl, Color col, Matrix3d mtx, double[] lt, double? ltscale) { return imageVl(ids, (uint)flag, vl, col, mtx, lt, ltscale); }
 
@@ -118,7 +116,6 @@ namespace Cpl_Net
             it.linetype = lt; it.ltscale = ltscale ?? 1.0; it.thickness = (uint)Math.Max(0, thickness ?? 0); it.fcolor = fcol; it.hatch = hatch;
             return true;
         }
-        public bool imageReg(int[] ids, int flag, Vertex2Array reg, Color col, Matrix3d mtx) { return imageReg(ids, (uint)flag, reg, col, mtx); }
 
         public bool imagePt(int[] ids, uint flag) { return imagePt(ids, flag, new Point3d(), null, null, 0, 0); }
         public bool imagePt(int[] ids, uint flag, Point3d p) { return imagePt(ids, flag, p, null, null, 0, 0); }
@@ -132,7 +129,6 @@ namespace Cpl_Net
             it.pdSize = pdSize; it.pdMode = pdMode;
             return true;
         }
-        public bool imagePt(int[] ids, int flag, Point3d p, Color col, Matrix3d mtx, double pdSize, int pdMode) { return imagePt(ids, (uint)flag, p, col, mtx, pdSize, pdMode); }
 
         /// <summary>A text given as data (TXT the string, P the insertion point, H the height, …).</summary>
         public bool imageTxt(int[] ids, uint flag, DataItem txt, Color col, Matrix3d mtx)
@@ -277,9 +273,8 @@ namespace Cpl_Net
         public Matrix3d zoomMtxGet() { return new Matrix3d(zoomMtx); }
         public void zoomMtxSet(Matrix3d m) { zoomMtx = new Matrix3d(m); }
         Matrix3d projMtx = new Matrix3d();
-        /// <summary>The projection of the view direction (set with projMtxSet).</summary>
+        /// <summary>The projection of the view direction.</summary>
         public Matrix3d projMtxGet() { return new Matrix3d(projMtx); }
-        public void projMtxSet(Matrix3d m) { projMtx = new Matrix3d(m); }
         /// <summary>The rotation part of the view matrix.</summary>
         public Matrix3d viewDirectionMtxGet() { return new Matrix3d(viewMtx).setTranslation(new Vector3d()); }
     }
@@ -288,14 +283,14 @@ namespace Cpl_Net
     /// and the mask of the colour bits in an item's flag.</summary>
     public static class CplGdk
     {
-        public enum gdx_attr_color : uint { kSTD = 0, kRED = 6, kYELLOW = 7, kGREEN = 8, kCYAN = 9, kBLUE = 10, kWHITE = 11, kBLACK = 12 }
+        public enum gdx_attr_color : uint { kRED = 6, kYELLOW = 7, kGREEN = 8, kBLUE = 10, kWHITE = 11 }
         public enum gdx_attr_mask : uint { kCOLOR = 0x00000F00 }
         /// <summary>Flag bits that switch a drawing style on (kHATCH_3638: hatch the chain's inside).</summary>
         public enum gcJmp : uint { kHATCH_3638 = 0x00002000 }
     }
 
-    /// <summary>Point display modes (pdMode of Gdx.imagePt), as the host's PDMODE plus a filled circle.</summary>
-    public enum cplGrxConst { kDot = 0, kNone = 1, kPlus = 2, kCross = 3, kTick = 4, kCircle = 32, kSquare = 64, kCircleFilled = 128 }
+    /// <summary>Point display modes (pdMode of Gdx.imagePt) beyond the host's PDMODE: a filled circle.</summary>
+    public enum cplGrxConst { kCircleFilled = 128 }
 
     /// <summary>A display list handed between the kernel and the dialogs' image controls.</summary>
     public class GdxInterface
@@ -303,14 +298,12 @@ namespace Cpl_Net
         List<GdxItem> list = new List<GdxItem>();
         public Point3d extMin;
         public Point3d extMax;
-        public object data;
 
         public GdxInterface() { }
         public void setDisplayList(List<GdxItem> l) { list = l == null ? new List<GdxItem>() : new List<GdxItem>(l); }
         public List<GdxItem> getDisplayList() { return list; }
-        /// <summary>Keeps the extents and a caller's data with the list.</summary>
-        public void setData(Point3d min, Point3d max, object data) { extMin = min; extMax = max; this.data = data; }
-        public object getData() { return data; }
+        /// <summary>Keeps the extents with the list.</summary>
+        public void setData(Point3d min, Point3d max, object data) { extMin = min; extMax = max; }
     }
 
     /// <summary>An entity colour: an index (0 by block, 256 by layer, 1..255 the host's palette) or a true colour.</summary>
@@ -334,7 +327,6 @@ namespace Cpl_Net
         public int color() { return rgb ?? paletteRgb(index); }
         public bool isByBlock() { return rgb == null && index == 0; }
         public bool isByLayer() { return rgb == null && index == 256; }
-        public bool isTrueColor() { return rgb != null; }
         public byte Red { get { return (byte)(color() >> 16); } set { setRgb(value, Green, Blue); } }
         public byte Green { get { return (byte)(color() >> 8); } set { setRgb(Red, value, Blue); } }
         public byte Blue { get { return (byte)color(); } set { setRgb(Red, Green, value); } }
@@ -385,7 +377,6 @@ namespace Cpl_Net
 
         public HatchProp() { }
         public HatchProp(string pattern, double angle, double scale, bool cross) { m_pattern = pattern; m_angle = angle; m_scale = scale; m_cross = cross; }
-        public HatchProp(HatchProp h) : this(h.m_pattern, h.m_angle, h.m_scale, h.m_cross) { }
 
         public string pattern() { return m_pattern; }
         public double angle() { return m_angle; }
@@ -394,7 +385,6 @@ namespace Cpl_Net
         public void patternSet(string p) { m_pattern = p; }
         public void angleSet(double a) { m_angle = a; }
         public void scaleSet(double s) { m_scale = s; }
-        public void crossSet(bool c) { m_cross = c; }
         public void get(out string pattern, out double angle, out double scale, out bool cross) { pattern = m_pattern; angle = m_angle; scale = m_scale; cross = m_cross; }
     }
 

@@ -24,12 +24,9 @@ namespace Cpl_Net
 
         public Point3d set(double x, double y) { this.x = x; this.y = y; return this; }
         public Point3d set(double x, double y, double z) { this.x = x; this.y = y; this.z = z; return this; }
-        public Point3d set(Point3d p) { return set(p.x, p.y, p.z); }
 
         /// <summary>A new point, this one displaced by v.</summary>
         public Point3d move(Vector3d v) { return new Point3d(x + v.x, y + v.y, z + v.z); }
-        public Point3d move(double dx, double dy) { return new Point3d(x + dx, y + dy, z); }
-        public Point3d move(double dx, double dy, double dz) { return new Point3d(x + dx, y + dy, z + dz); }
 
         public Vector3d asVector() { return new Vector3d(x, y, z); }
         /// <summary>The vector from p to this point.</summary>
@@ -66,7 +63,6 @@ namespace Cpl_Net
         public Vector3d(Point3d from, Point3d to) { x = to.x - from.x; y = to.y - from.y; z = to.z - from.z; }
 
         public Vector3d set(double x, double y, double z) { this.x = x; this.y = y; this.z = z; return this; }
-        public Vector3d set(double x, double y) { this.x = x; this.y = y; return this; }
 
         public double length() { return Math.Sqrt(x * x + y * y + z * z); }
         /// <summary>The length (absolute value) of the vector.</summary>
@@ -100,9 +96,6 @@ namespace Cpl_Net
         public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() * 31) ^ (z.GetHashCode() * 17); }
         public static bool operator ==(Vector3d a, Vector3d b) { return ReferenceEquals(a, b) || (!ReferenceEquals(a, null) && a.Equals(b)); }
         public static bool operator !=(Vector3d a, Vector3d b) { return !(a == b); }
-
-        /// <summary>Angle of the vector in the XY plane.</summary>
-        public double angle() { return Math.Atan2(y, x); }
     }
 
     public class Matrix3d
@@ -156,7 +149,6 @@ namespace Cpl_Net
         /// <summary>Rotation by angle about an axis through center (default: Z axis through the origin).</summary>
         public Matrix3d setToRotation(double angle) { return setToRotation(angle, Vector3d.kZAxis, Point3d.kOrigin); }
         public Matrix3d setToRotation(double angle, Vector3d axisV) { return setToRotation(angle, axisV, Point3d.kOrigin); }
-        public Matrix3d setToRotation(double angle, Point3d center) { return setToRotation(angle, Vector3d.kZAxis, center); }
         public Matrix3d setToRotation(double angle, Vector3d axisV, Point3d center)
         {
             Vector3d u = axisV.normal();
@@ -252,12 +244,6 @@ namespace Cpl_Net
             for (int i = 0; i < 4; i++) for (int j = 0; j < 4; j++) if (Math.Abs(m[i, j] - o.m[i, j]) > tol) return false;
             return true;
         }
-
-        public Matrix3d transposeIt()
-        {
-            for (int i = 0; i < 4; i++) for (int j = i + 1; j < 4; j++) { double t = m[i, j]; m[i, j] = m[j, i]; m[j, i] = t; }
-            return this;
-        }
     }
 
     public struct Radians
@@ -282,11 +268,9 @@ namespace Cpl_Net
 
     public class Degrees
     {
-        public Degrees() { }
         public Degrees(double value) { Value = value; }
         public Degrees(Radians r) { Value = r.Value * 180.0 / Math.PI; }
         public double Value { get; set; }
-        public Radians ToRadians() { return new Radians(Value * Math.PI / 180.0); }
         public static explicit operator Degrees(double v) { return new Degrees(v); }
         /// <summary>Degrees stand wherever radians are asked for.</summary>
         public static implicit operator Radians(Degrees d) { return new Radians(d); }

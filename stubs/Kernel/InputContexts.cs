@@ -17,17 +17,16 @@ namespace Cpl_Net
     }
 
     /// <summary>The step of a request an option applies to.</summary>
-    public enum Category { Place = 0, Rotate = 1, Base = 2 }
+    public enum Category { Place = 0, Rotate = 1 }
 
     /// <summary>Outcome of one step of a running transformation request.</summary>
-    public enum TransformationStepResult { next = 0, done = 1, Ok = 1, canceled = 2, failed = 3, Error = 3 }
+    public enum TransformationStepResult { next = 0, Ok = 1, canceled = 2, Error = 3 }
 
     public sealed class TransformationResult
     {
         public bool Canceled { get; set; }
         public Point3d Position { get; set; } = new Point3d();
         public Radians Rotation { get; set; } = new Radians(0.0);
-        public Vector3d Normal { get; set; } = new Vector3d(0, 0, 1);
     }
 
     /// <summary>Options of a transformation request, set fluently.</summary>
@@ -46,18 +45,14 @@ namespace Cpl_Net
         public TransformationOptions Prompt(Category c, Message m) { prompts[c] = m; return this; }
     }
 
-    /// <summary>The answer to an offset request: a vector from the base point, a keyword, nothing or cancel.</summary>
+    /// <summary>The answer to an offset request: a vector from the base point or cancel.</summary>
     public sealed class OffsetRequestResult
     {
-        internal int kind; // 0 empty, 1 value, 2 keyword, 3 canceled
+        internal int kind; // 1 value, 3 canceled
         internal Vector3d value;
-        internal string keyword;
         public bool IsValue() { return kind == 1; }
-        public bool IsKeyword() { return kind == 2; }
         public bool IsCanceled() { return kind == 3; }
-        public bool IsEmpty() { return kind == 0; }
         public Vector3d Value() { return value; }
-        public string Keyword() { return keyword; }
     }
 
     /// <summary>An input context bound to the active document; blocks emplaced into it are what a
@@ -117,7 +112,7 @@ namespace Cpl_Net
             return pts.ToArray();
         }
 
-        /// <summary>An offset picked from basePoint, or one of the keywords.</summary>
+        /// <summary>An offset picked from basePoint.</summary>
         public OffsetRequestResult RequestOffset(Message prompt, Point3d basePoint, Message[] keywords, string help)
         {
             OffsetRequestResult r = new OffsetRequestResult();

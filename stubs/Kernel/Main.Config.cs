@@ -55,8 +55,6 @@ namespace Cpl_Net
         public static bool cfgGet<T>(string path, ref T value) => CfgGet(path, ref value);
         public static bool cfgGet<T>(string[] path, ref T value) => CfgGet(path, ref value);
         public static bool cfgGet<T>(DataKey path, ref T value) => CfgGet(path, ref value);
-        public static bool cfgGet<T>(List<object> path, ref T value) => CfgGet(path, ref value);
-        public static bool cfgGet<T>(List<string> path, ref T value) => CfgGet(path, ref value);
 
         // A path held as object with a ref value (the type parameter keeps it apart from the out form).
         public static bool cfgGet<TPath, T>(TPath path, ref T value) => CfgGet(path, ref value);

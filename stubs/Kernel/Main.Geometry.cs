@@ -16,7 +16,6 @@ namespace Cpl_Net
         public double ixx;
         public double iyy;
         public double ixy;
-        public double umf;
     }
 
     public static partial class Main
@@ -123,7 +122,7 @@ namespace Cpl_Net
             int n = pts.len();
             if (n > 1 && pts.getPt(0).isEqualTo(pts.getPt(n - 1))) n--;
             if (n < 3) return false;
-            double a = 0, cx = 0, cy = 0, ixx = 0, iyy = 0, ixy = 0, u = 0;
+            double a = 0, cx = 0, cy = 0, ixx = 0, iyy = 0, ixy = 0;
             for (int i = 0; i < n; i++)
             {
                 Point3d p = pts.getPt(i), q = pts.getPt((i + 1) % n);
@@ -132,7 +131,6 @@ namespace Cpl_Net
                 ixx += (p.y * p.y + p.y * q.y + q.y * q.y) * c;
                 iyy += (p.x * p.x + p.x * q.x + q.x * q.x) * c;
                 ixy += (p.x * q.y + 2 * p.x * p.y + 2 * q.x * q.y + q.x * p.y) * c;
-                u += p.distanceTo(q);
             }
             a /= 2;
             if (Math.Abs(a) < 1e-12) return false;
@@ -144,7 +142,6 @@ namespace Cpl_Net
             s.ixx = sg * ixx / 12 - s.fl * cy * cy;
             s.iyy = sg * iyy / 12 - s.fl * cx * cx;
             s.ixy = sg * ixy / 24 - s.fl * cx * cy;
-            s.umf = u;
             return true;
         }
 

@@ -95,11 +95,6 @@ namespace Cpl_Net
             gdx.viewMtxSet(new Matrix3d(direction).setTranslation(translation));
         }
 
-        /// <summary>The background colour of a preview: the stand-in's Gdx renders nothing, so nothing takes it.</summary>
-        public static void backColorSet(this Gdx gdx, Color color)
-        {
-        }
-
         /// <summary>
         /// The view of a display list: looked at from above (view direction 0,0,1) on the centre of
         /// its extents, the eye as far above as the extents are wide; the view matrix moves the

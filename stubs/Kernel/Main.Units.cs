@@ -77,8 +77,6 @@ namespace Cpl_Net
             return false;
         }
 
-        public static bool acad_unit_imperial(object u) => acad_unit_imperial(u is lUnit l ? l : acadUnitGet());
-
         /// <summary>The short name of the unit (mm, cm, m, ", ' …).</summary>
         public static string acad_unit_sh(lUnit u)
         {
@@ -93,8 +91,6 @@ namespace Cpl_Net
             }
             return "";
         }
-
-        public static string acad_unit_sh(object u) => acad_unit_sh(u is lUnit l ? l : acadUnitGet());
 
         /// <summary>Gives `value` the metric default (in mm) or, in an imperial drawing, the imperial one
         /// (in inches), converted to the drawing's unit.</summary>
@@ -117,7 +113,6 @@ namespace Cpl_Net
             return SysVarInt(format == lFormat.angle ? "AUPREC" : "LUPREC", 4);
         }
 
-        public static int precision(int prec, object unit, lFormat format) => precision(prec, unit is lUnit u ? u : acadUnitGet(), format);
 
         /// <summary>Real to string, as the host's rtos: decimal, scientific, engineering,
         /// architectural or fractional with the given precision. `trim` drops trailing zeros.</summary>

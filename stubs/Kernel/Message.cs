@@ -13,8 +13,6 @@ namespace Cpl_Net
             _id = id; _text = defaultText; _args = args;
         }
 
-        public string Id => _id;
-
         public string get() => Main.msgGet(_id, _text, _args);
 
         public override string ToString() => get();

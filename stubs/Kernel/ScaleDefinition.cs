@@ -18,7 +18,6 @@ namespace Cpl_Net
     /// <summary>Stand-in for the kernel's NamedScale: an annotation scale of the drawing by name.</summary>
     public class NamedScale : ScaleDefinition
     {
-        public NamedScale() { }
         public NamedScale(string name, double scale) : base(name, scale) { }
     }
 }

@@ -12,9 +12,6 @@ namespace BRAVATEC.UserInput
     public struct CPositionInputResult
     {
         public int resultType;
-        public double x;
-        public double y;
-        public double z;
         public IntPtr keyword;
     }
 
@@ -23,9 +20,6 @@ namespace BRAVATEC.UserInput
     public struct COffsetInputResult
     {
         public int resultType;
-        public double x;
-        public double y;
-        public double z;
         public IntPtr keyword;
     }
 }
@@ -34,28 +28,9 @@ namespace Cpl_Net.UserInput
 {
     internal static unsafe class NativeMethods
     {
-        /// <summary>Enabled state of each native context (by address).</summary>
-        static readonly System.Collections.Generic.HashSet<IntPtr> enabled = new System.Collections.Generic.HashSet<IntPtr>();
-
-        internal static void CInputContext_Enable(BRAVATEC.UserInput.CInputContext* p) { lock (enabled) enabled.Add((IntPtr)p); }
-        internal static void CInputContext_Disable(BRAVATEC.UserInput.CInputContext* p) { lock (enabled) enabled.Remove((IntPtr)p); }
-        internal static bool CInputContext_IsEnabled(BRAVATEC.UserInput.CInputContext* p) { lock (enabled) return enabled.Contains((IntPtr)p); }
-
-        internal static BRAVATEC.UserInput.CPositionInputResult* NewPositionInputResult(int type)
-        {
-            var r = (BRAVATEC.UserInput.CPositionInputResult*)Marshal.AllocHGlobal(sizeof(BRAVATEC.UserInput.CPositionInputResult));
-            *r = default(BRAVATEC.UserInput.CPositionInputResult);
-            r->resultType = type;
-            return r;
-        }
-
-        internal static BRAVATEC.UserInput.COffsetInputResult* NewOffsetInputResult(int type)
-        {
-            var r = (BRAVATEC.UserInput.COffsetInputResult*)Marshal.AllocHGlobal(sizeof(BRAVATEC.UserInput.COffsetInputResult));
-            *r = default(BRAVATEC.UserInput.COffsetInputResult);
-            r->resultType = type;
-            return r;
-        }
+        /// <summary>Nothing asks whether a native context is enabled: enabling and disabling one changes nothing here.</summary>
+        internal static void CInputContext_Enable(BRAVATEC.UserInput.CInputContext* p) { }
+        internal static void CInputContext_Disable(BRAVATEC.UserInput.CInputContext* p) { }
 
         /// <summary>Deletes a native result; flags 1 = the scalar delete (the block and its keyword).</summary>
         internal static void DeletePositionInputResult(BRAVATEC.UserInput.CPositionInputResult* p, uint flags)

@@ -20,8 +20,6 @@ namespace Cpl_Net
         public Vertex(Point3d p1, Point3d p2, double bulg) { this.p1 = new Point3d(p1); this.p2 = new Point3d(p2); this.bulg = bulg; }
         public Vertex(Vertex v) { p1 = new Point3d(v.p1); p2 = new Point3d(v.p2); bulg = v.bulg; }
 
-        internal const double Tol = 1e-6;
-
         public bool isArc() { return Math.Abs(bulg) > 1e-12; }
         public double chord() { return Math.Sqrt((p2.x - p1.x) * (p2.x - p1.x) + (p2.y - p1.y) * (p2.y - p1.y)); }
 
@@ -52,7 +50,6 @@ namespace Cpl_Net
 
         /// <summary>Length along the segment (arc length for an arc).</summary>
         public double bulgLen() { return isArc() ? radius() * Math.Abs(arcAngle()) : p1.distanceTo(p2); }
-        public double length() { return bulgLen(); }
 
         /// <summary>Foot of the perpendicular from p on the segment's line or circle.</summary>
         public Point3d lotp(Point3d p)
@@ -158,7 +155,6 @@ namespace Cpl_Net
             if (m.det() < 0) bulg = -bulg;
             return this;
         }
-        public Vertex getTransformedCopy(Matrix3d m) { return new Vertex(this).transformBy(m); }
 
         /// <summary>Sets the start point; keepArc keeps an arc on its circle (the bulge follows).</summary>
         public Vertex setStartPoint(Point3d p) { return setStartPoint(p, false); }
@@ -534,7 +530,6 @@ namespace Cpl_Net
         public Vertex2Array setVertexArrayAt(int i, VertexArray v) { items[i < 0 ? items.Count + i : i] = v; return this; }
         public Vertex2Array insertAt(int i, VertexArray v) { items.Insert(i, v); return this; }
         public Vertex2Array remove(int i) { items.RemoveAt(i); return this; }
-        public Vertex2Array setLogicalLength(int n) { if (n < items.Count) items.RemoveRange(n, items.Count - n); while (items.Count < n) items.Add(new VertexArray()); return this; }
         public Vertex2Array append(VertexArray v) { items.Add(v); return this; }
         public Vertex2Array append(Vertex2Array o) { foreach (VertexArray v in o.items) items.Add(v); return this; }
         public Vertex2Array move(Vector3d d) { foreach (VertexArray v in items) v.move(d); return this; }
@@ -555,7 +550,6 @@ namespace Cpl_Net
 
         public int len() { return items.Count; }
         public Vertex2Array getVertex2Array(int i) { return items[i < 0 ? items.Count + i : i]; }
-        public Vertex3Array setVertex2ArrayAt(int i, Vertex2Array v) { items[i] = v; return this; }
         public Vertex3Array append(Vertex2Array v) { items.Add(v); return this; }
         public Vertex3Array append(Vertex3Array o) { foreach (Vertex2Array v in o.items) items.Add(v); return this; }
         public Vertex3Array setLogicalLength(int n) { if (n < items.Count) items.RemoveRange(n, items.Count - n); while (items.Count < n) items.Add(new Vertex2Array()); return this; }
@@ -566,7 +560,6 @@ namespace Cpl_Net
     /// <summary>A chain with a text key and a number kept beside it (e.g. "AXIS\\…" and its level).</summary>
     public class VertexArrayEx
     {
-        public VertexArrayEx() { vl = new VertexArray(); str = ""; }
         public VertexArrayEx(VertexArray vl, string str, int data) { this.vl = vl; this.str = str ?? ""; this.data = data; }
         VertexArray vl;
         string str;
@@ -584,7 +577,6 @@ namespace Cpl_Net
         public int len() { return items.Count; }
         public VertexArrayEx getVertexArrayEx(int i) { return items[i]; }
         public VertexArray getVertexArray(int i) { return items[i].getVl(); }
-        public Vertex2ArrayEx append(VertexArrayEx v) { items.Add(v); return this; }
         public Vertex2ArrayEx append(VertexArray vl, string str, int data) { items.Add(new VertexArrayEx(vl, str, data)); return this; }
     }
 
@@ -636,7 +628,5 @@ namespace Cpl_Net
             for (int i = pts.Count - 1; i > 0; i--) if (pts[i].isEqualTo(pts[i - 1], tol)) pts.RemoveAt(i);
             return this;
         }
-
-        public Point3dArray transformBy(Matrix3d m) { foreach (Point3d p in pts) p.transformBy(m); return this; }
     }
 }
