@@ -24,7 +24,6 @@ namespace Xbim.Common.Exceptions
 {
     public class XbimException : Exception
     {
-        public XbimException(string message) : base(message) { }
     }
 }
 
@@ -181,8 +180,6 @@ namespace Xbim.Common.Geometry
     /// <summary>One placed occurrence of a shape geometry for a product.</summary>
     public class XbimShapeInstance
     {
-        public int InstanceLabel { get; set; }
-
         public int IfcProductLabel { get; set; }
 
         public short IfcTypeId { get; set; }
@@ -194,15 +191,11 @@ namespace Xbim.Common.Geometry
 
     public interface IXbimShapeGeometryData
     {
-        int ShapeLabel { get; }
-
         byte[] ShapeData { get; }
     }
 
     public class XbimShapeGeometry : IXbimShapeGeometryData
     {
-        public int ShapeLabel { get; set; }
-
         public byte[] ShapeData { get; set; }
     }
 
@@ -226,8 +219,7 @@ namespace Xbim.Common.Geometry
 
     public enum StandardColourMaps
     {
-        IfcProductTypeMap,
-        Empty
+        IfcProductTypeMap
     }
 
     /// <summary>Colours by IFC type name; a name not in the map gets the default colour.</summary>
@@ -237,8 +229,6 @@ namespace Xbim.Common.Geometry
 
         public XbimColourMap(StandardColourMaps map = StandardColourMaps.IfcProductTypeMap)
         {
-            if (map != StandardColourMaps.IfcProductTypeMap)
-                return;
             Add("IfcWall", 0.98f, 0.92f, 0.74f);
             Add("IfcWallStandardCase", 0.98f, 0.92f, 0.74f);
             Add("IfcRoof", 0.28f, 0.24f, 0.55f);

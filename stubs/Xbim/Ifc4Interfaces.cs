@@ -6,12 +6,7 @@ using Xbim.Common;
 
 namespace Xbim.Ifc4.Interfaces
 {
-    public interface IIfcRoot : IPersistEntity
-    {
-        string GlobalId { get; }
-
-        string Name { get; }
-    }
+    public interface IIfcRoot : IPersistEntity { }
 
     public interface IIfcObjectDefinition : IIfcRoot { }
 
@@ -126,8 +121,6 @@ namespace Xbim.Ifc4.Interfaces
 
     public interface IIfcCartesianPoint : IPersistEntity
     {
-        IEnumerable<double> Coordinates { get; }
-
         double X { get; }
 
         double Y { get; }
@@ -137,8 +130,6 @@ namespace Xbim.Ifc4.Interfaces
 
     public interface IIfcDirection : IPersistEntity
     {
-        IEnumerable<double> DirectionRatios { get; }
-
         double X { get; }
 
         double Y { get; }
@@ -155,10 +146,6 @@ namespace Xbim.Ifc4.Interfaces
 
     public interface IIfcRepresentation : IPersistEntity
     {
-        string RepresentationIdentifier { get; }
-
-        string RepresentationType { get; }
-
         IEnumerable<IIfcRepresentationItem> Items { get; }
     }
 
@@ -204,45 +191,25 @@ namespace Xbim.Ifc4.Interfaces
 
     public interface IIfcStyledItem : IIfcRepresentationItem
     {
-        IIfcRepresentationItem Item { get; }
-
         IEnumerable<IIfcPresentationStyleAssignment> Styles { get; }
-
-        string Name { get; }
     }
 
     public interface IIfcPresentationStyleSelect : IPersistEntity { }
 
     public interface IIfcPresentationStyleAssignment : IPersistEntity
     {
-        IEnumerable<IIfcPresentationStyleSelect> Styles { get; }
-
-        /// <summary>The surface styles among Styles.</summary>
+        /// <summary>The surface styles among the assignment's styles.</summary>
         IEnumerable<IIfcSurfaceStyle> SurfaceStyles { get; }
     }
 
     public interface IIfcSurfaceStyle : IIfcPresentationStyleSelect
     {
-        string Name { get; }
-
         IEnumerable<IIfcSurfaceStyleElementSelect> Styles { get; }
     }
 
     public interface IIfcSurfaceStyleElementSelect : IPersistEntity { }
 
-    public interface IIfcSurfaceStyleShading : IIfcSurfaceStyleElementSelect
-    {
-        IIfcColourRgb SurfaceColour { get; }
-    }
+    public interface IIfcSurfaceStyleShading : IIfcSurfaceStyleElementSelect { }
 
     public interface IIfcSurfaceStyleRendering : IIfcSurfaceStyleShading { }
-
-    public interface IIfcColourRgb : IPersistEntity
-    {
-        double Red { get; }
-
-        double Green { get; }
-
-        double Blue { get; }
-    }
 }

@@ -43,10 +43,6 @@ namespace Xbim.Ifc4
 
     public abstract class IfcProduct : IfcEntity, IIfcProduct
     {
-        public string GlobalId => Str(0);
-
-        public string Name => Str(2);
-
         public IIfcObjectPlacement ObjectPlacement => Ref<IIfcObjectPlacement>(5);
 
         public IIfcProductRepresentation Representation => Ref<IIfcProductRepresentation>(6);
@@ -143,10 +139,6 @@ namespace Xbim.Ifc4
 
     public class IfcShapeRepresentation : IfcEntity, IIfcShapeRepresentation
     {
-        public string RepresentationIdentifier => Str(1);
-
-        public string RepresentationType => Str(2);
-
         public IEnumerable<IIfcRepresentationItem> Items => Refs<IIfcRepresentationItem>(3);
     }
 
@@ -186,8 +178,6 @@ namespace Xbim.Ifc4
 
     public class IfcStyledItem : IfcRepresentationItem, IIfcStyledItem
     {
-        public IIfcRepresentationItem Item => Ref<IIfcRepresentationItem>(0);
-
         internal int ItemLabel => Arg(0) is StepRef r ? r.Label : 0;
 
         /// <summary>
@@ -199,8 +189,6 @@ namespace Xbim.Ifc4
                 ? list.Select(v => Model.Resolve(v)).Select(e => e as IIfcPresentationStyleAssignment
                     ?? (e is IIfcPresentationStyleSelect s ? new IfcPresentationStyleAssignment(s) : null)).Where(e => e != null)
                 : Enumerable.Empty<IIfcPresentationStyleAssignment>();
-
-        public string Name => Str(2);
     }
 
     public class IfcPresentationStyleAssignment : IfcEntity, IIfcPresentationStyleAssignment
@@ -219,26 +207,12 @@ namespace Xbim.Ifc4
 
     public class IfcSurfaceStyle : IfcEntity, IIfcSurfaceStyle
     {
-        public string Name => Str(0);
-
         public IEnumerable<IIfcSurfaceStyleElementSelect> Styles => Refs<IIfcSurfaceStyleElementSelect>(2);
     }
 
-    public class IfcSurfaceStyleShading : IfcEntity, IIfcSurfaceStyleShading
-    {
-        public IIfcColourRgb SurfaceColour => Ref<IIfcColourRgb>(0);
-    }
+    public class IfcSurfaceStyleShading : IfcEntity, IIfcSurfaceStyleShading { }
 
     public class IfcSurfaceStyleRendering : IfcSurfaceStyleShading, IIfcSurfaceStyleRendering { }
-
-    public class IfcColourRgb : IfcEntity, IIfcColourRgb
-    {
-        public double Red => Num(1);
-
-        public double Green => Num(2);
-
-        public double Blue => Num(3);
-    }
 
     /// <summary>The entity classes by IFC name, each with its type metadata.</summary>
     internal static class IfcSchema
@@ -261,8 +235,7 @@ namespace Xbim.Ifc4
             typeof(IfcProductDefinitionShape), typeof(IfcShapeRepresentation), typeof(IfcFacetedBrep),
             typeof(IfcClosedShell), typeof(IfcFace), typeof(IfcFaceBound), typeof(IfcFaceOuterBound),
             typeof(IfcPolyLoop), typeof(IfcStyledItem), typeof(IfcPresentationStyleAssignment),
-            typeof(IfcSurfaceStyle), typeof(IfcSurfaceStyleShading), typeof(IfcSurfaceStyleRendering),
-            typeof(IfcColourRgb)
+            typeof(IfcSurfaceStyle), typeof(IfcSurfaceStyleShading), typeof(IfcSurfaceStyleRendering)
         };
 
         public static readonly Dictionary<string, ExpressType> ByName =

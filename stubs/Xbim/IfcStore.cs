@@ -15,26 +15,12 @@ namespace Xbim.Common.Step21
 {
     public class StepFileName
     {
-        public string Name { get; internal set; }
-
-        public string TimeStamp { get; internal set; }
-
-        public IList<string> AuthorName { get; internal set; } = new List<string>();
-
-        public IList<string> Organization { get; internal set; } = new List<string>();
-
-        public string PreprocessorVersion { get; internal set; }
-
-        public string OriginatingSystem { get; internal set; }
-
         public string AuthorizationName { get; internal set; }
     }
 
     public class StepFileHeader
     {
         public StepFileName FileName { get; } = new StepFileName();
-
-        public IList<string> SchemaIdentifiers { get; } = new List<string>();
     }
 }
 
@@ -42,9 +28,6 @@ namespace Xbim.Ifc
 {
     public class XbimEditorCredentials
     {
-        public string ApplicationFullName { get; set; }
-
-        public string EditorsFamilyName { get; set; }
     }
 
     /// <summary>The entities of an opened file, by label and by type.</summary>
@@ -53,8 +36,6 @@ namespace Xbim.Ifc
         private readonly List<IPersistEntity> entities;
 
         internal EntityCollection(List<IPersistEntity> entities) { this.entities = entities; }
-
-        public int Count => entities.Count;
 
         public IEnumerable<T> OfType<T>() => entities.OfType<T>();
 
@@ -76,35 +57,16 @@ namespace Xbim.Ifc
 
         public ExpressMetaData Metadata => IfcSchema.Metadata;
 
-        public string FileName { get; private set; }
-
         /// <summary>Reads the file; progress is reported in percent of the text read.</summary>
         public static IfcStore Open(string path, XbimEditorCredentials editorDetails = null, double? ifcDatabaseSizeThreshHold = null,
             ReportProgressDelegate progDelegate = null)
         {
             StepFile file = StepFileReader.Read(path, progDelegate == null ? null : new Action<int>(p => progDelegate(p, null)));
-            var store = new IfcStore { FileName = path };
+            var store = new IfcStore();
             foreach (var record in file.Header)
             {
-                var args = record.Args;
-                string Text(int i) => i < args.Count ? args[i] as string : null;
-                IList<string> Texts(int i) => i < args.Count && args[i] is List<object> l ? l.OfType<string>().ToList() : new List<string>();
-                if (record.TypeName == "FILE_NAME")
-                {
-                    var name = store.Header.FileName;
-                    name.Name = Text(0);
-                    name.TimeStamp = Text(1);
-                    name.AuthorName = Texts(2);
-                    name.Organization = Texts(3);
-                    name.PreprocessorVersion = Text(4);
-                    name.OriginatingSystem = Text(5);
-                    name.AuthorizationName = Text(6);
-                }
-                else if (record.TypeName == "FILE_SCHEMA")
-                {
-                    foreach (var s in Texts(0))
-                        store.Header.SchemaIdentifiers.Add(s);
-                }
+                if (record.TypeName == "FILE_NAME" && record.Args.Count > 6)
+                    store.Header.FileName.AuthorizationName = record.Args[6] as string;
             }
 
             var entities = new List<IPersistEntity>();

@@ -27,7 +27,6 @@ namespace Xbim.ModelGeometry.Scene
         {
             instances.Clear();
             geometries.Clear();
-            int instanceLabel = 0;
             foreach (var product in model.Instances.OfType<IIfcProduct>())
             {
                 var representation = product.Representation;
@@ -39,10 +38,9 @@ namespace Xbim.ModelGeometry.Scene
                     foreach (var brep in rep.Items.OfType<IIfcFacetedBrep>())
                     {
                         if (!geometries.ContainsKey(brep.EntityLabel))
-                            geometries[brep.EntityLabel] = new XbimShapeGeometry { ShapeLabel = brep.EntityLabel, ShapeData = Triangulate(brep) };
+                            geometries[brep.EntityLabel] = new XbimShapeGeometry { ShapeData = Triangulate(brep) };
                         instances.Add(new XbimShapeInstance
                         {
-                            InstanceLabel = ++instanceLabel,
                             IfcProductLabel = product.EntityLabel,
                             IfcTypeId = product.ExpressType.TypeId,
                             ShapeGeometryLabel = brep.EntityLabel,

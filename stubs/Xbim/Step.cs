@@ -10,33 +10,33 @@ using System.Text;
 
 namespace Xbim.IO.Step21
 {
-    public readonly struct StepRef
+    internal readonly struct StepRef
     {
         public StepRef(int label) { Label = label; }
         public int Label { get; }
     }
 
-    public readonly struct StepEnum
+    internal readonly struct StepEnum
     {
         public StepEnum(string name) { Name = name; }
         public string Name { get; }
     }
 
-    public sealed class StepTyped
+    internal sealed class StepTyped
     {
         public StepTyped(string typeName, List<object> values) { TypeName = typeName; Values = values; }
         public string TypeName { get; }
         public List<object> Values { get; }
     }
 
-    public sealed class StepRecord
+    internal sealed class StepRecord
     {
         public int Label;
         public string TypeName;
         public List<object> Args;
     }
 
-    public sealed class StepFile
+    internal sealed class StepFile
     {
         public List<StepRecord> Header { get; } = new List<StepRecord>();
         public List<StepRecord> Data { get; } = new List<StepRecord>();
