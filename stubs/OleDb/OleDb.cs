@@ -32,7 +32,6 @@ namespace System.Data.OleDb
 
         public OleDbConnection(string connectionString)
         {
-            ConnectionString = connectionString;
             var b = new DbConnectionStringBuilder { ConnectionString = connectionString };
             object v;
             _file = b.TryGetValue("Data Source", out v) ? Convert.ToString(v) : "";
@@ -42,8 +41,6 @@ namespace System.Data.OleDb
             _hdr = !m.Success || !m.Groups[1].Value.Equals("No", StringComparison.OrdinalIgnoreCase);
         }
 
-        public string ConnectionString { get; private set; }
-        public ConnectionState State { get { return _sheets == null ? ConnectionState.Closed : ConnectionState.Open; } }
         internal bool Header { get { return _hdr; } }
 
         public void Open()
@@ -96,14 +93,12 @@ namespace System.Data.OleDb
         }
     }
 
-    public sealed class OleDbCommand : IDisposable
+    public sealed class OleDbCommand
     {
-        public OleDbCommand() { }
         public OleDbCommand(string cmdText, OleDbConnection connection) { CommandText = cmdText; Connection = connection; }
         public string CommandText { get; set; }
         public OleDbConnection Connection { get; set; }
         public CommandType CommandType { get; set; } = CommandType.Text;
-        public void Dispose() { }
 
         /// <summary>The sheet of "SELECT * FROM [Name$]" (the only query the callers send).</summary>
         internal string SheetName()
@@ -114,11 +109,10 @@ namespace System.Data.OleDb
         }
     }
 
-    public sealed class OleDbDataAdapter : IDisposable
+    public sealed class OleDbDataAdapter
     {
         public OleDbDataAdapter(OleDbCommand selectCommand) { SelectCommand = selectCommand; }
         public OleDbCommand SelectCommand { get; set; }
-        public void Dispose() { }
 
         public int Fill(DataTable dataTable)
         {
