@@ -39,7 +39,6 @@ namespace System.Windows
         Copy = 1,
         Move = 2,
         Link = 4,
-        Scroll = -2147483648,
         All = -2147483645,
     }
     public partial class DragEventArgs : global::System.Windows.RoutedEventArgs
@@ -221,8 +220,6 @@ namespace System.Windows.Input
         Left = 0,
         Middle = 1,
         Right = 2,
-        XButton1 = 3,
-        XButton2 = 4,
     }
     public partial class MouseButtonEventArgs : global::System.Windows.Input.MouseEventArgs
     {
@@ -234,7 +231,6 @@ namespace System.Windows.Input
     public delegate void MouseButtonEventHandler(object sender, global::System.Windows.Input.MouseButtonEventArgs e);
     public enum MouseButtonState
     {
-        Released = 0,
         Pressed = 1,
     }
     public partial class MouseEventArgs : global::System.Windows.Input.InputEventArgs
@@ -342,7 +338,6 @@ namespace System.Windows.Media.Imaging
     public enum BitmapCacheOption
     {
         Default = 0,
-        OnDemand = 0,
         OnLoad = 1,
         None = 2,
     }

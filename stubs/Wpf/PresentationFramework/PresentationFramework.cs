@@ -149,17 +149,8 @@ namespace System.Windows
     public enum FrameworkPropertyMetadataOptions
     {
         None = 0,
-        AffectsMeasure = 1,
-        AffectsArrange = 2,
-        AffectsParentMeasure = 4,
-        AffectsParentArrange = 8,
-        AffectsRender = 16,
         Inherits = 32,
-        OverridesInheritanceBehavior = 64,
-        NotDataBindable = 128,
         BindsTwoWayByDefault = 256,
-        Journal = 1024,
-        SubPropertiesDoNotAffectRender = 2048,
     }
     public abstract partial class FrameworkTemplate : global::System.Windows.Threading.DispatcherObject
     {
@@ -176,7 +167,6 @@ namespace System.Windows
     public enum GridUnitType
     {
         Auto = 0,
-        Pixel = 1,
         Star = 2,
     }
     public enum HorizontalAlignment
@@ -474,7 +464,6 @@ namespace System.Windows.Controls
     }
     public enum DataGridEditingUnit
     {
-        Cell = 0,
         Row = 1,
     }
     public partial struct DataGridLength
@@ -753,13 +742,10 @@ namespace System.Windows.Controls.Primitives
     }
     public enum PlacementMode
     {
-        Absolute = 0,
         Relative = 1,
         Bottom = 2,
         Center = 3,
         Right = 4,
-        AbsolutePoint = 5,
-        RelativePoint = 6,
         Mouse = 7,
         MousePoint = 8,
         Left = 9,
@@ -857,8 +843,6 @@ namespace System.Windows.Data
     {
         TwoWay = 0,
         OneWay = 1,
-        OneTime = 2,
-        OneWayToSource = 3,
         Default = 4,
     }
     public static partial class BindingOperations
@@ -933,8 +917,6 @@ namespace System.Windows.Data
     }
     public enum RelativeSourceMode
     {
-        PreviousData = 0,
-        TemplatedParent = 1,
         Self = 2,
         FindAncestor = 3,
     }
@@ -944,7 +926,6 @@ namespace System.Windows.Data
         Default = 0,
         PropertyChanged = 1,
         LostFocus = 2,
-        Explicit = 3,
     }
     public partial class ValueConversionAttribute : global::System.Attribute
     {

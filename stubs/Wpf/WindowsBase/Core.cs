@@ -108,7 +108,6 @@ namespace System.Windows.Threading
     {
         protected DispatcherObject() { Dispatcher = Dispatcher.CurrentDispatcher; }
         public Dispatcher Dispatcher { get; }
-        public bool CheckAccess() => Dispatcher == Dispatcher.CurrentDispatcher;
     }
 
     public sealed class Dispatcher
