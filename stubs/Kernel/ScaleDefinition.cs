@@ -6,7 +6,6 @@ namespace Cpl_Net
         public string m_name = "";
         public double m_scale = 1.0;
 
-        public ScaleDefinition() { }
         public ScaleDefinition(string name, double scale) { m_name = name; m_scale = scale; }
 
         public override string ToString() => m_name;

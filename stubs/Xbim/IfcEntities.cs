@@ -31,12 +31,8 @@ namespace Xbim.Ifc4
         protected IEnumerable<T> Refs<T>(int i) where T : class =>
             Arg(i) is List<object> list ? list.Select(v => Model.Resolve(v)).OfType<T>() : Enumerable.Empty<T>();
 
-        protected string Str(int i) => Arg(i) as string;
-
         protected IEnumerable<double> Nums(int i) =>
             Arg(i) is List<object> list ? list.Select(v => Convert.ToDouble(Unwrap(v))) : Enumerable.Empty<double>();
-
-        protected double Num(int i) => Arg(i) is object v ? Convert.ToDouble(v) : 0.0;
 
         protected bool Bool(int i) => Arg(i) is bool b ? b : true;
     }
