@@ -27,6 +27,19 @@ namespace QuavaNor.Tests.RalvoNorCommands
         }
 
         [Fact]
+        public void ath_mat_cut_menu_answers_nil_to_a_number_for_its_text_and_logs_that_a_text_was_expected()
+        {
+            string log = System.IO.Path.Combine(Main.DataFolder, "exceptions.log");
+            long before = System.IO.File.Exists(log) ? new System.IO.FileInfo(log).Length : 0;
+
+            var value = (TypedValue)AthJob.Call("ath_mat_cut_menu", 5, "~_CUT");
+
+            Assert.Equal(5019, value.TypeCode);  // RTNIL
+            Assert.Contains("Unexpected Type System.Int16 for argument at position 0. Expected System.String",
+                System.IO.File.ReadAllText(log).Substring((int)before));
+        }
+
+        [Fact]
         public void ath_ejot_test_walks_the_production_orders_EJOT_norm_tree()
         {
             Main.cfgSet(new object[] { "*ATH_PROD_ORDER*", "DIN", "NRM_EJOT", "DIN7504", "M5", "", "L20", "ART1", "-" }, "4711");

@@ -363,7 +363,7 @@ namespace NetCommands
             if (arg.TypeCode == RTSTR)
                 return (string) arg.Value;
             else
-                throw new ArgumentTypeMissmatch(args[pos].Value.GetType(),pos, typeof(double));
+                throw new ArgumentTypeMissmatch(args[pos].Value.GetType(),pos, typeof(string));
         }
 
         /// <summary>
