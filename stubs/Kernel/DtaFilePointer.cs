@@ -135,12 +135,13 @@ namespace Cpl_Net
             return new DtaFilePointer(tree ?? new DataItem(), sub, mode, d => EntityData.SetNamed(path, d));
         }
 
-        /// <summary>Opens a library object given by its reference (a name, an entity or a DataItem holding it).</summary>
+        /// <summary>Opens a library object given by its reference (a name, an entity or a DataItem holding either).</summary>
         public static DtaFilePointer lobjOpen(object reference)
         {
             switch (reference)
             {
                 case null: return null;
+                case DataItem d when d.Value is Ename e: return open(DtaType.LOBJ, kRead, e);
                 case DataItem d:
                     string name = null;
                     if (!d.isDir() && d.get(null, ref name)) return open(DtaType.LOBJ, kRead, name);

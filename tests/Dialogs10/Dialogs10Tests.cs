@@ -115,18 +115,54 @@ namespace QuavaNor.Tests.Dialogs10
             }
         }
 
-        [Fact]
-        public void Obj_lib_top_dial_shows_the_object_given()
+        /// <summary>A drawing object carrying the type, label and article.</summary>
+        private static Ename AddObject(string type, string label, string order = null)
         {
-            // Only an entity name is taken as the object.
-            ObjectId id = StepExportTests.AddToModelSpace(new Line(new Point3d(0, 0, 0), new Point3d(10, 0, 0)));
-            DtaFilePointer fp = DtaFilePointer.open(DtaType.ENAME, DtaFilePointer.kReadWrite, new Ename(id));
-            fp.set("LABEL", "RS 60");
+            Ename e = new Ename(StepExportTests.AddToModelSpace(new Line(new Point3d(0, 0, 0), new Point3d(10, 0, 0))));
+            DtaFilePointer fp = DtaFilePointer.open(DtaType.ENAME, DtaFilePointer.kReadWrite, e);
+            fp.set(new object[] { "", "TYPE" }, type);
+            fp.set("LABEL", label);
+            if (order != null) fp.set("ORDER", order);
             DtaFilePointer.close(ref fp);
+            return e;
+        }
+
+        [Fact]
+        public void Obj_lib_top_dial_lists_the_objects_that_use_the_object_given()
+        {
+            // Only an entity name is taken as the object; its users stand in the drawing's CPL_LOBJ lists.
+            Ename profile = AddObject("PROFILE", "RS 60");
+            DtaFilePointer refs = DtaFilePointer.open(DtaType.CPL_LOBJ, DtaFilePointer.kReadWrite, new object[] { "CPL_LOBJ", "REF" });
+            refs.set(profile, new[] { AddObject("BAR", "Stab 1"), AddObject("BAR", "Stab 2") });
+            DtaFilePointer.close(ref refs);
             string shown = null;
-            Assert.Equal(0, Job("ath_obj_lib_top_dial", "btn_Cancel", out Type type, f => shown = Find<Label>(f, "objLbl").Text, id));
+            string[] users = null;
+            Assert.Equal(0, Job("ath_obj_lib_top_dial", "btn_Cancel", out Type type, f =>
+            {
+                shown = Find<Label>(f, "objLbl").Text;
+                users = Find<ListBox>(f, "refLst").Items.Cast<string>().ToArray();
+            }, profile.ToObjectId()));
             Assert.Equal(typeof(ObjLibTopDlg), type);
             Assert.Equal("RS 60", shown);
+            Assert.Equal(new[] { "Stab 1", "Stab 2" }, users);
+        }
+
+        // ath_bar_cs_edit_dial on the bar that *CS_EDIT*/OBJ names: its label, and its Info the bar's type, label and article.
+        [Fact]
+        public void Bar_cs_edit_dial_shows_the_bar_that_the_configuration_names()
+        {
+            Main.cfgSet("*CS_EDIT*", null);
+            Main.cfgSet(new object[] { "*CS_EDIT*", "OBJ" }, AddObject("BAR", "Stab 1", "A-22"));
+            string label = null, info = null;
+            using (Dialogs8Tests.PressWhenOpen<ObjLibPieces>("btn_OK", f => info = Find<Label>(f, "objLbl").Text))
+            using (Dialogs8Tests.PressWhenOpen<BarCsEditDlg>("btn_Cancel", f =>
+            {
+                label = Find<Label>(f, "lbl_label").Text;
+                Find<Button>(f, "btn_pieces").PerformClick();
+            }))
+                Assert.Equal(0, AthJob.Call("ath_bar_cs_edit_dial"));
+            Assert.Equal("Stab 1", label);
+            Assert.Equal("BAR: Stab 1 (A-22)", info);
         }
 
         [Fact]

@@ -36,6 +36,20 @@ namespace QuavaNorSharp.Dialoge
                     label = Ath.ObjLabel(fp.get());
                     DtaFilePointer.close(ref fp);
                 }
+                // The entities that use the object: its lists in the drawing's CPL_LOBJ REF and XREF.
+                foreach (string list in new[] { "REF", "XREF" })
+                {
+                    Ename[] users = new Ename[0];
+                    DtaFilePointer refs = DtaFilePointer.open(DtaType.rese, DtaFilePointer.kRead, new object[] { "CPL_LOBJ", list });
+                    refs.get(e, ref users);
+                    DtaFilePointer.close(ref refs);
+                    foreach (Ename user in users)
+                    {
+                        DtaFilePointer fpUser = DtaFilePointer.open(DtaType.ENAME, DtaFilePointer.kRead, user);
+                        refLst.Items.Add(Ath.ObjLabel(fpUser.get()));
+                        DtaFilePointer.close(ref fpUser);
+                    }
+                }
             }
             objLbl.Text = label;
         }
