@@ -657,8 +657,9 @@ public static string[] buildGroupNames(Ename project) {
   string[] names = new string[0];
   foreach (Ename en in Main.objDictDir("BUILD_GROUP")) {
     DtaFilePointer p = null;
-    // p stays null for an empty entry, and the next line then reads from null.
+    // p stays null for an empty entry, which is then skipped.
     if (!Ename.isNullOrEmpty(en)) p = DtaFilePointer.open(DtaType.BAR_TMP,DtaFilePointer.kReadWrite,en,null);  
+    if (p == null) continue;
     Ename ep = new Ename();
     p.get("PROJECT", ref ep);
     if (!Ename.isNullOrEmpty(ep) && ep.Equals(project))  {
