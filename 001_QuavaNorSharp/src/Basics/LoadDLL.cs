@@ -30,15 +30,17 @@ namespace QuavaNorSharp.Basics
         private static Assembly MyResolveEventHandler(object sender, ResolveEventArgs args)
         {
             // Both variables form the registry key path, so if either is unset the lookup misses
-            // and the installation folder falls back to an empty string.
+            // and the handler returns null.
             String ApplicDir = Environment.GetEnvironmentVariable("CPL_BASE_PATH");
             String ApplicVer = Environment.GetEnvironmentVariable("CPL_CURVER");
 
             // The per-user value wins over the machine-wide one; the machine key is read only when
-            // the user key yields an empty string.
+            // the user key yields no value.
             String applicPath = (String)Registry.GetValue(@"HKEY_CURRENT_USER\" + ApplicDir + @"\CPL\" + ApplicVer, @"Applic", String.Empty);
-            if (applicPath == String.Empty)
+            if (String.IsNullOrEmpty(applicPath))
                 applicPath = (String)Registry.GetValue(@"HKEY_LOCAL_MACHINE\" + ApplicDir + @"\CPL\" + ApplicVer, @"Applic", String.Empty);
+            if (String.IsNullOrEmpty(applicPath))
+                return null;
 
 
             // The resulting folder path is joined directly with the file name, so the registry
