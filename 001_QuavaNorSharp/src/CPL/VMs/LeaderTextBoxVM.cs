@@ -158,6 +158,7 @@ namespace QuavaNorSharp.CPL.VMs
                     // the same target and method compare equal.
                     oldItem.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(ItemPropertyChanged);
                 }
+                ItemPropertyChanged(this, null);
             }
         }
 
@@ -173,7 +174,7 @@ namespace QuavaNorSharp.CPL.VMs
             {
                 data.Add(item.exportToString());
             }
-            // Only property changes trigger a save; adding or removing an item alone does not
+            // Property changes and item removals trigger a save; adding an item alone does not
             // write the attribute.
             m_Mgr.att_set(TxtKey, data.ToArray());
         }
