@@ -58,7 +58,8 @@ namespace QuavaNorSharp.CPL.Views.Behaviors
             // Every IsChecked write here goes through the two-way binding into IsSelected.
             // IsSourceUpdating makes OnIsSelectedChanged ignore those echoes, so the list that
             // caused the change is not added to or removed from again.
-            if (d is ToggleButtonSelectionBehavior behavior)
+            if (d is ToggleButtonSelectionBehavior behavior
+                && behavior.AssociatedObject != null)
             {
                 behavior.IsSourceUpdating = true;
 
@@ -229,6 +230,12 @@ namespace QuavaNorSharp.CPL.Views.Behaviors
             // IsSourceUpdating exists.
             BindingOperations.SetBinding(this.AssociatedObject,
                 ToggleButton.IsCheckedProperty, binding);
+
+            var selectedItems = GetSelectedItems(this);
+            if (selectedItems != null)
+            {
+                OnSelectedItemsChanged(this, new DependencyPropertyChangedEventArgs(SelectedItemsProperty, null, selectedItems));
+            }
         }
 
         /// <summary>
@@ -236,6 +243,11 @@ namespace QuavaNorSharp.CPL.Views.Behaviors
         /// </summary>
         protected override void OnDetaching()
         {
+            if (GetSelectedItems(this) is INotifyCollectionChanged collection)
+            {
+                collection.CollectionChanged -= this.OnSelectionChanged;
+            }
+
             base.OnDetaching();
 
             // Without this binding, clicks on the button no longer reach IsSelected.
