@@ -48,7 +48,7 @@ namespace QuavaNorSharp.CPL.Views.Converters
             _oldValue = value.ToString();
 
             string s      = "";
-            bool   isOkay = validate(value, parameter);
+            bool   isOkay = validate("1", parameter);   // reads the parameter settings; shown values are not rejected
 
             if (!isOkay)
                 value = _oldValue;
@@ -64,6 +64,8 @@ namespace QuavaNorSharp.CPL.Views.Converters
             bool isOkay = validate(value, parameter);
             if (!isOkay)
                 value = _oldValue;
+            else if (_type == "Angle" && (_flag & ANGLE_IN_DEG) == 0)
+                return System.Convert.ToDouble(Main.cplAtoF(value.ToString())) * Math.PI / 180.0;
 
             return Main.cplAtoF(value.ToString());
         }
