@@ -79,7 +79,7 @@ namespace QuavaNorSharp.CPL.Views.Converters
         {
             // Unparsable text becomes -1 scaled back by the factor, so it stays negative and
             // Convert shows it as invalid again.
-            if (!double.TryParse(value.ToString(), out var volume))
+            if (!double.TryParse(value.ToString(), NumberStyles.Float, CultureInfo.GetCultureInfo("en-US"), out var volume))
                 volume = defaultValue;
 
             var conversionFactor = GetConversionFactor();
