@@ -42,7 +42,7 @@ namespace QuavaNorSharp.CPL.Views.Converters
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            if (!double.TryParse(value.ToString(), out var weight))
+            if (!double.TryParse(value.ToString(), NumberStyles.Float, CultureInfo.GetCultureInfo("en-US"), out var weight))
             {
                 weight = defaultValue;
             }
