@@ -46,27 +46,27 @@ namespace QuavaNorSharp.CPL.Views
 
         public static FrameComboBoxItem Rhomb { get { return new FrameComboBoxItem("Rhomb", FrameTypes.Rhomb); } }
         /// <summary>
-        /// The H and V variants of Rhomb, Hexagon, Rectangle, Slot and Angled Slot share their base
-        /// name, so the list shows duplicate names told apart only by Type.
+        /// The H and V variants of Rhomb, Hexagon, Rectangle, Slot and Angled Slot carry their
+        /// direction in the name, as the Square and Circle variants do.
         /// </summary>
-        public static FrameComboBoxItem RhombH { get { return new FrameComboBoxItem("Rhomb", FrameTypes.RhombH); } }
-        public static FrameComboBoxItem RhombV { get { return new FrameComboBoxItem("Rhomb", FrameTypes.RhombV); } }
+        public static FrameComboBoxItem RhombH { get { return new FrameComboBoxItem("RhombHorizontal", FrameTypes.RhombH); } }
+        public static FrameComboBoxItem RhombV { get { return new FrameComboBoxItem("RhombVertical", FrameTypes.RhombV); } }
 
         public static FrameComboBoxItem Hexagon { get { return new FrameComboBoxItem("Hexagon", FrameTypes.Hexagon); } }
-        public static FrameComboBoxItem HexagonH { get { return new FrameComboBoxItem("Hexagon", FrameTypes.HexagonH); } }
-        public static FrameComboBoxItem HexagonV { get { return new FrameComboBoxItem("Hexagon", FrameTypes.HexagonV); } }
+        public static FrameComboBoxItem HexagonH { get { return new FrameComboBoxItem("HexagonHorizontal", FrameTypes.HexagonH); } }
+        public static FrameComboBoxItem HexagonV { get { return new FrameComboBoxItem("HexagonVertical", FrameTypes.HexagonV); } }
 
         public static FrameComboBoxItem Rectangle { get { return new FrameComboBoxItem("Rectangle", FrameTypes.Rectangle); } }
-        public static FrameComboBoxItem RectangleH { get { return new FrameComboBoxItem("Rectangle", FrameTypes.RectangleH); } }
-        public static FrameComboBoxItem RectangleV { get { return new FrameComboBoxItem("Rectangle", FrameTypes.RectangleV); } }
+        public static FrameComboBoxItem RectangleH { get { return new FrameComboBoxItem("RectangleHorizontal", FrameTypes.RectangleH); } }
+        public static FrameComboBoxItem RectangleV { get { return new FrameComboBoxItem("RectangleVertical", FrameTypes.RectangleV); } }
 
         public static FrameComboBoxItem Slot { get { return new FrameComboBoxItem("Slot", FrameTypes.Slot); } }
-        public static FrameComboBoxItem SlotH { get { return new FrameComboBoxItem("Slot", FrameTypes.SlotH); } }
-        public static FrameComboBoxItem SlotV { get { return new FrameComboBoxItem("Slot", FrameTypes.SlotV); } }
+        public static FrameComboBoxItem SlotH { get { return new FrameComboBoxItem("SlotHorizontal", FrameTypes.SlotH); } }
+        public static FrameComboBoxItem SlotV { get { return new FrameComboBoxItem("SlotVertical", FrameTypes.SlotV); } }
 
         public static FrameComboBoxItem AngledSlot { get { return new FrameComboBoxItem("Angled Slot", FrameTypes.AngledSlot); } }
-        public static FrameComboBoxItem AngledSlotH { get { return new FrameComboBoxItem("Angled Slot", FrameTypes.AngledSlotH); } }
-        public static FrameComboBoxItem AngledSlotV { get { return new FrameComboBoxItem("Angled Slot", FrameTypes.AngledSlotV); } }
+        public static FrameComboBoxItem AngledSlotH { get { return new FrameComboBoxItem("Angled Slot Horizontal", FrameTypes.AngledSlotH); } }
+        public static FrameComboBoxItem AngledSlotV { get { return new FrameComboBoxItem("Angled Slot Vertical", FrameTypes.AngledSlotV); } }
 
     }
 
@@ -133,11 +133,16 @@ namespace QuavaNorSharp.CPL.Views
         }
         // Using a DependencyProperty as the backing store for SelectedItem.  This enables animation, styling, binding, etc...
         public static readonly DependencyProperty SelectedItemProperty =
-            DependencyProperty.Register("SelectedItem", typeof(FrameTypes), typeof(FrameComboBox), new FrameworkPropertyMetadata(FrameTypes.NoType, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+            DependencyProperty.Register("SelectedItem", typeof(FrameTypes), typeof(FrameComboBox), new FrameworkPropertyMetadata(FrameTypes.NoType, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnSelectedItemChanged));
+
+        private static void OnSelectedItemChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            ((FrameComboBox)d).UserControl_Loaded(d, null);
+        }
 
         /// <summary>
-        /// Syncs the combobox to SelectedItem only once, on load; later changes to SelectedItem
-        /// from code or binding are not pushed back to the combobox.
+        /// Syncs the combobox to SelectedItem on load; later changes to SelectedItem from code or
+        /// binding are synced through the property's change callback.
         /// </summary>
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
