@@ -11,10 +11,10 @@ namespace QuavaNorSharp.CPL.Views.ValidationRules
     internal class StringToFeetInchValidationRule : ValidationRule
     {
         /// <summary>
-        /// The ^ anchor applies only to the feet alternative and the $ anchor only to the inch
-        /// alternative, so each is matched at one end of the string only.
+        /// The ^ and $ anchors hold for the whole string: feet with an optional inch part, as the
+        /// kernel writes them (1'-6", 1'-6 1/2", 1'-6.00"), or inches alone (6", 6 1/2", 1/2").
         /// </summary>
-        private const string FeetInchRegexPattern = @"^(\d+')|(((-?\d+)?(\s\d+\/)?\d+)"")$";
+        private const string FeetInchRegexPattern = @"^-?(\d+'([-\s]?(\d+(\.\d+)?|(\d+\s)?\d+\/\d+)"")?|(\d+(\.\d+)?|(\d+\s)?\d+\/\d+)"")$";
 
         public NumberValidationRules Rule { get; set; }
 
