@@ -279,6 +279,11 @@ namespace QuavaNorSharp.Controls
 
                 if (Cpl_Net.Main.objTxtGen(ref arr, data.get(null)))
                 {
+                    if (dataCfgLdrOld == null)
+                    {
+                        dataCfgLdrOld = new Cpl_Net.DataItem();
+                    }
+
                     dataCfgLdrOld.set("TXT", arr);
                 }
 
