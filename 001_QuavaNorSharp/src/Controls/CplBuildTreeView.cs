@@ -230,12 +230,12 @@ namespace QuavaNorSharp.Controls
         }
 
         /// <summary>
-        /// Depth-first walk that adds each node with non-empty text once, visiting children before
+        /// Depth-first walk that adds each node once, visiting children before
         /// siblings so the list follows display order.
         /// </summary>
         private void getSortedTreeNodeList(TreeNode node)
         {
-            if (!string.IsNullOrEmpty(node.Text) && !_treeNodeList.Contains(node))
+            if (!_treeNodeList.Contains(node))
             {
                 _treeNodeList.Add(node);
             }
