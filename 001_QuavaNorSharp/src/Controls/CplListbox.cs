@@ -71,7 +71,7 @@ namespace QuavaNorSharp.Controls
 						case lFormat.kENG:
 							prec = Math.Min(8, prec);
 							if (Math.Abs(d) > 0 && Math.Abs(d) < 1.0 / (1 << prec))
-								format = lFormat.kDEG;
+								format = lFormat.kDEC;
 							break;
 
 						case lFormat.kENG0:
