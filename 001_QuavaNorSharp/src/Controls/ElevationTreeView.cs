@@ -276,7 +276,7 @@ namespace QuavaNorSharp.Controls
             // get item on current index
             Ename e_new = new Ename();
             // An ACT index past the end of the list leaves e_new as a new, empty Ename.
-            if (available.Length > index)
+            if (index >= 0 && available.Length > index)
             {
                 e_new = available[index];
             }
