@@ -264,6 +264,7 @@ namespace QuavaNorSharp.Controls
 
 		private void project_U_Click(object sender, EventArgs e)
 		{
+			if (!((RadioButton)sender).Checked) return;
 			if (libtype == "REGION")
 			{
 				Cpl_Net.Main.cfgSet(new object[] { "*REGION_USE*", "VIEW" }, "33");
@@ -276,6 +277,7 @@ namespace QuavaNorSharp.Controls
 
 		private void project_W_Click(object sender, EventArgs e)
 		{
+			if (!((RadioButton)sender).Checked) return;
 			if (libtype == "REGION")
 			{
 				Cpl_Net.Main.cfgSet(new object[] { "*REGION_USE*", "VIEW" }, "0");
@@ -288,6 +290,7 @@ namespace QuavaNorSharp.Controls
 
 		private void project_E_Click(object sender, EventArgs e)
 		{
+			if (!((RadioButton)sender).Checked) return;
 			if (libtype == "REGION")
 			{
 				Cpl_Net.Main.cfgSet(new object[] { "*REGION_USE*", "VIEW" }, "32");
@@ -300,6 +303,7 @@ namespace QuavaNorSharp.Controls
 
 		private void project_S_Click(object sender, EventArgs e)
 		{
+			if (!((RadioButton)sender).Checked) return;
 			if (libtype == "REGION")
 			{
 				Cpl_Net.Main.cfgSet(new object[] { "*REGION_USE*", "VIEW" }, "2");
@@ -312,6 +316,7 @@ namespace QuavaNorSharp.Controls
 
 		private void project_N_Click(object sender, EventArgs e)
 		{
+			if (!((RadioButton)sender).Checked) return;
 			if (libtype == "REGION")
 			{
 				Cpl_Net.Main.cfgSet(new object[] { "*REGION_USE*", "VIEW" }, "34");
@@ -324,6 +329,7 @@ namespace QuavaNorSharp.Controls
 
 		private void project_SW_Click(object sender, EventArgs e)
 		{
+			if (!((RadioButton)sender).Checked) return;
 			if (libtype == "REGION")
 			{
 				Cpl_Net.Main.cfgSet(new object[] { "*REGION_USE*", "VIEW" }, "3");
@@ -339,26 +345,31 @@ namespace QuavaNorSharp.Controls
 		/// </summary>
 		private void project_SE_Click(object sender, EventArgs e)
 		{
+			if (!((RadioButton)sender).Checked) return;
 			setView(this.isValidTreeObject, "SE");
 		}
 
 		private void project_NE_Click(object sender, EventArgs e)
 		{
+			if (!((RadioButton)sender).Checked) return;
 			setView(this.isValidTreeObject, "NE");
 		}
 
 		private void project_NW_Click(object sender, EventArgs e)
 		{
+			if (!((RadioButton)sender).Checked) return;
 			setView(this.isValidTreeObject, "NW");
 		}
 
 		private void project_FULL_Click(object sender, EventArgs e)
 		{
+			if (!((RadioButton)sender).Checked) return;
 			setView(this.isValidTreeObject, "FULL");
 		}
 
 		private void project_SWITCH_Click(object sender, EventArgs e)
 		{
+			if (!((RadioButton)sender).Checked) return;
 			setView(this.isValidTreeObject, "SWITCH");
 		}
 
