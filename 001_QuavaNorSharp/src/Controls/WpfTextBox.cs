@@ -77,8 +77,8 @@ namespace QuavaNorSharp.Controls
                 string text = ((WpfTextBox)sender).Text;
                 if (text.Length > 0)
                 {
-                    // The text is parsed and passed to setVal as a stored value.
-                    m_Val = Main.cplAtoF(text);
+                    // The text is parsed and converted to a stored value for setVal.
+                    m_Val = toStored(Main.cplAtoF(text));
                     setVal(m_Val);
                 }
             }
@@ -90,8 +90,21 @@ namespace QuavaNorSharp.Controls
             string text = ((WpfTextBox)sender).Text;
             if (text.Length > 0)
             {
-                m_Val = Main.cplAtoF(text);
+                m_Val = toStored(Main.cplAtoF(text));
                 setVal(m_Val);
+            }
+        }
+
+        private double toStored(double d)
+        {
+            switch (m_Type)
+            {
+                case type.kFloat:
+                    return d / m_Scale;
+                case type.kAngle:
+                    return ((m_Flags & ANGLE_IN_DEG) != 0) ? d : Main.gRad(d);
+                default:
+                    return d;
             }
         }
 
@@ -339,7 +352,7 @@ namespace QuavaNorSharp.Controls
             _modified = false;
             string s = ((WpfTextBox)sender).Text;
             if (s.Length > 0)
-                m_Val = Main.cplAtoF(s);
+                m_Val = toStored(Main.cplAtoF(s));
         }
 
         public bool isEmpty() => Text.Trim().Length == 0;
