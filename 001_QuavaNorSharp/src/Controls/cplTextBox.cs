@@ -288,7 +288,7 @@ namespace QuavaNorSharp.Controls
 							// 1/256 at prec 8) the format is switched; prec is capped at 8 so the
 							// shift stays small.
 							if (Math.Abs(d) > 0 && Math.Abs(d) < 1.0 / (1 << prec))
-								format = lFormat.kDEG;
+								format = lFormat.kDEC;
 							break;
 
 						case lFormat.kENG0:
