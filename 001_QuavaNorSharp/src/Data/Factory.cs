@@ -1306,6 +1306,14 @@ namespace QuavaNorSharp.Data
                     case FormType.Contour: return "S";
                 }
             }
+            else if (type == DICHT)
+            {
+                switch (formType)
+                {
+                    case FormType.Rectangle: return "N";
+                    case FormType.Contour: return "M";
+                }
+            }
             return "";
         }
 
