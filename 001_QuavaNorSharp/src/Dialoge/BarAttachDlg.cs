@@ -155,8 +155,8 @@ namespace QuavaNorSharp.Dialoge
                 int index = cb_main.SelectedIndex;
                 Ename pro_main = new Ename();
                 // The index is taken straight from the combo into the configured profile array.
-                // This works only while both have the same order and length. The refill skips
-                // profiles whose label is empty, which would shift the two apart.
+                // This works only while both have the same order and length. The refill adds an
+                // item for every profile, also one whose label is empty, so the two stay aligned.
                 pro_main = profiles[index]; // selested profile
                 // Writing and refilling only when the pick really changed. Refilling sets
                 // SelectedIndex again, so this check also stops a repeat write of the same
@@ -332,7 +332,7 @@ namespace QuavaNorSharp.Dialoge
             // main
             cb_main.Items.Clear();
             // A label comes first from the object label, and if that is empty from the NAME entry.
-            // Both pass through bezGet. An entry with no label in either place gets no combo item.
+            // Both pass through bezGet. An entry with no label in either place gets an empty combo item.
             foreach (Ename p in profiles)
             {
                 DtaFilePointer db = DtaFilePointer.open(DtaType.LOBJECT, DtaFilePointer.kReadWrite, p);
@@ -347,6 +347,11 @@ namespace QuavaNorSharp.Dialoge
                 {
                     cb_main.Items.Add(pro_lobj_labl);
                 }
+                else
+                {
+                    cb_main.Items.Add("");
+                }
+                DtaFilePointer.close(ref db);
             }
             // Setting SelectedIndex raises SelectedIndexChanged. m_defaults_is_running keeps that
             // from writing to the configuration.
@@ -370,6 +375,11 @@ namespace QuavaNorSharp.Dialoge
                 {
                     cb_glazing.Items.Add(pro_lobj_labl);
                 }
+                else
+                {
+                    cb_glazing.Items.Add("");
+                }
+                DtaFilePointer.close(ref db);
             }
             if (ename_obj_glazing != null && index_gl != -1)
             {
