@@ -189,8 +189,7 @@ namespace QuavaNorSharp.Dialoge
             notchNameMAP = cpl.bar_cut_notch(E0);
             if (notchNameMAP.Count > 0)
             {
-                notchNameMAP.Clear();
-                notchNameMAP.Add("", Main.msgGet("QUAVANOR3D_008", "Standard"));
+                notchNameMAP[""] = Main.msgGet("QUAVANOR3D_008", "Standard");
             }
             foreach (string nm in notchNameMAP.Keys)
             {
@@ -434,8 +433,7 @@ namespace QuavaNorSharp.Dialoge
             notchNameMAP = cpl.bar_cut_notch(E0);
             if (notchNameMAP.Count > 0)
             {
-                notchNameMAP.Clear();
-                notchNameMAP.Add("", Main.msgGet("QUAVANOR3D_008", "Standard"));
+                notchNameMAP[""] = Main.msgGet("QUAVANOR3D_008", "Standard");
             }
             foreach (string nm in notchNameMAP.Keys)
             {
@@ -653,8 +651,7 @@ namespace QuavaNorSharp.Dialoge
             notchNameMAP = cpl.bar_cut_notch(E0);
             if (notchNameMAP.Count > 0)
             {
-                notchNameMAP.Clear();
-                notchNameMAP.Add("", Main.msgGet("QUAVANOR3D_008", "Standard"));
+                notchNameMAP[""] = Main.msgGet("QUAVANOR3D_008", "Standard");
             }
             foreach (string nm in notchNameMAP.Keys)
             {
@@ -984,6 +981,7 @@ namespace QuavaNorSharp.Dialoge
                 // its own stored notch.
                 foreach (string cl_loop in classKeyLst)
                 {
+                    notch = "";
                     cutData.get(new object[] { "CUT", e0, e1, cl_loop, "NOTCH" }, ref notch);
                     if (!notchKeys.Contains(cl_loop))
                     {
@@ -1180,7 +1178,7 @@ namespace QuavaNorSharp.Dialoge
         }
 
         /// <summary>
-        /// Pairs line keys of E0 for the current class. It casts horizontal lines through each
+        /// Pairs line keys of E0 with line keys of E1 for the current class. It casts horizontal lines through each
         /// rectangle corner and collects their intersections, deduplicated within the "_RNDL"
         /// tolerance.
         /// </summary>
@@ -1224,11 +1222,11 @@ namespace QuavaNorSharp.Dialoge
                 Point3dArray ptL_temp2 = new Point3dArray();
 
                 object[] classKeyLst2 = new object[0];
-                Main.cfgDir(new object[] { "*BAR_CUT*", "LINES", E0, _class }, ref classKeyLst2);
+                Main.cfgDir(new object[] { "*BAR_CUT*", "LINES", E1, _class }, ref classKeyLst2);
                 foreach (int kyCl1 in classKeyLst2)
                 {
                     VertexArray vls = new VertexArray();
-                    Main.cfgGet(new object[] { "*BAR_CUT*", "LINES", E0, _class, kyCl1, "RECT" }, ref vls);
+                    Main.cfgGet(new object[] { "*BAR_CUT*", "LINES", E1, _class, kyCl1, "RECT" }, ref vls);
                     vls.transformBy(out1);
                     ArrayList extrem = Main.gVlExtmax(cut.append(vls));
                     // The ray length is the greatest extent of both rectangles together, so each
@@ -1272,11 +1270,11 @@ namespace QuavaNorSharp.Dialoge
                 // Sorted along the angle PI, which is the direction of the rays.
                 ptL_temp.sort(Math.PI);
 
-                // Each key collected for this corner set is paired with kyCl0.
+                // Each key whose rectangle meets a corner ray is paired with kyCl0.
                 foreach (int kyCl1 in extrMAP.Keys)
                 {
                     Point3dArray pId;
-                    if (extrMAP.TryGetValue(kyCl1, out pId))
+                    if (extrMAP.TryGetValue(kyCl1, out pId) && pId.len() > 0)
                     {
                         res = CplArray.Append(res, new int[] { kyCl0, kyCl1 });
                     }
