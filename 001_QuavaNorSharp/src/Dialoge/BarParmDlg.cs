@@ -851,6 +851,7 @@ namespace QuavaNorSharp.Dialoge
 
             //PARM
             DataItem parm = Main.cfgGet(new object[] { "*BAR_PARM*", "PARM", "SURFACE", bt });
+            if (parm == null) { parm = new DataItem(); }
 
             DataItem bt_surface = null;
             if (Main.barParm0(obj) != null)
@@ -1562,7 +1563,7 @@ namespace QuavaNorSharp.Dialoge
                 {
                     DtaFilePointer exchg_obj = DtaFilePointer.lobjOpen(exchg);
                     object[] lst = new object[] { };
-                    exchg_obj.dir("BT", ref lst);
+                    if (exchg_obj != null) { exchg_obj.dir("BT", ref lst); }
                     if (lst.Length == 1 && typeof(string) == lst[0].GetType())
                     {
                         btKey = Main.barBtLabel0(exchg_obj.get(null), "BT", (string)lst[0]);
@@ -1596,7 +1597,7 @@ namespace QuavaNorSharp.Dialoge
             {
                 DtaFilePointer exchg_obj = DtaFilePointer.lobjOpen(exchg_act);
                 object[] lst = new object[] { };
-                exchg_obj.dir("BT", ref lst);
+                if (exchg_obj != null) { exchg_obj.dir("BT", ref lst); }
                 if (lst.Length == 1 && typeof(string) == lst[0].GetType())
                 {
                     bt = (string)lst[0];
