@@ -878,6 +878,7 @@ public class BarPropDlg : CplForm
 		//
     Cpl_Net.Main.cfgSet(new object[] {"*SURFACE*","CALL"},"SELECT");
     Cpl_Net.Ename surfaceEn = new Cpl_Net.Ename(); Cpl_Net.DtaFilePointer surfaceXX = null;  if(Cpl_Net.Main.editObj(ref surfaceEn,"SURFACE")) surfaceXX = Cpl_Net.DtaFilePointer.open(Cpl_Net.DtaType.TYPE_IS_ENAME,Cpl_Net.DtaFilePointer.kReadWrite,surfaceEn,null);
+		if(parm == null) parm = new Cpl_Net.DataItem();
 		string surface = "";  parm.get(new object[] {"TOTAL","COAT","NAME"},ref surface);
     if(surface.Length > 0) SurfaceEditDlg.btSearch(surface); 
     bool ok = SurfaceEditDlg.menu();
@@ -1012,6 +1013,7 @@ public class BarPropDlg : CplForm
    	//
 		Cpl_Net.DataItem obj1 = null;
 		if(Cpl_Net.Main.barParm0(remXX)!=null) obj1 = Cpl_Net.Main.barParm0(remXX).get(new object[] {"SURFACE",bt});
+		if(obj1 == null) obj1 = new Cpl_Net.DataItem();
 		//	
 		Cpl_Net.Main.cfgSet(new object[] {"*BAR_PROP*","BT"},bt);
 		//
@@ -1819,7 +1821,9 @@ public class BarPropDlg : CplForm
         Cpl_Net.Ename extnV  = new Cpl_Net.Ename(); string extn = "";
         // Parts whose order number was created as a placeholder are shown with a leading star.
         if(Cpl_Net.Main.lobjOrderfromTmp(ref extnV,ref extn,bt1))
+        {
              if(!Cpl_Net.Ename.isNullOrEmpty(extnV)) order = "*" + extn;
+        }
         else order = bt1;
 				string vis1 = "";
 				if(vis == 1) vis1 = "+";
@@ -1886,8 +1890,8 @@ public class BarPropDlg : CplForm
       string cut="";   comp.get(new object[] {htO,bt1,"CUT"},ref cut);
 			cut = cuts.Contains(cut) ? cut : "";
       //
-      int visBt=0; btLst. get(new object[] {order,"VIS"},ref visBt);
-      int visCut=0; cutLst. get(new object[] {cut,  "VIS"},ref visCut);
+      int visBt=0; if(btLst != null) btLst. get(new object[] {order,"VIS"},ref visBt);
+      int visCut=0; if(cutLst != null) cutLst. get(new object[] {cut,  "VIS"},ref visCut);
       //
       bool stable = visBt == 2 || visCut == 2;
       if(stable)
