@@ -204,11 +204,16 @@ namespace QuavaNorSharp.Dialoge {
                 if (binds != null)
                     binds.getKeyList(ref keys);
 
-                // Uses the list-box index to pick a key from binds. This lines up only while every
-                // bind key has a non-empty label: the box below skips empty labels, and keys
-                // nulled as "already used" still appear in the key list, so one hidden entry
-                // shifts every later index by one.
-                string sel_bind = (string)keys[sel_idx];
+                // Maps the list-box index to a key from binds. The box skips keys with an empty
+                // label, including keys nulled as "already used", so only listed keys count.
+                List<string> shown_keys = new List<string>();
+                foreach (string bk in keys) {
+                    string bk_label = "";
+                    binds.get(bk, ref bk_label);
+                    if (bk_label.Length > 0)
+                        shown_keys.Add(bk);
+                }
+                string sel_bind = shown_keys[sel_idx];
                 if (sel_bind != act_bind) {
                     Main.cfgSet(new object[] { cfg, "DRAWING", "ACT_BIND" }, sel_bind);
                     ath_bar_workshop_att_defaults();
@@ -405,6 +410,7 @@ namespace QuavaNorSharp.Dialoge {
                     Main.cfgSet(new object[]{ cfg, "DRAWING", "ACT_BIND"}, act_bind_key);
 
                     lb_bind_lst.Items.Clear();
+                    List<string> shown_keys = new List<string>();
                     // Only keys with a non-empty label are listed. Keys that
                     // ath_bar_workshop_att_binds set to null because another attribute already
                     // uses them drop out here, so each automatic value can be bound to one
@@ -414,17 +420,18 @@ namespace QuavaNorSharp.Dialoge {
                         binds.get(key, ref key_label);
                         if (key_label.Length > 0) {
                             lb_bind_lst.Items.Add(key_label);
+                            shown_keys.Add(key);
                         }
                     }
 
                     if (act_bind_key.Length > 0)
                     {
-                        if (keys.Length != 0 && Array.IndexOf(keys, act_bind_key) != -1)
+                        if (shown_keys.IndexOf(act_bind_key) != -1)
                         {
                             // Selecting an item raises SelectedIndexChanged; m_defaults_is_running
                             // is still true here, so the action handler returns and does not loop
                             // back into this method.
-                            lb_bind_lst.SelectedIndex = Array.IndexOf(keys, act_bind_key);
+                            lb_bind_lst.SelectedIndex = shown_keys.IndexOf(act_bind_key);
                         }
                     }
                     else
