@@ -1514,6 +1514,7 @@ namespace QuavaNorSharp.Dialoge
 
       if (obj_fp_xr == null)
         {
+        m_defaults_is_running = false;
         return;
         }
 
@@ -1642,7 +1643,7 @@ namespace QuavaNorSharp.Dialoge
             {
             var val = "";
             Main.buildDataGet(obj, new object[]{"ADDRESS",add_key},ref val);
-            has_value = val != "";
+            has_value = has_value || val != "";
             obj_fp_xr.lobjSet(new object[] { "ADDRESS", add_key }, val);
             }
           // Keeps at least one non-empty own value after checking. Without it,
@@ -1772,6 +1773,7 @@ namespace QuavaNorSharp.Dialoge
         }
       if (obj_fp_xr == null)
         {
+        m_defaults_is_running = false;
         return;
         }
 
@@ -1938,7 +1940,7 @@ namespace QuavaNorSharp.Dialoge
       var obj_fp_xr = DtaFilePointer.open(DtaType.CPL_FILE_XRECORD, DtaFilePointer.kReadWrite, top_ename, null);
       Ename[] obj_sub_ename_xr = new Ename[0];
 
-      if (obj_fp_xr.get("SUB", ref obj_sub_ename_xr))
+      if (obj_fp_xr != null && obj_fp_xr.get("SUB", ref obj_sub_ename_xr))
         {
 
         foreach (var o in obj_sub_ename_xr)
