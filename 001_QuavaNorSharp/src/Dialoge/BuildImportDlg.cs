@@ -265,7 +265,7 @@ namespace QuavaNorSharp.Dialoge
 			
 			if (proj_is)
 			{
-				DtaFilePointer.open(DtaType.DB, DtaFilePointer.kReadWrite, proj, null);
+				src_dict = DtaFilePointer.open(DtaType.DB, DtaFilePointer.kReadWrite, proj, null);
 			}
 			project_tv.defaults();
 			if (reset)
@@ -402,6 +402,10 @@ namespace QuavaNorSharp.Dialoge
 				
 
 				DtaFilePointer.close(ref src);
+			}
+			if (proj_is)
+			{
+				DtaFilePointer.close(ref src_dict);
 			}
             m_defaults_is_running = false;
         }
