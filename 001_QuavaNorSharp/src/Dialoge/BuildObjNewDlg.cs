@@ -455,17 +455,16 @@ namespace QuavaNorSharp.Dialoge
             }
             else
             {
-                Ename build_project = new Ename();
-                if (Main.cfgGet(new Object[] { "*BUILD*", "OBJ" }, ref build_project))
+                Ename build_project = build_obj;
+                if (fb_open)
                 {
                     CPY_LST = BuildAdminDlg.cpl_build_obj_lots(build_project);
                 }
 
                 CPY_OBJ = new Ename();
                 Boolean has_cpy_obj = Main.cfgGet(new Object[] { "*BUILD*", "NEW", "CPY_OBJ" }, ref CPY_OBJ);
-                // Contains is called on CPY_LST before the null check, so a missing "*BUILD*"
-                // "OBJ" would leave CPY_LST null here.
-                if (!has_cpy_obj || !CPY_LST.Contains(CPY_OBJ))
+                // A missing current object leaves CPY_LST null here.
+                if (!has_cpy_obj || CPY_LST == null || !CPY_LST.Contains(CPY_OBJ))
                 {
                     if (CPY_LST != null && CPY_LST.Length > 0) { CPY_OBJ = CPY_LST[0]; }
                 }
@@ -591,7 +590,7 @@ namespace QuavaNorSharp.Dialoge
                 String[] dict_dir = Main.dictDir("BUILD_PROJECT");
                 Boolean unique = true;
                 // OK is disabled when the library name equals an existing project's "NAME OFFER"
-                // or is empty. After the break, xrec_fb is left open.
+                // or is empty.
                 for (Int32 i=0;i<dict_dir.Length;i++)
                 {
                     String[] su = new String[]{"BUILD_PROJECT",dict_dir[i]};
@@ -605,6 +604,7 @@ namespace QuavaNorSharp.Dialoge
                     if (lib_name == (xrec_name + " " + xrec_offer).Trim() || lib_name == "")
                     {
                         unique = false;
+                        DtaFilePointer.close(ref xrec_fb);
                         break;
                     }
                     DtaFilePointer.close(ref xrec_fb);
@@ -710,6 +710,7 @@ namespace QuavaNorSharp.Dialoge
                             build_obj_fb.lobjSet(key, val);
                         }
                     }
+                    DtaFilePointer.close(ref copy_fb);
                 }
 
                 // Each sub-order of the source gets a new partial order of the same name under the
@@ -720,17 +721,20 @@ namespace QuavaNorSharp.Dialoge
                     DtaFilePointer copy_fb = DtaFilePointer.open(DtaType.kLISPX, DtaFilePointer.kReadWrite, CPY_OBJ, null);
                     Ename[] SUB = new Ename[] { };
                     copy_fb.get("SUB", ref SUB);
+                    DtaFilePointer.close(ref copy_fb);
                     foreach (Ename SUB_lot_obj in SUB)
                     {
+                        if (build_obj_lot_new_new) { DtaFilePointer.close(ref build_obj_lot_new_fb); }
+                        if (build_obj_new_has_lot) { DtaFilePointer.close(ref lot_new_fb); }
                         build_obj_lot_new_new = SUB_lot_obj != null && SUB_lot_obj.e0 != 0 && SUB_lot_obj.e1 != 0;
                         if (build_obj_lot_new_new)
                         {
                             build_obj_lot_new_fb = DtaFilePointer.open(DtaType.kLISPX, DtaFilePointer.kReadWrite, SUB_lot_obj, null);
                         }
                         String SUB_lot_obj_NAME = "";
-                        build_obj_lot_new_fb.lobjGet("NAME", ref SUB_lot_obj_NAME);
-                        // If SUB_lot_obj is empty, this reads from the file pointer left over from
-                        // the previous iteration.
+                        // The previous iteration's pointer is closed (null) here; an empty
+                        // SUB_lot_obj leaves the name empty.
+                        if (build_obj_lot_new_new) { build_obj_lot_new_fb.lobjGet("NAME", ref SUB_lot_obj_NAME); }
                         build_obj_lot_new = cpl_build_lot_new(build_obj, SUB_lot_obj_NAME);
 
                         build_obj_new_has_lot = build_obj_lot_new != null && build_obj_lot_new.e0 != 0 && build_obj_lot_new.e1 != 0;
@@ -775,8 +779,8 @@ namespace QuavaNorSharp.Dialoge
                     Main.cfgSet(new Object[] { "*BUILD*", "OBJ" }, build_obj_new ? build_obj : null);
                 }
 
-                // The file pointers opened inside the loop are closed only for their last values,
-                // so earlier iterations stay open.
+                // The file pointers of earlier loop iterations are closed inside the loop, so only
+                // their last values are closed here.
                 if (build_obj_new)
                 {
                     DtaFilePointer.close(ref build_obj_fb);
