@@ -231,9 +231,9 @@ namespace QuavaNorSharp.Dialoge
         Main.cfgGet(new object[] { "*BUILD*", "RENAME", "OFFER" }, ref offer);
         bool is_top = false;
 
-        // Written as is_top, read here as IS_TOP; the lookup must match that key for the project
+        // Written as is_top and read here as is_top; the lookup must match that key for the project
         // branch to run.
-        Main.cfgGet(new object[] { "*BUILD*", "RENAME", "IS_TOP" }, ref is_top);
+        Main.cfgGet(new object[] { "*BUILD*", "RENAME", "is_top" }, ref is_top);
 
         if (is_top == true)
         {
