@@ -574,7 +574,7 @@ namespace QuavaNorSharp.Dialoge
             }
             else
             {
-                foreach (var item in new Control[] { this.new_radio, this.own_radio, this.all_radio })
+                foreach (var item in new Control[] { this.new_radio, this.own_radio, this.all_radio, this.refs_radio })
                 {
                     item.Enabled = true;
                 }
@@ -590,7 +590,7 @@ namespace QuavaNorSharp.Dialoge
             this.position_tb.Text = pos;
             this.incr_tb.setVal(incr);
 
-            this.incr_tb.Enabled = false;
+            this.incr_tb.Enabled = !ws;
 
             this.own_radio.Checked = build_is_lot;
             this.new_radio.Checked = ("NEW" == app);
