@@ -143,7 +143,7 @@ namespace QuavaNorSharp.Dialoge
             offer_lbl.Text = offer;
             // When the project and the sub-order resolve to the same object (both e0 and e1
             // equal), there is no separate sub-order, so its caption and name are cleared.
-            if ((e_Project.e0 == e_Lot.e0) && (e_Project.e1 == e_Lot.e1)) {
+            if ((e_Project != null) && (e_Project.e0 == e_Lot.e0) && (e_Project.e1 == e_Lot.e1)) {
                 lot_txt.Text = "";
                 lot_lbl.Text = "";
             } else {
