@@ -195,6 +195,7 @@ namespace QuavaNorSharp.Dialoge
             {
                 if(objValid)
                 {
+                    DtaFilePointer.close(ref pk);
                     pk = DtaFilePointer.open(DtaType.ENTITY, DtaFilePointer.kReadWrite, obj);
                 }
 
@@ -390,6 +391,11 @@ namespace QuavaNorSharp.Dialoge
                     objects_lbl.Text = "";
                     btn_OK.Enabled = true;
                 }
+            }
+
+            if(objValid)
+            {
+                DtaFilePointer.close(ref pk);
             }
 
             m_defaults_is_running = false;
