@@ -1511,10 +1511,17 @@ namespace QuavaNorSharp.Dialoge
         }
         #region Commands - cuttingTab
         /// <summary>
-        /// typCb1 on the assemblies tab is wired to this same handler but action0 reads typCb only.
+        /// typCb1 on the assemblies tab is wired to this same handler and passes its choice on to
+        /// typCb, which is the combo action0 reads.
         /// </summary>
         private void typCb_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (sender == this.typCb1)
+            {
+                this.typCb.SelectedIndex = this.typCb1.SelectedIndex;
+                return;
+            }
+
             this.action0("typ");
         }
 
@@ -2013,8 +2020,8 @@ namespace QuavaNorSharp.Dialoge
             typCb1.selectDataItemKey(typ, types);
             objLabelLbl.Text = Cpl.Main.lobjLabel(obj, "-1");
             // The check box is enabled only for a T joint with an axis on end 1, and only while
-            // lnodesAllowed is false.
-            lnodesChk.Enabled = (isCon1RefBrightOrient | isCon1Obj1) && "T" == typ ? (!lnodesAllowed ? true : false) : false;
+            // lnodesAllowed is true.
+            lnodesChk.Enabled = (isCon1RefBrightOrient | isCon1Obj1) && "T" == typ ? (lnodesAllowed ? true : false) : false;
             // When no bar is known the label falls back to the role of that end. End 1 is the
             // butting bar of a T joint, and end 2 (line 1983) is the continuous one.
             if (!Ename.isNullOrEmpty(barDict1))
@@ -2262,7 +2269,7 @@ namespace QuavaNorSharp.Dialoge
                 string zClass = "";
                 // This guards against the combo index running past the class list. With no valid
                 // choice zClass stays empty, and ACT_CLASS is cleared at line 2201.
-                if (allCuts.Length > index)
+                if (index >= 0 && allCuts.Length > index)
                 {
                     zClass = allCuts[index];
                 }
@@ -2478,8 +2485,9 @@ namespace QuavaNorSharp.Dialoge
                     {
                         newCut = new Cpl.DataItem();
                         newCut = dtaFp.get(new object[] { "2","CLASS",zClass });
-                        Cpl.Main.matCutRevers(ref val);
-                        newCut = cpl.bar_cut_data_set(val);
+                        string revVal = val;
+                        Cpl.Main.matCutRevers(ref revVal);
+                        newCut = cpl.bar_cut_data_set(revVal);
                         dtaFp.lobjSet(new object[] { "2","CLASS",zClass }, newCut);
                     }
                 }
@@ -3288,9 +3296,30 @@ namespace QuavaNorSharp.Dialoge
                 int sel = this.axisCb.SelectedIndex;
                 if (sel != -1)
                 {
-                    // The combo index is stored directly as ORIENT. This relies on the items being
-                    // in key order, which rasterOrientTxt ensures by sorting.
-                    dtaFp.set("ORIENT", sel);
+                    // The combo index is mapped back to its orientation key, with the key list
+                    // built the same way as in bgrDefaults.
+                    Cpl.Ename axObj = new Cpl.Ename();
+                    Cpl.DataItem refOrients = new Cpl.DataItem();
+                    if (Cpl.Main.cfgGet(new object[] { "*C3D_JOIN*","AX1" }, ref axObj))
+                    {
+                        refOrients = Cpl.Main.barGlazingMtxOrient(axObj);
+                    }
+
+                    if (refOrients == null)
+                    {
+                        refOrients = new Cpl.DataItem();
+                        refOrients.set(0, new Cpl.Matrix3d().setToIdentity());
+                    }
+
+                    object[] orientKeys = new object[] { };
+                    refOrients.getKeyList(ref orientKeys);
+                    Cpl.DataItem allcOrients = C3dJoinDlg.rasterOrientTxt(orientKeys, "START");
+                    object[] allKeys = new object[] { };
+                    if (allcOrients != null) allcOrients.getKeyList(ref allKeys);
+                    if (sel < allKeys.Length)
+                    {
+                        dtaFp.set("ORIENT", (int)allKeys[sel]);
+                    }
                 }
             }
 
