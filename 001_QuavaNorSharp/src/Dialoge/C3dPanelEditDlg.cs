@@ -260,33 +260,32 @@ namespace QuavaNorSharp.Dialoge
                         }
 
                     }
-                    // These writes happen inside the per-edge loop. If LIM_SN has no edges, the
-                    // new type is never stored.
-                    Main.cfgSet(new object[] { "*PANEL_EDIT*", "OBJ" }, btnSel_Obj);
-                    Main.cfgSet(new object[] { "*PANEL_EDIT*", "NAME" }, btnSel_Obj);
-                    Main.cfgSet(new object[] { "*PANEL_EDIT*", "LIM_DX" }, tlim);
-                    Main.cfgSet(new object[] { "*PANEL_EDIT*", "LIM_SN" }, btnMap);
-                    Ename orig = new Ename();
-                    Main.cfgGet(new object[] { "*PANEL_EDIT*", "ORIG" }, ref orig);
-                    // For an existing panel entity, NAME, LABEL, ORDER and D from the generated
-                    // panel data are copied onto it.
-                    if (!Ename.isNullOrEmpty(orig))
-                    {
-                        DataItem map = Main.panelGen(btnSel_Obj);
-
-                        string[] comp_keys = { "NAME", "LABEL", "ORDER", "D" };
-                        foreach (string comp_key in comp_keys)
-                        {
-                            DataItem comp = map.get(comp_key);
-                            DtaFilePointer orig_fp = DtaFilePointer.open(DtaType.kEntityData, DtaFilePointer.kReadWrite, orig);
-                            orig_fp.set(comp_key, comp);
-                            DtaFilePointer.close(ref orig_fp);
-                        }
-                    }
-                    Main.c3dPanelChk(orig, btnSel_Obj, m, tlim, false);
-                    defaults();
                     if (fp_new_obj != null) DtaFilePointer.close(ref fp_new_obj);
                 }
+                // These writes happen once, after all edges are processed.
+                Main.cfgSet(new object[] { "*PANEL_EDIT*", "OBJ" }, btnSel_Obj);
+                Main.cfgSet(new object[] { "*PANEL_EDIT*", "NAME" }, btnSel_Obj);
+                Main.cfgSet(new object[] { "*PANEL_EDIT*", "LIM_DX" }, tlim);
+                Main.cfgSet(new object[] { "*PANEL_EDIT*", "LIM_SN" }, btnMap);
+                Ename orig = new Ename();
+                Main.cfgGet(new object[] { "*PANEL_EDIT*", "ORIG" }, ref orig);
+                // For an existing panel entity, NAME, LABEL, ORDER and D from the generated
+                // panel data are copied onto it.
+                if (!Ename.isNullOrEmpty(orig))
+                {
+                    DataItem map = Main.panelGen(btnSel_Obj);
+
+                    string[] comp_keys = { "NAME", "LABEL", "ORDER", "D" };
+                    foreach (string comp_key in comp_keys)
+                    {
+                        DataItem comp = map.get(comp_key);
+                        DtaFilePointer orig_fp = DtaFilePointer.open(DtaType.kEntityData, DtaFilePointer.kReadWrite, orig);
+                        orig_fp.set(comp_key, comp);
+                        DtaFilePointer.close(ref orig_fp);
+                    }
+                }
+                Main.c3dPanelChk(orig, btnSel_Obj, m, tlim, false);
+                defaults();
             }
         }
 
@@ -1369,10 +1368,10 @@ namespace QuavaNorSharp.Dialoge
                     Main.cfgSet(new object[] { "*PANEL_EDIT*", "LIM_SN", vxr, "SN", snr, "DX" }, dx);
 
 
-                    DataItem sn_seal = obj_fp.get(new object[] { "SN", snr, "SEAL" });
+                    DataItem sn_seal = obj_fp != null ? obj_fp.get(new object[] { "SN", snr, "SEAL" }) : null;
                     Main.cfgSet(new object[] { "*PANEL_EDIT*", "LIM_SN", vxr, "SN", snr, "SEAL" }, sn_seal);
 
-                    DataItem sn_easy = obj_fp.get(new object[] { "SN", snr, "EASY" });
+                    DataItem sn_easy = obj_fp != null ? obj_fp.get(new object[] { "SN", snr, "EASY" }) : null;
                     Main.cfgSet(new object[] { "*PANEL_EDIT*", "LIM_SN", vxr, "SN", snr, "EASY" }, sn_easy);
 
                     double swT = 0;
@@ -1493,11 +1492,13 @@ namespace QuavaNorSharp.Dialoge
             if (gdMap != null) gdMap.getKeyList(ref gdMapKeys);
             foreach (Ename gdMap_key in gdMapKeys)
             {
-                if (gdMap.get(new object[] { gdMap_key, "VT" }, ref vt))
-                    gdOptList = cpl.lst_cons_uniq(vt, gdOptList, res);
+                double gdVt = 0.0;
+                if (gdMap.get(new object[] { gdMap_key, "VT" }, ref gdVt))
+                    gdOptList = cpl.lst_cons_uniq(gdVt, gdOptList, res);
 
-                if (gdMap.get(new object[] { gdMap_key, "GD" }, ref fd))
-                    vtOptList = cpl.lst_cons_uniq(fd, vtOptList, res);
+                double gdFd = 0.0;
+                if (gdMap.get(new object[] { gdMap_key, "GD" }, ref gdFd))
+                    vtOptList = cpl.lst_cons_uniq(gdFd, vtOptList, res);
             }
 
             // Writes the clamped edge and the resolved layer back, so the handlers read the same
@@ -1685,7 +1686,7 @@ namespace QuavaNorSharp.Dialoge
                 weatherRadio.Checked = !vt_isRoom;
             }
 
-            if (snr != -1)
+            if (snr != -1 && obj_fp != null)
             {
                 Ename etyp = new Ename();
                 Main.cfgGet(new object[] { "*PANEL_EDIT*", "LIM_SN", vxr, "E" }, ref etyp);
@@ -1758,7 +1759,7 @@ namespace QuavaNorSharp.Dialoge
                     panelOrientImage(obj, o_parm);
                 }
 
-                // Without a resolved layer there is nothing to edit per edge, so all layer
+                // Without a resolved layer or panel type there is nothing to edit per edge, so all layer
                 // controls are switched off.
                 Control[] disableCtrlKeys = { insetTb, insetFixBtn, dxTb, snFixBtn, limFixBtn, infoBtn,
                     isSealChk, sealCb, sealEditBtn, isEdgeChk, edgeSideChk, edgeObjBtn };
