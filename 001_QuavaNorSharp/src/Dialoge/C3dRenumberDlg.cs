@@ -715,7 +715,7 @@ namespace QuavaNorSharp.Dialoge
 				order = order_tb.Text;
 				Main.cfgSet(new object[]{ "*RENUMBER*", "ORDER"}, order);
 				object[] offer_keys = new object[0];
-				DataItem subDi0 = ref0.get(order);
+				DataItem subDi0 = ref0 != null ? ref0.get(order) : null;
 				if(subDi0!=null)
 					subDi0.getKeyList(ref offer_keys);
 				// A recalculation runs only in "new" mode, when the order really changed and REF
@@ -731,10 +731,10 @@ namespace QuavaNorSharp.Dialoge
 				offer = offer_tb.Text;
 				Main.cfgSet(new object[]{ "*RENUMBER*", "OFFER"}, offer);
 				object[] job_keys = new object[0];
-				DataItem subDi1 = ref0.get(new object[]{order0, offer});
+				DataItem subDi1 = ref0 != null ? ref0.get(new object[]{order0, offer}) : null;
 				if(subDi1!=null)
 					subDi1.getKeyList(ref job_keys);
-				if((int)app0 == 0 && offer != (string)order0 && job_keys.Length > 0)
+				if((int)app0 == 0 && offer != (string)offer0 && job_keys.Length > 0)
 					quavanor3d_renumber_recalc();
 				// The dialog is refreshed only when the offer text differs from the stored one,
 				// which avoids needless redraws on every focus loss.
@@ -840,7 +840,7 @@ namespace QuavaNorSharp.Dialoge
 				// offer already hold entries; with none, the stored start remains valid.
 				Main.cfgSet(new object[]{ "*RENUMBER*", "APP"}, 0);
 				object[] pos_lst_3 = new object[0];
-				DataItem subDi3 = ref0.get(new object[]{order0, offer0});
+				DataItem subDi3 = ref0 != null ? ref0.get(new object[]{order0, offer0}) : null;
 				if(subDi3!=null)
 					subDi3.getKeyList(ref pos_lst_3);
 				if(pos_lst_3.Length > 0)
@@ -1305,7 +1305,7 @@ namespace QuavaNorSharp.Dialoge
                                 job_bp.get(new object[] { "ELEVATION", (int)elev_lst[elev_n], "NAME" }, ref pos_n);
                                 bool  in_job_flag = (string)pos_n == pos0_i;
                                 if (inserts_flag && in_job_flag)
-                                    elev0_i = elev_n;
+                                    elev0_i = (int)elev_lst[elev_n];
                             }
                             if(elev0_i!=-1)
                             {
@@ -1350,6 +1350,7 @@ namespace QuavaNorSharp.Dialoge
                                 {
                                     Ename offer_ic = null;
                                     Main.dictXRec(ref offer_ic, new string[] { "LOGI_OFFER", libname_i }, true);
+                                    bp_xrec = offer_ic;
                                     off_bp = DtaFilePointer.open(DtaType.Offer, DtaFilePointer.kReadWrite, offer_ic);
                                     // A new record takes over the LOGI_JOB contents; the fields
                                     // set below then override it.
@@ -1585,6 +1586,7 @@ namespace QuavaNorSharp.Dialoge
                         }
                     }
                 }
+                DtaFilePointer.close(ref obj_bp);
                 DtaFilePointer.close(ref elem_bp);
             }
             // The rebuilt map replaces REF, and the dialog reads it for the duplicate warning and
