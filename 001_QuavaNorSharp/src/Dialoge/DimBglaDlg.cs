@@ -293,8 +293,10 @@ namespace QuavaNorSharp.Dialoge
             string symNew = "";
             // Guards against a returned index past the end of the key list, e.g. 5 with only 4
             // keys; symNew then stays empty.
-            if (symLstKeys.Length - 1 >= symIndexNew)
+            if (symIndexNew >= 0 && symLstKeys.Length - 1 >= symIndexNew)
                 symNew = (string)symLstKeys[symIndexNew];
+            else if (symIndexNew < 0)
+                symNew = sym;
 
             if (symNew != sym )
             {
@@ -1122,7 +1124,8 @@ namespace QuavaNorSharp.Dialoge
             if (label_new.Length > 0)
             {
                 labelTb.Text = Cpl_Net.Main.bezGet(label_new, countryCode);
-                dtaLib.lobjSet(new object[] { "", "LABEL" }, label_new);
+                if (dtaLib != null)
+                    dtaLib.lobjSet(new object[] { "", "LABEL" }, label_new);
             }
 
             if (dtaLib != null)
