@@ -370,7 +370,8 @@ namespace QuavaNorSharp.Dialoge {
       int fm = 0;
       src.get("FRAME", ref fm);
       int box = 0;
-      symLst.get(new object[] { sym, "ROWS" }, ref box);
+      if (symLst != null)
+        symLst.get(new object[] { sym, "ROWS" }, ref box);
 
       // Mask 15 tests the low four bits of FRAME and mask 48 tests the next two. For example,
       // FRAME 33 sets both flags, while FRAME 32 sets only is_circle, and that case still takes
@@ -564,7 +565,7 @@ namespace QuavaNorSharp.Dialoge {
       // An empty result from the edit button leaves the label unchanged.
       if (lbl0.Length > 0) {
         labelTb.Text = bezGet(lbl0, cc);
-        fp.lobjSet(new object[] { "", "LABEL" }, lbl0);
+        if (fp != null) fp.lobjSet(new object[] { "", "LABEL" }, lbl0);
       }
       if (fp != null) DtaFilePointer.close(ref fp);
     }
@@ -610,6 +611,7 @@ namespace QuavaNorSharp.Dialoge {
       bool did = editObj(ref obj, lib_type);
       if (did)
         fp = DtaFilePointer.open(DtaType.acad, DtaFilePointer.kReadWrite, obj, null);
+      if (fp == null) return;
       string order_id = Ath.objOrderMenu(fp.get(""));
       fp.set(new object[] { "", "ORDER" }, order_id);
       lbl_order.Text = order_id;
@@ -696,7 +698,7 @@ namespace QuavaNorSharp.Dialoge {
       DlSlide9Dlg.cpl_dim_pos_init0("ATH");
       new AttributeMgr("LDR", "POS").init();
       cfgSet(new object[] { "*POS*", "MODE" }, "ADMIN");
-      fp.set(null, null);
+      if (fp != null) fp.set(null, null);
       defaults0();
       adminDefaults();
     }
@@ -717,24 +719,26 @@ namespace QuavaNorSharp.Dialoge {
       if (!cfgGet(new object[] { source1, "COUNTRY" }, ref cc))
         cfgGet("_COUNTRY", ref cc);
       Ename blk = new Ename();
-      fp.get(new object[] { "", "OBJ" }, ref blk);
+      if (fp != null)
+        fp.get(new object[] { "", "OBJ" }, ref blk);
 
       cfgSet(new object[] { "*POS*", "COUNTRY" }, cc);
       countryCb.selectCountry(cc);
       string ord_num = "";
-      string obj_obj = objKey(fp.get(""), 3);
-      string obj_def = objKey(fp.get(""), 4);
+      string obj_obj = (fp != null) ? objKey(fp.get(""), 3) : null;
+      string obj_def = (fp != null) ? objKey(fp.get(""), 4) : null;
       // When keys 3 and 4 of the object match, the order number is read from its own ORDER field.
       // Otherwise objOrderGet supplies it.
-      if (obj_obj == obj_def) {
+      if (fp != null && obj_obj == obj_def) {
         fp.get(new object[] { "", "ORDER" }, ref ord_num);
       }
-      else {
+      else if (fp != null) {
         Ath.objOrderGet(ref ord_num, fp.get(""));
       }
       lbl_order.Text = ord_num;
       string lbl = "";
-      fp.lobjGet(new object[] { "", "LABEL" }, ref lbl);
+      if (fp != null)
+        fp.lobjGet(new object[] { "", "LABEL" }, ref lbl);
       labelTb.Text = bezGet(lbl, cc);
       // Name and folder are shown only when the object has an OBJ entry.
       if (!Ename.isNullOrEmpty(blk)) {
@@ -745,6 +749,7 @@ namespace QuavaNorSharp.Dialoge {
         nameLbl.Text = "";
         folderLbl.Text = "";
       }
+      if (fp != null) DtaFilePointer.close(ref fp);
       object[] s1 = new object[0];
       cfgDir(new object[] { "*ATH_OBJ_PROP*", "*DIM_POS*" }, ref s1);
       object[] s2 = new object[0];
