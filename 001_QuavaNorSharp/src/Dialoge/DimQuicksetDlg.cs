@@ -685,7 +685,7 @@ namespace QuavaNorSharp.Dialoge
                     if (dimzin == 0) set = 0;
                     else if (dimzin == 1) set = 2;
                     else if (dimzin == 2) set = 2;
-                    else if (dimzin == 3) set = 1;
+                    else if (dimzin == 3) set = 0;
                 }
                 else
                 {
