@@ -446,9 +446,9 @@ namespace QuavaNorSharp.Dialoge
       else
         m = 9;
 
-      // The position is clamped to 0..count, so pos1 can equal ns, one past the last index.
+      // The position is clamped to 0..count-1, so pos1 never goes past the last index.
       // Example: pos 3 gives page (3-1)/m = 0 with m = 4.
-      int pos1 = (int)Math.Min(Math.Max(pos, 0), ns);
+      int pos1 = (int)Math.Min(Math.Max(pos, 0), Math.Max(ns - 1, 0));
 
       // Integer division truncates toward zero, so pos1 = 0 gives (0-1)/m = 0 and not -1; page 0
       // is used for both position 0 and position 1.
