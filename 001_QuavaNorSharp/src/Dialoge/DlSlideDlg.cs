@@ -33,9 +33,9 @@ namespace QuavaNorSharp.Dialoge
             _newSubtype = subtype;
             object[] keylst = {};
             _data.getKeyList(ref keylst);
-            // If subtype is not among the keys, IndexOf gives the index used by defaults(), which
-            // then indexes the list and previews with it.
-            _curIndex = CplArray.IndexOf(keylst, subtype);
+            // If subtype is not among the keys, the first key is used; defaults() then indexes the
+            // list and previews with this index.
+            _curIndex = Math.Max(0, CplArray.IndexOf(keylst, subtype));
             InitializeComponent();
             m_isInitialized = true;
         }
