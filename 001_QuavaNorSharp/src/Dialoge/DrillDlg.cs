@@ -876,10 +876,10 @@ namespace QuavaNorSharp.Dialoge
 			}
 			else if (key == "hz_b")
 			{
-				// Starts at MaxValue so that, if the box cannot be read, the comparison below does
-				// not clamp. The stored width is then set to MaxValue rather than to D.
-				B = double.MaxValue;
-				tb_hz_b.getVal(ref B);
+				// If the box cannot be read, the stored width is kept.
+				double b_in = B;
+				if (tb_hz_b.getVal(ref b_in))
+					B = b_in;
 
 				// Breite darf nicht kleiner als Durchmesser sein.
 				if(B < D)
