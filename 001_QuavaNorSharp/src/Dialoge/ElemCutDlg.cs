@@ -344,12 +344,14 @@ namespace QuavaNorSharp.Dialoge
 
             lb_cogenial.Items.Clear();
 
-            // A row is added only when the label lookup succeeds. Row indices match positions in
-            // this array only while every lookup succeeds.
+            // A row is added for every name, showing the name itself when the label lookup fails,
+            // so row indices match positions in this array.
             for (int j = 0; j < elem_cogenial_names1.Count(); j++)
             {
                 if (Cpl_Net.Main.elemGet(new object[] { elem_dir0, elem_cogenial_names1[j], "", "LABEL" }, ref elem_obj_bez))
                     lb_cogenial.Items.Add(Cpl_Net.Main.msgGet(elem_obj_bez, elem_obj_bez));
+                else
+                    lb_cogenial.Items.Add(elem_cogenial_names1[j]);
             }
 
             /// Hinweis löschen
@@ -773,7 +775,7 @@ namespace QuavaNorSharp.Dialoge
 
                 // A similar element with no FIELD0 entry yet gets one seeded from its ELEVATION
                 // definition before the copy.
-                if (xProp.Length == 0)
+                if ((elemData_cfg4 != null) && (xProp.Length == 0))
                 {
                     /// Name
 
