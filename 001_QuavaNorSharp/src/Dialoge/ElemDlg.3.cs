@@ -240,7 +240,8 @@ namespace QuavaNorSharp.Dialoge
             for ( int i = 0 ; i < sli_vals.Length ; i++ )
             {
                 int key_n = sl.IndexOfValue( sli_vals[ i ] );
-                parallels = CplArray.Append<string>( parallels, sli_keys[ key_n ] );
+                parallels = CplArray.Append<string>( parallels, sl.Keys[ key_n ] );
+                sl.RemoveAt( key_n );
             }
 
             return parallels;
@@ -595,7 +596,7 @@ namespace QuavaNorSharp.Dialoge
 
             DataItem curr_elem_field = Main.cfgGet( new object[] { "*ELEM*", "FIELD", curr_tree_key } );
 
-            string[] div_keys = null;
+            string[] div_keys = new string[] { };
             Main.cfgGet( new object[] { "*ELEM*", "CONGENIAL" }, ref div_keys );
 
             DataItem temp_div = new DataItem();
