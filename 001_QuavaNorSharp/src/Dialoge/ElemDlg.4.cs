@@ -555,9 +555,9 @@ namespace QuavaNorSharp.Dialoge
                     double? angle1 = null;
                     cfgGet (new object [] { "*ELEM*", "FIELD", lst_key, "AXIS", axositKey1, "ANGLE" }, ref angle1);
                     double? maxValue = null;
-                    // maxValue stays null when the axis has no angle. In that case elemAxisDloSet
-                    // is skipped for that axis.
-                    if (angle1 != null) maxValue = vl.gVlExtmaxX (angle1.Value);
+                    // maxValue stays null when the axis has no angle or no outline was found. In
+                    // that case elemAxisDloSet is skipped for that axis.
+                    if (angle1 != null && vl != null) maxValue = vl.gVlExtmaxX (angle1.Value);
                     if (maxValue != null)
                     {
                         cfgGet ("*ELEM*").elemAxisDloSet (lst_key, maxValue.Value, axisKeysParallel, false);
@@ -646,6 +646,7 @@ namespace QuavaNorSharp.Dialoge
                             VertexArray vl = erg2.getVertexArrayEx (j).getVl ();
                             bool bKey = "FIELD" == lstKeys [0];
                             bool bSubEqual = lstSub.Length == stack0.Length + 1;
+                            for (int k = 0; bSubEqual && k < stack0.Length; k++) bSubEqual = lstSub [k] == stack0 [k];
                             bool bVlInside = vl.gVlPtInside (px);
                             if (bKey && bSubEqual && bVlInside)
                             {
