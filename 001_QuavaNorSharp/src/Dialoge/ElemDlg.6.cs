@@ -170,9 +170,9 @@ namespace QuavaNorSharp.Dialoge
         // Paneel
         Point3d p0 = new Point3d(-vt, elem_width - ((b0 ?? 0) - inset)).move(disp),
                 p1 = new Point3d(-vt, 0.6 * elem_width + ((bar_b0 ?? 0) / 2 - inset)).move(disp);
-        // panel_parm_dic is one shared instance, so every panel entry points at the same object
-        // and ends up with the L that was set last. The length is only right if the consumer reads
-        // it before the next set.
+        // Each panel gets its own panel_parm_dic instance, so every panel entry keeps its own L.
+        panel_parm_dic = new DataItem();
+        panel_parm_dic.set("CNS", "V");
         panel_parm_dic.set("L", p0.distanceTo(p1));
         // The panel's local X runs along -Y, so going from p0 towards p1 (smaller y) gives a
         // positive length L.
@@ -262,7 +262,7 @@ namespace QuavaNorSharp.Dialoge
         relem_parm_dic.set("BAS_TYPE", "BAR");
         relem_parm_dic.set("DOOR", door);
         relem_parm_dic.set("OKTANT", 4);
-        relem_parm_dic.set("WIDTH", sash_b1);
+        relem_parm_dic.set("WIDTH", sash_b0);
         relem_parm_dic.set("DEPTH", sash_depth);
         relem_parm_dic.set("VT0", 0.0);
         sgasket_obj_dic = cpl_elem_cs_bar_data(relem_parm_dic);
@@ -311,6 +311,8 @@ namespace QuavaNorSharp.Dialoge
         // The upper sash panel reaches from the sash transom axis (0.3*elem_width) to the inner
         // edge of the upper sash profile, each end shortened by the inset.
         p1 = new Point3d(-(vt + (vt0 ?? 0)), (b1 ?? 0) - (fb1 ?? 0) + (sash_b1 ?? 0) - inset).move(disp);
+        panel_parm_dic = new DataItem();
+        panel_parm_dic.set("CNS", "V");
         panel_parm_dic.set("L", p0.distanceTo(p1));
         mtx.setCoordSystem(p0, new Vector3d(Vector3d.kYAxis).scale(-1), Vector3d.kXAxis, Vector3d.kZAxis); // -YXZ System
         objdic.set(new object[] { i, "OBJ" }, panel_dic);
@@ -321,6 +323,8 @@ namespace QuavaNorSharp.Dialoge
         // Panel Unten
         p0 = new Point3d(-(vt + (vt0 ?? 0)), 0.6 * elem_width - ((bar_b0 ?? 0) / 2 - (fb0 ?? 0)) - ((sash_b0 ?? 0) - inset)).move(disp);
         p1 = new Point3d(-(vt + (vt0 ?? 0)), 0.3 * elem_width + ((sash_bar_b0 ?? 0) / 2 - inset)).move(disp);
+        panel_parm_dic = new DataItem();
+        panel_parm_dic.set("CNS", "V");
         panel_parm_dic.set("L", p0.distanceTo(p1));
         mtx.setCoordSystem(p0, new Vector3d(Vector3d.kYAxis).scale(-1), Vector3d.kXAxis, Vector3d.kZAxis); // -YXZ System
         objdic.set(new object[] { i, "OBJ" }, panel_dic);
