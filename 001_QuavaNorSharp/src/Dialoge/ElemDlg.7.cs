@@ -114,7 +114,7 @@ namespace QuavaNorSharp.Dialoge
                     if (!data.get("NB2", ref nb2)) gnb2 = data.get("NB2");
                     if (nb2.Length > 0)
                         Main.cfgGet(new object[] { "*ELEM*", "FIELD", nb2, "TYPE" }, ref nb2_typ);
-                    else gnb2.get("TYPE", ref nb2_typ);
+                    else if (gnb2 != null) gnb2.get("TYPE", ref nb2_typ);
                     if (nb2_typ == "SASH" && ov != null && vt0 != null)
                     {
                         bool _door = false;
@@ -190,7 +190,7 @@ namespace QuavaNorSharp.Dialoge
                                     }
                                     else
                                     {
-                                        double vtx = d - vt;
+                                        double vtx = d - ((vt != 0) ? vt : depOpenGlass);
                                         regl_diff(ref regl, new Vector3d(0.5 * w - de_fix, -d), new double[] { de_fix, vtx }, false);
                                     }
                                 }
