@@ -138,7 +138,7 @@ namespace QuavaNorSharp.Dialoge
 
                 // Zerlegungsart
 
-                string shape = ""; it.get("TYPE", ref shape); 
+                string shape = ""; if (it != null) it.get("TYPE", ref shape); 
 
                 fldlst = shape == "FRAME" ? frmlst : fldlst;
 
@@ -701,9 +701,9 @@ namespace QuavaNorSharp.Dialoge
 
                 string[] sti = new string[] { };
 
-                // index_tab is read before it is checked for null. With no row selected,
-                // SelectedIndex is -1 and this indexing throws.
-                sti = tree_obj.Keys[index_tab.Value];
+                // With no row selected, SelectedIndex is -1 and sti stays empty, so nothing is
+                // changed.
+                if (index_tab != null && index_tab.Value >= 0) sti = tree_obj.Keys[index_tab.Value];
 
                 // stack
 
@@ -1431,7 +1431,7 @@ namespace QuavaNorSharp.Dialoge
                     // Only string tags are compared, so entries with other tag types are skipped.
                     if (sub.getVertexArrayEx(j).getStr().GetType() == typeof(string)) {
 
-                        if (sub.getVertexArrayEx(j).getStr() == xx) {
+                        if ((string)sub.getVertexArrayEx(j).getStr() == xx) {
 
                             iten = sub.getVertexArrayEx(j).getVl();
                         }
