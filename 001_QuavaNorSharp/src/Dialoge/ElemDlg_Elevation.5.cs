@@ -811,6 +811,8 @@ namespace QuavaNorSharp.Dialoge
                 admin_defaults();
                 defaults0();
             }
+
+            Cpl_Net.DtaFilePointer.close(ref fp);
         }
 
         /// <summary>
