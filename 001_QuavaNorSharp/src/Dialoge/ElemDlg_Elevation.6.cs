@@ -220,15 +220,14 @@ namespace QuavaNorSharp.Dialoge
             var val_vals = new double[t_vals.Count];
             t_vals.CopyTo(val_vals, 0);
 
-            Array.Sort(val_vals);
+            Array.Sort(val_vals, val_keys);
 
             key_sus = new string[] { };
             for (int m = 0; m < val_vals.Length; m++)
             {
-                // The sorted values are mapped back to their keys through the SortedList, so the
-                // result follows split position, not key name.
-                var n = src.IndexOfValue(val_vals[m]);
-                key_sus = key_sus.Append(val_keys[n]);
+                // The keys are sorted together with their values, so the result follows split
+                // position, not key name.
+                key_sus = key_sus.Append(val_keys[m]);
             }
 
             return key_sus;
@@ -556,6 +555,7 @@ namespace QuavaNorSharp.Dialoge
 
             string[] cur_congenial = null;
             _elemData.att_get("CONGENIAL", ref cur_congenial);
+            if (cur_congenial == null) { cur_congenial = new string[] { }; }
 
             // Only the numeric values of the current field are copied to congenial items; FRAME is
             // copied separately below.
@@ -651,7 +651,7 @@ namespace QuavaNorSharp.Dialoge
                 }
 
                 fb_keys = new object[] { };
-                fb.getKeyList(ref fb_keys, "FRAME");
+                if (fb != null) { fb.getKeyList(ref fb_keys, "FRAME"); }
                 foreach (string key in fb_keys)
                 {
                     var sub_keys = new object[] { };
@@ -680,7 +680,7 @@ namespace QuavaNorSharp.Dialoge
                         }
 
                         field_keys = new object[] { };
-                        fb.getKeyList(ref field_keys, "FRAME");
+                        if (fb != null) { fb.getKeyList(ref field_keys, "FRAME"); }
                         foreach (string key in field_keys)
                         {
                             var val_keys = new object[] { };
@@ -834,7 +834,7 @@ namespace QuavaNorSharp.Dialoge
             {
                 // 取得主目錄記錄
                 object[] objs = new object[] { };
-                if (_treeData != null) { _treeData.getKeyList(ref objs, new Object[] { "TREE" }.Append(stack)); }
+                if (_treeData != null) { _treeData.getKeyList(ref objs, new Object[] { }.Append(stack)); }
 
                 string top_cfield = "";
                 // When there are several entries, the last one read decides top_cfield.
