@@ -132,11 +132,11 @@ namespace QuavaNorSharp.Dialoge
                 // data item; the data item is read only when the name is not found.
                 if (!data.get("NB2", ref nebkn))
                     nebkn_dat = data.get("NB2");
-                // When NB2 is neither a name nor an item, nebkn_dat stays null and the lookup
-                // below depends on that.
+                // When NB2 is neither a name nor an item, nebkn_dat stays null and the type stays
+                // empty.
                 if (nebkn.Length > 0)
                     Cpl_Net.Main.cfgGet(new object[] { "*ELEM*", "FIELD", nebkn, "TYPE" }, ref nebkn_tp);
-                else
+                else if (nebkn_dat != null)
                     nebkn_dat.get("TYPE", ref nebkn_tp);
 
                 if (nebkn_tp == "SASH" && ovr != null && vt0 != null)
