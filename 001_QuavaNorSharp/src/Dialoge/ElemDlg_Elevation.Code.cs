@@ -85,7 +85,7 @@ namespace QuavaNorSharp.Dialoge
                         }
                         // 
                         DataItem obj_field = obj.get("FIELD");
-                        if (belMirror)
+                        if (belMirror && obj_field != null)
                         {
                             // When mirroring, every VT offset in FIELD, including the per-axis VT
                             // offsets, is negated to match the mirrored outline.
