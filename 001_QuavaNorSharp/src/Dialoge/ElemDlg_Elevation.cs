@@ -190,16 +190,6 @@ namespace QuavaNorSharp.Dialoge
             m_isInitialized = true;
         }
 
-        /// <summary>
-        /// A finalizer runs on the finalizer thread, at a time the garbage collector chooses, not
-        /// when the dialog closes. writeDataItems needs readDataItems to have filled all seven
-        /// groups before it is called.
-        /// </summary>
-        ~ElemDlg_Elevation()
-        {
-            writeDataItems();
-        }
-
         public override void DlgInit()
         {
             setFormText("ATH_CS_ELEM_034", "Element");
@@ -252,9 +242,8 @@ namespace QuavaNorSharp.Dialoge
             // Gets flag 69, carried over from tb_b0.
             this.tb_depth_2.setEditFlags(p);
             p.flag = 67;
-            // This is a second setEditFlags call on tb_vt. The first, above, used flag 69 and
-            // precision 2. This one uses flag 67, precision 1 and default display units.
-            this.tb_vt.setEditFlags(p);
+            // The axis-tab offset box uses flag 67, precision 1 and default display units.
+            this.tb_vt_2.setEditFlags(p);
 
             p.flag = 69;
             this.tb_frame_sash.setEditFlags(p);
