@@ -877,6 +877,12 @@ namespace QuavaNorSharp.Dialoge
         // only then are those widths editable.
         chk_b_var.Checked = f_b == true  ?  false : true;
         chk_fb_var.Checked = f_fb == true  ?  false : true;
+        chk_b_var.Enabled = true;
+        chk_fb_var.Enabled = true;
+        btn_take.Enabled = true;
+
+        foreach (var c in new QuavaNorSharp.Controls.cplTextBox [] {tb_b0, tb_vt, tb_depth, tb_fb0})
+          c.Enabled = true;
 
         foreach (var c in new QuavaNorSharp.Controls.cplTextBox [] {tb_b1, tb_b2, tb_b3, tb_b4})
           c.Enabled = f_b == true  ?  false : true;
