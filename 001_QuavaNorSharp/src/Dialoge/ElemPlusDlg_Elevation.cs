@@ -44,6 +44,11 @@ namespace QuavaNorSharp.Dialoge
         /// m_defaults_is_running.
         /// </summary>
         bool m_action_is_running;
+
+        /// <summary>
+        /// Set once DlgInit has loaded the static items for this dialog.
+        /// </summary>
+        bool m_dataRead;
         #endregion
 
         #region Initialization
@@ -54,14 +59,15 @@ namespace QuavaNorSharp.Dialoge
         }
 
         /// <summary>
-        /// The finalizer writes the static items back when the garbage collector reclaims the form,
-        /// at a time the dialog does not control. Because the items are static, it writes whatever
-        /// the last active instance left in them.
+        /// Writes the static items back when the form is closed, on the UI thread. A form whose
+        /// DlgInit never ran writes nothing.
         /// </summary>
-        ~ElemPlusDlg_Elevation()
+        protected override void OnFormClosed(FormClosedEventArgs e)
         {
             // Attribute zurüchschreiben
-            writeDataItems();
+            if (m_dataRead)
+                writeDataItems();
+            base.OnFormClosed(e);
         }
 
         /// <summary>
@@ -87,6 +93,7 @@ namespace QuavaNorSharp.Dialoge
             // Refresh the static items from the attribute so this dialog starts from the stored
             // state and not from a previous instance.
             readDataItems();
+            m_dataRead = true;
 
             // Starts empty, so a missing MODE+ attribute selects the frame tab. A value not listed
             // below selects no tab-specific setup.
@@ -1396,6 +1403,7 @@ namespace QuavaNorSharp.Dialoge
             }
 
             barDefaults();
+            DtaFilePointer.close(ref dtaf);
         }
 
         /// <summary>
@@ -1483,7 +1491,7 @@ namespace QuavaNorSharp.Dialoge
                     dtaf.set(new object[] { "PROFILE", "BAR", ekey, axis, "BAR", "OBJ" }, null);
                     dtaf.set(new object[] { "PROFILE", "BAR", ekey, axis, "BAR", "PARM" }, null);
                 }
-                frameDefaults();
+                barDefaults();
             }
             DtaFilePointer.close(ref dtaf);
         }
@@ -1782,7 +1790,7 @@ namespace QuavaNorSharp.Dialoge
                         dtaf.set(new object[] { "PROFILE", "BAR", ekey, axis, "GLAZING", "PARM" }, defBarPar);
                     }
 
-                    frameDefaults();
+                    barDefaults();
                 }
             }
             DtaFilePointer.close(ref dtaf);
@@ -2020,6 +2028,8 @@ namespace QuavaNorSharp.Dialoge
             // Bild
             DataItem dimData = new DataItem();
             ElemDlg_Elevation.cpl_dcl_image_elem(imgDp, dtaf.get(), dimData);
+
+            DtaFilePointer.close(ref dtaf);
 
             m_defaults_is_running = false;
         }
@@ -2281,7 +2291,8 @@ namespace QuavaNorSharp.Dialoge
 
             // Drawing of the glazing picks up the placement from the MTX entry, so it must be set
             // before the glazing display list is built.
-            glazingParmDtaf.set(new object[] { "MTX" }, dimMat);
+            if (glazingParmDtaf != null)
+                glazingParmDtaf.set(new object[] { "MTX" }, dimMat);
 
             if (!Ename.isNullOrEmpty(barObj))
             {
@@ -2315,7 +2326,8 @@ namespace QuavaNorSharp.Dialoge
                         new Point3d(-1, 1, 1),
                         0,
                         new Vector3d(-width / 2, 0, 0));
-                    glazingParmDtaf.set(new object[] { "MTX" }, mat2);
+                    if (glazingParmDtaf != null)
+                        glazingParmDtaf.set(new object[] { "MTX" }, mat2);
 
                     uint flag3 = AthGdxBasics.flag_make(Cpl_Net.Gdx.color.YELLOW);
                     dp.gdx().imagePt(null, flag3, new Point3d(), col, mat2);
