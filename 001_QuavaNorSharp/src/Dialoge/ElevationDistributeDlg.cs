@@ -54,7 +54,7 @@ namespace QuavaNorSharp.Dialoge
       m_defaults_is_running = true;
 
       // The EXR and BUILDER data are only opened when the configuration holds an entity; both are
-      // read unconditionally below.
+      // read below only when opened.
       Ename source_ent = new Ename();
       Cpl_Net.Main.cfgGet(new object[] { "*ELEVATION*", "DISTRIBUTE", "EXR" }, ref source_ent);
       DtaFilePointer source_fp_exr = null;
@@ -94,14 +94,14 @@ namespace QuavaNorSharp.Dialoge
 
       //Kennzeichnung QUELLMENGE-POS im Mobeldatensatz
       string cpos = "";
-      source_fp_exr.get("TAG", ref cpos);
+      if (source_fp_exr != null) source_fp_exr.get("TAG", ref cpos);
 
       DtaFilePointer build_fp = null;
       if (!Ename.isNullOrEmpty(source_ent))
         build_fp = DtaFilePointer.open(DtaType.BUILDER, DtaFilePointer.kReadWrite, source_ent, null);
       // get is called twice; a null result is replaced by an empty DataItem so the label still
       // gets built.
-      DataItem value = build_fp.get(null) == null ? new DataItem() : build_fp.get(null);
+      DataItem value = build_fp == null || build_fp.get(null) == null ? new DataItem() : build_fp.get(null);
       value.set("CPOS", cpos);
 
 
@@ -229,6 +229,12 @@ namespace QuavaNorSharp.Dialoge
       //Quelle bestimmen.
       DataItem grid = new DataItem(Cpl_Net.Main.cfgGet(new object[] { "*ELEVATION*", "DISTRIBUTE", "OBJ_LST" }));
       object[] keys = new object[] { }; grid.getKeyList(ref keys);
+      foreach (string k in keys)
+      {
+        if (grid.get(new object[] { k, "CPOS" }) != null)
+          grid.set(k, null);
+      }
+      keys = new object[] { }; grid.getKeyList(ref keys);
       string key = "";
       if (keys.Length != 0 && keys.Length > targetLb.SelectedIndex)
         key = (string)keys[targetLb.SelectedIndex];
@@ -497,7 +503,10 @@ namespace QuavaNorSharp.Dialoge
 
         //Quelle loeschen
         if (grid.get(new object[] { source_key, "TOTAL" }, ref total) && total == 0)
+        {
           grid.set(source_key, null);
+          grid.set(source_build, null);
+        }
         else
         {
           grid.set(source_build, null);
