@@ -338,6 +338,7 @@ namespace QuavaNorSharp.Dialoge
                 DtaFilePointer o_dw_group = new DtaFilePointer();
                 if (!Ename.isNullOrEmpty(oEname))
                     o_dw_group = DtaFilePointer.open(DtaType.BIM, DtaFilePointer.kReadWrite, oEname);
+                DtaFilePointer.close(ref o_dw_group);
 
                 o_wc.get("PROJECT", ref oProject);
 
