@@ -1575,7 +1575,7 @@ namespace QuavaNorSharp.Dialoge
 			}
 			Array.Sort<double> ( ax_transom );
 			// The transom axes used on left and right are trimmed at the top end when there is no
-			// head and when there is no sill.
+			// head and at the bottom end when there is no sill.
 			double[] points_ax_tl = new double[0];
 			if ( is_head ) {
 				if ( ax_transom.Length != 0 ) {
@@ -1590,7 +1590,7 @@ namespace QuavaNorSharp.Dialoge
 			}
 			if ( !is_sill ) {
 				points_ax_tl = CplArray.RemoveAt<double> (
-					ax_transom, ax_transom.Length - 1
+					points_ax_tl, 0
 				);
 			}
 			Point3dArray[] points_width;
