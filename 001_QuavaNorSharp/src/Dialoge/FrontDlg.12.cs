@@ -145,7 +145,7 @@ namespace QuavaNorSharp.Dialoge
                 obj.lobjGet(keya, ref style_s);
                 bool style_dyn_s = (style_s == "STORE");
 
-                double inset_b = double.MaxValue;
+                double inset_b = 0;
                 keya = new object[] { "TRANSOM", "SILL", "INSET" };
                 obj.lobjGet(keya, ref inset_b);
                 double width_s = 0;
@@ -442,6 +442,7 @@ namespace QuavaNorSharp.Dialoge
                 {
                     di = obj.get(keya);
                 }
+                if (di == null) di = new DataItem();
                 // The merge uses MergeMode.Skip with the configured set as source. The IS_LAY
                 // choice is then stored so the next run knows which set was used.
                 di.mergeFrom(lay_obj, MergeMode.Skip);
