@@ -61,15 +61,16 @@ namespace QuavaNorSharp.Dialoge
 								if(c <= nbr_class - nbr) {
 
 									// Columns left of the removed axis and the active column keep
-									// their key; columns to the right are moved left by nbr so the
-									// grid stays numbered without gaps.
+									// their key; the nbr columns merged into act are dropped, and
+									// those further right are moved left by nbr so the grid stays
+									// numbered without gaps.
 									if(c < act)
 										rdata.set(key, dat);
 
 									else if(c == act)
 										rdata.set(key, dat);
 
-									else if(c - nbr >= 0) {
+									else if(c - nbr >= 0 && c - nbr > act) {
 										// The entry is stored under a plain object[] key {c - nbr,
 										// r}, so rdata ends up with the same key shape as the
 										// source {c, r}.
@@ -111,7 +112,7 @@ namespace QuavaNorSharp.Dialoge
 									else if(r == act)
 										rdata.set(key, dat);
 
-									else if(r - nbr >= 0) {
+									else if(r - nbr >= 0 && r - nbr > act) {
 										object[] ro = new object[2] {c, r - nbr};
 										rdata.set(ro, dat);
 									}
@@ -408,6 +409,8 @@ namespace QuavaNorSharp.Dialoge
 			Array.Sort(tval);
 
 			// get by index
+			if(tval.Length == 0)
+				return -1;
 			int ind = items.IndexOfValue(tval[0]);
 			int nbr = items.Keys[ind];
 
