@@ -521,9 +521,10 @@ namespace QuavaNorSharp.Dialoge
 
                 double s3 = 0;
 
-                // The running sum s3 starts from a different base than dist0: it never includes
-                // the inset, and half the sill width only for the STORE style. Axis 1 onward is
-                // therefore not measured from axis 0.
+                // The running sum s3 starts from the base the stored spacings are counted from
+                // (cpl_front_recalc_transom, cpl_front_dist_from_mode): the sill gap and receptor
+                // deduction, plus half the sill width for the STORE style only. The first spacing
+                // of a fixed sill therefore includes its inset and half its width.
                 if (sill1 & isStore)
                     s3 = cgrUnten + ded2 + 0.5 * fmpUnten;
                 else
@@ -1153,6 +1154,18 @@ namespace QuavaNorSharp.Dialoge
 
 
         /// <summary>
+        /// Removes one occurrence of each distinct column in remove from source and returns the
+        /// remaining distinct columns.
+        /// </summary>
+        private static Int32[] RemoveColumnsOnce(Int32[] source, Int32[] remove)
+        {
+            System.Collections.Generic.List<Int32> rest = source.ToList();
+            foreach (Int32 r in remove.Distinct())
+                rest.Remove(r);
+            return rest.Distinct().ToArray();
+        }
+
+        /// <summary>
         /// Checks whether knee walls would cover every column if the old cells were replaced by the
         /// new ones. Only column indices are compared, and duplicates collapse through the set
         /// operations.
@@ -1256,9 +1269,9 @@ namespace QuavaNorSharp.Dialoge
                     alt[i] = old[i][0];
             }
 
-            // The old cells' columns are removed before the new ones are added. Removing a knee
-            // wall can therefore free a column that another knee wall still covers.
-            alleRegister = CplArray.SetDiff<Int32>(alleRegister, alt);
+            // The old cells' columns are removed once before the new ones are added, so a column
+            // that another knee wall still covers stays counted.
+            alleRegister = RemoveColumnsOnce(alleRegister, alt);
 
 
 
@@ -1384,7 +1397,7 @@ namespace QuavaNorSharp.Dialoge
                 alt[i] = old[i][0];
             }
 
-            alleRegister = CplArray.SetDiff<Int32>(alleRegister, alt);
+            alleRegister = RemoveColumnsOnce(alleRegister, alt);
            
 
 
