@@ -83,11 +83,11 @@ namespace QuavaNorSharp.Dialoge
 
 				else if ( pblx_prev.Length > 2 ) {
 					
-					// For three or more entries the loop starts at i = 1 and reads i+1, so index 1
-					// is never compared. For {3, 7, 5} the result is max(3, 5) = 5.
+					// For three or more entries the loop starts at i = 0 and reads i+1, so every
+					// entry is compared. For {3, 7, 5} the result is 7.
 					come_from = pblx_prev[0];
 
-					for ( int i = 1; i < pblx_prev.Length - 1; i++ ) {
+					for ( int i = 0; i < pblx_prev.Length - 1; i++ ) {
 						
 						come_from = System.Math.Max ( come_from, pblx_prev[i+1] );
 					
@@ -111,9 +111,9 @@ namespace QuavaNorSharp.Dialoge
 				
 					go_to = pblx_next[0];
 					
-					// Same loop shape as for PREV: entry 1 is skipped. For {9, 4, 6} the result is
-					// min(9, 6) = 6.
-					for ( int i = 1; i < pblx_next.Length - 1; i++ ) {
+					// Same loop shape as for PREV: every entry is compared. For {9, 4, 6} the result
+					// is 4.
+					for ( int i = 0; i < pblx_next.Length - 1; i++ ) {
 						
 						go_to = System.Math.Min ( go_to, pblx_next[i+1] );
 					
@@ -265,7 +265,7 @@ namespace QuavaNorSharp.Dialoge
 				
 					come_from = pblx_prev[0];
 				
-					for ( int i = 1; i < pblx_prev.Length - 1; i++ ) {
+					for ( int i = 0; i < pblx_prev.Length - 1; i++ ) {
 						
 						come_from = System.Math.Max ( come_from, pblx_prev[i+1] );
 					
@@ -290,7 +290,7 @@ namespace QuavaNorSharp.Dialoge
 					
 					go_to = pblx_next[0];
 
-					for ( int i = 1; i < pblx_next.Length - 1; i++ ) {
+					for ( int i = 0; i < pblx_next.Length - 1; i++ ) {
 						
 						go_to = System.Math.Min ( go_to, pblx_next[i+1] );
 					
@@ -435,7 +435,7 @@ namespace QuavaNorSharp.Dialoge
 				
 				come_from = pivt_prev[0];
 
-				for (int i = 1; i < pivt_prev.Length - 1; i++ ) {
+				for (int i = 0; i < pivt_prev.Length - 1; i++ ) {
 					
 					come_from = System.Math.Max ( come_from, pivt_prev[i+1] );
 				
@@ -458,7 +458,7 @@ namespace QuavaNorSharp.Dialoge
 			
 				go_to = pivt_next[0];
 
-				for ( int i = 1; i < pivt_next.Length - 1; i++ ) {
+				for ( int i = 0; i < pivt_next.Length - 1; i++ ) {
 					
 					go_to = System.Math.Min ( go_to, pivt_next[i+1] );
 				
