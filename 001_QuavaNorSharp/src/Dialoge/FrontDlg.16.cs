@@ -168,6 +168,7 @@ namespace QuavaNorSharp.Dialoge
             VertexArray outl = cpl_front_calc_outl(obj, false);
             if (outl == null || outl.len() != 4)
             {
+                obj.set(tempKey, origVal);
                 return false;
             }
             bool retVal = true;
@@ -179,7 +180,7 @@ namespace QuavaNorSharp.Dialoge
             // transom and mullion values and hands back snapshots of those sections.
             if (outl.getVertex(2).bulg != 0.0)
             {
-                retVal = cpl_front_chk_tangent(obj, key, val, outl, ref origGap, ref origRec, ref origTran, ref origMull, ref needs_recalc_tran, ref needs_recalc_mull);
+                retVal = cpl_front_chk_tangent(obj, key, val, cpl_front_calc_outl(obj, false), ref origGap, ref origRec, ref origTran, ref origMull, ref needs_recalc_tran, ref needs_recalc_mull);
             }
             // Runs only when the tangent step succeeded, so the general check sees the aligned
             // values.
