@@ -542,8 +542,8 @@ namespace QuavaNorSharp.Dialoge
 				int ver_act = 1;
 				_ = obj.lobjGet(new object[4] { elem_type, x, y, "HOR" }, ref hor_act);
 				_ = obj.lobjGet(new object[4] { elem_type, x, y, "VER" }, ref ver_act);
-				bool hor_outer = y + hor_act - 1 > nbr_transoms;
-				bool ver_outer = x + ver_act - 1 > nbr_mullions;
+				bool hor_outer = x + hor_act - 1 > nbr_mullions;
+				bool ver_outer = y + ver_act - 1 > nbr_transoms;
 				if (elem_type == "HEADWALL")
 				{
 					// HEADWALL rows are counted down from the top, so the row is derived from the
@@ -770,7 +770,7 @@ namespace QuavaNorSharp.Dialoge
 						{
 							return true;
 						}
-						int[] next_act = cpl_front_cell_base(obj, elem_type, elem_act[0] + size, (!(elem_type == "HEADWALL")) ? elem_act[1] : (nbr_bars - elem_act[1] - 1));
+						int[] next_act = cpl_front_cell_base(obj, elem_type, elem_act[0] + size, (!(elem_type == "HEADWALL")) ? elem_act[1] : (nbr_trbars - elem_act[1] - 1));
 						if (next_act.Length != 2)
 						{
 							return true;
