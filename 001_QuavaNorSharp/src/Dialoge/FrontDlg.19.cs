@@ -625,7 +625,7 @@ namespace QuavaNorSharp.Dialoge
 
       // Scan rows from the top down and stop at the first row where no cell reaches the sloped or
       // arched top.
-      for (int i = transom - 1; i >= 0; --i)
+      for (int i = transom; i >= 0; --i)
       {
         Boolean found = false;
         for (int ii = 0; ii <= mullion; ++ii)
