@@ -77,7 +77,7 @@ namespace QuavaNorSharp.Dialoge
             } // if exists ename2
 
             // check whether there are any gap fills
-            double d_gap_head = double.MaxValue;
+            double d_gap_head = 0.0;
             athfrnt.lobjGet(new object[] { 
                             (object)"GAP",
                             (object)"HEAD"
