@@ -151,6 +151,9 @@ namespace QuavaNorSharp.Dialoge
 			// by the head transom width.
 			if (is_head && is_head_store)
 				vl_mullion_y1 -= transom_width_head;
+			// A sill transom of style STORE likewise lifts the mullion start by its width.
+			if (is_sill && is_sill_store)
+				vl_mullion_y0 += transom_width_sill;
 			VertexArray vl_mullion = new VertexArray(
 				new Vertex(new Point3d(0.0, vl_mullion_y0),
 				new Point3d(0.0, vl_mullion_y1)));
@@ -513,7 +516,7 @@ namespace QuavaNorSharp.Dialoge
 					if (obj.get(erg_key) != null)
 						obj.lobjGet(new object[] { "TRANSOM", "DIFFER", index_t_i + 1, "GAP" }, ref gap1_t_i);
 					else
-						obj.lobjGet(new object[] { "TRANSOM", index_t_i + 1 == n_max ? "HEAD" : "INT", "GAP" }, ref gap1_t_i);
+						obj.lobjGet(new object[] { "TRANSOM", index_t_i == nTransom ? "HEAD" : "INT", "GAP" }, ref gap1_t_i);
 
 					Vertex vx_w_0 = new Vertex();
 					double len_w_0 = 0.0;
