@@ -169,7 +169,7 @@ namespace QuavaNorSharp.Dialoge {
         }
         ArrayList extrem = Main.gVllExtmax(sills);
         Point3dArray box = new Point3dArray();
-        box.fromArrayList(extrem);
+        if (box.fromArrayList(extrem) && box.len() == 2) {
         box.insertAt(1, new Point3d(((Point3d)extrem[1]).x, ((Point3d)extrem[0]).y));
         box.append(new Point3d(((Point3d)extrem[0]).x, ((Point3d)extrem[1]).y));
         /* diese Punkte jetzt zur Flaeche machen 
@@ -206,6 +206,7 @@ namespace QuavaNorSharp.Dialoge {
             erg.set(new object[] { "SILL", i, "VIS" }, vis);
             erg.set(new object[] { "SILL", i, "HID" }, hid);
           }
+        }
         }
       } /* end of sprossen_unt_abz... */
       // i runs over the inner transoms. Transom i sits above field row i, and row i+1 is collected
@@ -311,7 +312,7 @@ namespace QuavaNorSharp.Dialoge {
         }
         ArrayList extrem = Main.gVllExtmax(sprossen);
         Point3dArray box = new Point3dArray();
-        box.fromArrayList(extrem);
+        if (!box.fromArrayList(extrem) || box.len() != 2) return;
         box.insertAt(1, new Point3d(((Point3d)extrem[1]).x, ((Point3d)extrem[0]).y));
         box.append(new Point3d(((Point3d)extrem[0]).x, ((Point3d)extrem[1]).y));
         VertexArray sprosse = new VertexArray();
