@@ -353,12 +353,12 @@ namespace QuavaNorSharp.Dialoge
                             foreach (int panelInfillCounter in allXrefs[tallgrd].Keys)
                             {
                                 string reference_order = "";
-                                // panelInfillCounter is used here as a shape index into panelTag,
-                                // although allXrefs is keyed by the final TAG number, not by the
-                                // index the shape was stored under.
+                                // panelInfillCounter is the final TAG number, so the panel
+                                // reference is read from TAGGING PANEL, which is keyed by that
+                                // tag.
                                 Ename panel_ename = null;
-                                DtaFilePointer panel_reference_ptr = DtaFilePointer.lobjOpen(panelTag.get(new object[] {tallgrd, panelInfillCounter, "PANEL"}));
-                                if (panelTag.get(new object[] {tallgrd, panelInfillCounter, "PANEL"}, ref panel_ename) && panel_reference_ptr != null)
+                                DtaFilePointer panel_reference_ptr = DtaFilePointer.lobjOpen(erg.get(new object[] {"TAGGING", "PANEL", tallgrd, panelInfillCounter, "PANEL"}));
+                                if (erg.get(new object[] {"TAGGING", "PANEL", tallgrd, panelInfillCounter, "PANEL"}, ref panel_ename) && panel_reference_ptr != null)
                                     reference_order = Main.lobjOrder(panel_reference_ptr);
 
                                 if (reference_order == "" && panel_reference_ptr != null)
