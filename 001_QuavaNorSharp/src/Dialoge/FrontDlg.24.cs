@@ -563,8 +563,8 @@ namespace QuavaNorSharp.Dialoge
                     {
                         bool lblnMullOnSill = larrDiffMull.Contains(ln2);
                         cpl_front_calc_nodes_write(lobjPt, new string[] { "*FRONT_NODES*", "I_JOIN", lstrMullTag, lintJoin.ToString() }, "G", obj,
-                            (lblnMullOnSill ? new object[] { "MULLION", "DIFFER", ln2, "BAR" } : new string[] { "MULLION", "OUT", "BAR" }),
-                            (lblnMullOnSill ? new object[] { "MULLION", "DIFFER", ln2, "GLAZING" } : new string[] { "MULLION", "OUT", "GLAZING" }),
+                            (lblnMullOnSill ? new object[] { "MULLION", "DIFFER", ln2, "BAR" } : new string[] { "MULLION", ln2.Equals(0) || ln2.Equals(lintMULN1) ? "OUT" : "INT", "BAR" }),
+                            (lblnMullOnSill ? new object[] { "MULLION", "DIFFER", ln2, "GLAZING" } : new string[] { "MULLION", ln2.Equals(0) || ln2.Equals(lintMULN1) ? "OUT" : "INT", "GLAZING" }),
                             null, null
                         );
                         lintJoin += 1;
