@@ -149,7 +149,7 @@ namespace QuavaNorSharp.Dialoge
             else if (key == "is_style_axro")
             {
                 string sStyle = cb_style_axro.SelectedItem.ToString();
-                dfpFront.lobjSet(new object[] { "SETTING", "DIM", "axro", "DIMSTYLE" },
+                dfpFront.lobjSet(new object[] { "SETTING", "DIM", "AXRO", "DIMSTYLE" },
                                    chk_is_style_axro.Checked ? sStyle.Length > 0 ? sStyle : null : null);
                 ath_front_setting_dim_defaults();
             }
@@ -741,7 +741,7 @@ namespace QuavaNorSharp.Dialoge
                 string[] sTxt = new string[] { };
                 // The TXT element is regenerated from the block data, so the dialog shows the
                 // current tag and infill values.
-                if (Main.objTxtGen(ref sTxt, diBuild))
+                if (Main.objTxtGen(ref sTxt, diBuild) && dPanel != null)
                 {
                     // reassign the txt element in the data element
                     dPanel.set("TXT", sTxt);
@@ -807,7 +807,7 @@ namespace QuavaNorSharp.Dialoge
 
                 // create text array from block data
                 string[] sTxt = new string[] { };
-                if (Main.objTxtGen(ref sTxt, diBuild))
+                if (Main.objTxtGen(ref sTxt, diBuild) && dPanel != null)
                 {
                     // reassign the txt element in the data element
                     dPanel.set("TXT", sTxt);
