@@ -130,7 +130,7 @@ namespace QuavaNorSharp.Dialoge
 					p_succ = Math.Max(l_pred[i], l_pred[i+1]);
 				}
 			}
-			// s_pred ends as the smaller of the last two remaining entries. Int32.MaxValue means
+			// s_pred ends as the smallest of the remaining entries. Int32.MaxValue means
 			// no unlocked distance is free after the axis.
 			int s_pred = Int32.MaxValue;
 			if(l_succ.Length == 1) s_pred = l_succ[0];
@@ -139,7 +139,7 @@ namespace QuavaNorSharp.Dialoge
 				for(int i=0;i<l_succ.Length-1;i++)
 				{
 					if(l_succ[i].GetType() == typeof(int))
-					s_pred = Math.Min(l_succ[i], l_succ[i+1]);
+					s_pred = Math.Min(s_pred, Math.Min(l_succ[i], l_succ[i+1]));
 				}
 			}
 			old = 0;
