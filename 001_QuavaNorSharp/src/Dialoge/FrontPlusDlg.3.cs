@@ -683,9 +683,9 @@ namespace QuavaNorSharp.Dialoge
 				var index = notch1Cb.SelectedIndex;
 				var cutNotch = "";
 				// The notch combo is filled in SortedList key order, where the "" standard entry
-				// sorts first; choosing it leaves cutNotch empty, so no write happens.
+				// sorts first; choosing it leaves cutNotch empty, so the stored notch is cleared.
 				if (index < notchKeys.Count) cutNotch = notchKeys[index];
-				if (cutNotch.Length > 0) fp_cur.lobjSet(new object[] { "ATTACH", join_top, bar_type, cont_lst, adj_lst, "CONT", side_z, "NOTCH" }, cutNotch);
+				if (index < notchKeys.Count) fp_cur.lobjSet(new object[] { "ATTACH", join_top, bar_type, cont_lst, adj_lst, "CONT", side_z, "NOTCH" }, cutNotch.Length > 0 ? cutNotch : null);
 			}
 
 			else if (s_notch.Contains(key))
@@ -798,7 +798,7 @@ namespace QuavaNorSharp.Dialoge
 				var index = notch0Cb.SelectedIndex;
 				var cutNotch = "";
 				if (index < notchKeys.Count) cutNotch = notchKeys[index];
-				if (cutNotch.Length > 0) fp_cur.lobjSet(new object[] { "ATTACH", join_top, bar_type, cont_lst, adj_lst, "ADJ", side_z, "NOTCH" }, cutNotch);
+				if (index < notchKeys.Count) fp_cur.lobjSet(new object[] { "ATTACH", join_top, bar_type, cont_lst, adj_lst, "ADJ", side_z, "NOTCH" }, cutNotch.Length > 0 ? cutNotch : null);
 			}
 
 
