@@ -260,10 +260,9 @@ namespace QuavaNorSharp.Dialoge
             if (barType.Length > 0 && QuavaNorSharp.Basics.CplArray.Contains<object>(barTypeKeys, (object)barType))
                 barTypeCb.SelectedIndex = QuavaNorSharp.Basics.CplArray.IndexOf<object>(barTypeKeys, (object)barType);
             contLstCb.Items.Clear();
-            // Items are built from contMap, the adjoining bars under the continuous bar, while the
-            // selection below indexes barMap, so item positions and the selected index come from
-            // different lists.
-            foreach (Ename ename in contMap)
+            // Items are built from barMap, the continuous bars, which is also the list the
+            // selection below indexes.
+            foreach (Ename ename in barMap)
             {
                 DtaFilePointer contObjPtr = new DtaFilePointer();
                 // Empty entries are skipped, so an item index no longer matches the list position
@@ -286,11 +285,12 @@ namespace QuavaNorSharp.Dialoge
             {
                 if (barMap.Length != 0 && QuavaNorSharp.Basics.CplArray.Contains<object>(barMap, (object)contObj))
                     contLstCb.SelectedIndex = QuavaNorSharp.Basics.CplArray.IndexOf<object>(barMap, (object)contObj);
+                contLstCb.Enabled = true;
             }
             else
             {
                 // Without a continuous bar there is nothing to pick from, so the list is disabled;
-                // it is not re-enabled in the other branch.
+                // the other branch enables it again.
                 contLstCb.Enabled = false;
             }
             adjLstCb.Items.Clear();
@@ -443,9 +443,10 @@ namespace QuavaNorSharp.Dialoge
                     str6,
                     "CUT"
                 }, ref str7);
-                // consList is never updated, so strArray holds only the current cut's type from
-                // this call, and flag1 reflects the last cut only.
-                strArray = cpl.lst_cons_uniq(str7, consList);
+                // consList collects the distinct cut types of all selected cuts, and strArray
+                // holds the collected list.
+                consList = cpl.lst_cons_uniq(str7, consList);
+                strArray = consList;
                 DataItem dataItem1 = frontPtr.get((object)new object[7]
                 {
                     "ATTACH",
@@ -532,7 +533,8 @@ namespace QuavaNorSharp.Dialoge
                         str6,
                         "CUT"
                     }, ref str7);
-                    strArray = cpl.lst_cons_uniq(str7, consList);
+                    consList = cpl.lst_cons_uniq(str7, consList);
+                    strArray = consList;
                     DataItem dataItem1 = frontPtr.get((object)new object[7]
                     {
                         "ATTACH",
