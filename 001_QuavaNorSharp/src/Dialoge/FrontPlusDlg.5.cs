@@ -48,7 +48,7 @@ namespace QuavaNorSharp.Dialoge {
             }
 
             if(!Ename.isNullOrEmpty(barXe_act)) {
-                barLstLb.Enabled = true;
+                barLstLb.Enabled = rstLb.Enabled = true;
                 barLstLb.Items.Clear();
                 foreach(var barLabel in barMap.Keys) barLstLb.Items.Add(barLabel);
                 // Finds the position in Values, which is the same as the list box row because both
