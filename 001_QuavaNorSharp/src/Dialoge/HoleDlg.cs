@@ -1180,11 +1180,15 @@ namespace QuavaNorSharp.Dialoge
             {
                 // genLabel
                 string genLabel = outlLabel(_editObjData.get(new object[] { "BT", bto, "GEN" }));
-                // Contours with an empty label get no list row, which shifts later rows against
-                // the key order.
+                // Contours with an empty label are listed by their key, so the rows stay in key
+                // order.
                 if (genLabel.Length > 0)
                 {
                     holeLstLb.Items.Add(genLabel);
+                }
+                else
+                {
+                    holeLstLb.Items.Add(bto);
                 }
 
                 // typ
