@@ -146,8 +146,11 @@ namespace QuavaNorSharp.Dialoge
                 "*LDR_ANNO*",
                 "ACT_IDX"
             }, ref num3);
-            // ElementAtOrDefault yields a default ScaleDefinition when ACT_IDX is -1 or out of
-            // range, so scale is then whatever its default m_scale holds rather than an exception.
+            // Nothing is added when ACT_IDX is -1 or out of range, since no scale is picked then.
+            if (num3 < 0 || num3 >= (Main.acadScaleList() ?? new ScaleDefinition[0]).Length)
+            {
+                return;
+            }
             double scale = (Main.acadScaleList() ?? new ScaleDefinition[0]).ElementAtOrDefault(num3).m_scale;
             // With ANNOSCALE on, the picked scale joins the LDR list; otherwise the single fixed
             // value DIMSCALE is overwritten.
