@@ -245,8 +245,6 @@ public class LdrScalesDlg : Basics.CplForm {
 		double[] sca = null;
 		var rslt = ldr_scales_dlg.ShowDialog();
 		if(rslt == DialogResult.OK) {
-			// With init 0 the result is null even on OK.
-			if(init == 0) return sca;
 			Main.cfgGet(new object[] {"*LDR_SCALES*", "LDR"}, ref sca);
 		}
 		return sca;
