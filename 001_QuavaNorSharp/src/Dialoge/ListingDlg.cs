@@ -191,6 +191,8 @@ namespace QuavaNorSharp.Dialoge {
         private void project_tv_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e) { action("project"); }
 
         private void is_sheet_chk_CheckedChanged(object sender, System.EventArgs e) { action("is_sheet"); }
+        private void include_bars_chk_CheckedChanged(object sender, System.EventArgs e) { action("include_bars"); }
+        private void include_panels_chk_CheckedChanged(object sender, System.EventArgs e) { action("include_panels"); }
         private void baz_radio_Click(object sender, System.EventArgs e) { action("baz"); }
         private void saw_radio_Click(object sender, System.EventArgs e) { action("saw"); }
 
@@ -458,8 +460,8 @@ namespace QuavaNorSharp.Dialoge {
                 Cpl_Net.Main.cfgGet(new object[] { "*BAR_EXT*", "MACHINING" }, ref machining);
 
 				int[] selIndices = new int[0];
-				// Indices are taken before the list is filled and assume one row per key. Keys
-				// whose text comes out empty add no row, which shifts the indices after them.
+				// Indices are taken before the list is filled and assume one row per key. Every
+				// key adds a row, even one whose text comes out empty.
 				foreach (string key in act_order) selIndices = CplArray.Append(selIndices, CplArray.IndexOf(order, key));
                 // The cleaned selection is saved back so the action handler and table output see
                 // the same set.
@@ -485,8 +487,8 @@ namespace QuavaNorSharp.Dialoge {
 						// "12\tL". The count given to Remove is the closing brace index + 1, so
 						// this holds only while "{" is the first character.
 						if (val.Contains("{")) val = val.Remove(val.IndexOf("{"), val.IndexOf("}") + 1);
-						if (0 < val.Length) order_lst_lb.Items.Add(val);
 					}
+                    order_lst_lb.Items.Add(val);
                 }
                 if (act_order.Length != 0) {
 					order_lst_lb.SelectedItems.Clear();
@@ -1391,6 +1393,7 @@ namespace QuavaNorSharp.Dialoge {
                 Cpl_Net.Ename build = new Cpl_Net.Ename();
                 if (Cpl_Net.Main.cfgGet(new object[] { "*BUILD*", "OBJ" }, ref build)) {
                     object[] temp = Cpl_Net.Main.sheetTableBuildOrder(build); order = temp;
+                    if (order.Length != 0) System.Array.Sort(order);
                 }
             }
 
@@ -2203,6 +2206,7 @@ namespace QuavaNorSharp.Dialoge {
             this.include_bars_chk.TabIndex = 1;
             this.include_bars_chk.Text = "Stäbe";
             this.include_bars_chk.UseVisualStyleBackColor = true;
+            this.include_bars_chk.CheckedChanged += new System.EventHandler(this.include_bars_chk_CheckedChanged);
             // 
             // include_panels_chk
             // 
@@ -2214,6 +2218,7 @@ namespace QuavaNorSharp.Dialoge {
             this.include_panels_chk.TabIndex = 2;
             this.include_panels_chk.Text = "Füllungen";
             this.include_panels_chk.UseVisualStyleBackColor = true;
+            this.include_panels_chk.CheckedChanged += new System.EventHandler(this.include_panels_chk_CheckedChanged);
             // 
             // gb5
             // 
