@@ -139,8 +139,8 @@ namespace QuavaNorSharp.Dialoge
 
             // Walking the reversed list forward gives the previous bar. From the first bar there
             // is no successor in the reversed list, so the code wraps to the last bar. For
-            // example, with bars A, B, C and current A, the result is C. An empty elemDirs throws
-            // at the fallback index.
+            // example, with bars A, B, C and current A, the result is C. An empty elemDirs gives
+            // an empty ID.
             object[] elemDirs1 = elemDirs.Reverse();
 
             string elemNoStrg = "";
@@ -151,7 +151,7 @@ namespace QuavaNorSharp.Dialoge
                 elemNoStrg = (string)elemDirs1[index + 1];
             }
 
-            elemNoStrg = elemNoStrg.Length > 0 ? elemNoStrg : (string)elemDirs[elemDirs.Length - 1];
+            elemNoStrg = elemNoStrg.Length > 0 ? elemNoStrg : (elemDirs.Length != 0 ? (string)elemDirs[elemDirs.Length - 1] : "");
 
             Main.cfgSet(new object[] { "*LOGI_BAR_WORK*", "ID" }, elemNoStrg);
 
@@ -200,8 +200,8 @@ namespace QuavaNorSharp.Dialoge
             }
 
             // At the last bar this wraps to the first one. For example, with A, B, C and current
-            // C, the result is A. An empty list throws here.
-            elemNoStrg = elemNoStrg.Length > 0 ? elemNoStrg : (string)elemDirs[0];
+            // C, the result is A. An empty list gives an empty ID.
+            elemNoStrg = elemNoStrg.Length > 0 ? elemNoStrg : (elemDirs.Length != 0 ? (string)elemDirs[0] : "");
 
             Main.cfgSet(new object[] { "*LOGI_BAR_WORK*", "ID" }, elemNoStrg);
 
@@ -578,13 +578,19 @@ namespace QuavaNorSharp.Dialoge
         {
             this.m_defaults_is_running = true;
 
+            DtaFilePointer atSchrankFilePtr = null;
+            DtaFilePointer exFilePtr = null;
+            DtaFilePointer exFilePtr1 = null;
+            DtaFilePointer currObjFilePtr = null;
+
+            try
+            {
+
             #region debug
 
             Ename atSchrankEname = new Ename();
 
             Main.cfgGet(new object[] { "*LOGI_BAR_WORK*", "ORIG" }, ref atSchrankEname);
-
-            DtaFilePointer atSchrankFilePtr = null;
 
             if (!Ename.isNullOrEmpty(atSchrankEname))
             {
@@ -656,9 +662,6 @@ namespace QuavaNorSharp.Dialoge
 
             DataItem exParmItem = new DataItem();
 
-            DtaFilePointer exFilePtr = null;
-            DtaFilePointer exFilePtr1 = null;
-
             if (!Ename.isNullOrEmpty(debugDwgEname))
             {
                 exFilePtr = DtaFilePointer.open(DtaType.SHX, DtaFilePointer.kReadWrite, debugDwgEname, null);
@@ -681,8 +684,6 @@ namespace QuavaNorSharp.Dialoge
             #region Materialienliste befüllen
 
             Ename currObjEname = new Ename();
-
-            DtaFilePointer currObjFilePtr = null;
 
             this.orderLb.Items.Clear();
 
@@ -708,6 +709,8 @@ namespace QuavaNorSharp.Dialoge
                     currObjFilePtr = DtaFilePointer.open(DtaType.FILE, DtaFilePointer.kReadWrite, currObjEname, null);
 
                     currObjFilePtr.get(new object[] { "XR", "", "LABEL" }, ref customerNameStrg);
+
+                    DtaFilePointer.close(ref currObjFilePtr);
                 }
 
                 this.orderLb.Items.Add(orderNoStrg + " \t" + customerNameStrg);
@@ -725,6 +728,8 @@ namespace QuavaNorSharp.Dialoge
             #endregion
 
             #region Befülle bei abspeicherndem Stab Widgets/Buttons
+
+            currObjEname = new Ename();
 
             Main.cfgGet(new object[] { "*LOGI_BARS*", currOrderNoStrg, currElemNoStrg }, ref currObjEname);
 
@@ -778,11 +783,10 @@ namespace QuavaNorSharp.Dialoge
 
                     // Only entries whose FROMMACRO is missing or not "ATHENA" are counted. Those
                     // with some other FROMMACRO value go to userNbr, and those with no value go to
-                    // intNbr. The key read is always "1", not orderDirs1[i], so each pass sees the
-                    // same value.
-                    if (!currObjDwgFilePtr.get(new object[] { "1", "LOGIKAL", "FROMMACRO" }, ref objTypeStrg) || objTypeStrg != "ATHENA")
+                    // intNbr. Each pass reads the key of its own entry, orderDirs1[i].
+                    if (!currObjDwgFilePtr.get(new object[] { orderDirs1[i], "LOGIKAL", "FROMMACRO" }, ref objTypeStrg) || objTypeStrg != "ATHENA")
                     {
-                        if (currObjDwgFilePtr.get(new object[] { "1", "LOGIKAL", "FROMMACRO" }, ref objTypeStrg))
+                        if (currObjDwgFilePtr.get(new object[] { orderDirs1[i], "LOGIKAL", "FROMMACRO" }, ref objTypeStrg))
                         {
                             userNbr++;
                         }
@@ -839,8 +843,8 @@ namespace QuavaNorSharp.Dialoge
                 }
 
                 // An empty exEname still adds an entry with an empty id. A second empty entry, or
-                // two objects with the same id, makes Dictionary.Add throw.
-                dict.Add(id, exEname);
+                // a second object with the same id, replaces the earlier entry.
+                dict[id] = exEname;
 
                 allBarVl = logiBarProjectVl(id);
 
@@ -929,9 +933,9 @@ namespace QuavaNorSharp.Dialoge
 
             Ename objEname = new Ename();
 
-            // The view block is taken from exFilePtr1, but the check is on currObjFilePtr.
+            // The view block is taken from exFilePtr1 when it and currObjFilePtr are open.
             // currView 0 selects BLK0 and any other value selects BLK1.
-            if (currObjFilePtr != null)
+            if (currObjFilePtr != null && exFilePtr1 != null)
             {
                 if (currView == 0)
                 {
@@ -994,10 +998,10 @@ namespace QuavaNorSharp.Dialoge
             {
                 DtaFilePointer currObjDwgFilePtr = null;
 
-                if (exFilePtr1 != null)
+                if (exFilePtr1 != null && currObjFilePtr != null)
                 {
-                    // The condition checks exFilePtr1, but the call uses currObjFilePtr. That
-                    // pointer is null when the current bar has no object.
+                    // The condition checks exFilePtr1 and currObjFilePtr, which is null when the
+                    // current bar has no object.
                     currObjDwgFilePtr = DtaFilePointer.open(DtaType.XREF, DtaFilePointer.kReadWrite, currObjFilePtr.get("XR"));
                 }
 
@@ -1013,6 +1017,9 @@ namespace QuavaNorSharp.Dialoge
 
             #endregion
 
+            }
+            finally
+            {
             #region Files schliessen
 
             if (atSchrankFilePtr != null)
@@ -1027,17 +1034,21 @@ namespace QuavaNorSharp.Dialoge
             {
                 DtaFilePointer.close(ref exFilePtr1);
             }
+            if (currObjFilePtr != null)
+            {
+                DtaFilePointer.close(ref currObjFilePtr);
+            }
 
             #endregion
 
-            // This reset is only reached if nothing above throws. An exception leaves the flag
-            // set, and from then on every button and the list are ignored.
+            // This reset runs in the finally block, so it is reached even if something above throws.
             this.m_defaults_is_running = false;
+            }
         }
 
         /// <summary>
         /// True when at least one RASTER entry of the object has a BGR object that objDictPath can
-        /// resolve. Returning from inside the loop skips the close of ptr.
+        /// resolve. ptr is closed on both return paths.
         /// </summary>
         private bool chk(Ename axEname)
         {
@@ -1062,6 +1073,7 @@ namespace QuavaNorSharp.Dialoge
 
                 if (Main.objDictPath(objEname, ref path))
                 {
+                    DtaFilePointer.close(ref ptr);
                     return true;
                 }
             }
