@@ -429,7 +429,7 @@ namespace QuavaNorSharp.Dialoge
                 //
                 // ELEVATION --------------------------------------
                 //
-                DtaFilePointer parent = null;
+                DtaFilePointer parent = fp_build;
 
                 // Position des Original-Inserts
                 int orig_position = -1;
@@ -1010,6 +1010,7 @@ namespace QuavaNorSharp.Dialoge
             DtaFilePointer.close(ref fp_build);
             DtaFilePointer.close(ref fp_project);
             DtaFilePointer.close(ref fp_lot);
+            DtaFilePointer.close(ref fp_orig);
 
             m_defaults_is_running = false;
         }
@@ -1684,6 +1685,8 @@ namespace QuavaNorSharp.Dialoge
             // Master-Schlüssel löschen
             Main.cfgSet(new object[] { "*ATH_OBJ_PROP*", sSubject }, null);
 
+            if (pa != null)
+                pa.set(sSubject, null);
             Main.d_bwrite(null, sFnam, pa);
 
             MessageBox.Show(lcomText + "\n" + Main.msgGet("ATH_LOGI_111", "Vorgaben entfernt"), Main.MsgBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
