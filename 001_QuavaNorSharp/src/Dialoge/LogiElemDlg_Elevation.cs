@@ -563,8 +563,9 @@ namespace QuavaNorSharp.Dialoge {
             bool hasGuid = false;
             if (!Ename.isNullOrEmpty(orig)) {
                 if (!cpl.elevationModel(orig)) {
-                    if (fpOrig.get("BIM_MODEL", ref orig)) {
-                        DtaFilePointer fpModel = DtaFilePointer.open(DtaType.kDict, DtaFilePointer.kReadWrite, orig, null);
+                    Ename model = new Ename();
+                    if (fpOrig.get("BIM_MODEL", ref model)) {
+                        DtaFilePointer fpModel = DtaFilePointer.open(DtaType.kDict, DtaFilePointer.kReadWrite, model, null);
                         hasGuid = fpModel.get("GUID", ref guid);
                         DtaFilePointer.close(ref fpModel);
                     }
