@@ -1319,6 +1319,7 @@ namespace QuavaNorSharp.Dialoge
         {
             Ename elevation_prj = new Ename();
             DtaFilePointer eyp = new DtaFilePointer();
+            bool eyp_opened = false;
             string type = "";
             exr.get(new object[] { "", "TYPE" }, ref type);
             // For an ELEVATION object the tag source is its PROJECT, and otherwise the object
@@ -1328,6 +1329,7 @@ namespace QuavaNorSharp.Dialoge
                 if (exr.get("PROJECT", ref elevation_prj))
                 {
                     eyp = DtaFilePointer.open(DtaType.kLBuild, DtaFilePointer.kReadWrite, elevation_prj);
+                    eyp_opened = true;
                 }
             }
             else
@@ -1342,6 +1344,10 @@ namespace QuavaNorSharp.Dialoge
 
             string guid = "";
             eyp.get("GUID", ref guid);
+            if (eyp_opened)
+            {
+                DtaFilePointer.close(ref eyp);
+            }
 
             object[] tl_tag1 = { };
             Main.cfgDir(new object[] { "*LOGI_PROJECT*", guid }, ref tl_tag1);
