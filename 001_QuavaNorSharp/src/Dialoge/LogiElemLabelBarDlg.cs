@@ -120,10 +120,10 @@ namespace QuavaNorSharp.Dialoge
 
             for (int i = 0; i < siLst.Length; ++i)
             {
-                // Indices come from the list view, which only holds keys that have a LABEL entry,
-                // so an index matches k only when every key has one. Inserting at 0 stores the
-                // picks in reverse of their index order.
-                order = CplArray.InsertAt(order, 0, (string)k[siLst[i]]);
+                // The key is read from the picked row (second column), since the list view only
+                // holds keys that have a LABEL entry. Inserting at 0 stores the picks in reverse
+                // of their index order.
+                order = CplArray.InsertAt(order, 0, this.orderLv.Items[siLst[i]].SubItems[1].Text);
             }
 
             A.att_set("LABEL_BAR\\ORDER", order);
@@ -149,7 +149,7 @@ namespace QuavaNorSharp.Dialoge
             {
                 // holding ansicht
                 if (F != null) bim_dta_exists = F.get(new object[] { "BIM_MODEL" }, ref BIM_E);
-                if (bim_dta_exists) { BIM_F = DtaFilePointer.open(DtaType.LOGI_ELEM_LST, DtaFilePointer.kReadWrite, BIM_E, null); }
+                if (bim_dta_exists) { BIM_F = DtaFilePointer.open(DtaType.LOGI_ELEM_LST, DtaFilePointer.kReadWrite, BIM_E, null); bim_dta_exists = BIM_F != null; }
             }
 
             string[] order = new string[] { };
@@ -161,7 +161,7 @@ namespace QuavaNorSharp.Dialoge
                 D = new DataItem();
                 D = BIM_F.get(new object[] { "DIMENSION", "LABEL", "BAR", "LDR" });
             }
-            else if (org)
+            else if (org && F != null)
             {
                 // standard stabansicht
                 D = new DataItem();
@@ -194,7 +194,7 @@ namespace QuavaNorSharp.Dialoge
                 if (bim_dta_exists)
                 {
                     BIM_F.set(new object[] { "DIMENSION", "LABEL", "BAR", "LDR" }, D);
-                } else
+                } else if (F != null)
                 {
                     F.set(new object[] { "DIMENSION", "LABEL", "BAR", "LDR" }, D);
                 }
