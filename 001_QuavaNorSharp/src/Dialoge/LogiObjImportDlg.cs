@@ -509,11 +509,12 @@ namespace QuavaNorSharp.Dialoge
               }
               bool insert = inserts.Length != 0;
               VertexArray polb = new VertexArray();
-              fp2.get("BOUNDS", ref polb);
+              if (fp2 != null)
+                fp2.get("BOUNDS", ref polb);
               DtaFilePointer.close(ref fp2);
               // With all set, an elevation whose record holds "XML" is enough. Otherwise the
               // record also needs "BLOB" and non-empty bounds, and no remaining insert.
-              usable = all && isxml || (isxml && isblob && polb.len() > 0 && !insert);
+              usable = usable || (all && isxml) || (isxml && isblob && polb.len() > 0 && !insert);
             }
           }
           if (usable)
@@ -566,7 +567,8 @@ namespace QuavaNorSharp.Dialoge
           isxml = xrecordkeys.Contains("XML");
           isblob = xrecordkeys.Contains("BLOB");
           VertexArray polb = new VertexArray();
-          fp2.get("BOUNDS", ref polb);
+          if (fp2 != null)
+            fp2.get("BOUNDS", ref polb);
           DtaFilePointer.close(ref fp2);
           Ename[] inserts = new Ename[] { };
           // Here any stored "INSERT" entry counts as inserted. The referenced objects are not
