@@ -575,8 +575,11 @@ namespace QuavaNorSharp.Dialoge
                 blob = QuavaNorSharp.Basics.CplArray.Contains(item_2_keys_XREC, "BLOB");
 
                 VertexArray bounds_array = new VertexArray();
-                XrecPointer.get("BOUNDS", ref bounds_array);
-                DtaFilePointer.close(ref XrecPointer);
+                if (XrecPointer != null)
+                {
+                  XrecPointer.get("BOUNDS", ref bounds_array);
+                  DtaFilePointer.close(ref XrecPointer);
+                }
 
                 // =============================
 
@@ -670,8 +673,11 @@ namespace QuavaNorSharp.Dialoge
             blob = QuavaNorSharp.Basics.CplArray.Contains(item_2_keys_XREC, "BLOB");
 
             VertexArray bounds_array = new VertexArray();
-            XrecPointer.get("BOUNDS", ref bounds_array);
-            DtaFilePointer.close(ref XrecPointer);
+            if (XrecPointer != null)
+            {
+              XrecPointer.get("BOUNDS", ref bounds_array);
+              DtaFilePointer.close(ref XrecPointer);
+            }
             // =============================
 
 
