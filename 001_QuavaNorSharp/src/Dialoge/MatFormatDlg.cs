@@ -322,7 +322,7 @@ namespace QuavaNorSharp.Dialoge
 		        dimzin3_lbl.Text = "\"";
 		        // Values outside the set these checkboxes can express fall back to 0, so the
 		        // checkbox decoding below always sees a known code.
-		        dimzin_default = CplArray.Contains(new int[] { 0, 1, 2 }, dimzin_default) ? dimzin_default : 0;
+		        dimzin_default = CplArray.Contains(new int[] { 0, 1, 2, 3 }, dimzin_default) ? dimzin_default : 0;
 		    }
 		    else {
 		        dimzin1_lbl.Text = " ";
