@@ -150,13 +150,13 @@ namespace QuavaNorSharp.Dialoge
 			{
 				double hatch_angle = m_hatchPropMat.angle();
 				// -1 marks "no angle stored for this material"; the SYSTEM entry then supplies the
-				// start value, and it overwrites m_hatchPropMat, so pattern and scale also come
-				// from SYSTEM when it is written back below.
+				// start value, while pattern and scale of m_hatchPropMat are kept.
 				if(hatch_angle == -1)
 				{
 					//no predefined angle is set, use the SYSTEM angle
-					m_layMgr.matHatchGet("SYSTEM", ref m_hatchPropMat , true);
-					hatch_angle = m_hatchPropMat.angle();
+					HatchProp hPropSystem = new HatchProp();
+					m_layMgr.matHatchGet("SYSTEM", ref hPropSystem , true);
+					hatch_angle = hPropSystem.angle();
 				}
 				double valreal = hatch_angle;
 				// getVal leaves the start value in place when the text cannot be read, and setVal
