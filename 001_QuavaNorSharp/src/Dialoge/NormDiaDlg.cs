@@ -156,7 +156,7 @@ namespace QuavaNorSharp.Dialoge {
 					_curStack = _stackLst[0];
 				}
 			}
-			else {
+			else if (_curIndex < _stackLst.Length) {
 				// A nonzero index is the source of truth here, so _curStack follows the list
 				// position and not the other way round.
 				_curStack = _stackLst[_curIndex];
@@ -305,6 +305,9 @@ namespace QuavaNorSharp.Dialoge {
 			if (e.KeyChar == '\r') {
 				_lastIndex = _curIndex;
 				_curIndex = txtLv.SelectedIndices[0];
+				if (_stackLst.Length != 0) {
+					_curStack = _stackLst[_curIndex];
+				}
 
 				// check if it is norm
 				DataItem itm = Main.normGet(CFG.Path(_curStack, ""));
