@@ -632,7 +632,7 @@ namespace QuavaNorSharp.Dialoge
                     // "ff7" turns off release filtering entirely. Otherwise an entry is shown only
                     // when its RELEASE bits share no bit with the configured mask, which dXlogand
                     // reports as an empty string.
-                    if (ld_norm_rel != "ff7" && ld_tree_txt != "" && Cpl_Net.Main.dXlogand(ld_norm_rel, ld_norm_prop) == "")
+                    if (ld_tree_txt != "" && (ld_norm_rel == "ff7" || Cpl_Net.Main.dXlogand(ld_norm_rel, ld_norm_prop) == ""))
                     {
                         // hParent is reassigned to the new node, so the recursion below hangs
                         // children under it. If the node is skipped, children go under the
