@@ -506,26 +506,26 @@ namespace QuavaNorSharp.Dialoge
             string src = "";
             Cpl_Net.Main.cfgGet(new object[] { "*OBJ_LIB*", dwgLstTv.LibType, "CUR_SRC" }, ref src);
             AthObjectHandler aoh = new AthObjectHandler(dwgLstTv.LibType);
-            if ("DWG" == src)
+            if ("DWG" == src && dwgLstTv.SelectedNode != null)
             {
-                // The argument is true when the selected node has children. It throws if no node
-                // is selected in the active tree.
+                // The argument is true when the selected node has children. Nothing is removed if
+                // no node is selected in the active tree.
                 aoh.Remove(dwgLstTv.SelectedNode.FirstNode != null);
             }
-            else if ("LBR" == src)
+            else if ("LBR" == src && lbrLstTv.SelectedNode != null)
                 aoh.Remove(lbrLstTv.SelectedNode.FirstNode != null);
         }
         private void renameMenu_Click(object sender, EventArgs e)
         {
             string src = "";
             Cpl_Net.Main.cfgGet(new object[] { "*OBJ_LIB*", dwgLstTv.LibType, "CUR_SRC" }, ref src);
-            if ("DWG" == src)
+            if ("DWG" == src && dwgLstTv.SelectedNode != null)
             {
                 AthObjectsTreeControl tv = dwgLstTv;
                 tv._tempName = dwgLstTv.SelectedNode.Name;
                 // The tree shows the name followed by a label. The label part is cut off and kept
-                // so only the bare name is edited. This assumes Text starts with Name.
-                tv._tempLabel = dwgLstTv.SelectedNode.Text.Remove(0, dwgLstTv.SelectedNode.Name.Length);
+                // so only the bare name is edited. If Text does not start with Name, no label is kept.
+                tv._tempLabel = dwgLstTv.SelectedNode.Text.StartsWith(dwgLstTv.SelectedNode.Name) ? dwgLstTv.SelectedNode.Text.Remove(0, dwgLstTv.SelectedNode.Name.Length) : "";
                 tv.treeViewEditable(true);
                 dwgLstTv.SelectedNode.Text = tv._tempName; // ausblenden label
                 dwgLstTv.BeginEdit();
