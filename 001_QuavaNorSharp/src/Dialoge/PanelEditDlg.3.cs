@@ -95,7 +95,7 @@ public partial class PanelEditDlg : CplForm
             // m_curRow is the selected grid row, and rows follow the sorted keyList, so the row
             // index maps to the layer key. Row -1 selects the first layer; a row past the end
             // keeps the previous layer.
-            if (keyList.Length > num)
+            if (keyList.Length > num && keyList.Length != 0)
             {
                 @int = ((num != -1) ? ((int)keyList[num]) : ((int)keyList[0]));
             }
@@ -225,7 +225,7 @@ public partial class PanelEditDlg : CplForm
             // on, since it indexes layers by position.
             dataItem = ath_panel_sn_renumber(dataItem);
             int num4 = @int - 1;
-            // After removal, key 0 and the new last key num4 are the outer layers: the first layer
+            // After removal, key 0 and the new last key are the outer layers: the first layer
             // loses its edge side and the last one gets side 1. With only one layer remaining,
             // just the side on key 0 is cleared.
             if (keyList.Length > 2)
@@ -234,9 +234,9 @@ public partial class PanelEditDlg : CplForm
                 {
                     dataItem.set(new object[] { 0, "EASY", "SIDE" }, null);
                 }
-                if (dataItem.get(new object[] { num4, "EASY" }) != null)
+                if (dataItem.get(new object[] { keyList.Length - 2, "EASY" }) != null)
                 {
-                    dataItem.set(new object[] { num4, "EASY", "SIDE" }, 1);
+                    dataItem.set(new object[] { keyList.Length - 2, "EASY", "SIDE" }, 1);
                 }
             }
             else if (keyList.Length == 2)
@@ -282,7 +282,7 @@ public partial class PanelEditDlg : CplForm
                     double val14 = 0.0;
                     // When no stored thickness exists yet, the sheet thickness comes in model
                     // units and is converted to the panel unit. When one exists it is overwritten
-                    // without conversion.
+                    // with the converted value as well.
                     if (!baseNode.get(new object[] { "SN", @int, "D" }, ref val14))
                     {
                         Main.sheetCsD0(ref val14, dataItem6);
@@ -292,6 +292,7 @@ public partial class PanelEditDlg : CplForm
                     else
                     {
                         Main.sheetCsD0(ref val14, dataItem6);
+                        Main.acad_unit_cv(ref val14, lUnit.MODEL, unit);
                         baseNode.set(new object[] { "SN", @int, "D" }, val14);
                     }
                     baseNode.set(new object[] { "SN", @int, "MAT" }, val);
