@@ -908,7 +908,10 @@ namespace QuavaNorSharp.Dialoge
         {
 			string[] mat_lst = new string[] { };
 			new MatMgr().matDrawAll(ref mat_lst, true);
-			cpl.lst_cons_uniq("SPACE", mat_lst);
+			if (!mat_lst.Contains("SPACE"))
+			{
+				mat_lst = mat_lst.Concat(new string[] { "SPACE" }).ToArray();
+			}
 			Array.Sort(mat_lst);
 
 	        return mat_lst;
