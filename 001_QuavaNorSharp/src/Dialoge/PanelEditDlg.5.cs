@@ -37,15 +37,15 @@ namespace QuavaNorSharp.Dialoge
 				object[] sn_list= new object[0];
 				sn_ptr.dir("SN", ref sn_list);
 				double chk_d_val= 0.0;
-				// dir returns key/value pairs, so index 1 is the value of the first entry and
-				// Length-2 is the last key. An empty list at this point makes the index in the
-				// else branch negative.
-				if(0 < sn_list.Length && snr.Equals(sn_list[0])) {
+				// dir gives the layer keys in order: the first layer takes the D of the second,
+				// any other the D of the last but one. With fewer than two layers chk_d_val stays
+				// at zero.
+				if(1 < sn_list.Length && snr.Equals(sn_list[0])) {
 					sn_ptr.get(new object[] {
 						"SN", sn_list[1], "D"
 					}, ref chk_d_val);
 				}
-				else {
+				else if(1 < sn_list.Length) {
 					sn_ptr.get(new object[] {
 						"SN", sn_list[sn_list.Length-2], "D"
 					}, ref chk_d_val);
@@ -956,6 +956,8 @@ namespace QuavaNorSharp.Dialoge
 				Main.cfgSet(new object[] {
 					"*ATH_OBJ_PROP*", "*BAR*"
 				}, cfg_ath_obj_prop);
+
+				DtaFilePointer.close(ref cfg_ptr);
 			}
 			// disable
 			else {
