@@ -89,10 +89,8 @@ namespace QuavaNorSharp.Dialoge
 				}
 				if (sn != null && sn.get(new object[]{level,"GEN"}) == null
 				    && Main.matEdgeEnable(mark_matsave)) {
-					// panelFoGen is written right after panelBlechGen to the same key, so the foil
-					// data replaces the sheet data.
+					// A material that allows edges gets the sheet-metal generator.
 					sn.set(new object[]{level,"GEN"}, Main.panelBlechGen(mark_matsave, bh, ""));
-					sn.set(new object[]{level,"GEN"}, Main.panelFoGen(mark_matsave, bh, ""));
 				}
 
 				string mark_duf = "";
