@@ -80,7 +80,7 @@ namespace QuavaNorSharp.Dialoge
                     int SNR_n = SNR;
                     int curRow = m_curRow;
                     // A row beyond the end of the list keeps the current layer.
-                    if (panels.Length > curRow)
+                    if (panels.Length > curRow && 0 < panels.Length)
                     {
                         SNR_n = -1 == curRow ? (int)panels[0] : (int)panels[curRow];
                     }
@@ -563,8 +563,9 @@ namespace QuavaNorSharp.Dialoge
                             // GEN, panel_gen is null here.
                             DataItem panel_gen = panel.get(new object[] { SNR, "GEN" });
 
-                            int panel_gen_insunit = 0;
-                            panel_gen.get("INSUNIT", ref panel_gen_insunit);
+                            int panel_gen_insunit = klotz_insunit;
+                            if (null != panel_gen)
+                                panel_gen.get("INSUNIT", ref panel_gen_insunit);
 
                             if (klotz_insunit != panel_gen_insunit)
                                 klotz.set("INSUNIT", panel_gen_insunit);
@@ -858,9 +859,11 @@ namespace QuavaNorSharp.Dialoge
                         foreach (string del_key in del_keys)
                             panel_file.set(new object[] { "SN", SNR, del_key }, null);
 
-                        // The existing GEN is rebuilt in place. When the layer has no GEN, gen is
-                        // null here.
+                        // The existing GEN is rebuilt in place. When the layer has no GEN, one is
+                        // built for the layer thickness.
                         DataItem gen = panel_file.get(new object[] { "SN", SNR, "GEN" });
+                        if (null == gen)
+                            gen = Main.panelDmGen(panel_d, "-1");
 
                         gen.set("MAT", "SYSTEM");
 
