@@ -88,7 +88,7 @@ namespace QuavaNorSharp.Dialoge
         {
           purname_without_path = purname_without_path.Replace("ath_overview_", "");
           purname_without_path = purname_without_path.Replace("ATH_OVERVIEW_", "");
-          purname_without_path = purname_without_path.Replace("ath_overview_", "");
+          purname_without_path = purname_without_path.Replace("ATH_Overview_", "");
           purname_without_path = purname_without_path.Replace("ATH_OVERVIEW_", "");
         }
 
