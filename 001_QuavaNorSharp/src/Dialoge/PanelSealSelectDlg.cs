@@ -335,7 +335,7 @@ namespace QuavaNorSharp.Dialoge
             {
                 seal_lst.set(new object[] { "THERMIX_3", "LABEL" }, Main.msgGet(ath_panel_seal_label("THERMIX_3"), "Thermix TX Pro 3-fach", country));
                 seal_lst.set(new object[] { "THERMIX_3", "SZR" }, 2);
-                seal_lst.set(new object[] { "THERMIX_3", "ASSOC" }, "TERMIX");
+                seal_lst.set(new object[] { "THERMIX_3", "ASSOC" }, "THERMIX");
             }
             seal_lst.set(new object[] { "THERMIX_LOW", "LABEL" }, Main.msgGet(ath_panel_seal_label("THERMIX_LOW"), "Thermix Low Psi", country));
             seal_lst.set(new object[] { "THERMIX_LOW", "SZR" }, 1);
@@ -343,7 +343,7 @@ namespace QuavaNorSharp.Dialoge
             {
                 seal_lst.set(new object[] { "THERMIX_LOW_3", "LABEL" }, Main.msgGet(ath_panel_seal_label("THERMIX_LOW_3"), "Thermix Low Psi 3-fach", country));
                 seal_lst.set(new object[] { "THERMIX_LOW_3", "SZR" }, 2);
-                seal_lst.set(new object[] { "THERMIX_LOW_3", "ASSOC" }, "TERMIX_LOW");
+                seal_lst.set(new object[] { "THERMIX_LOW_3", "ASSOC" }, "THERMIX_LOW");
             }
             seal_lst.set(new object[] { "TPS", "LABEL" }, Main.msgGet(ath_panel_seal_label("TPS"), "TPS", country));
             seal_lst.set(new object[] { "TPS", "SZR" }, 1);
