@@ -424,9 +424,11 @@ namespace QuavaNorSharp.Dialoge
 
             String[] path = new String[0];
             _pipeData.att_get("STACK", ref path);
-            // The path here ends at the group, with no DN segment, unlike the lookup in
+            String dn = "";
+            _pipeData.att_get("DN", ref dn);
+            // The path here ends at the selected entry, the same as the lookup in
             // detailsDefaults.
-            DataItem pipe_p =Main.pipeGet( CFG.PathAsStrArr(path, ""));
+            DataItem pipe_p =Main.pipeGet( CFG.PathAsStrArr(path, dn, ""));
             DataItem len_p = pipe_p.get("LL");
 
             Object[] len_list = new Object[0];
@@ -1053,7 +1055,7 @@ namespace QuavaNorSharp.Dialoge
         {
             String[] new_dn_list = new String[0];
             if (dn.Length > 0) {
-                foreach (Object key in (Object[])Main.pipeDir(path)) {
+                foreach (Object key in (Object[])Main.pipeDir(path) ?? new Object[0]) {
                     String key_dn="";
                     DataItem item_p = Main.pipeGet(CFG.PathAsStrArr(path,key,""));
                     if ((object)item_p != null && item_p.get("DN",ref key_dn) && dn == key_dn) {
@@ -1625,6 +1627,7 @@ namespace QuavaNorSharp.Dialoge
             this.layerBtn.Size = new System.Drawing.Size(40, 40);
             this.layerBtn.TabIndex = 25;
             this.layerBtn.UseVisualStyleBackColor = true;
+            this.layerBtn.Click += new System.EventHandler(this.layerBtn_Click);
             // 
             // gb1
             // 
