@@ -162,17 +162,21 @@ namespace QuavaNor.Tests.Dialogs9
         }
 
         // ath_region_dial: an unknown stored view is set back to the first; a view picked is kept.
+        // Without contours there is no region to confirm, so OK stays off.
         [Fact]
         public void Region_dial_keeps_the_picked_view()
         {
             Main.cfgSet(new object[] { "*REGION*", "VIEW" }, 99);
             int shown = -1;
-            Assert.Equal(1, Call<RegionDlg>("ath_region_dial", "btn_OK", f =>
+            bool ok = true;
+            Assert.Equal(0, Call<RegionDlg>("ath_region_dial", "btn_Cancel", f =>
             {
                 shown = Cfg(-1, "*REGION*", "VIEW");
                 Find<RadioButton>(f, "view1Btn").PerformClick();
+                ok = Find<Button>(f, "btn_OK").Enabled;
             }));
             Assert.Equal(0, shown);
+            Assert.False(ok);
             Assert.Equal(1, Cfg(0, "*REGION*", "VIEW"));
         }
 

@@ -757,11 +757,11 @@ namespace QuavaNorSharp.Dialoge
 				}
 			}
 			
-			// This runs after the error block and overrides the OK state set there. A compatible
-			// view therefore enables OK again even when an error was shown above.
+			// This runs after the error block. A compatible view enables OK only when the region
+			// itself is valid.
 			if( viewOk )
 			{
-				btn_OK.Enabled = true; 
+				btn_OK.Enabled = activeKey.Length > 0 && canProj; 
 
 				infoTxtView.Visible = false;
 			}
@@ -1223,7 +1223,8 @@ namespace QuavaNorSharp.Dialoge
             Ename sParent = new Ename();
             if (Main.editObj(ref sParent, "SURFACE"))
             {
-                DtaFilePointer.open(DtaType.kNOD, DtaFilePointer.kReadWrite, sParent);
+                DtaFilePointer sParentFp = DtaFilePointer.open(DtaType.kNOD, DtaFilePointer.kReadWrite, sParent);
+                DtaFilePointer.close(ref sParentFp);
             }
 
 	        // Standard
@@ -2007,7 +2008,7 @@ namespace QuavaNorSharp.Dialoge
 				polarRadio.Checked = true;
 				xyRadio.Checked = false;
 				
-				// Stored values are converted to the current insert unit before display.
+				// Stored lengths are converted to the current insert unit before display.
 				Main.acad_unit_cv( ref x0, in_unit );
 				dxTb.setVal( x0 );
 				
@@ -2016,7 +2017,6 @@ namespace QuavaNorSharp.Dialoge
 				
 				dyTb.setEditFlags( editFlags );
 				
-				Main.acad_unit_cv( ref y0, in_unit );
 				dyTb.setVal( y0 );
 			}
 			else
