@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
@@ -1236,6 +1237,12 @@ public class ScordDlg : CplForm {
 					}
 				} else {
 					Main.cfgSet (new object[] { "*NORM_PARM*", "FILTER" }, null);
+					if (lockedStack.Length != 0) {
+						string release = "";
+						Main.normGet (CplArray.Append (lockedStack, new string[] { "", "RELEASE" })).get (null, ref release);
+						release = Main.dXlogior ("4", release);
+						Main.normSet (CplArray.Append (lockedStack, new string[] { "", "RELEASE" }), release);
+					}
 				}
 			} else if (part_type == "DRILL") {
 				// Existing drill settings are merged with the part's values so the drill dialog
@@ -1287,7 +1294,7 @@ public class ScordDlg : CplForm {
 					Main.normScordStacks (newPart, ref stacks);
 					int axis = int.MaxValue;
 					if (newPart != null) {
-						newPart.get (mtxKey, ref axis);
+						newPart.get ("AXIS", ref axis);
 					}
 					DataItem parts = fp.get ("BT");
 					keyArray = new Object[0];
@@ -1298,7 +1305,7 @@ public class ScordDlg : CplForm {
 						if (keyArray[keyI].GetType () == typeof (int)) {
 							string[] partStack = new string[0];
 							fp.get (new object[] { "BT", keyI, "BT", "STACK" }, ref partStack);
-							if (stacks.Length != 0 && Array.IndexOf (stacks, partStack) != -1 && axis != int.MaxValue) {
+							if (stacks.Length != 0 && Array.Exists (stacks, s => s != null && partStack != null && s.SequenceEqual (partStack)) && axis != int.MaxValue) {
 								fp.set (new object[] { "BT", keyArray[keyI], "BT", "AXIS" }, axis);
 							}
 						}
@@ -1766,8 +1773,7 @@ public class ScordDlg : CplForm {
 					if (Main.objTxtGen (ref txtLines, locItem, lFormat.kFXDDECIMAL, false, country)) boltNr = Main.ldrTxtNrm (txtLines);
 
 					// show user text at ListBox1
-					if (boltNr != null && boltNr.Length > 0)
-						this.lb_bt.Items.Insert (compPieceI, boltNr[0]);
+					this.lb_bt.Items.Insert (compPieceI, (boltNr != null && boltNr.Length > 0) ? boltNr[0] : "");
 				} else if (type_is_dx) {
 					string localResMsg = Main.msgGet ("ATH_OBJ013", "Einspannung");
 					// Example: 25.4 mm in an inch drawing shows as 1.
@@ -1986,8 +1992,8 @@ public class ScordDlg : CplForm {
 			}
 			if (release.Length > 0 && Main.dXlogand (release, "4") == "4") {
 				string[] releaseKey = CplArray.Append (stack, new string[] { "", "RELEASE" });
-				// "bfffff" keeps every bit but bit 4 of the low 24 bits.
-				string unlocked = Main.dXlogand (release, "bfffff");
+				// "fffffb" keeps every bit of the low 24 bits but the value-4 bit tested above.
+				string unlocked = Main.dXlogand (release, "fffffb");
 				Main.normSet (releaseKey, unlocked);
 				lockedStack = stack;
 				stack = new string[0];
