@@ -90,7 +90,7 @@ namespace QuavaNorSharp.Dialoge
             {
                 "DEFAULT",
                 "COURSE",
-                "WALK__REL"
+                "WALK_REL"
             }, ref walkRel);
             int walkHr = 0;
             _DtaFilePointer.lobjGet(new object[3]
@@ -1399,7 +1399,7 @@ namespace QuavaNorSharp.Dialoge
                 }, ref width);
             }
 
-            // Pi/2 (90 degrees) in radians. It is read from ANGLE but written back under DIR.
+            // Pi/2 (90 degrees) in radians. It is read from DIR and written back under DIR.
             double angle = 1.5707963267948966;
             _DtaFilePointer.lobjGet(new object[5]
             {
@@ -1407,7 +1407,7 @@ namespace QuavaNorSharp.Dialoge
                 course,
                 "SEGM",
                 segm,
-                "ANGLE"
+                "DIR"
             }, ref angle);
             // The segment side falls back to the spiral's DEFAULT SIDE, which defaults to "R".
             if (!_DtaFilePointer.lobjGet(new object[5]
