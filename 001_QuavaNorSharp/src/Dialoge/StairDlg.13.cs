@@ -268,7 +268,7 @@ namespace QuavaNorSharp.Dialoge
             }
             else if ("LADDER" == beamMount)
             {
-                if (side.Length > 0)
+                if (side.Length == 0)
                 {
                     double off = 0;
                     obj.lobjGet(new object[] { "DEFAULT", "BEAM", "LADDER", "WIDTH" }, ref off);
