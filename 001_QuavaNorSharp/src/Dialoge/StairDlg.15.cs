@@ -571,7 +571,7 @@ namespace QuavaNorSharp.Dialoge
                 // result.
                 dBm = item.get(bmType = "STRING");
                 if(dBm == null) dBm = item.get(bmType = "LADDER");
-                if (dBm == null) dBm = item.get(bmType = "GIRDER");
+                if (dBm == null) dBm = item.get(bmType = "GIRDER") ?? new DataItem();
                 DataItem landing = item.get("LANDING");
                 if (landing != null && landing.isDir()) gBm = new DataItem(landing);
 
@@ -595,7 +595,7 @@ namespace QuavaNorSharp.Dialoge
                     if (item.get("STEPS", ref billet_steps)) steps.append(billet_steps.move(move_vec.asVector()));
                     aBm = item.get(bmType = "STRING");
                     if (aBm == null) aBm = item.get(bmType = "LADDER");
-                    if (aBm == null) aBm = item.get(bmType = "GIRDER");
+                    if (aBm == null) aBm = item.get(bmType = "GIRDER") ?? new DataItem();
 
                     string d_step = "";
                     if (obj.lobjGet("C", c, "DEPART", "CONS", ref d_step) && d_step == "LANDING")
