@@ -258,6 +258,7 @@ namespace QuavaNorSharp.Dialoge
             // Sorting keeps the steps in index order; an integer key 0 at the front is skipped.
             Array.Sort(steps);
             Point3d v4 = null;
+            int first = steps.Length > 0 && steps[0].GetType() == typeof(int) && (int)steps[0] == 0 ? 1 : 0;
 
             for (int i = 0; i < steps.Length; i++)
             {
@@ -270,7 +271,7 @@ namespace QuavaNorSharp.Dialoge
                 elem.get("A2", ref ca2);
 
                 // When the start step is a tread, the first step only adds run without a rise.
-                if (i == 0 && left)
+                if (i == first && left)
                 {
                     v4 = l.getPt(-1); v4.x += ca.HasValue ? ca.Value : a; l.append(v4);
                     v4 = o.getPt(-1); v4.x += ca1.HasValue ? ca1.Value : (ca.HasValue ? ca.Value : a); o.append(v4);
