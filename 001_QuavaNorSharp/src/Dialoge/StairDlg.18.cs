@@ -256,7 +256,8 @@ namespace QuavaNorSharp.Dialoge
                 obj.set(new object[] { "C", c, "DISTORT", "IDX", 0, "END", "SET" }, setEnd);
                 obj.set(new object[] { "C", c, "DISTORT", "IDX", 0, "END", "MIN" }, zap2End);
                 obj.set(new object[] { "C", c, "DISTORT", "IDX", 0, "END", "NRM" }, expEnd);
-                // END MAX is stored as algnA here, while the clamp above allows at most algnA-1.
+                // END MAX is stored as algnA, one past the largest SET the clamp above allows: the
+                // dialog raises END SET only while SET < MAX - 1.
                 obj.set(new object[] { "C", c, "DISTORT", "IDX", 0, "END", "MAX" }, algnA);
 
                 // The pivot's inner point is the corner where the two inner-edge legs meet after
@@ -386,7 +387,7 @@ namespace QuavaNorSharp.Dialoge
                     Point3d endNrmPt1 = Main.polar(spotE, walk0.getVertex(2).wTan(walk0.getVertex(1).p1), 2.0 * w0);
                     Point3d startMaxPt1 = walk0.getVertex(1).lotp(far.getVertex(Math.Abs(far.getVertex(-1).bulg) < EPS ? far.len() - 2 : -1).p1);
                     Point3d endMinPt1 = walk0.getVertex(2).lotp(Math.Abs(far.getVertex(-1).bulg) < EPS ? far.getVertex(-1).p1 : far.getVertex(-1).p2);
-                    center = far.getVertex(Math.Abs(far.getVertex(0).bulg) < EPS ? far.len() - 2 : -1).center();
+                    center = far.getVertex(Math.Abs(far.getVertex(-1).bulg) < EPS ? far.len() - 2 : -1).center();
                     Point3d pivotPt1 = walk.intersectWith(new VertexArray(new Vertex(center, walk0.getVertex(1).p2)), VertexIntFlag.EXTEND_THIS).getPt(0);
 
                     int? startNrm0 = null;
@@ -419,7 +420,7 @@ namespace QuavaNorSharp.Dialoge
                     startNrm0 = startNrm0 ?? 0;
                     // endNrm0 is kept at or below firstEnd-1 so that zone 0 ends before the
                     // middle.
-                    if (!(firstEnd - 1 < endNrm0)) endNrm0 = firstEnd - 1;
+                    if (!(endNrm0 <= firstEnd - 1)) endNrm0 = firstEnd - 1;
                     int endMax1 = algnA - 1;
                     if (startL != null) startNrm0 = 0;
                     if (endL != null) endNrm1 = endMax1;
@@ -437,7 +438,7 @@ namespace QuavaNorSharp.Dialoge
                         set0End = endNrm0.Value;
 
                     // Zone 1 defaults to starting at secondStart when no marker was found.
-                    if (!startNrm1.HasValue || startNrm0.Value < secondStart) startNrm1 = secondStart;
+                    if (!startNrm1.HasValue || startNrm1.Value < secondStart) startNrm1 = secondStart;
                     endNrm1 = endNrm1 ?? endMax1;
 
                     int set1Start = 0;
