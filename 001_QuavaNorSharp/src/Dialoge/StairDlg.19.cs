@@ -39,8 +39,8 @@ namespace QuavaNorSharp.Dialoge
     isLanSt = isLanEnd = false;
     // A start or end step marked "A" is a landing step; it changes the first height and skips the
     // visible lines of the last step.
-    isLanSt = obj.lobjGet( new object[] {"C", 0, "START", "STEP" }, ref val ) && val == "A";
-    isLanEnd = obj.lobjGet( new object[] {"C", 0, "END", "STEP" }, ref val ) && val == "A";
+    isLanSt = obj.lobjGet( new object[] {"C", c, "START", "STEP" }, ref val ) && val == "A";
+    isLanEnd = obj.lobjGet( new object[] {"C", c, "END", "STEP" }, ref val ) && val == "A";
 
     double st1_width = 0; string st1_side = "";
     object[] nseg = new object[0];
@@ -335,10 +335,10 @@ namespace QuavaNorSharp.Dialoge
                 var inPt2 = new Point3d( );
                 var tmpVx = new Vertex( );
                 
-                if ( Cpl_Net.Main.gVxSearch( contour_lan, ipt1, ref tmpVx ))
-                    offsetIn.intNear( tmpVx, ipt1, ref inPt1 );
-                if ( Cpl_Net.Main.gVxSearch( contour_stair, ipt2, ref tmpVx ))
-                    offsetIn.intNear( tmpVx, ipt2, ref inPt2 );
+                if ( Cpl_Net.Main.gVxSearch( contour_lan, ipt4, ref tmpVx ))
+                    offsetIn.intNear( tmpVx, ipt4, ref inPt1 );
+                if ( Cpl_Net.Main.gVxSearch( contour_stair, ipt3, ref tmpVx ))
+                    offsetIn.intNear( tmpVx, ipt3, ref inPt2 );
 
                 var offsetInR = new Vertex( g2 ).offset( u + sThick );
                 var inRPt1 = new Point3d( );
