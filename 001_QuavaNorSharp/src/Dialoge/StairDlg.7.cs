@@ -513,7 +513,7 @@ namespace QuavaNorSharp.Dialoge
                 }
             }
             // The first course in sorted order cannot be removed from the context menu.
-            rem_context_item.Enabled = (act == (int)act_lst[0]) ? false : true;
+            rem_context_item.Enabled = (act_lst.Length == 0 || act == (int)act_lst[0]) ? false : true;
             DtaFilePointer.close(ref dta_fp);
         }
         void ath_stair_main_spindle_action(string key)
