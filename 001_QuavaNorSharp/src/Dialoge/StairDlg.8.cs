@@ -158,9 +158,10 @@ namespace QuavaNorSharp.Dialoge
             double ssd_sm_min = 0;  
             ssd_dta.lobjGet(new object[] { "DEFAULT", "STEP", "VAL_MIN" }, ref ssd_sm_min);
             string ssd_cs_view = "CS";  
-            // This read uses ssd_env without a null check, unlike the ACT read above. The value
+            // Like the ACT read above, this read is skipped when ssd_env is null. The value
             // read back, defaulting to "CS", is then stored again in the configuration.
-            ssd_env.get("CS_VIEW", ref ssd_cs_view);
+            if (ssd_env != null)
+                ssd_env.get("CS_VIEW", ref ssd_cs_view);
             int ssd_step_nbr = 0;  
             ssd_dta.lobjGet(new object[] { "C", ssd_ind, "STEP", "NBR" }, ref ssd_step_nbr);
             string ssd_step_mode = "";  
