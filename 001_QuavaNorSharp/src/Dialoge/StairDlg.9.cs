@@ -233,9 +233,9 @@ namespace QuavaNorSharp.Dialoge {
           // keys {"", "A", "B"} become {"A", "B"}, and index 1 selects "B".
           strings = CplArray.Remove<object>(strings, "");
           string sval = "";
-          // An index past the list, or -1 when nothing is selected, leaves sval empty. With -1,
-          // Length > -1 is true, so strings[-1] would throw.
-          if(strings != null && strings.Length > idx)
+          // An index past the list, or -1 when nothing is selected, leaves sval empty. A negative
+          // index is checked on its own, since Length > -1 is always true.
+          if(strings != null && idx >= 0 && strings.Length > idx)
             sval = (string)strings[idx];
           if(sval != beam_depart_style) {
             stair_fp.lobjSet(new object[] { "C", stair_act, "BEAM", "STRING", "DEPART", "STYLE" }, sval);
@@ -257,7 +257,7 @@ namespace QuavaNorSharp.Dialoge {
             a_join_styles.getKeyList(ref strings);
           strings = CplArray.Remove<object>(strings, "");
           string sval = "";
-          if(strings != null && strings.Length > idx)
+          if(strings != null && idx >= 0 && strings.Length > idx)
             sval = (string)strings[idx];
           if(sval != beam_arrive_style) {
             stair_fp.lobjSet(new object[] { "C", stair_act, "BEAM", "STRING", "ARRIVE", "STYLE" }, sval);
@@ -342,7 +342,7 @@ namespace QuavaNorSharp.Dialoge {
             join_styles.getKeyList(ref strings);
           strings = CplArray.Remove<object>(strings, "");
           string sval = "";
-          if(strings != null && strings.Length > idx)
+          if(strings != null && idx >= 0 && strings.Length > idx)
             sval = (string)strings[idx];
           if(sval != beam_depart_style) {
             stair_fp.lobjSet(new object[] { "C", stair_act, "BEAM", "GIRDER", "DEPART", "STYLE" }, sval);
@@ -360,7 +360,7 @@ namespace QuavaNorSharp.Dialoge {
             a_join_styles.getKeyList(ref strings);
           strings = CplArray.Remove<object>(strings, "");
           string sval = "";
-          if(strings != null && strings.Length > idx)
+          if(strings != null && idx >= 0 && strings.Length > idx)
             sval = (string)strings[idx];
           if(sval != beam_arrive_style) {
             stair_fp.lobjSet(new object[] { "C", stair_act, "BEAM", "GIRDER", "ARRIVE", "STYLE" }, sval);
@@ -424,7 +424,7 @@ namespace QuavaNorSharp.Dialoge {
             join_styles.getKeyList(ref strings);
           strings = CplArray.Remove<object>(strings, "");
           string sval = "";
-          if(strings != null && strings.Length > idx)
+          if(strings != null && idx >= 0 && strings.Length > idx)
             sval = (string)strings[idx];
           if(sval != beam_depart_style){
             stair_fp.lobjSet(new object[] { "C", stair_act, "BEAM", "LADDER", "DEPART", "STYLE" }, sval);
@@ -442,7 +442,7 @@ namespace QuavaNorSharp.Dialoge {
             a_join_styles.getKeyList(ref strings);
           strings = CplArray.Remove<object>(strings, "");
           string sval = "";
-          if(strings != null && strings.Length > idx)
+          if(strings != null && idx >= 0 && strings.Length > idx)
             sval = (string)strings[idx];
           if(sval != beam_arrive_style) {
             stair_fp.lobjSet(new object[] { "C", stair_act, "BEAM", "LADDER", "ARRIVE", "STYLE" }, sval);
