@@ -508,7 +508,7 @@ namespace QuavaNorSharp.Dialoge
         o_mp_end = o_vl_corner.getVertex(3).center();
 
         o_over_arc_start = new Vertex(o_w_way.getVertex(0).p1, o_w_way.getVertex(0).lotp(o_vl_corner.getVertex(0).p2));
-        o_over_arc_center = new Vertex(o_w_way.getVertex(2).lotp(o_vl_corner.getVertex(2).p1), o_w_way.getVertex(2).lotp(o_vl_corner.getVertex(2).p2));
+        o_over_arc_center = new Vertex(o_w_way.getVertex(1).lotp(o_vl_corner.getVertex(2).p1), o_w_way.getVertex(1).lotp(o_vl_corner.getVertex(2).p2));
         o_over_arc_end = new Vertex(o_w_way.getVertex(-1).lotp(o_vl_corner.getVertex(-1).p1), o_w_way.getVertex(-1).p2);
 
         // The walking-line pieces lying beside each corner arc, between the straight parts.
