@@ -344,10 +344,10 @@ namespace QuavaNorSharp.Dialoge
                 {
                     Main.cfgGet(CplArray.Append(parentPath, "PARM", key_sub, "DEFAULT"), ref val_alt);
                 }
-                // A checked toggle stores null for the key. An unchecked toggle stores the
-                // resolved default as a number, which makes the box editable again, starting from
-                // that default.
-                Main.cfgSet(new object[] { "*STAIR_STYLE_EDIT*", "PARM", key_sub }, toggle_boxes[index].Checked ? null : (object)val_alt);
+                // A checked toggle stores the string "FROMSTRING" for the key, which get_val reads
+                // as "use default". An unchecked toggle stores the resolved default as a number,
+                // which makes the box editable again, starting from that default.
+                Main.cfgSet(new object[] { "*STAIR_STYLE_EDIT*", "PARM", key_sub }, toggle_boxes[index].Checked ? (object)"FROMSTRING" : (object)val_alt);
 
                 ath_stair_style_defaults();
             }
@@ -1041,8 +1041,7 @@ namespace QuavaNorSharp.Dialoge
             if (mounting == "STRING" || mounting == "LADDER" || mounting == "GIRDER")
             {
                 // Takes the cut at the landing end from cpl_stair_calc_beam_join. When that
-                // returns null the four arrays stay empty, and vll_fl.getVertex below then has no
-                // segment to use.
+                // returns null no beam is drawn, and only the steps and platform are returned.
                 DataItem join = cpl_stair_calc_beam_join();
 
                 VertexArray vll_fl = new VertexArray();
@@ -1056,6 +1055,10 @@ namespace QuavaNorSharp.Dialoge
                     join.get(new string[] { "LANDING", "BOT" }, ref vll_land2);
 
                     join.get(new string[] { "LANDING", "VL" }, ref vll_top);
+                }
+                else
+                {
+                    return rslt;
                 }
 
                 VertexArray vll_s = null;
