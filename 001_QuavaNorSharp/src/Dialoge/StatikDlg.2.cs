@@ -285,7 +285,7 @@ namespace QuavaNorSharp.Dialoge {
                     int num3 = 0;
                     // num3 is a bit mask: 1 means E-MODUL was found, 2 means STRECK was found.
                     // Only 3 (both present) is accepted; 0, 1 and 2 select the matching message
-                    // below. Note that num3 is not reset between entries.
+                    // below. num3 is reset for each entry that has physical data.
                     for (int num4 = 0; num4 < array.Length; num4++) {
                         m_matMgr.propGet(array[num4], ref m_matProp);
                         if (m_matProp.phys != null) {
@@ -293,17 +293,18 @@ namespace QuavaNorSharp.Dialoge {
                             m_matProp.phys.getKeyList(out keyList);
                             if (keyList.Length >= 1) {
                                 DataKey dataKey = new DataKey();
+                                num3 = 0;
                                 dataKey.set("DICHTE");
                                 m_matProp.phys.get(dataKey, out value);
                                 dataKey.set("E-MODUL");
                                 if (m_matProp.phys.get(dataKey, out num)) {
-                                    num3++;
+                                    num3 |= 1;
                                 }
                                 dataKey.set("POISSON");
                                 m_matProp.phys.get(dataKey, out num2);
                                 dataKey.set("STRECK");
                                 if (m_matProp.phys.get(dataKey, out value2)) {
-                                    num3 += 2;
+                                    num3 |= 2;
                                 }
                                 if (num3 >= 3) {
                                     double result = 0.0;
