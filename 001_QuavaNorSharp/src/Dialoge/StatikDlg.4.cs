@@ -425,6 +425,7 @@ namespace QuavaNorSharp.Dialoge
             // its CellClick. Header rows (RowIndex < 0) are ignored.
             if (this.m_edit_mode_trapez && e.RowIndex >= 0)
             {
+                this.m_edit_mode_trapez = false;
                 this.mygdx.setAktiv(4, e.RowIndex);
                 double val = 0.0;
                 string text = "";
