@@ -113,9 +113,9 @@ namespace QuavaNorSharp.Dialoge
       // setzt je nach m_dlg_darstellung die Anzeigeeinheiten
       if (m_dlg_darstellung == 0)
       {
-        // Display 0 pairs micron lengths with inch deflections. Display 1 pairs centimeter lengths
-        // with millimeter deflections.
-        m_dlgeinheiten_laenge = lUnit.UN_MICRON;
+        // Display 0 pairs inch lengths (feet in a foot drawing, as getUnit captions them) with
+        // inch deflections. Display 1 pairs centimeter lengths with millimeter deflections.
+        m_dlgeinheiten_laenge = currentacadunit == lUnit.UNIT_FUSS ? lUnit.UN_FOOT : lUnit.UN_INCH;
         m_dlgeinheiten_durchbiegung = lUnit.UN_INCH;
       }
       else
@@ -413,7 +413,7 @@ namespace QuavaNorSharp.Dialoge
     
 
       // Balkenlänge
-      string lblBalkenlaenge = "";
+      string lblBalkenlaenge = Main.msgGet("ATH_FS_STATIK_032", "Länge");
       string label = "m";
       string newUnit = "";
 
