@@ -160,8 +160,8 @@ RSC_MAP.Add(new CplForm.CtrlResourceItem(btn_OK.Name, "DLG_001", "Ok"));
 
         private void row1Chk_CheckedChanged(object sender, EventArgs e)
         {
-            // This call is not guarded by m_defaults_is_running here. setTabHeadBit does that
-            // check, but defaults() still runs again while it is already running.
+            if (m_defaults_is_running)
+                return;
             setTabHeadBit(row1Chk, 1);
             defaults();
         }
@@ -184,6 +184,8 @@ RSC_MAP.Add(new CplForm.CtrlResourceItem(btn_OK.Name, "DLG_001", "Ok"));
 
         private void _1024Chk_CheckedChanged(object sender, EventArgs e)
         {
+            if (m_defaults_is_running)
+                return;
             setTabHeadBit(_1024Chk, 1024);
             defaults();
         }
@@ -198,18 +200,24 @@ RSC_MAP.Add(new CplForm.CtrlResourceItem(btn_OK.Name, "DLG_001", "Ok"));
 
         private void _2048Chk_CheckedChanged(object sender, EventArgs e)
         {
+            if (m_defaults_is_running)
+                return;
             setTabHeadBit(_2048Chk, 2048);
             defaults();
         }
 
         private void _8388608Chk_CheckedChanged(object sender, EventArgs e)
         {
+            if (m_defaults_is_running)
+                return;
             setTabHeadBit(_8388608Chk, 8388608);
             defaults();
         }
 
         private void _4096Chk_CheckedChanged(object sender, EventArgs e)
         {
+            if (m_defaults_is_running)
+                return;
             setTabHeadBit(_4096Chk, 4096);
             defaults();
         }
@@ -458,11 +466,12 @@ RSC_MAP.Add(new CplForm.CtrlResourceItem(btn_OK.Name, "DLG_001", "Ok"));
             if (m_defaults_is_running)
                 return;
 
-            // The current dimscale is the fallback if the text cannot be parsed. Only the drawing
-            // variable is changed here, not the SCALE attribute.
+            // The current dimscale is the fallback if the text cannot be parsed. Both the drawing
+            // variable and the SCALE attribute are changed here.
             double dScale = (double)Cpl_Net.Main.acadGetVar("dimscale");
             scaleTb.getVal(ref dScale);
             Cpl_Net.Main.dDimscale(dScale);
+            _tableData.att_set("SCALE", dScale);
             defaults();
         }
 
@@ -489,9 +498,7 @@ RSC_MAP.Add(new CplForm.CtrlResourceItem(btn_OK.Name, "DLG_001", "Ok"));
         void defaults()
         {
             // Every event handler returns early while this flag is set, so the control updates
-            // below do not write back into _tableData or call defaults() again. Some handlers
-            // (row1, 1024, 2048, 4096, 8388608) have no guard of their own and rely on the same
-            // check inside setTabHeadBit, but they still call defaults() again.
+            // below do not write back into _tableData or call defaults() again.
             m_defaults_is_running = true;
             // get subtype
             string subType = "";
