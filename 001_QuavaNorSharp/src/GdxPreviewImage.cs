@@ -458,7 +458,9 @@ namespace QuavaNorSharp
             var dataItem = dtaIn.get(null);
             DtaFilePointer.close(ref dtaIn);
 
-            // dataItem is not checked for null here, unlike in the other paths.
+            // Without an ename record there is nothing to draw, so no bitmap is returned.
+            if (dataItem is null)
+                return null;
             var vl = WeldDlg.objWeldCalcVl(dataItem);
             // The computed VL is set on the record before drawing; only welds with a solid binding
             // take this path, the others use the default path.
