@@ -546,7 +546,7 @@ namespace QuavaNorSharp.Logic
 
                 if (bLibChg && res == DialogResult.Yes)
                 {
-                    var lbrName = CFG.cfgGet<string>("*OBJ_LIB*", LibType, "LBR");
+                    var lbrName = CFG.cfgGet<string>("*OBJ_LIB*", LibType, "LBR") ?? "";
                     var libName = Path.GetFileName(lbrName);
                     var libExt = lbrName.Length > 0 ? Path.GetExtension(lbrName) : "";
 
@@ -565,7 +565,7 @@ namespace QuavaNorSharp.Logic
                     }
                     else
                     {
-                        this.Save();
+                        this.SaveAs();
                         Main.cfgSet(CFG.Path("*OBJ_LIB*", LibType, "LBR_CHG"), null);
                     }
                 }
@@ -624,11 +624,11 @@ namespace QuavaNorSharp.Logic
         /// </summary>
         private void libOlbSave(string fnam)
         {
-            // Unlike libOlbxSave, this does not read fnam back in, so the pruning loop below runs
-            // over an empty "*TMP*".
+            // The existing file is read back in, so the pruning loop below runs over its contents.
             Main.cfgSet("*TMP*", null);
             string olbx = "";
-            Main.cpl_file_find(fnam, ref olbx);
+            if (Main.cpl_file_find(fnam, ref olbx))
+                Main.cfgBread(fnam, "*TMP*");
 
             object[] paths = new object[0];
             object[] xkeys = new object[0];
@@ -844,7 +844,7 @@ namespace QuavaNorSharp.Logic
         /// </summary>
         internal string SaveAs()
         {
-            var oldPath = CFG.cfgGet<string>("*OBJ_LIB*", LibType, "LBR");
+            var oldPath = CFG.cfgGet<string>("*OBJ_LIB*", LibType, "LBR") ?? "";
             var oldExt = Path.GetExtension(oldPath);
             // Replace removes every occurrence of the extension text, not only the last one.
             if (oldExt.Length > 0)
@@ -857,7 +857,7 @@ namespace QuavaNorSharp.Logic
 
             if (olbName.Length > 0 && Main.cpl_file_find(olbName, ref cplFnam) && !Main.cpl_file_find(olbxName, ref cplFnam))
             {
-                libOlbToOlbx(oldPath, true);
+                libOlbToOlbx(olbName, true);
             }
 
             // Without a current library the dialog starts in the drawing's folder.
@@ -875,9 +875,8 @@ namespace QuavaNorSharp.Logic
             if (fnam.Length != 0)
             {
                 cFileName = fnam[0];
-                // The chosen file name is passed as the path inside the session library, and
-                // nothing is written to the file here.
-                libOlbxObjSave(CFG.Path(cFileName));
+                // The session library is written to the chosen file.
+                libOlbxSave(cFileName);
 
                 Main.cfgSet(CFG.Path("*OBJ_LIB*", LibType, "LBR"), cFileName);
                 Main.cfgSet(CFG.Path("*OBJ_LIB*", LibType, "LBR_CHG"), null);
@@ -899,7 +898,7 @@ namespace QuavaNorSharp.Logic
         /// </summary>
         private string libOlbToOlbx(string fnam, bool save)
         {
-            var olbxName = Path.GetFileName(fnam);
+            var olbxName = Path.ChangeExtension(fnam, null);
             if (olbxName.Length > 0)
             {
                 olbxName += ".olbx";
@@ -982,7 +981,7 @@ namespace QuavaNorSharp.Logic
                             // prefixed key directly in the system folder.
                             var path_z = Main.strLib((string)key_x, (string)key_z);
 
-                            Main.cfgGet(CFG.Path(tmp, path_, path_p, key_x, key_z));
+                            Main.cfgSet(CFG.Path(tmp, path_, path_p, path_z), Main.cfgGet(CFG.Path(tmp, path_, path_p, key_x, key_z)));
 
                             string kind = "";
                             if (false == Main.cfgGet(CFG.Path(tmp, path_, path_p, path_z, "", "TYPE"), ref kind))
