@@ -1184,7 +1184,7 @@ namespace QuavaNorSharp.Models.AsmDefEditor
 
                   if (DataHelper.TryGetValue(genData, DataKeys.Height, out double height)) {
                      height *= factor;
-                     DataHelper.SetValue(fp, DataKeys.Len, height);
+                     DataHelper.SetValue(fp, DataKeys.Len, -height);
                   }
                   else {
                      DataHelper.SetValue(fp, DataKeys.Len, defaultLength);
