@@ -133,14 +133,14 @@ namespace QuavaNorSharp.Models.AthProject
                 type = "";
             }
             // A DIN type is suffixed with the first STACK entry, but only when STACK has at least
-            // two entries; with zero or one entry the result is "DIN_".
+            // one entry; with zero entries the result is "DIN_".
             if (type == "DIN")
             {
                 string[] stack = new string[0];
                 if (data.get("STACK", ref stack))
                 {
                     string norm = "";
-                    if (stack.Count() > 1)
+                    if (stack.Count() > 0)
                     {
                         norm = stack[0];
                     }
