@@ -972,6 +972,7 @@ namespace QuavaNorSharp.Models.AthProject
                         if (dta.lobjGet("NAME", ref strName))
                             projNames = CplArray.InsertAt(projNames, 0, strName);
                     }
+                    DtaFilePointer.close(ref dta);
                 }
             }
 
