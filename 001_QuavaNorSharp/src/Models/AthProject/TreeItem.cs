@@ -283,7 +283,7 @@ namespace QuavaNorSharp.Models.AthProject
 		}
 
 		/// <summary>
-		/// Unlike the single Add, this does not set Parent on the added items.
+		/// Like the single Add, this sets Parent on the added items.
 		/// </summary>
 		protected void Add(ISet<TreeItem> itemsToAdd)
 		{
@@ -297,6 +297,7 @@ namespace QuavaNorSharp.Models.AthProject
 			}
 			foreach (var item in itemsToAdd)
 			{
+				item.Parent = this as Node;
 				_Items.Add(item);
 			}
 			NotifyPropertyChanged(NameOfItems);
