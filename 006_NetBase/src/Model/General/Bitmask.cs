@@ -21,11 +21,11 @@ namespace NetBase.Model.General
         {
             HashSet<T> flags = new HashSet<T>();
             Type underlyingType = typeof(T);
-            int maxFlag = (int)Enum.ToObject(underlyingType, Enum.GetValues(underlyingType).Cast<T>().Max());
+            decimal maxFlag = Convert.ToDecimal(Enum.GetValues(underlyingType).Cast<T>().Max());
             // The bitFlag > 0 check stops the loop if shifting overflows into the sign bit.
-            for (int bitFlag = 1; bitFlag > 0 && bitFlag <= maxFlag; bitFlag <<= 1)
+            for (long bitFlag = 1; bitFlag > 0 && bitFlag <= maxFlag; bitFlag <<= 1)
             {
-                if (!Enum.IsDefined(underlyingType, bitFlag))
+                if (!Enum.IsDefined(underlyingType, Enum.ToObject(underlyingType, bitFlag)))
                 {
                     continue;
                 }
