@@ -191,7 +191,10 @@ namespace QuavaNorSharp.Models.Libs
             {
                 return false;
             }
-            this.ChangedTime = this.File.LastWriteTime;
+            if (this.HasFileSource)
+            {
+                this.ChangedTime = this.File.LastWriteTime;
+            }
             return true;
         }
 
