@@ -232,7 +232,7 @@ namespace QuavaNorSharp.Models.Libs
         /// </summary>
         internal void UpdateName(string newName)
         {
-            if (Parent.ContainsDefinition(newName)) throw new InvalidOperationException("duplicate folder name");
+            if (Parent.Folders.Any(folder => folder != this && folder.Name.ToUpper() == newName.ToUpper())) throw new InvalidOperationException("duplicate folder name");
             Name = newName;
             DisplayName = newName;
         }
