@@ -536,7 +536,7 @@ namespace NetBase.Model.Libs
                 // The buffer starts with a UNIVERSAL_NAME_INFO struct, whose first field is a
                 // pointer. The string is read from after that pointer and cut at the first null
                 // character.
-                universalName = Marshal.PtrToStringAuto(new IntPtr(buffer.ToInt64() + IntPtr.Size), bufferSize);
+                universalName = Marshal.PtrToStringUni(new IntPtr(buffer.ToInt64() + IntPtr.Size), (bufferSize - IntPtr.Size) / sizeof(char));
                 universalName = universalName.Substring(0, universalName.IndexOf('\0'));
             }
             finally
