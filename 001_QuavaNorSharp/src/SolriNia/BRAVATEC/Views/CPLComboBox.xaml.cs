@@ -192,6 +192,10 @@ namespace QuavaNorSharp.CPL.Views
                 }
             }
             ItemsSource = items;
+            if (SelectedObject is not null)
+            {
+                SelectedItem = items.OfType<CPLComboBoxViewObject>().FirstOrDefault(item => Equals(item.Value, SelectedObject));
+            }
         }
 
         private bool _IsExecuting = false;
