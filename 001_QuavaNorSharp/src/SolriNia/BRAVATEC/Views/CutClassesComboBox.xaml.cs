@@ -94,6 +94,7 @@ namespace QuavaNorSharp.CPL.Views
             }
 
             ItemsSource = CutClasses;
+            Items.Refresh();
         }
 
         /// <summary>
