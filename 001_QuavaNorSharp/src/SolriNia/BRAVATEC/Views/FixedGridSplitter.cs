@@ -76,10 +76,10 @@ namespace QuavaNorSharp.CPL.Views {
                 return;
             }
 
-            // Any column definition selects column mode, even if the grid also has rows. The
+            // The splitter's resize direction selects column or row mode. The
             // splitter needs a neighbour on each side, so at the first or last index the lookup
             // throws.
-            if (this.grid.ColumnDefinitions.Count > 0) // work out whether we are resizing columns or rows
+            if (this.ResizesColumns()) // work out whether we are resizing columns or rows
             {
                 int columnIndex = (int)this.GetValue(Grid.ColumnProperty); // get the column of the splitter
                 this.columnDefinition1 = this.grid.ColumnDefinitions[columnIndex - 1];
@@ -110,7 +110,11 @@ namespace QuavaNorSharp.CPL.Views {
         /// Called when resize completed.
         /// </summary>
         private void OnDragCompleted(System.Windows.Controls.Primitives.DragCompletedEventArgs sender) {
-            if (this.grid.ColumnDefinitions.Count > 0) {
+            if (this.grid == null) {
+                return;
+            }
+
+            if (this.columnDefinition1 != null) {
                 // The saved values restore whatever maximum the definition had before the drag,
                 // including an infinite one.
                 this.columnDefinition1.MaxWidth = this.savedMaxColumnLength;
@@ -122,6 +126,22 @@ namespace QuavaNorSharp.CPL.Views {
             this.grid = null;
             this.rowDefinition1 = null;
             this.columnDefinition1 = null;
+        }
+
+        /// <summary>
+        /// Returns true when the splitter resizes columns, false when it resizes rows.
+        /// </summary>
+        private bool ResizesColumns() {
+            if (this.ResizeDirection != GridResizeDirection.Auto) {
+                return this.ResizeDirection == GridResizeDirection.Columns;
+            }
+            if (this.HorizontalAlignment != System.Windows.HorizontalAlignment.Stretch) {
+                return true;
+            }
+            if (this.VerticalAlignment != System.Windows.VerticalAlignment.Stretch) {
+                return false;
+            }
+            return this.ActualWidth <= this.ActualHeight;
         }
     }
 }
