@@ -29,9 +29,12 @@ namespace SolriNia.Dialoge
 
             var tStyles = Cpl_Net.Main.acad_tablestyles();
 
-            foreach (string s in tStyles)
+            if (tStyles != null)
             {
-                this.stylesLb.Items.Add(s);
+                foreach (string s in tStyles)
+                {
+                    this.stylesLb.Items.Add(s);
+                }
             }
             if (tStyles != null && tStyles.Length != 0)
             {
