@@ -520,7 +520,7 @@ namespace QuavaNorSharp.Dialoge
                 }
 
                 // If the stored scale is not found, the first scale is selected. With no scales at
-                // all, index 0 would be set on an empty list.
+                // all, no scale is selected.
                 int sel = 0;
                 this.scales_cb.Items.Clear();
 
@@ -532,7 +532,10 @@ namespace QuavaNorSharp.Dialoge
                         sel = i;
                     }
                 }
-                this.scales_cb.SelectedIndex = sel;
+                if (dwtFotoScales.Length > 0)
+                {
+                    this.scales_cb.SelectedIndex = sel;
+                }
 
                 if (sDwtScaleMode == "FIX")
                 {
