@@ -354,13 +354,12 @@ namespace SolriNia.Dialoge
         Cpl_Net.Main.cfgGet(new string[] { "*RENUMBER_LIST*", "ACT" }, ref act);
         if (item == "ORDER")
         {
-          // The new order is stored first. Offers are then looked up under the path { act, offer
-          // }, meaning the new order together with the old offer.
+          // The new order is stored first. Offers are then looked up under the new order.
           Cpl_Net.Main.cfgSet(new string[] { "*RENUMBER*", "ORDER" }, act);
           object[] offer_keys = new object[] { };
-          if (referr != null && referr.get(new object[] { act, offer }) != null)
+          if (referr != null && referr.get(act) != null)
           {
-            referr.get(new object[] { act, offer }).getKeyList(ref offer_keys);
+            referr.get(act).getKeyList(ref offer_keys);
           }
           // if app = unchecked and offer_keys.Length>0 then do the default recalc
           if (app == 0 && offer_keys.Length != 0)
