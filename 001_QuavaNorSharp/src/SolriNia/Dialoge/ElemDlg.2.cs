@@ -66,16 +66,16 @@ namespace QuavaNorSharp.Dialoge
             // baseline for comparison.
             if (key == "is_fixing")
             {
-                // Unchecking stores null rather than 0. The defaults method treats a missing entry
+                // Unchecking stores 0 rather than null. The defaults method treats a missing entry
                 // as on and only a stored 0 as off.
-                Cpl.cfgSet(new object[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "IS_FIXING" }, chk_is_fixing.Checked ? (object)1 : null);
+                Cpl.cfgSet(new object[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "IS_FIXING" }, chk_is_fixing.Checked ? (object)1 : (object)0);
                 // The checkbox state controls which fixing inputs are enabled, so the defaults
                 // method re-syncs all frame controls and the preview.
                 ath_elem_profile_frame_defaults();
             }
             else if (key == "sill_fixing")
             {
-                Cpl.cfgSet(new object[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "SILL_FIXING" }, chk_sill_fixing.Checked ? (object)1 : null);
+                Cpl.cfgSet(new object[] { "*ELEM*", "PROFILE", "FRAME", "FIXING", "SILL_FIXING" }, chk_sill_fixing.Checked ? (object)1 : (object)0);
                 ath_elem_profile_frame_defaults();
             }
             else if (key == "sash")
@@ -122,7 +122,7 @@ namespace QuavaNorSharp.Dialoge
             }
             else if (key == "fix")
             {
-                double val = Tuer_Profil0;
+                double val = Festfeld_Profil0;
 
                 tb_frame_fix.getVal(ref val);
                 tb_frame_fix.setVal(val);
