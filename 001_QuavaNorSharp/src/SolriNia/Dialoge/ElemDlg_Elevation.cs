@@ -121,6 +121,8 @@ namespace QuavaNorSharp.Dialoge
                 _fieldData.set(new object[] { field, "OBJ" }, source);
 
                 sub_lst = Main.elemDir(new string[] { elem, source, "FIELD", "0" });
+                if (sub_lst == null)
+                    sub_lst = new object[] { };
                 if (sub_lst != null && sub_lst.Length != 0)
                     sub_lst = CplArray.Remove<object>(sub_lst, "FRAME");
                 bool double_val = false;
@@ -169,7 +171,7 @@ namespace QuavaNorSharp.Dialoge
                             _fieldData.set(new object[] { field, item }, wrd);
                     }
                 }
-                foreach (string frame in Main.elemDir(new string[] { elem, source, "FIELD", "0", "FRAME" }))
+                foreach (string frame in Main.elemDir(new string[] { elem, source, "FIELD", "0", "FRAME" }) ?? new object[] { })
                 {
                     object[] frame_lst = Main.elemDir(new string[] { elem, source, "FIELD", "0", "FRAME", frame });
                     if (frame_lst == null)
