@@ -480,8 +480,10 @@ namespace QuavaNorSharp.Dialoge {
                     surf2ColorPb.Enabled = true;
                     surf2ColorPb.Visible = true;
                     Cpl_Net.Color surfColor = new Cpl_Net.Color();
-                    if (surfStackData.get(null, ref surfColor)) {
+                    if ((surfStackData != null) && surfStackData.get(null, ref surfColor)) {
                         surf2ColorPb.BackColor = surfColor.asColor();
+                    } else {
+                        surf2ColorPb.Visible = false;
                     }
                     isSurf2Chk.Enabled = false;
                     surf2SelectBtn.Enabled = true;
