@@ -451,11 +451,11 @@ namespace QuavaNorSharp.Dialoge
 
 
             // GET CURRENT SPLICE WERTE 
-            double _dist_transom = Double.MaxValue;
+            double _dist_transom = 0.0;
             _path = new Object[] { "TRANSOM", _c_TRANSOM, "SPLICE" };
             _dfp.lobjGet(_path, ref _dist_transom);
 
-            double _dist_mullion = Double.MaxValue;
+            double _dist_mullion = 0.0;
             // HEAD and SILL in the mullion list are really transoms, so their splice is read from
             // and written to the TRANSOM branch.
             if (_c_MULLION == "HEAD" || _c_MULLION == "SILL")
@@ -641,8 +641,8 @@ namespace QuavaNorSharp.Dialoge
                         {
                             // SET VALUE
                             _path = new Object[] { "TRANSOM", _ms[_i1], "SPLICE" };
-                            // If no splice was stored for the current type, Double.MaxValue is
-                            // written to every type.
+                            // If no splice was stored for the current type, 0.0 is written to
+                            // every type, the value the view shows for it.
                             _dfp.lobjSet(_path, _dl);
                         }
                     }
