@@ -959,7 +959,7 @@ namespace QuavaNorSharp.Dialoge
                 double t_h_w = 0.0;
                 keys = new object[] { "TRANSOM", "HEAD", "WIDTH" };
                 obj.lobjGet(keys, ref t_h_w);
-                double t_h_inset = double.MaxValue;
+                double t_h_inset = 0.0;
                 keys = new object[] { "TRANSOM", "HEAD", "INSET" };
                 obj.lobjGet(keys, ref t_h_inset);
 
