@@ -211,7 +211,7 @@ namespace QuavaNorSharp.Dialoge
                 {
                     // At the ends covered by a head slice, the top point is raised to the rough
                     // height when that height is positive.
-                    if (i == 0 && head_slice_left != null || i == vl_pg.len() - 1 && head_slice_right != null)
+                    if (i == vl_pg.len() - 1 && (j == 0 && head_slice_left != null || j == n_mu && head_slice_right != null))
                     {
                         double rough_height = 0.0;
                         if (obj.lobjGet(new object[] { "ROUGH", "HEIGHT" }, ref rough_height) && rough_height > 0.0)
@@ -315,7 +315,7 @@ namespace QuavaNorSharp.Dialoge
                     if (erg.get(CplArray.Append<object>(path, "AXIS"), ref vl_first))
                     { replace_left = true; break; }
                 }
-                if (!replace_left) vl_first = null;
+                if (!replace_left) { vl_first = null; path[1] = left; }
             }
             if (erg.get(CplArray.Append<object>(path, "VLL"), ref vl_line) && vl_line.len() > 0)
                 vl_axis = vl_line.getVertexArray(0);
