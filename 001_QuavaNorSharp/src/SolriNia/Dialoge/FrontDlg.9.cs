@@ -186,8 +186,9 @@ namespace QuavaNorSharp.Dialoge
             else
                 obj.lobjGet(new object[] { "TRANSOM", "SILL", "WIDTH" }, ref w);
 
-            // Mullions are processed in ascending index order. sp is looked up by value, so the
-            // sort does not break the pairing.
+            // Mullions are processed in ascending index order. sp is looked up through an unsorted
+            // copy of idx, so the sort does not break the pairing.
+            ArrayList idx0 = new ArrayList(idx);
             idx.Sort();
 
             foreach (int idx1 in idx)
@@ -203,7 +204,9 @@ namespace QuavaNorSharp.Dialoge
                 erg.get(new object[] { "MULLION", idx1, "VLL" }, ref vll);
                 erg.get(new object[] { "MULLION", idx1, "WIDTH" }, ref pr);
 
-                bool is_extend_full = (bool)sp[idx.IndexOf(idx1)];
+                bool is_extend_full = (bool)sp[idx0.IndexOf(idx1)];
+
+                vx00 = new Vertex(vla.getVertex(0));
 
                 if (is_extend_full)
                 {
@@ -212,8 +215,7 @@ namespace QuavaNorSharp.Dialoge
                     obj.lobjGet(new object[] { "GAP", "SILL" }, ref gap);
 
                     // For full extension the sill line is moved to the sill gap height. vx00 is
-                    // one shared copy, so this stays in effect for every later mullion in the
-                    // loop, including ones without full extension.
+                    // a new copy for each mullion, so this applies only to the current mullion.
                     vx00.p1.y = vx00.p2.y = gap;
                 }
 
