@@ -1305,7 +1305,7 @@ namespace QuavaNorSharp.Dialoge
 
 				// vertical intersection
 				Vertex2Array head_show = new Vertex2Array(outl_3_c);
-				Vertex2Array head_hide = new Vertex2Array(new VertexArray(outl_3));
+				Vertex2Array head_hide = outl_3 != null ? new Vertex2Array(new VertexArray(outl_3)) : new Vertex2Array();
 				VertexArray axis_1 = new VertexArray(axis_3);
 
 				// sorting
@@ -1317,7 +1317,8 @@ namespace QuavaNorSharp.Dialoge
 				if (head_splice_not.Count > 0 || head_splice_not_plus.Length != 0)
 				{
 					VertexArray head_show_line = new VertexArray(outl_3_c);
-					head_show_line.append(outl_3.reverse());
+					if (outl_3 != null)
+						head_show_line.append(outl_3.reverse());
 
 					head_show = new Vertex2Array(head_show_line);
 					head_hide = new Vertex2Array();
@@ -1660,7 +1661,7 @@ namespace QuavaNorSharp.Dialoge
 
 
 				Vertex2Array sill_show = new Vertex2Array(new_shape);
-				Vertex2Array sill_hide = new Vertex2Array(new VertexArray(new_outl));
+				Vertex2Array sill_hide = new_outl != null ? new Vertex2Array(new VertexArray(new_outl)) : new Vertex2Array();
 				VertexArray axis_2 = new VertexArray(new_axis);
 
 				ArrayList sill_splice_not;
@@ -1775,7 +1776,8 @@ namespace QuavaNorSharp.Dialoge
 					}
 
 					VertexArray sill_show_line = new VertexArray(new_shape);
-					sill_show_line.append(new_outl.reverse());
+					if (new_outl != null)
+						sill_show_line.append(new_outl.reverse());
 
 					sill_show = new Vertex2Array(sill_show_line);
 					sill_hide = new Vertex2Array();
@@ -2043,11 +2045,11 @@ namespace QuavaNorSharp.Dialoge
 
 				// Axis, outline and hidden line are stored only while the shortened receptor still
 				// runs downward, that is, while it has length left after the wall clamps.
-				if (ln_6_2_c.p2.y < ln_6_2_c.p1.y)
+				if (ln_6_2_c == null ? ln_6_1_c.p2.y < ln_6_1_c.p1.y : ln_6_2_c.p2.y < ln_6_2_c.p1.y)
 				{
 					dtaCal_out.set(new object[] { "RECEPTOR", "LEFT", "AXIS" }, new VertexArray(ln_6_1_c));
 					dtaCal_out.set(new object[] { "RECEPTOR", "LEFT", "VLL" }, new Vertex2Array(left_shape));
-					dtaCal_out.set(new object[] { "RECEPTOR", "LEFT", "HIDDEN" }, new Vertex2Array(new VertexArray(ln_6_2_c)));
+					dtaCal_out.set(new object[] { "RECEPTOR", "LEFT", "HIDDEN" }, ln_6_2_c != null ? new Vertex2Array(new VertexArray(ln_6_2_c)) : new Vertex2Array());
 				}
 
 				dtaCal_out.set(new object[] { "RECEPTOR", "LEFT", "WIDTH" }, wid_rec_left);
@@ -2246,11 +2248,11 @@ namespace QuavaNorSharp.Dialoge
 				dtaCal_out.set(new object[] { "RECEPTOR", "RIGHT", "AXIS0" }, ln_6_1);
 
 				// The right receptor runs upward, so the length check is mirrored.
-				if (ln_6_2_c.p1.y < ln_6_2_c.p2.y)
+				if (ln_6_2_c == null ? ln_6_1_c.p1.y < ln_6_1_c.p2.y : ln_6_2_c.p1.y < ln_6_2_c.p2.y)
 				{
 					dtaCal_out.set(new object[] { "RECEPTOR", "RIGHT", "AXIS" }, new VertexArray(ln_6_1_c));
 					dtaCal_out.set(new object[] { "RECEPTOR", "RIGHT", "VLL" }, new Vertex2Array(right_shape));
-					dtaCal_out.set(new object[] { "RECEPTOR", "RIGHT", "HIDDEN" }, new Vertex2Array(new VertexArray(ln_6_2_c)));
+					dtaCal_out.set(new object[] { "RECEPTOR", "RIGHT", "HIDDEN" }, ln_6_2_c != null ? new Vertex2Array(new VertexArray(ln_6_2_c)) : new Vertex2Array());
 				}
 
 				dtaCal_out.set(new object[] { "RECEPTOR", "RIGHT", "WIDTH" }, wid_rec_right);
