@@ -42,6 +42,7 @@ namespace NetCommands
             string bravatecBasePath = (string)Registry.GetValue(@"HKEY_CURRENT_USER\" + regPath, "Applic", string.Empty);
             if (string.IsNullOrEmpty(bravatecBasePath))
                 bravatecBasePath = (string)Registry.GetValue(@"HKEY_LOCAL_MACHINE\" + regPath, "Applic", string.Empty);
+            if (string.IsNullOrEmpty(bravatecBasePath)) return null;
 
             // The path is appended directly to the file name below, so the registry value must end
             // with a path separator.
