@@ -102,6 +102,11 @@ namespace QuavaNorSharp.Dialoge
                 string[] txt = new string[0];
                 if (Cpl_Net.Main.objTxtGen(ref txt, setting))
                 {
+                    if (ldr == null)
+                    {
+                        ldr = new Cpl_Net.DataItem();
+                    }
+
                     ldr.set("TXT", txt);
                 }
 
