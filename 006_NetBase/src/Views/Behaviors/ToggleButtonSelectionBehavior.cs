@@ -32,6 +32,7 @@ namespace NetBase.Views.Behaviors{
 
         static void OnSelectedItemsChanged(DependencyObject d, DependencyPropertyChangedEventArgs e){
             var behavior = d as ToggleButtonSelectionBehavior;
+            if (behavior.AssociatedObject == null) return;
             // IsChecked changes made here flow through the binding into IsSelected. The flag stops
             // OnIsSelectedChanged from writing them back into the list.
             behavior.IsSourceUpdating = true;
@@ -121,9 +122,16 @@ namespace NetBase.Views.Behaviors{
                 Mode = BindingMode.TwoWay
             };
             BindingOperations.SetBinding(AssociatedObject, ToggleButton.IsCheckedProperty, bind);
+            IList selectedItems = GetSelectedItems(this);
+            if (selectedItems != null){
+                OnSelectedItemsChanged(this, new DependencyPropertyChangedEventArgs(SelectedItemsProperty, null, selectedItems));
+            }
         }
 
         protected override void OnDetaching(){
+            if (GetSelectedItems(this) is INotifyCollectionChanged collection){
+                collection.CollectionChanged -= new NotifyCollectionChangedEventHandler(OnSelectionChanged);
+            }
             base.OnDetaching();
             // Clearing the binding stops later clicks from editing the list once the behavior is
             // detached.
