@@ -1028,7 +1028,7 @@ public class BarPropDlg : CplForm
 			{
         Cpl_Net.DtaFilePointer remEX = Cpl_Net.DtaFilePointer.lobjOpen(EXCHG);
         object[] remBT = new object[]{};
-        remEX.dir("BT",ref remBT);
+        if(remEX != null) remEX.dir("BT",ref remBT);
         if(1 == remBT.Length && typeof(string) == remBT[0].GetType())
 				{
           label    = Cpl_Net.Main.barBtLabel0    (remEX.get((object)null),"BT",(string)remBT[0]);
@@ -1052,7 +1052,7 @@ public class BarPropDlg : CplForm
 		{
       Cpl_Net.DtaFilePointer remEX = Cpl_Net.DtaFilePointer.lobjOpen(EXCHGG);  // Dateipointer auf Klasse
       object[] remBT = new object[]{};
-      remEX.dir("BT",ref remBT);
+      if(remEX != null) remEX.dir("BT",ref remBT);
       if(1 == remBT.Length && typeof(string) == remBT[0].GetType())
       {
         // With a one-part variant, the preview draws that variant's part instead of the object's
