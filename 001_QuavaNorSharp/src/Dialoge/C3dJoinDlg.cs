@@ -1955,21 +1955,18 @@ namespace QuavaNorSharp.Dialoge
             Ename barDict2 = (isBar2Class) ? Cpl.Main.dictObj(new string[] { "ATH_BAR", bar2Class }) : bar2;
             SortedList<string,string> notchList1 = new SortedList<string, string>();
             notchList1 = cpl.bar_cut_notch(barDict1);
-            // Any non-empty notch list is replaced by a single "Standard" entry whose key is
-            // empty. The actual notch names from the bar are therefore never listed. The same
-            // collapse is repeated in cutDefaults0, cutAction and cutDefaults.
+            // A non-empty notch list gets a "Standard" entry with an empty key besides the bar's
+            // notch names. The same is done in cutDefaults0, cutAction and cutDefaults.
             if (notchList1.Count > 0)
             {
-                notchList1.Clear();
-                notchList1.Add("", Cpl.Main.msgGet("QUAVANOR3D_008", "Standard"));
+                notchList1[""] = Cpl.Main.msgGet("QUAVANOR3D_008", "Standard");
             }
 
             SortedList<string,string> notchList2 = new SortedList<string, string>();
             notchList2 = cpl.bar_cut_notch(barDict2);
             if (notchList2.Count > 0)
             {
-                notchList2.Clear();
-                notchList2.Add("", Cpl.Main.msgGet("QUAVANOR3D_008", "Standard"));
+                notchList2[""] = Cpl.Main.msgGet("QUAVANOR3D_008", "Standard");
             }
 
             Cpl.Main.objDictDir("ATH_BGR");
@@ -2107,16 +2104,14 @@ namespace QuavaNorSharp.Dialoge
             notchList1 = cpl.bar_cut_notch((isBar1) ? (object)bar1Class : bar1);
             if (notchList1.Count > 0)
             {
-                notchList1.Clear();
-                notchList1.Add("", Cpl.Main.msgGet("QUAVANOR3D_008", "Standard"));
+                notchList1[""] = Cpl.Main.msgGet("QUAVANOR3D_008", "Standard");
             }
 
             SortedList<string, string> notchList2 = new SortedList<string, string>();
             notchList2 = cpl.bar_cut_notch((isBar2) ? (object)bar2Class : bar2);
             if (notchList2.Count > 0)
             {
-                notchList2.Clear();
-                notchList2.Add("", Cpl.Main.msgGet("QUAVANOR3D_008", "Standard"));
+                notchList2[""] = Cpl.Main.msgGet("QUAVANOR3D_008", "Standard");
             }
 
             MatMgr matMgr = new MatMgr();
@@ -2199,16 +2194,14 @@ namespace QuavaNorSharp.Dialoge
             notchList1 = cpl.bar_cut_notch(bar1);
             if (notchList1.Count > 0)
             {
-                notchList1.Clear();
-                notchList1.Add("", Cpl.Main.msgGet("QUAVANOR3D_008", "Standard"));
+                notchList1[""] = Cpl.Main.msgGet("QUAVANOR3D_008", "Standard");
             }
 
             SortedList<string, string> notchList2 = new SortedList<string, string>();
             notchList2 = cpl.bar_cut_notch(bar2);
             if (notchList2.Count > 0)
             {
-                notchList2.Clear();
-                notchList2.Add("", Cpl.Main.msgGet("QUAVANOR3D_008", "Standard"));
+                notchList2[""] = Cpl.Main.msgGet("QUAVANOR3D_008", "Standard");
             }
 
             String cut1 = "";
@@ -2664,16 +2657,14 @@ namespace QuavaNorSharp.Dialoge
             notchList1 = cpl.bar_cut_notch((!isBar1Class) ? (object)bar1 : bar1Class);
             if (notchList1.Count > 0)
             {
-                notchList1.Clear();
-                notchList1.Add("", Cpl.Main.msgGet("QUAVANOR3D_008", "Standard"));
+                notchList1[""] = Cpl.Main.msgGet("QUAVANOR3D_008", "Standard");
             }
 
             SortedList<string, string> notchList2 = new SortedList<string, string>();
             notchList2 = cpl.bar_cut_notch((!isBar2Class) ? (object)bar2 : bar2Class);
             if (notchList2.Count > 0)
             {
-                notchList2.Clear();
-                notchList2.Add("", Cpl.Main.msgGet("QUAVANOR3D_008", "Standard"));
+                notchList2[""] = Cpl.Main.msgGet("QUAVANOR3D_008", "Standard");
             }
 
             if (isBar1)
@@ -3075,7 +3066,7 @@ namespace QuavaNorSharp.Dialoge
                 dtaFp.lobjGet(new object[] { "1","CLASS",commonCutClass1,"NOTCH" }, ref notch1);
                 string notch2 = "";
                 dtaFp.lobjGet(new object[] { "2","CLASS",commonCutClass1,"NOTCH" }, ref notch2);
-                // A stored notch whose key is not in the collapsed list leaves the previous
+                // A stored notch whose key is not in the notch list leaves the previous
                 // selection as it was.
                 if (notch1.Length > 0 && notchList2.Keys.Contains(notch1))
                 {
