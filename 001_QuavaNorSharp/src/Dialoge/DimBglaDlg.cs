@@ -1185,6 +1185,8 @@ namespace QuavaNorSharp.Dialoge
             DtaFilePointer dtaLib = null;
             if (Cpl_Net.Main.editObj(ref objLib_new, libType))
                 dtaLib = DtaFilePointer.open(DtaType.kObjType, DtaFilePointer.kReadWrite, objLib_new, null);
+            if (dtaLib == null)
+                return;
 
             // The article menu works on the whole library record, and its result replaces ORDER.
             string new_order = Ath_Net.Ath.objOrderMenu(dtaLib.get(""));
@@ -2000,7 +2002,8 @@ namespace QuavaNorSharp.Dialoge
 
             //get data
             Ename objProp_new = new Ename();
-            dtaLib.get(new object[] { "", "OBJ" }, ref objProp_new);
+            if (dtaLib != null)
+                dtaLib.get(new object[] { "", "OBJ" }, ref objProp_new);
             // Loads the project settings into the edit buffer; restore writes back through the
             // same buffer.
             DimCssymDlg.dimLdrToEdit(); //get project settings and transfer to edit buffer
@@ -2011,20 +2014,21 @@ namespace QuavaNorSharp.Dialoge
 
             //get data
             string order_old = "";
-            string projectMode = Cpl_Net.Main.objKey(dtaLib.get(""), 3);
-            string configMode = Cpl_Net.Main.objKey(dtaLib.get(""), 4);
+            string projectMode = (dtaLib != null) ? Cpl_Net.Main.objKey(dtaLib.get(""), 3) : null;
+            string configMode = (dtaLib != null) ? Cpl_Net.Main.objKey(dtaLib.get(""), 4) : null;
             // When keys 3 and 4 of the library record are equal, the article is read straight from
             // ORDER; otherwise it is looked up through objOrderGet.
-            if (projectMode == configMode)
+            if (dtaLib != null && projectMode == configMode)
                 dtaLib.get(new object[] { "", "ORDER" }, ref order_old); //library instance
-            else
+            else if (dtaLib != null)
                 Ath_Net.Ath.objOrderGet(ref order_old, dtaLib.get(""));
 
             //get data
             orderLbl.Text = order_old;
 
             string label = "";
-            dtaLib.lobjGet(new object[] { "", "LABEL" }, ref label);
+            if (dtaLib != null)
+                dtaLib.lobjGet(new object[] { "", "LABEL" }, ref label);
             labelTb.Text = Cpl_Net.Main.bezGet(label, countryCode);
 
 
