@@ -154,8 +154,10 @@ namespace QuavaNorSharp.Dialoge {
                 3, "P", i, m_helpTopic);
       string s = "";
       // An index past the end of the list leaves the symbol empty.
-      if (key.Length - 1 >= j)
+      if (j >= 0 && key.Length - 1 >= j)
         s = (string)key[j];
+      else if (j < 0)
+        s = sym;
       if (s != sym) {
         cfgSet(new object[] { source, "SYM" }, s);
         DataItem syms = symLst.get(new object[] { s, "GEN" }) as DataItem;
