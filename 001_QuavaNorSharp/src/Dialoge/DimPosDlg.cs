@@ -701,6 +701,7 @@ namespace QuavaNorSharp.Dialoge {
       new AttributeMgr("LDR", "POS").init();
       cfgSet(new object[] { "*POS*", "MODE" }, "ADMIN");
       if (fp != null) fp.set(null, null);
+      if (fp != null) DtaFilePointer.close(ref fp);
       defaults0();
       adminDefaults();
     }
