@@ -211,8 +211,9 @@ namespace QuavaNorSharp.Dialoge
       //Quelle bestimmen.
       object[] keys = new object[] { }; grid.getKeyList(ref keys);
       string key = "";
-      // SelectedIndex -1 (no selection) also passes this check and would index the array with -1.
-      if (keys.Length != 0 && keys.Length > sourceLb.SelectedIndex)
+      // With no selection (SelectedIndex -1) the key stays empty and defaults falls back to the
+      // first row.
+      if (sourceLb.SelectedIndex >= 0 && keys.Length > sourceLb.SelectedIndex)
         key = (string)keys[sourceLb.SelectedIndex];
 
       //Config aktualisieren.
@@ -236,7 +237,7 @@ namespace QuavaNorSharp.Dialoge
       }
       keys = new object[] { }; grid.getKeyList(ref keys);
       string key = "";
-      if (keys.Length != 0 && keys.Length > targetLb.SelectedIndex)
+      if (targetLb.SelectedIndex >= 0 && keys.Length > targetLb.SelectedIndex)
         key = (string)keys[targetLb.SelectedIndex];
 
       //Config aktualisieren.
