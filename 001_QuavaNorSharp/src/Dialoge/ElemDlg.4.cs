@@ -686,6 +686,7 @@ namespace QuavaNorSharp.Dialoge
                     llPointer.set (new object [] { "", "OBJ" }, null);
                     llPointer.lobjSet (new object [] { "", "CREATE" }, DateTime.Now);
                     llPointer.lobjSet (new object [] { "", "CHANGE" }, DateTime.Now);  
+                    DtaFilePointer.close (ref llPointer);
                 }
                 elemInit ();
             }
