@@ -412,7 +412,7 @@ namespace QuavaNorSharp.Dialoge
             int? ind = null;
             ind = objLbTabFrame.SelectedIndex;
             string[] selectedStack = new string[] { };
-            selectedStack = treeObjs.Keys[ind.GetValueOrDefault()];
+            if (ind >= 0) selectedStack = treeObjs.Keys[ind.GetValueOrDefault()];
 
             // A refresh runs only for a non-empty stack that differs from the stored one, so
             // re-selecting the current row does nothing.
@@ -1272,7 +1272,7 @@ namespace QuavaNorSharp.Dialoge
             int? ind = null;
             ind = objLbTabBar.SelectedIndex;
             string[] selectedStack = new string[] { };
-            selectedStack = treeObjs.Keys[ind.GetValueOrDefault()];
+            if (ind >= 0) selectedStack = treeObjs.Keys[ind.GetValueOrDefault()];
 
             if (ind != null && selectedStack.Length > 0 && !CplArray.Equals(stack, selectedStack))
             {
