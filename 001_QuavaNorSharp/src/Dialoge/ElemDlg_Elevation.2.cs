@@ -626,9 +626,9 @@ namespace QuavaNorSharp.Dialoge
                 selIndex = lb_obj_tab_elem.SelectedIndex;
 
                 string[] index = new string[] { };
-                // SelectedIndex is -1 when the list has no selection, and then this indexing
-                // throws; the null test below never fails because an int was assigned.
-                index = lst.Keys[selIndex.Value];
+                // With no row selected, SelectedIndex is -1 and index stays empty, so nothing is
+                // changed.
+                if (selIndex != null && selIndex.Value >= 0) index = lst.Keys[selIndex.Value];
                 if (selIndex != null && index.Length != 0 && !CplArray.Equals(stack, index))
                 {
                     _elemData.att_set("STACK", index);
