@@ -1273,6 +1273,8 @@ namespace QuavaNorSharp.Dialoge
 
                 // Edit aktivieren
 
+                tb_depth.Enabled = tb_vt.Enabled = true;
+
                 tb_width.setVal(width);
 
                 // Buttons schaltsen
