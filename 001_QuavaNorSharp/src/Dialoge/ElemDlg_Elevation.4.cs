@@ -665,7 +665,7 @@ namespace QuavaNorSharp.Dialoge
 
                 // The selected row index also serves as the index into the tree keys. The stack
                 // changes only when a different, non-empty object is chosen.
-                elem_sel_obj = elem_tree_obj.Keys[lb_selIdxObj.Value];
+                if (lb_selIdxObj.Value >= 0) elem_sel_obj = elem_tree_obj.Keys[lb_selIdxObj.Value];
                 if (lb_selIdxObj.HasValue && elem_sel_obj.Length != 0 && !CplArray.Equals(stack, elem_sel_obj))
                 {
                     _elemData.att_set("STACK", elem_sel_obj);
