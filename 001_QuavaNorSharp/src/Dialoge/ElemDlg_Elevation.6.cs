@@ -607,7 +607,7 @@ namespace QuavaNorSharp.Dialoge
                     {
                         var sub_val_keys = cpl.elemDir(new string[] { "ELEVATION", s, "FIELD", "0", "FRAME", (string)fb_key });
 
-                        foreach (Object val_key in sub_val_keys)
+                        foreach (Object val_key in sub_val_keys ?? new object[] { })
                         {
                             double? val = null;
                             cpl.elemGet(new object[] { "ELEVATION", s, "FIELD", "0", "FRAME", (string)fb_key, (string)val_key }, ref val);
