@@ -226,7 +226,7 @@ namespace QuavaNorSharp.Dialoge
                                 else
                                 {
                                     // 通常厚の巻き
-                                    double len = dep-ova;
+                                    double len = dep-(ova==0.0 ? gva : ova);
                                     regl_diff(ref regl, new Vector3d(0.5 * wid - dim, -dep), new double[] { dim, len }, false);
                                 }
                             }
