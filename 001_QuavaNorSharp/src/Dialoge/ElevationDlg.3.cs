@@ -68,12 +68,13 @@ namespace QuavaNorSharp.Dialoge
             }
             else if ("ELEVATION" == type)
             {
-                // This pointer is not used; the table head is read through the pointer opened
-                // inside the block.
+                // The table head is read through fp_head, which is closed at once.
                 DtaFilePointer fp_head = new DtaFilePointer();
                 if (!Ename.isNullOrEmpty(kid))
                 {
-                    DataItem head = DtaFilePointer.open(DtaType.TABLE, DtaFilePointer.kReadWrite, kid).get();
+                    fp_head = DtaFilePointer.open(DtaType.TABLE, DtaFilePointer.kReadWrite, kid);
+                    DataItem head = fp_head.get();
+                    DtaFilePointer.close(ref fp_head);
 
                     string tag = "";
                     fp.get("TAG", ref tag);
@@ -390,7 +391,9 @@ namespace QuavaNorSharp.Dialoge
                 new DtaFilePointer();
                 if (!Ename.isNullOrEmpty(kid))
                 {
-                    DataItem head = DtaFilePointer.open(DtaType.TABLE, DtaFilePointer.kReadWrite, kid).get();
+                    DtaFilePointer fp_head = DtaFilePointer.open(DtaType.TABLE, DtaFilePointer.kReadWrite, kid);
+                    DataItem head = fp_head.get();
+                    DtaFilePointer.close(ref fp_head);
 
                     head.set("CPOS", tag);
                     head.get("BUILD");
