@@ -174,7 +174,7 @@ namespace QuavaNorSharp.Dialoge
 									else if(c == act)
 										rdata.set(key, dat);
 
-									else if(c - nbr >= 0) {
+									else if(c - nbr >= 0 && c - nbr > act) {
 										object[] ro = new object[2] {c - nbr, r};
 										rdata.set(ro, dat);
 									}
@@ -211,7 +211,7 @@ namespace QuavaNorSharp.Dialoge
 									else if(r == act)
 										rdata.set(key, dat);
 
-									else if(r - nbr >= 0) {
+									else if(r - nbr >= 0 && r - nbr > act) {
 										object[] ro = new object[2] {c, r - nbr};
 										rdata.set(ro, dat);
 									}
@@ -273,7 +273,7 @@ namespace QuavaNorSharp.Dialoge
 									else if(c == act)
 										rdata.set(key, dat);
 
-									else if(c - nbr >= 0) {
+									else if(c - nbr >= 0 && c - nbr > act) {
 										object[] ro = new object[2] {c - nbr, r};
 										rdata.set(ro, dat);
 									}
@@ -310,7 +310,7 @@ namespace QuavaNorSharp.Dialoge
 									else if(r == act)
 										rdata.set(key, dat);
 
-									else if(r - nbr >= 0) {
+									else if(r - nbr >= 0 && r - nbr > act) {
 										object[] ro = new object[2] {c, r - nbr};
 										rdata.set(ro, dat);
 									}
