@@ -136,9 +136,12 @@ namespace QuavaNorSharp.Dialoge
 				obj.lobjGet(new object[] { "TRANSOM", "DIFFER", 0, "WIDTH" }, ref transom_width_sill);
 			else
 				obj.lobjGet(new object[] { "TRANSOM", "SILL", "WIDTH" }, ref transom_width_sill);
-			erg_key.set(new object[] { "TRANSOM", "DIFFER", n_max });
+			// The head transom's override sits at the intermediate transom count plus one.
+			int n_head = 0;
+			obj.lobjGet(new object[] { "TRANSOM", "INT", "NBR" }, ref n_head);
+			erg_key.set(new object[] { "TRANSOM", "DIFFER", n_head + 1 });
 			if (obj.get(erg_key) != null)
-				obj.lobjGet(new object[] { "TRANSOM", "DIFFER", n_max, "WIDTH" }, ref transom_width_head);
+				obj.lobjGet(new object[] { "TRANSOM", "DIFFER", n_head + 1, "WIDTH" }, ref transom_width_head);
 			else
 				obj.lobjGet(new object[] { "TRANSOM", "HEAD", "WIDTH" }, ref transom_width_head);
 
