@@ -287,9 +287,7 @@ namespace QuavaNorSharp.Dialoge
             if (dfp.lobjGet(tmpObjs, ref nVal) && nVal == 1)
                 flgEqual = true;
 
-            // MaxValue is the head default when no head gap is stored. That counts as non-zero in
-            // the test below.
-            double headVal = double.MaxValue;
+            double headVal = 0.00;
             tmpObjs = new Object[] { "GAP", "HEAD" };
             dfp.lobjGet(tmpObjs, ref headVal);
 
