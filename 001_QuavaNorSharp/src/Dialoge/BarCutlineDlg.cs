@@ -262,12 +262,9 @@ namespace QuavaNorSharp.Dialoge
                 }
                 if (val != notch)
                 {
-                    // The empty key is not written, so the stored notch stays unchanged. The
-                    // dialog is still rebuilt so the combo shows the stored value again.
-                    if ("" != val)
-                    {
-                        Main.cfgSet(new object[] { "*BAR_CUT*", "CUT", E0, E1, _class, "NOTCH" }, val);
-                    }
+                    // The empty key ("Standard", no notch) removes the stored notch. The
+                    // dialog is then rebuilt from the stored value.
+                    Main.cfgSet(new object[] { "*BAR_CUT*", "CUT", E0, E1, _class, "NOTCH" }, "" != val ? val : null);
                     defaults();
                     return;
                 }
