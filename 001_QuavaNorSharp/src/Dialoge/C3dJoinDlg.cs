@@ -2444,13 +2444,12 @@ namespace QuavaNorSharp.Dialoge
                     notch = notchList1.Keys[index];
                 }
 
-                // This has the same empty-key rule as the mode branch. Picking "Standard" does not
-                // overwrite an existing NOTCH.
-                if (notch.Length > 0)
+                // Picking "Standard" (the empty key, no notch) removes an existing NOTCH.
+                if (notchList1.Count > index)
                 {
                     foreach (string zClass in tmpClasses)
                     {
-                        dtaFp.lobjSet(new object[] { "2","CLASS",zClass,"NOTCH" }, notch);
+                        dtaFp.lobjSet(new object[] { "2","CLASS",zClass,"NOTCH" }, notch.Length > 0 ? notch : null);
                     }
                 }
 
@@ -2574,11 +2573,11 @@ namespace QuavaNorSharp.Dialoge
                     notch = notchList2.Keys[index];
                 }
 
-                if (notch.Length > 0)
+                if (notchList2.Count > index)
                 {
                     foreach (string zClass in tmpClasses)
                     {
-                        dtaFp.lobjSet(new object[] { "1","CLASS",zClass,"NOTCH" }, notch);
+                        dtaFp.lobjSet(new object[] { "1","CLASS",zClass,"NOTCH" }, notch.Length > 0 ? notch : null);
                     }
                 }
 
