@@ -70,8 +70,7 @@ public class LdrScalesDlg : Basics.CplForm {
 		double[] scales = scaleDefs.Select(scaleDef => scaleDef.m_scale).ToArray();
 		int idx = -1;
 		Main.cfgGet(new object[] {"*LDR_SCALES*", "ACT_IDX"}, ref idx);
-		// ElementAtOrDefault yields 0.0 for idx -1 or out of range, so "add" with no drawing scale
-		// selected would insert 0.0.
+		// ElementAtOrDefault yields 0.0 for idx -1 or out of range; "add" then adds nothing.
 		double scale = scales.ElementAtOrDefault(idx);
 		if(key == "ldr") {
 			int i = lb_ldr.SelectedIndex;
@@ -81,6 +80,7 @@ public class LdrScalesDlg : Basics.CplForm {
 			Main.cfgSet(new object[] {"*LDR_SCALES*", "ACT_LDR"}, l);
 			defaults();
 		} else if(key == "add") {
+			if(idx < 0 || idx >= scales.Length) return;
 			// Entries within 0.01 of an existing one are treated as duplicates; sorting keeps the
 			// list in the same order as the list box built from it.
 			ldr_scales = cpl.lst_cons_uniq(scale, ldr_scales, 0.01);
