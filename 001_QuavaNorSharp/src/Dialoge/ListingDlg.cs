@@ -727,8 +727,9 @@ namespace QuavaNorSharp.Dialoge {
 					if (Cpl_Net.Main.tableValueToString(ref temp4, "BGR_POSITION", 32768, temp2, null, false, "")) val += "\t" + temp4;
 					if (0 < val.Length) {
 						if (val.Contains("{")) val = val.Remove(val.IndexOf("{"), val.IndexOf("}") + 1);
-						if (0 < val.Length) order_lst_lb.Items.Add(val);
 					}
+					// Every key adds a row, even an empty one, so rows stay in step with order.
+					order_lst_lb.Items.Add(val);
 				}
 				if (act_order.Length != 0) {
 					order_lst_lb.SelectedItems.Clear();
@@ -1180,8 +1181,9 @@ namespace QuavaNorSharp.Dialoge {
 					if (Cpl_Net.Main.tableValueToString(ref temp4, "BAR_TAGGING", 32768, temp2, null, false, "")) val += "\t" + temp4;
 					if (0 < val.Length) {
 						if (val.Contains("{")) val = val.Remove(val.IndexOf("{"), val.IndexOf("}") + 1);
-						if (0 < val.Length) order_lst_lb.Items.Add(val);
 					}
+					// Every key adds a row, even an empty one, so rows stay in step with order.
+					order_lst_lb.Items.Add(val);
 				}
                 // With no main positions, OK stays on if the build lies in an existing assembly,
                 // and a note says so; otherwise OK is turned off.
@@ -1520,8 +1522,8 @@ namespace QuavaNorSharp.Dialoge {
 				// label.
 				temp2 = temp2.StartsWith("{A") ? "" : temp2;
 				temp2 = (temp2 + "\t" + temp).Trim();
-				// Empty rows are skipped, which can move later indices away from their keys.
-				if (0 < temp2.Length) order_lst_lb.Items.Add(temp2);
+				// Every key adds a row, even an empty one, so indices stay in step with order.
+				order_lst_lb.Items.Add(temp2);
 			}
             order_lst_lb.SelectedItems.Clear();
 
