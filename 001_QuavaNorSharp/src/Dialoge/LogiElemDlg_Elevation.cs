@@ -435,7 +435,7 @@ namespace QuavaNorSharp.Dialoge {
                     _logiElemData.att_set("STATUS", status_Cb.SelectedIndex);
                 }
             } else if (key == "position") {
-                DtaFilePointer fpObj = null;
+                DtaFilePointer fpObj = fpBuild;
                 object[] elevations = new object[0];
                 fpObj.dir("ELEVATION", ref elevations);
                 int elevationIndex = -1;
