@@ -291,8 +291,8 @@ namespace QuavaNorSharp.Dialoge
 
                     if (objFilePtr.get("LOGI_BAR_WORK", ref id))
                     {
-                        // Dictionary.Add throws if two work objects point to the same bar.
-                        dict.Add(id, exEname);
+                        // A second work object for the same bar replaces the earlier entry.
+                        dict[id] = exEname;
                     }
 
                     if (objFilePtr != null)
@@ -455,7 +455,7 @@ namespace QuavaNorSharp.Dialoge
 
                     if (objFilePtr.get("LOGI_BAR_WORK", ref id))
                     {
-                        dict.Add(id, exEname);
+                        dict[id] = exEname;
                     }
 
                     if (objFilePtr != null)
