@@ -604,11 +604,10 @@ namespace QuavaNorSharp.Dialoge
                 bool insert = inserts.Length != 0;
 
 
-                // usable is overwritten on every pass, so only the last elevation key of a project
-                // decides whether the project is listed. With all == true, having an XML entry is
-                // enough; otherwise XML, BLOB, non-empty bounds and no live inserts are all
-                // required.
-                usable = (all && xml) || (xml && blob && bounds_array.len() > 0 && !insert);
+                // One usable elevation is enough for the project to be listed. With all == true,
+                // having an XML entry is enough; otherwise XML, BLOB, non-empty bounds and no live
+                // inserts are all required.
+                usable = usable || (all && xml) || (xml && blob && bounds_array.len() > 0 && !insert);
               }
 
               if (usable)
