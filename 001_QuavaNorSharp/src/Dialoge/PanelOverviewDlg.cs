@@ -121,7 +121,7 @@ namespace QuavaNorSharp.Dialoge
         {
           prototyp_without_path = prototyp_without_path.Replace("ath_overview_", "");
           prototyp_without_path = prototyp_without_path.Replace("ATH_OVERVIEW_", "");
-          prototyp_without_path = prototyp_without_path.Replace("ath_overview_", "");
+          prototyp_without_path = prototyp_without_path.Replace("ATH_Overview_", "");
           prototyp_without_path = prototyp_without_path.Replace("ATH_OVERVIEW_", "");
         }
 
