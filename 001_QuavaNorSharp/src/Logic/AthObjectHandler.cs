@@ -584,12 +584,12 @@ namespace QuavaNorSharp.Logic
 
         /// <summary>
         /// Writes the library to its current file in the format given by its extension. Other
-        /// extensions write nothing, yet still clear LBR_CHG and report the save. Throws if LBR is
-        /// unset, because cfgGet then gives null.
+        /// extensions write nothing, yet still clear LBR_CHG and report the save. With LBR unset
+        /// nothing is written.
         /// </summary>
         internal bool Save()
         {
-            var libName = CFG.cfgGet<string>("*OBJ_LIB*", LibType, "LBR");
+            var libName = CFG.cfgGet<string>("*OBJ_LIB*", LibType, "LBR") ?? "";
 
             if (libName.Length > 0)
             {
