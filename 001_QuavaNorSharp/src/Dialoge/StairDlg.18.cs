@@ -46,13 +46,12 @@ namespace QuavaNorSharp.Dialoge
             obj.lobjGet(new string[] { "DEFAULT", "STEP", "U" }, ref s);
 
             string sss = "";
-            // Only segment 0's start and end STEP flags decide IS_A_START and IS_A_END, whatever c
-            // is.
-            if ((obj.lobjGet(new object[] { "C", 0, "START", "STEP" }, ref sss) && sss == "A"))
+            // Flight c's own start and end STEP flags decide IS_A_START and IS_A_END.
+            if ((obj.lobjGet(new object[] { "C", c, "START", "STEP" }, ref sss) && sss == "A"))
                 isAStart = true;
 
             sss = "";
-            if ((obj.lobjGet(new object[] { "C", 0, "END", "STEP" }, ref sss) && sss == "A"))
+            if ((obj.lobjGet(new object[] { "C", c, "END", "STEP" }, ref sss) && sss == "A"))
                 isAEnd = true;
 
             obj.lobjGet(new string[] { "DEFAULT", "STEP", "S_INTER" }, ref isInter);

@@ -44,8 +44,8 @@ namespace QuavaNorSharp.Dialoge
 
             string S_A_S = "", S_A_E = "";
 
-            startA = obj.lobjGet(new object[] { "C", 0, "START", "STEP" }, ref S_A_S) ? S_A_S == "A" : false;
-            endA = obj.lobjGet(new object[] { "C", 0, "END", "STEP" }, ref S_A_E) ? S_A_E == "A" : false;
+            startA = obj.lobjGet(new object[] { "C", c, "START", "STEP" }, ref S_A_S) ? S_A_S == "A" : false;
+            endA = obj.lobjGet(new object[] { "C", c, "END", "STEP" }, ref S_A_E) ? S_A_E == "A" : false;
             obj.lobjGet(new string[] { "DEFAULT", "STEP", "S_INTER" }, ref sinter);
             obj.lobjGet(new string[] { "DEFAULT", "STEP", "S_THICK" }, ref sthick);
             obj.lobjGet(new string[] { "DEFAULT", "STEP", "A_THICK" }, ref athick);
