@@ -483,15 +483,14 @@ namespace QuavaNorSharp.Dialoge
                 string start_is = "";
                 if (type == "COURSE" || type == "SPIRAL" || type == "SPINDLE")
                 {
-                    // Start and end step are read from course 0 for every row, not from the row's
-                    // own course.
-                    dta_fp.lobjGet(new object[] { "C", 0, "START", "STEP" }, ref start_is);
+                    // Start and end step are read from the row's own course.
+                    dta_fp.lobjGet(new object[] { "C", act_lst[act_idx], "START", "STEP" }, ref start_is);
                     start_is = Main.msgGet("", start_is);
                 }
                 string end_is = "";
                 if (type == "COURSE" || type == "SPIRAL" || type == "SPINDLE")
                 {
-                    dta_fp.lobjGet(new object[] { "C", 0, "END", "STEP" }, ref end_is);
+                    dta_fp.lobjGet(new object[] { "C", act_lst[act_idx], "END", "STEP" }, ref end_is);
                     end_is = Main.msgGet("", end_is);
                 }
                 object[] lb_content = new object[] { col_no, type_str, dir, side_str, height, height_abs, start_is, end_is };
