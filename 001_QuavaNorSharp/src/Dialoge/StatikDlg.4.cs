@@ -883,6 +883,7 @@ namespace QuavaNorSharp.Dialoge
         {
             if (this.m_edit_mode_distributed && e.RowIndex >= 0)
             {
+                this.m_edit_mode_distributed = false;
                 this.mygdx.setAktiv(3, e.RowIndex);
                 double val = 0.0;
                 string text = "";
@@ -964,9 +965,8 @@ namespace QuavaNorSharp.Dialoge
                         break;
                     }
                 }
-                // Edit mode is cleared after one change, so the next change needs a new click in
-                // this grid.
-                this.m_edit_mode_distributed = false;
+                // Edit mode is cleared at the start of one change, so the write-backs above do not
+                // re-enter here and the next change needs a new click in this grid.
             }
             this.DoAll(12);
         }
