@@ -1,3 +1,4 @@
+using PRIBEREN.Model.Data.Objects;
 using PRIBEREN.Model.Data.Units;
 using QuavaNorSharp.Data;
 using Xunit;
@@ -27,6 +28,18 @@ namespace QuavaNor.Tests.Core
             Assert.Equal(4, back.Chamfer.Value, 6);
             Assert.Equal("EPDM", back.Material);
             Assert.False(back.DetermineOnScreen);
+        }
+
+        [Fact]
+        public void Gasket_written_and_read_back_keeps_its_contour_form()
+        {
+            var gasket = (AthGasketDefinition)Factory.ReadDefinition("DICHT");
+            gasket.FormType = FormType.Contour;
+            Factory.WriteDefinition(gasket);
+
+            var back = (AthGasketDefinition)Factory.ReadDefinition("DICHT");
+
+            Assert.Equal(FormType.Contour, back.FormType);
         }
     }
 }

@@ -80,6 +80,17 @@ namespace QuavaNor.Tests.Dialogs8
             Assert.Equal("MAIN", mode);
         }
 
+        // The tree stores ACT -1 when no element is picked; the dialog opened again on that index
+        // takes no element (Cancel gives 0).
+        [Fact]
+        public void Elevation_dial_opens_on_the_index_stored_for_no_element()
+        {
+            Elevation(1, new Ename[0]);
+            Main.cfgSet(new object[] { "*ELEVATION*", "MODE" }, "MAIN");
+            Main.cfgSet(new object[] { "*ELEVATION*", "ACT" }, -1);
+            Assert.Equal(0, ElevationDial("btn_Cancel", f => { }));
+        }
+
         // Main tab: a lot ordering fewer pieces than the CAD-positions placed in it is a conflict
         // that "=" mends by raising its NBR; CAD-positions are inserted only while pieces are left,
         // and with them the view is the outside one.
@@ -230,6 +241,32 @@ namespace QuavaNor.Tests.Dialogs8
             string[] text = null;
             Main.cfgGet(new object[] { "*DIM_BGLA*", "TXT" }, ref text);
             Assert.Equal(new[] { "P9 L9", "Glas" }, text);
+            Main.cfgSet("*BGLA*", null);
+        }
+
+        // adsDimPosDial and adsDimBglaDial on the admin tab with no symbol being edited: there is
+        // no article to show, and OK closes the dialog.
+        [Fact]
+        public void DimPos_dial_opens_the_admin_tab_with_no_symbol_being_edited()
+        {
+            Main.cfgSet("*POS*", null);
+            Main.cfgSet(new object[] { "*POS*", "MODE" }, "ADMIN");
+            string order = null;
+            using (Dialogs8Tests.PressWhenOpen<DimPosDlg>("btn_OK", f => order = Dialogs8Tests.Find<Label>(f, "lbl_order").Text))
+                Assert.Equal(1, AthJob.Call("ath_dim_pos_dial"));
+            Assert.Equal("", order);
+            Main.cfgSet("*POS*", null);
+        }
+
+        [Fact]
+        public void DimBgla_dial_opens_the_admin_tab_with_no_symbol_being_edited()
+        {
+            Main.cfgSet("*BGLA*", null);
+            Main.cfgSet(new object[] { "*BGLA*", "MODE" }, "ADMIN");
+            string order = null;
+            using (Dialogs8Tests.PressWhenOpen<DimBglaDlg>("btn_OK", f => order = Dialogs8Tests.Find<Label>(f, "orderLbl").Text))
+                Assert.Equal(1, AthJob.Call("ath_dim_bgla_dial"));
+            Assert.Equal("", order);
             Main.cfgSet("*BGLA*", null);
         }
 

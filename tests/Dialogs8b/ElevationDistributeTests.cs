@@ -148,6 +148,26 @@ namespace QuavaNor.Tests.Dialogs8b
             Assert.Equal(1, Get("OBJ_LST", "P1/L2", "NBR"));
         }
 
+        // The target list leaves out positioned rows; the row picked there is the target, also
+        // with a positioned row stored before it.
+        [Fact]
+        public void Distribute_dial_takes_the_picked_target_past_a_positioned_row()
+        {
+            Arrange();
+            DataItem lst = new DataItem();
+            Row(lst, "P1/L1", Lot1, 3);
+            lst.set(new object[] { "P1/L1/1", "KEY" }, "P1/L1");
+            lst.set(new object[] { "P1/L1/1", "BUILD" }, Lot1);
+            lst.set(new object[] { "P1/L1/1", "CPOS" }, "1");
+            Row(lst, "P1/L2", Lot2, 1);
+            Main.cfgSet(Distribute("OBJ_LST"), lst);
+            Main.cfgSet(Distribute("TARGET"), "P1/L1");
+            Assert.Equal(1, Dial("btn_OK", f => D8.Find<ListBox>(f, "targetLb").SelectedIndex = 1));
+            string target = "";
+            Main.cfgGet(Distribute("TARGET"), ref target);
+            Assert.Equal("P1/L2", target);
+        }
+
         /// <summary>Closes the message boxes shown meanwhile (on a timer, as they are modal) and counts them.</summary>
         private static int ClosingMessageBoxes(Action run)
         {

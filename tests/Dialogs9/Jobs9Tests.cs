@@ -88,7 +88,8 @@ namespace QuavaNor.Tests.Dialogs9
             Assert.Equal("A2", Cfg("", "*LOGI_BAR_WORK*", "ACT"));
         }
 
-        // ath_logi_elem_elevation_dial: the element's count is shown and a new one kept.
+        // ath_logi_elem_elevation_dial: the element's count is shown and a new one kept; a
+        // position entered is kept too.
         [Fact]
         public void LogiElemElevation_dial_keeps_the_entered_count()
         {
@@ -106,14 +107,16 @@ namespace QuavaNor.Tests.Dialogs9
                 nbr = tb.Text;
                 name = Find<Label>(f, "project_lbl").Text;
                 Enter(tb, "3");
+                Enter(Find<cplTextBox>(f, "tb_position"), "5");
             }));
             Assert.Equal("2", nbr);
             Assert.Equal("P-100", name);
             Assert.Equal(3, Cfg(0, "*LOGI_ELEM*", "NBR"));
+            Assert.Equal("5", Cfg("", "*LOGI_ELEM*", "CPOS"));
         }
 
         // ath_logi_obj_import_elevation_dial: an imported project's complete elevation is offered
-        // and chosen for the import.
+        // and chosen for the import, also when a later elevation is not complete yet.
         [Fact]
         public void LogiObjImport_dial_offers_the_complete_elevation()
         {
@@ -133,6 +136,11 @@ namespace QuavaNor.Tests.Dialogs9
             fp.set(new object[] { "ELEVATION", 1, "NBR" }, 2);
             fp.set(new object[] { "ELEVATION", 1, "NAME" }, "E1");
             fp.set(new object[] { "ELEVATION", 1, "LABEL" }, "Front");
+            Ename draft = new Ename(0x6439000A02);
+            xp = DtaFilePointer.open(DtaType.XREC, DtaFilePointer.kReadWrite, draft);
+            xp.set("BLOB", "b");
+            DtaFilePointer.close(ref xp);
+            fp.set(new object[] { "ELEVATION", 2, "XREC" }, draft);
             DtaFilePointer.close(ref fp);
             string[] shown = null;
             Assert.Equal(1, Call<LogiObjImportDlg_Elevation>("ath_logi_obj_import_elevation_dial", "btn_OK", f =>

@@ -114,6 +114,23 @@ namespace QuavaNor.Tests.DialogsElem
             Assert.Equal("DOOR GLASS 90", obj + " " + type + " " + depth);
         }
 
+        // On the parameter page a click that leaves no row of the field list selected changes
+        // nothing.
+        [Fact]
+        public void ElemElevation_dial_param_list_without_a_selection_keeps_the_field()
+        {
+            Element("PARAM");
+            Exception thrown = null;
+            Assert.Equal(1, ElemElevationDial("btn_OK", f =>
+            {
+                ListBox lb = Find<ListBox>(f, "lb_obj_tab_param");
+                try { lb.SelectedIndex = 0; lb.SelectedIndex = -1; }
+                catch (Exception e) { thrown = e; }
+            }));
+            Assert.Null(thrown);
+            Assert.Equal(new[] { "0" }, Cfg(new string[0], "*ELEM*", "STACK"));
+        }
+
         [Fact]
         public void ElemElevation_dial_object_selection_returns_3_and_keeps_the_mode()
         {

@@ -57,5 +57,38 @@ namespace QuavaNor.Tests.DialogsStair
             Assert.True(posLocked);        // a required column: its check box cannot be cleared
             Assert.True(lengthSummable);   // a FLOAT column can be summed
         }
+
+        // A scale typed into the scale box is the table's SCALE, and the box keeps it.
+        [Fact]
+        public void Table_tabgen_dial_keeps_the_scale_typed()
+        {
+            Main.cfgSet(new object[] { "*TABGEN*", "SUBTYPE" }, "STAIR_SCALE");
+            Main.cfgSet(new object[] { "*TABGEN*", "SUBTYPES", "STAIR_SCALE" }, "Treppen");
+            Main.cfgSet(new object[] { "*TABGEN*", "STAIR_SCALE", "COLUMNS", 1, "STR" }, "Pos");
+            Main.cfgSet(new object[] { "*TABGEN*", "STAIR_SCALE", "COLUMNS", 1, "TYPE" }, "STRING");
+            Main.cfgSet(new object[] { "*TABLE*", "STAIR_SCALE", "TABSEQU" }, new[] { 1 });
+            Main.cfgSet(new object[] { "*TABLE*", "STAIR_SCALE", "TABGEN" }, 1);
+            Main.cfgSet(new object[] { "*TABLE*", "STAIR_SCALE", "SCALE" }, 1.0);
+            object dimscale = Main.acadGetVar("dimscale");
+
+            string shown = null;
+            try
+            {
+                Assert.Equal(RTT, adsTableTabgenDial("btn_OK", f =>
+                {
+                    cplTextBox tb = Dialogs8Tests.Find<cplTextBox>(f, "scaleTb");
+                    tb.Text = "2";
+                    tb.Modified = true;
+                    typeof(Control).GetMethod("OnValidating", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(tb, new object[] { new System.ComponentModel.CancelEventArgs() });
+                    shown = tb.Text;
+                    QuavaNor.Tests.Dialogs9.Dialogs9Tests.ValidateOnlyFocused(f, f.ActiveControl);
+                }));
+            }
+            finally { Main.acadSetVar("DIMSCALE", dimscale); }
+            double scale = 0;
+            Main.cfgGet(new object[] { "*TABLE*", "STAIR_SCALE", "SCALE" }, ref scale);
+            Assert.Equal(2.0, scale);
+            Assert.Equal(2.0, double.Parse(shown, System.Globalization.CultureInfo.InvariantCulture));
+        }
     }
 }

@@ -88,6 +88,17 @@ namespace QuavaNor.Tests.RalvoNorCommands
             }
         }
 
+        // The beam length is captioned with its message text and its unit.
+        [Fact]
+        public void ath_stik1_captions_the_beam_length()
+        {
+            string caption = null;
+            using (Dialogs8Tests.PressWhenOpen<StatikDlg>("btn_Cancel", f =>
+                caption = Dialogs8Tests.Find<System.Windows.Forms.Label>(f, "label_balken_laenge").Text))
+                Assert.Equal(-1, AthJob.Call("ath_stik1"));
+            Assert.Equal("Länge [m]", caption);
+        }
+
         [Fact]
         public void ath_stik_edit_obj_init_writes_the_load_case_type_into_the_picked_object()
         {
