@@ -33,7 +33,7 @@ namespace QuavaNorSharp.Dialoge
             object[] keys = { };
             // Sorting puts the parts in sequence order, which the matrix and height chaining
             // depends on. Mixed key types are filtered out below, after sorting.
-            if (obj.dir("C", ref keys)) Array.Sort(keys);
+            if (obj.dir("C", ref keys)) Array.Sort(keys, (a, b) => (a is int && b is int) ? ((int)a).CompareTo((int)b) : (a is int ? -1 : (b is int ? 1 : 0)));
             for (int i = 0; i < keys.Length; i++) {
                 DataItem lobj = null;
                 // Only integer keys are parts; neighbours are found by key arithmetic (key - 1,
@@ -126,7 +126,7 @@ namespace QuavaNorSharp.Dialoge
                         VertexArray vl = new VertexArray(new Vertex(vlL.getVertex(0).p1, vlR.getVertex(0).p1));
                         vl.append(vlR);
                         vl.append(vlL.getVertex(-1).p2);
-                        vl.append(vlL.revert());
+                        vl.append(new VertexArray(vlL).revert());
                         lobj.set("OUTL", vl);
 
                         VertexArray walk = null;
@@ -389,9 +389,8 @@ namespace QuavaNorSharp.Dialoge
                             if (obj.get(new object[] { "C", key, "INPUT", "ARRIVE", "VL" }, ref vlA)) {
                                 end_pt = vlA.getVertex(0).mid();
                             }
-                            // This runs even when no arrival line was read, and then end_pt is
-                            // still null.
-                            if (cons == "LANDING") {
+                            // This runs only when an arrival line was read and end_pt is set.
+                            if (cons == "LANDING" && end_pt != null) {
                                 end_pt.x += w_left;
                             }
                         }
@@ -1019,7 +1018,7 @@ namespace QuavaNorSharp.Dialoge
                                 if (has_next) {
                                     string s2 = "";
                                     if (w_next != 0 && obj.get(new object[] { "C", key + 1, "START", "STEP" }, ref s2) && s2 == "S") {
-                                        Vertex v = vl.getVertex(4).revert();
+                                        Vertex v = vl.getVertex(vl.len() == 6 ? 4 : 3).revert();
                                         Vertex v1 = new Vertex(v).offset(-w_next).revert();
                                         VertexArray vl1 = new VertexArray(v);
                                         vl1.append(v1.p1); vl1.append(v1); vl1.append(v.p1);
