@@ -599,7 +599,7 @@ namespace QuavaNorSharp.Dialoge
                         // inner end corners are projected square from the outer ones onto the
                         // inner edges.
                         Main.inters(pStart, Main.polar(pStart, dDir, 1.0), pLptCApne, Main.polar(pLptCApne, dDir + Math.PI / 2, 1.0), false, ref pCApne);
-                        Main.inters(pEnd, Main.polar(pEnd, dDir, 1.0), pLptCApne, Main.polar(pLptCApex, dDir + Math.PI / 2, 1.0), false, ref pCApex);
+                        Main.inters(pEnd, Main.polar(pEnd, dDir, 1.0), pLptCApex, Main.polar(pLptCApex, dDir + Math.PI / 2, 1.0), false, ref pCApex);
                     }
 
                     VertexArray xvaOutl = new VertexArray(new Vertex(pStart, pEnd));
