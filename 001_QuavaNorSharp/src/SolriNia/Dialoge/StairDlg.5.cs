@@ -854,8 +854,8 @@ namespace QuavaNorSharp.Dialoge
                     if (i == 0)
                     {
                         // The first step of the straight flight starts at the incision point, or
-                        // else on the opposite edge.
-                        walk3 = firstV != null ? firstV.p1 : lins.getVertex(0).lotp(walk1);
+                        // else on the same edge as its other corner.
+                        walk3 = firstV != null ? firstV.p1 : tris.getVertex(0).lotp(walk1);
                     }
                     else
                     {
