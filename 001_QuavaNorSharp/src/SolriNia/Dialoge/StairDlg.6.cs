@@ -231,7 +231,7 @@ namespace QuavaNorSharp.Dialoge
 				double yl1 = -na_prop;
 
 				string side0 = "";
-				if ( pc.get( "START", ref side0 ) && side0 == "S" )
+				if ( pc.get( new string[] { "START", "STEP" }, ref side0 ) && side0 == "S" )
 					yl1 = 0;
 
 				// FIX always uses twice the step value; OV uses U capped at that.
