@@ -316,8 +316,8 @@ namespace QuavaNorSharp.Dialoge
 			bool leftRail = false, rightRail = false;
 			if (c != null)
 			{
-				obj.lobjGet(new[] { "DEFAULT", "COURSE", "WIDTH" }, ref w);
-				if ((mount == "STRING") || (mount == "LADDER")) obj.lobjGet(new[] { "DEFAULT", "BEAM", mount, "WIDTH" }, ref ws);
+				if (w == 0) obj.lobjGet(new[] { "DEFAULT", "COURSE", "WIDTH" }, ref w);
+				if (((mount == "STRING") || (mount == "LADDER")) && (ws == 0)) obj.lobjGet(new[] { "DEFAULT", "BEAM", mount, "WIDTH" }, ref ws);
 			}
 			else leftRail = rightRail = true;
 			var stepsVll = new Vertex2Array();
