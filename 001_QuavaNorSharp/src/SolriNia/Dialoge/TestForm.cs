@@ -66,6 +66,10 @@ namespace SolriNia.Dialoge
       string name = "";
 
       ep.get("NAME", ref name);
+      if (!Ename.isNullOrEmpty(e0))
+      {
+        DtaFilePointer.close(ref ep);
+      }
       TreeNode myNewNode = new TreeNode();
       if (parentNode == null)
       {
@@ -273,6 +277,7 @@ namespace SolriNia.Dialoge
           // Only placeholder modules get a new position, created under the project, and name
           // receives its generated name.
           Main.buildPositionNew(ref name, _projectEname, "ELEVATION");
+          old[3] = "BIM";
         }
         // do the move/copy instruction
         old[0] = new_e;
