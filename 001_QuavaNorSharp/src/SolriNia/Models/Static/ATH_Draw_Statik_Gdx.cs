@@ -368,6 +368,9 @@ namespace QuavaNorSharp.Models.Static
             }
             else
             {
+                m_is_imperial = Main.acad_unit_imperial(Main.acadUnitGet());
+                m_ausgabeeinheit = m_is_imperial ? lUnit.lUnitInch : lUnit.lUnitMeter;
+                m_ausgabeformat = m_is_imperial ? lFormat.lFormatArchitectural : lFormat.lFormatDecimal;
                 ATH_STD_Beam beam_ = new ATH_STD_Beam();
                 mystatik.getBeam(ref beam_);
                 m_actuell = false;
