@@ -865,6 +865,7 @@ namespace QuavaNorSharp.Models.Static
             // statik on every call, then copies it into ergebnis.
             Boolean ok = false;
             this.m_statik.m_lastfall_name = lastfallname;
+            this.m_statik.m_lastfall_label = "";
             // Buckling analysis is switched off here and switched back on only in cases 14–17,
             // after their builder has run.
             this.m_statik.m_euler = 0;
@@ -1030,16 +1031,16 @@ namespace QuavaNorSharp.Models.Static
                     stiktype = Cpl_Net.Main.msgGet("ATH_FS_STATIK_014", "2-fach eingespannter Träger mit Trapezlast");
                     break;
                 case 14:
-                    stiktype = Cpl_Net.Main.msgGet("ATH_FS_STATIK_015", "Auflager Lagerung eingespannt / frei");
+                    stiktype = Cpl_Net.Main.msgGet("ATH_FS_STATIK_016", "Auflager Lagerung eingespannt / frei");
                     break;
                 case 15:
-                    stiktype = Cpl_Net.Main.msgGet("ATH_FS_STATIK_016", "Auflager Lagerung gelenkig / gelenkig");
+                    stiktype = Cpl_Net.Main.msgGet("ATH_FS_STATIK_017", "Auflager Lagerung gelenkig / gelenkig");
                     break;
                 case 16:
-                    stiktype = Cpl_Net.Main.msgGet("ATH_FS_STATIK_017", "Auflager Lagerung fest / gelenkig");
+                    stiktype = Cpl_Net.Main.msgGet("ATH_FS_STATIK_018", "Auflager Lagerung fest / gelenkig");
                     break;
                 case 17:
-                    stiktype = Cpl_Net.Main.msgGet("ATH_FS_STATIK_018", "Auflager Lagerung fest / fest");
+                    stiktype = Cpl_Net.Main.msgGet("ATH_FS_STATIK_019", "Auflager Lagerung fest / fest");
                     break;
             }
         }
