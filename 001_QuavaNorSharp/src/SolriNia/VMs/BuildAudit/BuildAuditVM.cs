@@ -106,7 +106,7 @@ namespace QuavaNorSharp.VMs.BuildAudit
 
         /// <summary>
         /// With FilterValid on, a number is dropped only if it and its first attached item are both
-        /// valid; First() throws if a valid number has no attached items.
+        /// valid; a valid number has exactly one attached item, so First() always finds it.
         /// </summary>
         private HashSet<ItemNumber> GetUnassignedNumbers(ICollection<ItemNumber> allNumbers)
         {
