@@ -298,7 +298,7 @@ namespace QuavaNorSharp.VMs.GdxFolder
         public static bool cpl_wall_edit_image(Gdx pGdx, DtaFilePointer pLobjFp)
         {
             if (pGdx == null) return false;
-            DtaFilePointer pParmFp = DtaFilePointer.open(DtaType.eDtaParser, DtaFilePointer.kRead);
+            DtaFilePointer pParmFp = DtaFilePointer.open(DtaType.eDtaParser, DtaFilePointer.kReadWrite);
             object[] pSnList = new object[0];
             DataKey key = new DataKey();
             VertexArray VL = new VertexArray();
