@@ -501,6 +501,10 @@ namespace QuavaNorSharp.VMs.AsmDefEditor
 
         protected void AddPart<T>() where T : class, IPartDefinition
         {
+            if (CurrentAssemblyVM == null)
+            {
+                return;
+            }
             var newPart = CreatePart<T>();
             var partVM = CurrentAssemblyVM.AddPart(newPart);
             if (partVM != null)
@@ -512,6 +516,10 @@ namespace QuavaNorSharp.VMs.AsmDefEditor
 
         protected void AddOccurence<T>() where T : class, IAssemblyOccurence
         {
+            if (CurrentAssemblyVM == null)
+            {
+                return;
+            }
             var copyFrom = CreateOccurence<T>();
             var partVM = CurrentAssemblyVM.AddOccurence(copyFrom);
             if (partVM != null)
