@@ -673,9 +673,9 @@ namespace QuavaNorSharp.VMs.Ath_K3DForm
 		{
 			double alpha = Gradient2.Value;
 			var s = new Point3d(0, 0, 0);
-			// Horizontal inset of the ridge ends from each gable end. It uses the full MaxHeight,
-			// including the eaves height.
-			double distX = MaxHeight * Math.Tan(alpha);
+			// Horizontal inset of the ridge ends from each gable end. It uses only the roof height
+			// above the eaves.
+			double distX = (MaxHeight - EavesHeight) * Math.Tan(alpha);
 
 			var e = s.move(new Vector3d(Length, 0, 0));
 			var northPoint = s.move(new Vector3d(0, Width, 0));
