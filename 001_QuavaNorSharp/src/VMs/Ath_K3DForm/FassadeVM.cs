@@ -211,10 +211,13 @@ namespace QuavaNorSharp.VMs.Ath_K3DForm
                 }
 
                 var point = new Point3d();
-                // Neighbouring segments that are parallel may give no usable intersection point
-                // here.
-                Main.inters(line1.p1, line1.p2, line2.p1, line2.p2, 
-                    false, ref point);
+                // Neighbouring segments that are parallel give no intersection point and are left
+                // untrimmed.
+                if (!Convert.ToBoolean(Main.inters(line1.p1, line1.p2, line2.p1, line2.p2, 
+                    false, ref point)))
+                {
+                    continue;
+                }
 
                 line1.p2 = point;
                 line2.p1 = point;
