@@ -230,7 +230,7 @@ namespace QuavaNorSharp.VMs.BIMExport
 			}
 		}
 
-		private string FileFilterType => _FileFilters[ExportType];
+		private string FileFilterType => _FileFilters.TryGetValue(ExportType, out var filter) ? filter : string.Empty;
 
 		private string GetFilePath(BimExportType type)
 		{
