@@ -302,16 +302,20 @@ namespace QuavaNorSharp.VMs.BIMExport
             // every item.
             if (propertyName == "Attribute")
             {
-                if (sender.Attribute != null && ContainsAttribute(sender))
-                {
-                    RemoveAttribute(sender);
-                }
-
                 foreach (BimItem bimPoint in this.CurrentBimItems)
                 {
-                    // This adds the key to every current item, including items that lacked it. For
-                    // a placeholder, the value written is the row's current value.
-                    bimPoint.Attributes[newValue as string] = sender.AttributeValue;
+                    // Each item keeps its own value under the new key. Items lacking the old key get
+                    // the row's current value, unless they already hold the new key.
+                    string itemValue;
+                    if (sender.Attribute != null && bimPoint.Attributes.TryGetValue(sender.Attribute, out itemValue))
+                    {
+                        bimPoint.Attributes.Remove(sender.Attribute);
+                        bimPoint.Attributes[newValue as string] = itemValue;
+                    }
+                    else if (!bimPoint.Attributes.ContainsKey(newValue as string))
+                    {
+                        bimPoint.Attributes[newValue as string] = sender.AttributeValue;
+                    }
                 }
             }
             else if (propertyName == "AttributeValue")
