@@ -150,7 +150,7 @@ namespace QuavaNorSharp.VMs.BarBgr {
 
           var newVM = new BarRasterEditVM(definition, SelectedBar, this);
 
-          DefinitionList.Insert(index, newVM);
+          DefinitionList.Insert(index < 0 ? DefinitionList.Count : index, newVM);
           SelectedRasterVM = newVM;
         }
 
