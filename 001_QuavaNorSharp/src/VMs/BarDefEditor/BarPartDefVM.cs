@@ -104,6 +104,7 @@ namespace QuavaNorSharp.VMs.BarDefEditor
 					if (Model.LabelSource != value)
 					{
 						Model.LabelSource = value;
+						SaveAction?.Invoke();
 						NotifyPropertyChanged(nameof(SelectedLabelSource));
 					}
 				},
