@@ -210,9 +210,9 @@ namespace QuavaNorSharp.VMs {
       if (_source == "Textbox") return;
       _source = "Listbox";
       var lb = sender as ListBox;
-      // SelectedIndex is -1 when the selection is cleared, which would make namesLst[ind] throw.
+      // SelectedIndex is -1 when the selection is cleared; then the name becomes "".
       var ind = lb.SelectedIndex;
-      actName = namesLst[ind];
+      actName = ind != -1 ? namesLst[ind] : "";
       actNameIndex = lb.SelectedIndex;
       NotifyPropertyChanged("errorText");
       NotifyPropertyChanged("isErrMsgVisible");
