@@ -392,10 +392,10 @@ namespace QuavaNorSharp.VMs
                             {
                                 if (ObjectVM.ldrTxtSpacerp(t))
                                 {
-                                    // When the generated spacers run out, the loop stops. Any
-                                    // earlier lines that have not been visited yet are dropped
-                                    // from the new text.
-                                    if (previewSpacerLst.Length == 0) break;
+                                    // When the generated spacers run out, surplus old spacer
+                                    // lines are dropped. Earlier non-spacer lines are still
+                                    // kept in the new text.
+                                    if (previewSpacerLst.Length == 0) continue;
                                     string tmp = previewSpacerLst[0];
                                     previewSpacerLst = CplArray.RemoveAt(previewSpacerLst, 0);
                                     if (tmp.Length > 0)
