@@ -91,7 +91,7 @@ namespace QuavaNorSharp.VMs.Libraries {
                     case MessageBoxResult.Yes:
                         bool? saveResult = SaveLibrary();
                         // A null or true result from the save counts as go ahead. A failed Save()
-                        // still returns true, because result is not changed when it fails.
+                        // returns false, so closing does not go ahead.
                         return saveResult != false;
                     case MessageBoxResult.No:
                         return true;
@@ -232,6 +232,9 @@ namespace QuavaNorSharp.VMs.Libraries {
                 if (ModelLibrary.Save()) {
                     LibTreeRoot.RefreshLibraryProperties();
                     SetChangedFlag(false);
+                }
+                else {
+                    result = false;
                 }
             }
 
