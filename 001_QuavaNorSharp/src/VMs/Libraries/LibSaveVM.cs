@@ -28,7 +28,7 @@ namespace QuavaNorSharp.VMs.Libraries
             TypeFilter = defaultFilter;
             _LibTreeRootVM = new LibTreeRootVM(currentDocLib, this, previewFactory, libObjectTest, defaultFilter);
             // The null-forgiving operator only silences the compiler. A null dialog is stored as
-            // null, and CmdSetItemNumber then throws when it is executed.
+            // null, and CmdSetItemNumber is then disabled.
             _ItemNumberDlg = itemNumberDlg!;
 
             // A preselected definition takes priority over the last used folder. If neither is
@@ -249,7 +249,7 @@ namespace QuavaNorSharp.VMs.Libraries
             get
             {
                 // Created lazily and cached, so bindings always get the same command instance. It
-                // is enabled only while SavingDefinition is editable.
+                // is enabled only while SavingDefinition is editable and a dialog is available.
                 return _CmdSetItemNumber ??= new RelayCommand(
                     o =>
                     {
@@ -263,7 +263,7 @@ namespace QuavaNorSharp.VMs.Libraries
                             ItemNumber = newItemNumber;
                         }
                     },
-                    o => SavingDefinition.IsEditable);
+                    o => SavingDefinition.IsEditable && _ItemNumberDlg != null);
             }
         }
         /// <summary>
