@@ -440,6 +440,10 @@ namespace QuavaNorSharp.VMs.Libraries.LibTreeVMs
 					SetIsChecked(status, true, true);
 				}
 			}
+			else
+			{
+				SetIsChecked(status, true, true);
+			}
 		}
 
 		private void UpdateParentsCheckState(ILibTreeItemVM parent)
