@@ -157,7 +157,7 @@ namespace QuavaNorSharp.VMs.Libraries.LibTreeVMs
                                 if (item is WindowsFolderVM)
                                     continue;
 
-                                (item as LibraryVM).SetIsChecked(status, true, true);
+                                (item as LibraryVM)?.SetIsChecked(status, true, true);
                             }
                         }
                         else
