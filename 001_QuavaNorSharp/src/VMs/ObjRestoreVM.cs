@@ -224,9 +224,10 @@ namespace QuavaNorSharp.VMs
                     fpLib = DtaFilePointer.open(DtaType._ATE, DtaFilePointer.kReadWrite, hd);
 
                     DataItem d = new DataItem();
-                    // The pointer opened from the string is reassigned without a close, and only
+                    // The pointer opened from the string is closed once its GEN entry is read, and
                     // the second one is closed at the end.
                     fpLib.lobjGet("GEN", ref d);
+                    DtaFilePointer.close(ref fpLib);
                     fpLib = DtaFilePointer.open(DtaType._ATE, DtaFilePointer.kReadWrite, d);
                 }
                 // With no object, or one that is neither Ename nor string, the pointer stays null
@@ -288,9 +289,8 @@ namespace QuavaNorSharp.VMs
         public void cmdLibraryBtnClick(object sender, System.EventArgs e)
         {
             LspDlg.ObjLib1Init(this.objectType);
-            // The cast throws when obj is not null and not an Ename, for example when it holds a
-            // string.
-            Cpl_Net.Main.cfgSet(new object[] { "*OBJ_LIB*", this.libType, "DWG_OBJ" }, (Ename)this.obj);
+            // Only an Ename is stored; any other object, for example a string, is stored as null.
+            Cpl_Net.Main.cfgSet(new object[] { "*OBJ_LIB*", this.libType, "DWG_OBJ" }, this.obj as Ename);
             // The window handle is passed as a 64-bit integer so the library dialog can use this
             // window as its owner.
             LspDlg.ObjLib1(this.WindowHandle.ToInt64());
@@ -318,11 +318,11 @@ namespace QuavaNorSharp.VMs
         public void cmdPiecesBtnClick(object sender, System.EventArgs e)
         {
             string objType = "";
-            Main.objectType((Ename)this.obj, ref objType);
+            Main.objectType(this.obj as Ename, ref objType);
             // Only a non-empty object whose type is XRECORD counts as a basis object.
             bool isBasisObj = !Ename.isNullOrEmpty(this.obj) && objType == "XRECORD";
 
-            Dialoge.ObjLibPieces objPieces = new Dialoge.ObjLibPieces(this.libType, (Ename)this.obj, isBasisObj, this.HelpTopic);
+            Dialoge.ObjLibPieces objPieces = new Dialoge.ObjLibPieces(this.libType, this.obj as Ename, isBasisObj, this.HelpTopic);
             objPieces.ShowDialog();
         }
         #endregion
