@@ -348,7 +348,7 @@ namespace QuavaNorSharp.VMs.ProjectTree
         }
 
         /// <summary>
-        /// Unlike workshop, a null parameter here throws in ToString, and the name match is
+        /// Unlike workshop, a null parameter to execute throws in ToString, and the name match is
         /// case-sensitive.
         /// </summary>
         public virtual ICommand CmdNodeExport
@@ -367,7 +367,7 @@ namespace QuavaNorSharp.VMs.ProjectTree
                         },
                         o =>
                         {
-                            if (Enum.TryParse(o.ToString(), out ExportType exportType))
+                            if (Enum.TryParse(o?.ToString(), out ExportType exportType))
                             {
                                 // Enabled only when the node reports no export error.
                                 return Requester.CanExportNode(Model, exportType) == PBErrorStatus.Ok;
