@@ -110,10 +110,10 @@ namespace QuavaNorSharp.VMs
             }
             // The new row is always at idx + 1, even when the empty row went in before this one,
             // so the focus moves to the row holding this text.
-            MainVM.ActRow = idx + 1;
+            MainVM.ActRow = Math.Min(idx + 1, MainVM.Txt.Length - 1);
             MainVM.UpdateProperties(true);
 
-            var target = MainVM.TextList[idx + 1] as ReadWriteLeaderText;
+            var target = idx + 1 < MainVM.TextList.Count ? MainVM.TextList[idx + 1] as ReadWriteLeaderText : null;
             if (target != null)
             {
                 FocusExtension._Position = 0;
@@ -443,7 +443,9 @@ namespace QuavaNorSharp.VMs
                         object[] ciKeys = null;
                         ci?.getKeyList(ref ciKeys);
                         string tmpStr = "";
-                        // If countrys() returns null, ciKeys stays null and this loop throws.
+                        // If countrys() returns null, ciKeys stays null and the row is left as it is.
+                        if (ciKeys == null)
+                            return;
                         for (int i = 0; i < ciKeys.Length; i++)
                         {
                             string val = Cpl_Net.Main.msgGetEx("ATH_USER", userKey.Item2, "", (string)ciKeys[i]);
