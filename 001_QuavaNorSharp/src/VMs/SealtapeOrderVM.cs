@@ -108,10 +108,10 @@ namespace QuavaNorSharp.VMs
                     if (keyList_00.Length > 0)
                     {
                         // Pads so the key list starts 10 columns past the longest key; e.g.
-                        // maxOrderLen 8 and a 5-char value gives PadRight(13), a 13-char field.
+                        // maxOrderLen 8 gives PadRight(18), an 18-char field.
                         // The width counts keys but pads values, and PadRight never shortens a
                         // value already longer.
-                        item_00 = val_00.PadRight(maxOrderLen - val_00.Length + 10, ' ') + keyList_00;
+                        item_00 = val_00.PadRight(maxOrderLen + 10, ' ') + keyList_00;
                     }
                     else
                     {
@@ -169,7 +169,8 @@ namespace QuavaNorSharp.VMs
             ListBox sender_00 = sender as ListBox;
             string[] keys_00 = new string[orderLst.Values.Count];
             orderLst.Values.CopyTo(keys_00, 0);
-            // SelectedIndex is -1 when the selection is cleared, which makes this index throw.
+            // SelectedIndex is -1 when the selection is cleared; the saved order is then kept.
+            if (sender_00.SelectedIndex < 0) return;
             actOrder = keys_00[sender_00.SelectedIndex];
             actOrderIndex = sender_00.SelectedIndex;
         }
