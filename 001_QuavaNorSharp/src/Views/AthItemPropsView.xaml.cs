@@ -32,6 +32,7 @@ namespace QuavaNorSharp.Views
             {
                 _vm.PropertyChanged -= ItemChanged;
                 ClearChildren();
+                ActiveItem = null;
             }
 
             _vm = vm;
