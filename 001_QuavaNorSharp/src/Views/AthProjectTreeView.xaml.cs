@@ -178,10 +178,10 @@ namespace QuavaNorSharp.Views
         private bool HasTraveledMinimumDragDistance(Point start, Point current)
         {
             Vector diff = start - current;
-            // Both axes must pass their thresholds, so a purely horizontal or purely vertical move
-            // never starts a drag.
+            // Either axis passing its threshold starts a drag, so a purely horizontal or purely
+            // vertical move also counts.
             return Math.Abs(diff.X) > SystemParameters.MinimumHorizontalDragDistance
-                && Math.Abs(diff.Y) > SystemParameters.MinimumVerticalDragDistance;
+                || Math.Abs(diff.Y) > SystemParameters.MinimumVerticalDragDistance;
         }
 
         private void StartDragging(object sender, MouseEventArgs e)
