@@ -53,7 +53,7 @@ namespace QuavaNorSharp.Views.BIMExport
             // just selects it.
             if (foundItem != null && foundItem.IsSelected)
             {
-                if (this._EditManagerLib.State == EditState.None)
+                if (this._EditManagerLib.State != EditState.None)
                 {
                     // Needed to end editing if another item list is already selected
                     // and current textblock column is under editing
