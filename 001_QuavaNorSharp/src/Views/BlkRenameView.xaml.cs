@@ -81,9 +81,9 @@ namespace QuavaNorSharp.Views
             {
                 lbNames.ClearValue(HeightProperty); lbNames.ClearValue(WidthProperty);
 
-                // The 170 units reserve space for the other rows; a window under 170 high would
-                // give a negative height.
-                lbNames.Height = e.NewSize.Height - 170.0;
+                // The 170 units reserve space for the other rows; a window under 170 high gives
+                // a height of zero.
+                lbNames.Height = System.Math.Max(0.0, e.NewSize.Height - 170.0);
                 lbNames.Width = e.NewSize.Width;
             }
         }
