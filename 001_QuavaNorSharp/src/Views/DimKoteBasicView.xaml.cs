@@ -90,6 +90,10 @@ namespace QuavaNorSharp.Views
 
         private void dg_SizeChanged(object sender, SizeChangedEventArgs e)
         {
+            if (e.NewSize.Height == dg.Height)
+            {
+                return;
+            }
             dg.ClearValue(HeightProperty);
             // Leaves 25 units below the grid; a grid shorter than 25 gets a negative height.
             dg.Height = e.NewSize.Height-25;
