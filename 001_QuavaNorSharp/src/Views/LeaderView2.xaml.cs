@@ -147,6 +147,7 @@ namespace QuavaNorSharp.Views
                 if (containsLineBreak)
                 {
                     leaderTextItem.Name = s;
+                    e.Handled = true;
                 }
             }
         }
