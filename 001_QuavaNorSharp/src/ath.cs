@@ -1028,9 +1028,9 @@ namespace QuavaNorSharp
     }
 
     /// <summary>
-    /// Upper-cases tag and returns the matching key or attribute tag itself, never the paired
-    /// value, so the result equals tag.ToUpper() in every case. For example, "auftr" returns
-    /// "AUFTR". A null tag throws.
+    /// Upper-cases tag and returns the matching key; an attribute tag returns its paired key, and
+    /// any other tag is returned upper-cased. For example, "auftr" returns "ORDER". A null tag
+    /// throws.
     /// </summary>
     public static string plan_caption_att_name(string tag)
     {
@@ -1055,7 +1055,7 @@ namespace QuavaNorSharp
       else if (att_att.Length != 0 &&
           Array.IndexOf(att_att, tag.ToUpper()) != -1)
       {
-        name = att_att[Array.IndexOf(att_att, tag.ToUpper())];
+        name = att_key[Array.IndexOf(att_att, tag.ToUpper())];
       }
       else
       {
