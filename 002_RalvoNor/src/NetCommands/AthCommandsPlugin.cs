@@ -42,11 +42,10 @@ namespace NetCommands
             string bravatecBasePath = (string)Registry.GetValue(@"HKEY_CURRENT_USER\" + regPath, "Applic", string.Empty);
             if (string.IsNullOrEmpty(bravatecBasePath))
                 bravatecBasePath = (string)Registry.GetValue(@"HKEY_LOCAL_MACHINE\" + regPath, "Applic", string.Empty);
-            if (string.IsNullOrEmpty(bravatecBasePath)) return null;
 
             // The path is appended directly to the file name below, so the registry value must end
             // with a path separator.
-            string outsidePath = new DirectoryInfo(System.Environment.ExpandEnvironmentVariables(bravatecBasePath)).FullName;
+            string outsidePath = string.IsNullOrEmpty(bravatecBasePath) ? null : new DirectoryInfo(System.Environment.ExpandEnvironmentVariables(bravatecBasePath)).FullName;
             Assembly thisAssembly = Assembly.GetExecutingAssembly();
             AssemblyName[] references = thisAssembly.GetReferencedAssemblies();
 
@@ -78,6 +77,8 @@ namespace NetCommands
                         string mydir = Path.GetDirectoryName(thisAssembly.Location);
                         filename = Path.Combine(mydir, @"..\XBim2", $"{name}.dll");
                     }
+                    else if (outsidePath == null)
+                        return null;
                     else
                         filename = outsidePath + name + ".dll";
 
