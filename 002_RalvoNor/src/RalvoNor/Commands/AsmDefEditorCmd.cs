@@ -255,7 +255,7 @@ namespace RalvoNor.Commands
 
                         // A state message shows a box and reopens the dialog, since the state
                         // stays enter.
-                        var message_state = _EditorVM.GetMessageForState();
+                        var message_state = _EditorVM?.GetMessageForState();
                         if (!string.IsNullOrEmpty(message_state))
                         {
                             AsmDefEditorVM.ShowMessageBox(message_state);
@@ -265,7 +265,8 @@ namespace RalvoNor.Commands
                         // Any return code other than a transformation ends the command.
                         if (editReturnCode != AsmDefEditorVM.ReturnCode.Translate && editReturnCode != AsmDefEditorVM.ReturnCode.Rotate && editReturnCode != AsmDefEditorVM.ReturnCode.Reflection)
                         {
-                            done = true;
+                            _EditorVM = null;
+                            _editState = EditState.enter;
                             yield return false;
                             break;
                         }
@@ -457,7 +458,8 @@ namespace RalvoNor.Commands
                         yield return true;
                         break;
                     case EditState.leave:
-                        done = true;
+                        _EditorVM = null;
+                        _editState = EditState.enter;
                         yield return false;
                         break;
                 }
