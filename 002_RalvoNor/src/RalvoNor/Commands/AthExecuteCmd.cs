@@ -139,9 +139,9 @@ namespace RalvoNor.Commands
             // directory is returned.
             acadSuppPathBundles = envVar.Split(';');
 
-            try
+            foreach (string bundle in acadSuppPathBundles)
             {
-                foreach (string bundle in acadSuppPathBundles)
+                try
                 {
                     string[] foundFiles = Directory
                         .GetFiles(bundle, lispFileName, SearchOption.TopDirectoryOnly);
@@ -149,8 +149,8 @@ namespace RalvoNor.Commands
                     if (foundFiles.Length > 0)
                         return foundFiles[0];
                 }
+                catch { }
             }
-            catch { }
 
             return null;
 
@@ -180,7 +180,7 @@ namespace RalvoNor.Commands
                 {
                     // LispBytes, when set, replace LispText. The text is empty only when the bytes
                     // decode to nothing.
-                    LispText = ConvertToUtf8WithBom(LispBytes);
+                    LispText = LispBytes.Length > 0 ? ConvertToUtf8WithBom(LispBytes) : "";
                     if (string.IsNullOrEmpty(LispText))
                     {
                         // With no text, the user is prompted on the command line instead.
@@ -196,8 +196,9 @@ namespace RalvoNor.Commands
                     adoc.SendStringToExecute("(mapcar 'eval '(" + text + "))\n", true, false, true);
 
             }
-            // The text is cleared after every run, so the next run needs new text or bytes.
+            // The text and bytes are cleared after every run, so the next run needs new text or bytes.
             LispText = "";
+            LispBytes = null;
             _Active = false;
             return 0;
         }
