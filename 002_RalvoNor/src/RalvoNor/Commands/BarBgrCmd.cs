@@ -401,10 +401,13 @@ namespace RalvoNor.Commands
 					case EditState.enter:
 						{
 							BarSelection selection = SelectBar(doc);
-							// A cancelled or failed prompt ends the iterator, so Run returns with
-							// no selection stored.
+							// A cancelled or failed prompt pauses the iterator in the enter state,
+							// so Run returns with no selection stored.
 							if (selection is null)
-								yield break; // exit the command
+							{
+								yield return false; // exit the command
+								continue;
+							}
 							else
 							{
 								_SelectedBar = selection;
@@ -507,8 +510,9 @@ namespace RalvoNor.Commands
 							// Clearing the view model makes the next edit build a new one from the
 							// newly selected bar.
 							_EditorVM = null;
-							yield return false;
-							yield break; // exit the command
+							_editState = EditState.enter;
+							yield return false; // exit the command
+							continue;
 						}
 				}
 			}
