@@ -140,6 +140,7 @@ namespace RalvoNor.Commands
                         //Init data for loops and final face
                         List<StepId> stepLoops = new List<StepId>();
                         bool sameSense = true;
+                        bool? outerSense = null;
 
                         //try to Retrieve plane for face
                         BaseGeometryKind baseKind = BaseGeometryKind.Undefined;
@@ -238,6 +239,8 @@ namespace RalvoNor.Commands
                             //Write loop and face
                             if (lids.Count > 0)
                                 stepLoops.Add(se.WriteLoopAndFace(face, lids, loop.LoopType, sameSense));
+                            if (loop.LoopType == Autodesk.AutoCAD.BoundaryRepresentation.LoopType.LoopExterior)
+                                outerSense = sameSense;
                         }
 
                         //Write surface and advanced face to step
@@ -263,9 +266,9 @@ namespace RalvoNor.Commands
                                 baseGeom = se.WriteTorus(s as Torus);
                                 break;
                         }
-                        // The face sense is whatever the last processed loop left in sameSense, so
-                        // faces with several loops take the value of the final one.
-                        planeSameSence = sameSense;
+                        // The face sense is taken from the exterior loop; when no loop is
+                        // classified as exterior, the last processed loop decides.
+                        planeSameSence = outerSense ?? sameSense;
 
                         // Faces on any other surface kind get no base geometry and are left out of
                         // the closed shell, though their loops were already written.
