@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Reflection;
+using System.Globalization;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.BoundaryRepresentation;
 using RalvoNor.CULI.Step;
@@ -66,8 +67,8 @@ namespace RalvoNor.Commands
         private static string Format(double value)
         {
             // This format always shows at least one decimal and up to fourteen more. It uses the
-            // current culture, so a culture with a comma as decimal separator would write commas.
-            return value.ToString("0.0#############");
+            // invariant culture, so the decimal separator is always a point.
+            return value.ToString("0.0#############", CultureInfo.InvariantCulture);
         }
 
         // Writes data and returns the new id.
@@ -724,7 +725,7 @@ namespace RalvoNor.Commands
             sw.WriteLine(@"/* implementation_level */ '2;1');");
             sw.WriteLine("");
             sw.WriteLine("FILE_NAME(");
-            sw.WriteLine($"/* name */ '{Path.GetFileName(FullFileName)}'");
+            sw.WriteLine($"/* name */ '{Path.GetFileName(FullFileName)}',");
             sw.WriteLine($"/* time_stamp */ '{DateTime.Now}',");
             sw.WriteLine(@"/* author */ (" + $"'{Environment.GetEnvironmentVariable("username")}'),");
             sw.WriteLine("/* organization */ (''),");
