@@ -397,7 +397,10 @@ namespace RalvoNor.GUI
             if (result == (int)BRAVATEC.Define.ErrorCode.DLG_OK)
             {
                 DataItem selectedData = Cpl_Net.Main.cfgGet(new object[] { "*ATH_OBJ_TXT*", "GEN" });
-                data.mergeFrom(selectedData, MergeMode.FORCE);
+                if (data != null)
+                    data.mergeFrom(selectedData, MergeMode.FORCE);
+                else
+                    data = selectedData;
 
                 attrMgr.gen_to_cfg(data, true);
 
