@@ -75,10 +75,10 @@ namespace RalvoNor.Model.Ifc
         }
 
         /// <summary>
-        /// Copies every attribute of each entry with this item number. Dictionary.Add throws
-        /// ArgumentException if a key already exists in attributes, including a key added by
-        /// AddSingleAttribute or GetObjectAttributes, or one repeated across two entries with the
-        /// same number.
+        /// Copies every attribute of each entry with this item number. A key that already exists
+        /// in attributes, including a key added by AddSingleAttribute or GetObjectAttributes, is
+        /// overwritten, and for a key repeated across two entries with the same number the later
+        /// entry wins.
         /// </summary>
         public void AddAttributes(string itemnumber, ref System.Collections.Generic.Dictionary<string, string> attributes)
         {
@@ -88,7 +88,7 @@ namespace RalvoNor.Model.Ifc
                 {
                     foreach (System.Collections.Generic.KeyValuePair<string, string> keyValue in ObjectAttributes[i].Attributes)
                     {
-                        attributes.Add(keyValue.Key, keyValue.Value);
+                        attributes[keyValue.Key] = keyValue.Value;
                     }
                 }
             }
