@@ -126,7 +126,7 @@ namespace RalvoNor.Model.Ifc
             ifcColor.Green = (IfcNormalisedRatioMeasure)(cplColor.Green / 255f);
             ifcColor.Blue = (IfcNormalisedRatioMeasure)(cplColor.Blue / 255f);
 
-            return false;
+            return true;
         }
     }
 }
