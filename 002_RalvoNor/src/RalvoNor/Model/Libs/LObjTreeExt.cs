@@ -98,8 +98,8 @@ namespace RalvoNor.Model.Libs
 					throw new NotSupportedException ();
 				}
 
-				// Unlike CreateXRefMap, a null value is not checked for here; a key without stored
-				// targets would throw.
+				// As in CreateXRefMap, a key without stored targets is skipped.
+				if (labels == null) continue;
 				foreach (var label in labels) {
 					if (!ret.TryGetValue (label, out var set)) {
 						set = new HashSet<T> ();
