@@ -283,6 +283,21 @@ namespace RalvoNor.Model.Libs
                 }
                 _ReferencedLeaves.Remove(leaf);
             }
+
+            // Each leaf that referred to this one loses it from its outgoing set, and an outgoing
+            // set that becomes empty is removed as well.
+            if (_ReferencingLeaves.TryGetValue(leaf, out var referrers))
+            {
+                foreach (var referrer in referrers)
+                {
+                    if (_ReferencedLeaves.TryGetValue(referrer, out var outgoing))
+                    {
+                        outgoing.Remove(leaf);
+                        if (outgoing.Count == 0) _ReferencedLeaves.Remove(referrer);
+                    }
+                }
+                _ReferencingLeaves.Remove(leaf);
+            }
         }
 
         internal void Remove(LibraryFolder folder)
