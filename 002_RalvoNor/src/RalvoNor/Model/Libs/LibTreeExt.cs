@@ -424,7 +424,8 @@ namespace RalvoNor.Model.Libs
 
 			var defId = GetInternalId (definitionPath);
 
-			// Unlike the other mutating methods, this one does not call SetActive first.
+			// Like the other mutating methods, this one calls SetActive first.
+			SetActive ();
 			var path = GetPath (defId, true, true);
 			var path2 = GetPath (defId, true);
 			Main.cfgSet (path, definitionData);
