@@ -259,7 +259,7 @@ namespace RalvoNor.VMs
             {
                 if (IsAngleEnable == value)
                     return;
-                this.IsAngleEnable = value;
+                Cons = !value;
                 NotifyPropertyChanged(nameof(IsAngleEnable));
             }
         }
