@@ -196,9 +196,9 @@ namespace RalvoNor.Tests.Internal
 
                 Application.DocumentManager.CurrentDocument.Editor.WriteMessage("TestCommand1 erfolgreich aufgerufen\n");
                 int n = 0;
-                // With no arguments the method returns null instead of TEST_PASSED, even when
-                // every check above has passed.
-                if(lispArgs==null)return null;
+                // With no arguments there is nothing to list, so the method returns TEST_PASSED
+                // directly.
+                if(lispArgs==null)return TEST_PASSED;
                 foreach (var arg in lispArgs)
                 {
                     Application.DocumentManager.CurrentDocument.Editor.WriteMessage(String.Format("Argument {0}\n", arg));
