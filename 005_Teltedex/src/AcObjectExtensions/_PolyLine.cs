@@ -242,8 +242,8 @@ namespace AcObjectExtensions
         public Curve GetAsCurve()
         {
             // Splitting at both vertex parameters cuts the polyline into at most three pieces; the
-            // wanted segment is the first piece only when it begins at parameter 0, otherwise the
-            // second.
+            // wanted segment is the first piece when it begins at parameter 0 or the polyline is
+            // closed (pieces then start at the first split parameter), otherwise the second.
             DoubleCollection dblSplitValues = new DoubleCollection();
 
             dblSplitValues.Add(_StartVertex.Param);
@@ -251,7 +251,7 @@ namespace AcObjectExtensions
 
             DBObjectCollection dbSplit = _pl.GetSplitCurves(dblSplitValues);
 
-            if (_StartVertex.IsStartParam)
+            if (_StartVertex.IsStartParam || _pl.Closed)
             {
                 return (Curve)dbSplit[0];
             }
