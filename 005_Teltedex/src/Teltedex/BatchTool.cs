@@ -91,7 +91,7 @@ namespace Teltedex
                             try
                             {
 
-                                BatchWork(_selectedDB, _dwgFullPath, cfg);
+                                flgerr = BatchWork(_selectedDB, _dwgFullPath, cfg);
 
                             }
                             catch (System.Exception ex)
@@ -104,6 +104,7 @@ namespace Teltedex
                         {
                             _LogEntry = _LogEntry + "\t*ERROR*[001]: " + ex.Message;
                             flgerr = true;
+                            flginit = true;
                         }
                         finally
                         {
