@@ -704,9 +704,9 @@ namespace Teltedex
             }
             else
             {
-                // The constructor writes a new file at StandardConfigFullName and the object
+                // The constructor writes a new file at the requested file name and the object
                 // itself is discarded. Callers must treat the null returned below as "stop".
-                new DerivateDaten(true);
+                new DerivateDaten(true, _cFileName);
                 Application.ShowAlertDialog("Can't find the configuration-file!\n" +
                                                "\n" +
                                                "The configuration was generated using default values:\n" +
