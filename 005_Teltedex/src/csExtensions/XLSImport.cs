@@ -56,9 +56,9 @@ namespace csExtensions
 				foreach (DataRow _tn in _Tabellennamen.Rows)
 				{
 					string _Tabellenname = _tn["TABLE_NAME"].ToString();
-					// Keeps only names ending in "$", which are whole worksheets; named ranges are
-					// skipped.
-					if (_Tabellenname.LastIndexOf("$", StringComparison.Ordinal) >= (_Tabellenname.Length - 1))
+					// Keeps only names ending in "$" (before any closing quote), which are whole
+					// worksheets; named ranges are skipped.
+					if (_Tabellenname.TrimEnd('\'').EndsWith("$", StringComparison.Ordinal))
 					{
 					try
 					{
