@@ -172,8 +172,16 @@ namespace frmsExtensions
         private List<string> searchFolders(string _folder, List<string> _files, bool _SearchSubDirectories)
         {
             // Recursion goes depth-first, so files in subfolders come before files in the folder
-            // itself. An unreadable folder throws out of the whole search.
-            string[] _founded_Folders = Directory.GetDirectories(_folder);
+            // itself. An unreadable folder is skipped.
+            string[] _founded_Folders;
+            try
+            {
+                _founded_Folders = Directory.GetDirectories(_folder);
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return _files;
+            }//catch
 
             if (_SearchSubDirectories)
             {
