@@ -31,14 +31,14 @@ namespace NetBase.GdxFolder
             group2.append(new Vertex(new Point3d(0.178305, 0.666441), new Point3d(0.178305, 0.500339)));
             contour.append(new Vertex2Array(group));
             contour.append(new Vertex2Array(group2));
-            // The same contour, group and group2 objects are reset and refilled for every glyph
-            // below, rather than new ones being created.
+            // The same group and group2 objects are reset and refilled for every glyph below,
+            // while a new contour is created for each glyph stored in asciiMap.
             asciiMap.Add(key, contour);
             // Resetting the logical length to zero empties these arrays so the next glyph starts
             // from no edges.
             group.setLogicalLength(0);
             group2.setLogicalLength(0);
-            contour.setLogicalLength(0);
+            contour = new Vertex3Array();
             key = ';';
             // The tail of ';' dips below the baseline to y -0.172881, so glyph outlines are not
             // confined to the 0..1 box.
@@ -57,7 +57,7 @@ namespace NetBase.GdxFolder
             asciiMap.Add(key, contour);
             group.setLogicalLength(0);
             group2.setLogicalLength(0);
-            contour.setLogicalLength(0);
+            contour = new Vertex3Array();
             key = '<';
             // Single-loop glyphs such as '<' are wrapped straight into a new Vertex3Array, without
             // using contour.
@@ -86,7 +86,7 @@ namespace NetBase.GdxFolder
             asciiMap.Add(key, contour);
             group.setLogicalLength(0);
             group2.setLogicalLength(0);
-            contour.setLogicalLength(0);
+            contour = new Vertex3Array();
             key = '>';
             // '>' mirrors '<': its outer point sits at x 0.682034 and y 0.500339.
             group.append(new Vertex(new Point3d(0.682034, 0.500339), new Point3d(0.174915, -0.00745763)));
@@ -124,7 +124,7 @@ namespace NetBase.GdxFolder
             asciiMap.Add(key, contour);
             group.setLogicalLength(0);
             group2.setLogicalLength(0);
-            contour.setLogicalLength(0);
+            contour = new Vertex3Array();
             key = '@';
             // The outer shape of '@' is a single loop. It traces the inner a-shape, then the outer
             // ring, and then returns to its start at (0.844746, 0.496271).
