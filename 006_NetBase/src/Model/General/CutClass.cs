@@ -62,7 +62,7 @@ namespace NetBase.Model.General
             => Equals(obj as CutClass);
 
         public bool Equals(CutClass other)
-            => other != null && Name == other.Name;
+            => !ReferenceEquals(other, null) && Name == other.Name;
 
         public override int GetHashCode()
         {
