@@ -159,6 +159,8 @@ namespace NetBase.Model.General
         private static void Parse(Label to, string formattedLabel)
         {
             to.Localizations.Clear();
+            to.IsMalformed = false;
+            to.OldFormat = string.Empty;
 
             if (string.IsNullOrWhiteSpace(formattedLabel)) return;
 
