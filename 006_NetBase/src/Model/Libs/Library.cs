@@ -36,8 +36,11 @@ namespace NetBase.Model.Libs
             if (SourceType == LibSourceType.DWG || SourceType == LibSourceType.OLBX)
             {
                 var file = File;
-                CreationTime = file.CreationTime;
-                ChangedTime = file.LastWriteTime;
+                if (file != null)
+                {
+                    CreationTime = file.CreationTime;
+                    ChangedTime = file.LastWriteTime;
+                }
             }
         }
 
@@ -707,10 +710,16 @@ namespace NetBase.Model.Libs
         /// <returns> <c>True</c>, wenn die Bibliotheksordner verschoben wurde, sonst <c>False</c>.</returns>
         internal bool Move(LibraryFolder folder, LibraryFolder target)
         {
-            // Moving into the current parent does nothing and returns false. Nothing prevents
-            // moving a folder into its own subtree.
+            // Moving into the current parent does nothing and returns false. Moving a folder into
+            // its own subtree is refused the same way.
             if (folder.Parent == target)
                 return false;
+
+            for (LibraryFolder f = target; f != null; f = f.Parent as LibraryFolder)
+            {
+                if (f == folder)
+                    return false;
+            }
 
             string name = null;
             if (target.ContainsFolder(folder.Name))
