@@ -388,6 +388,10 @@ namespace NetBase.VMs.Libs
                 this.LibTreeRoot.RefreshLibraryProperties();
                 this.SetChangedFlag(false);
             }
+            else
+            {
+                result = false;
+            }
 
             return result;
         }
@@ -412,9 +416,12 @@ namespace NetBase.VMs.Libs
                 {
                     this.LibTreeRoot.RefreshLibraryProperties();
                     this.SetChangedFlag(false);
-                    // The dialog result is returned even if SaveAs fails, so a confirmed dialog
-                    // counts as success.
+                    // A confirmed dialog counts as success only when SaveAs stores the file.
                     this.RefreshWindowTitle();
+                }
+                else
+                {
+                    result = false;
                 }
             }
 
