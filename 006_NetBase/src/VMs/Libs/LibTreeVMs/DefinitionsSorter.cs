@@ -38,11 +38,10 @@ namespace NetBase.VMs.Libs.LibTreeVMs
             switch (criteria)
             {
                 case SortingCriterias.DisplayName:
-                    // Only the right-hand name is null-guarded. A null DisplayName on the
-                    // left-hand side throws.
+                    // A null DisplayName on either side is compared as an empty string.
                     if(ascending == false)
-                        return partY.DisplayName.CompareTo(partX.DisplayName ?? string.Empty);
-                    return partX.DisplayName.CompareTo(partY.DisplayName ?? string.Empty);
+                        return (partY.DisplayName ?? string.Empty).CompareTo(partX.DisplayName ?? string.Empty);
+                    return (partX.DisplayName ?? string.Empty).CompareTo(partY.DisplayName ?? string.Empty);
                 case SortingCriterias.ObjectType:
                     // Items with the same object type fall back to DisplayName in the same
                     // direction. For example, two items of one type are ordered by name.
