@@ -2371,7 +2371,7 @@ namespace NetBase.VMs.Libs.LibTreeVMs
             // The changed flag is only raised in the edit dialog.
             if (MainVMType != MainVMTypes.Edit) return;
 
-            SetModelChanged(hasChanged);
+            SetModelChanged?.Invoke(hasChanged);
         }
 
         public System.Windows.Input.ICommand CmdLoadToCurrentDwg
@@ -2484,6 +2484,7 @@ namespace NetBase.VMs.Libs.LibTreeVMs
             CurrentLibraryVM.LoadChildren();
 
             // The rebuilt library is filtered and sorted the same way as the rest of the tree.
+            UpdateUsedObjectTypes(CurrentLibrary);
             ApplyFilter(CurrentLibraryVM);
             ApplySortingCriteria(CurrentLibraryVM);
 
