@@ -68,6 +68,8 @@ namespace NetBase.VMs.Libs
             LibraryObjectVM activeLibraryObjectVM = this._LibTreeRootVM.CurrentTreeItem as LibraryObjectVM;
             if (activeLibraryObjectVM != null)
             {
+                this.ImportedDefinition = null;
+
                 // the newly imported definition might have replaced another one
                 if (LibTreeRoot.ImportedDefinitions.Contains(activeLibraryObjectVM.Model))
                 {
@@ -76,8 +78,8 @@ namespace NetBase.VMs.Libs
                     this.ImportedDefinition = this.CurrentLibrary.FindDefinition(activeLibraryObjectVM.Model.Path);
                 }
 
-                // ImportedDefinition persists between applies, so a value from an earlier apply
-                // skips the import for a later selection.
+                // ImportedDefinition is cleared at the start of each apply, so the import runs
+                // unless the path lookup above found a definition.
                 if (this.ImportedDefinition == null)
                 {
                     // The window handle is passed so that the import can parent its dialogs to
