@@ -128,7 +128,10 @@ namespace NetBase.Views.Controls
             }
             
             // Null here means there is no WPF owner window.
-            mb.Owner = mainWindow;
+            if (mainWindow != null)
+            {
+                mb.Owner = mainWindow;
+            }
             // The system menu can only be reached once the HWND exists, so the close item is
             // greyed on Loaded.
             mb.Loaded += MessageBox_Loaded;
