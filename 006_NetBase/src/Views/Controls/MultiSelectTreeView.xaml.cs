@@ -407,8 +407,8 @@ namespace NetBase.Views.Controls
         protected override void OnPreviewMouseRightButtonUp(MouseButtonEventArgs e)
         {
             base.OnPreviewMouseRightButtonUp(e);
-            // The cast assumes the right click always comes from a FrameworkElement.
-            var itemClicked = GetTreeViewItemClicked((FrameworkElement)e.OriginalSource);
+            // A hit element that is not a FrameworkElement counts as a click outside any item.
+            var itemClicked = GetTreeViewItemClicked(e.OriginalSource as FrameworkElement);
             if (itemClicked != null)
             {
                 if (GetIsItemSelected(itemClicked) == false)
@@ -498,6 +498,8 @@ namespace NetBase.Views.Controls
             foreach (var subItem in root.Items)
             {
                 treeViewItem = root.ContainerFromItem(subItem) as TreeViewItem;
+                if (treeViewItem == null)
+                    continue;
                 var resultTreeViewItem =
                     ContainerFromItemRecursive(treeViewItem.ItemContainerGenerator, item);
                 if (resultTreeViewItem != null)
@@ -713,7 +715,7 @@ namespace NetBase.Views.Controls
                     {
                         SelectedItems.Add(item.DataContext);
                     }
-                    else if (SelectedItems.Contains(item.DataContext))
+                    else if (!isSelected && SelectedItems.Contains(item.DataContext))
                     {
                         SelectedItems.Remove(item.DataContext);
                     }
