@@ -153,7 +153,7 @@ namespace mfaon {
                 {
                     Console.WriteLine(">> No instances found. Creating new one!");
                     // A created instance has not been read from the system, so its Enabled and
-                    // Active values may be unset when EnableInstance casts them to bool.
+                    // Active values may be unset; EnableInstance reads an unset Enabled as false.
                     cacheInstance = cacheClass.CreateInstance();
                 }
 
@@ -177,13 +177,18 @@ namespace mfaon {
                 Program.WriteLineCyan("Invoking 'Pin' function...");
                 //Call method pin with specific path
 
-                ManagementOperationObserver objWatcherOp = new ManagementOperationObserver();
-                objWatcherOp.ObjectReady += new ObjectReadyEventHandler(Observer_ObjectReady);
-
-                // The Pin call is started asynchronously through the observer, so this method
-                // returns Success before the pin has finished; any result is only printed by
-                // Observer_ObjectReady, and a later pin failure does not change the exit code.
-                cacheInstance.InvokeMethod(objWatcherOp, "Pin", new object[] { new string[] { path }, 4641, true });
+                // The Pin call is made synchronously, so this method returns only after the pin
+                // has finished; a non-zero result is reported as a WMI error.
+                ManagementBaseObject pinParams = cacheInstance.GetMethodParameters("Pin");
+                pinParams["Paths"] = new string[] { path };
+                pinParams["Flags"] = 4641;
+                pinParams["Deep"] = true;
+                ManagementBaseObject pinResult = cacheInstance.InvokeMethod("Pin", pinParams, null);
+                Console.WriteLine(pinResult);
+                if (Convert.ToInt64(pinResult["ReturnValue"]) != 0)
+                {
+                    return StatusCode.MissingFeature;
+                }
 
                 return StatusCode.Success;
             }
@@ -197,11 +202,6 @@ namespace mfaon {
                 //make clear that error appeared
                 return StatusCode.MissingFeature;
             }
-        }
-
-        static void Observer_ObjectReady(object sender, ObjectReadyEventArgs e)
-        {
-            Console.WriteLine(e.NewObject);
         }
 
         /// <summary>
@@ -218,7 +218,7 @@ namespace mfaon {
             // The "Enable" argument is prepared before this check but only sent when the cache is
             // disabled; an enabled but inactive cache is reported and then pinned without invoking
             // Enable.
-            if (!(bool)instance.Properties["Enabled"].Value)
+            if (!Convert.ToBoolean(instance.Properties["Enabled"].Value))
             {
                 Program.WriteLineCyan("Invoking 'Enable'-Function...");
                 ManagementBaseObject output = instance.InvokeMethod("Enable", enableParams, null);

@@ -106,6 +106,18 @@ namespace System.Management
         {
             var state = OfflineFilesState.Load();
             var outParams = new ManagementBaseObject("__PARAMETERS");
+            if (methodName == "Pin")
+            {
+                var paths = (string[])inParameters["Paths"];
+                var pinned = state["Pinned"].Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+                pinned.AddRange(paths.Where(p => !pinned.Contains(p)));
+                state["Pinned"] = string.Join("|", pinned);
+                OfflineFilesState.Save(state);
+                outParams["Paths"] = paths;
+                outParams["Flags"] = inParameters["Flags"];
+                outParams["ReturnValue"] = 0u;
+                return outParams;
+            }
             if (methodName != "Enable") throw new ManagementException("Method not found: " + methodName);
             bool enable = (bool)inParameters["Enable"];
             bool wasEnabled = bool.Parse(state["Enabled"]);
@@ -116,22 +128,6 @@ namespace System.Management
             outParams["RebootRequired"] = wasEnabled != enable;
             outParams["ReturnValue"] = 0u;
             return outParams;
-        }
-
-        public void InvokeMethod(ManagementOperationObserver watcher, string methodName, object[] args)
-        {
-            if (methodName != "Pin") throw new ManagementException("Method not found: " + methodName);
-            var state = OfflineFilesState.Load();
-            var paths = (string[])args[0];
-            var pinned = state["Pinned"].Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries).ToList();
-            pinned.AddRange(paths.Where(p => !pinned.Contains(p)));
-            state["Pinned"] = string.Join("|", pinned);
-            OfflineFilesState.Save(state);
-            var result = new ManagementBaseObject("__PARAMETERS");
-            result["Paths"] = paths;
-            result["Flags"] = args[1];
-            result["ReturnValue"] = 0u;
-            watcher.Raise(result);
         }
     }
 
@@ -189,20 +185,5 @@ namespace System.Management
             public bool MoveNext() => ++_index < _items.Count;
             public void Reset() => _index = -1;
         }
-    }
-
-    public delegate void ObjectReadyEventHandler(object sender, ObjectReadyEventArgs e);
-
-    public class ObjectReadyEventArgs : EventArgs
-    {
-        internal ObjectReadyEventArgs(ManagementBaseObject newObject) { NewObject = newObject; }
-        public ManagementBaseObject NewObject { get; }
-    }
-
-    public class ManagementOperationObserver
-    {
-        public event ObjectReadyEventHandler ObjectReady;
-
-        internal void Raise(ManagementBaseObject result) => ObjectReady?.Invoke(this, new ObjectReadyEventArgs(result));
     }
 }
