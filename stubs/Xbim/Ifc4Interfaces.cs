@@ -1,6 +1,6 @@
 // Stand-in for xBIM's Xbim.Ifc4.Interfaces: the IFC entity interfaces PRIBEREN.GeometryModel filters
-// by and reads (products by kind, faceted breps with their faces, loops and points, styled items),
-// plus the placement and representation entities the geometry context follows.
+// by and reads (products by kind, faceted breps with their faces, loops and points, styled items and
+// their surface colours), plus the placement and representation entities the geometry context follows.
 using System.Collections.Generic;
 using Xbim.Common;
 
@@ -209,7 +209,19 @@ namespace Xbim.Ifc4.Interfaces
 
     public interface IIfcSurfaceStyleElementSelect : IPersistEntity { }
 
-    public interface IIfcSurfaceStyleShading : IIfcSurfaceStyleElementSelect { }
+    public interface IIfcSurfaceStyleShading : IIfcSurfaceStyleElementSelect
+    {
+        IIfcColourRgb SurfaceColour { get; }
+    }
 
     public interface IIfcSurfaceStyleRendering : IIfcSurfaceStyleShading { }
+
+    public interface IIfcColourRgb : IPersistEntity
+    {
+        double Red { get; }
+
+        double Green { get; }
+
+        double Blue { get; }
+    }
 }

@@ -206,9 +206,21 @@ namespace Xbim.Ifc4
         public IEnumerable<IIfcSurfaceStyleElementSelect> Styles => Refs<IIfcSurfaceStyleElementSelect>(2);
     }
 
-    public class IfcSurfaceStyleShading : IfcEntity, IIfcSurfaceStyleShading { }
+    public class IfcSurfaceStyleShading : IfcEntity, IIfcSurfaceStyleShading
+    {
+        public IIfcColourRgb SurfaceColour => Ref<IIfcColourRgb>(0);
+    }
 
     public class IfcSurfaceStyleRendering : IfcSurfaceStyleShading, IIfcSurfaceStyleRendering { }
+
+    public class IfcColourRgb : IfcEntity, IIfcColourRgb
+    {
+        public double Red => Convert.ToDouble(Arg(1));
+
+        public double Green => Convert.ToDouble(Arg(2));
+
+        public double Blue => Convert.ToDouble(Arg(3));
+    }
 
     /// <summary>The entity classes by IFC name, each with its type metadata.</summary>
     internal static class IfcSchema
@@ -231,7 +243,8 @@ namespace Xbim.Ifc4
             typeof(IfcProductDefinitionShape), typeof(IfcShapeRepresentation), typeof(IfcFacetedBrep),
             typeof(IfcClosedShell), typeof(IfcFace), typeof(IfcFaceBound), typeof(IfcFaceOuterBound),
             typeof(IfcPolyLoop), typeof(IfcStyledItem), typeof(IfcPresentationStyleAssignment),
-            typeof(IfcSurfaceStyle), typeof(IfcSurfaceStyleShading), typeof(IfcSurfaceStyleRendering)
+            typeof(IfcSurfaceStyle), typeof(IfcSurfaceStyleShading), typeof(IfcSurfaceStyleRendering),
+            typeof(IfcColourRgb)
         };
 
         public static readonly Dictionary<string, ExpressType> ByName =

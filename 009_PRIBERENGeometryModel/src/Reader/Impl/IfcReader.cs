@@ -75,10 +75,10 @@ public class IfcReader : IIfcReader
                 // The colour comes from the first style of the first styled item only. When there
                 // is no style, the solid stays white.
                 var surfaceStyle = brep.StyledByItem.FirstOrDefault()?.Styles.FirstOrDefault()?.SurfaceStyles.FirstOrDefault();
-                var styleType = ((IPersistEntity)surfaceStyle?.Styles.FirstOrDefault())?.ExpressType;
-                if (styleType != null)
+                var shading = surfaceStyle?.Styles.FirstOrDefault() as IIfcSurfaceStyleShading;
+                if (shading?.SurfaceColour != null)
                 {
-                    brepColor = RetrieveTypeColor(styleType);
+                    brepColor = Color.FromArgb(255, (int)((double)shading.SurfaceColour.Red * 255), (int)((double)shading.SurfaceColour.Green * 255), (int)((double)shading.SurfaceColour.Blue * 255));
                 }
 
                 foreach (IIfcFace face in brep.Outer.CfsFaces)
