@@ -241,7 +241,7 @@ namespace NetBase.VMs.Libs
                         ItemNumber = itemNumberResult;
                      }
                   },
-                  o => SavingDefinition.IsEditable);
+                  o => SavingDefinition.IsEditable && _ItemNumberDlg != null);
             }
             return _CmdSetItemNumber;
          }
