@@ -74,8 +74,8 @@ namespace NetBase.VMs.Libs.LibTreeVMs
 
         /// <summary>
         /// In a LibLoadVM, if this folder is part of a selection whose first item shares its
-        /// parent, the new state is applied to every selected item. In every other LibLoadVM case
-        /// only this folder and its subtree change. With any other MainVM nothing is set at all.
+        /// parent, the new state is applied to every selected item. In every other case only this
+        /// folder and its subtree change.
         /// </summary>
         private void MultiSelectionSetIsChecked(bool? status)
         {
@@ -118,7 +118,10 @@ namespace NetBase.VMs.Libs.LibTreeVMs
                             SetIsChecked(status, true, true);
                 }
             }
-            
+            else
+            {
+                SetIsChecked(status, true, true);
+            }
         }
 
         private void UpdateParentsCheckState(NetBase.VMs.Libs.Interfaces.ILibTreeItemVM parent)
