@@ -146,10 +146,10 @@ namespace NetBase.VMs.Libs.LibTreeVMs
                         {
                             foreach (var item in selectedItems)
                             {
-                                // Windows folders in the same selection are skipped here. Every
-                                // other selected item is cast to LibraryVM.
+                                // Windows folders in the same selection are skipped here, and
+                                // so is every other item that is not a LibraryVM.
                                 if (item is WindowsFolderVM) continue;
-                                (item as LibraryVM).SetIsChecked(status, true, true);
+                                (item as LibraryVM)?.SetIsChecked(status, true, true);
                             }
                         }
                         else
