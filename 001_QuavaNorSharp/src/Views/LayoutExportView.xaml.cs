@@ -126,7 +126,7 @@ namespace QuavaNorSharp.Views
 
                 // Reserves 170 units for the label, item rows and buttons. Ignored until the first
                 // non-zero layout.
-                lbLayouts.Height = e.NewSize.Height - 170;
+                lbLayouts.Height = Math.Max(0.0, e.NewSize.Height - 170);
                 lbLayouts.Width = e.NewSize.Width;
                 lbLayouts.Focus();
             }
