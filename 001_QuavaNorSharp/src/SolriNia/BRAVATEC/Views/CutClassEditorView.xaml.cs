@@ -50,9 +50,9 @@ namespace QuavaNorSharp.CPL.Views
             var selectedItem = FindAncestor<ListViewItem>(sender as DependencyObject);
             if (selectedItem is not null && selectedItem.IsSelected)
             {
-                // Focuses the row only when no edit is active, so an open editor is not pulled
-                // away first.
-                if (_EditManagerLib.State == EditState.None)
+                // Focuses the row while another row is being edited, so that edit ends before
+                // the new one starts.
+                if (_EditManagerLib.State != EditState.None)
                 {
                     Keyboard.Focus(selectedItem);
                 }
