@@ -98,12 +98,12 @@ namespace QuavaNor.Tests.ObjUse
         [Fact]
         public void a_library_object_moved_under_a_new_name_into_a_folder_lands_in_that_folder()
         {
-            var e = AddLibraryObject("BAR", "B_SAVE");
+            var e = AddLibraryObject("BAR", "B_MOVE");
             Main.dictObj(new[] { "CPL_OBJ", "FOLDER:F2" }, true);
             var current = new BarUseCmd().CreateLibraries().CurrentLibrary;
             current.Load();
 
-            current.Reader.Move(current.FindDefinition("F1\\B_SAVE"), current.FindFolder("F2"), "B_NEW");
+            current.Reader.Move(current.FindDefinition("F1\\B_MOVE"), current.FindFolder("F2"), "B_NEW");
 
             Assert.Equal(e, Main.dictObj(new[] { "CPL_OBJ", "FOLDER:F2", "BAR:B_NEW" }));
         }
