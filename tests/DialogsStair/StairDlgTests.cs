@@ -51,6 +51,36 @@ namespace QuavaNor.Tests.DialogsStair
             Assert.Equal(4, steps.len());
         }
 
+        // a stair of one landing given by its outline (1000 x 800)
+        static DtaFilePointer InputLanding()
+        {
+            var fp = new DtaFilePointer();
+            fp.set(new object[] { "C", 0, "TYPE" }, "PLATFORM");
+            fp.set(new object[] { "C", 0, "CTYPE" }, "INPUT");
+            fp.set(new object[] { "C", 0, "CONS" }, "LANDING");
+            fp.set(new object[] { "C", 0, "INPUT", "OUTL" }, Main.gOutline(1, new double[] { 1000, 800 }));
+            return fp;
+        }
+
+        [Fact]
+        public void Calc_takes_a_last_input_landing_without_an_arrival_line()
+        {
+            DataItem res = StairDlg.cpl_stair_calc(InputLanding());
+            Assert.NotNull(res.get(new object[] { "C", 0, "OUTL" }));
+            Assert.Null(res.get(new object[] { "C", 0, "END", "POINT" }));
+        }
+
+        [Fact]
+        public void Calc_skips_a_key_under_C_that_is_no_part_number()
+        {
+            DtaFilePointer fp = InputLanding();
+            fp.set(new object[] { "C", 0, "INPUT", "ARRIVE", "VL" }, new VertexArray(new Vertex(new Point3d(0, 800), new Point3d(1000, 800))));
+            fp.set(new object[] { "C", "NAME" }, "Podest");
+            DataItem res = StairDlg.cpl_stair_calc(fp);
+            Assert.NotNull(res.get(new object[] { "C", 0, "OUTL" }));
+            Assert.Null(res.get(new object[] { "C", "NAME" }));
+        }
+
         [Fact]
         public void Preset_section_header_opens_its_section_and_closes_it_again()
         {

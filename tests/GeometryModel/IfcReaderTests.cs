@@ -111,6 +111,23 @@ END-ISO-10303-21;
         }
 
         [Fact]
+        public void AStyledBrepOfThatAuthorizationTakesItsSurfaceColour()
+        {
+            WriteIfc("CAD-PLAN GmbH");
+            File.WriteAllText(_file, File.ReadAllText(_file).Replace("ENDSEC;\nEND-ISO", @"#80=IFCCOLOURRGB($,0.2,0.4,0.6);
+#81=IFCSURFACESTYLERENDERING(#80,0.,$,$,$,$,$,$,.NOTDEFINED.);
+#82=IFCSURFACESTYLE('Steel',.BOTH.,(#81));
+#83=IFCSTYLEDITEM(#51,(#82),$);
+ENDSEC;
+END-ISO"));
+
+            var data = new IfcReader().ReadObjects(_file, new IfcObjectType[0], null);
+
+            var mesh = Assert.Single(data.Meshes);
+            Assert.All(mesh.Faces, f => Assert.Equal(Color.FromArgb(255, 51, 102, 153), f.Color));
+        }
+
+        [Fact]
         public void AMissingFileIsRefused()
         {
             Assert.Throws<ArgumentException>(() => new IfcReader().ReadObjects(_file + ".none", new[] { IfcObjectType.Wall }, null));

@@ -58,6 +58,34 @@ namespace QuavaNor.Tests.ObjUse
             Assert.Equal(before, DrawingDefinitions());
         }
 
+        // ath_lib_load: the catalogue loaded into the drawing's library brings a type the drawing had
+        // none of; its objects show in the drawing's library.
+        [Fact]
+        public void ath_lib_load_shows_the_objects_of_a_new_type_loaded_from_the_catalogue()
+        {
+            ObjUseTests.AddLibraryObject("BAR", "B_LOADCAT");
+            var data = new DataItem();
+            data.set(new[] { "", "TYPE" }, "STAIR");
+            data.set(new[] { "", "NAME" }, "S_CAT");
+            Main.cfgSet(new[] { "*ATE*", "STAIR", "FOLDER:Cat", "STAIR:S_CAT" }, data);
+            LibraryObjectVM loaded = null;
+            var load = new RalvoNor.Commands.LibLoadCmd
+            {
+                ShowDialog = vm =>
+                {
+                    var root = vm.LibTreeRoot;
+                    var catalogue = root.LibTreeItems.OfType<LibraryVM>().Single(l => l.ModelLibrary.SourceType == LibSourceType.Catalogue);
+                    Assert.True(root.CmdLoadToCurrentDwg.CanExecute(catalogue));
+                    root.CmdLoadToCurrentDwg.Execute(catalogue);
+                    loaded = Items(root.LibTreeItems[0]).OfType<LibraryObjectVM>().Single(o => o.Model.Name == "S_CAT");
+                    return 0;
+                }
+            };
+            try { load.Run(); }
+            finally { Main.cfgSet(new[] { "*ATE*", "STAIR" }, null); }
+            Assert.True(loaded.IsVisible);
+        }
+
         [Fact]
         public void ath_lib_edit_opens_the_editor_on_no_library_and_changes_nothing()
         {

@@ -30,6 +30,18 @@ namespace QuavaNor.Tests.RalvoNorCommands
             Assert.Null(AthJob.Call("ath_read_lsp_file", "cmds_absent.lsp"));
         }
 
+        // A support folder that does not exist is passed over: the file in a later one is found.
+        [Fact]
+        public void ath_read_lsp_file_passes_over_a_support_folder_that_does_not_exist()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "cmds_support");
+            LspFile(dir);
+            string missing = Path.Combine(Path.GetTempPath(), "cmds_no_such_folder");
+            HostApplicationServices.Current.SetEnvironmentVariable("Support", missing + ";" + dir);
+
+            Assert.Equal("\uFEFF(princ \"Maß\")\n(princ)\n", AthJob.Call("ath_read_lsp_file", "cmds_test.lsp"));
+        }
+
         [Fact]
         public void ath_select_file_cancelled_answers_nil()
         {

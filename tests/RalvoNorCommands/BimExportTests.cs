@@ -1,7 +1,9 @@
 using System.Linq;
 using System.Text.RegularExpressions;
 using Cpl_Net;
+using NetBase.Model.BimExport;
 using QuavaNor.Tests.RalvoNorStart;
+using QuavaNorSharp.Models.BimExport;
 using QuavaNorSharp.VMs.BIMExport;
 using RalvoNor.Model.Ifc;
 using Xunit;
@@ -69,6 +71,24 @@ namespace QuavaNor.Tests.RalvoNorCommands
             Assert.Empty(vm.SelectedBars);
         }
 
+        // The IFC attributes of ath_bim_export's window (IFCExportVM) over two picked items: renaming
+        // the key both hold, with different values, keeps each item's own value under the new key.
+        [Fact]
+        public void ath_bim_export_renaming_a_shared_attribute_keeps_each_items_value()
+        {
+            var red = new BimItem(ItemKind.Bar, "Riegel", "100");
+            var blue = new BimItem(ItemKind.Bar, "Pfosten", "200");
+            red.Attributes["Farbe"] = "rot";
+            blue.Attributes["Farbe"] = "blau";
+            var vm = new IFCExportVM(new[] { red, blue });
+
+            vm.ArticleAttributes.Single(a => a.Attribute == "Farbe").Attribute = "Colour";
+
+            Assert.Equal("rot", red.Attributes["Colour"]);
+            Assert.Equal("blau", blue.Attributes["Colour"]);
+            Assert.False(red.Attributes.ContainsKey("Farbe"));
+        }
+
         /// <summary>A bar of the drawing as the bar insert makes it: its axis carrying its type and definition.</summary>
         private static Ename Bar(Ename definition, double length, string order)
         {
@@ -108,6 +128,30 @@ namespace QuavaNor.Tests.RalvoNorCommands
             Assert.Equal(2, Regex.Matches(ifc, "=IFCMEMBER\\(").Count);
             Assert.Equal(12, Regex.Matches(ifc, "=IFCFACE\\(").Count);
             Assert.Matches(@"IFCCARTESIANPOINT\(\(1000\.?0*,-?30\.?0*,", ifc);
+        }
+
+        // The IFC export of ath_bim_export's window after a TAG attribute was given in it to a logical
+        // element, which carries its order as TAG already: the element is written, with the TAG given.
+        [Fact]
+        public void ath_bim_export_writes_a_logical_element_given_a_TAG_attribute_in_the_window()
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "bim_" + System.Guid.NewGuid().ToString("N") + ".ifc");
+            Main.cfgSet("*IFC_OBJECTS*", null);
+            Main.cfgSet(new object[] { "*IFC_OBJECTS*", "G5", "", "TYPE" }, "GROUP");
+            Main.cfgSet(new object[] { "*IFC_OBJECTS*", "G5", "", "CPOS" }, "Gruppe 5");
+            Main.cfgSet(new object[] { "*IFC_OBJECTS*", "G5", "E1", "", "TYPE" }, "LOGI_ELEM");
+            Main.cfgSet(new object[] { "*IFC_OBJECTS*", "G5", "E1", "", "GEN0", "CPOS" }, "E1");
+            Main.cfgSet(new object[] { "*IFC_OBJECTS*", "G5", "E1", "", "GEN0", "ORDER" }, "500.1");
+            var item = new BimItem(ItemKind.LogiElement, "E1", "500");
+            item.Attributes["TAG"] = "Pos 5";
+
+            var exporter = new Exporter();
+            exporter.setAttributes(new System.Collections.Generic.List<BimItem> { item });
+            exporter.ExportBimRevit(file, new System.Collections.Generic.List<string> { "500" }, true, false);
+
+            string ifc = System.IO.File.ReadAllText(file);
+            Assert.Matches(@"IFCELEMENTASSEMBLY\('[^']{22}',\$,'E1'", ifc);
+            Assert.Contains("IFCPROPERTYSINGLEVALUE('TAG',$,IFCLABEL('Pos 5'),$)", ifc);
         }
 
         [Fact]

@@ -64,7 +64,7 @@ namespace QuavaNor.Tests.Teltedex
         }
 
         [Fact]
-        public void A_missing_configuration_gives_none_and_writes_the_standard_one_with_defaults()
+        public void A_missing_configuration_gives_none_and_is_written_where_asked_with_defaults()
         {
             using (var w = new Work())
             {
@@ -72,8 +72,8 @@ namespace QuavaNor.Tests.Teltedex
 
                 Assert.Null(Tx.DerivateDaten.Load(w.At("none.xml")));
 
-                Assert.False(File.Exists(w.At("none.xml")));
-                Assert.Equal(new[] { "P1-15", "P1-18" }, Tx.DerivateDaten.Load().Assignments.Select(a => a.Old));
+                Assert.False(File.Exists(Tx.DerivateDaten.StandardConfigFullName));
+                Assert.Equal(new[] { "P1-15", "P1-18" }, Tx.DerivateDaten.Load(w.At("none.xml")).Assignments.Select(a => a.Old));
             }
         }
     }

@@ -62,6 +62,24 @@ namespace QuavaNor.Tests.WPF
 			Assert.Equal(before, ModelSpaceCount());
 		}
 
+		// ath_aux_constr's hip roof (WalmdachVM): the walls under the eaves do not move the ridge
+		// ends; the ridge lies as on the same roof without walls.
+		[Fact]
+		public void ath_aux_constr_hip_roof_ridge_does_not_move_with_the_eaves_height()
+		{
+			var onWalls = new QuavaNorSharp.VMs.Ath_K3DForm.WalmdachVM(null) { EavesHeight = 2500.0 };
+			var onGround = new QuavaNorSharp.VMs.Ath_K3DForm.WalmdachVM(null) { EavesHeight = 0.0 };
+
+			// The ridge is the last line of the roof's geometry.
+			var walls = onWalls.GetGeometry();
+			var ground = onGround.GetGeometry();
+			var ridge = walls.getVertex(walls.len() - 1);
+			var expected = ground.getVertex(ground.len() - 1);
+
+			Assert.Equal(expected.p1.x, ridge.p1.x, 6);
+			Assert.Equal(expected.p2.x, ridge.p2.x, 6);
+		}
+
 		// ath_ldr_dial (LeaderCmd) and the object editors (ObjectEditCmd): cancelled, nothing is
 		// written but the window's place, kept per object type.
 		[Theory]

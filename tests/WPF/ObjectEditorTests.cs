@@ -71,6 +71,24 @@ namespace QuavaNor.Tests.WPF
 			Assert.Equal(new[] { vm.ObjectVM.ScaleDefinitions[1].m_scale, vm.ObjectVM.ScaleDefinitions[2].m_scale }.OrderBy(x => x), read.Scales);
 		}
 
+		// ath_ldr_dial: Enter on the last text row with its whole text selected empties the row,
+		// and the focus stays on it.
+		[Fact]
+		public void Leader_EnterOnLastRowWithWholeTextSelected_EmptiesTheRow()
+		{
+			var vm = new QuavaNorSharp.VMs.Leader2VM(Factory.ReadDefinition("LDR") as AthLeaderDefinition);
+			vm.ObjectVM.Txt = new[] { "Pfosten", "Riegel" };
+			vm.ObjectVM.UpdateProperties(true);
+			var row = vm.ObjectVM.TextList[1];
+			row.GetType().GetProperty("SelectedText").SetValue(row, "Riegel");
+			row.GetType().GetProperty("CaretPos").SetValue(row, 0);
+
+			row.GetType().GetMethod("AddNewLine").Invoke(row, null);
+
+			Assert.Equal(new[] { "Pfosten", "" }, vm.ObjectVM.Txt);
+			Assert.Equal(1, vm.ObjectVM.ActRow);
+		}
+
 		// CanApply: a spacer with a chamfer needs one above zero, and both sides above zero.
 		[Fact]
 		public void SpacerEditor_ChamferOfZeroOrNoHeight_CannotApply()
