@@ -1,4 +1,4 @@
-// Stand-in for the kernel's Main members that the leader, viewport and table dialogs call (issue 9):
+// Stand-in for the kernel's Main members that the leader, viewport and table dialogs call:
 // the drawing's annotation scales by name and the search of one by its factor, both over the
 // scale list acadScaleList gives.
 using System;

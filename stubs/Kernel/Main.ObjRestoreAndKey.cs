@@ -1,4 +1,4 @@
-// Stand-in for the kernel's names that the panel dialog (issue 11) uses: the answers of the
+// Stand-in for the kernel's names that the panel dialog uses: the answers of the
 // object-restore dialog (LspDlg.ObjRestore) and the kinds of object key Main.objKey gives.
 namespace Cpl_Net
 {

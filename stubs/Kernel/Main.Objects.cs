@@ -30,7 +30,7 @@ namespace Cpl_Net
         public static DataItem dwgInfo(string a0) { return new DataItem(); }
         // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BuildAdminDlg.cs:2312
         public static int? dwgOpen(string a0) { return default(int?); }
-        // editObj(ref Ename, string[, bool createNew]): Main.front3.cs (the object being edited).
+        // editObj(ref Ename, string[, bool createNew]): Main.EditObj.cs (the object being edited).
         // The out form (the entity comes back from the edit): kept apart from the ref form by the type.
         public static bool editObj(out Ename a0, object a1) { a0 = new Ename(); return editObj(ref a0, a1 as string); }
         // 1 call(s), e.g. 002_RalvoNor/src/RalvoNor/Model/Libs/CurrentDwgLibReader.cs:237
