@@ -37,15 +37,10 @@ namespace Cpl_Net
             { "DIMTXSTY", "Standard" }, { "DIMLDRBLK", "" }, { "DIMBLK", "" }, { "DIMTFILL", 0 }, { "DIMDEC", 2 }, { "DIMADEC", 0 },
             { "DIMZIN", 8 }, { "DIMAZIN", 0 }, { "DIMDSEP", "," }, { "DIMTAD", 1 }, { "DIMLUNIT", 2 },
         };
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/VMs/Leader2VM.cs:655
         public static void acadFieldEval(ref string a0, string a1) {  }
-        // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/MatHatchDlg.cs:119
         public static DataItem acadPattern() { return new DataItem(); }
-        // 11 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/LdrScalesDlg.cs:69
         public static ScaleDefinition[] acadScaleList() { return AnnotationScales(); }
-        // 2 call(s), e.g. 001_QuavaNorSharp/src/SolriNia/Dialoge/BgrWorkshopDlg.cs:474
         public static NamedScale[] acadScales() { return System.Array.ConvertAll(AnnotationScales(), s => new NamedScale(s.m_name, s.m_scale)); }
-        // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DimQuicksetDlg.cs:793
         public static string[] acadUnits() { return (string[])_unitNames.Clone(); }
 
         // The host's names of its INSUNITS codes 0..20.
@@ -71,11 +66,8 @@ namespace Cpl_Net
         }
         /// <summary>Sets the dimension scale.</summary>
         public static void dDimscale(double scale) => acadSetVar("DIMSCALE", scale);
-        // 8 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/FrontDlg.18.cs:238
         public static bool lineTypeGet(object a0, ref double[] a1) { return false; }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/TableTabgenDlg.cs:589
         public static bool tableUnitString(ref string a0, string a1, int a2, bool a3) { return false; }
-        // 6 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ListingDlg.cs:478
         public static bool tableValueToString(ref string a0, string a1, int a2, DataItem a3, object a4, bool a5, string a6) { return false; }
     }
 }

@@ -8,7 +8,6 @@ namespace Cpl_Net
 {
     public static partial class Main
     {
-        // 2 call(s), e.g. 001_QuavaNorSharp/src/SolriNia/Dialoge/FrontDlg.8.cs:445
         public static void appendUniq(ref System.Collections.ArrayList list, object item) { if (list == null) list = new System.Collections.ArrayList(); if (!list.Contains(item)) list.Add(item); }
         /// <summary>Finds the file: as given, else in the data folder and the program's data folders (DataLocal, DataGroup), searched with their subfolders.</summary>
         public static bool cpl_file_find(string name, ref string path)
@@ -24,7 +23,6 @@ namespace Cpl_Net
             }
             return false;
         }
-        // 4 call(s), e.g. 001_QuavaNorSharp/src/FrontDlg.cs:778
         public static void delBits(ref int flags, int bits) { flags &= ~bits; }
         /// <summary>The data kept on the entity (empty where it holds none).</summary>
         public static DataItem extrData(Ename e) => Ename.isNullOrEmpty(e) ? new DataItem() : EntityData.Load(e);
@@ -68,9 +66,7 @@ namespace Cpl_Net
         }
         /// <summary>Whether both hold the same entries with the same values.</summary>
         public static bool lstAssocEqual(DataItem a, DataItem b) => a == null || b == null ? a == b : a.ToString() == b.ToString();
-        // 5 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/RegionDlg.cs:665
         public static Vertex2Array regionVll(DataItem a0) { return new Vertex2Array(); }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/ElemDlg_Elevation.Code.cs:471
         public static void setBits(ref uint flags, int bits) { flags |= (uint)bits; }
     }
 }

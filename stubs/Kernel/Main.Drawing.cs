@@ -8,39 +8,26 @@ namespace Cpl_Net
 {
     public static partial class Main
     {
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/BarCsEditDlg.cs:292
         public static void dHardpointer(Ename a0, string a1) {  }
         /// <summary>The dimension text height in the drawing: DIMTXT times DIMSCALE.</summary>
         public static double dim_htxt() => Convert.ToDouble(acadGetVar("DIMTXT") ?? 2.5, System.Globalization.CultureInfo.InvariantCulture) * Convert.ToDouble(acadGetVar("DIMSCALE") ?? 1.0, System.Globalization.CultureInfo.InvariantCulture);
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/DimQuicksetDlg.cs:314
         public static void dimAnnotativeSet(object a0, bool a1) {  }
-        // 4 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:339
         public static Ename dimBlkGet(Ename a0) { return new Ename(); }
-        // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/PanelOverviewDlg.cs:154
         public static string dimLayer(bool a0, bool a1) { return ""; }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/BRAVATEC.cpl.cs:395
         public static string[] dimObjTagTxt(Ename a0, DataItem a1) { return new string[0]; }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/WeldCsDlg.CS:816
         public static void dimWeldLabelInit(object a0) {  }
-        // 4 call(s), e.g. 001_QuavaNorSharp/src/Logic/AthObjectHandler.cs:873
         public static string[] dlFileSelect(object a0, string a1, string a2, int a3) { return new string[0]; }
-        // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/PanelOverviewDlg.cs:298
         public static bool dlFolder(ref string a0, string a1) { return false; }
-        // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/HoleDlg.cs:1842
         public static void dlOutlInit() {  }
         /// <summary>Whether the external LogiKal program is installed: its registry value InstallDir is set.</summary>
         public static bool isLogikalInstalled() { var d = regRead("LOGIKAL", "InstallDir"); return d.Length > 0 && System.IO.Directory.EnumerateFileSystemEntries(d).Any(); }
-        // 6 call(s), e.g. 001_QuavaNorSharp/src/Data/Factory.cs:240
         public static string ldrLayer(bool a0, bool a1) { return ""; }
-        // 8 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/HoleDlg.cs:1961
         public static string[] ldrTxtNrm(string[] a0) { return new string[0]; }
         public static string[] ldrVarAll() { return new string[0]; }
         /// <summary>The material's label.</summary>
         public static string matBez(string mat, string country) => new MatMgr().matLabel(mat, country);
         public static string matBez(string mat) => new MatMgr().matLabel(mat);
-        // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/PipeDlg.cs:616
         public static void matCreate(string a0, bool a1) {  }
-        // 7 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/FrontPlusDlg.3.cs:710
         public static void matCutRevers(ref string a0) {  }
         /// <summary>The material's density (*CPL_MAT*/MAT/mat/DENSITY, kg/m³); 0 where unset.</summary>
         public static double matDensity(string mat) { double d = 0; if (mat != null) cfgGet(new object[] { "*CPL_MAT*", "MAT", mat, "DENSITY" }, ref d); return d; }
@@ -50,17 +37,12 @@ namespace Cpl_Net
         public static bool matEdgeEnable(string mat) { var p = new MatProp(); return new MatMgr().propGet(mat, ref p) && p.is_edge != PropMode.NONE; }
         /// <summary>The material's layer of that kind (*CPL_MAT*/MAT/mat/LAYER/kind); false where unset.</summary>
         public static bool matLayer(string mat, string kind, ref string layer) => mat != null && cfgGet(new object[] { "*CPL_MAT*", "MAT", mat, "LAYER", kind ?? "" }, ref layer);
-        // 5 call(s), e.g. 001_QuavaNorSharp/src/ath.cs:917
         public static string[] matLayerAll() { return new string[0]; }
-        // 2 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/CoatDlg.cs:786
         public static void matLayerMake(string a0) {  }
-        // 5 call(s), e.g. 001_QuavaNorSharp/src/Controls/CplHatchButton.cs:44
         public static void matObjHatchInit(DataItem a0) {  }
-        // 3 call(s), e.g. 001_QuavaNorSharp/src/Dialoge/FrontDlg.12.cs:415
         public static void matObjLayerInit(DataItem a0) {  }
         /// <summary>The material that stands for this one (*CPL_MAT*/MAT/mat/SUBST), else the material itself.</summary>
         public static string matSubst(string mat) { string s = null; return mat != null && cfgGet(new object[] { "*CPL_MAT*", "MAT", mat, "SUBST" }, ref s) && s.Length > 0 ? s : mat; }
-        // 1 call(s), e.g. 001_QuavaNorSharp/src/Controls/CplDisplayImage.cs:1224
         public static void refreshWmf(object a0, object a1, int a2, int a3) {  }
         /// <summary>The table subtypes (*TABGEN*/SUBTYPES: key and message id), by key.</summary>
         public static Dictionary<string, string> tableSubtypes()
