@@ -5,7 +5,7 @@ using QuavaNorSharp.Models.AsmDefEditor;
 using Xunit;
 using AcCore = Autodesk.AutoCAD.ApplicationServices.Core;
 
-namespace QuavaNor.Tests.AsmCmds3
+namespace QuavaNor.Tests.AsmCmds
 {
     // The block of an assembly definition in a unit (AsmDefEditorACADVM.CreateBlock), through the
     // test-commands plug-in's own check of it.

@@ -4,7 +4,7 @@ using NetBase.Model.General;
 using QuavaNorSharp.Models.AsmDefEditor;
 using Xunit;
 
-namespace QuavaNor.Tests.AsmCmds3
+namespace QuavaNor.Tests.AsmCmds
 {
     // What ATH_BGR_EDIT_STD's writes rest on: a part the editor adds is stored without rotation
     // angles, and writing the assembly back stores it unturned.

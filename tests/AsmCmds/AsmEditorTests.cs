@@ -10,7 +10,7 @@ using RalvoNor.VMs;
 using Xunit;
 using AcCore = Autodesk.AutoCAD.ApplicationServices.Core;
 
-namespace QuavaNor.Tests.AsmCmds3
+namespace QuavaNor.Tests.AsmCmds
 {
     // ATH_BGR_EDIT_STD (AsmDefEditorCmd) on an assembly object: the editor's view-model as the
     // command builds it (reader, definition read from the object).
@@ -144,9 +144,9 @@ namespace QuavaNor.Tests.AsmCmds3
             var vm = Editor(0x6173330025, 1, out var reader);
             var partVM = vm.CurrentAssemblyVM.Parts[0];
 
-            using (Dialogs9.Dialogs9Tests.PressWhenOpen<QuavaNorSharp.Dialoge.ObjOrderNewDlg>("btn_OK", f => Dialogs8.Dialogs8Tests.Find<System.Windows.Forms.TextBox>(f, "orderTb").Text = "HRL-7"))
+            using (Dialogs.LeaderAndPartDialogsTests.PressWhenOpen<QuavaNorSharp.Dialoge.ObjOrderNewDlg>("btn_OK", f => Dialogs.BarAndSheetDialogsTests.Find<System.Windows.Forms.TextBox>(f, "orderTb").Text = "HRL-7"))
                 vm.CmdSetItemNumber.Execute(partVM);
-            using (Dialogs9.Dialogs9Tests.PressWhenOpen<QuavaNorSharp.Dialoge.ObjOrderNewDlg>("btn_Cancel"))
+            using (Dialogs.LeaderAndPartDialogsTests.PressWhenOpen<QuavaNorSharp.Dialoge.ObjOrderNewDlg>("btn_Cancel"))
                 vm.CmdSetItemNumber.Execute(partVM);
 
             Assert.Equal("HRL-7", reader.ReadFromSource().Parts.Single().ItemNumber);

@@ -8,7 +8,7 @@ using RalvoNor.VMs;
 using Xunit;
 using AcCore = Autodesk.AutoCAD.ApplicationServices.Core;
 
-namespace QuavaNor.Tests.AsmCmds3
+namespace QuavaNor.Tests.AsmCmds
 {
     // ATH_BAR_BGR_STD (BarBgrCmd) places the bar's block into the input context it drags the
     // assembly along: BarBgrACADVM.CreateBarBlock, the bar's cross-section from its own data.

@@ -7,18 +7,18 @@ using QuavaNorSharp.Dialoge;
 using Xunit;
 using AthJob = QuavaNor.Tests.RalvoNorStart.AthJob;
 
-namespace QuavaNor.Tests.Dialogs8
+namespace QuavaNor.Tests.Dialogs
 {
     // Each job of AthCommands that opens one of these dialogs, called through its method: the
     // dialog runs modal under Xvfb, a timer edits its controls and presses a button, and the test
     // checks what the method returns or leaves in the configuration. Dialogs that other dialogs
     // open are shown directly.
-    public class Dialogs8Tests
+    public class BarAndSheetDialogsTests
     {
-        static Dialogs8Tests()
+        static BarAndSheetDialogsTests()
         {
             if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("CPL_DATA_DIR")))
-                Environment.SetEnvironmentVariable("CPL_DATA_DIR", Path.Combine(Path.GetTempPath(), "QuavaNor.Tests.Dialogs8." + Guid.NewGuid().ToString("N")));
+                Environment.SetEnvironmentVariable("CPL_DATA_DIR", Path.Combine(Path.GetTempPath(), "QuavaNor.Tests.BarAndSheetDialogs." + Guid.NewGuid().ToString("N")));
         }
 
         /// <summary>

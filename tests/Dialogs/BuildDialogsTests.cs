@@ -4,14 +4,14 @@ using QuavaNorSharp.Dialoge;
 using Xunit;
 using AthJob = QuavaNor.Tests.RalvoNorStart.AthJob;
 
-namespace QuavaNor.Tests.Dialogs8
+namespace QuavaNor.Tests.Dialogs
 {
     // ath_build_select_dial, ath_build_select_prod_dial, ath_build_group_edit_dial and
     // ath_build_solid_edit_dial, called through AthCommands' methods
     // (`new Dlg(); dlg.ShowDialog(); return dlg.m_ret;`).
     public class BuildDialogsTests
     {
-        static BuildDialogsTests() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Dialogs8Tests).TypeHandle); }
+        static BuildDialogsTests() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(BarAndSheetDialogsTests).TypeHandle); }
 
         // Nothing chosen in the tree: OK is off, the dialog closes with Cancel's 0. A lot chosen
         // (the one the tree shows, its FILTER) stays chosen on OK, which gives 1.
@@ -20,7 +20,7 @@ namespace QuavaNor.Tests.Dialogs8
         {
             Main.cfgSet("*BUILD*", null);
             bool ok = true;
-            using (Dialogs8Tests.PressWhenOpen<BuildSelectDlg>("btn_Cancel", f => ok = Dialogs8Tests.Find<Button>(f, "btn_OK").Enabled))
+            using (BarAndSheetDialogsTests.PressWhenOpen<BuildSelectDlg>("btn_Cancel", f => ok = BarAndSheetDialogsTests.Find<Button>(f, "btn_OK").Enabled))
                 Assert.Equal(0, AthJob.Call("ath_build_select_dial"));
             Assert.False(ok);
 
@@ -32,7 +32,7 @@ namespace QuavaNor.Tests.Dialogs8
             Main.cfgSet(new object[] { "*BUILD*", "FILTER" }, lot);
             Main.cfgSet(new object[] { "*BUILD*", "ACT" }, 1);
             Main.cfgSet(new object[] { "*BUILD*", "OBJ" }, lot);
-            using (Dialogs8Tests.PressWhenOpen<BuildSelectDlg>("btn_OK"))
+            using (BarAndSheetDialogsTests.PressWhenOpen<BuildSelectDlg>("btn_OK"))
                 Assert.Equal(1, AthJob.Call("ath_build_select_dial"));
             Ename chosen = new Ename();
             Main.cfgGet(new object[] { "*BUILD*", "OBJ" }, ref chosen);
@@ -45,15 +45,15 @@ namespace QuavaNor.Tests.Dialogs8
         internal static string AddInSelectDialog(string name, string offer)
         {
             string tree = "";
-            using (Dialogs8Tests.PressWhenOpen<BuildSelectDlg>("btn_Cancel", f =>
+            using (BarAndSheetDialogsTests.PressWhenOpen<BuildSelectDlg>("btn_Cancel", f =>
             {
-                using (Dialogs8Tests.PressWhenOpen<BuildObjNewDlg>("btn_OK", g =>
+                using (BarAndSheetDialogsTests.PressWhenOpen<BuildObjNewDlg>("btn_OK", g =>
                 {
-                    DialogsElem.DialogsElemTests.Enter(Dialogs8Tests.Find<QuavaNorSharp.Controls.cplTextBox>(g, "name_tb"), name);
-                    if (offer != null) DialogsElem.DialogsElemTests.Enter(Dialogs8Tests.Find<QuavaNorSharp.Controls.cplTextBox>(g, "offer_tb"), offer);
+                    DialogsElem.DialogsElemTests.Enter(BarAndSheetDialogsTests.Find<QuavaNorSharp.Controls.cplTextBox>(g, "name_tb"), name);
+                    if (offer != null) DialogsElem.DialogsElemTests.Enter(BarAndSheetDialogsTests.Find<QuavaNorSharp.Controls.cplTextBox>(g, "offer_tb"), offer);
                 }))
-                    Dialogs8Tests.Find<Button>(f, "add_btn").PerformClick();
-                foreach (TreeNode n in Dialogs8Tests.Find<TreeView>(f, "project_tv").Nodes) tree += Lines(n, "");
+                    BarAndSheetDialogsTests.Find<Button>(f, "add_btn").PerformClick();
+                foreach (TreeNode n in BarAndSheetDialogsTests.Find<TreeView>(f, "project_tv").Nodes) tree += Lines(n, "");
             }))
                 AthJob.Call("ath_build_select_dial");
             return tree;
@@ -88,7 +88,7 @@ namespace QuavaNor.Tests.Dialogs8
         [Fact]
         public void BuildSelect_prod_dial_returns_m_ret()
         {
-            using (Dialogs8Tests.PressWhenOpen<BuildSelectDlg>("btn_Cancel"))
+            using (BarAndSheetDialogsTests.PressWhenOpen<BuildSelectDlg>("btn_Cancel"))
                 Assert.Equal(2, AthJob.Call("ath_build_select_prod_dial"));
         }
 
@@ -102,14 +102,14 @@ namespace QuavaNor.Tests.Dialogs8
             Main.cfgSet(new object[] { "*GROUP*", "NBR" }, 2);
             Main.cfgSet(new object[] { "C3D", "OFFER", "GROUP" }, "G0");
             string name = null, nbr = null;
-            using (Dialogs8Tests.PressWhenOpen<BuildGroupEditDlg>("btn_OK", f =>
+            using (BarAndSheetDialogsTests.PressWhenOpen<BuildGroupEditDlg>("btn_OK", f =>
             {
-                TextBox nameTb = Dialogs8Tests.Find<TextBox>(f, "nameTb");
+                TextBox nameTb = BarAndSheetDialogsTests.Find<TextBox>(f, "nameTb");
                 name = nameTb.Text;
-                nbr = Dialogs8Tests.Find<TextBox>(f, "nbrTb").Text;
+                nbr = BarAndSheetDialogsTests.Find<TextBox>(f, "nbrTb").Text;
                 nameTb.Focus();
                 nameTb.Text = " G5 ";
-                Dialogs8Tests.Find<TextBox>(f, "nbrTb").Focus();
+                BarAndSheetDialogsTests.Find<TextBox>(f, "nbrTb").Focus();
             }))
                 Assert.Equal(1, AthJob.Call("ath_build_group_edit_dial"));
             Assert.Equal("G1", name);
@@ -127,11 +127,11 @@ namespace QuavaNor.Tests.Dialogs8
             Main.cfgSet(new object[] { "*SOLID*", "ORDER" }, "A-17");
             Main.cfgSet(new object[] { "*SOLID*", "AREA" }, 2500000.0);
             string title = null, order = null, area = null;
-            using (Dialogs8Tests.PressWhenOpen<BuildSolidEditDlg>("btn_Cancel", f =>
+            using (BarAndSheetDialogsTests.PressWhenOpen<BuildSolidEditDlg>("btn_Cancel", f =>
             {
                 title = f.Text;
-                order = Dialogs8Tests.Find<Label>(f, "orderLbl").Text;
-                area = Dialogs8Tests.Find<Label>(f, "areaLbl").Text;
+                order = BarAndSheetDialogsTests.Find<Label>(f, "orderLbl").Text;
+                area = BarAndSheetDialogsTests.Find<Label>(f, "areaLbl").Text;
             }))
                 Assert.Equal(0, AthJob.Call("ath_build_solid_edit_dial"));
             Assert.Equal("Volumenkoerper", title);

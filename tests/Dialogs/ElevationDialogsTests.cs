@@ -5,14 +5,14 @@ using QuavaNorSharp.Dialoge;
 using Xunit;
 using AthJob = QuavaNor.Tests.RalvoNorStart.AthJob;
 
-namespace QuavaNor.Tests.Dialogs8
+namespace QuavaNor.Tests.Dialogs
 {
     // ath_elevation_dial, ath_dim_pos_dial, ath_dim_bgla_dial and quavanor3d_panel_edit_dial, called
     // through AthCommands' methods (`new Dlg(); dlg.ShowDialog(); return dlg.m_ret;`).
     public class ElevationDialogsTests
     {
-        // The configuration in a folder of the test run's own (Dialogs8Tests sets it).
-        static ElevationDialogsTests() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Dialogs8Tests).TypeHandle); }
+        // The configuration in a folder of the test run's own (BarAndSheetDialogsTests sets it).
+        static ElevationDialogsTests() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(BarAndSheetDialogsTests).TypeHandle); }
 
         private static readonly Ename Project = new Ename(0x6438000001);
         private static readonly Ename Lot = new Ename(0x6438000002);
@@ -50,7 +50,7 @@ namespace QuavaNor.Tests.Dialogs8
         // adsElevationDial: m_ret 0 and 1 set MODE back to MAIN.
         private static object ElevationDial(string button, Action<Form> edit)
         {
-            using (Dialogs8Tests.PressWhenOpen<ElevationDlg>(button, edit))
+            using (BarAndSheetDialogsTests.PressWhenOpen<ElevationDlg>(button, edit))
                 return AthJob.Call("ath_elevation_dial");
         }
 
@@ -67,9 +67,9 @@ namespace QuavaNor.Tests.Dialogs8
             Assert.Equal(0, ElevationDial("btn_Cancel", f =>
             {
                 title = f.Text;
-                bars = Dialogs8Tests.Find<Label>(f, "barsLbl1").Text;
-                output = Dialogs8Tests.Find<Button>(f, "barOutputBtn").Enabled;
-                list = Dialogs8Tests.Find<Button>(f, "barListBtn").Enabled;
+                bars = BarAndSheetDialogsTests.Find<Label>(f, "barsLbl1").Text;
+                output = BarAndSheetDialogsTests.Find<Button>(f, "barOutputBtn").Enabled;
+                list = BarAndSheetDialogsTests.Find<Button>(f, "barListBtn").Enabled;
             }));
             Assert.Equal("Einsatzelement", title);
             Assert.Equal("1 Objekt", bars);
@@ -108,13 +108,13 @@ namespace QuavaNor.Tests.Dialogs8
             string placed = null;
             Assert.Equal(1, ElevationDial("btn_OK", f =>
             {
-                conflict = Dialogs8Tests.Find<Button>(f, "nbrBtn").Enabled;
-                placed = Dialogs8Tests.Find<Label>(f, "bimObjectsLbl").Text;
-                inside = Dialogs8Tests.Find<RadioButton>(f, "view0Radio").Enabled;
-                Dialogs8Tests.Find<Button>(f, "nbrBtn").PerformClick();
-                insertAfterMend = Dialogs8Tests.Find<Button>(f, "btn_OK").Enabled;
-                Dialogs8Tests.Find<RadioButton>(f, "drawRadio").PerformClick();
-                insertAsDrawing = Dialogs8Tests.Find<Button>(f, "btn_OK").Enabled;
+                conflict = BarAndSheetDialogsTests.Find<Button>(f, "nbrBtn").Enabled;
+                placed = BarAndSheetDialogsTests.Find<Label>(f, "bimObjectsLbl").Text;
+                inside = BarAndSheetDialogsTests.Find<RadioButton>(f, "view0Radio").Enabled;
+                BarAndSheetDialogsTests.Find<Button>(f, "nbrBtn").PerformClick();
+                insertAfterMend = BarAndSheetDialogsTests.Find<Button>(f, "btn_OK").Enabled;
+                BarAndSheetDialogsTests.Find<RadioButton>(f, "drawRadio").PerformClick();
+                insertAsDrawing = BarAndSheetDialogsTests.Find<Button>(f, "btn_OK").Enabled;
             }));
             Assert.True(conflict);
             Assert.Equal("2 Objekt", placed);
@@ -143,11 +143,11 @@ namespace QuavaNor.Tests.Dialogs8
             Main.cfgSet(new object[] { "*BUILD*", "ACT" }, 1);
             Main.cfgSet(new object[] { "*BUILD*", "OBJ" }, lot2);
             bool add = false, ok = false;
-            using (Dialogs8Tests.PressWhenOpen<BuildSelectDlg>("btn_OK", f => ok = Dialogs8Tests.Find<Button>(f, "btn_OK").Enabled))
+            using (BarAndSheetDialogsTests.PressWhenOpen<BuildSelectDlg>("btn_OK", f => ok = BarAndSheetDialogsTests.Find<Button>(f, "btn_OK").Enabled))
                 Assert.Equal(0, ElevationDial("btn_Cancel", f =>
                 {
-                    add = Dialogs8Tests.Find<Button>(f, "addBtn").Enabled;
-                    Dialogs8Tests.Find<Button>(f, "addBtn").PerformClick();
+                    add = BarAndSheetDialogsTests.Find<Button>(f, "addBtn").Enabled;
+                    BarAndSheetDialogsTests.Find<Button>(f, "addBtn").PerformClick();
                 }));
             Main.cfgSet("*BUILD*", null);
             Main.cfgSet(new object[] { "*ELEVATION*", "ACT_LOT" }, null);
@@ -172,10 +172,10 @@ namespace QuavaNor.Tests.Dialogs8
             object[] keys = new object[0];
             QuavaNorSharp.ath.dim_pos_sym_lst(3, "P").getKeyList(ref keys);
             int shown = -2;
-            using (Dialogs8Tests.PressWhenOpen<DimPosDlg>("btn_OK", f =>
+            using (BarAndSheetDialogsTests.PressWhenOpen<DimPosDlg>("btn_OK", f =>
             {
-                shown = Dialogs8Tests.Find<ComboBox>(f, "symLstCb").SelectedIndex;
-                Dialogs8Tests.Find<RadioButton>(f, "verRadio").PerformClick();
+                shown = BarAndSheetDialogsTests.Find<ComboBox>(f, "symLstCb").SelectedIndex;
+                BarAndSheetDialogsTests.Find<RadioButton>(f, "verRadio").PerformClick();
             }))
                 Assert.Equal(1, AthJob.Call("ath_dim_pos_dial"));
             Assert.Equal(0, shown);
@@ -216,18 +216,18 @@ namespace QuavaNor.Tests.Dialogs8
             DataItem sym = new DataItem();
             sym.set(new object[] { "", "TYPE" }, "BGLA");
             sym.set(new object[] { "", "ORDER" }, "ART-1");
-            QuavaNor.Tests.DialogsFront3.EditedObjectDialogsTests.Pick(QuavaNor.Tests.DialogsFront3.EditedObjectDialogsTests.Entity(sym));
+            QuavaNor.Tests.DialogsFront.EditedObjectDialogsTests.Pick(QuavaNor.Tests.DialogsFront.EditedObjectDialogsTests.Entity(sym));
             string title = null, order = null;
             bool admin = false;
             try
             {
-                using (Dialogs8Tests.PressWhenOpen<DimBglaDlg>("btn_OK", f =>
+                using (BarAndSheetDialogsTests.PressWhenOpen<DimBglaDlg>("btn_OK", f =>
                 {
                     title = f.Text;
-                    TabControl tabs = Dialogs8Tests.Find<TabControl>(f, "tabControl1");
-                    admin = tabs.SelectedTab == Dialogs8Tests.Find<TabPage>(f, "adminTab");
-                    order = Dialogs8Tests.Find<Label>(f, "orderLbl").Text;
-                    tabs.SelectedTab = Dialogs8Tests.Find<TabPage>(f, "textTab");
+                    TabControl tabs = BarAndSheetDialogsTests.Find<TabControl>(f, "tabControl1");
+                    admin = tabs.SelectedTab == BarAndSheetDialogsTests.Find<TabPage>(f, "adminTab");
+                    order = BarAndSheetDialogsTests.Find<Label>(f, "orderLbl").Text;
+                    tabs.SelectedTab = BarAndSheetDialogsTests.Find<TabPage>(f, "textTab");
                 }))
                     Assert.Equal(1, AthJob.Call("ath_dim_bgla_dial"));
             }
@@ -252,7 +252,7 @@ namespace QuavaNor.Tests.Dialogs8
             Main.cfgSet("*POS*", null);
             Main.cfgSet(new object[] { "*POS*", "MODE" }, "ADMIN");
             string order = null;
-            using (Dialogs8Tests.PressWhenOpen<DimPosDlg>("btn_OK", f => order = Dialogs8Tests.Find<Label>(f, "lbl_order").Text))
+            using (BarAndSheetDialogsTests.PressWhenOpen<DimPosDlg>("btn_OK", f => order = BarAndSheetDialogsTests.Find<Label>(f, "lbl_order").Text))
                 Assert.Equal(1, AthJob.Call("ath_dim_pos_dial"));
             Assert.Equal("", order);
             Main.cfgSet("*POS*", null);
@@ -264,7 +264,7 @@ namespace QuavaNor.Tests.Dialogs8
             Main.cfgSet("*BGLA*", null);
             Main.cfgSet(new object[] { "*BGLA*", "MODE" }, "ADMIN");
             string order = null;
-            using (Dialogs8Tests.PressWhenOpen<DimBglaDlg>("btn_OK", f => order = Dialogs8Tests.Find<Label>(f, "orderLbl").Text))
+            using (BarAndSheetDialogsTests.PressWhenOpen<DimBglaDlg>("btn_OK", f => order = BarAndSheetDialogsTests.Find<Label>(f, "orderLbl").Text))
                 Assert.Equal(1, AthJob.Call("ath_dim_bgla_dial"));
             Assert.Equal("", order);
             Main.cfgSet("*BGLA*", null);
@@ -277,10 +277,10 @@ namespace QuavaNor.Tests.Dialogs8
         {
             Main.cfgSet("*PANEL_EDIT*", null);
             string title = null;
-            using (Dialogs8Tests.PressWhenOpen<C3dPanelEditDlg>("btn_OK", f =>
+            using (BarAndSheetDialogsTests.PressWhenOpen<C3dPanelEditDlg>("btn_OK", f =>
             {
                 title = f.Text;
-                Dialogs8Tests.Find<TabControl>(f, "tabControl1").SelectedTab = Dialogs8Tests.Find<TabPage>(f, "partTab");
+                BarAndSheetDialogsTests.Find<TabControl>(f, "tabControl1").SelectedTab = BarAndSheetDialogsTests.Find<TabPage>(f, "partTab");
             }))
                 Assert.Equal(1, AthJob.Call("quavanor3d_panel_edit_dial"));
             Assert.Equal("Füllung anwenden", title);

@@ -4,9 +4,9 @@ using System.Windows.Forms;
 using Cpl_Net;
 using QuavaNorSharp.Dialoge;
 using Xunit;
-using D8 = QuavaNor.Tests.Dialogs8.Dialogs8Tests;
+using D8 = QuavaNor.Tests.Dialogs.BarAndSheetDialogsTests;
 
-namespace QuavaNor.Tests.Dialogs8b
+namespace QuavaNor.Tests.Dialogs
 {
     // ath_elevation_distribute_dial, through AthCommands' method (the dialog's m_ret). The caller leaves in
     // *ELEVATION*/DISTRIBUTE the elevation's record (EXR: its TAG and label), the list of
@@ -14,7 +14,7 @@ namespace QuavaNor.Tests.Dialogs8b
     // arranged for it (project P1 and its lots) also serves the group editor's name check.
     public class ElevationDistributeTests
     {
-        // The configuration in a folder of the test run's own (Dialogs8Tests sets it).
+        // The configuration in a folder of the test run's own (BarAndSheetDialogsTests sets it).
         static ElevationDistributeTests() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(D8).TypeHandle); }
 
         private static readonly Ename Project = new Ename(0x6439000001);

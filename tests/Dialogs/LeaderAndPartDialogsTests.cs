@@ -5,24 +5,23 @@ using System.Windows.Forms;
 using Cpl_Net;
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.Dialoge;
-using QuavaNor.Tests.Dialogs8;
 using Xunit;
 using AthJob = QuavaNor.Tests.RalvoNorStart.AthJob;
 
-namespace QuavaNor.Tests.Dialogs9
+namespace QuavaNor.Tests.Dialogs
 {
     // Each job of AthCommands that opens one of these dialogs, called through its method: the
     // dialog runs modal under Xvfb, a timer edits its controls and presses a button, and the test
     // checks what the method returns or leaves in the configuration.
-    public class Dialogs9Tests
+    public class LeaderAndPartDialogsTests
     {
-        static Dialogs9Tests()
+        static LeaderAndPartDialogsTests()
         {
             if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("CPL_DATA_DIR")))
-                Environment.SetEnvironmentVariable("CPL_DATA_DIR", Path.Combine(Path.GetTempPath(), "QuavaNor.Tests.Dialogs9." + Guid.NewGuid().ToString("N")));
+                Environment.SetEnvironmentVariable("CPL_DATA_DIR", Path.Combine(Path.GetTempPath(), "QuavaNor.Tests.LeaderAndPartDialogs." + Guid.NewGuid().ToString("N")));
         }
 
-        private static T Find<T>(Form f, string name) where T : Control => Dialogs8Tests.Find<T>(f, name);
+        private static T Find<T>(Form f, string name) where T : Control => BarAndSheetDialogsTests.Find<T>(f, name);
 
         /// <summary>
         /// Once a form of the type is open, runs the edit and presses the button. An exception in
@@ -32,7 +31,7 @@ namespace QuavaNor.Tests.Dialogs9
         internal static IDisposable PressWhenOpen<T>(string button, Action<Form> edit = null) where T : Form
         {
             Exception error = null;
-            IDisposable timer = Dialogs8Tests.PressWhenOpen<T>(button, f =>
+            IDisposable timer = BarAndSheetDialogsTests.PressWhenOpen<T>(button, f =>
             {
                 try { edit?.Invoke(f); }
                 catch (Exception ex) { error = ex; f.DialogResult = DialogResult.Cancel; }

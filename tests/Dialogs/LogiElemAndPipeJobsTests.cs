@@ -5,30 +5,29 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Cpl_Net;
 using QuavaNorSharp.Controls;
 using QuavaNorSharp.Dialoge;
-using QuavaNor.Tests.Dialogs8;
 using Xunit;
 using AcCore = Autodesk.AutoCAD.ApplicationServices.Core;
 using AthJob = QuavaNor.Tests.RalvoNorStart.AthJob;
 
-namespace QuavaNor.Tests.Dialogs9
+namespace QuavaNor.Tests.Dialogs
 {
-    // The other jobs of AthCommands, called through their methods as in Dialogs9Tests: the
+    // The other jobs of AthCommands, called through their methods as in LeaderAndPartDialogsTests: the
     // dialog opens with what it reads, OK keeps what it edits, the function gives its value.
-    public class Jobs9Tests
+    public class LogiElemAndPipeJobsTests
     {
-        static Jobs9Tests()
+        static LogiElemAndPipeJobsTests()
         {
             if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("CPL_DATA_DIR")))
-                Environment.SetEnvironmentVariable("CPL_DATA_DIR", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "QuavaNor.Tests.Jobs9." + Guid.NewGuid().ToString("N")));
+                Environment.SetEnvironmentVariable("CPL_DATA_DIR", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "QuavaNor.Tests.LogiElemAndPipeJobs." + Guid.NewGuid().ToString("N")));
         }
 
-        private static T Find<T>(Form f, string name) where T : Control => Dialogs8Tests.Find<T>(f, name);
+        private static T Find<T>(Form f, string name) where T : Control => BarAndSheetDialogsTests.Find<T>(f, name);
 
-        private static T Cfg<T>(T fallback, params object[] path) => Dialogs9Tests.Cfg(fallback, path);
+        private static T Cfg<T>(T fallback, params object[] path) => LeaderAndPartDialogsTests.Cfg(fallback, path);
 
         private static object Call<T>(string function, string button, Action<Form> edit = null, params object[] args) where T : Form
         {
-            using (Dialogs9Tests.PressWhenOpen<T>(button, edit))
+            using (LeaderAndPartDialogsTests.PressWhenOpen<T>(button, edit))
                 return AthJob.Call(function, args);
         }
 

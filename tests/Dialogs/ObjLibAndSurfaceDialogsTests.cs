@@ -6,19 +6,18 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Cpl_Net;
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.Dialoge;
-using QuavaNor.Tests.Dialogs8;
 using QuavaNor.Tests.RalvoNorCommands;
 using QuavaNor.Tests.RalvoNorStart;
 using Xunit;
 using Point3d = Autodesk.AutoCAD.Geometry.Point3d;
 
-namespace QuavaNor.Tests.Dialogs10
+namespace QuavaNor.Tests.Dialogs
 {
     // Each job of AthCommands that opens one of these dialogs, called through AthCommands' method
     // (AthJob): the dialog runs modal under Xvfb, a timer presses a button once it is open, and
     // the test checks what the method returns or leaves in the configuration.
     [Collection("HostShell")]
-    public class Dialogs10Tests
+    public class ObjLibAndSurfaceDialogsTests
     {
         private static T Find<T>(Form f, string name) where T : Control
         {
@@ -45,7 +44,7 @@ namespace QuavaNor.Tests.Dialogs10
         {
             Type type = null;
             object ret;
-            using (Dialogs8Tests.PressWhenOpen<CplForm>(button, f =>
+            using (BarAndSheetDialogsTests.PressWhenOpen<CplForm>(button, f =>
             {
                 type = f.GetType();
                 edit?.Invoke(f);
@@ -154,8 +153,8 @@ namespace QuavaNor.Tests.Dialogs10
             Main.cfgSet("*CS_EDIT*", null);
             Main.cfgSet(new object[] { "*CS_EDIT*", "OBJ" }, AddObject("BAR", "Stab 1", "A-22"));
             string label = null, info = null;
-            using (Dialogs8Tests.PressWhenOpen<ObjLibPieces>("btn_OK", f => info = Find<Label>(f, "objLbl").Text))
-            using (Dialogs8Tests.PressWhenOpen<BarCsEditDlg>("btn_Cancel", f =>
+            using (BarAndSheetDialogsTests.PressWhenOpen<ObjLibPieces>("btn_OK", f => info = Find<Label>(f, "objLbl").Text))
+            using (BarAndSheetDialogsTests.PressWhenOpen<BarCsEditDlg>("btn_Cancel", f =>
             {
                 label = Find<Label>(f, "lbl_label").Text;
                 Find<Button>(f, "btn_pieces").PerformClick();

@@ -7,7 +7,7 @@ using Cpl_Net;
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.Controls;
 using QuavaNorSharp.Dialoge;
-using QuavaNor.Tests.Dialogs8;
+using QuavaNor.Tests.Dialogs;
 using Xunit;
 using AthJob = QuavaNor.Tests.RalvoNorStart.AthJob;
 
@@ -24,7 +24,7 @@ namespace QuavaNor.Tests.DialogsElem
                 Environment.SetEnvironmentVariable("CPL_DATA_DIR", Path.Combine(Path.GetTempPath(), "QuavaNor.Tests.DialogsElem." + Guid.NewGuid().ToString("N")));
         }
 
-        private static T Find<T>(Form f, string name) where T : Control => Dialogs8Tests.Find<T>(f, name);
+        private static T Find<T>(Form f, string name) where T : Control => BarAndSheetDialogsTests.Find<T>(f, name);
 
         private static T Cfg<T>(T fallback, params object[] path)
         {
@@ -39,7 +39,7 @@ namespace QuavaNor.Tests.DialogsElem
         /// </summary>
         private static object Call<T>(string function, string button, Action<Form> edit = null) where T : Form
         {
-            using (Dialogs8Tests.PressWhenOpen<T>(button, f =>
+            using (BarAndSheetDialogsTests.PressWhenOpen<T>(button, f =>
             {
                 edit?.Invoke(f);
                 NoValidation(f);
@@ -147,7 +147,7 @@ namespace QuavaNor.Tests.DialogsElem
             Element("MAIN");
             Main.cfgSet(new object[] { "*ELEM*", "FIELD", "0", "CUT", "TL" }, "G");
             string shownTl = null;
-            using (Dialogs8Tests.PressWhenOpen<ElemCutDlg>("btn_Cancel", f =>
+            using (BarAndSheetDialogsTests.PressWhenOpen<ElemCutDlg>("btn_Cancel", f =>
             {
                 shownTl = Find<RadioButton>(f, "radio_tl_g").Checked ? "G" : "?";
                 Find<RadioButton>(f, "radio_tl_h").PerformClick();

@@ -3,7 +3,7 @@ using System.IO;
 using Cpl_Net;
 using QuavaNorSharp.Dialoge;
 using QuavaNorSharp.Models.Static;
-using QuavaNor.Tests.Dialogs8;
+using QuavaNor.Tests.Dialogs;
 using Xunit;
 
 namespace QuavaNor.Tests.DialogsFront
@@ -25,7 +25,7 @@ namespace QuavaNor.Tests.DialogsFront
             StatikDlg statikDlg = new StatikDlg();
             statikDlg.m_create = true;
             statikDlg.getLastStatik();
-            Dialogs8Tests.ShowAndPress(statikDlg, button);
+            BarAndSheetDialogsTests.ShowAndPress(statikDlg, button);
             return statikDlg.m_ret;
         }
 

@@ -4,11 +4,11 @@ using System.Windows.Forms;
 using Autodesk.AutoCAD.DatabaseServices;
 using Cpl_Net;
 using QuavaNorSharp.Dialoge;
-using QuavaNor.Tests.Dialogs8;
+using QuavaNor.Tests.Dialogs;
 using Xunit;
 using Application = Autodesk.AutoCAD.ApplicationServices.Core.Application;
 
-namespace QuavaNor.Tests.DialogsFront3
+namespace QuavaNor.Tests.DialogsFront
 {
     // The dialogs that work on the object being edited, the one picked in the drawing: the front's
     // second dialog (FrontPlusDlg, "FRONT+") and the stair dialog. No job of AthCommands opens
@@ -18,7 +18,7 @@ namespace QuavaNor.Tests.DialogsFront3
         static EditedObjectDialogsTests()
         {
             if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("CPL_DATA_DIR")))
-                Environment.SetEnvironmentVariable("CPL_DATA_DIR", Path.Combine(Path.GetTempPath(), "QuavaNor.Tests.DialogsFront3." + Guid.NewGuid().ToString("N")));
+                Environment.SetEnvironmentVariable("CPL_DATA_DIR", Path.Combine(Path.GetTempPath(), "QuavaNor.Tests.EditedObjectDialogs." + Guid.NewGuid().ToString("N")));
         }
 
         // nothing stays picked for the tests after these
@@ -74,7 +74,7 @@ namespace QuavaNor.Tests.DialogsFront3
         private static int FrontPlusDial(string button, Action<Form> edit)
         {
             FrontPlusDlg dlg = new FrontPlusDlg();
-            Dialogs8Tests.ShowAndPress(dlg, button, edit);
+            BarAndSheetDialogsTests.ShowAndPress(dlg, button, edit);
             return dlg.m_ret;
         }
 
@@ -91,8 +91,8 @@ namespace QuavaNor.Tests.DialogsFront3
             string label = null;
             Assert.Equal(1, FrontPlusDial("btn_OK", f =>
             {
-                label = Dialogs8Tests.Find<Label>(f, "objLabelLbl").Text;
-                Dialogs8Tests.Find<CheckBox>(f, "isBarMullionTabChk").Checked = true;
+                label = BarAndSheetDialogsTests.Find<Label>(f, "objLabelLbl").Text;
+                BarAndSheetDialogsTests.Find<CheckBox>(f, "isBarMullionTabChk").Checked = true;
             }));
             Assert.Equal("F1", label);
             Ename kept = new Ename();
@@ -108,7 +108,7 @@ namespace QuavaNor.Tests.DialogsFront3
             string before = Data(front).ToString();
             Assert.Equal(0, FrontPlusDial("btn_Cancel", f =>
             {
-                TabControl tabs = Dialogs8Tests.Find<TabControl>(f, "TabCtrl");
+                TabControl tabs = BarAndSheetDialogsTests.Find<TabControl>(f, "TabCtrl");
                 for (int i = 0; i < tabs.TabCount; i++) tabs.SelectedIndex = i;
             }));
             Assert.Equal(before, Data(front).ToString());
@@ -126,10 +126,10 @@ namespace QuavaNor.Tests.DialogsFront3
             string[] row = null;
             try
             {
-                Dialogs8Tests.ShowAndPress(dlg, "btn_Cancel", f =>
+                BarAndSheetDialogsTests.ShowAndPress(dlg, "btn_Cancel", f =>
                 {
-                    Dialogs8Tests.Find<TabControl>(f, "TabCtrl").SelectedTab = Dialogs8Tests.Find<TabPage>(f, "tab_mullion");
-                    DataGridView dist = Dialogs8Tests.Find<DataGridView>(f, "dgv_dist_lst_dist");
+                    BarAndSheetDialogsTests.Find<TabControl>(f, "TabCtrl").SelectedTab = BarAndSheetDialogsTests.Find<TabPage>(f, "tab_mullion");
+                    DataGridView dist = BarAndSheetDialogsTests.Find<DataGridView>(f, "dgv_dist_lst_dist");
                     row = new[] { dist.RowCount.ToString(), dist.Rows[0].Cells[0].Value?.ToString(), dist.Rows[0].Cells[1].Value?.ToString() };
                 });
             }
@@ -152,10 +152,10 @@ namespace QuavaNor.Tests.DialogsFront3
 
             StairDlg dlg = new StairDlg();
             string shown = null;
-            Dialogs8Tests.ShowAndPress(dlg, "btn_OK", f =>
+            BarAndSheetDialogsTests.ShowAndPress(dlg, "btn_OK", f =>
             {
-                shown = Dialogs8Tests.Find<Label>(f, "obj_label_lbl").Text;
-                Dialogs8Tests.Find<Button>(f, "reset_btn").PerformClick();
+                shown = BarAndSheetDialogsTests.Find<Label>(f, "obj_label_lbl").Text;
+                BarAndSheetDialogsTests.Find<Button>(f, "reset_btn").PerformClick();
             });
             Assert.Equal(1, dlg.m_ret);
             Assert.Equal("T1", shown);

@@ -1,7 +1,7 @@
 using System;
 using Cpl_Net;
 using QuavaNorSharp.Dialoge;
-using QuavaNor.Tests.Dialogs8;
+using QuavaNor.Tests.Dialogs;
 using Xunit;
 
 namespace QuavaNor.Tests.DialogsFront
@@ -15,7 +15,7 @@ namespace QuavaNor.Tests.DialogsFront
             using (FrontDlg dlg = new FrontDlg())
             {
                 string tabText = null;
-                Dialogs8Tests.ShowAndPress(dlg, "btn_Cancel", f => tabText = Dialogs8Tests.Find<System.Windows.Forms.TabPage>(f, "tab_main").Text);
+                BarAndSheetDialogsTests.ShowAndPress(dlg, "btn_Cancel", f => tabText = BarAndSheetDialogsTests.Find<System.Windows.Forms.TabPage>(f, "tab_main").Text);
                 Assert.Equal(0, dlg.m_ret);
                 Assert.Equal("Fassade", tabText);
             }

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Cpl_Net;
 using QuavaNorSharp.Controls;
 using QuavaNorSharp.Dialoge;
-using QuavaNor.Tests.Dialogs8;
+using QuavaNor.Tests.Dialogs;
 using Xunit;
 
 namespace QuavaNor.Tests.DialogsStair
@@ -25,10 +25,10 @@ namespace QuavaNor.Tests.DialogsStair
             Main.cfgSet(new object[] { "*STAIR*", "MODE" }, "STEP");
             StairDlg dlg = new StairDlg();
             string page = null, section = null;
-            Dialogs8Tests.ShowAndPress(dlg, "btn_Cancel", f =>
+            BarAndSheetDialogsTests.ShowAndPress(dlg, "btn_Cancel", f =>
             {
-                page = Dialogs8Tests.Find<TabControl>(f, "TabCtrl").SelectedTab.Name;
-                section = Dialogs8Tests.Find<Label>(f, "label5").Text;
+                page = BarAndSheetDialogsTests.Find<TabControl>(f, "TabCtrl").SelectedTab.Name;
+                section = BarAndSheetDialogsTests.Find<Label>(f, "label5").Text;
             });
             Assert.Equal("step_tab", page);
             // no stair in the drawing: the first section, shown as a platform
@@ -89,9 +89,9 @@ namespace QuavaNor.Tests.DialogsStair
             StairDlg dlg = new StairDlg();
             string opened = null, closed = null;
             bool expanded = false;
-            Dialogs8Tests.ShowAndPress(dlg, "btn_OK", f =>
+            BarAndSheetDialogsTests.ShowAndPress(dlg, "btn_OK", f =>
             {
-                CplModalPopup course = Dialogs8Tests.Find<CplModalPopup>(f, "preset_course_mp");
+                CplModalPopup course = BarAndSheetDialogsTests.Find<CplModalPopup>(f, "preset_course_mp");
                 course.InternalButton.PerformClick();
                 Main.cfgGet(new object[] { "*STAIR*", "PRESET_MODE" }, ref opened);
                 expanded = course.IsExpanded;
@@ -112,7 +112,7 @@ namespace QuavaNor.Tests.DialogsStair
             Main.cfgSet(new object[] { "*STAIR_STYLE_EDIT*", "PARM", "D" }, 12.5);
             DataItem parm;
             // closing validates only the focused box, as on Windows (Mono validates them all)
-            using (Dialogs8Tests.PressWhenOpen<StairStyleEditDlg>("btn_OK", f => QuavaNor.Tests.Dialogs9.Dialogs9Tests.ValidateOnlyFocused(f, f.ActiveControl)))
+            using (BarAndSheetDialogsTests.PressWhenOpen<StairStyleEditDlg>("btn_OK", f => QuavaNor.Tests.Dialogs.LeaderAndPartDialogsTests.ValidateOnlyFocused(f, f.ActiveControl)))
                 parm = StairStyleEditDlg.ath_stair_style_edit();
             double d = 0;
             Assert.True(parm.get("D", ref d));

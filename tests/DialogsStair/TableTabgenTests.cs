@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Cpl_Net;
 using QuavaNorSharp.Controls;
 using QuavaNorSharp.Dialoge;
-using QuavaNor.Tests.Dialogs8;
+using QuavaNor.Tests.Dialogs;
 using Xunit;
 
 namespace QuavaNor.Tests.DialogsStair
@@ -24,7 +24,7 @@ namespace QuavaNor.Tests.DialogsStair
 
         private static object adsTableTabgenDial(string button, Action<Form> edit)
         {
-            using (Dialogs8Tests.PressWhenOpen<TableTabgenDlg>(button, edit))
+            using (BarAndSheetDialogsTests.PressWhenOpen<TableTabgenDlg>(button, edit))
                 return QuavaNor.Tests.RalvoNorStart.AthJob.Call("ath_table_tabgen_dial");
         }
 
@@ -45,13 +45,13 @@ namespace QuavaNor.Tests.DialogsStair
             bool posLocked = false, lengthSummable = false;
             Assert.Equal(RTT, adsTableTabgenDial("btn_OK", f =>
             {
-                CplDataGridView sequ = Dialogs8Tests.Find<CplDataGridView>(f, "tabSequDgv");
+                CplDataGridView sequ = BarAndSheetDialogsTests.Find<CplDataGridView>(f, "tabSequDgv");
                 name = (string)sequ.Rows[1].Cells[1].Value;
                 posLocked = sequ.Rows[0].Cells[0] is DataGridViewDisableCheckBoxCell;
                 lengthSummable = !sequ.Rows[1].Cells[2].ReadOnly;
                 // Closing validates only the focused box, as on Windows: Mono's validating of the
                 // empty scale box would set the drawing's DIMSCALE to 0 for the tests after it.
-                QuavaNor.Tests.Dialogs9.Dialogs9Tests.ValidateOnlyFocused(f, f.ActiveControl);
+                QuavaNor.Tests.Dialogs.LeaderAndPartDialogsTests.ValidateOnlyFocused(f, f.ActiveControl);
             }));
             Assert.Equal("Laenge", name);
             Assert.True(posLocked);        // a required column: its check box cannot be cleared
@@ -76,12 +76,12 @@ namespace QuavaNor.Tests.DialogsStair
             {
                 Assert.Equal(RTT, adsTableTabgenDial("btn_OK", f =>
                 {
-                    cplTextBox tb = Dialogs8Tests.Find<cplTextBox>(f, "scaleTb");
+                    cplTextBox tb = BarAndSheetDialogsTests.Find<cplTextBox>(f, "scaleTb");
                     tb.Text = "2";
                     tb.Modified = true;
                     typeof(Control).GetMethod("OnValidating", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(tb, new object[] { new System.ComponentModel.CancelEventArgs() });
                     shown = tb.Text;
-                    QuavaNor.Tests.Dialogs9.Dialogs9Tests.ValidateOnlyFocused(f, f.ActiveControl);
+                    QuavaNor.Tests.Dialogs.LeaderAndPartDialogsTests.ValidateOnlyFocused(f, f.ActiveControl);
                 }));
             }
             finally { Main.acadSetVar("DIMSCALE", dimscale); }

@@ -173,7 +173,7 @@ namespace QuavaNor.Tests.ObjUse
             {
                 ShowDialog = vm =>
                 {
-                    using (Dialogs9.Dialogs9Tests.PressWhenOpen<QuavaNorSharp.Dialoge.ObjOrderNewDlg>("btn_OK", f => Dialogs8.Dialogs8Tests.Find<System.Windows.Forms.TextBox>(f, "orderTb").Text = "IT-42"))
+                    using (Dialogs.LeaderAndPartDialogsTests.PressWhenOpen<QuavaNorSharp.Dialoge.ObjOrderNewDlg>("btn_OK", f => Dialogs.BarAndSheetDialogsTests.Find<System.Windows.Forms.TextBox>(f, "orderTb").Text = "IT-42"))
                         vm.CmdSetItemNumber.Execute(null);
                     vm.Name = "B_SAVED";
                     vm.LibTreeRoot.SelectedLibTreeItems.Add(vm.LibTreeRoot.LibTreeItems.SelectMany(l => l.AllItems).OfType<global::NetBase.VMs.Libs.LibTreeVMs.LibraryFolderVM>().First(f => f.ModelLibraryFolder.Name == "F1"));

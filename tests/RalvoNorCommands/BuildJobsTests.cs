@@ -1,5 +1,5 @@
 using Cpl_Net;
-using QuavaNor.Tests.Dialogs8;
+using QuavaNor.Tests.Dialogs;
 using QuavaNor.Tests.RalvoNorStart;
 using QuavaNorSharp.Dialoge;
 using Xunit;
@@ -31,7 +31,7 @@ namespace QuavaNor.Tests.RalvoNorCommands
         [Fact]
         public void ath_build_audit2_reads_the_item_numbers_of_the_chosen_projects_bars()
         {
-            using (Dialogs8Tests.PressWhenOpen<BuildSelectDlg>("btn_Cancel"))
+            using (BarAndSheetDialogsTests.PressWhenOpen<BuildSelectDlg>("btn_Cancel"))
                 Assert.Equal(0, AthJob.Call("ath_build_audit2"));
 
             Main.cfgSet("*BUILD*", null);
@@ -51,7 +51,7 @@ namespace QuavaNor.Tests.RalvoNorCommands
                 Assert.Equal(2, browser.CreateItems(bars, node).Count);
 
                 Main.cfgSet("*BUILD_AUDIT*", null);
-                using (Dialogs8Tests.PressWhenOpen<BuildSelectDlg>("btn_OK", f => ok = Dialogs8Tests.Find<System.Windows.Forms.Button>(f, "btn_OK").Enabled))
+                using (BarAndSheetDialogsTests.PressWhenOpen<BuildSelectDlg>("btn_OK", f => ok = BarAndSheetDialogsTests.Find<System.Windows.Forms.Button>(f, "btn_OK").Enabled))
                     AthJob.Call("ath_build_audit2");
             }
             finally
@@ -73,7 +73,7 @@ namespace QuavaNor.Tests.RalvoNorCommands
         [Fact]
         public void ath_panel_overview_without_a_chosen_build_ends_and_clears_the_selections_panel_filter()
         {
-            using (Dialogs8Tests.PressWhenOpen<BuildSelectDlg>("btn_Cancel"))
+            using (BarAndSheetDialogsTests.PressWhenOpen<BuildSelectDlg>("btn_Cancel"))
                 Assert.NotEqual(1, AthJob.Call("ath_panel_overview"));
 
             string filter = null;

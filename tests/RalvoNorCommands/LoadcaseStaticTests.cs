@@ -1,6 +1,6 @@
 using Autodesk.AutoCAD.DatabaseServices;
 using Cpl_Net;
-using QuavaNor.Tests.Dialogs8;
+using QuavaNor.Tests.Dialogs;
 using QuavaNor.Tests.RalvoNorStart;
 using QuavaNorSharp.Dialoge;
 using Xunit;
@@ -51,7 +51,7 @@ namespace QuavaNor.Tests.RalvoNorCommands
             global::CadHost.HostIO.In = new System.IO.StringReader("100,50\n");
             try
             {
-                using (Dialogs8Tests.PressWhenOpen<StatikDlg>("btn_OK"))
+                using (BarAndSheetDialogsTests.PressWhenOpen<StatikDlg>("btn_OK"))
                     Assert.Equal(1, AthJob.Call("ath_stik1"));
             }
             finally { global::CadHost.HostIO.In = input; }
@@ -65,7 +65,7 @@ namespace QuavaNor.Tests.RalvoNorCommands
         {
             int before = Count();
 
-            using (Dialogs8Tests.PressWhenOpen<StatikDlg>("btn_Cancel"))
+            using (BarAndSheetDialogsTests.PressWhenOpen<StatikDlg>("btn_Cancel"))
                 Assert.Equal(-1, AthJob.Call("ath_stik1"));
             Assert.Equal(before, Count());
 
@@ -93,8 +93,8 @@ namespace QuavaNor.Tests.RalvoNorCommands
         public void ath_stik1_captions_the_beam_length()
         {
             string caption = null;
-            using (Dialogs8Tests.PressWhenOpen<StatikDlg>("btn_Cancel", f =>
-                caption = Dialogs8Tests.Find<System.Windows.Forms.Label>(f, "label_balken_laenge").Text))
+            using (BarAndSheetDialogsTests.PressWhenOpen<StatikDlg>("btn_Cancel", f =>
+                caption = BarAndSheetDialogsTests.Find<System.Windows.Forms.Label>(f, "label_balken_laenge").Text))
                 Assert.Equal(-1, AthJob.Call("ath_stik1"));
             Assert.Equal("Länge [m]", caption);
         }

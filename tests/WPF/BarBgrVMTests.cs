@@ -5,7 +5,7 @@ using QuavaNorSharp.Models.BarBgr;
 using QuavaNorSharp.VMs.BarBgr;
 using Xunit;
 
-namespace QuavaNor.Tests.WPF2
+namespace QuavaNor.Tests.WPF
 {
 	// The arrangement editor's view-model (ATH_BAR_BGR_STD: BarBgrCmd opens BarBgrView with
 	// BarBgrACADVM), run without a window on a bar of the drawing stand-in.

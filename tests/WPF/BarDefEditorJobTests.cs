@@ -6,7 +6,7 @@ using QuavaNorSharp.Models.BarDefEditor;
 using Xunit;
 using AcCore = Autodesk.AutoCAD.ApplicationServices.Core;
 
-namespace QuavaNor.Tests.WPF2
+namespace QuavaNor.Tests.WPF
 {
 	// ath_bar_edit_std (BarDefEditorCmd) through AthCommands, on the picked bar: the editor's
 	// view and view-model are made over the bar's definition; the window closes as cancelled and

@@ -6,7 +6,7 @@ using AcCore = Autodesk.AutoCAD.ApplicationServices.Core;
 using QuavaNorSharp.Models.BarDefEditor;
 using Xunit;
 
-namespace QuavaNor.Tests.WPF2
+namespace QuavaNor.Tests.WPF
 {
 	// The bar definition editor's data (ath_bar_edit_std: BarDefEditorCmd reads the BAR object
 	// through BarDefReader, the editor's OK writes it back). The editor's view-models need WPF's
