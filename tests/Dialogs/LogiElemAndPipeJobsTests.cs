@@ -11,7 +11,7 @@ using AthJob = QuavaNor.Tests.RalvoNorStart.AthJob;
 
 namespace QuavaNor.Tests.Dialogs
 {
-    // The other jobs of AthCommands, called through their methods as in LeaderAndPartDialogsTests: the
+    // Other jobs of AthCommands, called through their methods as in LeaderAndPartDialogsTests: the
     // dialog opens with what it reads, OK keeps what it edits, the function gives its value.
     public class LogiElemAndPipeJobsTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace QuavaNor.Tests.DialogsFront
 {
-    // The front dialog (issue 11): it opens under Xvfb, and the statics other dialogs call on it.
+    // The front dialog: it opens under Xvfb, and the statics other dialogs call on it.
     public class FrontDlgTests
     {
         [Fact]
