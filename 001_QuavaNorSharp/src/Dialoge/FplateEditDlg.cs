@@ -248,11 +248,11 @@ namespace QuavaNorSharp.Dialoge {
             // set option *SURFACE*
             //
             Main.cfgSet(new object[2] { "*SURFACE*", "CALL" }, "SELECT");
-            Ename moja = new Ename();
+            Ename surfacedbEname = new Ename();
             DtaFilePointer surfaceFp = null;
-            if (Main.editObj(ref moja, "SURFACE")) {
+            if (Main.editObj(ref surfacedbEname, "SURFACE")) {
                 surfaceFp = DtaFilePointer.open(
-                    DtaType.FSURFACE, DtaFilePointer.kReadWrite, moja);
+                    DtaType.FSURFACE, DtaFilePointer.kReadWrite, surfacedbEname);
             }
             bool menu_isOk = SurfaceEditDlg.menu();
             string surfBT = "";
@@ -293,11 +293,11 @@ namespace QuavaNorSharp.Dialoge {
             // set option *SURFACE*
             //
             Main.cfgSet(new object[] { "*SURFACE*", "CALL" }, "SELECT");
-            Ename moja = new Ename();
+            Ename surfacedbEname = new Ename();
             DtaFilePointer surfaceFp = null;
-            if (Main.editObj(ref moja, "SURFACE")) {
+            if (Main.editObj(ref surfacedbEname, "SURFACE")) {
                 surfaceFp = DtaFilePointer.open(
-                    DtaType.FSURFACE, DtaFilePointer.kReadWrite, moja);
+                    DtaType.FSURFACE, DtaFilePointer.kReadWrite, surfacedbEname);
             }
             bool menu_isOk = SurfaceEditDlg.menu();
             string surfBT = "";
@@ -325,11 +325,11 @@ namespace QuavaNorSharp.Dialoge {
             // set option *SURFACE*
             //
             Main.cfgSet(new object[] { "*SURFACE*", "CALL" }, "SELECT");
-            Ename moja = new Ename();
+            Ename surfacedbEname = new Ename();
             DtaFilePointer surfaceFp = null;
-            if (Main.editObj(ref moja, "SURFACE")) {
+            if (Main.editObj(ref surfacedbEname, "SURFACE")) {
                 surfaceFp = DtaFilePointer.open(
-                    DtaType.FSURFACE, DtaFilePointer.kReadWrite, moja);
+                    DtaType.FSURFACE, DtaFilePointer.kReadWrite, surfacedbEname);
             }
             string surfaceLbl = "";
             // Preselects the side's current surface in the menu; with no stored name the menu
@@ -364,11 +364,11 @@ namespace QuavaNorSharp.Dialoge {
             // set option *SURFACE*
             //
             Main.cfgSet(new object[] { "*SURFACE*", "CALL" }, "SELECT");
-            Ename moja = new Ename();
+            Ename surfacedbEname = new Ename();
             DtaFilePointer surfaceFp = null;
-            if (Main.editObj(ref moja, "SURFACE")) {
+            if (Main.editObj(ref surfacedbEname, "SURFACE")) {
                 surfaceFp = DtaFilePointer.open(
-                    DtaType.FSURFACE, DtaFilePointer.kReadWrite, moja);
+                    DtaType.FSURFACE, DtaFilePointer.kReadWrite, surfacedbEname);
             }
             string surfaceLbl = "";
             surfaceAttData.get(new object[] { "2", "NAME" }, ref surfaceLbl);
