@@ -24,8 +24,8 @@ namespace QuavaNorSharp.CPL.Views
 
             var itemTemplate = CutClassView.FindResource(_DefaultTemplateName) as DataTemplate;
             var firstColumnTemplate = CutClassView.FindResource(_FirstColumnTemplateName) as DataTemplate;
-            var seconsColumnTemplate = CutClassView.FindResource(_SecondColumnTemplateName) as DataTemplate;
-            _EditManagerLib = new EditManager(itemTemplate, firstColumnTemplate!, seconsColumnTemplate!);
+            var secondColumnTemplate = CutClassView.FindResource(_SecondColumnTemplateName) as DataTemplate;
+            _EditManagerLib = new EditManager(itemTemplate, firstColumnTemplate!, secondColumnTemplate!);
         }
 
         private void FirstTemplate_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
