@@ -695,9 +695,9 @@ namespace QuavaNorSharp.Models.Static
             this.m_statik.m_lastfall = "Typ";
             getLabelName("ATH_FS_STATIK_018", "Euler fest/gelenkig eingespannt", ref this.m_statik.m_lastfall_label);
 
-            double xPosiotion = 0;
+            double xPosition = 0;
 
-            xPosiotion = 0;
+            xPosition = 0;
 
             support_type _fest = support_type.fest;
             Lastart lastart = Lastart.Nutzlast;
@@ -721,7 +721,7 @@ namespace QuavaNorSharp.Models.Static
 
             ATH_STD_Load m_load = new ATH_STD_Load();
             tmp = "1";
-            m_load.setPointLoad(tmp, laenge_in_mm, xPosiotion, fz, lastart);
+            m_load.setPointLoad(tmp, laenge_in_mm, xPosition, fz, lastart);
             m_load.setId(2);
             m_statik.addLoad(m_load);
         }
