@@ -688,8 +688,8 @@ namespace QuavaNorSharp.Dialoge
         public static DataItem cpl_g_shear_mtx(Matrix3d mtx_s)
         {
             // Calculates the rotation angle and the tilt angle out of the transformation matrix 
-            double rot = -Math.Atan(mtx_s.axis(0).z / (double)mtx_s.axis(0).x);
-            double tilt = Math.Atan(mtx_s.axis(2).y / (double)mtx_s.axis(1).y);
+            double rot = -Math.Atan(mtx_s.axis(0).z / mtx_s.axis(0).x);
+            double tilt = Math.Atan(mtx_s.axis(2).y / mtx_s.axis(1).y);
             Vector3d mov = mtx_s.translation();
             DataItem d_off = new DataItem();
             d_off.set("ROT", rot);

@@ -154,7 +154,7 @@ namespace QuavaNorSharp.Models.Static
                         }
                     }
 
-                    mystatik.getSupport((int)ii, ref support);
+                    mystatik.getSupport(ii, ref support);
                     if (addValue(all_values, anzahl_value, support.m_distance_from_the_left))
                     {
                         anzahl_value++;
@@ -1554,7 +1554,7 @@ namespace QuavaNorSharp.Models.Static
                     }
                 }
 
-                mystatik.getSupport((int)ii, ref support);
+                mystatik.getSupport(ii, ref support);
                 if (addValue(all_values, anzahl_value, support.m_distance_from_the_left))
                 {
                     anzahl_value++;
@@ -1609,7 +1609,7 @@ namespace QuavaNorSharp.Models.Static
                     }
                 }
 
-                mystatik.getLoad((int)ii, ref lload);
+                mystatik.getLoad(ii, ref lload);
 
                 DrawGdxloadEulerSingle(mygdx, lload);
             }
