@@ -143,28 +143,28 @@ namespace QuavaNorSharp.Dialoge
             Ename bgr_ent = new Ename();
             string sUuid = "";
 
-            object[] oEntry1 = new object[0];
-            Main.cfgDir("*BGR_ORDER*", ref oEntry1);
-            if (oEntry1.Length > 0)
+            object[] oBgrOrderKeys = new object[0];
+            Main.cfgDir("*BGR_ORDER*", ref oBgrOrderKeys);
+            if (oBgrOrderKeys.Length > 0)
             {
                 // Under *BGR_ORDER*, only the first key is read. If it is a string, the assembly
                 // is treated as identified by a UUID; any other value is cast to Ename. If there
                 // are no keys, neither flag is set, and the order list stays empty in item mode.
-                if ((oEntry1[0].GetType() == typeof(string)))
+                if ((oBgrOrderKeys[0].GetType() == typeof(string)))
                 {
-                    sUuid = (string)oEntry1[0];
+                    sUuid = (string)oBgrOrderKeys[0];
                     isObject = false;
                     isUuid = true;
                 }
                 else
                 {
-                    bgr_ent = (Ename)oEntry1[0];
+                    bgr_ent = (Ename)oBgrOrderKeys[0];
                     isObject = true;
                     isUuid = false;
                 }
             }
 
-            object[] product1 = new object[0];
+            object[] oOrders = new object[0];
             string sEvalMode = "";
             Main.cfgGet(new object[] { "*BGR_EXT*", "EVAL_MODE" }, ref sEvalMode);
             if (sEvalMode == "POSITION")
@@ -172,60 +172,60 @@ namespace QuavaNorSharp.Dialoge
                 string[] sOrderCpos = new string[0];
                 Main.cfgGet(new object[] { "*BGR_EXT*", "ACT_CPOS" }, ref sOrderCpos);
 
-                object[] oEntry4 = new object[0];
-                Main.cfgDir("*BGR_CPOS*", ref oEntry4);
+                object[] oTags = new object[0];
+                Main.cfgDir("*BGR_CPOS*", ref oTags);
                 // This sorted copy of the position keys is not used later in this handler.
-                if (oEntry4.Length > 0)
+                if (oTags.Length > 0)
                 {
-                    Array.Sort(oEntry4);
+                    Array.Sort(oTags);
                 }
 
                 foreach (string cpos in sOrderCpos)
                 {
-                    object[] oOrdersOftag1 = new object[0];
-                    Main.cfgDir(new object[] { "*BGR_CPOS*", cpos }, ref oOrdersOftag1);
-                    foreach (object order in oOrdersOftag1)
+                    object[] oOrdersByTag = new object[0];
+                    Main.cfgDir(new object[] { "*BGR_CPOS*", cpos }, ref oOrdersByTag);
+                    foreach (object order in oOrdersByTag)
                     {
                         // The cast to string assumes every order key under *BGR_CPOS* is a string.
                         // Empty keys are skipped, and orders that belong to several selected
                         // positions are added only once. For example, positions A={o2,o1} and
                         // B={o1,o3} give o1,o2,o3 after the sort below.
-                        if (((string)order != "") && !CplArray.Contains(product1, order))
+                        if (((string)order != "") && !CplArray.Contains(oOrders, order))
                         {
-                            product1 = CplArray.Append(product1, order);
+                            oOrders = CplArray.Append(oOrders, order);
                         }
                     }
                 }
-                if (product1.Length > 0)
+                if (oOrders.Length > 0)
                 {
-                    Array.Sort(product1);
+                    Array.Sort(oOrders);
                 }
             }
             else
             {
                 if (isObject)
                 {
-                    Main.cfgDir(new object[] { "*BGR_ORDER*", bgr_ent }, ref product1);
+                    Main.cfgDir(new object[] { "*BGR_ORDER*", bgr_ent }, ref oOrders);
                 }
                 else if (isUuid)
                 {
-                    Main.cfgDir(new object[] { "*BGR_ORDER*", sUuid }, ref product1);
+                    Main.cfgDir(new object[] { "*BGR_ORDER*", sUuid }, ref oOrders);
                 }
-                if (product1.Length > 0)
+                if (oOrders.Length > 0)
                 {
-                    Array.Sort(product1);
+                    Array.Sort(oOrders);
                 }
             }
-            string[] to1 = new string[0];
-            // SelectedIndices gives positions in the rebuilt product1. An index outside that array
+            string[] sActOrder = new string[0];
+            // SelectedIndices gives positions in the rebuilt oOrders. An index outside that array
             // throws, so the rebuilt list has to match the list box row for row.
             int[] itPath = new int[this.bgr_list_lb.SelectedIndices.Count];
             this.bgr_list_lb.SelectedIndices.CopyTo(itPath, 0);
             foreach (int ip in itPath)
             {
-                to1 = CplArray.Append(to1, (string)product1[ip]);
+                sActOrder = CplArray.Append(sActOrder, (string)oOrders[ip]);
             }
-            Main.cfgSet(new object[] { "*BGR_EXT*", "ACT_ORDER" }, to1);
+            Main.cfgSet(new object[] { "*BGR_EXT*", "ACT_ORDER" }, sActOrder);
 
             this.defaults();
         }
@@ -247,84 +247,84 @@ namespace QuavaNorSharp.Dialoge
             Ename bgr_ent = new Ename();
             string sUuid = "";
 
-            object[] oEntry1 = new object[0];
-            Main.cfgDir("*BGR_ORDER*", ref oEntry1);
-            if (oEntry1.Length > 0)
+            object[] oBgrOrderKeys = new object[0];
+            Main.cfgDir("*BGR_ORDER*", ref oBgrOrderKeys);
+            if (oBgrOrderKeys.Length > 0)
             {
-                if ((oEntry1[0].GetType() == typeof(string)))
+                if ((oBgrOrderKeys[0].GetType() == typeof(string)))
                 {
-                    sUuid = (string)oEntry1[0];
+                    sUuid = (string)oBgrOrderKeys[0];
                     isObject = false;
                     isUuid = true;
                 }
                 else
                 {
-                    bgr_ent = (Ename)oEntry1[0];
+                    bgr_ent = (Ename)oBgrOrderKeys[0];
                     isObject = true;
                     isUuid = false;
                 }
             }
 
-            object[] product1 = new object[0];
-            string[] to1 = new string[0];
-            object[] product2 = new object[0];
+            object[] oOrders = new object[0];
+            string[] sActTags = new string[0];
+            object[] oTags = new object[0];
             string sEvalMode = "";
             Main.cfgGet(new object[] { "*BGR_EXT*", "EVAL_MODE" }, ref sEvalMode);
             if (sEvalMode == "POSITION")
             {
-                Main.cfgGet(new object[] { "*BGR_EXT*", "ACT_CPOS" }, ref to1);
+                Main.cfgGet(new object[] { "*BGR_EXT*", "ACT_CPOS" }, ref sActTags);
 
-                // product2 is the sorted list of position keys, the same one defaults() shows in
-                // cpos_lst_lb, so list box indices map directly into it. The product1 built below
+                // oTags is the sorted list of position keys, the same one defaults() shows in
+                // cpos_lst_lb, so list box indices map directly into it. The oOrders built below
                 // is not read again in this handler.
-                Main.cfgDir("*BGR_CPOS*", ref product2);
-                if (product2.Length > 0)
+                Main.cfgDir("*BGR_CPOS*", ref oTags);
+                if (oTags.Length > 0)
                 {
-                    Array.Sort(product2);
+                    Array.Sort(oTags);
                 }
 
-                foreach (string cpos in to1)
+                foreach (string cpos in sActTags)
                 {
-                    object[] oOrdersOftag1 = new object[0];
-                    Main.cfgDir(new object[] { "*BGR_CPOS*", cpos }, ref oOrdersOftag1);
-                    foreach (object order in oOrdersOftag1)
+                    object[] oOrdersByTag = new object[0];
+                    Main.cfgDir(new object[] { "*BGR_CPOS*", cpos }, ref oOrdersByTag);
+                    foreach (object order in oOrdersByTag)
                     {
-                        if (((string)order != "") && !CplArray.Contains(product1, order))
+                        if (((string)order != "") && !CplArray.Contains(oOrders, order))
                         {
-                            product1 = CplArray.Append(product1, order);
+                            oOrders = CplArray.Append(oOrders, order);
                         }
                     }
                 }
-                if (product1.Length > 0)
+                if (oOrders.Length > 0)
                 {
-                    Array.Sort(product1);
+                    Array.Sort(oOrders);
                 }
             }
             else
             {
                 if (isObject)
                 {
-                    Main.cfgDir(new object[] { "*BGR_ORDER*", bgr_ent }, ref product1);
+                    Main.cfgDir(new object[] { "*BGR_ORDER*", bgr_ent }, ref oOrders);
                 }
                 else if (isUuid)
                 {
-                    Main.cfgDir(new object[] { "*BGR_ORDER*", sUuid }, ref product1);
+                    Main.cfgDir(new object[] { "*BGR_ORDER*", sUuid }, ref oOrders);
                 }
-                if (product1.Length > 0)
+                if (oOrders.Length > 0)
                 {
-                    Array.Sort(product1);
+                    Array.Sort(oOrders);
                 }
             }
-            // to1 was first used for the previously stored ACT_CPOS. It is reset here to collect
+            // sActTags was first used for the previously stored ACT_CPOS. It is reset here to collect
             // the new selection.
-            to1 = new string[0];
+            sActTags = new string[0];
             int[] itPath = new int[this.cpos_lst_lb.SelectedIndices.Count];
             this.cpos_lst_lb.SelectedIndices.CopyTo(itPath, 0);
             foreach (int ip in itPath)
             {
-                to1 = CplArray.Append(to1, (string)product2[ip]);
+                sActTags = CplArray.Append(sActTags, (string)oTags[ip]);
             }
-            Main.cfgSet(new object[] { "*BGR_EXT*", "ACT_CPOS" }, to1);
+            Main.cfgSet(new object[] { "*BGR_EXT*", "ACT_CPOS" }, sActTags);
 
             this.defaults();
         }
@@ -355,31 +355,31 @@ namespace QuavaNorSharp.Dialoge
             DataItem dwtForms = BarWorkshopDlg.peldetro_bar_work_form_lst("PELDETRO", "peldetro_work");
             string sDwt = "";
             Main.cfgGet(new object[] { "*BGR_EXT*", "DWT" }, ref sDwt);
-            object[] product3 = new object[0];
+            object[] oDwtKeys = new object[0];
             if ((dwtForms != null))
             {
-                dwtForms.getKeyList(ref product3);
+                dwtForms.getKeyList(ref oDwtKeys);
             }
             // If the stored template is no longer in the template list, the first template is used
             // for the comparison. With an unknown DWT, choosing the first entry therefore counts
             // as no change.
-            if ((product3.Length > 0) && (System.Array.IndexOf(product3, sDwt) == -1))
+            if ((oDwtKeys.Length > 0) && (System.Array.IndexOf(oDwtKeys, sDwt) == -1))
             {
-                sDwt = (string)product3[0];
+                sDwt = (string)oDwtKeys[0];
             }
 
             int bgr_sel = this.dwt_cb.SelectedIndex;
             string sDwtSelect = "";
-            product3 = new object[0];
+            oDwtKeys = new object[0];
             if ((dwtForms != null))
             {
-                dwtForms.getKeyList(ref product3);
+                dwtForms.getKeyList(ref oDwtKeys);
             }
             // SelectedIndex is -1 when nothing is selected. In that case sDwtSelect stays empty
             // and an empty DWT gets stored.
-            if (((product3.Length > 0) && (bgr_sel != -1)))
+            if (((oDwtKeys.Length > 0) && (bgr_sel != -1)))
             {
-                sDwtSelect = (string)product3[bgr_sel];
+                sDwtSelect = (string)oDwtKeys[bgr_sel];
             }
 
             if (sDwt != sDwtSelect)
@@ -407,14 +407,14 @@ namespace QuavaNorSharp.Dialoge
             string sDwt = "";
             Main.cfgGet(new object[] { "*BGR_EXT*", "DWT" }, ref sDwt);
 
-            object[] product3 = new object[0];
+            object[] oDwtKeys = new object[0];
             if ((dwtForms != null))
             {
-                dwtForms.getKeyList(ref product3);
+                dwtForms.getKeyList(ref oDwtKeys);
             }
-            if ((product3.Length > 0) && (System.Array.IndexOf(product3, sDwt) == -1))
+            if ((oDwtKeys.Length > 0) && (System.Array.IndexOf(oDwtKeys, sDwt) == -1))
             {
-                sDwt = (string)product3[0];
+                sDwt = (string)oDwtKeys[0];
             }
 
             string sDwtPath = "";
@@ -436,13 +436,13 @@ namespace QuavaNorSharp.Dialoge
 
             Main.cfgSet(new object[] { "*BGR_EXT*", "DWT" }, sDwt);
 
-            product3 = new object[0];
+            oDwtKeys = new object[0];
             if ((dwtForms != null))
             {
-                dwtForms.getKeyList(ref product3);
+                dwtForms.getKeyList(ref oDwtKeys);
             }
             this.dwt_cb.Items.Clear();
-            foreach (string e in product3)
+            foreach (string e in oDwtKeys)
             {
                 string sName = e;
                 // The list box shows the template name without the "peldetro_work" part, in either
@@ -494,14 +494,14 @@ namespace QuavaNorSharp.Dialoge
                 // scale list.
                 Main.cfgSet(new object[] { "*BGR_EXT*", "DRAWING", "SCALEMODE" }, sDwtScaleMode);
 
-                product3 = new object[0];
+                oDwtKeys = new object[0];
                 if ((dwtForms != null))
                 {
-                    dwtForms.getKeyList(ref product3);
+                    dwtForms.getKeyList(ref oDwtKeys);
                 }
-                if ((product3.Length > 0) && (System.Array.IndexOf(product3, sDwt) != -1))
+                if ((oDwtKeys.Length > 0) && (System.Array.IndexOf(oDwtKeys, sDwt) != -1))
                 {
-                    this.dwt_cb.SelectedIndex = System.Array.IndexOf(product3, sDwt);
+                    this.dwt_cb.SelectedIndex = System.Array.IndexOf(oDwtKeys, sDwt);
                 }
 
                 this.dwt_path_lbl.Text = sDwtPath;
@@ -1583,19 +1583,19 @@ namespace QuavaNorSharp.Dialoge
             Ename bgr_ent = new Ename();
             string sUuid = "";
 
-            object[] oEntry1 = new object[0];
-            Main.cfgDir("*BGR_ORDER*", ref oEntry1);
-            if (oEntry1.Length > 0)
+            object[] oBgrOrderKeys = new object[0];
+            Main.cfgDir("*BGR_ORDER*", ref oBgrOrderKeys);
+            if (oBgrOrderKeys.Length > 0)
             {
-                if ((oEntry1[0].GetType() == typeof(string)))
+                if ((oBgrOrderKeys[0].GetType() == typeof(string)))
                 {
-                    sUuid = (string)oEntry1[0];
+                    sUuid = (string)oBgrOrderKeys[0];
                     isObject = false;
                     isUuid = true;
                 }
                 else
                 {
-                    bgr_ent = (Ename)oEntry1[0];
+                    bgr_ent = (Ename)oBgrOrderKeys[0];
                     isObject = true;
                     isUuid = false;
                 }
@@ -1671,10 +1671,10 @@ namespace QuavaNorSharp.Dialoge
 
                     // Orders whose key is a UUID are shown by their label only. Other keys are
                     // shown as the key, then a tab, then the label.
-                    string sOrder_hStack = (Main.strUuidp(oOrder) ? "" : oOrder);
-                    sOrder_hStack = (sOrder_hStack + " \t" + Main.bezGet(sOrderBez));
+                    string sOrderText = (Main.strUuidp(oOrder) ? "" : oOrder);
+                    sOrderText = (sOrderText + " \t" + Main.bezGet(sOrderBez));
 
-                    this.bgr_list_lb.Items.Add(sOrder_hStack);
+                    this.bgr_list_lb.Items.Add(sOrderText);
                 }
 
                 this.cpos_lst_lb.Items.Clear();
@@ -1772,26 +1772,26 @@ namespace QuavaNorSharp.Dialoge
                 // The order list in position mode is the sorted union of the orders of the
                 // selected positions, without empty or duplicate keys. The list box handlers must
                 // rebuild it the same way to map indices back to orders.
-                string[] to1 = new string[0];
+                string[] sOrders = new string[0];
                 foreach (string sActTag in sActTags)
                 {
                     object[] oOrdersByTag = new object[0];
                     Main.cfgDir(new object[] { "*BGR_CPOS*", sActTag }, ref oOrdersByTag);
                     foreach (object order in oOrdersByTag)
                     {
-                        if (((string)order != "") && !CplArray.Contains(to1, (string)order))
+                        if (((string)order != "") && !CplArray.Contains(sOrders, (string)order))
                         {
-                            to1 = CplArray.Append(to1, (string)order);
+                            sOrders = CplArray.Append(sOrders, (string)order);
                         }
                     }
                 }
-                if (to1.Length > 0)
+                if (sOrders.Length > 0)
                 {
-                    Array.Sort(to1);
+                    Array.Sort(sOrders);
                 }
 
                 this.bgr_list_lb.Items.Clear();
-                foreach (string oOrder in to1)
+                foreach (string oOrder in sOrders)
                 {
                     string sOrderBez = "";
                     if (isObject)
@@ -1803,38 +1803,38 @@ namespace QuavaNorSharp.Dialoge
                         Main.cfgGet(new object[] { "*BGR_ORDER*", sUuid, oOrder, "LABEL" }, ref sOrderBez);
                     }
 
-                    string sOrder_hStack = (Main.strUuidp(oOrder) ? "" : oOrder);
-                    sOrder_hStack = (sOrder_hStack + " \t" + Main.bezGet(sOrderBez));
+                    string sOrderText = (Main.strUuidp(oOrder) ? "" : oOrder);
+                    sOrderText = (sOrderText + " \t" + Main.bezGet(sOrderBez));
 
-                    this.bgr_list_lb.Items.Add(sOrder_hStack);
+                    this.bgr_list_lb.Items.Add(sOrderText);
                 }
 
                 /**
                  * Überprüfen der Auswahl
                  */
-                string[] bgrFoscur_hStack2 = new string[0];
-                Main.cfgGet(new object[] { "*BGR_EXT*", "ACT_ORDER" }, ref bgrFoscur_hStack2);
+                string[] sActOrder = new string[0];
+                Main.cfgGet(new object[] { "*BGR_EXT*", "ACT_ORDER" }, ref sActOrder);
 
-                foreach (string f in bgrFoscur_hStack2)
+                foreach (string f in sActOrder)
                 {
-                    if (!CplArray.Contains(to1, f))
+                    if (!CplArray.Contains(sOrders, f))
                     {
-                        bgrFoscur_hStack2 = CplArray.Remove(bgrFoscur_hStack2, f);
+                        sActOrder = CplArray.Remove(sActOrder, f);
                     }
                 }
-                if (bgrFoscur_hStack2.Length == 0)
+                if (sActOrder.Length == 0)
                 {
-                    bgrFoscur_hStack2 = new string[to1.Length];
-                    if (to1.Length > 0)
+                    sActOrder = new string[sOrders.Length];
+                    if (sOrders.Length > 0)
                     {
-                        to1.CopyTo(bgrFoscur_hStack2, 0);
+                        sOrders.CopyTo(sActOrder, 0);
                     }
                 }
 
                 iActPath = new int[0];
-                foreach (string oAct_tag in bgrFoscur_hStack2)
+                foreach (string oAct_tag in sActOrder)
                 {
-                    iActPath = CplArray.Append(iActPath, CplArray.IndexOf(to1, oAct_tag));
+                    iActPath = CplArray.Append(iActPath, CplArray.IndexOf(sOrders, oAct_tag));
                 }
 
                 this.bgr_list_lb.SelectedItems.Clear();
@@ -1845,7 +1845,7 @@ namespace QuavaNorSharp.Dialoge
                 }
                 this.m_action_is_running = false;
 
-                Main.cfgSet(new object[] { "*BGR_EXT*", "ACT_ORDER" }, bgrFoscur_hStack2);
+                Main.cfgSet(new object[] { "*BGR_EXT*", "ACT_ORDER" }, sActOrder);
             }
 
             /**
