@@ -152,7 +152,7 @@ namespace QuavaNorSharp.Dialoge
             double tol = 1E-05;
             Main.cfgGet((object) "_RNDL", ref tol);
             if (step_data == null || !step_data.isDir())
-                return (DataItem)null;
+                return null;
             VertexArray vl1 = new VertexArray();
             VertexArray vl2 = new VertexArray();
             Point3d p1_1 = new Point3d();
@@ -175,7 +175,7 @@ namespace QuavaNorSharp.Dialoge
             // A is the only key treated as required. Every other key falls back to its default
             // when missing.
             if (!step_data.get((object) "A", ref a))
-                return (DataItem)null;
+                return null;
             step_data.get((object) "OFFSET", ref offset);
             step_data.get((object) "S_THICK", ref s_thick);
             step_data.get((object) "IS_RISER_END", ref is_riser_end);
@@ -189,21 +189,21 @@ namespace QuavaNorSharp.Dialoge
             // strings. Of several hits, the one nearest the PX point is kept.
             Point3dArray int1 = vl2.intersectWith(new VertexArray(vx1), VertexIntFlag.EXTENDED);
             if (int1.len() == 0)
-                return (DataItem)null;
+                return null;
             Point3d p1_3 = Main.gNearP1(p1_1, int1);
             Point3dArray int2 = vl1.intersectWith(new VertexArray(vx1), VertexIntFlag.EXTENDED);
             if (int2.len() == 0)
-                return (DataItem)null;
+                return null;
             Point3d p1_4 = Main.gNearP1(p1_1, int2);
             double back_ang = Main.angle(p1_2, p2_2);
             Vertex vx2 = new Vertex(Main.polar(p1_2, back_ang, half_len), Main.polar(p1_2, back_ang, -half_len));
             Point3dArray int3 = vl2.intersectWith(new VertexArray(vx2), VertexIntFlag.EXTENDED);
             if (int3.len() == 0)
-                return (DataItem)null;
+                return null;
             Point3d back_left = Main.gNearP1(p1_2, int3);
             Point3dArray int4 = vl1.intersectWith(new VertexArray(vx2), VertexIntFlag.EXTENDED);
             if (int4.len() == 0)
-                return (DataItem)null;
+                return null;
             Point3d back_right = Main.gNearP1(p1_2, int4);
             Vertex p1_5 = new Vertex(p1_3, p1_4);
             Vertex p2 = new Vertex(back_right, back_left);
@@ -221,15 +221,15 @@ namespace QuavaNorSharp.Dialoge
             vis.append(vlb1);
             vis.append(p2);
             vis.append(vlb2.reverse());
-            VertexArray riser = (VertexArray)null;
-            VertexArray invis = (VertexArray)null;
-            VertexArray step_right = (VertexArray)null;
-            VertexArray outline = (VertexArray)null;
-            VertexArray top_left = (VertexArray)null;
-            VertexArray top_right = (VertexArray)null;
-            VertexArray step_left = (VertexArray)null;
-            VertexArray bot_right = (VertexArray)null;
-            VertexArray bot_left = (VertexArray)null;
+            VertexArray riser = null;
+            VertexArray invis = null;
+            VertexArray step_right = null;
+            VertexArray outline = null;
+            VertexArray top_left = null;
+            VertexArray top_right = null;
+            VertexArray step_left = null;
+            VertexArray bot_right = null;
+            VertexArray bot_left = null;
             // IS_RISER_START_ONLY produces just a riser behind the front edge, shifted by U and
             // then by S_THICK. No tread or string output is built in this mode.
             if (is_riser_start_only)
@@ -283,7 +283,7 @@ namespace QuavaNorSharp.Dialoge
                     Point3d vx_right = cpl.g_vx_int_vl_near(vx, vl5, back_right);
                     Point3d vx_left = cpl.g_vx_int_vl_near(vx, vl6, back_left);
                     if (vx_right == null || vx_left == null)
-                        return (DataItem)null;
+                        return null;
                     vx = new Vertex(vx_right, vx_left);
                     vlb1 = Main.gVlCut(vl1, p1_4, vx_right);
                     // If the extended string still misses the hit point, a copy is forced to end
@@ -316,7 +316,7 @@ namespace QuavaNorSharp.Dialoge
                     Point3d vx_right = cpl.g_vx_int_vl_near(vx, vl1, back_right);
                     Point3d vx_left = cpl.g_vx_int_vl_near(vx, vl2, back_left);
                     if (vx_right == null || vx_left == null)
-                        return (DataItem)null;
+                        return null;
                     vx = new Vertex(vx_right, vx_left);
                     if (vl1.isPoint(vx_right))
                     {
@@ -363,7 +363,7 @@ namespace QuavaNorSharp.Dialoge
                     Point3d vx4_right = cpl.g_vx_int_vl_near(vx4, vl1, back_right);
                     Point3d vx4_left = cpl.g_vx_int_vl_near(vx4, vl2, back_left);
                     if (vx3_left == null || vx3_right == null || vx4_right == null || vx4_left == null)
-                        return (DataItem)null;
+                        return null;
                     vx3 = new Vertex(vx3_left, vx3_right);
                     vx4 = new Vertex(vx4_right, vx4_left);
                     if (vl1.isPoint(vx3_right) && vl1.isPoint(vx4_right))
@@ -390,7 +390,7 @@ namespace QuavaNorSharp.Dialoge
                     Point3d vx4_right = cpl.g_vx_int_vl_near(vx4, vl1, back_right);
                     Point3d vx4_left = cpl.g_vx_int_vl_near(vx4, vl2, back_left);
                     if (vx3_left == null || vx3_right == null || vx4_right == null || vx4_left == null)
-                        return (DataItem)null;
+                        return null;
                     if (!vl1.isPoint(vx3_right))
                     {
                         VertexArray vlb3 = new VertexArray(vl1);
