@@ -84,11 +84,11 @@ namespace QuavaNorSharp.Dialoge
                 landing_dir_tb.Enabled = true;
                 landing_plus_btn.Enabled = true;
                 landing_minus_btn.Enabled = true;
-                string text1 = "";
+                string height_txt = "";
                 // The label shows the course height times m_scale, formatted as a float with one
                 // decimal place.
-                Methods.LabelFormatVal(ref text1, main_course_height * m_scale, "kFloat", 1, (lFormat)getFormat(), true);
-                height4_lbl.Text = text1;
+                Methods.LabelFormatVal(ref height_txt, main_course_height * m_scale, "kFloat", 1, (lFormat)getFormat(), true);
+                height4_lbl.Text = height_txt;
             }
             else
             {
@@ -418,9 +418,9 @@ namespace QuavaNorSharp.Dialoge
             ath_stair_main_clst_defaults();
             ath_stair_course_type_image("SPIRAL", main_course_btn_txt);
             height4_tb.setVal(main_course_height);
-            string text1 = "";
-            Methods.LabelFormatVal(ref text1, main_course_height4 * m_scale, "kFloat", 1, (lFormat)getFormat(), true);
-            h_abs3_lbl.Text = text1;
+            string h_abs_txt = "";
+            Methods.LabelFormatVal(ref h_abs_txt, main_course_height4 * m_scale, "kFloat", 1, (lFormat)getFormat(), true);
+            h_abs3_lbl.Text = h_abs_txt;
             dir3_tb.setVal(main_course_dir);
             width3_tb.setVal(main_course_dx);
             rc2_tb.setVal(main_course_rc);
@@ -441,9 +441,9 @@ namespace QuavaNorSharp.Dialoge
                 landing_dir2_tb.Enabled = true;
                 landing_plus2_btn.Enabled = true;
                 landing_minus2_btn.Enabled = true;
-                string text2 = "";
-                Methods.LabelFormatVal(ref text2, main_course_height * m_scale, "kFloat", 1, (lFormat)getFormat(), true);
-                height5_lbl.Text = text2;
+                string height_txt = "";
+                Methods.LabelFormatVal(ref height_txt, main_course_height * m_scale, "kFloat", 1, (lFormat)getFormat(), true);
+                height5_lbl.Text = height_txt;
             }
             else
             {
