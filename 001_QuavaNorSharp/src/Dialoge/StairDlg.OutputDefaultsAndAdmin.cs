@@ -50,7 +50,7 @@ namespace QuavaNorSharp.Dialoge
 			}
 
 
-			int b0 = 1;
+			int stored_flag = 1;
 			
 			string mode = "";
             Cpl_Net.Main.cfgGet(new object[] { "*STAIR*", "OUTPUT_MODE" }, ref mode);
@@ -76,89 +76,89 @@ namespace QuavaNorSharp.Dialoge
 
             if (mode == "DISPLAY")
             {
-				bool b2;
+				bool show_course;
 				// A flag that is missing or nonzero means checked. Only an explicitly stored 0
-				// clears the box. b0 is reused between reads, but a failed read short-circuits to
-				// true before b0 is looked at.
-				if(! fp_obj.lobjGet( new object[]{ "OUTPUT", "DISPLAY", "COURSE" }, ref b0 ) || b0 != 0)
+				// clears the box. stored_flag is reused between reads, but a failed read short-circuits to
+				// true before stored_flag is looked at.
+				if(! fp_obj.lobjGet( new object[]{ "OUTPUT", "DISPLAY", "COURSE" }, ref stored_flag ) || stored_flag != 0)
 				{
-					b2 = true;
+					show_course = true;
 				}
 				else
 				{
-					b2 = false;
+					show_course = false;
 				}
 
-				bool b3;
-				if(! fp_obj.lobjGet( new object[]{ "OUTPUT", "DISPLAY", "BEAM" }, ref b0 ) || b0 != 0)
+				bool show_beam;
+				if(! fp_obj.lobjGet( new object[]{ "OUTPUT", "DISPLAY", "BEAM" }, ref stored_flag ) || stored_flag != 0)
 				{
-					b3 = true;
+					show_beam = true;
 				}
 				else
 				{
-					b3 = false;
+					show_beam = false;
 				}
 
-				bool b4;
-				if(! fp_obj.lobjGet( new object[]{ "OUTPUT", "DISPLAY", "RAIL" }, ref b0 ) || b0 != 0)
+				bool show_rail;
+				if(! fp_obj.lobjGet( new object[]{ "OUTPUT", "DISPLAY", "RAIL" }, ref stored_flag ) || stored_flag != 0)
 				{
-					b4 = true;
+					show_rail = true;
 				}
 				else
 				{
-					b4 = false;
+					show_rail = false;
 				}
 
-				is_course_chk.Checked = b2;
-            	is_beam_chk.Checked = b3;
-            	is_rail_chk.Checked = b4;
+				is_course_chk.Checked = show_course;
+            	is_beam_chk.Checked = show_beam;
+            	is_rail_chk.Checked = show_rail;
             }
             else if (mode == "GROUND")
             {
-				bool b2;
-				if(! fp_obj.lobjGet( new object[]{ "OUTPUT", "GROUND", "COURSE" }, ref b0 ) || b0 != 0)
+				bool show_course;
+				if(! fp_obj.lobjGet( new object[]{ "OUTPUT", "GROUND", "COURSE" }, ref stored_flag ) || stored_flag != 0)
 				{
-					b2 = true;
+					show_course = true;
 				}
 				else
 				{
-					b2 = false;
+					show_course = false;
 				}
 
-				bool b3;
-				if(! fp_obj.lobjGet( new object[]{ "OUTPUT", "GROUND", "BEAM" }, ref b0 ) || b0 != 0)
+				bool show_beam;
+				if(! fp_obj.lobjGet( new object[]{ "OUTPUT", "GROUND", "BEAM" }, ref stored_flag ) || stored_flag != 0)
 				{
-					b3 = true;
+					show_beam = true;
 				}
 				else
 				{
-					b3 = false;
+					show_beam = false;
 				}
 
-				bool b4;
-				if(! fp_obj.lobjGet( new object[]{ "OUTPUT", "GROUND", "RAIL" }, ref b0 ) || b0 != 0)
+				bool show_rail;
+				if(! fp_obj.lobjGet( new object[]{ "OUTPUT", "GROUND", "RAIL" }, ref stored_flag ) || stored_flag != 0)
 				{
-					b4 = true;
+					show_rail = true;
 				}
 				else
 				{
-					b4 = false;
+					show_rail = false;
 				}
 
-				bool b5;
-				if(! fp_obj.lobjGet( new object[]{ "OUTPUT", "GROUND", "LABEL", "STEP" }, ref b0 ) || b0 != 0)
+				bool show_step_label;
+				if(! fp_obj.lobjGet( new object[]{ "OUTPUT", "GROUND", "LABEL", "STEP" }, ref stored_flag ) || stored_flag != 0)
 				{
-					b5 = true;
+					show_step_label = true;
 				}
 				else
 				{
-					b5 = false;
+					show_step_label = false;
 				}
 				
-				is_course2_chk.Checked = b2;
-				is_beam2_chk.Checked = b3;
-				is_rail2_chk.Checked = b4;
-				is_step_label_chk.Checked = b5;
+				is_course2_chk.Checked = show_course;
+				is_beam2_chk.Checked = show_beam;
+				is_rail2_chk.Checked = show_rail;
+				is_step_label_chk.Checked = show_step_label;
             }
             else if (mode == "STEPDIA")
             {
@@ -217,28 +217,28 @@ namespace QuavaNorSharp.Dialoge
             }
             else if (mode == "STEPS")
             {
-				bool b2;
-				if(! fp_obj.lobjGet( new object[]{ "OUTPUT", "STEPS", "LABEL", "MAKE" }, ref b0 ) || b0 != 0)
+				bool make_label;
+				if(! fp_obj.lobjGet( new object[]{ "OUTPUT", "STEPS", "LABEL", "MAKE" }, ref stored_flag ) || stored_flag != 0)
 				{
-					b2 = true;
+					make_label = true;
 				}
 				else
 				{
-					b2 = false;
+					make_label = false;
 				}
 
-				bool b3;
-				if(! fp_obj.lobjGet( new object[]{ "OUTPUT", "STEPS", "DIM", "MAKE" }, ref b0 ) || b0 != 0)
+				bool make_dim;
+				if(! fp_obj.lobjGet( new object[]{ "OUTPUT", "STEPS", "DIM", "MAKE" }, ref stored_flag ) || stored_flag != 0)
 				{
-					b3 = true;
+					make_dim = true;
 				}
 				else
 				{
-					b3 = false;
+					make_dim = false;
 				}
 
-				is_steps_label_chk.Checked = b2;
-				is_steps_dim_chk.Checked = b3;
+				is_steps_label_chk.Checked = make_label;
+				is_steps_dim_chk.Checked = make_dim;
 				
 				double ti = 0.0;
 
@@ -256,17 +256,17 @@ namespace QuavaNorSharp.Dialoge
             }
             else if (mode == "BEAMS")
             {
-				bool b2;
-				if(! fp_obj.lobjGet( new object[]{ "OUTPUT", "STRING", "LABEL", "STEP" }, ref b0 ) || b0 != 0)
+				bool show_step_label;
+				if(! fp_obj.lobjGet( new object[]{ "OUTPUT", "STRING", "LABEL", "STEP" }, ref stored_flag ) || stored_flag != 0)
 				{
-					b2 = true;
+					show_step_label = true;
 				}
 				else
 				{
-					b2 = false;
+					show_step_label = false;
 				}
 
-				is_step_label_chk2.Checked = b2;
+				is_step_label_chk2.Checked = show_step_label;
 				if(fa.Length <= 1)
 				{
 					first4_btn.Enabled = false;
