@@ -350,12 +350,12 @@ namespace QuavaNorSharp.Dialoge
                             }
 
                             if (has_next) {
-                                string s2 = "";
+                                string next_start = "";
                                 // When the next part starts with a step, a strip of depth w_next
                                 // behind the arrival edge is merged into the step outline. The
                                 // union result is used directly here, without checking whether it
                                 // succeeded.
-                                if (w_next != 0 && obj.get(new object[] { "C", key + 1, "START", "STEP" }, ref s2) && s2 == "S") {
+                                if (w_next != 0 && obj.get(new object[] { "C", key + 1, "START", "STEP" }, ref next_start) && next_start == "S") {
                                     VertexArray vl2 = new VertexArray();
                                     obj.get(new object[] { "C", key, "INPUT", "ARRIVE", "VL" }, ref vl2);
                                     Vertex v = vl2.getVertex(0);
@@ -418,8 +418,8 @@ namespace QuavaNorSharp.Dialoge
                         if (is_ld) {
                             vlEnd = new VertexArray(vl);
                             if (has_next) {
-                                string s2 = "";
-                                if (w_next != 0 && obj.get(new object[] { "C", key + 1, "START", "STEP" }, ref s2) && s2 == "S") {
+                                string next_start = "";
+                                if (w_next != 0 && obj.get(new object[] { "C", key + 1, "START", "STEP" }, ref next_start) && next_start == "S") {
                                     // Pushes only edge 2, the far edge, outward by the step strip
                                     // width.
                                     vlEnd.offset(new double[] { 0, 0, w_next, 0 });
@@ -511,8 +511,8 @@ namespace QuavaNorSharp.Dialoge
                             vlEnd = new VertexArray(vl);
 
                             if (has_next) {
-                                string s2 = "";
-                                if (w_next != 0 && obj.get(new object[] { "C", key + 1, "START", "STEP" }, ref s2) && s2 == "S") {
+                                string next_start = "";
+                                if (w_next != 0 && obj.get(new object[] { "C", key + 1, "START", "STEP" }, ref next_start) && next_start == "S") {
                                     
                                     // Edge 2 is the arrival edge of the sector; reversing it puts
                                     // the step strip outside the outline.
@@ -636,8 +636,8 @@ namespace QuavaNorSharp.Dialoge
                             if (is_ld) {
                                 vlEnd = new VertexArray(vl);
                                 if (has_next) {
-                                    string s2 = "";
-                                    if (w_next != 0 && obj.get(new object[] { "C", key + 1, "START", "STEP" }, ref s2) && s2 == "S") {
+                                    string next_start = "";
+                                    if (w_next != 0 && obj.get(new object[] { "C", key + 1, "START", "STEP" }, ref next_start) && next_start == "S") {
                                         // The arrival edge has index 2 when the stairwell adds an
                                         // extra edge, otherwise 1.
                                         Vertex v = vl.getVertex(sw ? 2 : 1).revert();
@@ -754,8 +754,8 @@ namespace QuavaNorSharp.Dialoge
                             if (is_ld) {
                                 vlEnd = new VertexArray(vl);
                                 if (has_next) {
-                                    string s2 = "";
-                                    if (w_next != 0 && obj.get(new object[] { "C", key + 1, "START", "STEP" }, ref s2) && s2 == "S") {
+                                    string next_start = "";
+                                    if (w_next != 0 && obj.get(new object[] { "C", key + 1, "START", "STEP" }, ref next_start) && next_start == "S") {
                                         Vertex v = vl.getVertex(3).revert();
                                         Vertex v1 = new Vertex(v).offset(-w_next).revert();
                                         VertexArray vl1 = new VertexArray(v);
@@ -890,8 +890,8 @@ namespace QuavaNorSharp.Dialoge
                             if (is_ld) {
                                 vlEnd = new VertexArray(vl);
                                 if (has_next) {
-                                    string s2 = "";
-                                    if (w_next != 0 && obj.get(new object[] { "C", key + 1, "START", "STEP" }, ref s2) && s2 == "S") {
+                                    string next_start = "";
+                                    if (w_next != 0 && obj.get(new object[] { "C", key + 1, "START", "STEP" }, ref next_start) && next_start == "S") {
                                         Vertex v = vl.getVertex(2).revert();
                                         Vertex v1 = new Vertex(v).offset(-w_next).revert();
                                         VertexArray vl1 = new VertexArray(v);
@@ -1016,8 +1016,8 @@ namespace QuavaNorSharp.Dialoge
                             if (is_ld) {
                                 vlEnd = new VertexArray(vl);
                                 if (has_next) {
-                                    string s2 = "";
-                                    if (w_next != 0 && obj.get(new object[] { "C", key + 1, "START", "STEP" }, ref s2) && s2 == "S") {
+                                    string next_start = "";
+                                    if (w_next != 0 && obj.get(new object[] { "C", key + 1, "START", "STEP" }, ref next_start) && next_start == "S") {
                                         Vertex v = vl.getVertex(vl.len() == 6 ? 4 : 3).revert();
                                         Vertex v1 = new Vertex(v).offset(-w_next).revert();
                                         VertexArray vl1 = new VertexArray(v);

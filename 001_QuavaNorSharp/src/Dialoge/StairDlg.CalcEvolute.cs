@@ -125,11 +125,11 @@ namespace QuavaNorSharp.Dialoge
             int parts = 0;
             int algnA = 0;
             double a = 0.0;
-            double s1 = 0;
+            double rise = 0;
             prop.get("N", ref parts);
             prop.get("A", ref a);
             prop.get("NA", ref algnA);
-            prop.get("S", ref s1);
+            prop.get("S", ref rise);
 
             erg.set("PROP", prop);
 
@@ -695,8 +695,8 @@ namespace QuavaNorSharp.Dialoge
             pDataItem.set("A", a);
             pDataItem.set("IS_RISER_END", true);
             // When the flight starts with a landing step the first tread height is 0; otherwise
-            // heights begin one rise up. Each later step adds s1.
-            double stepHeight = isAStart ? 0.0 : s1;
+            // heights begin one rise up. Each later step adds rise.
+            double stepHeight = isAStart ? 0.0 : rise;
             DataItem data = null;
             for (int k = 0; k < inter1.Count - 1; k++)
             {
@@ -735,7 +735,7 @@ namespace QuavaNorSharp.Dialoge
                 {
                     erg.set(new object[] { "STEP", k + 1, "IS_DISTORT" }, true);
                 }
-                stepHeight += s1;
+                stepHeight += rise;
             }
             return false;
         }
