@@ -14,22 +14,22 @@ namespace QuavaNorSharp.Dialoge
         {
             // This array is reused as the output buffer for every key list and dir call below, so
             // each use either refills it or resets it first.
-            object[] array = new object[0];
-            Ename _Ename = new Ename();
-            DtaFilePointer _DtaFilePointer = new DtaFilePointer();
+            object[] keys = new object[0];
+            Ename ename = new Ename();
+            DtaFilePointer fp = new DtaFilePointer();
             // The file pointer is opened only when editObj reports a STAIR object; otherwise the
             // freshly constructed pointer is used as it stands.
-            if (Main.editObj(ref _Ename, "STAIR"))
+            if (Main.editObj(ref ename, "STAIR"))
             {
-                _DtaFilePointer = DtaFilePointer.open(DtaType.NOSQL, DtaFilePointer.kReadWrite, _Ename, null);
+                fp = DtaFilePointer.open(DtaType.NOSQL, DtaFilePointer.kReadWrite, ename, null);
             }
 
             // Stored dialog settings under "*STAIR*"; when none exist yet an empty item is used,
             // and the missing entries are added near the end.
-            DataItem dataItem = Main.cfgGet("*STAIR*");
-            if (dataItem == null)
+            DataItem settings = Main.cfgGet("*STAIR*");
+            if (settings == null)
             {
-                dataItem = new DataItem();
+                settings = new DataItem();
             }
 
             // Style names are read into the array; it stays empty when the style config is absent,
@@ -37,12 +37,12 @@ namespace QuavaNorSharp.Dialoge
             DataItem styles = Main.cfgGet("*ATH_STAIR_STYLES*");
             if (styles != null)
             {
-                styles.getKeyList(ref array);
+                styles.getKeyList(ref keys);
             }
 
             // Only seeds the style list when nothing is there, so user-edited styles are never
             // replaced here.
-            if (array.Length == 0)
+            if (keys.Length == 0)
             {
                 Main.cfgSet("*ATH_STAIR_STYLES*", cpl_stair_styles());
             }
@@ -51,49 +51,49 @@ namespace QuavaNorSharp.Dialoge
             // written back below. Later flight reads fall back to these same keys, so they must be
             // stored before the per-flight section runs.
             double height = 2880.0;
-            _DtaFilePointer.lobjGet(new object[3]
+            fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "COURSE",
                 "HEIGHT"
             }, ref height);
             double length = 3900.0;
-            _DtaFilePointer.lobjGet(new object[3]
+            fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "COURSE",
                 "LEN"
             }, ref length);
             double width = 1000.0;
-            _DtaFilePointer.lobjGet(new object[3]
+            fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "COURSE",
                 "WIDTH"
             }, ref width);
             double walkDist = 400.0;
-            _DtaFilePointer.lobjGet(new object[3]
+            fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "COURSE",
                 "WALK_D"
             }, ref walkDist);
             double walkRadius = 300.0;
-            _DtaFilePointer.lobjGet(new object[3]
+            fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "COURSE",
                 "WALK_R"
             }, ref walkRadius);
             string walkRel = "I";
-            _DtaFilePointer.lobjGet(new object[3]
+            fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "COURSE",
                 "WALK_REL"
             }, ref walkRel);
             int walkHr = 0;
-            _DtaFilePointer.lobjGet(new object[3]
+            fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "COURSE",
@@ -101,43 +101,43 @@ namespace QuavaNorSharp.Dialoge
             }, ref walkHr);
             // Writing back every value, found or not, makes sure each DEFAULT COURSE key exists
             // for the fallback reads further down.
-            _DtaFilePointer.lobjSet(new object[3]
+            fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "COURSE",
                 "HEIGHT"
             }, height);
-            _DtaFilePointer.lobjSet(new object[3]
+            fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "COURSE",
                 "LEN"
             }, length);
-            _DtaFilePointer.lobjSet(new object[3]
+            fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "COURSE",
                 "WIDTH"
             }, width);
-            _DtaFilePointer.lobjSet(new object[3]
+            fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "COURSE",
                 "WALK_D"
             }, walkDist);
-            _DtaFilePointer.lobjSet(new object[3]
+            fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "COURSE",
                 "WALK_R"
             }, walkRadius);
-            _DtaFilePointer.lobjSet(new object[3]
+            fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "COURSE",
                 "WALK_REL"
             }, walkRel);
-            _DtaFilePointer.lobjSet(new object[3]
+            fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "COURSE",
@@ -146,52 +146,52 @@ namespace QuavaNorSharp.Dialoge
             // Winder defaults. aMin is shared with the SPIRAL and STEP groups and is reset before
             // each read, so one group's stored minimum never becomes another group's default.
             double distortStairwell = 150.0;
-            _DtaFilePointer.lobjGet(new object[3]
+            fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "DISTORT",
                 "STAIRWELL"
             }, ref distortStairwell);
             double aMin = 100.0;
-            _DtaFilePointer.lobjGet(new object[3]
+            fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "DISTORT",
                 "A_MIN"
             }, ref aMin);
             string distortMethod = "RADIAL";
-            _DtaFilePointer.lobjGet(new object[3]
+            fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "DISTORT",
                 "METHOD"
             }, ref distortMethod);
             double distortRadial = 500.0;
-            _DtaFilePointer.lobjGet(new object[3]
+            fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "DISTORT",
                 "RADIAL"
             }, ref distortRadial);
-            _DtaFilePointer.lobjSet(new object[3]
+            fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "DISTORT",
                 "METHOD"
             }, distortMethod);
-            _DtaFilePointer.lobjSet(new object[3]
+            fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "DISTORT",
                 "STAIRWELL"
             }, distortStairwell);
-            _DtaFilePointer.lobjSet(new object[3]
+            fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "DISTORT",
                 "RADIAL"
             }, distortRadial);
-            _DtaFilePointer.lobjSet(new object[3]
+            fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "DISTORT",
@@ -200,14 +200,14 @@ namespace QuavaNorSharp.Dialoge
             // Spiral defaults. spiralRc, spiralAng and side are reused later as the per-flight
             // values, with these DEFAULT keys as their fallback.
             double spiralRcl = 300.0;
-            _DtaFilePointer.lobjGet(new object[3]
+            fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "SPIRAL",
                 "RCL"
             }, ref spiralRcl);
             double spiralRc = 500.0;
-            _DtaFilePointer.lobjGet(new object[3]
+            fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "SPIRAL",
@@ -215,7 +215,7 @@ namespace QuavaNorSharp.Dialoge
             }, ref spiralRc);
             // Reset so a stored DISTORT A_MIN does not become the SPIRAL default.
             aMin = 100.0;
-            _DtaFilePointer.lobjGet(new object[3]
+            fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "SPIRAL",
@@ -224,44 +224,44 @@ namespace QuavaNorSharp.Dialoge
             // The default angle of 270 degrees is passed through Main.gRad before use; a stored
             // ANG replaces it unchanged.
             double spiralAng = Main.gRad(270.0);
-            _DtaFilePointer.lobjGet(new object[3]
+            fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "SPIRAL",
                 "ANG"
             }, ref spiralAng);
             string side = "R";
-            _DtaFilePointer.lobjGet(new object[3]
+            fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "SPIRAL",
                 "SIDE"
             }, ref side);
-            _DtaFilePointer.lobjSet(new object[3]
+            fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "SPIRAL",
                 "RCL"
             }, spiralRcl);
-            _DtaFilePointer.lobjSet(new object[3]
+            fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "SPIRAL",
                 "RC"
             }, spiralRc);
-            _DtaFilePointer.lobjSet(new object[3]
+            fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "SPIRAL",
                 "A_MIN"
             }, aMin);
-            _DtaFilePointer.lobjSet(new object[3]
+            fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "SPIRAL",
                 "ANG"
             }, spiralAng);
-            _DtaFilePointer.lobjSet(new object[3]
+            fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "SPIRAL",
@@ -270,7 +270,7 @@ namespace QuavaNorSharp.Dialoge
             // Spindle defaults. The type starts empty so that a missing key is caught by the
             // whitelist check below.
             string spindleType = "";
-            bool flag = _DtaFilePointer.lobjGet(new object[3]
+            bool ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "SPINDLE",
@@ -285,14 +285,14 @@ namespace QuavaNorSharp.Dialoge
                 "OV"
             }, spindleType)) ? "OV" : spindleType);
             double spindleRadius = 1000.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "SPINDLE",
                 "RADIUS"
             }, ref spindleRadius);
             double spindleKern = 30.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "SPINDLE",
@@ -300,14 +300,14 @@ namespace QuavaNorSharp.Dialoge
             }, ref spindleKern);
             // STEP is read before U, DEPTH and INSIDE because their defaults are derived from it.
             double spindleStep = 100.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "SPINDLE",
                 "STEP"
             }, ref spindleStep);
             double spindleFill = 100.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "SPINDLE",
@@ -316,7 +316,7 @@ namespace QuavaNorSharp.Dialoge
             // Derived from the stored step. With the default step of 100 this gives 40; a stored
             // step of 150 gives 60.
             double spindleU = 0.4 * spindleStep;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "SPINDLE",
@@ -324,7 +324,7 @@ namespace QuavaNorSharp.Dialoge
             }, ref spindleU);
             // Three steps deep by default. A step of 100 gives 300.
             double spindleDepth = 3.0 * spindleStep;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "SPINDLE",
@@ -332,55 +332,55 @@ namespace QuavaNorSharp.Dialoge
             }, ref spindleDepth);
             // Defaults to one full step, for example 100.
             double spindleInside = spindleStep;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "SPINDLE",
                 "INSIDE"
             }, ref spindleInside);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "SPINDLE",
                 "TYPE"
             }, spindleType);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "SPINDLE",
                 "RADIUS"
             }, spindleRadius);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "SPINDLE",
                 "KERN"
             }, spindleKern);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "SPINDLE",
                 "STEP"
             }, spindleStep);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "SPINDLE",
                 "FILL"
             }, spindleFill);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "SPINDLE",
                 "U"
             }, spindleU);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "SPINDLE",
                 "DEPTH"
             }, spindleDepth);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "SPINDLE",
@@ -389,7 +389,7 @@ namespace QuavaNorSharp.Dialoge
             // Landing (PLATFORM) defaults. CONS is limited to PLATFORM, LANDING or WALL, and
             // anything else becomes PLATFORM.
             string platformCons = "";
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "PLATFORM",
@@ -402,84 +402,84 @@ namespace QuavaNorSharp.Dialoge
                 "WALL"
             }, platformCons)) ? "PLATFORM" : platformCons);
             double platformStairwell = 100.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "PLATFORM",
                 "STAIRWELL"
             }, ref platformStairwell);
             double platformThick = 100.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "PLATFORM",
                 "THICK"
             }, ref platformThick);
             double platformDx = 0.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "PLATFORM",
                 "DX"
             }, ref platformDx);
             double platformFloor = 0.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "PLATFORM",
                 "FLOOR"
             }, ref platformFloor);
             double platformCeil = 0.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "PLATFORM",
                 "CEIL"
             }, ref platformCeil);
             double platformWall = 0.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "PLATFORM",
                 "WALL"
             }, ref platformWall);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "PLATFORM",
                 "CONS"
             }, platformCons);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "PLATFORM",
                 "STAIRWELL"
             }, platformStairwell);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "PLATFORM",
                 "THICK"
             }, platformThick);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "PLATFORM",
                 "DX"
             }, platformDx);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "PLATFORM",
                 "FLOOR"
             }, platformFloor);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "PLATFORM",
                 "CEIL"
             }, platformCeil);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "PLATFORM",
@@ -488,7 +488,7 @@ namespace QuavaNorSharp.Dialoge
             // Floor defaults. CONS is limited to FLOOR, PLATFORM or LANDING, and anything else
             // becomes FLOOR.
             string floorCons = "";
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "FLOOR",
@@ -501,71 +501,71 @@ namespace QuavaNorSharp.Dialoge
                 "LANDING"
             }, floorCons)) ? "FLOOR" : floorCons);
             double floorThick = 0.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "FLOOR",
                 "THICK"
             }, ref floorThick);
             double floorDx = 0.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "FLOOR",
                 "DX"
             }, ref floorDx);
             double floorFloor = 0.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "FLOOR",
                 "FLOOR"
             }, ref floorFloor);
             double floorCeil = 0.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "FLOOR",
                 "CEIL"
             }, ref floorCeil);
             double floorWall = 0.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "FLOOR",
                 "WALL"
             }, ref floorWall);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "FLOOR",
                 "THICK"
             }, floorThick);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "FLOOR",
                 "DX"
             }, floorDx);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "FLOOR",
                 "CONS"
             }, floorCons);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "FLOOR",
                 "FLOOR"
             }, floorFloor);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "FLOOR",
                 "CEIL"
             }, floorCeil);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "FLOOR",
@@ -574,35 +574,35 @@ namespace QuavaNorSharp.Dialoge
             // Step defaults. The defaults keep S inside its range (150 ≤ 180 ≤ 210) and A inside
             // its range (220 ≤ 260 ≤ 300). Stored values are not range-checked here.
             double sMin = 150.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "S_MIN"
             }, ref sMin);
             double sMax = 210.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "S_MAX"
             }, ref sMax);
             double s = 180.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "S"
             }, ref s);
             double sThick = 10.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "S_THICK"
             }, ref sThick);
             double stepA = 260.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
@@ -611,21 +611,21 @@ namespace QuavaNorSharp.Dialoge
             // Reset again so the SPIRAL minimum of 100 does not carry over as the step minimum,
             // which defaults to 220.
             aMin = 220.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "A_MIN"
             }, ref aMin);
             double aMax = 300.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "A_MAX"
             }, ref aMax);
             double aThick = 10.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
@@ -634,21 +634,21 @@ namespace QuavaNorSharp.Dialoge
             // The fixed tread defaults to the current A_MAX, which may have been stored, so it is
             // read after A_MAX. With the defaults this is 300.
             double aFix = aMax;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "A_FIX"
             }, ref aFix);
             int isAFix = 0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "IS_A_FIX"
             }, ref isAFix);
             double stepU = 0.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
@@ -656,131 +656,131 @@ namespace QuavaNorSharp.Dialoge
             }, ref stepU);
             // VAL defaults to 620, inside its range of 590 to 650.
             double stepVal = 620.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "VAL"
             }, ref stepVal);
             double valMin = 590.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "VAL_MIN"
             }, ref valMin);
             double valMax = 650.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "VAL_MAX"
             }, ref valMax);
             string startStep = "S";
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "START"
             }, ref startStep);
             string endStep = "S";
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "END",
             }, ref endStep);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "S"
             }, s);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "S_MIN"
             }, sMin);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "S_MAX"
             }, sMax);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "S_THICK"
             }, sThick);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "A"
             }, stepA);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "A_MIN"
             }, aMin);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "A_MAX"
             }, aMax);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "A_THICK"
             }, aThick);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "A_FIX"
             }, aFix);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "IS_A_FIX"
             }, isAFix);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "U"
             }, stepU);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "VAL"
             }, stepVal);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "VAL_MIN"
             }, valMin);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "VAL_MAX"
             }, valMax);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
                 "START"
             }, startStep);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "STEP",
@@ -789,7 +789,7 @@ namespace QuavaNorSharp.Dialoge
             // Railing defaults. REL is limited to STAIR, STEP or STRING, and anything else becomes
             // STRING.
             string railRel = "";
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "RAIL",
@@ -802,35 +802,35 @@ namespace QuavaNorSharp.Dialoge
                 "STRING"
             }, railRel)) ? "STRING" : railRel);
             double hrdFree = 0.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "RAIL",
                 "HRD_FREE"
             }, ref hrdFree);
             double hrdWall = 100.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "RAIL",
                 "HRD_WALL"
             }, ref hrdWall);
             double hrHeight = 900.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "RAIL",
                 "HR_HEIGHT"
             }, ref hrHeight);
             double railD = 40.0;
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "RAIL",
                 "D"
             }, ref railD);
             string railSide = "";
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "RAIL",
@@ -842,37 +842,37 @@ namespace QuavaNorSharp.Dialoge
                 "FREE",
                 "WALL"
             }, railSide)) ? "FREE" : railSide);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "RAIL",
                 "REL"
             }, railRel);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "RAIL",
                 "HRD_FREE"
             }, hrdFree);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "RAIL",
                 "HRD_WALL"
             }, hrdWall);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "RAIL",
                 "HR_HEIGHT"
             }, hrHeight);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "RAIL",
                 "SIDE"
             }, railSide);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "RAIL",
@@ -881,7 +881,7 @@ namespace QuavaNorSharp.Dialoge
             // Beam defaults for the STRING, GIRDER and LADDER sub-keys, one level deeper than the
             // other groups.
             double stringTop = 100.0;
-            flag = _DtaFilePointer.lobjGet(new object[4]
+            ok = fp.lobjGet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
@@ -889,7 +889,7 @@ namespace QuavaNorSharp.Dialoge
                 "TOP"
             }, ref stringTop);
             double stringBot = 100.0;
-            flag = _DtaFilePointer.lobjGet(new object[4]
+            ok = fp.lobjGet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
@@ -897,7 +897,7 @@ namespace QuavaNorSharp.Dialoge
                 "BOT"
             }, ref stringBot);
             double stringWidth = 60.0;
-            flag = _DtaFilePointer.lobjGet(new object[4]
+            ok = fp.lobjGet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
@@ -905,7 +905,7 @@ namespace QuavaNorSharp.Dialoge
                 "WIDTH"
             }, ref stringWidth);
             double stringDist = 0.0;
-            flag = _DtaFilePointer.lobjGet(new object[4]
+            ok = fp.lobjGet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
@@ -913,7 +913,7 @@ namespace QuavaNorSharp.Dialoge
                 "DIST"
             }, ref stringDist);
             double stringHeight = 300.0;
-            flag = _DtaFilePointer.lobjGet(new object[4]
+            ok = fp.lobjGet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
@@ -921,7 +921,7 @@ namespace QuavaNorSharp.Dialoge
                 "HEIGHT"
             }, ref stringHeight);
             int stringIsBot = 1;
-            flag = _DtaFilePointer.lobjGet(new object[4]
+            ok = fp.lobjGet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
@@ -929,7 +929,7 @@ namespace QuavaNorSharp.Dialoge
                 "IS_BOT"
             }, ref stringIsBot);
             string girderType = "S";
-            flag = _DtaFilePointer.lobjGet(new object[4]
+            ok = fp.lobjGet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
@@ -943,7 +943,7 @@ namespace QuavaNorSharp.Dialoge
                 "S"
             }, girderType)) ? "S" : girderType);
             double girderWidth = 60.0;
-            flag = _DtaFilePointer.lobjGet(new object[4]
+            ok = fp.lobjGet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
@@ -951,7 +951,7 @@ namespace QuavaNorSharp.Dialoge
                 "WIDTH"
             }, ref girderWidth);
             double girderBot = 100.0;
-            flag = _DtaFilePointer.lobjGet(new object[4]
+            ok = fp.lobjGet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
@@ -959,7 +959,7 @@ namespace QuavaNorSharp.Dialoge
                 "BOT"
             }, ref girderBot);
             double girderHeight = 60.0;
-            flag = _DtaFilePointer.lobjGet(new object[4]
+            ok = fp.lobjGet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
@@ -967,7 +967,7 @@ namespace QuavaNorSharp.Dialoge
                 "HEIGHT"
             }, ref girderHeight);
             string girderLead = "";
-            flag = _DtaFilePointer.lobjGet(new object[4]
+            ok = fp.lobjGet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
@@ -983,7 +983,7 @@ namespace QuavaNorSharp.Dialoge
                 "TRAV"
             }, girderLead)) ? "LIN" : girderLead);
             double girderLeft = 200.0;
-            flag = _DtaFilePointer.lobjGet(new object[4]
+            ok = fp.lobjGet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
@@ -991,7 +991,7 @@ namespace QuavaNorSharp.Dialoge
                 "LEFT"
             }, ref girderLeft);
             double girderOff = 0.0;
-            flag = _DtaFilePointer.lobjGet(new object[4]
+            ok = fp.lobjGet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
@@ -999,7 +999,7 @@ namespace QuavaNorSharp.Dialoge
                 "OFF"
             }, ref girderOff);
             double girderRight = 200.0;
-            flag = _DtaFilePointer.lobjGet(new object[4]
+            ok = fp.lobjGet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
@@ -1010,7 +1010,7 @@ namespace QuavaNorSharp.Dialoge
             // width and height both default to 60. The height chains from the ladder width, so it
             // follows a stored ladder width.
             double ladderWidth = girderWidth;
-            flag = _DtaFilePointer.lobjGet(new object[4]
+            ok = fp.lobjGet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
@@ -1018,7 +1018,7 @@ namespace QuavaNorSharp.Dialoge
                 "WIDTH"
             }, ref ladderWidth);
             double ladderHeight = ladderWidth;
-            flag = _DtaFilePointer.lobjGet(new object[4]
+            ok = fp.lobjGet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
@@ -1026,7 +1026,7 @@ namespace QuavaNorSharp.Dialoge
                 "HEIGHT"
             }, ref ladderHeight);
             double ladderDist = 0.0;
-            flag = _DtaFilePointer.lobjGet(new object[4]
+            ok = fp.lobjGet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
@@ -1034,7 +1034,7 @@ namespace QuavaNorSharp.Dialoge
                 "DIST"
             }, ref ladderDist);
             double ladderOff = 0.0;
-            flag = _DtaFilePointer.lobjGet(new object[4]
+            ok = fp.lobjGet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
@@ -1043,7 +1043,7 @@ namespace QuavaNorSharp.Dialoge
             }, ref ladderOff);
             // MOUNT is limited to N, STRING, GIRDER or LADDER, and anything else becomes STRING.
             string mount = "";
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "DEFAULT",
                 "BEAM",
@@ -1056,133 +1056,133 @@ namespace QuavaNorSharp.Dialoge
                 "GIRDER",
                 "LADDER"
             }, mount)) ? "STRING" : mount);
-            flag = _DtaFilePointer.lobjSet(new object[4]
+            ok = fp.lobjSet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
                 "STRING",
                 "TOP"
             }, stringTop);
-            flag = _DtaFilePointer.lobjSet(new object[4]
+            ok = fp.lobjSet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
                 "STRING",
                 "BOT"
             }, stringBot);
-            flag = _DtaFilePointer.lobjSet(new object[4]
+            ok = fp.lobjSet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
                 "STRING",
                 "WIDTH"
             }, stringWidth);
-            flag = _DtaFilePointer.lobjSet(new object[4]
+            ok = fp.lobjSet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
                 "STRING",
                 "DIST"
             }, stringDist);
-            flag = _DtaFilePointer.lobjSet(new object[4]
+            ok = fp.lobjSet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
                 "STRING",
                 "HEIGHT"
             }, stringHeight);
-            flag = _DtaFilePointer.lobjSet(new object[4]
+            ok = fp.lobjSet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
                 "STRING",
                 "IS_BOT"
             }, stringIsBot);
-            flag = _DtaFilePointer.lobjSet(new object[4]
+            ok = fp.lobjSet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
                 "GIRDER",
                 "TYPE"
             }, girderType);
-            flag = _DtaFilePointer.lobjSet(new object[4]
+            ok = fp.lobjSet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
                 "GIRDER",
                 "WIDTH"
             }, girderWidth);
-            flag = _DtaFilePointer.lobjSet(new object[4]
+            ok = fp.lobjSet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
                 "GIRDER",
                 "BOT"
             }, girderBot);
-            flag = _DtaFilePointer.lobjSet(new object[4]
+            ok = fp.lobjSet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
                 "GIRDER",
                 "HEIGHT"
             }, girderHeight);
-            flag = _DtaFilePointer.lobjSet(new object[4]
+            ok = fp.lobjSet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
                 "GIRDER",
                 "LEFT"
             }, girderLeft);
-            flag = _DtaFilePointer.lobjSet(new object[4]
+            ok = fp.lobjSet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
                 "GIRDER",
                 "RIGHT"
             }, girderRight);
-            flag = _DtaFilePointer.lobjSet(new object[4]
+            ok = fp.lobjSet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
                 "GIRDER",
                 "OFF"
             }, girderOff);
-            flag = _DtaFilePointer.lobjSet(new object[4]
+            ok = fp.lobjSet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
                 "GIRDER",
                 "LEAD"
             }, girderLead);
-            flag = _DtaFilePointer.lobjSet(new object[4]
+            ok = fp.lobjSet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
                 "LADDER",
                 "WIDTH"
             }, ladderWidth);
-            flag = _DtaFilePointer.lobjSet(new object[4]
+            ok = fp.lobjSet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
                 "LADDER",
                 "HEIGHT"
             }, ladderHeight);
-            flag = _DtaFilePointer.lobjSet(new object[4]
+            ok = fp.lobjSet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
                 "LADDER",
                 "DIST"
             }, ladderDist);
-            flag = _DtaFilePointer.lobjSet(new object[4]
+            ok = fp.lobjSet(new object[4]
             {
                 "DEFAULT",
                 "BEAM",
                 "LADDER",
                 "OFF"
             }, ladderOff);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "DEFAULT",
                 "BEAM",
@@ -1200,7 +1200,7 @@ namespace QuavaNorSharp.Dialoge
             foreach (string beam in startBeams)
             {
                 double startDist = 0.0;
-                if (!_DtaFilePointer.lobjGet(new object[4]
+                if (!fp.lobjGet(new object[4]
                     {
                     "DEFAULT",
                     "BEAM",
@@ -1208,28 +1208,28 @@ namespace QuavaNorSharp.Dialoge
                     "START_DIST"
                     }, ref startDist))
                 {
-                    _DtaFilePointer.lobjSet(new object[4]
+                    fp.lobjSet(new object[4]
                     {
                     "DEFAULT",
                     "BEAM",
                     beam,
                     "START_DIST"
                     }, 0.0);
-                    _DtaFilePointer.lobjSet(new object[4]
+                    fp.lobjSet(new object[4]
                     {
                     "DEFAULT",
                     "BEAM",
                     beam,
                     "START_DIR"
                     }, "HOR");
-                    _DtaFilePointer.lobjSet(new object[4]
+                    fp.lobjSet(new object[4]
                     {
                     "DEFAULT",
                     "BEAM",
                     beam,
                     "END_DIST"
                     }, 0.0);
-                    _DtaFilePointer.lobjSet(new object[4]
+                    fp.lobjSet(new object[4]
                     {
                     "DEFAULT",
                     "BEAM",
@@ -1250,23 +1250,23 @@ namespace QuavaNorSharp.Dialoge
             };
             foreach (string beam in styleBeams)
             {
-                if (_DtaFilePointer != null)
+                if (fp != null)
                 {
                     // Refills the shared array. Whatever was in it before is replaced by the
                     // listing of this beam's DEPART entry.
-                    _DtaFilePointer.dir(new object[4]
+                    fp.dir(new object[4]
                     {
                     "DEFAULT",
                     "BEAM",
                     beam,
                     "DEPART"
-                    }, ref array);
-                    array = Basics.CplArray.Remove(array, "");
+                    }, ref keys);
+                    keys = Basics.CplArray.Remove(keys, "");
                 }
 
-                if (array.Length == 0)
+                if (keys.Length == 0)
                 {
-                    _DtaFilePointer.lobjSet(new object[5]
+                    fp.lobjSet(new object[5]
                     {
                     "DEFAULT",
                     "BEAM",
@@ -1276,21 +1276,21 @@ namespace QuavaNorSharp.Dialoge
                     }, "STYLE_01");
                 }
 
-                if (_DtaFilePointer != null)
+                if (fp != null)
                 {
-                    _DtaFilePointer.dir(new object[4]
+                    fp.dir(new object[4]
                     {
                     "DEFAULT",
                     "BEAM",
                     beam,
                     "ARRIVE"
-                    }, ref array);
-                    array = Basics.CplArray.Remove(array, "");
+                    }, ref keys);
+                    keys = Basics.CplArray.Remove(keys, "");
                 }
 
-                if (array.Length == 0)
+                if (keys.Length == 0)
                 {
-                    _DtaFilePointer.lobjSet(new object[5]
+                    fp.lobjSet(new object[5]
                     {
                     "DEFAULT",
                     "BEAM",
@@ -1306,7 +1306,7 @@ namespace QuavaNorSharp.Dialoge
             int course = 0;
             int segm = 0;
             string courseType = "COURSE";
-            flag = _DtaFilePointer.lobjGet(new object[3]
+            ok = fp.lobjGet(new object[3]
             {
                 "C",
                 course,
@@ -1314,14 +1314,14 @@ namespace QuavaNorSharp.Dialoge
             }, ref courseType);
             // Per-flight values fall back to the DEFAULT keys written above. The fallback read
             // returns the stored default, not the local's earlier value.
-            if (!_DtaFilePointer.lobjGet(new object[3]
+            if (!fp.lobjGet(new object[3]
             {
                 "C",
                 course,
                 "HEIGHT"
             }, ref height))
             {
-                _DtaFilePointer.lobjGet(new object[3]
+                fp.lobjGet(new object[3]
                 {
                 "DEFAULT",
                 "COURSE",
@@ -1332,7 +1332,7 @@ namespace QuavaNorSharp.Dialoge
             // Starts at 0, so a missing flight length and a missing default length would leave 0.
             // The default length was written above, though, so it is normally found.
             double lenI = 0.0;
-            if (!_DtaFilePointer.lobjGet(new object[6]
+            if (!fp.lobjGet(new object[6]
             {
                 "C",
                 course,
@@ -1342,7 +1342,7 @@ namespace QuavaNorSharp.Dialoge
                 "I"
             }, ref lenI))
             {
-                _DtaFilePointer.lobjGet(new object[3]
+                fp.lobjGet(new object[3]
                 {
                 "DEFAULT",
                 "COURSE",
@@ -1351,7 +1351,7 @@ namespace QuavaNorSharp.Dialoge
             }
 
             double lenA = 0.0;
-            flag = _DtaFilePointer.lobjGet(new object[6]
+            ok = fp.lobjGet(new object[6]
             {
                 "C",
                 course,
@@ -1360,9 +1360,9 @@ namespace QuavaNorSharp.Dialoge
                 "LEN",
                 "A"
             }, ref lenA);
-            if (!flag)
+            if (!ok)
             {
-                _DtaFilePointer.lobjGet(new object[3]
+                fp.lobjGet(new object[3]
                 {
                 "DEFAULT",
                 "COURSE",
@@ -1373,7 +1373,7 @@ namespace QuavaNorSharp.Dialoge
             // The length side stays "A" when the key is missing. No DEFAULT fallback exists for
             // it.
             string lenSide = "A";
-            flag = _DtaFilePointer.lobjGet(new object[6]
+            ok = fp.lobjGet(new object[6]
             {
                 "C",
                 course,
@@ -1382,7 +1382,7 @@ namespace QuavaNorSharp.Dialoge
                 "LEN",
                 "SIDE"
             }, ref lenSide);
-            if (!_DtaFilePointer.lobjGet(new object[5]
+            if (!fp.lobjGet(new object[5]
             {
                 "C",
                 course,
@@ -1391,7 +1391,7 @@ namespace QuavaNorSharp.Dialoge
                 "WIDTH"
             }, ref width))
             {
-                _DtaFilePointer.lobjGet(new object[3]
+                fp.lobjGet(new object[3]
                 {
                 "DEFAULT",
                 "COURSE",
@@ -1401,7 +1401,7 @@ namespace QuavaNorSharp.Dialoge
 
             // Pi/2 (90 degrees) in radians. It is read from DIR and written back under DIR.
             double angle = 1.5707963267948966;
-            _DtaFilePointer.lobjGet(new object[5]
+            fp.lobjGet(new object[5]
             {
                 "C",
                 course,
@@ -1410,7 +1410,7 @@ namespace QuavaNorSharp.Dialoge
                 "DIR"
             }, ref angle);
             // The segment side falls back to the spiral's DEFAULT SIDE, which defaults to "R".
-            if (!_DtaFilePointer.lobjGet(new object[5]
+            if (!fp.lobjGet(new object[5]
             {
                 "C",
                 course,
@@ -1419,7 +1419,7 @@ namespace QuavaNorSharp.Dialoge
                 "SIDE"
             }, ref side))
             {
-                _DtaFilePointer.lobjGet(new object[3]
+                fp.lobjGet(new object[3]
                 {
                 "DEFAULT",
                 "SPIRAL",
@@ -1427,14 +1427,14 @@ namespace QuavaNorSharp.Dialoge
                 }, ref side);
             }
 
-            if (!_DtaFilePointer.lobjGet(new object[3]
+            if (!fp.lobjGet(new object[3]
             {
                 "C",
                 course,
                 "RC"
             }, ref spiralRc))
             {
-                _DtaFilePointer.lobjGet(new object[3]
+                fp.lobjGet(new object[3]
                 {
                 "DEFAULT",
                 "SPIRAL",
@@ -1442,14 +1442,14 @@ namespace QuavaNorSharp.Dialoge
                 }, ref spiralRc);
             }
 
-            if (!_DtaFilePointer.lobjGet(new object[3]
+            if (!fp.lobjGet(new object[3]
             {
                 "C",
                 course,
                 "ANG"
             }, ref spiralAng))
             {
-                _DtaFilePointer.lobjGet(new object[3]
+                fp.lobjGet(new object[3]
                 {
                 "DEFAULT",
                 "SPIRAL",
@@ -1457,14 +1457,14 @@ namespace QuavaNorSharp.Dialoge
                 }, ref spiralAng);
             }
 
-            if (!_DtaFilePointer.lobjGet(new object[3]
+            if (!fp.lobjGet(new object[3]
             {
                 "C",
                 course,
                 "S"
             }, ref s))
             {
-                _DtaFilePointer.lobjGet(new object[3]
+                fp.lobjGet(new object[3]
                 {
                 "DEFAULT",
                 "STEP",
@@ -1474,7 +1474,7 @@ namespace QuavaNorSharp.Dialoge
 
             // Flight kind is limited to LIN or SP, and anything else becomes LIN.
             string cType = "";
-            _DtaFilePointer.lobjGet(new object[3]
+            fp.lobjGet(new object[3]
             {
                 "C",
                 course,
@@ -1485,7 +1485,7 @@ namespace QuavaNorSharp.Dialoge
                 "LIN",
                 "SP"
             }, cType)) ? "LIN" : cType);
-            if (!_DtaFilePointer.lobjGet(new object[4]
+            if (!fp.lobjGet(new object[4]
             {
                 "C",
                 course,
@@ -1493,7 +1493,7 @@ namespace QuavaNorSharp.Dialoge
                 "STEP"
             }, ref startStep))
             {
-                _DtaFilePointer.lobjGet(new object[3]
+                fp.lobjGet(new object[3]
                 {
                 "DEFAULT",
                 "STEP",
@@ -1503,14 +1503,14 @@ namespace QuavaNorSharp.Dialoge
 
             // Start and end angles default to 0 and have no DEFAULT fallback.
             double startAngle = 0.0;
-            flag = _DtaFilePointer.lobjGet(new object[4]
+            ok = fp.lobjGet(new object[4]
             {
                 "C",
                 course,
                 "START",
                 "ANGLE"
             }, ref startAngle);
-            if (!_DtaFilePointer.lobjGet(new object[4]
+            if (!fp.lobjGet(new object[4]
             {
                 "C",
                 course,
@@ -1518,7 +1518,7 @@ namespace QuavaNorSharp.Dialoge
                 "STEP"
             }, ref endStep))
             {
-                _DtaFilePointer.lobjGet(new object[3]
+                fp.lobjGet(new object[3]
                 {
                 "DEFAULT",
                 "STEP",
@@ -1527,7 +1527,7 @@ namespace QuavaNorSharp.Dialoge
             }
 
             double endAngle = 0.0;
-            _DtaFilePointer.lobjGet(new object[4]
+            fp.lobjGet(new object[4]
             {
                 "C",
                 course,
@@ -1536,13 +1536,13 @@ namespace QuavaNorSharp.Dialoge
             }, ref endAngle);
             // All resolved flight and segment values are written back, so the flight always
             // carries an explicit copy rather than relying on DEFAULT at read time.
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "C",
                 course,
                 "TYPE"
             }, courseType);
-            flag = _DtaFilePointer.lobjSet(new object[6]
+            ok = fp.lobjSet(new object[6]
             {
                 "C",
                 course,
@@ -1551,7 +1551,7 @@ namespace QuavaNorSharp.Dialoge
                 "LEN",
                 "I"
             }, lenI);
-            flag = _DtaFilePointer.lobjSet(new object[6]
+            ok = fp.lobjSet(new object[6]
             {
                 "C",
                 course,
@@ -1560,7 +1560,7 @@ namespace QuavaNorSharp.Dialoge
                 "LEN",
                 "A"
             }, lenA);
-            flag = _DtaFilePointer.lobjSet(new object[6]
+            ok = fp.lobjSet(new object[6]
             {
                 "C",
                 course,
@@ -1569,7 +1569,7 @@ namespace QuavaNorSharp.Dialoge
                 "LEN",
                 "SIDE"
             }, lenSide);
-            flag = _DtaFilePointer.lobjSet(new object[5]
+            ok = fp.lobjSet(new object[5]
             {
                 "C",
                 course,
@@ -1577,7 +1577,7 @@ namespace QuavaNorSharp.Dialoge
                 segm,
                 "SIDE"
             }, side);
-            flag = _DtaFilePointer.lobjSet(new object[5]
+            ok = fp.lobjSet(new object[5]
             {
                 "C",
                 course,
@@ -1585,7 +1585,7 @@ namespace QuavaNorSharp.Dialoge
                 segm,
                 "WIDTH"
             }, width);
-            flag = _DtaFilePointer.lobjSet(new object[5]
+            ok = fp.lobjSet(new object[5]
             {
                 "C",
                 course,
@@ -1593,58 +1593,58 @@ namespace QuavaNorSharp.Dialoge
                 segm,
                 "DIR"
             }, angle);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "C",
                 course,
                 "HEIGHT"
             }, height);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "C",
                 course,
                 "RC"
             }, spiralRc);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "C",
                 course,
                 "S"
             }, s);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "C",
                 course,
                 "CTYPE"
             }, cType);
-            flag = _DtaFilePointer.lobjSet(new object[3]
+            ok = fp.lobjSet(new object[3]
             {
                 "C",
                 course,
                 "ANG"
             }, spiralAng);
-            flag = _DtaFilePointer.lobjSet(new object[4]
+            ok = fp.lobjSet(new object[4]
             {
                 "C",
                 course,
                 "START",
                 "STEP"
             }, startStep);
-            flag = _DtaFilePointer.lobjSet(new object[4]
+            ok = fp.lobjSet(new object[4]
             {
                 "C",
                 course,
                 "END",
                 "STEP"
             }, endStep);
-            flag = _DtaFilePointer.lobjSet(new object[4]
+            ok = fp.lobjSet(new object[4]
             {
                 "C",
                 course,
                 "START",
                 "ANGLE"
             }, startAngle);
-            flag = _DtaFilePointer.lobjSet(new object[4]
+            ok = fp.lobjSet(new object[4]
             {
                 "C",
                 course,
@@ -1653,27 +1653,27 @@ namespace QuavaNorSharp.Dialoge
             }, endAngle);
             // Reset before dir, so that if dir is skipped the check below still sees an empty list
             // instead of the leftover beam style names.
-            array = new object[0];
-            if (_DtaFilePointer != null)
+            keys = new object[0];
+            if (fp != null)
             {
-                _DtaFilePointer.dir(new object[3]
+                fp.dir(new object[3]
                 {
                     "C",
                     course,
                     "BEAM"
-                }, ref array);
+                }, ref keys);
             }
 
             // A flight with no BEAM sub-tree gets a copy of the whole DEFAULT BEAM tree. This is
             // why the beam defaults and styles must be completed before this point.
-            if (array.Length == 0)
+            if (keys.Length == 0)
             {
-                DataItem defaultBeam = _DtaFilePointer.get(new object[2]
+                DataItem defaultBeam = fp.get(new object[2]
                 {
                     "DEFAULT",
                     "BEAM"
                 });
-                flag = _DtaFilePointer.set(new object[3]
+                ok = fp.set(new object[3]
                 {
                     "C",
                     course,
@@ -1681,7 +1681,7 @@ namespace QuavaNorSharp.Dialoge
                 }, defaultBeam);
                 // The copied mount is read back, so a STRING or LADDER mount, which is the
                 // default, also gets SIDE set to BOTH unless the copied tree already has a SIDE.
-                _DtaFilePointer.lobjGet(new object[4]
+                fp.lobjGet(new object[4]
                 {
                     "C",
                     course,
@@ -1693,16 +1693,16 @@ namespace QuavaNorSharp.Dialoge
                     "STRING",
                     "LADDER"
                 }, mount);
-                flag = _DtaFilePointer.lobjGet(new object[4]
+                ok = fp.lobjGet(new object[4]
                 {
                     "C",
                     course,
                     "BEAM",
                     "SIDE"
                 }, ref side);
-                if (isStringOrLadder && !flag)
+                if (isStringOrLadder && !ok)
                 {
-                    _DtaFilePointer.lobjSet(new object[4]
+                    fp.lobjSet(new object[4]
                     {
                         "C",
                         course,
@@ -1712,20 +1712,20 @@ namespace QuavaNorSharp.Dialoge
                 }
             }
 
-            array = new object[0];
-            if (_DtaFilePointer != null)
+            keys = new object[0];
+            if (fp != null)
             {
-                _DtaFilePointer.dir(new object[3]
+                fp.dir(new object[3]
                 {
                     "C",
                     course,
                     "STEP"
-                }, ref array);
+                }, ref keys);
             }
 
             // Only when the flight has no STEP entries are U, A_THICK and S_THICK copied from the
             // step defaults, each only if present. Existing flight step data is left untouched.
-            if (array.Length == 0)
+            if (keys.Length == 0)
             {
                 string[] stepKeys = new string[3]
                 {
@@ -1736,14 +1736,14 @@ namespace QuavaNorSharp.Dialoge
                 foreach (string key in stepKeys)
                 {
                     double stepValue = 0.0;
-                    if (_DtaFilePointer.lobjGet(new object[3]
+                    if (fp.lobjGet(new object[3]
                         {
                         "DEFAULT",
                         "STEP",
                         key
                         }, ref stepValue))
                     {
-                        flag = _DtaFilePointer.lobjSet(new object[4]
+                        ok = fp.lobjSet(new object[4]
                         {
                         "C",
                         course,
@@ -1764,30 +1764,30 @@ namespace QuavaNorSharp.Dialoge
             // flight's own sub-tree lists no non-empty names.
             foreach (string beam in courseBeams)
             {
-                array = new object[0];
-                if (_DtaFilePointer != null)
+                keys = new object[0];
+                if (fp != null)
                 {
-                    _DtaFilePointer.dir(new object[5]
+                    fp.dir(new object[5]
                     {
                     "C",
                     course,
                     "BEAM",
                     beam,
                     "DEPART"
-                    }, ref array);
-                    array = Basics.CplArray.Remove(array, "");
+                    }, ref keys);
+                    keys = Basics.CplArray.Remove(keys, "");
                 }
 
-                if (array.Length == 0)
+                if (keys.Length == 0)
                 {
-                    DataItem defaultDepart = _DtaFilePointer.get(new object[4]
+                    DataItem defaultDepart = fp.get(new object[4]
                     {
                     "DEFAULT",
                     "BEAM",
                     beam,
                     "DEPART"
                     });
-                    flag = _DtaFilePointer.set(new object[5]
+                    ok = fp.set(new object[5]
                     {
                     "C",
                     course,
@@ -1797,30 +1797,30 @@ namespace QuavaNorSharp.Dialoge
                     }, defaultDepart);
                 }
 
-                array = new object[0];
-                if (_DtaFilePointer != null)
+                keys = new object[0];
+                if (fp != null)
                 {
-                    _DtaFilePointer.dir(new object[5]
+                    fp.dir(new object[5]
                     {
                     "C",
                     course,
                     "BEAM",
                     beam,
                     "ARRIVE"
-                    }, ref array);
-                    array = Basics.CplArray.Remove(array, "");
+                    }, ref keys);
+                    keys = Basics.CplArray.Remove(keys, "");
                 }
 
-                if (array.Length == 0)
+                if (keys.Length == 0)
                 {
-                    DataItem defaultArrive = _DtaFilePointer.get(new object[4]
+                    DataItem defaultArrive = fp.get(new object[4]
                     {
                     "DEFAULT",
                     "BEAM",
                     beam,
                     "ARRIVE"
                     });
-                    flag = _DtaFilePointer.set(new object[5]
+                    ok = fp.set(new object[5]
                     {
                     "C",
                     course,
@@ -1832,26 +1832,26 @@ namespace QuavaNorSharp.Dialoge
             }
 
             // A flight without spindle data gets the whole DEFAULT SPINDLE tree.
-            array = new object[0];
-            if (_DtaFilePointer != null)
+            keys = new object[0];
+            if (fp != null)
             {
-                _DtaFilePointer.dir(new object[3]
+                fp.dir(new object[3]
                 {
                     "C",
                     course,
                     "SPINDLE"
-                }, ref array);
-                array = Basics.CplArray.Remove(array, "");
+                }, ref keys);
+                keys = Basics.CplArray.Remove(keys, "");
             }
 
-            if (array.Length == 0)
+            if (keys.Length == 0)
             {
-                DataItem defaultSpindle = _DtaFilePointer.get(new object[2]
+                DataItem defaultSpindle = fp.get(new object[2]
                 {
                     "DEFAULT",
                     "SPINDLE"
                 });
-                flag = _DtaFilePointer.set(new object[3]
+                ok = fp.set(new object[3]
                 {
                     "C",
                     course,
@@ -1862,15 +1862,15 @@ namespace QuavaNorSharp.Dialoge
             // Lists the flight's segment keys, then gives both railings of every segment TYPE
             // FREE, IS_HR 0 and OFF 0 wherever each key is missing. With no segments the loop does
             // nothing.
-            array = new object[0];
-            _DtaFilePointer.dir(new object[3]
+            keys = new object[0];
+            fp.dir(new object[3]
             {
                 "C",
                 course,
                 "SEGM"
-            }, ref array);
-            // array[l] is the segment key exactly as dir returned it, not the loop index.
-            for (int l = 0; l < array.Length; l++)
+            }, ref keys);
+            // keys[l] is the segment key exactly as dir returned it, not the loop index.
+            for (int l = 0; l < keys.Length; l++)
             {
                 string[] railSides = new string[2]
                 {
@@ -1880,23 +1880,23 @@ namespace QuavaNorSharp.Dialoge
                 foreach (string rail in railSides)
                 {
                     string railType = "";
-                    if (!_DtaFilePointer.lobjGet(new object[7]
+                    if (!fp.lobjGet(new object[7]
                         {
                         "C",
                         course,
                         "SEGM",
-                        array[l],
+                        keys[l],
                         "RAIL",
                         rail,
                         "TYPE"
                         }, ref railType))
                     {
-                        flag = _DtaFilePointer.lobjSet(new object[7]
+                        ok = fp.lobjSet(new object[7]
                         {
                         "C",
                         course,
                         "SEGM",
-                        array[l],
+                        keys[l],
                         "RAIL",
                         rail,
                         "TYPE"
@@ -1904,23 +1904,23 @@ namespace QuavaNorSharp.Dialoge
                     }
 
                     int isHr = 0;
-                    if (!_DtaFilePointer.lobjGet(new object[7]
+                    if (!fp.lobjGet(new object[7]
                         {
                         "C",
                         course,
                         "SEGM",
-                        array[l],
+                        keys[l],
                         "RAIL",
                         rail,
                         "IS_HR"
                         }, ref isHr))
                     {
-                        flag = _DtaFilePointer.lobjSet(new object[7]
+                        ok = fp.lobjSet(new object[7]
                         {
                         "C",
                         course,
                         "SEGM",
-                        array[l],
+                        keys[l],
                         "RAIL",
                         rail,
                         "IS_HR"
@@ -1928,23 +1928,23 @@ namespace QuavaNorSharp.Dialoge
                     }
 
                     double railOff = 0.0;
-                    if (!_DtaFilePointer.lobjGet(new object[7]
+                    if (!fp.lobjGet(new object[7]
                         {
                         "C",
                         course,
                         "SEGM",
-                        array[l],
+                        keys[l],
                         "RAIL",
                         rail,
                         "OFF"
                         }, ref railOff))
                     {
-                        flag = _DtaFilePointer.lobjSet(new object[7]
+                        ok = fp.lobjSet(new object[7]
                         {
                         "C",
                         course,
                         "SEGM",
-                        array[l],
+                        keys[l],
                         "RAIL",
                         rail,
                         "OFF"
@@ -1957,38 +1957,38 @@ namespace QuavaNorSharp.Dialoge
             // segment are 0, and the view is "0". Each is written only when absent, so the last
             // dialog state survives.
             string mode = "COURSE";
-            if (!dataItem.get("MODE", ref mode))
+            if (!settings.get("MODE", ref mode))
             {
-                dataItem.set("MODE", "COURSE");
+                settings.set("MODE", "COURSE");
             }
 
             string courseMode = "COURSE";
-            if (!dataItem.get("COURSE_MODE", ref courseMode))
+            if (!settings.get("COURSE_MODE", ref courseMode))
             {
-                dataItem.set("COURSE_MODE", "COURSE");
+                settings.set("COURSE_MODE", "COURSE");
             }
 
             int act = 0;
-            if (!dataItem.get("ACT", ref act))
+            if (!settings.get("ACT", ref act))
             {
-                dataItem.set("ACT", 0);
+                settings.set("ACT", 0);
             }
 
-            if (!dataItem.get("SEGM", ref segm))
+            if (!settings.get("SEGM", ref segm))
             {
-                dataItem.set("SEGM", 0);
+                settings.set("SEGM", 0);
             }
 
             string view = "0";
-            if (!dataItem.get("VIEW", ref view))
+            if (!settings.get("VIEW", ref view))
             {
-                dataItem.set("VIEW", "0");
+                settings.set("VIEW", "0");
             }
 
             // The dialog settings are stored back before the pointer is closed. Closing by ref
             // hands the pointer variable to close.
-            Main.cfgSet("*STAIR*", dataItem);
-            DtaFilePointer.close(ref _DtaFilePointer);
+            Main.cfgSet("*STAIR*", settings);
+            DtaFilePointer.close(ref fp);
             return new DataItem();
         }
     }
