@@ -822,10 +822,10 @@ namespace QuavaNorSharp.Dialoge
 				// The mode is read on every click, so a change in the stair config takes effect
 				// without reopening the dialog. Any value other than ADMIN or OUTPUT only records
 				// the point.
-				string str = "";
-				Main.cfgGet(new object[2] { "*STAIR*", "MODE" }, ref str);
-				if (str == "ADMIN") ath_stair_admin_action("img");
-				else if (str == "OUTPUT") ath_stair_output_action("img");
+				string mode = "";
+				Main.cfgGet(new object[2] { "*STAIR*", "MODE" }, ref mode);
+				if (mode == "ADMIN") ath_stair_admin_action("img");
+				else if (mode == "OUTPUT") ath_stair_output_action("img");
 			}
 		}
 
@@ -920,11 +920,11 @@ namespace QuavaNorSharp.Dialoge
 		{
 			// COURSE_MODE picks which of the course, spindle or spiral actions handles the shared
 			// properties button. An unrecognised mode does nothing.
-			string str = "";
-			Main.cfgGet(new object[2] { "*STAIR*", "COURSE_MODE" }, ref str);
-			if (str == "COURSE") ath_stair_main_course_action("main_course_prop");
-			else if (str == "SPINDLE") ath_stair_main_spindle_action("main_course_prop");
-			else if (str == "SPIRAL") ath_stair_main_spiral_action("main_course_prop");
+			string course_mode = "";
+			Main.cfgGet(new object[2] { "*STAIR*", "COURSE_MODE" }, ref course_mode);
+			if (course_mode == "COURSE") ath_stair_main_course_action("main_course_prop");
+			else if (course_mode == "SPINDLE") ath_stair_main_spindle_action("main_course_prop");
+			else if (course_mode == "SPIRAL") ath_stair_main_spiral_action("main_course_prop");
 		}
 
 		/// <summary>
