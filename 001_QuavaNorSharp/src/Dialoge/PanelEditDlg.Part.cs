@@ -41,126 +41,126 @@ public partial class PanelEditDlg : CplForm
         {
             unit = Main.acadUnitGet();
         }
-        DataItem dataItem = dtaFilePointer.get("SN") ?? new DataItem();
+        DataItem snData = dtaFilePointer.get("SN") ?? new DataItem();
         object[] keyList = new object[0];
-        dataItem?.getKeyList(ref keyList);
+        snData?.getKeyList(ref keyList);
         // The empty key is removed before sorting, so keyList holds only the numeric layer keys;
         // the (int) casts below depend on that.
         keyList = CplArray.Remove(keyList, "");
         Array.Sort(keyList);
-        int @int = -1;
-        Main.cfgGet(new object[] { "*PANEL_EDIT*", "SNR" }, ref @int);
+        int snr = -1;
+        Main.cfgGet(new object[] { "*PANEL_EDIT*", "SNR" }, ref snr);
         // The remembered layer number SNR can point at a layer that no longer exists, for example
         // after a removal or when another panel is opened; it then falls back to the lowest layer
         // key. With no layers at all it stays -1.
-        if (keyList.Length != 0 && !CplArray.Contains(keyList, @int))
+        if (keyList.Length != 0 && !CplArray.Contains(keyList, snr))
         {
-            @int = (int)keyList[0];
+            snr = (int)keyList[0];
         }
-        string[] arr = new string[0];
-        new MatMgr().matDrawAll(ref arr, all: true);
-        string val = "";
+        string[] matNames = new string[0];
+        new MatMgr().matDrawAll(ref matNames, all: true);
+        string curMat = "";
         // Default material for a new first layer: GLASS when the material list offers it,
         // otherwise AL. An existing current layer keeps its own material.
-        if (@int != -1)
+        if (snr != -1)
         {
-            dtaFilePointer.get(new object[] { "SN", @int, "MAT" }, ref val);
+            dtaFilePointer.get(new object[] { "SN", snr, "MAT" }, ref curMat);
         }
-        else if (CplArray.Contains(arr, "GLASS"))
+        else if (CplArray.Contains(matNames, "GLASS"))
         {
-            val = "GLASS";
+            curMat = "GLASS";
         }
         else
         {
-            val = "AL";
+            curMat = "AL";
         }
-        double val2 = 0.0;
-        // val2 is the current layer thickness before any change; the "d" branch compares against
+        double thickness = 0.0;
+        // thickness is the current layer thickness before any change; the "d" branch compares against
         // it to detect an actual edit, and the sandwich branches use it as a lower bound.
-        dataItem.get(new object[] { @int, "D" }, ref val2);
-        double val3 = 0.0;
-        bool flag = dtaFilePointer.get(new object[] { "SN", @int, "SW_T" }, ref val3);
-        double val4 = 0.0;
-        bool flag2 = dtaFilePointer.get(new object[] { "SN", @int, "SW_D" }, ref val4);
-        double val5 = 0.0;
-        bool flag3 = dtaFilePointer.get(new object[] { "SN", @int, "SW_ANG" }, ref val5);
+        snData.get(new object[] { snr, "D" }, ref thickness);
+        double swT = 0.0;
+        bool hasSwT = dtaFilePointer.get(new object[] { "SN", snr, "SW_T" }, ref swT);
+        double swD = 0.0;
+        bool hasSwD = dtaFilePointer.get(new object[] { "SN", snr, "SW_D" }, ref swD);
+        double swAng = 0.0;
+        bool hasSwAng = dtaFilePointer.get(new object[] { "SN", snr, "SW_ANG" }, ref swAng);
         // A layer counts as a sandwich edge only when all three values SW_T, SW_D and SW_ANG are
         // present; any missing one means no sandwich.
-        bool flag4 = flag && flag2 && flag3;
-        double val6 = 0.0;
-        dataItem.get(new object[] { @int, "DX" }, ref val6);
+        bool isSandwich = hasSwT && hasSwD && hasSwAng;
+        double dx = 0.0;
+        snData.get(new object[] { snr, "DX" }, ref dx);
         if (key == "sn_lst")
         {
-            int num = m_curRow;
+            int row = m_curRow;
             // m_curRow is the selected grid row, and rows follow the sorted keyList, so the row
             // index maps to the layer key. Row -1 selects the first layer; a row past the end
             // keeps the previous layer.
-            if (keyList.Length > num && keyList.Length != 0)
+            if (keyList.Length > row && keyList.Length != 0)
             {
-                @int = ((num != -1) ? ((int)keyList[num]) : ((int)keyList[0]));
+                snr = ((row != -1) ? ((int)keyList[row]) : ((int)keyList[0]));
             }
-            Main.cfgSet(new object[] { "*PANEL_EDIT*", "SNR" }, @int);
+            Main.cfgSet(new object[] { "*PANEL_EDIT*", "SNR" }, snr);
             part_defaults();
         }
         else if (key == "sn_add")
         {
             // Inserts a new layer right after the current one by copying every layer into
-            // dataItem2 under new keys. Example with keys 0,1,2 and current layer 1: layer 0 goes
+            // newSnData under new keys. Example with keys 0,1,2 and current layer 1: layer 0 goes
             // to 0, layer 1 to 1, the copy of layer 1 to 2, and layer 2 to 3. The copy becomes the
             // new current layer.
             if (keyList.Length != 0)
             {
-                int num2 = 0;
-                DataItem dataItem2 = new DataItem();
+                int newKey = 0;
+                DataItem newSnData = new DataItem();
                 int newSnr = -1;
                 for (int i = 0; i < keyList.Length; i++)
                 {
                     // Layers are fetched by loop index rather than by key, so this relies on the
                     // keys already running 0..n-1 without gaps.
-                    DataItem dataItem3 = dataItem.get(i);
-                    if (dataItem3 != null)
+                    DataItem layer = snData.get(i);
+                    if (layer != null)
                     {
-                        dataItem2.set(num2, dataItem3);
+                        newSnData.set(newKey, layer);
                     }
-                    num2++;
-                    if (@int != i)
+                    newKey++;
+                    if (snr != i)
                     {
                         continue;
                     }
                     // Sandwich edges are only allowed on the outer layers. When the first layer is
                     // duplicated, the copy is no longer outermost, so its sandwich values are
                     // cleared.
-                    if (i == 0 && flag4)
+                    if (i == 0 && isSandwich)
                     {
-                        dataItem3.set("SW_T", null);
-                        dataItem3.set("SW_D", null);
-                        dataItem3.set("SW_ANG", null);
+                        layer.set("SW_T", null);
+                        layer.set("SW_D", null);
+                        layer.set("SW_ANG", null);
                     }
-                    if (dataItem3 != null)
+                    if (layer != null)
                     {
-                        dataItem2.set(num2, dataItem3);
+                        newSnData.set(newKey, layer);
                         // With one layer before the insert there will be two, so the edge setting
                         // of the new outer layer is put on side 1.
-                        if (keyList.Length == 1 && dataItem3.get("EASY") != null)
+                        if (keyList.Length == 1 && layer.get("EASY") != null)
                         {
-                            dataItem2.set(new object[] { num2, "EASY", "SIDE" }, 1);
+                            newSnData.set(new object[] { newKey, "EASY", "SIDE" }, 1);
                         }
                     }
-                    // When the last layer is duplicated, the layer at num2 - 1 is no longer
+                    // When the last layer is duplicated, the layer at newKey - 1 is no longer
                     // outermost, so its sandwich values are cleared instead.
-                    if (i == keyList.Length - 1 && flag4)
+                    if (i == keyList.Length - 1 && isSandwich)
                     {
-                        dataItem2.set(new object[] { num2 - 1, "SW_T" }, null);
-                        dataItem2.set(new object[] { num2 - 1, "SW_D" }, null);
-                        dataItem2.set(new object[] { num2 - 1, "SW_ANG" }, null);
+                        newSnData.set(new object[] { newKey - 1, "SW_T" }, null);
+                        newSnData.set(new object[] { newKey - 1, "SW_D" }, null);
+                        newSnData.set(new object[] { newKey - 1, "SW_ANG" }, null);
                     }
-                    newSnr = num2;
-                    num2++;
+                    newSnr = newKey;
+                    newKey++;
                 }
                 // Re-sorts the keys after the renumbering and replaces the whole SN node in one
                 // step.
-                dataItem2.sort();
-                baseNode.set("SN", dataItem2);
+                newSnData.sort();
+                baseNode.set("SN", newSnData);
                 if (newSnr != -1)
                 {
                     Main.cfgSet(new object[] { "*PANEL_EDIT*", "SNR" }, newSnr);
@@ -172,14 +172,14 @@ public partial class PanelEditDlg : CplForm
             {
                 // The first layer of an empty build-up gets key 1, the default material and
                 // thickness 0, and any edge side stored on key 0 is dropped.
-                @int = 1;
-                dataItem = new DataItem();
-                dataItem.set(new object[] { @int, "MAT" }, val);
-                double val7 = 0.0;
-                dataItem.set(new object[] { @int, "D" }, val7);
-                dataItem.set(new object[] { 0, "EASY", "SIDE" }, null);
-                baseNode.set("SN", dataItem);
-                Main.cfgSet(new object[] { "*PANEL_EDIT*", "SNR" }, @int);
+                snr = 1;
+                snData = new DataItem();
+                snData.set(new object[] { snr, "MAT" }, curMat);
+                double newThickness = 0.0;
+                snData.set(new object[] { snr, "D" }, newThickness);
+                snData.set(new object[] { 0, "EASY", "SIDE" }, null);
+                baseNode.set("SN", snData);
+                Main.cfgSet(new object[] { "*PANEL_EDIT*", "SNR" }, snr);
                 defaults0();
                 part_defaults();
                 // Puts the new row straight into edit mode; the cell is cleared and then set to
@@ -196,238 +196,238 @@ public partial class PanelEditDlg : CplForm
         else if (key == "sn_rem")
         {
             // Before removing a layer, the neighbouring seal layer is found (or else the layer
-            // below, @int - 1) so that its seal can be kept consistent with the remaining
+            // below, snr - 1) so that its seal can be kept consistent with the remaining
             // build-up.
-            int num3 = ath_panel_seal_top(dtaFilePointer, @int);
-            string val8 = "";
-            DataItem dataItem4 = PanelSealSelectDlg.ath_panel_seal_lst(2, "-1");
-            if (num3 != -1)
+            int sealLayer = ath_panel_seal_top(dtaFilePointer, snr);
+            string sealName = "";
+            DataItem sealList = PanelSealSelectDlg.ath_panel_seal_lst(2, "-1");
+            if (sealLayer != -1)
             {
-                dataItem.get(new object[] { num3, "SEAL", "NAME" }, ref val8);
+                snData.get(new object[] { sealLayer, "SEAL", "NAME" }, ref sealName);
             }
             else
             {
-                num3 = @int - 1;
-                dataItem.get(new object[] { @int - 1, "SEAL", "NAME" }, ref val8);
+                sealLayer = snr - 1;
+                snData.get(new object[] { snr - 1, "SEAL", "NAME" }, ref sealName);
             }
-            int val9 = 0;
-            dataItem4.get(new object[] { val8, "SZR" }, ref val9);
+            int szr = 0;
+            sealList.get(new object[] { sealName, "SZR" }, ref szr);
             // An SZR value of 2 marks a seal tied to two layers; once one of them is removed the
             // seal is replaced by its associated ASSOC type.
-            if (val9 == 2)
+            if (szr == 2)
             {
-                string val10 = "";
-                dataItem4.get(new object[] { val8, "ASSOC" }, ref val10);
-                dataItem.set(new object[] { num3, "SEAL", "NAME" }, val10);
+                string assocSeal = "";
+                sealList.get(new object[] { sealName, "ASSOC" }, ref assocSeal);
+                snData.set(new object[] { sealLayer, "SEAL", "NAME" }, assocSeal);
             }
-            dataItem.set(@int, null);
+            snData.set(snr, null);
             // Renumbering closes the gap left by the removed key, which the "sn_add" branch relies
             // on, since it indexes layers by position.
-            dataItem = ath_panel_sn_renumber(dataItem);
-            int num4 = @int - 1;
+            snData = ath_panel_sn_renumber(snData);
+            int belowSnr = snr - 1;
             // After removal, key 0 and the new last key are the outer layers: the first layer
             // loses its edge side and the last one gets side 1. With only one layer remaining,
             // just the side on key 0 is cleared.
             if (keyList.Length > 2)
             {
-                if (dataItem.get(new object[] { 0, "EASY" }) != null)
+                if (snData.get(new object[] { 0, "EASY" }) != null)
                 {
-                    dataItem.set(new object[] { 0, "EASY", "SIDE" }, null);
+                    snData.set(new object[] { 0, "EASY", "SIDE" }, null);
                 }
-                if (dataItem.get(new object[] { keyList.Length - 2, "EASY" }) != null)
+                if (snData.get(new object[] { keyList.Length - 2, "EASY" }) != null)
                 {
-                    dataItem.set(new object[] { keyList.Length - 2, "EASY", "SIDE" }, 1);
+                    snData.set(new object[] { keyList.Length - 2, "EASY", "SIDE" }, 1);
                 }
             }
             else if (keyList.Length == 2)
             {
-                dataItem.set(new object[] { 0, "EASY", "SIDE" }, null);
+                snData.set(new object[] { 0, "EASY", "SIDE" }, null);
             }
-            baseNode.set("SN", dataItem);
-            string val11 = "";
-            dtaFilePointer.get(new object[] { "SN", num4, "MAT" }, ref val11);
-            string val12 = "";
-            dtaFilePointer.get(new object[] { "SN", num4, "SEAL", "TYPE" }, ref val12);
-            ath_panel_seal_upd(dtaFilePointer, num4);
+            baseNode.set("SN", snData);
+            string belowMat = "";
+            dtaFilePointer.get(new object[] { "SN", belowSnr, "MAT" }, ref belowMat);
+            string belowSealType = "";
+            dtaFilePointer.get(new object[] { "SN", belowSnr, "SEAL", "TYPE" }, ref belowSealType);
+            ath_panel_seal_upd(dtaFilePointer, belowSnr);
             defaults0();
             part_defaults();
         }
         else if (key == "edit")
         {
-            DataItem dataItem5 = null;
-            if (dataItem != null)
+            DataItem gen = null;
+            if (snData != null)
             {
-                dataItem5 = dataItem.get(new object[] { @int, "GEN" });
+                gen = snData.get(new object[] { snr, "GEN" });
             }
-            if (dataItem5 == null)
+            if (gen == null)
             {
-                dataItem5 = new DataItem();
+                gen = new DataItem();
             }
-            string val13 = "";
-            dataItem5.get("TYPE", ref val13);
+            string genType = "";
+            gen.get("TYPE", ref genType);
             // Foil layers are always edited as a single ply, so SN is forced to 1 both before and
             // after the object editor runs.
-            if (val13 == "FOLIE")
+            if (genType == "FOLIE")
             {
-                dataItem5.set("SN", 1);
+                gen.set("SN", 1);
             }
-            DataItem dataItem6 = LspFcn.athObjEdit(dataItem5, 1);
+            DataItem editedGen = LspFcn.athObjEdit(gen, 1);
             // An empty TYPE or a cancelled editor, which returns null, leaves the layer unchanged.
-            if (val13.Length > 0 && dataItem6 != null)
+            if (genType.Length > 0 && editedGen != null)
             {
-                if (val13 == "BLECH")
+                if (genType == "BLECH")
                 {
-                    Main.sheetCsGenRed(ref dataItem6);
-                    val = Main.sheetCsMat0(dataItem6);
-                    double val14 = 0.0;
+                    Main.sheetCsGenRed(ref editedGen);
+                    curMat = Main.sheetCsMat0(editedGen);
+                    double sheetD = 0.0;
                     // When no stored thickness exists yet, the sheet thickness comes in model
                     // units and is converted to the panel unit. When one exists it is overwritten
                     // with the converted value as well.
-                    if (!baseNode.get(new object[] { "SN", @int, "D" }, ref val14))
+                    if (!baseNode.get(new object[] { "SN", snr, "D" }, ref sheetD))
                     {
-                        Main.sheetCsD0(ref val14, dataItem6);
-                        Main.acad_unit_cv(ref val14, lUnit.MODEL, unit);
-                        baseNode.set(new object[] { "SN", @int, "D" }, val14);
+                        Main.sheetCsD0(ref sheetD, editedGen);
+                        Main.acad_unit_cv(ref sheetD, lUnit.MODEL, unit);
+                        baseNode.set(new object[] { "SN", snr, "D" }, sheetD);
                     }
                     else
                     {
-                        Main.sheetCsD0(ref val14, dataItem6);
-                        Main.acad_unit_cv(ref val14, lUnit.MODEL, unit);
-                        baseNode.set(new object[] { "SN", @int, "D" }, val14);
+                        Main.sheetCsD0(ref sheetD, editedGen);
+                        Main.acad_unit_cv(ref sheetD, lUnit.MODEL, unit);
+                        baseNode.set(new object[] { "SN", snr, "D" }, sheetD);
                     }
-                    baseNode.set(new object[] { "SN", @int, "MAT" }, val);
-                    string val15 = "";
-                    if (dataItem5.get("SUFFIX", ref val15))
+                    baseNode.set(new object[] { "SN", snr, "MAT" }, curMat);
+                    string suffix = "";
+                    if (gen.get("SUFFIX", ref suffix))
                     {
-                        dataItem6.set("SUFFIX", val15);
+                        editedGen.set("SUFFIX", suffix);
                     }
                 }
-                if (val13 == "FOLIE")
+                if (genType == "FOLIE")
                 {
-                    if (dataItem6.get("D", ref val2))
+                    if (editedGen.get("D", ref thickness))
                     {
-                        baseNode.set(new object[] { "SN", @int, "D" }, val2);
+                        baseNode.set(new object[] { "SN", snr, "D" }, thickness);
                     }
-                    if (dataItem6.get("MAT", ref val))
+                    if (editedGen.get("MAT", ref curMat))
                     {
-                        baseNode.set(new object[] { "SN", @int, "MAT" }, val);
+                        baseNode.set(new object[] { "SN", snr, "MAT" }, curMat);
                     }
-                    string val16 = "";
-                    if (dataItem5.get("SUFFIX", ref val16))
+                    string suffix = "";
+                    if (gen.get("SUFFIX", ref suffix))
                     {
-                        dataItem6.set("SUFFIX", val16);
+                        editedGen.set("SUFFIX", suffix);
                     }
                     else
                     {
-                        dataItem6.set("SUFFIX", null);
+                        editedGen.set("SUFFIX", null);
                     }
-                    dataItem6.set("SN", 1);
+                    editedGen.set("SN", 1);
                 }
-                baseNode.set(new object[] { "SN", @int, "GEN" }, dataItem6);
+                baseNode.set(new object[] { "SN", snr, "GEN" }, editedGen);
                 part_defaults();
             }
         }
         else if (key == "d")
         {
-            double val17 = 0.0;
-            int y = sn_lst_dgv.CurrentCellAddress.Y;
-            sn_lst_dgv.getVal(y, 0, ref val17);
+            double newThickness = 0.0;
+            int row = sn_lst_dgv.CurrentCellAddress.Y;
+            sn_lst_dgv.getVal(row, 0, ref newThickness);
             // A thickness of 0 is rejected. Without a current layer, a nonzero thickness on a
             // valid panel (both Ename parts set) creates layer 1 instead.
-            if (val17 != 0.0 && @int != -1)
+            if (newThickness != 0.0 && snr != -1)
             {
-                dataItem.set(new object[] { @int, "D" }, val17);
-                baseNode.set("SN", dataItem);
-                if (val17 != val2)
+                snData.set(new object[] { snr, "D" }, newThickness);
+                baseNode.set("SN", snData);
+                if (newThickness != thickness)
                 {
-                    string val18 = "";
-                    dtaFilePointer.get(new object[] { "SN", @int, "MAT" }, ref val18);
-                    string val19 = "";
-                    dtaFilePointer.get(new object[] { "SN", @int, "SEAL", "TYPE" }, ref val19);
-                    int num5 = ath_panel_seal_top(dtaFilePointer, @int);
-                    string val20 = "";
-                    dtaFilePointer.get(new object[] { "SN", num5, "MAT" }, ref val20);
-                    string val21 = "";
-                    dtaFilePointer.get(new object[] { "SN", num5, "SEAL", "TYPE" }, ref val21);
+                    string layerMat = "";
+                    dtaFilePointer.get(new object[] { "SN", snr, "MAT" }, ref layerMat);
+                    string layerSealType = "";
+                    dtaFilePointer.get(new object[] { "SN", snr, "SEAL", "TYPE" }, ref layerSealType);
+                    int sealLayer = ath_panel_seal_top(dtaFilePointer, snr);
+                    string sealLayerMat = "";
+                    dtaFilePointer.get(new object[] { "SN", sealLayer, "MAT" }, ref sealLayerMat);
+                    string sealLayerSealType = "";
+                    dtaFilePointer.get(new object[] { "SN", sealLayer, "SEAL", "TYPE" }, ref sealLayerSealType);
                     // A changed thickness shifts the neighbouring seal. The first matching case
                     // applies: the layer itself if it is a sealed space, otherwise the seal above
                     // it, otherwise the seal of the next layer. The third test repeats the
                     // conditions of the second and so is never reached.
-                    if (val18 == "SPACE" && val19 == "SEAL")
+                    if (layerMat == "SPACE" && layerSealType == "SEAL")
                     {
-                        ath_panel_seal_upd(dtaFilePointer, @int);
+                        ath_panel_seal_upd(dtaFilePointer, snr);
                     }
-                    else if (val18 == "SPACE" && num5 != -1)
+                    else if (layerMat == "SPACE" && sealLayer != -1)
                     {
-                        ath_panel_seal_upd(dtaFilePointer, num5);
+                        ath_panel_seal_upd(dtaFilePointer, sealLayer);
                     }
-                    else if (val18 == "SPACE" && num5 != -1 && val20 == "SPACE" && val21 == "SEAL")
+                    else if (layerMat == "SPACE" && sealLayer != -1 && sealLayerMat == "SPACE" && sealLayerSealType == "SEAL")
                     {
-                        ath_panel_seal_upd(dtaFilePointer, num5);
+                        ath_panel_seal_upd(dtaFilePointer, sealLayer);
                     }
-                    else if (keyList.Length > @int)
+                    else if (keyList.Length > snr)
                     {
-                        int num6 = @int + 1;
-                        num5 = ath_panel_seal_top(dtaFilePointer, num6);
-                        if (num5 != -1)
+                        int nextSnr = snr + 1;
+                        sealLayer = ath_panel_seal_top(dtaFilePointer, nextSnr);
+                        if (sealLayer != -1)
                         {
-                            ath_panel_seal_upd(dtaFilePointer, num5);
+                            ath_panel_seal_upd(dtaFilePointer, sealLayer);
                         }
                     }
                     part_defaults();
                 }
             }
-            else if (val17 != 0.0 && e.e0 != 0L && e.e1 != 0L)
+            else if (newThickness != 0.0 && e.e0 != 0L && e.e1 != 0L)
             {
-                @int = 1;
-                dataItem.set(new object[] { @int, "MAT" }, val);
-                dataItem.set(new object[] { @int, "D" }, val17);
-                baseNode.set("SN", dataItem);
-                Main.cfgSet(new object[] { "*PANEL_EDIT*", "SNR" }, @int);
+                snr = 1;
+                snData.set(new object[] { snr, "MAT" }, curMat);
+                snData.set(new object[] { snr, "D" }, newThickness);
+                baseNode.set("SN", snData);
+                Main.cfgSet(new object[] { "*PANEL_EDIT*", "SNR" }, snr);
                 defaults0();
                 part_defaults();
             }
         }
         else if (key == "dx")
         {
-            double x = val6;
-            int y2 = sn_lst_dgv.CurrentCellAddress.Y;
-            int x2 = sn_lst_dgv.CurrentCellAddress.X;
-            sn_lst_dgv.getVal(y2, x2, ref x);
-            int num7 = @int - 1;
+            double newDx = dx;
+            int row = sn_lst_dgv.CurrentCellAddress.Y;
+            int col = sn_lst_dgv.CurrentCellAddress.X;
+            sn_lst_dgv.getVal(row, col, ref newDx);
+            int belowSnr = snr - 1;
             // The value is written back so the cell shows the parsed, normalised number even when
             // nothing changed.
-            sn_lst_dgv.setVal(y2, x2, x);
-            if (x != val6)
+            sn_lst_dgv.setVal(row, col, newDx);
+            if (newDx != dx)
             {
-                baseNode.set(new object[] { "SN", @int, "DX" }, x);
-                string val22 = "";
-                dtaFilePointer.get(new object[] { "SN", num7, "MAT" }, ref val22);
-                string val23 = "";
-                dtaFilePointer.get(new object[] { "SN", num7, "SEAL", "TYPE" }, ref val23);
-                if (val22 == "SPACE" && val23 == "SEAL")
+                baseNode.set(new object[] { "SN", snr, "DX" }, newDx);
+                string belowMat = "";
+                dtaFilePointer.get(new object[] { "SN", belowSnr, "MAT" }, ref belowMat);
+                string belowSealType = "";
+                dtaFilePointer.get(new object[] { "SN", belowSnr, "SEAL", "TYPE" }, ref belowSealType);
+                if (belowMat == "SPACE" && belowSealType == "SEAL")
                 {
-                    ath_panel_seal_upd(dtaFilePointer, num7);
+                    ath_panel_seal_upd(dtaFilePointer, belowSnr);
                 }
                 part_defaults();
             }
         }
         else if (key == "dxe")
         {
-            double val24 = 0.0;
+            double dxe = 0.0;
             // DXE falls back to DX, so the end overhang equals the start overhang until it is set
             // on its own.
-            if (!dataItem.get(new object[] { @int, "DXE" }, ref val24))
+            if (!snData.get(new object[] { snr, "DXE" }, ref dxe))
             {
-                dataItem.get(new object[] { @int, "DX" }, ref val24);
+                snData.get(new object[] { snr, "DX" }, ref dxe);
             }
-            double x3 = val24;
-            int y3 = sn_lst_dgv.CurrentCellAddress.Y;
-            int x4 = sn_lst_dgv.CurrentCellAddress.X;
-            sn_lst_dgv.getVal(y3, x4, ref x3);
-            if (val24 != x3)
+            double newDxe = dxe;
+            int row = sn_lst_dgv.CurrentCellAddress.Y;
+            int col = sn_lst_dgv.CurrentCellAddress.X;
+            sn_lst_dgv.getVal(row, col, ref newDxe);
+            if (dxe != newDxe)
             {
-                baseNode.set(new object[] { "SN", @int, "DXE" }, x3);
+                baseNode.set(new object[] { "SN", snr, "DXE" }, newDxe);
                 part_defaults();
             }
         }
@@ -443,48 +443,48 @@ public partial class PanelEditDlg : CplForm
                 dlgEnvMatTree.filter = new string[0];
                 dlgEnvMatTree.bFull = false;
                 dlgEnvMatTree.bAll = true;
-                int num8 = ath_panel_seal_top(dtaFilePointer, @int);
-                string val25 = val;
-                if (Dlg.MatTree(dlgEnvMatTree, ref val25) == 1 && val25 != val)
+                int sealLayer = ath_panel_seal_top(dtaFilePointer, snr);
+                string newMat = curMat;
+                if (Dlg.MatTree(dlgEnvMatTree, ref newMat) == 1 && newMat != curMat)
                 {
                     // A sealed space layer that gets a different material has its SEAL data reset
                     // to a block generated from its thickness.
-                    if (val == "SPACE")
+                    if (curMat == "SPACE")
                     {
-                        string val26 = "";
-                        dataItem.get(new object[] { @int, "SEAL", "TYPE" }, ref val26);
-                        if (val26 == "SEAL")
+                        string sealType = "";
+                        snData.get(new object[] { snr, "SEAL", "TYPE" }, ref sealType);
+                        if (sealType == "SEAL")
                         {
-                            DataItem value = ath_panel_klotz_gen(val2, null);
-                            dataItem.set(new object[] { @int, "SEAL" }, value);
+                            DataItem seal = ath_panel_klotz_gen(thickness, null);
+                            snData.set(new object[] { snr, "SEAL" }, seal);
                         }
                     }
-                    string val27 = "";
-                    dataItem.get(new object[] { @int, "GEN", "SCONS" }, ref val27);
+                    string scons = "";
+                    snData.get(new object[] { snr, "GEN", "SCONS" }, ref scons);
                     // A bonded edge (BOND) becomes SHEET once the new material supports edge
                     // processing.
-                    if (val27 == "BOND" && Main.matEdgeEnable(val25))
+                    if (scons == "BOND" && Main.matEdgeEnable(newMat))
                     {
-                        dataItem.set(new object[] { @int, "GEN", "SCONS" }, "SHEET");
+                        snData.set(new object[] { snr, "GEN", "SCONS" }, "SHEET");
                     }
-                    int val28 = -1;
+                    int eval = -1;
                     // Space layers are stored as not evaluated (EVAL 0). For every other material
                     // EVAL is removed, which reads as evaluated by default.
-                    if (val25 == "SPACE")
+                    if (newMat == "SPACE")
                     {
-                        val28 = 0;
+                        eval = 0;
                     }
-                    dataItem.set(new object[] { @int, "MAT" }, val25);
-                    dataItem.set(new object[] { @int, "EVAL" }, (val28 != -1) ? val28 : ((int?)null));
-                    dtaFilePointer.set("SN", dataItem);
+                    snData.set(new object[] { snr, "MAT" }, newMat);
+                    snData.set(new object[] { snr, "EVAL" }, (eval != -1) ? eval : ((int?)null));
+                    dtaFilePointer.set("SN", snData);
                     // Materials without edge processing lose their EASY edge data.
-                    if (!Main.matEdgeEnable(val25))
+                    if (!Main.matEdgeEnable(newMat))
                     {
-                        dtaFilePointer.set(new object[] { "SN", @int, "EASY" }, null);
+                        dtaFilePointer.set(new object[] { "SN", snr, "EASY" }, null);
                     }
-                    if (num8 != -1)
+                    if (sealLayer != -1)
                     {
-                        ath_panel_seal_upd(dtaFilePointer, num8);
+                        ath_panel_seal_upd(dtaFilePointer, sealLayer);
                     }
                     part_defaults();
                 }
@@ -494,81 +494,81 @@ public partial class PanelEditDlg : CplForm
         {
             if (is_sandwich_chk.Checked)
             {
-                ath_panel_sandwich_sn_init(e, @int);
+                ath_panel_sandwich_sn_init(e, snr);
             }
             else
             {
-                string[] array = new string[3] { "SW_D", "SW_T", "SW_ANG" };
-                foreach (string key2 in array)
+                string[] swKeys = new string[3] { "SW_D", "SW_T", "SW_ANG" };
+                foreach (string swKey in swKeys)
                 {
-                    baseNode.set(new object[] { "SN", @int, key2 }, null);
+                    baseNode.set(new object[] { "SN", snr, swKey }, null);
                 }
             }
             part_defaults();
         }
         else if (key == "sw_t")
         {
-            DataItem dataItem7 = null;
-            if (dataItem != null)
+            DataItem gen = null;
+            if (snData != null)
             {
-                dataItem7 = dataItem.get(new object[] { @int, "GEN" });
+                gen = snData.get(new object[] { snr, "GEN" });
             }
-            double val30 = 0.0;
-            Main.sheetCsR0(ref val30, dataItem7);
-            double val31 = 0.0;
-            sw_t_tb.getVal(ref val31);
+            double r0 = 0.0;
+            Main.sheetCsR0(ref r0, gen);
+            double newSwT = 0.0;
+            sw_t_tb.getVal(ref newSwT);
             // The sandwich edge height must be at least the layer thickness plus the sheet's R0
             // value. Example: thickness 3 and R0 2 raise an input of 4 to 5.
-            val31 = Math.Max(val31, val2 + val30);
-            sw_t_tb.setVal(val31);
-            if (val31 != val3)
+            newSwT = Math.Max(newSwT, thickness + r0);
+            sw_t_tb.setVal(newSwT);
+            if (newSwT != swT)
             {
-                baseNode.set(new object[] { "SN", @int, "SW_T" }, val31);
+                baseNode.set(new object[] { "SN", snr, "SW_T" }, newSwT);
                 part_defaults();
             }
         }
         else if (key == "sw_d")
         {
-            DataItem dataItem8 = null;
-            if (dataItem != null)
+            DataItem gen = null;
+            if (snData != null)
             {
-                dataItem8 = dataItem.get(new object[] { @int, "GEN" });
+                gen = snData.get(new object[] { snr, "GEN" });
             }
-            double val32 = 0.0;
-            Main.sheetCsR0(ref val32, dataItem8);
-            double val33 = 0.0;
-            sw_d_tb.getVal(ref val33);
+            double r0 = 0.0;
+            Main.sheetCsR0(ref r0, gen);
+            double newSwD = 0.0;
+            sw_d_tb.getVal(ref newSwD);
             // The sandwich depth must cover twice the thickness plus twice R0. Example: thickness
             // 3 and R0 2 give a minimum of 10.
-            val33 = Math.Max(val33, val2 + val2 + val32 + val32);
-            sw_d_tb.setVal(val33);
-            if (val33 != val4)
+            newSwD = Math.Max(newSwD, thickness + thickness + r0 + r0);
+            sw_d_tb.setVal(newSwD);
+            if (newSwD != swD)
             {
-                baseNode.set(new object[] { "SN", @int, "SW_D" }, val33);
+                baseNode.set(new object[] { "SN", snr, "SW_D" }, newSwD);
                 part_defaults();
             }
         }
         else if (key == "sw_ang")
         {
-            val5 = 0.0;
-            dtaFilePointer.get(new object[] { "SN", @int, "SW_ANG" }, ref val5);
-            double val34 = val5;
-            sw_ang_tb.getVal(ref val34);
+            swAng = 0.0;
+            dtaFilePointer.get(new object[] { "SN", snr, "SW_ANG" }, ref swAng);
+            double newSwAng = swAng;
+            sw_ang_tb.getVal(ref newSwAng);
             // The sandwich angle is capped at pi/4, which is 45 degrees in radians; there is no
             // lower bound.
-            val34 = Math.Min(Math.PI / 4.0, val34);
-            sw_ang_tb.setVal(val34);
-            if (val34 != val5)
+            newSwAng = Math.Min(Math.PI / 4.0, newSwAng);
+            sw_ang_tb.setVal(newSwAng);
+            if (newSwAng != swAng)
             {
-                baseNode.set(new object[] { "SN", @int, "SW_ANG" }, val34);
+                baseNode.set(new object[] { "SN", snr, "SW_ANG" }, newSwAng);
                 part_defaults();
             }
         }
         else if (key == "eval")
         {
-            int val35 = 1;
-            dataItem.get(new object[] { @int, "EVAL" }, ref val35);
-            dtaFilePointer.set(new object[] { "SN", @int, "EVAL" }, eval_chk.Checked ? 1 : 0);
+            int eval = 1;
+            snData.get(new object[] { snr, "EVAL" }, ref eval);
+            dtaFilePointer.set(new object[] { "SN", snr, "EVAL" }, eval_chk.Checked ? 1 : 0);
             part_defaults();
         }
         DtaFilePointer.close(ref baseNode);
@@ -594,120 +594,120 @@ public partial class PanelEditDlg : CplForm
         DtaFilePointer baseNode = DtaFilePointer.open(DtaType.BaseNode, DtaFilePointer.kReadWrite, e);
         // Regenerates the layer data before it is read, so the list shows the current state.
         ath_panel_sn_gen(e);
-        DataItem dataItem = dtaFilePointer.get("SN") ?? new DataItem();
-        ath_panel_resin_enable_chk(dataItem);
-        dtaFilePointer.set("SN", dataItem);
+        DataItem snData = dtaFilePointer.get("SN") ?? new DataItem();
+        ath_panel_resin_enable_chk(snData);
+        dtaFilePointer.set("SN", snData);
         object[] keyList = new object[0];
-        dataItem?.getKeyList(ref keyList);
+        snData?.getKeyList(ref keyList);
         keyList = CplArray.Remove(keyList, "");
         Array.Sort(keyList);
-        int @int = -1;
-        Main.cfgGet(new object[] { "*PANEL_EDIT*", "SNR" }, ref @int);
-        if (keyList.Length != 0 && !CplArray.Contains(keyList, @int))
+        int snr = -1;
+        Main.cfgGet(new object[] { "*PANEL_EDIT*", "SNR" }, ref snr);
+        if (keyList.Length != 0 && !CplArray.Contains(keyList, snr))
         {
-            @int = (int)keyList[0];
+            snr = (int)keyList[0];
         }
-        string val = "AL";
-        if (@int != -1)
+        string curMat = "AL";
+        if (snr != -1)
         {
-            dataItem.get(new object[] { @int, "MAT" }, ref val);
+            snData.get(new object[] { snr, "MAT" }, ref curMat);
         }
-        double val2 = 0.0;
-        dtaFilePointer?.get("REF", ref val2);
-        double val3 = 0.0;
-        bool flag = false;
-        if (@int != -1)
+        double panelRef = 0.0;
+        dtaFilePointer?.get("REF", ref panelRef);
+        double dx = 0.0;
+        bool hasDx = false;
+        if (snr != -1)
         {
-            flag = dataItem.get(new object[] { @int, "DX" }, ref val3);
+            hasDx = snData.get(new object[] { snr, "DX" }, ref dx);
         }
-        double val4 = val3;
+        double dxe = dx;
         // A missing DXE is filled in from DX and saved, so a stored end overhang exists from then
         // on.
-        if (@int != -1 && !dataItem.get(new object[] { @int, "DXE" }, ref val4) && flag)
+        if (snr != -1 && !snData.get(new object[] { snr, "DXE" }, ref dxe) && hasDx)
         {
-            dataItem.set(new object[] { @int, "DXE" }, val3);
-            dtaFilePointer.set(new object[] { "SN", @int, "DXE" }, val3);
+            snData.set(new object[] { snr, "DXE" }, dx);
+            dtaFilePointer.set(new object[] { "SN", snr, "DXE" }, dx);
         }
-        double val5 = 0.0;
-        if (@int != -1 && dataItem != null && !dataItem.get(new object[] { @int, "D" }, ref val5))
+        double thickness = 0.0;
+        if (snr != -1 && snData != null && !snData.get(new object[] { snr, "D" }, ref thickness))
         {
             DataKey key = new DataKey();
-            key.set(new object[] { @int, "GEN" });
-            DataItem value = dataItem.get(key);
-            Main.sheetCsD0(ref val5, value);
+            key.set(new object[] { snr, "GEN" });
+            DataItem gen = snData.get(key);
+            Main.sheetCsD0(ref thickness, gen);
         }
-        bool val6 = false;
-        bool val7 = false;
-        bool val8 = false;
-        double val9 = 0.0;
-        double val10 = 0.0;
-        double val11 = 0.0;
-        if (@int != -1)
+        bool hasSwT = false;
+        bool hasSwD = false;
+        bool hasSwAng = false;
+        double swT = 0.0;
+        double swD = 0.0;
+        double swAng = 0.0;
+        if (snr != -1)
         {
-            val6 = dtaFilePointer.get(new object[] { "SN", @int, "SW_T" }, ref val9);
-            val7 = dtaFilePointer.get(new object[] { "SN", @int, "SW_D" }, ref val10);
-            val8 = dtaFilePointer.get(new object[] { "SN", @int, "SW_ANG" }, ref val11);
+            hasSwT = dtaFilePointer.get(new object[] { "SN", snr, "SW_T" }, ref swT);
+            hasSwD = dtaFilePointer.get(new object[] { "SN", snr, "SW_D" }, ref swD);
+            hasSwAng = dtaFilePointer.get(new object[] { "SN", snr, "SW_ANG" }, ref swAng);
         }
-        bool flag2 = val6 && val7 && val8;
-        bool val12 = false;
-        Main.cfgGet(new object[] { "*PANEL_EDIT*", "IS_GLPK" }, ref val12);
-        Ename val13 = new Ename();
-        if (Main.cfgGet(new object[] { "*PANEL_EDIT*", "E" }, ref val13))
+        bool isSandwich = hasSwT && hasSwD && hasSwAng;
+        bool isGlpk = false;
+        Main.cfgGet(new object[] { "*PANEL_EDIT*", "IS_GLPK" }, ref isGlpk);
+        Ename cfgEname = new Ename();
+        if (Main.cfgGet(new object[] { "*PANEL_EDIT*", "E" }, ref cfgEname))
         {
-            val12 = true;
+            isGlpk = true;
         }
-        int val14 = 0;
-        if (@int != -1 && !dataItem.get(new object[] { @int, "EVAL" }, ref val14))
+        int eval = 0;
+        if (snr != -1 && !snData.get(new object[] { snr, "EVAL" }, ref eval))
         {
             // A layer without an EVAL entry counts as evaluated (1).
-            val14 = ((@int != -1) ? 1 : 0);
+            eval = ((snr != -1) ? 1 : 0);
         }
-        bool val15 = false;
-        bool flag3 = @int != -1;
-        bool flag4 = ath_panel_sandwich_enable(e).Length != 0;
-        bool val16 = Main.matEdgeEnable(val);
-        bool flag5 = false;
+        bool sandwichEnabled = false;
+        bool hasLayer = snr != -1;
+        bool panelAllowsSandwich = ath_panel_sandwich_enable(e).Length != 0;
+        bool matEdgeEnabled = Main.matEdgeEnable(curMat);
+        bool isOuterLayer = false;
         if (keyList.Length != 0)
         {
-            flag5 = @int == (int)keyList[0] || @int == (int)keyList[keyList.Length - 1];
+            isOuterLayer = snr == (int)keyList[0] || snr == (int)keyList[keyList.Length - 1];
         }
         // The sandwich box is enabled only for an outer layer (the first or last key) of a panel
         // that allows sandwich edges and whose material supports edge processing.
-        val15 = flag3 && flag4 && val16 && flag5;
-        lUnit val17 = Main.acadUnitGet();
-        Main.lobjUnit(dtaFilePointer.get(null), ref val17);
-        if (@int != -1)
+        sandwichEnabled = hasLayer && panelAllowsSandwich && matEdgeEnabled && isOuterLayer;
+        lUnit panelUnit = Main.acadUnitGet();
+        Main.lobjUnit(dtaFilePointer.get(null), ref panelUnit);
+        if (snr != -1)
         {
-            Main.cfgSet(new object[] { "*PANEL_EDIT*", "SNR" }, @int);
+            Main.cfgSet(new object[] { "*PANEL_EDIT*", "SNR" }, snr);
         }
-        string arg = "";
-        Main.cfgGet(new object[] { "*PANEL_EDIT*", "PARM", "CNS" }, ref arg);
-        ArrayList arrayList = new ArrayList();
+        string cns = "";
+        Main.cfgGet(new object[] { "*PANEL_EDIT*", "PARM", "CNS" }, ref cns);
+        ArrayList snRows = new ArrayList();
         // The CNS setting decides which overhang columns are shown: V shows left and right, L only
         // left, R only right. Any other value shows a single overhang column. The number passed to
         // ath_panel_sn_lst selects the matching row layout.
-        if (val12 && arg == "V")
+        if (isGlpk && cns == "V")
         {
-            arrayList = ath_panel_sn_lst(dtaFilePointer.get(null), ges: false, 13);
+            snRows = ath_panel_sn_lst(dtaFilePointer.get(null), ges: false, 13);
         }
-        else if (val12 && arg == "L")
+        else if (isGlpk && cns == "L")
         {
-            arrayList = ath_panel_sn_lst(dtaFilePointer.get(null), ges: false, 5);
+            snRows = ath_panel_sn_lst(dtaFilePointer.get(null), ges: false, 5);
         }
-        else if (val12 && arg == "R")
+        else if (isGlpk && cns == "R")
         {
-            arrayList = ath_panel_sn_lst(dtaFilePointer.get(null), ges: false, 9);
+            snRows = ath_panel_sn_lst(dtaFilePointer.get(null), ges: false, 9);
         }
         else
         {
-            arrayList = ath_panel_sn_lst(dtaFilePointer.get(null), ges: false, 5);
+            snRows = ath_panel_sn_lst(dtaFilePointer.get(null), ges: false, 5);
         }
         // Columns are rebuilt only when asked for; otherwise the existing rows are updated in
         // place and the rows beyond the list are removed.
         if (dgv_updated)
         {
             CplColumnProp cplColumnProp = new CplColumnProp();
-            cplColumnProp.baseUnits = val17;
+            cplColumnProp.baseUnits = panelUnit;
             cplColumnProp.format = Main.lunits();
             cplColumnProp.type = CplDataGridView.DataType.kFloat;
             cplColumnProp.prec = 2;
@@ -715,7 +715,7 @@ public partial class PanelEditDlg : CplForm
             cplColumnProp.align = CplColumnProp.ColumnAlign.A_MiddleCenter;
             sn_lst_dgv.Clear();
             sn_lst_dgv.InsertColumn(Main.msgGet("ATH_DCL_ST3D_081", "Schicht"), 70, CplDataGridView.ColumnType.kTextbox, null, cplColumnProp);
-            if (val12 && arg == "V")
+            if (isGlpk && cns == "V")
             {
                 cplColumnProp.flag = 73;
                 sn_lst_dgv.InsertColumn(Main.msgGet("ATH_PANEL_015", "Überstand links"), new object[3]
@@ -731,7 +731,7 @@ public partial class PanelEditDlg : CplForm
                     70
                 }, CplDataGridView.ColumnType.kTextbox, null, cplColumnProp);
             }
-            else if (val12 && arg == "L")
+            else if (isGlpk && cns == "L")
             {
                 cplColumnProp.flag = 73;
                 sn_lst_dgv.InsertColumn(Main.msgGet("ATH_PANEL_015", "Überstand links"), new object[3]
@@ -741,7 +741,7 @@ public partial class PanelEditDlg : CplForm
                     70
                 }, CplDataGridView.ColumnType.kTextbox, null, cplColumnProp);
             }
-            else if (val12 && arg == "R")
+            else if (isGlpk && cns == "R")
             {
                 cplColumnProp.flag = 73;
                 sn_lst_dgv.InsertColumn(Main.msgGet("ATH_PANEL_016", "Überstand rechts"), new object[3]
@@ -771,43 +771,43 @@ public partial class PanelEditDlg : CplForm
                 120
             }, CplDataGridView.ColumnType.kTextbox, null, cplColumnProp);
         }
-        for (int row = 0; row < arrayList.Count; row++)
+        for (int row = 0; row < snRows.Count; row++)
         {
-            sn_lst_dgv.UpdateLine(row, (object[])arrayList[row]);
+            sn_lst_dgv.UpdateLine(row, (object[])snRows[row]);
         }
-        sn_lst_dgv.RemoveLinesFrom(arrayList.Count);
-        int num = (CplArray.Contains(keyList, @int) ? CplArray.IndexOf(keyList, @int) : (-1));
-        if (num != -1 && !rowChanged)
+        sn_lst_dgv.RemoveLinesFrom(snRows.Count);
+        int currentRow = (CplArray.Contains(keyList, snr) ? CplArray.IndexOf(keyList, snr) : (-1));
+        if (currentRow != -1 && !rowChanged)
         {
-            sn_lst_dgv.CurrentCell = sn_lst_dgv.Rows[num].Cells[0];
-            sn_lst_dgv.Rows[num].Selected = true;
+            sn_lst_dgv.CurrentCell = sn_lst_dgv.Rows[currentRow].Cells[0];
+            sn_lst_dgv.Rows[currentRow].Selected = true;
         }
-        double num2 = 0.0;
-        double num3 = 0.0;
-        // num2 is the pure layer thickness; num3 adds the sandwich depths. The second label is
-        // shown only when the two differ.
+        double totalD = 0.0;
+        double totalDWithSandwich = 0.0;
+        // totalD is the pure layer thickness; totalDWithSandwich adds the sandwich depths. The
+        // second label is shown only when the two differ.
         foreach (object obj in keyList)
         {
-            double val18 = 0.0;
-            dataItem.get(new object[] { obj, "D" }, ref val18);
-            num2 += val18;
-            num3 += val18;
-            double val19 = 0.0;
-            dataItem.get(new object[] { obj, "SW_D" }, ref val19);
-            num3 += val19;
+            double layerD = 0.0;
+            snData.get(new object[] { obj, "D" }, ref layerD);
+            totalD += layerD;
+            totalDWithSandwich += layerD;
+            double layerSwD = 0.0;
+            snData.get(new object[] { obj, "SW_D" }, ref layerSwD);
+            totalDWithSandwich += layerSwD;
         }
-        baseNode?.set("D", num2);
+        baseNode?.set("D", totalD);
         string text = "";
-        double val20 = num2;
-        Main.acad_unit_cv(ref val20, val17);
-        Methods.LabelFormatVal(ref text, val20, "kFloat", 1, Main.lunits(), false);
+        double shownTotalD = totalD;
+        Main.acad_unit_cv(ref shownTotalD, panelUnit);
+        Methods.LabelFormatVal(ref text, shownTotalD, "kFloat", 1, Main.lunits(), false);
         gd_lbl.Text = text;
-        if (num2 != num3)
+        if (totalD != totalDWithSandwich)
         {
             text = "";
-            double val21 = num3;
-            Main.acad_unit_cv(ref val21, val17);
-            Methods.LabelFormatVal(ref text, val21, "kFloat", 1, Main.lunits(), false);
+            double shownTotalDWithSandwich = totalDWithSandwich;
+            Main.acad_unit_cv(ref shownTotalDWithSandwich, panelUnit);
+            Methods.LabelFormatVal(ref text, shownTotalDWithSandwich, "kFloat", 1, Main.lunits(), false);
             gds_lbl.Text = text;
         }
         else
@@ -821,26 +821,26 @@ public partial class PanelEditDlg : CplForm
             mat_tree_context_item.Enabled = true;
             for (int j = 0; j < sn_lst_dgv.RowCount; j++)
             {
-                sn_lst_dgv.setReadOnly(j, 1, @int == -1);
+                sn_lst_dgv.setReadOnly(j, 1, snr == -1);
             }
-            eval_chk.Checked = val14 == 1;
+            eval_chk.Checked = eval == 1;
             defaults0();
-            is_sandwich_chk.Enabled = val15;
-            string val22 = "";
-            dataItem.get(new object[] { @int, "GEN", "SCONS" }, ref val22);
+            is_sandwich_chk.Enabled = sandwichEnabled;
+            string scons = "";
+            snData.get(new object[] { snr, "GEN", "SCONS" }, ref scons);
             for (int k = 0; k < sn_lst_dgv.RowCount; k++)
             {
                 // The thickness column is locked for a bonded layer (BOND).
-                sn_lst_dgv.setReadOnly(k, 0, @int != -1 && val22 == "BOND");
+                sn_lst_dgv.setReadOnly(k, 0, snr != -1 && scons == "BOND");
             }
-            if (flag2)
+            if (isSandwich)
             {
                 is_sandwich_chk.Checked = true;
-                sw_t_tb.setVal(val9);
+                sw_t_tb.setVal(swT);
                 sw_t_tb.Enabled = true;
-                sw_d_tb.setVal(val10);
+                sw_d_tb.setVal(swD);
                 sw_d_tb.Enabled = true;
-                sw_ang_tb.setVal(val11);
+                sw_ang_tb.setVal(swAng);
                 sw_ang_tb.Enabled = true;
             }
             else
@@ -882,48 +882,48 @@ public partial class PanelEditDlg : CplForm
             sw_ang_tb.Enabled = false;
             eval_chk.Enabled = false;
         }
-        bool flag6 = false;
+        bool hasEvaluatedLayer = false;
         // Bit 1 of this result means a space layer on the outside, bit 2 means two neighbouring
         // space layers. The messages below are checked in order of importance, and only the first
         // one is shown.
-        int num4 = ath_panel_space_chk(dtaFilePointer);
-        foreach (int num5 in keyList)
+        int spaceCheck = ath_panel_space_chk(dtaFilePointer);
+        foreach (int layerKey in keyList)
         {
-            int val23 = -1;
-            dataItem.get(new object[] { num5, "EVAL" }, ref val23);
+            int layerEval = -1;
+            snData.get(new object[] { layerKey, "EVAL" }, ref layerEval);
             // A missing EVAL reads as -1 here, which also counts as evaluated.
-            if (val23 != 0)
+            if (layerEval != 0)
             {
-                flag6 = true;
+                hasEvaluatedLayer = true;
             }
         }
-        string val24 = "";
+        string msg = "";
         MatMgr matMgr = new MatMgr();
         if (keyList.Length == 0)
         {
             msg_lbl.Text = Main.msgGet("ATH_PANEL_010", "Keine Schichten definiert");
             error_pb.Visible = true;
         }
-        else if (1 == (num4 & 1))
+        else if (1 == (spaceCheck & 1))
         {
-            val24 = matMgr.matLabel(mat: "SPACE") + " " + Main.msgGet("ATH_PANEL_011", "als äußere Schicht");
-            msg_lbl.Text = val24;
+            msg = matMgr.matLabel(mat: "SPACE") + " " + Main.msgGet("ATH_PANEL_011", "als äußere Schicht");
+            msg_lbl.Text = msg;
             error_pb.Visible = true;
         }
-        else if (2 == (num4 & 2))
+        else if (2 == (spaceCheck & 2))
         {
-            val24 = matMgr.matLabel(mat: "SPACE") + " " + Main.msgGet("ATH_PANEL_012", "als benachbarte Schicht");
-            msg_lbl.Text = val24;
+            msg = matMgr.matLabel(mat: "SPACE") + " " + Main.msgGet("ATH_PANEL_012", "als benachbarte Schicht");
+            msg_lbl.Text = msg;
             error_pb.Visible = true;
         }
-        else if (!flag6)
+        else if (!hasEvaluatedLayer)
         {
             msg_lbl.Text = Main.msgGet("ATH_PANEL_013", "Keine auswertbare Schicht");
             error_pb.Visible = true;
         }
-        else if (Main.acadUnitGet() != val17)
+        else if (Main.acadUnitGet() != panelUnit)
         {
-            msg_lbl.Text = Main.msgGet("ATH_PANEL_018", "Einheit Baugruppe") + ": " + Main.acadUnits()[(int)val17];
+            msg_lbl.Text = Main.msgGet("ATH_PANEL_018", "Einheit Baugruppe") + ": " + Main.acadUnits()[(int)panelUnit];
             error_pb.Visible = true;
         }
         else
