@@ -16,9 +16,9 @@ namespace QuavaNorSharp.Dialoge {
         /// percentage above 100 shows the NichtOk icon.
         /// </summary>
         private void ComputeStatik() {
-            ATH_INT_Structool ath_INT_Structool = new ATH_INT_Structool();
-            double num;
-            double num2;
+            ATH_INT_Structool structool = new ATH_INT_Structool();
+            double bucklingStressLimit;
+            double percent;
             // Invalid input disables OK and leaves the previous results on screen.
             if (!isStatikvalid()) {
                 if (btn_OK.Enabled) {
@@ -29,8 +29,8 @@ namespace QuavaNorSharp.Dialoge {
             // The settings are written out before computing, so they are stored even when the
             // computation fails.
             m_current_statik.saveXMLStatik();
-            ath_INT_Structool.setStatik(m_current_statik);
-            if (!ath_INT_Structool.compute(m_current_statik)) {
+            structool.setStatik(m_current_statik);
+            if (!structool.compute(m_current_statik)) {
                 // The error box is shown only for bending; a failed buckling computation just
                 // disables OK.
                 if (m_current_statik.m_euler == 0) {
@@ -47,72 +47,72 @@ namespace QuavaNorSharp.Dialoge {
             // 1000 is the scale factor between the result units and the display units. Stresses
             // are divided by 1000², Iy is multiplied by 1000²·100, and Wx by 1000² for bending or
             // by 1000·10 for buckling.
-            double num3 = 1000.0;
-            double num4;
+            double scale = 1000.0;
+            double bucklingStress;
             double result = 0.0;
-            ath_INT_Structool.getResult(out m_result);
+            structool.getResult(out m_result);
             saveEditObj();
             // With no result fields nothing is refreshed, although OK stays enabled.
             if (m_result.m_all_fields.Count >= 1) {
                 if (m_current_statik.m_euler == 0) {
                     addResults();
-                    // result2 holds the stress limit in display units and result3 holds the actual
-                    // stress; their ratio is the stress utilisation.
-                    result = m_result.m_all_fields[0].m_stress_limit / (num3 * num3);
+                    // stressLimit holds the stress limit in display units and stress holds the
+                    // actual stress; their ratio is the stress utilisation.
+                    result = m_result.m_all_fields[0].m_stress_limit / (scale * scale);
                     setSigmaUnit(ref result);
-                    double result2 = result;
+                    double stressLimit = result;
                     m_result.getResultSigma(ref result);
-                    result /= num3 * num3;
+                    result /= scale * scale;
                     setSigmaUnit(ref result);
-                    double result3 = result;
-                    string text = "0.00%";
+                    double stress = result;
+                    string ixPercentText = "0.00%";
                     m_result.getResultIx(ref result);
-                    Image image = Resources.Ok16x16px;
+                    Image ixIcon = Resources.Ok16x16px;
                     result = m_result.m_all_fields[0].m_Iy;
-                    result = result * num3 * num3 * 100.0;
+                    result = result * scale * scale * 100.0;
                     setIxUnit(ref result);
-                    double result4 = result;
+                    double ix = result;
                     cplTextBox_Result_Ix_eingabe.setVal(result);
                     m_result.getResultIx(ref result);
-                    result = result * num3 * num3 * 100.0;
+                    result = result * scale * scale * 100.0;
                     setIxUnit(ref result);
-                    double result5 = result;
+                    double minIx = result;
                     cplTextBox_Result_Ix_mind.setVal(result);
                     m_result.getResultIx(ref result);
                     // A ratio is formed only when Iy is positive, which avoids dividing by zero.
                     // Otherwise "0.00%" with the Ok icon is kept. Example: required 50 against
                     // actual 200 gives 25.00% and the Ok icon.
                     if (m_result.m_all_fields[0].m_Iy > 0.0) {
-                        num2 = Math.Abs(100.0 * result / m_result.m_all_fields[0].m_Iy);
-                        text = num2.ToString("F2") + "%";
-                        image = ((!(Math.Abs(100.0 * result / m_result.m_all_fields[0].m_Iy) <= 100.0)) ? Resources.NichtOk16x16px : Resources.Ok16x16px);
+                        percent = Math.Abs(100.0 * result / m_result.m_all_fields[0].m_Iy);
+                        ixPercentText = percent.ToString("F2") + "%";
+                        ixIcon = ((!(Math.Abs(100.0 * result / m_result.m_all_fields[0].m_Iy) <= 100.0)) ? Resources.NichtOk16x16px : Resources.Ok16x16px);
                     }
-                    result = m_result.m_all_fields[0].m_Wx * num3 * num3;
+                    result = m_result.m_all_fields[0].m_Wx * scale * scale;
                     setWxUnit(ref result);
-                    double result6 = result;
+                    double wx = result;
                     cplTextBox_Result_Wx_eingabe.setVal(result);
                     m_result.getResultWx(ref result);
-                    result = result * num3 * num3;
+                    result = result * scale * scale;
                     setWxUnit(ref result);
-                    double result7 = result;
+                    double minWx = result;
                     cplTextBox_Result_Wx_mind.setVal(result);
                     m_result.getResultWx(ref result);
-                    string text2 = "0.00%";
-                    Image image2 = Resources.Ok16x16px;
+                    string percentText = "0.00%";
+                    Image icon = Resources.Ok16x16px;
                     if (m_result.m_all_fields[0].m_Wx > 0.0) {
-                        num2 = Math.Abs(100.0 * result / m_result.m_all_fields[0].m_Wx);
-                        text2 = num2.ToString("F2");
-                        text2 += "%";
-                        image2 = ((!(Math.Abs(100.0 * result / m_result.m_all_fields[0].m_Wx) <= 100.0)) ? Resources.NichtOk16x16px : Resources.Ok16x16px);
+                        percent = Math.Abs(100.0 * result / m_result.m_all_fields[0].m_Wx);
+                        percentText = percent.ToString("F2");
+                        percentText += "%";
+                        icon = ((!(Math.Abs(100.0 * result / m_result.m_all_fields[0].m_Wx) <= 100.0)) ? Resources.NichtOk16x16px : Resources.Ok16x16px);
                     }
-                    cplDataGridView_Ix_Wx.UpdateLine(0, label_result_Ix.Text, result4, result5, text, image);
-                    cplDataGridView_Ix_Wx.UpdateLine(1, label_Result_wx.Text, result6, result7, text2, image2);
+                    cplDataGridView_Ix_Wx.UpdateLine(0, label_result_Ix.Text, ix, minIx, ixPercentText, ixIcon);
+                    cplDataGridView_Ix_Wx.UpdateLine(1, label_Result_wx.Text, wx, minWx, percentText, icon);
                     // No guard for a zero stress limit exists here, unlike the buckling branch.
-                    num2 = Math.Abs(100.0 * result3 / result2);
-                    text2 = num2.ToString("F2");
-                    text2 += "%";
-                    image2 = ((!(Math.Abs(100.0 * result3 / result2) <= 100.0)) ? Resources.NichtOk16x16px : Resources.Ok16x16px);
-                    cplDataGridView_Stress.UpdateLine(0, m_label_Sigma, result3, result2, text2, image2);
+                    percent = Math.Abs(100.0 * stress / stressLimit);
+                    percentText = percent.ToString("F2");
+                    percentText += "%";
+                    icon = ((!(Math.Abs(100.0 * stress / stressLimit) <= 100.0)) ? Resources.NichtOk16x16px : Resources.Ok16x16px);
+                    cplDataGridView_Stress.UpdateLine(0, m_label_Sigma, stress, stressLimit, percentText, icon);
                     // The five columns of each result row are made read only after every update,
                     // because UpdateLine rewrites the rows.
                     for (int i = 0; i < 5; i++) {
@@ -125,87 +125,87 @@ namespace QuavaNorSharp.Dialoge {
                     cplDataGridView_Stress.ClearSelection();
                 } else {
                     addResultsKnickung();
-                    // num is the stress limit and num4 the actual stress, both in display units,
-                    // for the buckling check.
-                    result = m_result.m_all_fields[0].m_stress_limit / (num3 * num3);
+                    // bucklingStressLimit is the stress limit and bucklingStress the actual
+                    // stress, both in display units, for the buckling check.
+                    result = m_result.m_all_fields[0].m_stress_limit / (scale * scale);
                     setSigmaUnit(ref result);
-                    num = result;
+                    bucklingStressLimit = result;
                     m_result.getResultSigma(ref result);
-                    result /= num3 * num3;
+                    result /= scale * scale;
                     setSigmaUnit(ref result);
-                    num4 = result;
-                    string text3 = "0.00%";
+                    bucklingStress = result;
+                    string ixPercentText = "0.00%";
                     m_result.getResultIx(ref result);
-                    Image image3 = Resources.Ok16x16px;
+                    Image ixIcon = Resources.Ok16x16px;
                     result = m_result.m_all_fields[0].m_Iy;
-                    result = result * num3 * num3 * 100.0;
+                    result = result * scale * scale * 100.0;
                     setIxUnit(ref result);
-                    double result8 = result;
+                    double ix = result;
                     cplTextBox_Result_Ix_eingabe.setVal(result);
                     m_result.getResultIx(ref result);
-                    result = result * num3 * num3 * 100.0;
+                    result = result * scale * scale * 100.0;
                     setIxUnit(ref result);
-                    double result9 = result;
+                    double minIx = result;
                     cplTextBox_Result_Ix_mind.setVal(result);
                     m_result.getResultIx(ref result);
                     if (m_result.m_all_fields[0].m_Iy > 0.0) {
-                        num2 = Math.Abs(100.0 * result / m_result.m_all_fields[0].m_Iy);
-                        text3 = num2.ToString("F2") + "%";
-                        image3 = ((!(Math.Abs(100.0 * result / m_result.m_all_fields[0].m_Iy) <= 100.0)) ? Resources.NichtOk16x16px : Resources.Ok16x16px);
+                        percent = Math.Abs(100.0 * result / m_result.m_all_fields[0].m_Iy);
+                        ixPercentText = percent.ToString("F2") + "%";
+                        ixIcon = ((!(Math.Abs(100.0 * result / m_result.m_all_fields[0].m_Iy) <= 100.0)) ? Resources.NichtOk16x16px : Resources.Ok16x16px);
                     }
-                    // result10 is overwritten by getResultArea, so the required value in the
+                    // minWx is overwritten by getResultArea, so the required value in the
                     // second row comes from the area result, scaled by 1000·10.
-                    double result10 = 0.0;
-                    m_result.getResultWx(ref result10);
-                    m_result.getResultArea(ref result10);
-                    double result11 = 0.0;
+                    double minWx = 0.0;
+                    m_result.getResultWx(ref minWx);
+                    m_result.getResultArea(ref minWx);
+                    double enteredWx = 0.0;
                     // The entered Wx is read straight from the text box and is used as the
                     // reference value for the second row's percentage.
-                    cplTextBox_Wx.getVal(ref result11);
-                    result = result10 * num3 * 10.0;
-                    result10 = result;
+                    cplTextBox_Wx.getVal(ref enteredWx);
+                    result = minWx * scale * 10.0;
+                    minWx = result;
                     setWxUnit(ref result);
                     cplTextBox_Result_Wx_mind.setVal(result);
-                    string text4 = "0.00%";
-                    Image image4 = Resources.Ok16x16px;
+                    string percentText = "0.00%";
+                    Image icon = Resources.Ok16x16px;
                     if (m_result.m_all_fields[0].m_Wx > 0.0) {
-                        num2 = Math.Abs(100.0 * result / result11);
-                        text4 = num2.ToString("F2");
-                        text4 += "%";
-                        image4 = ((!(Math.Abs(100.0 * result / result11) <= 100.0)) ? Resources.NichtOk16x16px : Resources.Ok16x16px);
+                        percent = Math.Abs(100.0 * result / enteredWx);
+                        percentText = percent.ToString("F2");
+                        percentText += "%";
+                        icon = ((!(Math.Abs(100.0 * result / enteredWx) <= 100.0)) ? Resources.NichtOk16x16px : Resources.Ok16x16px);
                     }
-                    string text5 = Label_B_Ix.Text;
-                    text5 += label_ix_einheit.Text;
-                    cplDataGridView_Ix_Wx.UpdateLine(0, text5, result8, result9, text3, image3);
-                    cplDataGridView_Ix_Wx.UpdateLine(1, label_Result_wx.Text, result11, result10, text4, image4);
+                    string ixLabel = Label_B_Ix.Text;
+                    ixLabel += label_ix_einheit.Text;
+                    cplDataGridView_Ix_Wx.UpdateLine(0, ixLabel, ix, minIx, ixPercentText, ixIcon);
+                    cplDataGridView_Ix_Wx.UpdateLine(1, label_Result_wx.Text, enteredWx, minWx, percentText, icon);
                     // A near-zero limit shows "--" instead of a percentage. The icon below is
                     // still computed from the same ratio.
-                    if (num <= 1E-05) {
-                        text4 = "--";
+                    if (bucklingStressLimit <= 1E-05) {
+                        percentText = "--";
                     } else {
                         // The allowed stress is the limit divided by the Euler safety factor.
                         // Example: a limit of 240 with factor 2 allows 120, so an actual 60 shows
                         // 50.00%.
-                        num2 = Math.Abs(100.0 * num4 / (num / m_current_statik.m_euler_sicherheit));
-                        text4 = num2.ToString("F2");
-                        text4 += "%";
+                        percent = Math.Abs(100.0 * bucklingStress / (bucklingStressLimit / m_current_statik.m_euler_sicherheit));
+                        percentText = percent.ToString("F2");
+                        percentText += "%";
                     }
-                    image4 = ((!(Math.Abs(100.0 * num4 / (num / m_current_statik.m_euler_sicherheit)) <= 100.0)) ? Resources.NichtOk16x16px : Resources.Ok16x16px);
-                    string key = "";
+                    icon = ((!(Math.Abs(100.0 * bucklingStress / (bucklingStressLimit / m_current_statik.m_euler_sicherheit)) <= 100.0)) ? Resources.NichtOk16x16px : Resources.Ok16x16px);
+                    string forceLabel = "";
                     // The force row label is the localized "Kraft" with the unit N appended by
                     // getUnitString.
-                    key = Main.msgGet("ATH_FS_STATIK_026", "Kraft");
+                    forceLabel = Main.msgGet("ATH_FS_STATIK_026", "Kraft");
                     string strUnit = "N";
-                    string value = "";
-                    getUnitString(key, strUnit, ref value, false);
-                    cplDataGridView_Stress.UpdateLine(0, m_label_Sigma, num4, num / m_current_statik.m_euler_sicherheit, text4, image4);
+                    string forceLabelWithUnit = "";
+                    getUnitString(forceLabel, strUnit, ref forceLabelWithUnit, false);
+                    cplDataGridView_Stress.UpdateLine(0, m_label_Sigma, bucklingStress, bucklingStressLimit / m_current_statik.m_euler_sicherheit, percentText, icon);
                     // Force utilisation is the acting force over the maximum force. m_max_force is
                     // not checked for zero here.
-                    num2 = Math.Abs(100.0 * m_result.m_all_fields[0].m_force / m_result.m_all_fields[0].m_max_force);
-                    text4 = num2.ToString("F2");
-                    text4 += "%";
-                    image4 = ((!(Math.Abs(100.0 * m_result.m_all_fields[0].m_force / m_result.m_all_fields[0].m_max_force) <= 100.0)) ? Resources.NichtOk16x16px : Resources.Ok16x16px);
-                    cplDataGridView_Stress.UpdateLine(1, value, m_result.m_all_fields[0].m_force, m_result.m_all_fields[0].m_max_force, text4, image4);
+                    percent = Math.Abs(100.0 * m_result.m_all_fields[0].m_force / m_result.m_all_fields[0].m_max_force);
+                    percentText = percent.ToString("F2");
+                    percentText += "%";
+                    icon = ((!(Math.Abs(100.0 * m_result.m_all_fields[0].m_force / m_result.m_all_fields[0].m_max_force) <= 100.0)) ? Resources.NichtOk16x16px : Resources.Ok16x16px);
+                    cplDataGridView_Stress.UpdateLine(1, forceLabelWithUnit, m_result.m_all_fields[0].m_force, m_result.m_all_fields[0].m_max_force, percentText, icon);
                     for (int i = 0; i < 5; i++) {
                         cplDataGridView_Ix_Wx.setReadOnly(0, i);
                         cplDataGridView_Ix_Wx.setReadOnly(1, i);
@@ -214,26 +214,26 @@ namespace QuavaNorSharp.Dialoge {
                     }
                     // The text boxes are refilled at the end so that they show the stored minimum
                     // Iy and Wx, replacing the values set earlier in this branch.
-                    result = m_result.m_all_fields[0].m_stress_limit / (num3 * num3);
+                    result = m_result.m_all_fields[0].m_stress_limit / (scale * scale);
                     setSigmaUnit(ref result);
                     m_result.getResultSigma(ref result);
-                    result /= num3 * num3;
+                    result /= scale * scale;
                     setSigmaUnit(ref result);
                     if (m_result.m_all_fields[0].m_stress_limit != 0.0) {
                         m_result.getResultSigma(ref result);
                     }
                     result = m_result.m_all_fields[0].m_Iy;
-                    result = result * num3 * num3 * 100.0;
+                    result = result * scale * scale * 100.0;
                     setIxUnit(ref result);
                     cplTextBox_Result_Ix_eingabe.setVal(result);
                     result = m_result.m_all_fields[0].m_minIy;
-                    result = result * num3 * num3 * 100.0;
+                    result = result * scale * scale * 100.0;
                     setIxUnit(ref result);
                     cplTextBox_Result_Ix_mind.setVal(result);
-                    result = m_result.m_all_fields[0].m_Wx * num3 * 10.0;
+                    result = m_result.m_all_fields[0].m_Wx * scale * 10.0;
                     setWxUnit(ref result);
                     cplTextBox_Result_Wx_eingabe.setVal(result);
-                    result = m_result.m_all_fields[0].m_minWx * num3 * 10.0;
+                    result = m_result.m_all_fields[0].m_minWx * scale * 10.0;
                     setWxUnit(ref result);
                     cplTextBox_Result_Wx_mind.setVal(result);
                     cplDataGridView_Results.ClearSelection();
@@ -264,83 +264,83 @@ namespace QuavaNorSharp.Dialoge {
             Dlg.helpFind("ATH", out helpFile);
             dlgEnvMatTree.helpFile = helpFile;
             dlgEnvMatTree.helpTopic = "~_mat_select";
-            bool flag = false;
+            bool applied = false;
             string pathCur = lbl_mat.Text;
             // Nothing happens unless the dialog is confirmed and the selection actually changed.
             if (Dlg.MatTree(dlgEnvMatTree, ref pathCur) == 1 && !(pathCur == lbl_mat.Text)) {
                 lbl_mat.Text = pathCur;
-                string[] array = m_matMgr.matPath(pathCur);
-                if (array != null && array.Length != 0) {
-                    m_matMgr.propGet(array[0], ref m_matProp);
-                    string text = Main.bezGet(m_matProp.label);
-                    if (text.Length > 0) {
-                        lbl_mat.Text = text;
+                string[] matNames = m_matMgr.matPath(pathCur);
+                if (matNames != null && matNames.Length != 0) {
+                    m_matMgr.propGet(matNames[0], ref m_matProp);
+                    string matLabel = Main.bezGet(m_matProp.label);
+                    if (matLabel.Length > 0) {
+                        lbl_mat.Text = matLabel;
                     } else {
-                        text = lbl_mat.Text;
+                        matLabel = lbl_mat.Text;
                     }
-                    double value = 0.0;
-                    double num = 0.0;
-                    double num2 = 0.0;
-                    double value2 = 0.0;
-                    int num3 = 0;
-                    // num3 is a bit mask: 1 means E-MODUL was found, 2 means STRECK was found.
-                    // Only 3 (both present) is accepted; 0, 1 and 2 select the matching message
-                    // below. num3 is reset for each entry that has physical data.
-                    for (int num4 = 0; num4 < array.Length; num4++) {
-                        m_matMgr.propGet(array[num4], ref m_matProp);
+                    double density = 0.0;
+                    double eModul = 0.0;
+                    double poisson = 0.0;
+                    double yieldStrength = 0.0;
+                    int foundMask = 0;
+                    // foundMask is a bit mask: 1 means E-MODUL was found, 2 means STRECK was
+                    // found. Only 3 (both present) is accepted; 0, 1 and 2 select the matching
+                    // message below. foundMask is reset for each entry that has physical data.
+                    for (int i = 0; i < matNames.Length; i++) {
+                        m_matMgr.propGet(matNames[i], ref m_matProp);
                         if (m_matProp.phys != null) {
                             object[] keyList = null;
                             m_matProp.phys.getKeyList(out keyList);
                             if (keyList.Length >= 1) {
                                 DataKey dataKey = new DataKey();
-                                num3 = 0;
+                                foundMask = 0;
                                 dataKey.set("DICHTE");
-                                m_matProp.phys.get(dataKey, out value);
+                                m_matProp.phys.get(dataKey, out density);
                                 dataKey.set("E-MODUL");
-                                if (m_matProp.phys.get(dataKey, out num)) {
-                                    num3 |= 1;
+                                if (m_matProp.phys.get(dataKey, out eModul)) {
+                                    foundMask |= 1;
                                 }
                                 dataKey.set("POISSON");
-                                m_matProp.phys.get(dataKey, out num2);
+                                m_matProp.phys.get(dataKey, out poisson);
                                 dataKey.set("STRECK");
-                                if (m_matProp.phys.get(dataKey, out value2)) {
-                                    num3 |= 2;
+                                if (m_matProp.phys.get(dataKey, out yieldStrength)) {
+                                    foundMask |= 2;
                                 }
-                                if (num3 >= 3) {
-                                    double result = 0.0;
+                                if (foundMask >= 3) {
+                                    double lambda0 = 0.0;
                                     // Lambda0 is derived from the label and the E-modulus scaled
                                     // by 10⁶.
-                                    computeLambda(m_matProp.label, num * 1000000.0, ref result);
-                                    cplTextBox_lambda0.setVal(result);
+                                    computeLambda(m_matProp.label, eModul * 1000000.0, ref lambda0);
+                                    cplTextBox_lambda0.setVal(lambda0);
                                     // The modulus is scaled by 1000 before being stored. The value
                                     // read back is divided by 10⁶ for display.
-                                    num *= 1000.0;
-                                    ATH_STD_Material aTH_STD_Material = new ATH_STD_Material();
-                                    aTH_STD_Material.set(text, num, num2, value2, value, 1000.0, result);
-                                    m_current_statik.setMaterial(aTH_STD_Material);
+                                    eModul *= 1000.0;
+                                    ATH_STD_Material material = new ATH_STD_Material();
+                                    material.set(matLabel, eModul, poisson, yieldStrength, density, 1000.0, lambda0);
+                                    m_current_statik.setMaterial(material);
                                     // m_update_mat is cleared while the boxes are filled, so their
                                     // TextChanged handlers do not write the values back into the
                                     // material.
                                     m_update_mat = false;
-                                    aTH_STD_Material.get(ref text, ref num, ref num2, ref value2, ref value, ref result);
-                                    num /= 1000000.0;
-                                    setSigmaUnit(ref num);
-                                    TextBoxMat_emodul.setVal(num);
-                                    value2 /= 1000000.0;
-                                    setSigmaUnit(ref value2);
-                                    TextBoxMatSigma.setVal(value2);
+                                    material.get(ref matLabel, ref eModul, ref poisson, ref yieldStrength, ref density, ref lambda0);
+                                    eModul /= 1000000.0;
+                                    setSigmaUnit(ref eModul);
+                                    TextBoxMat_emodul.setVal(eModul);
+                                    yieldStrength /= 1000000.0;
+                                    setSigmaUnit(ref yieldStrength);
+                                    TextBoxMatSigma.setVal(yieldStrength);
                                     m_update_mat = true;
                                     // Setting the loop index to the array length ends the search
                                     // after the first complete material.
-                                    num4 = array.Length;
-                                    flag = true;
-                                    cplTextBox_lambda0.setVal(result);
+                                    i = matNames.Length;
+                                    applied = true;
+                                    cplTextBox_lambda0.setVal(lambda0);
                                     // A zero lambda0 asks the user to enter it, unless the
                                     // *STIKMESSAGE* setting suppresses the prompt.
-                                    if (result == 0.0) {
-                                        int value3 = 0;
-                                        Main.cfgGet("*STIKMESSAGE*", out value3);
-                                        if (value3 == 0) {
+                                    if (lambda0 == 0.0) {
+                                        int stikMessage = 0;
+                                        Main.cfgGet("*STIKMESSAGE*", out stikMessage);
+                                        if (stikMessage == 0) {
                                             MessageBox.Show(Main.msgGet("ATH_FS_STATIK_216", "Grenzschlankheit (Lambda0) eingeben."), "CAD-PLAN", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                             ActiveControl = cplTextBox_lambda0;
                                         }
@@ -349,62 +349,62 @@ namespace QuavaNorSharp.Dialoge {
                             }
                         }
                     }
-                    if (num3 < 3) {
-                        string text3 = "";
-                        switch (num3) {
+                    if (foundMask < 3) {
+                        string message = "";
+                        switch (foundMask) {
                         case 0:
-                            text3 = Main.msgGet("ATH_FS_STATIK_135", "E-Modul und Sigma zul.(Streckgrenze) nicht vorhanden.");
+                            message = Main.msgGet("ATH_FS_STATIK_135", "E-Modul und Sigma zul.(Streckgrenze) nicht vorhanden.");
                             break;
                         case 1:
-                            text3 = Main.msgGet("ATH_FS_STATIK_136", "Sigma zul. (Streckgrenze) nicht vorhanden.");
+                            message = Main.msgGet("ATH_FS_STATIK_136", "Sigma zul. (Streckgrenze) nicht vorhanden.");
                             break;
                         case 2:
-                            text3 = Main.msgGet("ATH_FS_STATIK_137", "E-Modul nicht vorhanden.");
+                            message = Main.msgGet("ATH_FS_STATIK_137", "E-Modul nicht vorhanden.");
                             break;
                         default:
-                            text3 = Main.msgGet("ATH_FS_STATIK_138", "Materialfehler");
+                            message = Main.msgGet("ATH_FS_STATIK_138", "Materialfehler");
                             break;
                         }
-                        MessageBox.Show(text3, "CAD-PLAN", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBox.Show(message, "CAD-PLAN", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         // A missing value falls back to a default: E-modulus 70000 or Sigma 95.
                         // Focus moves to the box that needs input.
-                        if (num == 0.0) {
-                            num = 70000.0;
+                        if (eModul == 0.0) {
+                            eModul = 70000.0;
                             ActiveControl = TextBoxMat_emodul;
                         }
-                        if (value2 == 0.0) {
-                            value2 = 95.0;
-                            if (num3 == 1) {
+                        if (yieldStrength == 0.0) {
+                            yieldStrength = 95.0;
+                            if (foundMask == 1) {
                                 ActiveControl = TextBoxMatSigma;
                             }
                         }
-                        string text4 = "";
-                        double value4 = 0.0;
-                        double value5 = 0.0;
-                        double value6 = 0.0;
-                        ATH_STD_Material aTH_STD_Material2 = new ATH_STD_Material();
-                        aTH_STD_Material2.get(ref text4, ref value4, ref num2, ref value5, ref value, ref value6);
+                        string defaultLabel = "";
+                        double defaultEModul = 0.0;
+                        double defaultYieldStrength = 0.0;
+                        double defaultLambda0 = 0.0;
+                        ATH_STD_Material fallbackMaterial = new ATH_STD_Material();
+                        fallbackMaterial.get(ref defaultLabel, ref defaultEModul, ref poisson, ref defaultYieldStrength, ref density, ref defaultLambda0);
                         // An empty name becomes the localized "User".
-                        if (text.Length < 1) {
-                            text = Main.msgGet("ATH_FS_STATIK_213", "User");
+                        if (matLabel.Length < 1) {
+                            matLabel = Main.msgGet("ATH_FS_STATIK_213", "User");
                         }
-                        aTH_STD_Material2.set(text, num, num2, value2, value, 1000.0, value6);
-                        m_current_statik.setMaterial(aTH_STD_Material2);
-                        aTH_STD_Material2.get(ref text, ref num, ref num2, ref value2, ref value, ref value6);
+                        fallbackMaterial.set(matLabel, eModul, poisson, yieldStrength, density, 1000.0, defaultLambda0);
+                        m_current_statik.setMaterial(fallbackMaterial);
+                        fallbackMaterial.get(ref matLabel, ref eModul, ref poisson, ref yieldStrength, ref density, ref defaultLambda0);
                         m_update_mat = false;
-                        num /= 1000000.0;
-                        setSigmaUnit(ref num);
-                        TextBoxMat_emodul.setVal(num);
-                        value2 /= 1000000.0;
-                        setSigmaUnit(ref value2);
-                        TextBoxMatSigma.setVal(value2);
+                        eModul /= 1000000.0;
+                        setSigmaUnit(ref eModul);
+                        TextBoxMat_emodul.setVal(eModul);
+                        yieldStrength /= 1000000.0;
+                        setSigmaUnit(ref yieldStrength);
+                        TextBoxMatSigma.setVal(yieldStrength);
                         m_update_mat = true;
                     }
                 }
             }
             // A recompute (flag 4) runs only after a complete material was applied. The fallback
             // path does not trigger one.
-            if (flag) {
+            if (applied) {
                 DoAll(4);
             }
         }
@@ -425,15 +425,15 @@ namespace QuavaNorSharp.Dialoge {
         /// </summary>
         private void saveDataItem() {
             createOutputList();
-            ATH_INT_Structool aTH_INT_Structool = new ATH_INT_Structool();
+            ATH_INT_Structool structool = new ATH_INT_Structool();
             DataItem data = new DataItem();
-            aTH_INT_Structool.compute(m_current_statik);
-            aTH_INT_Structool.makeGenData(m_current_statik, ref data, 1);
-            aTH_INT_Structool.setStatik(m_current_statik);
+            structool.compute(m_current_statik);
+            structool.makeGenData(m_current_statik, ref data, 1);
+            structool.setStatik(m_current_statik);
             if (m_current_statik.m_euler == 0) {
-                aTH_INT_Structool.makeGenOutputData(m_ausgabeListe, m_anzahl, ref data);
+                structool.makeGenOutputData(m_ausgabeListe, m_anzahl, ref data);
             } else {
-                aTH_INT_Structool.makeGenOutputData(m_ausgabeListe_knickung, m_anzahl_knickung, ref data);
+                structool.makeGenOutputData(m_ausgabeListe_knickung, m_anzahl_knickung, ref data);
             }
             Main.cfgSet("*STIK*", data);
         }
@@ -443,35 +443,35 @@ namespace QuavaNorSharp.Dialoge {
         /// m_current_statik. Lambda0 always comes from m_current_statik.
         /// </summary>
         private void setMaterial() {
-            ATH_STD_Material aTH_STD_Material = new ATH_STD_Material();
+            ATH_STD_Material material = new ATH_STD_Material();
             if (m_first) {
-                m_statik.getMaterial(ref aTH_STD_Material);
+                m_statik.getMaterial(ref material);
             } else {
-                m_current_statik.getMaterial(ref aTH_STD_Material);
+                m_current_statik.getMaterial(ref material);
             }
-            string text = "";
-            double result = 0.0;
-            double result2 = 0.0;
-            double result3 = 0.0;
-            double result4 = 0.0;
-            double result5 = 0.0;
-            aTH_STD_Material.get(ref text, ref result, ref result4, ref result3, ref result2, ref result5);
-            double val = result / 1000000.0;
+            string label = "";
+            double eModul = 0.0;
+            double density = 0.0;
+            double yieldStrength = 0.0;
+            double poisson = 0.0;
+            double lambda0 = 0.0;
+            material.get(ref label, ref eModul, ref poisson, ref yieldStrength, ref density, ref lambda0);
+            double val = eModul / 1000000.0;
             setSigmaUnit(ref val);
             TextBoxMat_emodul.setVal(val);
-            val = result3 / 1000000.0;
+            val = yieldStrength / 1000000.0;
             setSigmaUnit(ref val);
             TextBoxMatSigma.setVal(val);
-            lbl_mat.Text = text;
+            lbl_mat.Text = label;
             cplTextBox_lambda0.setVal(m_current_statik.m_material.m_lambda0);
         }
 
         private void setCrossSection() {
-            ATH_STD_CrossSection aTH_STD_CrossSection = new ATH_STD_CrossSection();
+            ATH_STD_CrossSection crossSection = new ATH_STD_CrossSection();
             if (m_first) {
-                m_statik.getCrossSection(ref aTH_STD_CrossSection);
+                m_statik.getCrossSection(ref crossSection);
             } else {
-                m_current_statik.getCrossSection(ref aTH_STD_CrossSection);
+                m_current_statik.getCrossSection(ref crossSection);
             }
             string text = "";
             double result = 0.0;
@@ -481,7 +481,7 @@ namespace QuavaNorSharp.Dialoge {
             double result5 = 0.0;
             section_rotation rot = section_rotation.rotation_0;
             int nr = 0;
-            aTH_STD_CrossSection.get(ref text, ref result, ref result2, ref result3, ref result4, ref result5, ref rot, ref nr);
+            crossSection.get(ref text, ref result, ref result2, ref result3, ref result4, ref result5, ref rot, ref nr);
             double val = result3 * 100000000.0;
             setIxUnit(ref val);
             cplTextBox_Ix.setVal(val);
@@ -544,26 +544,26 @@ namespace QuavaNorSharp.Dialoge {
         /// </summary>
         private bool getLastData() {
             int nelem = 0;
-            int value = -1;
+            int lastType = -1;
             bool result = false;
             Ename obj = new Ename();
             DtaFilePointer fp = new DtaFilePointer();
-            DataItem dataItem = Main.cfgGet("*STIK*");
-            if (dataItem != null) {
-                dataItem.get("LASTTYPE", out value);
-                if (value == -1) {
+            DataItem stikCfg = Main.cfgGet("*STIK*");
+            if (stikCfg != null) {
+                stikCfg.get("LASTTYPE", out lastType);
+                if (lastType == -1) {
                     if (Main.editObj(out obj, "STIK")) {
                         fp = DtaFilePointer.open(DtaType.STIK, DtaFilePointer.kRead, obj);
-                        DataItem dataItem2 = fp.get(null);
+                        DataItem stikData = fp.get(null);
                         DataKey key = new DataKey("GEN");
-                        DataItem dataItem3 = dataItem2.get(key);
+                        DataItem gen = stikData.get(key);
                         DtaFilePointer.close(ref fp);
-                        if (dataItem3 != null) {
-                            ATH_INT_Structool aTH_INT_Structool = new ATH_INT_Structool();
-                            ATH_STD_Statik aTH_STD_Statik = new ATH_STD_Statik();
-                            aTH_INT_Structool.makeObject(dataItem3, ref aTH_STD_Statik);
-                            if (aTH_STD_Statik.m_euler == 0) {
-                                nelem = aTH_INT_Structool.getGenOutputDataVorgaben(dataItem3, ref m_ausgabeListe, ref m_anzahl);
+                        if (gen != null) {
+                            ATH_INT_Structool structool = new ATH_INT_Structool();
+                            ATH_STD_Statik statik = new ATH_STD_Statik();
+                            structool.makeObject(gen, ref statik);
+                            if (statik.m_euler == 0) {
+                                nelem = structool.getGenOutputDataVorgaben(gen, ref m_ausgabeListe, ref m_anzahl);
                                 if (nelem == 0) {
                                     m_output_is_set = false;
                                 } else {
@@ -577,7 +577,7 @@ namespace QuavaNorSharp.Dialoge {
                                     }
                                 }
                             } else {
-                                nelem = aTH_INT_Structool.getGenOutputDataVorgaben(dataItem3, ref m_ausgabeListe_knickung, ref m_anzahl_knickung);
+                                nelem = structool.getGenOutputDataVorgaben(gen, ref m_ausgabeListe_knickung, ref m_anzahl_knickung);
                                 if (nelem == 0) {
                                     m_output_is_set = false;
                                 } else {
@@ -589,23 +589,23 @@ namespace QuavaNorSharp.Dialoge {
                                     }
                                 }
                             }
-                            string value2 = "";
-                            Main.cfgGet("_COUNTRY1", out value2);
-                            if (((value2 != null) ? value2.Length : 0) < 1) {
-                                int num = ((m_statik.m_country1_gen != null) ? m_statik.m_country1_gen.Length : 0);
+                            string country1 = "";
+                            Main.cfgGet("_COUNTRY1", out country1);
+                            if (((country1 != null) ? country1.Length : 0) < 1) {
+                                int countryGenLength = ((m_statik.m_country1_gen != null) ? m_statik.m_country1_gen.Length : 0);
                                 // The length is never negative, so the _COUNTRY fallback is never
                                 // taken.
-                                if (num < 0) {
-                                    Main.cfgGet("_COUNTRY", out value2);
-                                    aTH_STD_Statik.m_country_gen = value2;
+                                if (countryGenLength < 0) {
+                                    Main.cfgGet("_COUNTRY", out country1);
+                                    statik.m_country_gen = country1;
                                 }
                             } else {
-                                aTH_STD_Statik.m_country_gen = value2;
+                                statik.m_country_gen = country1;
                             }
                             // Both the working copy and the reference copy receive the loaded
                             // statics.
-                            m_current_statik.set(aTH_STD_Statik);
-                            m_statik.set(aTH_STD_Statik);
+                            m_current_statik.set(statik);
+                            m_statik.set(statik);
                             result = true;
                         }
                     }
@@ -645,11 +645,11 @@ namespace QuavaNorSharp.Dialoge {
                 return;
             }
             double result = 0.0;
-            string result2 = "";
+            string loadName = "";
             switch (e.ColumnIndex) {
             case 0:
-                cplDataGridView1_Load.getVal(e.RowIndex, e.ColumnIndex, ref result2);
-                m_current_statik.modifyLoadName(result2, e.RowIndex, 0);
+                cplDataGridView1_Load.getVal(e.RowIndex, e.ColumnIndex, ref loadName);
+                m_current_statik.modifyLoadName(loadName, e.RowIndex, 0);
                 break;
             case 2:
                 cplDataGridView1_Load.getVal(e.RowIndex, e.ColumnIndex, ref result);
