@@ -19,38 +19,38 @@ namespace QuavaNorSharp.Dialoge
         {
             string init_str = "";
             string unit_str = "";
-            string t = Cpl_Net.Main.msgGet("ATH_FS_STATIK_038", "Ix");
-            this.Label_B_Ix.Text = t;
-            string t2 = Cpl_Net.Main.msgGet("ATH_FS_STATIK_039", "Wx");
+            string ixLabel = Cpl_Net.Main.msgGet("ATH_FS_STATIK_038", "Ix");
+            this.Label_B_Ix.Text = ixLabel;
+            string wxLabel = Cpl_Net.Main.msgGet("ATH_FS_STATIK_039", "Wx");
             init_str = "cm³";
             // getUnit converts the base unit into the unit shown in the dialog.
             this.getUnit(init_str, ref unit_str);
-            this.Label_B_Wx.Text = t2;
+            this.Label_B_Wx.Text = wxLabel;
             this.label_wx_einheit.Text = "[" + unit_str + "]";
-            string t3 = Cpl_Net.Main.msgGet("ATH_FS_STATIK_048", "Wx");
+            string resultWxLabel = Cpl_Net.Main.msgGet("ATH_FS_STATIK_048", "Wx");
             init_str = "cm³";
             this.getUnit(init_str, ref unit_str);
-            t3 = t3 + "[" + unit_str + "]";
-            this.label_Result_wx.Text = t3;
+            resultWxLabel = resultWxLabel + "[" + unit_str + "]";
+            this.label_Result_wx.Text = resultWxLabel;
             Cpl_Net.Main.msgGet("ATH_FS_STATIK_045", "Durchbiegung");
-            string t5 = Cpl_Net.Main.msgGet("ATH_FS_STATIK_051", "Durchbiegung");
+            string deflectionLabel = Cpl_Net.Main.msgGet("ATH_FS_STATIK_051", "Durchbiegung");
             init_str = "mm";
             // The deflection unit is appended only when m_dlg_darstellung is not 1.
             if (this.m_dlg_darstellung != 1)
             {
                 this.getUnit(init_str, ref unit_str);
-                t5 = t5 + "[" + unit_str + "]";
+                deflectionLabel = deflectionLabel + "[" + unit_str + "]";
             }
             this.button_stuetze_dazu.Enabled = true;
             this.button_L_Punnktlastdazu.Enabled = true;
             this.button_Point_loeschen.Enabled = true;
-            QuavaNorSharp.Models.Static.ATH_Statik_Basistypen ath_Statik_Basistypen = new QuavaNorSharp.Models.Static.ATH_Statik_Basistypen();
-            ath_Statik_Basistypen.setDefaultUnit(this.m_dlg_darstellung);
+            QuavaNorSharp.Models.Static.ATH_Statik_Basistypen basistypen = new QuavaNorSharp.Models.Static.ATH_Statik_Basistypen();
+            basistypen.setDefaultUnit(this.m_dlg_darstellung);
             // A favorite keeps its loaded data. Otherwise a new default beam type replaces
             // m_current_statik.
             if (!this.m_fav)
             {
-                ath_Statik_Basistypen.createTyp(QuavaNorSharp.Models.Static.Basis_code.beam, "Durchbiegung", ref this.m_current_statik);
+                basistypen.createTyp(QuavaNorSharp.Models.Static.Basis_code.beam, "Durchbiegung", ref this.m_current_statik);
             }
             this.setResultHeaderBiegung();
             this.groupBox_Durchbiegung_Parameter.Show();
@@ -85,33 +85,33 @@ namespace QuavaNorSharp.Dialoge
         {
             // Only positive values are accepted. Zero, negative or unparsable input leaves the
             // stored limit unchanged and skips recalculation.
-            double num = 0.0;
-            this.cplTextBox_max_Durchbiegung_beam.getVal(ref num);
-            if (num > 0.0)
+            double limit = 0.0;
+            this.cplTextBox_max_Durchbiegung_beam.getVal(ref limit);
+            if (limit > 0.0)
             {
-                this.m_current_statik.m_max_durchbiegung_balken = num;
+                this.m_current_statik.m_max_durchbiegung_balken = limit;
                 this.DoAll(4);
             }
         }
 
         private void cplTextBox_max_Durchbiegung_cantilever_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            double num = 0.0;
-            this.cplTextBox_max_Durchbiegung_cantilever.getVal(ref num);
-            if (num > 0.0)
+            double limit = 0.0;
+            this.cplTextBox_max_Durchbiegung_cantilever.getVal(ref limit);
+            if (limit > 0.0)
             {
-                this.m_current_statik.m_max_durchbiegung_konsole = num;
+                this.m_current_statik.m_max_durchbiegung_konsole = limit;
                 this.DoAll(4);
             }
         }
 
         private void cplTextBox_sicherheit_material_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            double num = 0.0;
-            this.cplTextBox_sicherheit_material.getVal(ref num);
-            if (num > 0.0)
+            double factor = 0.0;
+            this.cplTextBox_sicherheit_material.getVal(ref factor);
+            if (factor > 0.0)
             {
-                this.m_current_statik.m_material_sicherheit = num;
+                this.m_current_statik.m_material_sicherheit = factor;
                 this.DoAll(4);
             }
         }
@@ -122,64 +122,64 @@ namespace QuavaNorSharp.Dialoge
         /// </summary>
         private void cplTextBox_sicherheit_Dauerbelastung_TextChanged(object sender, System.EventArgs e)
         {
-            double num = 0.0;
-            this.cplTextBox_sicherheit_Dauerbelastung.getVal(ref num);
-            if (num > 0.0)
+            double factor = 0.0;
+            this.cplTextBox_sicherheit_Dauerbelastung.getVal(ref factor);
+            if (factor > 0.0)
             {
-                this.m_current_statik.m_dz_sicherheit = num;
+                this.m_current_statik.m_dz_sicherheit = factor;
                 this.DoAll(4);
             }
         }
 
         private void cplTextBox_sicherheit_Nutzbelastung_TextChanged(object sender, System.EventArgs e)
         {
-            double num = 0.0;
-            this.cplTextBox_sicherheit_Nutzbelastung.getVal(ref num);
-            if (num > 0.0)
+            double factor = 0.0;
+            this.cplTextBox_sicherheit_Nutzbelastung.getVal(ref factor);
+            if (factor > 0.0)
             {
-                this.m_current_statik.m_nz_sicherheit = num;
+                this.m_current_statik.m_nz_sicherheit = factor;
                 this.DoAll(4);
             }
         }
 
         private void cplTextBox_sicherheit_Knickung_TextChanged(object sender, System.EventArgs e)
         {
-            double num = 0.0;
-            this.cplTextBox_sicherheit_Knickung.getVal(ref num);
+            double factor = 0.0;
+            this.cplTextBox_sicherheit_Knickung.getVal(ref factor);
             // Buckling safety must be at least 1. Smaller or unparsable values are ignored while
             // typing. On leaving the box they are replaced by 1.0 with a message.
-            if (num >= 1.0)
+            if (factor >= 1.0)
             {
-                this.m_current_statik.m_euler_sicherheit = num;
+                this.m_current_statik.m_euler_sicherheit = factor;
                 this.DoAll(4);
             }
         }
 
         private void cplTextBox_sicherheit_Dauerbelastung_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            double num = 0.0;
-            this.cplTextBox_sicherheit_Dauerbelastung.getVal(ref num);
-            if (num > 0.0)
+            double factor = 0.0;
+            this.cplTextBox_sicherheit_Dauerbelastung.getVal(ref factor);
+            if (factor > 0.0)
             {
-                this.m_current_statik.m_dz_sicherheit = num;
+                this.m_current_statik.m_dz_sicherheit = factor;
                 this.DoAll(4);
             }
         }
 
         private void cplTextBox_sicherheit_Knickung_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            double num = 0.0;
-            this.cplTextBox_sicherheit_Knickung.getVal(ref num);
-            if (num >= 1.0)
+            double factor = 0.0;
+            this.cplTextBox_sicherheit_Knickung.getVal(ref factor);
+            if (factor >= 1.0)
             {
-                this.m_current_statik.m_euler_sicherheit = num;
+                this.m_current_statik.m_euler_sicherheit = factor;
                 this.DoAll(4);
                 return;
             }
             // The value is reset to 1.0 both in the box and in the model, so the two agree before
             // recalculating.
-            string t = Cpl_Net.Main.msgGet("ATH_FS_STATIK_209", "Sicherheit muß größer gleich 1 sein.");
-            MessageBox.Show(t, "NORSADEX", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            string message = Cpl_Net.Main.msgGet("ATH_FS_STATIK_209", "Sicherheit muß größer gleich 1 sein.");
+            MessageBox.Show(message, "NORSADEX", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             this.cplTextBox_sicherheit_Knickung.setVal(1.0);
             this.m_current_statik.m_euler_sicherheit = 1.0;
             this.DoAll(4);
@@ -187,11 +187,11 @@ namespace QuavaNorSharp.Dialoge
 
         private void cplTextBox_sicherheit_Nutzbelastung_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            double num = 0.0;
-            this.cplTextBox_sicherheit_Nutzbelastung.getVal(ref num);
-            if (num > 0.0)
+            double factor = 0.0;
+            this.cplTextBox_sicherheit_Nutzbelastung.getVal(ref factor);
+            if (factor > 0.0)
             {
-                this.m_current_statik.m_nz_sicherheit = num;
+                this.m_current_statik.m_nz_sicherheit = factor;
                 this.DoAll(4);
             }
         }
@@ -265,46 +265,46 @@ namespace QuavaNorSharp.Dialoge
             base.Hide();
             if (this.m_Scene3D != null)
             {
-                string str = "\n";
-                string str2 = Cpl_Net.Main.msgGet("ATH_FS_STATIK_182", "Querschnittwerte übernehmen.  Tabelle wählen:");
-                str += str2;
-                Ename ename = this.m_Scene3D.SelectEntity(str, null, out scene3DErrorCode);
+                string prompt = "\n";
+                string promptText = Cpl_Net.Main.msgGet("ATH_FS_STATIK_182", "Querschnittwerte übernehmen.  Tabelle wählen:");
+                prompt += promptText;
+                Ename ename = this.m_Scene3D.SelectEntity(prompt, null, out scene3DErrorCode);
                 if ((object)ename != null)
                 {
                     DtaFilePointer dtaFilePointer = DtaFilePointer.open(
                         Cpl_Net.DtaType.grav, Cpl_Net.DtaFilePointer.kRead, (object)ename, (object)null);
-                    DataItem dataItem = null;
+                    DataItem gravData = null;
                     if ((object)dtaFilePointer != null)
                     {
-                        dataItem = dtaFilePointer.@get((object)"GRAV");
+                        gravData = dtaFilePointer.@get((object)"GRAV");
                     }
-                    if ((object)dataItem != null)
+                    if ((object)gravData != null)
                     {
-                        double num = 0.0;
-                        double num2 = 0.0;
-                        double num3 = 0.0;
-                        double b = 0.0;
-                        dataItem.@get((object)new object[]
+                        double ix = 0.0;
+                        double imin = 0.0;
+                        double wx = 0.0;
+                        double area = 0.0;
+                        gravData.@get((object)new object[]
                         {
                             "IX"
-                        }, ref num);
-                        dataItem.@get((object)new object[]
+                        }, ref ix);
+                        gravData.@get((object)new object[]
                         {
                             "IMIN"
-                        }, ref num2);
-                        dataItem.@get((object)new object[]
+                        }, ref imin);
+                        gravData.@get((object)new object[]
                         {
                             "WX"
-                        }, ref num3);
-                        dataItem.@get((object)new object[]
+                        }, ref wx);
+                        gravData.@get((object)new object[]
                         {
                             "A"
-                        }, ref b);
+                        }, ref area);
                         DtaFilePointer.close(ref dtaFilePointer);
                         this.m_first = true;
-                        QuavaNorSharp.Models.Static.ATH_STD_CrossSection ath_STD_CrossSection = 
+                        QuavaNorSharp.Models.Static.ATH_STD_CrossSection crossSection = 
                             new QuavaNorSharp.Models.Static.ATH_STD_CrossSection();
-                        this.m_current_statik.getCrossSection(ref ath_STD_CrossSection);
+                        this.m_current_statik.getCrossSection(ref crossSection);
                         string name = "";
                         double big_x = 0.0;
                         double h = 0.0;
@@ -313,48 +313,48 @@ namespace QuavaNorSharp.Dialoge
                         double h2 = 0.0;
                         int width = 0;
                         QuavaNorSharp.Models.Static.section_rotation mode = section_rotation.rotation_0;
-                        ath_STD_CrossSection.@get(ref name, ref big_x, ref h, ref small_x, ref br, ref h2, 
+                        crossSection.@get(ref name, ref big_x, ref h, ref small_x, ref br, ref h2, 
                             ref mode, ref width);
                         // Any table value that reads as zero is taken as missing. It falls back to
                         // the value already stored in the current cross-section, so a partly
                         // filled table only replaces the values it actually holds.
-                        if (num == 0.0)
+                        if (ix == 0.0)
                         {
-                            num = small_x;
+                            ix = small_x;
                         }
                         // When IMIN is missing it falls back to the Ix just resolved, which may
                         // itself already be the fallback. IMIN therefore never stays zero unless
                         // both sources are zero.
-                        if (num2 == 0.0)
+                        if (imin == 0.0)
                         {
-                            num2 = num;
+                            imin = ix;
                         }
-                        if (num3 == 0.0)
+                        if (wx == 0.0)
                         {
-                            num3 = br;
+                            wx = br;
                         }
-                        if (b == 0.0)
+                        if (area == 0.0)
                         {
-                            b = big_x;
+                            area = big_x;
                         }
                         // In buckling mode (m_euler == 1) the smallest moment of inertia is
                         // written into both inertia slots, because buckling is governed by the
                         // weak axis. Bending mode uses Ix for both.
                         if (this.m_current_statik.m_euler == 1)
                         {
-                            double num4 = num2;
-                            double num5 = num2;
-                            ath_STD_CrossSection.setSelected(name, b, num4, num5, num3, num3, mode, width);
+                            double num4 = imin;
+                            double num5 = imin;
+                            crossSection.setSelected(name, area, num4, num5, wx, wx, mode, width);
                         }
                         else
                         {
-                            ath_STD_CrossSection.setSelected(name, b, num, num, num3, num3, mode, width);
+                            crossSection.setSelected(name, area, ix, ix, wx, wx, mode, width);
                         }
                         // The cross-section is stored in both m_statik and m_current_statik so
                         // that they do not diverge. setCrossSection() then refreshes the dialog
                         // fields from the stored values before the recalculation.
-                        this.m_statik.setCrossSection(ath_STD_CrossSection);
-                        this.m_current_statik.setCrossSection(ath_STD_CrossSection);
+                        this.m_statik.setCrossSection(crossSection);
+                        this.m_current_statik.setCrossSection(crossSection);
                         this.setCrossSection();
                         this.m_first = false;
                         this.DoAll(4);
@@ -452,13 +452,13 @@ namespace QuavaNorSharp.Dialoge
                             if (this.m_current_statik.modifyLoad2(val, 0, e.RowIndex, 
                                 QuavaNorSharp.Models.Static.bend_colum_number.kTrapezFirst))
                             {
-                                double val2 = 0.0;
-                                this.m_current_statik.getLoad2(ref val2, 1, e.RowIndex, 
+                                double modelVal = 0.0;
+                                this.m_current_statik.getLoad2(ref modelVal, 1, e.RowIndex, 
                                     QuavaNorSharp.Models.Static.bend_colum_number.kTrapezFirst);
-                                this.cplDataGridView1_Trapezlasten.setVal(e.RowIndex, 2, val2);
-                                this.m_current_statik.getLoad2(ref val2, 3, e.RowIndex, 
+                                this.cplDataGridView1_Trapezlasten.setVal(e.RowIndex, 2, modelVal);
+                                this.m_current_statik.getLoad2(ref modelVal, 3, e.RowIndex, 
                                     QuavaNorSharp.Models.Static.bend_colum_number.kTrapezFirst);
-                                this.cplDataGridView1_Trapezlasten.setVal(e.RowIndex, 4, val2);
+                                this.cplDataGridView1_Trapezlasten.setVal(e.RowIndex, 4, modelVal);
                             }
                         }
                         else
@@ -467,24 +467,24 @@ namespace QuavaNorSharp.Dialoge
                         }
                         break;
                     case 2:
-                        double num = 0.0;
+                        double start = 0.0;
                         this.cplDataGridView1_Trapezlasten.getVal(e.RowIndex, e.ColumnIndex, ref val);
                         this.m_last_trapez_data = val;
-                        this.cplDataGridView1_Trapezlasten.getVal(e.RowIndex, 1, ref num);
+                        this.cplDataGridView1_Trapezlasten.getVal(e.RowIndex, 1, ref start);
                         // Start plus length must not pass the beam end. For example, with start
                         // 1.5 and beam length 4.0 the load length can be at most 2.5.
-                        if (num + val <= this.m_current_statik.m_laenge)
+                        if (start + val <= this.m_current_statik.m_laenge)
                         {
                             if (this.m_current_statik.modifyLoad2(val, 1, e.RowIndex, 
                                 QuavaNorSharp.Models.Static.bend_colum_number.kTrapezFirst))
                             {
-                                double val3 = 0.0;
-                                this.m_current_statik.getLoad2(ref val3, 1, e.RowIndex, 
+                                double modelVal = 0.0;
+                                this.m_current_statik.getLoad2(ref modelVal, 1, e.RowIndex, 
                                     QuavaNorSharp.Models.Static.bend_colum_number.kTrapezFirst);
-                                this.cplDataGridView1_Trapezlasten.setVal(e.RowIndex, 2, val3);
-                                this.m_current_statik.getLoad2(ref val3, 3, e.RowIndex, 
+                                this.cplDataGridView1_Trapezlasten.setVal(e.RowIndex, 2, modelVal);
+                                this.m_current_statik.getLoad2(ref modelVal, 3, e.RowIndex, 
                                     QuavaNorSharp.Models.Static.bend_colum_number.kTrapezFirst);
-                                this.cplDataGridView1_Trapezlasten.setVal(e.RowIndex, 4, val3);
+                                this.cplDataGridView1_Trapezlasten.setVal(e.RowIndex, 4, modelVal);
                             }
                         }
                         else
@@ -503,7 +503,7 @@ namespace QuavaNorSharp.Dialoge
                             QuavaNorSharp.Models.Static.bend_colum_number.kTrapezFirst);
                         break;
                     case 4:
-                        double num2 = 0.0;
+                        double loadLength = 0.0;
                         this.cplDataGridView1_Trapezlasten.getVal(e.RowIndex, e.ColumnIndex, ref val);
                         // A trapezoid edge length may be at most half the load length, so both
                         // sloped edges fit inside the load. For example, with a load length of 2.0
@@ -511,8 +511,8 @@ namespace QuavaNorSharp.Dialoge
                         // flag, and CellEndEdit then shows the message and restores the old cell
                         // value.
                         this.m_last_trapez_data = val;
-                        this.cplDataGridView1_Trapezlasten.getVal(e.RowIndex, 2, ref num2);
-                        if (val * 2.0 <= num2)
+                        this.cplDataGridView1_Trapezlasten.getVal(e.RowIndex, 2, ref loadLength);
+                        if (val * 2.0 <= loadLength)
                         {
                             this.m_current_statik.modifyLoad2(val, 3, e.RowIndex, 
                                 QuavaNorSharp.Models.Static.bend_colum_number.kTrapezFirst);
@@ -620,7 +620,7 @@ namespace QuavaNorSharp.Dialoge
 
         private void cplDataGridView1_Support_CellValidating(object sender, System.Windows.Forms.DataGridViewCellValidatingEventArgs e)
         {
-            double num = 0.0;
+            double enteredPos = 0.0;
             if (this.m_edit_mode_support)
             {
                 switch (e.ColumnIndex)
@@ -634,12 +634,12 @@ namespace QuavaNorSharp.Dialoge
                             return;
                         }
                     case 1:
-                        this.cplDataGridView1_Support.getVal(e.RowIndex, e.ColumnIndex, ref num);
+                        this.cplDataGridView1_Support.getVal(e.RowIndex, e.ColumnIndex, ref enteredPos);
                         // A support position beyond the beam length is not applied. The cell is
                         // then handled in CellEndEdit.
-                        if (num <= this.m_current_statik.m_laenge)
+                        if (enteredPos <= this.m_current_statik.m_laenge)
                         {
-                            this.m_current_statik.modifySupport(num, 1, e.RowIndex);
+                            this.m_current_statik.modifySupport(enteredPos, 1, e.RowIndex);
                             this.mygdx.setAktiv(1, e.RowIndex);
                             this.DoAll(12);
                             return;
@@ -667,15 +667,15 @@ namespace QuavaNorSharp.Dialoge
                                 QuavaNorSharp.Models.Static.ATH_STD_Support();
                             this.m_current_statik.getSupport(e.RowIndex, ref support);
                             string title = "";
-                            double x2 = 0.0;
+                            double modelPos = 0.0;
                             QuavaNorSharp.Models.Static.support_type support_type = 
                                 QuavaNorSharp.Models.Static.support_type.fest;
-                            support.@get(ref title, ref x2, ref support_type);
+                            support.@get(ref title, ref modelPos, ref support_type);
                             // The row is rebuilt from the model so that the position shows in
                             // display units via umrechnen.
                             this.cplDataGridView1_Support.UpdateLine(e.RowIndex, new object[]
                             {
-                                title, this.m_current_statik.umrechnen(x2), text
+                                title, this.m_current_statik.umrechnen(modelPos), text
                             });
                             this.mygdx.setAktiv(1, e.RowIndex);
                             this.DoAll(12);
@@ -709,8 +709,8 @@ namespace QuavaNorSharp.Dialoge
             }
             else
             {
-                string t = Cpl_Net.Main.msgGet("ATH_FS_STATIK_181", "Zuerst Balkenlänge ändern");
-                MessageBox.Show(t, "NORSADEX", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                string message = Cpl_Net.Main.msgGet("ATH_FS_STATIK_181", "Zuerst Balkenlänge ändern");
+                MessageBox.Show(message, "NORSADEX", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 this.cplDataGridView1_Support.setVal(e.RowIndex, e.ColumnIndex, this.m_last_old_data);
                 this.m_support_cancel = false;
             }
@@ -738,8 +738,8 @@ namespace QuavaNorSharp.Dialoge
             }
             else
             {
-                string t = Cpl_Net.Main.msgGet("ATH_FS_STATIK_181", "Zuerst Balkenlänge ändern");
-                MessageBox.Show(t, "NORSADEX", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                string message = Cpl_Net.Main.msgGet("ATH_FS_STATIK_181", "Zuerst Balkenlänge ändern");
+                MessageBox.Show(message, "NORSADEX", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 this.cplDataGridView1_Load.setVal(e.RowIndex, e.ColumnIndex, this.m_last_old_data);
                 this.m_point_load_cancel = false;
             }
@@ -902,10 +902,10 @@ namespace QuavaNorSharp.Dialoge
                             if (this.m_current_statik.modifyLoad2(val, 0, e.RowIndex, 
                                 QuavaNorSharp.Models.Static.bend_colum_number.knormal))
                             {
-                                double val2 = 0.0;
-                                this.m_current_statik.getLoad2(ref val2, 1, e.RowIndex, 
+                                double modelVal = 0.0;
+                                this.m_current_statik.getLoad2(ref modelVal, 1, e.RowIndex, 
                                     QuavaNorSharp.Models.Static.bend_colum_number.knormal);
-                                this.cplDataGridView1_Verteilte.setVal(e.RowIndex, 2, val2);
+                                this.cplDataGridView1_Verteilte.setVal(e.RowIndex, 2, modelVal);
                             }
                         }
                         else
@@ -1029,12 +1029,12 @@ namespace QuavaNorSharp.Dialoge
 
         private void cplTextBox_lambda0_TextChanged(object sender, System.EventArgs e)
         {
-            double num = 0.0;
-            this.cplTextBox_lambda0.getVal(ref num);
+            double lambda0 = 0.0;
+            this.cplTextBox_lambda0.getVal(ref lambda0);
             // Only positive values are passed to the material as buckling-length lambda.
-            if (num > 0.0)
+            if (lambda0 > 0.0)
             {
-                this.m_current_statik.modifyMaterial(num, 
+                this.m_current_statik.modifyMaterial(lambda0, 
                     MaterialEditType.lambda_knicklaenge, 0);
                 this.DoAll(4);
             }
@@ -1043,11 +1043,11 @@ namespace QuavaNorSharp.Dialoge
         private void cplTextBox_lambda0_Validating(object sender, 
             System.ComponentModel.CancelEventArgs e)
         {
-            double num = 0.0;
-            this.cplTextBox_lambda0.getVal(ref num);
-            if (num > 0.0)
+            double lambda0 = 0.0;
+            this.cplTextBox_lambda0.getVal(ref lambda0);
+            if (lambda0 > 0.0)
             {
-                this.m_current_statik.modifyMaterial(num, 
+                this.m_current_statik.modifyMaterial(lambda0, 
                     MaterialEditType.lambda_knicklaenge, 0);
                 this.DoAll(4);
             }
@@ -1055,13 +1055,13 @@ namespace QuavaNorSharp.Dialoge
 
         private void btn_label_edit_Click(object sender, System.EventArgs e)
         {
-            string text = "";
-            text = this.m_current_statik.m_lastfall_label;
-            string text2 = this.btn_label_edit.Clicked(text, this.m_current_country);
+            string label = "";
+            label = this.m_current_statik.m_lastfall_label;
+            string newLabel = this.btn_label_edit.Clicked(label, this.m_current_country);
             // An empty result means the edit was cancelled, and the label is left unchanged.
-            if (text2.Length > 0)
+            if (newLabel.Length > 0)
             {
-                this.m_current_statik.m_lastfall_label = text2;
+                this.m_current_statik.m_lastfall_label = newLabel;
                 // m_first is held while the label is set and the edit object is saved.
                 this.m_first = true;
                 this.label_lastfall.Text = Cpl_Net.Main.bezGet(
