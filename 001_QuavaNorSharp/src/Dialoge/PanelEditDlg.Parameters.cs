@@ -183,10 +183,10 @@ namespace QuavaNorSharp.Dialoge
             Main.cfgGet(new object[] { "*PANEL_EDIT*", "MODE" }, ref mode);
             bool is_glpk = false;
             Main.cfgGet(new object[] { "*PANEL_EDIT*", "IS_GLPK" }, ref is_glpk);
-            double luk = 0.0;
-            // The stored text height is read before dispatch; when none is stored, luk stays 0.0,
-            // unlike defaults0, which falls back to the dimension default.
-            Main.cfgGet(new object[] { "*PANEL_EDIT*", "PARM", "HTXT" }, ref luk);
+            double storedHtxt = 0.0;
+            // The stored text height is read before dispatch; when none is stored, storedHtxt
+            // stays 0.0, unlike defaults0, which falls back to the dimension default.
+            Main.cfgGet(new object[] { "*PANEL_EDIT*", "PARM", "HTXT" }, ref storedHtxt);
             if (key == "tab_change")
             {
                 if (TabCtrl.SelectedTab == tab_part)
@@ -329,7 +329,7 @@ namespace QuavaNorSharp.Dialoge
                         htxt_tb.Enabled = true;
                         // Compares the height stored before this event with the dimension default,
                         // matching the rule in defaults0.
-                        htxt_reset_btn.Enabled = luk != Main.dim_htxt() ? true : false;
+                        htxt_reset_btn.Enabled = storedHtxt != Main.dim_htxt() ? true : false;
                     }
                     else
                     {
@@ -339,7 +339,7 @@ namespace QuavaNorSharp.Dialoge
                 }
                 else if (key == "htxt")
                 {
-                    double htxt = luk;
+                    double htxt = storedHtxt;
                     htxt_tb.getVal(ref htxt);
                     htxt_tb.setVal(htxt);
                     Main.cfgSet(new object[] { "*PANEL_EDIT*", "PARM", "HTXT" }, htxt);
