@@ -715,13 +715,13 @@ namespace QuavaNorSharp.Dialoge
         }
         private void cplTextBox_Ix_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            double val1 = 0.0;
-            if (((cplTextBox)sender).Modified && cplTextBox_Ix.getVal(ref val1))
+            double ix = 0.0;
+            if (((cplTextBox)sender).Modified && cplTextBox_Ix.getVal(ref ix))
             {
-                if (val1 > 0 && !m_first)
+                if (ix > 0 && !m_first)
                 {
-                    getIxUnit(ref val1);
-                    setIx(val1);
+                    getIxUnit(ref ix);
+                    setIx(ix);
                 }
             }
         }
@@ -738,28 +738,28 @@ namespace QuavaNorSharp.Dialoge
             string name = "";
             double A = 0.0, Iy = 0.0, Iz = 0.0;
             double Wx = 0.0, Wy = 0.0;
-            double val2 = 0.0;
+            double inertia = 0.0;
             int cstype = 0;
             section_rotation crot = section_rotation.rotation_0;
 
             cs_in.get(ref name, ref A, ref Iy, ref Iz, ref Wx, ref Wy, ref crot, ref cstype);
             if (!m_first)
             {
-                val2 = Ix;
+                inertia = Ix;
             }
             else
             {
-                val2 = Iz * 100000000;
+                inertia = Iz * 100000000;
             }
-            if (val2 < 0.000000001)
+            if (inertia < 0.000000001)
             {
-                val2 = val2 / 100000000;
+                inertia = inertia / 100000000;
             }
             else
             {
-                val2 = val2 / 100000000;
+                inertia = inertia / 100000000;
             }
-            cs_in.set(name, A, val2, val2, Wx, Wy, crot, cstype);
+            cs_in.set(name, A, inertia, inertia, Wx, Wy, crot, cstype);
             m_current_statik.setCrossSection(cs_in);
             if (!m_first && !m_fav)
             {
@@ -779,25 +779,25 @@ namespace QuavaNorSharp.Dialoge
             double A = 0.0, Iy = 0.0;
             double Wy = 0.0, Ix = 0.0;
             double val = 0.0;
-            double val1 = 0.0;
-            double val2 = 0.0;
-            double val3 = 0.0;
+            double storedWy = 0.0;
+            double area = 0.0;
+            double modulus = 0.0;
             double val4 = 0.0;
             int cstype = 0;
             section_rotation crot = section_rotation.rotation_0;
 
-            cs_in.get(ref name, ref A, ref Iy, ref Wy, ref Ix, ref val1, ref crot, ref cstype);
+            cs_in.get(ref name, ref A, ref Iy, ref Wy, ref Ix, ref storedWy, ref crot, ref cstype);
             if (!m_first)
             {
                 if (m_current_statik.m_euler == 1)
                 {
-                    val2 = Wx / 10000;
-                    val3 = Ix;
+                    area = Wx / 10000;
+                    modulus = Ix;
                 }
                 else
                 {
-                    val3 = Wx / 1000000;
-                    val2 = A;
+                    modulus = Wx / 1000000;
+                    area = A;
                 }
 
             }
@@ -805,16 +805,16 @@ namespace QuavaNorSharp.Dialoge
             {
                 if (m_current_statik.m_euler == 1)
                 {
-                    val2 = A;
-                    val3 = Ix;
+                    area = A;
+                    modulus = Ix;
                 }
                 else
                 {
-                    val3 = Ix;
-                    val2 = A;
+                    modulus = Ix;
+                    area = A;
                 }
             }
-            cs_in.set(name, val2, Iy, Wy, val3, val3, crot, cstype);
+            cs_in.set(name, area, Iy, Wy, modulus, modulus, crot, cstype);
             m_current_statik.setCrossSection(cs_in);
             if (!m_first && !m_fav)
             {
@@ -824,15 +824,15 @@ namespace QuavaNorSharp.Dialoge
 
         private void cplTextBox_Wx_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            double val1 = 0.0;
+            double wx = 0.0;
             if (m_compute_statik)
             {
-                if (((cplTextBox)sender).Modified && cplTextBox_Wx.getVal(ref val1))
+                if (((cplTextBox)sender).Modified && cplTextBox_Wx.getVal(ref wx))
                 {
-                    if (val1 > 0 && !m_first)
+                    if (wx > 0 && !m_first)
                     {
-                        getWxUnit(ref val1);
-                        setWx(val1);
+                        getWxUnit(ref wx);
+                        setWx(wx);
                     }
                 }
 
@@ -848,22 +848,22 @@ namespace QuavaNorSharp.Dialoge
             m_current_statik.getMaterial(ref mat);
             string name = "";
             double factor = 1000;
-            double val = 0.0;
-            double val1 = 0.0;
-            double val2 = 0.0;
-            double val3 = 0.0;
-            double sigt = 0.0;
-            double LanBax = 0.0;
-            mat.get(ref name, ref val, ref sigt, ref val2, ref val3, ref LanBax);
-            // Note the operator order further down: val2/factor*factor leaves the value unchanged.
-            val2 = val2 / (factor * factor);
+            double storedEModul = 0.0;
+            double newEModul = 0.0;
+            double fy = 0.0;
+            double unitWeight = 0.0;
+            double poisson = 0.0;
+            double lambda0 = 0.0;
+            mat.get(ref name, ref storedEModul, ref poisson, ref fy, ref unitWeight, ref lambda0);
+            // Note the operator order further down: fy/factor*factor leaves the value unchanged.
+            fy = fy / (factor * factor);
             if (!m_first)
             {
-                val1 = emodul;
+                newEModul = emodul;
             }
             else
             {
-                val1 = val / (factor * factor);
+                newEModul = storedEModul / (factor * factor);
             }
             // An edited material is renamed to the localised "User" label so it no longer shows a
             // catalogue name.
@@ -871,8 +871,8 @@ namespace QuavaNorSharp.Dialoge
             {
                 name = Main.msgGet("ATH_FS_STATIK_213", "User"); // user
             }
-            val2 = val2 / factor * factor;
-            mat.set(name, val1, sigt, val2, val3, factor, LanBax);
+            fy = fy / factor * factor;
+            mat.set(name, newEModul, poisson, fy, unitWeight, factor, lambda0);
             m_current_statik.setMaterial(mat);
             lbl_mat.Text = name; 
             if (!m_first)
@@ -882,15 +882,15 @@ namespace QuavaNorSharp.Dialoge
         }
         private void TextBoxMat_emodul_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            double val1 = 0.0;
+            double eModul = 0.0;
             if (((cplTextBox)sender).Modified)
             {
-                if (TextBoxMat_emodul.getVal(ref val1))
+                if (TextBoxMat_emodul.getVal(ref eModul))
                 {
-                    if (val1 > 0 && !m_first)
+                    if (eModul > 0 && !m_first)
                     {
-                        getSigmaUnit(ref val1);
-                        setEModul(val1);
+                        getSigmaUnit(ref eModul);
+                        setEModul(eModul);
                     }
                 }
             }
@@ -898,15 +898,15 @@ namespace QuavaNorSharp.Dialoge
 
         private void TextBoxMatSigma_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            double val1 = 0.0;
+            double sigma = 0.0;
             if (((cplTextBox)sender).Modified)
             {
-                if (TextBoxMatSigma.getVal(ref val1))
+                if (TextBoxMatSigma.getVal(ref sigma))
                 {
-                    if (val1 > 0 && !m_first)
+                    if (sigma > 0 && !m_first)
                     {
-                        getSigmaUnit(ref val1);
-                        setSigma(val1);
+                        getSigmaUnit(ref sigma);
+                        setSigma(sigma);
                     }
                 }
             }
@@ -921,28 +921,28 @@ namespace QuavaNorSharp.Dialoge
             ATH_STD_Material mat = new ATH_STD_Material();
             m_current_statik.getMaterial(ref mat);
             string name = "";
-            double val = 0.0;
-            double val1 = 0.0;
-            double val2 = 0.0;
-            double val3 = 0.0;
-            double sigt = 0.0;
-            double LanBax = 0.0;
+            double storedEModul = 0.0;
+            double eModul = 0.0;
+            double fy = 0.0;
+            double unitWeight = 0.0;
+            double poisson = 0.0;
+            double lambda0 = 0.0;
             double factor = 1000;
-            mat.get(ref name, ref val, ref sigt, ref val2, ref val3, ref LanBax);
+            mat.get(ref name, ref storedEModul, ref poisson, ref fy, ref unitWeight, ref lambda0);
             if (!m_first)
             {
-                val2 = sigma;
+                fy = sigma;
             }
             else
             {
-                val2 = val2 / (factor * factor);
+                fy = fy / (factor * factor);
             }
             if (m_update_mat)
             {
                 name = Main.msgGet("ATH_FS_STATIK_213", "User"); // user
             }
-            val1 = val / (factor * factor);
-            mat.set(name, val1, sigt, val2, val3, factor, LanBax);
+            eModul = storedEModul / (factor * factor);
+            mat.set(name, eModul, poisson, fy, unitWeight, factor, lambda0);
             m_current_statik.setMaterial(mat);
             lbl_mat.Text = name;      // user
             if (!m_first)
