@@ -8,7 +8,7 @@ namespace QuavaNorSharp.Dialoge
 {
     /// <summary>
     /// The main tab of the elevation dialog and the handlers its designer wires that the other
-    /// pieces do not hold: worked out from the controls (ElevationDlg.4.cs), the data the other
+    /// pieces do not hold: worked out from the controls (ElevationDlg.Designer.cs), the data the other
     /// tabs read (an elevation's BUILD lots with NBR and CPOS, its BIM objects, each with its
     /// BUILD) and the insert choices of the element input dialog (SOLID, VIEW).
     /// Actions done in the drawing close the dialog with a code the caller acts on, as convert (2),
