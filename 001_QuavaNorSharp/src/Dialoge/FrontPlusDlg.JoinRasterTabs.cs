@@ -234,28 +234,28 @@ namespace QuavaNorSharp.Dialoge
             // in the same key order.
             if (joinType.Length > 0)
             {
-                int num = QuavaNorSharp.Basics.CplArray.IndexOf<object>(joinTypeKeys, (object)joinType);
-                if (num != -1)
-                    joinTypeCb.SelectedIndex = num;
+                int joinTypeIndex = QuavaNorSharp.Basics.CplArray.IndexOf<object>(joinTypeKeys, (object)joinType);
+                if (joinTypeIndex != -1)
+                    joinTypeCb.SelectedIndex = joinTypeIndex;
             }
 
             barTypeKeys = new object[0];
-            DataItem barTypeMap2 = barTypes();
-            if ((object)barTypeMap2 != null)
+            DataItem barTypeMap = barTypes();
+            if ((object)barTypeMap != null)
             {
                 object[] tmp = (object[])barTypeKeys.Clone();
-                barTypeMap2.getKeyList(ref tmp);
+                barTypeMap.getKeyList(ref tmp);
                 barTypeKeys = tmp;
             }
 
             barTypeCb.Items.Clear();
             foreach (object key in barTypeKeys)
             {
-                string dummy = "";
+                string barTypeLabel = "";
                 // barTypes() is called again for every key; each label is looked up by the key
                 // taken from the first call.
-                if (barTypes().get(key, ref dummy))
-                    barTypeCb.Items.Add((object)dummy);
+                if (barTypes().get(key, ref barTypeLabel))
+                    barTypeCb.Items.Add((object)barTypeLabel);
             }
             if (barType.Length > 0 && QuavaNorSharp.Basics.CplArray.Contains<object>(barTypeKeys, (object)barType))
                 barTypeCb.SelectedIndex = QuavaNorSharp.Basics.CplArray.IndexOf<object>(barTypeKeys, (object)barType);
@@ -294,12 +294,12 @@ namespace QuavaNorSharp.Dialoge
                 contLstCb.Enabled = false;
             }
             adjLstCb.Items.Clear();
-            foreach (Ename adjFilePointer in contMap)
+            foreach (Ename adjBar in contMap)
             {
                 DtaFilePointer adjObjPtr = new DtaFilePointer();
-                if (!Ename.isNullOrEmpty((object)adjFilePointer))
+                if (!Ename.isNullOrEmpty((object)adjBar))
                 {
-                    adjObjPtr = DtaFilePointer.open((DtaType)3, DtaFilePointer.kReadWrite, (object)adjFilePointer, (object)null);
+                    adjObjPtr = DtaFilePointer.open((DtaType)3, DtaFilePointer.kReadWrite, (object)adjBar, (object)null);
                     string name = "";
                     adjObjPtr.lobjGet((object)new object[2]
                     {
@@ -361,75 +361,75 @@ namespace QuavaNorSharp.Dialoge
                 cutKeys = tmp;
             }
 
-            string[] cutFilePointer = new string[0];
+            string[] selectedCuts = new string[0];
             Main.cfgGet((object)new object[3]
             {
                 "*FRONT*",
                 "JOIN",
                 "CUT"
-            }, ref cutFilePointer);
+            }, ref selectedCuts);
 
-            // cutFilePointer is reassigned inside the loop, but foreach keeps going over the array
+            // selectedCuts is reassigned inside the loop, but foreach keeps going over the array
             // it started with, so every original entry is still checked.
-            foreach (string cut in cutFilePointer)
+            foreach (string cut in selectedCuts)
             {
                 if (!QuavaNorSharp.Basics.CplArray.Contains<object>(cutKeys, (object)cut))
-                    cutFilePointer = QuavaNorSharp.Basics.CplArray.Remove<string>(cutFilePointer, cut);
+                    selectedCuts = QuavaNorSharp.Basics.CplArray.Remove<string>(selectedCuts, cut);
             }
 
             // When no stored cut remains valid, the first available cut is selected, so a
             // non-empty cut list always has a selection.
-            if (cutFilePointer.Length == 0 && cutKeys.Length != 0)
-                cutFilePointer = new string[1]
+            if (selectedCuts.Length == 0 && cutKeys.Length != 0)
+                selectedCuts = new string[1]
                 {
                     (string) cutKeys[0]
                 };
-            // numArray holds list-box positions for the selected cuts, for example cutKeys
+            // selectedIndices holds list-box positions for the selected cuts, for example cutKeys
             // {"A","B","C"} and selection {"C","A"} give {2,0}.
-            int[] numArray = new int[0];
-            foreach (string cut in cutFilePointer)
+            int[] selectedIndices = new int[0];
+            foreach (string cut in selectedCuts)
             {
                 if (QuavaNorSharp.Basics.CplArray.IndexOf<object>(cutKeys, (object)cut) != -1)
-                    numArray = QuavaNorSharp.Basics.CplArray.Append<int>(numArray, QuavaNorSharp.Basics.CplArray.IndexOf<object>(cutKeys, (object)cut));
+                    selectedIndices = QuavaNorSharp.Basics.CplArray.Append<int>(selectedIndices, QuavaNorSharp.Basics.CplArray.IndexOf<object>(cutKeys, (object)cut));
             }
             Main.cfgSet((object)new object[3]
             {
                 "*FRONT*",
                 "JOIN",
                 "CUT"
-            }, (object)cutFilePointer);
+            }, (object)selectedCuts);
             foreach (string id in cutKeys)
             {
-                string str4 = new MatMgr().cutLabel(id, true, "-1");
-                cutLstLb.Items.Add((object)str4);
+                string label = new MatMgr().cutLabel(id, true, "-1");
+                cutLstLb.Items.Add((object)label);
             }
             if (cutKeys.Length != 0)
             {
-                foreach (int index in numArray)
+                foreach (int index in selectedIndices)
                     cutLstLb.SetSelected(index, true);
                 cutLstLb.Enabled = true;
             }
             else
                 cutLstLb.Enabled = false;
-            // flag1/flag4 mean the cut type differs, flag3/flag5 the cut settings differ, and
-            // flag2/flag6 the offsets differ, first for the adjoining side and then for the
-            // continuous side.
-            string[] strArray = new string[0];
-            bool flag1 = false;
-            bool flag2 = false;
-            bool flag3 = false;
-            bool flag4 = false;
-            bool flag5 = false;
-            bool flag6 = false;
-            string[] adjCuts = cutFilePointer;
+            // adjCutTypesDiffer/contCutTypesDiffer: the cut type differs; adjSettingsDiffer/
+            // contSettingsDiffer: the cut settings differ; adjOffsetsDiffer/contOffsetsDiffer:
+            // the offsets differ; each first for the adjoining side, then for the continuous side.
+            string[] cutTypes = new string[0];
+            bool adjCutTypesDiffer = false;
+            bool adjOffsetsDiffer = false;
+            bool adjSettingsDiffer = false;
+            bool contCutTypesDiffer = false;
+            bool contSettingsDiffer = false;
+            bool contOffsetsDiffer = false;
+            string[] adjCuts = selectedCuts;
             // The first selected cut is the reference that every other selected cut is compared
             // with.
-            string str5 = adjCuts.Length != 0 ? adjCuts[0] : "";
-            double[] array2 = new double[0];
+            string refCut = adjCuts.Length != 0 ? adjCuts[0] : "";
+            double[] offsets = new double[0];
             string[] consList = new string[0];
-            foreach (string str6 in adjCuts)
+            foreach (string cut in adjCuts)
             {
-                string str7 = "";
+                string cutCode = "";
                 // frontPtr is used here without a null check; the loop body runs only when at
                 // least one cut is selected, which requires cut keys read from an open front.
                 frontPtr.lobjGet((object)new object[8]
@@ -440,14 +440,14 @@ namespace QuavaNorSharp.Dialoge
                     contObj,
                     adjObj,
                     "ADJ",
-                    str6,
+                    cut,
                     "CUT"
-                }, ref str7);
-                // consList collects the distinct cut types of all selected cuts, and strArray
+                }, ref cutCode);
+                // consList collects the distinct cut types of all selected cuts, and cutTypes
                 // holds the collected list.
-                consList = cpl.lst_cons_uniq(str7, consList);
-                strArray = consList;
-                DataItem dataItem1 = frontPtr.get((object)new object[7]
+                consList = cpl.lst_cons_uniq(cutCode, consList);
+                cutTypes = consList;
+                DataItem cutData = frontPtr.get((object)new object[7]
                 {
                     "ATTACH",
                     joinKey,
@@ -455,9 +455,9 @@ namespace QuavaNorSharp.Dialoge
                     contObj,
                     adjObj,
                     "ADJ",
-                    str6
+                    cut
                 });
-                DataItem dataItem2 = frontPtr.get((object)new object[7]
+                DataItem refCutData = frontPtr.get((object)new object[7]
                 {
                     "ATTACH",
                     joinKey,
@@ -465,25 +465,25 @@ namespace QuavaNorSharp.Dialoge
                     contObj,
                     adjObj,
                     "ADJ",
-                    str5
+                    refCut
                 });
-                // flag3 is sticky: once any cut's settings differ from the reference, it stays
-                // true.
-                flag3 = !Main.lstAssocEqual(dataItem1, dataItem2) ? true : flag3;
+                // adjSettingsDiffer is sticky: once any cut's settings differ from the reference, it
+                // stays true.
+                adjSettingsDiffer = !Main.lstAssocEqual(cutData, refCutData) ? true : adjSettingsDiffer;
                 object[] keyList1 = new object[0];
-                if ((object)dataItem1 != null)
+                if ((object)cutData != null)
                 {
                     object[] tmp = (object[])keyList1.Clone();
-                    dataItem1.getKeyList(ref tmp);
+                    cutData.getKeyList(ref tmp);
                     keyList1 = tmp;
                 }
                 if (keyList1.Length != 0)
                     Array.Sort<object>(keyList1);
                 object[] keyList2 = new object[0];
-                if ((object)dataItem2 != null)
+                if ((object)refCutData != null)
                 {
                     object[] tmp = (object[])keyList2.Clone();
-                    dataItem2.getKeyList(ref tmp);
+                    refCutData.getKeyList(ref tmp);
                     keyList2 = tmp;
                 }
                 if (keyList2.Length != 0)
@@ -499,29 +499,29 @@ namespace QuavaNorSharp.Dialoge
                     contObj,
                     adjObj,
                     "ADJ",
-                    str6,
+                    cut,
                     "OFF"
                 }, ref vL);
-                array2 = QuavaNorSharp.Basics.CplArray.Append<double>(array2, vL);
+                offsets = QuavaNorSharp.Basics.CplArray.Append<double>(offsets, vL);
             }
-            if (strArray.Length > 1)
-                flag1 = true;
+            if (cutTypes.Length > 1)
+                adjCutTypesDiffer = true;
             // Offsets differ when some value is missing from the set of the first value, for
-            // example {5,5,7} gives {7}, so flag2 is true.
-            flag2 = array2.Length > 1 && QuavaNorSharp.Basics.CplArray.SetDiff<double>(new double[1]
+            // example {5,5,7} gives {7}, so adjOffsetsDiffer is true.
+            adjOffsetsDiffer = offsets.Length > 1 && QuavaNorSharp.Basics.CplArray.SetDiff<double>(new double[1]
             {
-                array2[0]
-            }, array2).Length != 0;
-            strArray = new string[0];
-            array2 = new double[0];
+                offsets[0]
+            }, offsets).Length != 0;
+            cutTypes = new string[0];
+            offsets = new double[0];
             consList = new string[0];
-            // A T join has no continuous-side cut data, so flags 4 to 6 are computed from empty
+            // A T join has no continuous-side cut data, so the continuous-side flags are computed from empty
             // arrays and stay false.
             if ("T_JOIN" != joinKey)
             {
-                foreach (string str6 in adjCuts)
+                foreach (string cut in adjCuts)
                 {
-                    string str7 = "";
+                    string cutCode = "";
                     frontPtr.lobjGet((object)new object[8]
                     {
                         "ATTACH",
@@ -530,12 +530,12 @@ namespace QuavaNorSharp.Dialoge
                         contObj,
                         adjObj,
                         "CONT",
-                        str6,
+                        cut,
                         "CUT"
-                    }, ref str7);
-                    consList = cpl.lst_cons_uniq(str7, consList);
-                    strArray = consList;
-                    DataItem dataItem1 = frontPtr.get((object)new object[7]
+                    }, ref cutCode);
+                    consList = cpl.lst_cons_uniq(cutCode, consList);
+                    cutTypes = consList;
+                    DataItem cutData = frontPtr.get((object)new object[7]
                     {
                         "ATTACH",
                         joinKey,
@@ -543,9 +543,9 @@ namespace QuavaNorSharp.Dialoge
                         contObj,
                         adjObj,
                         "CONT",
-                        str6
+                        cut
                     });
-                    DataItem dataItem2 = frontPtr.get((object)new object[7]
+                    DataItem refCutData = frontPtr.get((object)new object[7]
                     {
                         "ATTACH",
                         joinKey,
@@ -553,9 +553,9 @@ namespace QuavaNorSharp.Dialoge
                         contObj,
                         adjObj,
                         "CONT",
-                        str5
+                        refCut
                     });
-                    flag5 = !Main.lstAssocEqual(dataItem1, dataItem2) ? true : flag5;
+                    contSettingsDiffer = !Main.lstAssocEqual(cutData, refCutData) ? true : contSettingsDiffer;
                     double[] vL = new double[0];
                     frontPtr.lobjGet((object)new object[8]
                     {
@@ -565,34 +565,34 @@ namespace QuavaNorSharp.Dialoge
                         contObj,
                         adjObj,
                         "CONT",
-                        str6,
+                        cut,
                         "OFF"
                     }, ref vL);
-                    array2 = QuavaNorSharp.Basics.CplArray.Append<double>(array2, vL);
+                    offsets = QuavaNorSharp.Basics.CplArray.Append<double>(offsets, vL);
                 }
             }
-            if (strArray.Length > 1)
-                flag4 = true;
-            flag6 = array2.Length > 1 && QuavaNorSharp.Basics.CplArray.SetDiff<double>(new double[1]
+            if (cutTypes.Length > 1)
+                contCutTypesDiffer = true;
+            contOffsetsDiffer = offsets.Length > 1 && QuavaNorSharp.Basics.CplArray.SetDiff<double>(new double[1]
             {
-                array2[0]
-            }, array2).Length != 0;
+                offsets[0]
+            }, offsets).Length != 0;
             // The detail controls are filled only when a cut and both bars exist; otherwise the
             // else branch clears and disables them all.
             if (cutKeys.Length != 0 && !Ename.isNullOrEmpty((object)contObj) && !Ename.isNullOrEmpty((object)adjObj))
             {
-                string str6 = cutFilePointer.Length != 0 ? cutFilePointer[0] : "";
+                string firstCut = selectedCuts.Length != 0 ? selectedCuts[0] : "";
                 // Notches for the continuous side come from the adjoining bar and the other way
                 // round, because each cut is notched to fit the opposite bar.
-                SortedList<string, string> barCutNotch1 = cpl.bar_cut_notch(adjObj);
+                SortedList<string, string> contNotches = cpl.bar_cut_notch(adjObj);
                 // A "Standard" entry with an empty key is added only when real notches exist, so
                 // an empty list still disables the notch box.
-                if (barCutNotch1.Count > 0)
-                    barCutNotch1.Add("", Main.msgGet("QUAVANOR3D_008", "Standard"));
-                SortedList<string, string> barCutNotch2 = cpl.bar_cut_notch(contObj);
-                if (barCutNotch2.Count > 0)
-                    barCutNotch2.Add("", Main.msgGet("QUAVANOR3D_008", "Standard"));
-                string str7 = "";
+                if (contNotches.Count > 0)
+                    contNotches.Add("", Main.msgGet("QUAVANOR3D_008", "Standard"));
+                SortedList<string, string> adjNotches = cpl.bar_cut_notch(contObj);
+                if (adjNotches.Count > 0)
+                    adjNotches.Add("", Main.msgGet("QUAVANOR3D_008", "Standard"));
+                string adjCutCode = "";
                 frontPtr.lobjGet((object)new object[8]
                 {
                     "ATTACH",
@@ -601,11 +601,11 @@ namespace QuavaNorSharp.Dialoge
                     contObj,
                     adjObj,
                     "ADJ",
-                    str6,
+                    firstCut,
                     "CUT"
-                }, ref str7);
+                }, ref adjCutCode);
                 double[] vL1 = new double[0];
-                double num = 0.0;
+                double adjOffset = 0.0;
                 // Only the first offset value is shown; when none is stored, 0 is used.
                 if (frontPtr.lobjGet((object)new object[8]
                 {
@@ -615,10 +615,10 @@ namespace QuavaNorSharp.Dialoge
                     contObj,
                     adjObj,
                     "ADJ",
-                    str6,
+                    firstCut,
                     "OFF"
                 }, ref vL1))
-                    num = vL1[0];
+                    adjOffset = vL1[0];
                 // The presence of a "CUTLINE" entry, not its value, decides which modes
                 // bar_cutline_modes returns.
                 bool cutline = (object)frontPtr.get((object)new object[8]
@@ -629,12 +629,12 @@ namespace QuavaNorSharp.Dialoge
                     contObj,
                     adjObj,
                     "ADJ",
-                    str6,
+                    firstCut,
                     "CUTLINE"
                 }) != null;
 
-                var cuts = cpl.bar_cutline_modes(str7, cutline);
-                string str8 = "";
+                var adjCutModes = cpl.bar_cutline_modes(adjCutCode, cutline);
+                string adjMode = "";
                 frontPtr.lobjGet((object)new object[8]
                 {
                     "ATTACH",
@@ -643,10 +643,10 @@ namespace QuavaNorSharp.Dialoge
                     contObj,
                     adjObj,
                     "ADJ",
-                    str6,
+                    firstCut,
                     "MODE"
-                }, ref str8);
-                string str9 = "";
+                }, ref adjMode);
+                string adjNotch = "";
                 frontPtr.lobjGet((object)new object[8]
                 {
                     "ATTACH",
@@ -655,35 +655,35 @@ namespace QuavaNorSharp.Dialoge
                     contObj,
                     adjObj,
                     "ADJ",
-                    str6,
+                    firstCut,
                     "NOTCH"
-                }, ref str9);
+                }, ref adjNotch);
                 joinEditBtn.Enabled = true;
 
                 // Cut type "N" carries no offset, so the distance field is cleared and locked.
-                if ("N" == str7)
+                if ("N" == adjCutCode)
                 {
                     dist0Tb.Text = "";
                     dist0Tb.Enabled = false;
                 }
                 else
                 {
-                    dist0Tb.setVal(num);
+                    dist0Tb.setVal(adjOffset);
                     dist0Tb.Enabled = true;
                 }
                 // Only one warning is shown: a differing cut type comes first, then differing
                 // settings, then differing offsets.
-                if (flag1)
+                if (adjCutTypesDiffer)
                 {
                     sfErrorMsg.Text = Main.msgGet("ATH_BAR_152", "Zuschnitt verschieden");
                     sfErrorMsg.Visible = true;
                 }
-                else if (flag3)
+                else if (adjSettingsDiffer)
                 {
                     sfErrorMsg.Text = Main.msgGet("ATH_BAR_153", "Einstellungen verschieden");
                     sfErrorMsg.Visible = true;
                 }
-                else if (flag2)
+                else if (adjOffsetsDiffer)
                 {
                     sfErrorMsg.Text = Main.msgGet("ATH_BAR_154", "Abstaende verschieden");
                     sfErrorMsg.Visible = true;
@@ -697,20 +697,20 @@ namespace QuavaNorSharp.Dialoge
 
                 // The mode list is shown only when the stored mode is one of the valid modes for
                 // this cut; otherwise it is cleared and disabled.
-                if (cuts.Count > 0 && str8.Length > 0 && QuavaNorSharp.Basics.CplArray.Contains<string>(cuts.Keys, str8))
+                if (adjCutModes.Count > 0 && adjMode.Length > 0 && QuavaNorSharp.Basics.CplArray.Contains<string>(adjCutModes.Keys, adjMode))
                 {
                     mode0Cb.Enabled = true;
                     mode0Cb.Items.Clear();
 
 
-                    for (int i = 0; i < cuts.Values.Length; i++)
+                    for (int i = 0; i < adjCutModes.Values.Length; i++)
                     {
-                        mode0Cb.Items.Add((object)cuts.Values[i]);
+                        mode0Cb.Items.Add((object)adjCutModes.Values[i]);
                     }
 
-                    if (QuavaNorSharp.Basics.CplArray.Contains<string>(cuts.Keys, str8))
+                    if (QuavaNorSharp.Basics.CplArray.Contains<string>(adjCutModes.Keys, adjMode))
                     {
-                        mode0Cb.SelectedIndex = QuavaNorSharp.Basics.CplArray.IndexOf<string>(cuts.Keys, str8);
+                        mode0Cb.SelectedIndex = QuavaNorSharp.Basics.CplArray.IndexOf<string>(adjCutModes.Keys, adjMode);
                     }
                 }
                 else
@@ -721,28 +721,28 @@ namespace QuavaNorSharp.Dialoge
                 }
 
                 notch0Cb.Items.Clear();
-                foreach (string str10 in barCutNotch2.Values)
-                    notch0Cb.Items.Add((object)str10);
+                foreach (string notchLabel in adjNotches.Values)
+                    notch0Cb.Items.Add((object)notchLabel);
                 // Notches can be edited only with a single selected cut whose type is "S" or "Z";
                 // with several cuts a shared notch cannot be shown.
-                if (barCutNotch2.Count == 0)
+                if (adjNotches.Count == 0)
                 {
                     notch0Cb.Enabled = false;
                 }
-                else if (cutFilePointer.Length > 1)
+                else if (selectedCuts.Length > 1)
                 {
                     notch0Cb.Enabled = false;
 
                 }
-                else if (str7 != "S" && str7 != "Z")
+                else if (adjCutCode != "S" && adjCutCode != "Z")
                 {
                     notch0Cb.Enabled = false;
                 }
                 else
                 {
                     notch0Cb.Enabled = true;
-                    if (barCutNotch2.Keys.Contains(str9))
-                        notch0Cb.SelectedIndex = barCutNotch2.Keys.IndexOf(str9);
+                    if (adjNotches.Keys.Contains(adjNotch))
+                        notch0Cb.SelectedIndex = adjNotches.Keys.IndexOf(adjNotch);
                 }
                 wChk.Enabled = false;
                 // A T join has only the adjoining-side cut, so all continuous-side controls are
@@ -762,7 +762,7 @@ namespace QuavaNorSharp.Dialoge
                 else
                 {
                     wChk.Checked = true;
-                    string str10 = "";
+                    string contCutCode = "";
                     frontPtr.lobjGet((object)new object[8]
                     {
                         "ATTACH",
@@ -771,10 +771,10 @@ namespace QuavaNorSharp.Dialoge
                         contObj,
                         adjObj,
                         "CONT",
-                        str6,
+                        firstCut,
                         "CUT"
-                    }, ref str10);
-                    double num2 = 0.0;
+                    }, ref contCutCode);
+                    double contOffset = 0.0;
                     vL1 = new double[0];
                     if (frontPtr.lobjGet((object)new object[8]
                     {
@@ -784,10 +784,10 @@ namespace QuavaNorSharp.Dialoge
                         contObj,
                         adjObj,
                         "CONT",
-                        str6,
+                        firstCut,
                         "OFF"
                     }, ref vL1))
-                        num2 = vL1[0];
+                        contOffset = vL1[0];
                     bool cutLine = (object)frontPtr.get((object)new object[8]
                     {
                         "ATTACH",
@@ -796,13 +796,13 @@ namespace QuavaNorSharp.Dialoge
                         contObj,
                         adjObj,
                         "CONT",
-                        str6,
+                        firstCut,
                         "CUTLINE"
                     }) != null;
 
-                    var cuts2 = cpl.bar_cutline_modes(str10, cutLine);
+                    var contCutModes = cpl.bar_cutline_modes(contCutCode, cutLine);
 
-                    string str11 = "";
+                    string contMode = "";
                     frontPtr.lobjGet((object)new object[8]
                     {
                         "ATTACH",
@@ -811,10 +811,10 @@ namespace QuavaNorSharp.Dialoge
                         contObj,
                         adjObj,
                         "CONT",
-                        str6,
+                        firstCut,
                         "MODE"
-                    }, ref str11);
-                    string str12 = "";
+                    }, ref contMode);
+                    string contNotch = "";
                     frontPtr.lobjGet((object)new object[8]
                     {
                         "ATTACH",
@@ -823,30 +823,30 @@ namespace QuavaNorSharp.Dialoge
                         contObj,
                         adjObj,
                         "CONT",
-                        str6,
+                        firstCut,
                         "NOTCH"
-                    }, ref str12);
-                    if ("N" == str10)
+                    }, ref contNotch);
+                    if ("N" == contCutCode)
                     {
                         dist1Tb.Text = "";
                         dist1Tb.Enabled = false;
                     }
                     else
                     {
-                        dist1Tb.setVal(num2);
+                        dist1Tb.setVal(contOffset);
                         dist1Tb.Enabled = true;
                     }
-                    if (flag4)
+                    if (contCutTypesDiffer)
                     {
                         ktErrorMsg.Text = Main.msgGet("ATH_BAR_152", "Zuschnitt verschieden");
                         ktErrorMsg.Visible = true;
                     }
-                    else if (flag5)
+                    else if (contSettingsDiffer)
                     {
                         ktErrorMsg.Text = Main.msgGet("ATH_BAR_153", "Einstellungen verschieden");
                         ktErrorMsg.Visible = true;
                     }
-                    else if (flag6)
+                    else if (contOffsetsDiffer)
                     {
                         ktErrorMsg.Text = Main.msgGet("ATH_BAR_154", "Abstaende verschieden");
                         ktErrorMsg.Visible = true;
@@ -857,21 +857,21 @@ namespace QuavaNorSharp.Dialoge
                         ktErrorMsg.Visible = false;
                     }
 
-                    if (cuts2.Count > 0 &&
-                        str11.Length > 0 && QuavaNorSharp.Basics.CplArray.Contains<string>(cuts2.Keys, str11))
+                    if (contCutModes.Count > 0 &&
+                        contMode.Length > 0 && QuavaNorSharp.Basics.CplArray.Contains<string>(contCutModes.Keys, contMode))
                     {
                         mode1Cb.Enabled = true;
                         mode1Cb.Items.Clear();
 
 
-                        for (int i = 0; i < cuts2.Values.Length; i++)
+                        for (int i = 0; i < contCutModes.Values.Length; i++)
                         {
-                            mode1Cb.Items.Add((object)cuts2.Values[i]);
+                            mode1Cb.Items.Add((object)contCutModes.Values[i]);
                         }
 
-                        if (QuavaNorSharp.Basics.CplArray.Contains<string>(cuts2.Keys, str11))
+                        if (QuavaNorSharp.Basics.CplArray.Contains<string>(contCutModes.Keys, contMode))
                         {
-                            mode1Cb.SelectedIndex = QuavaNorSharp.Basics.CplArray.IndexOf<string>(cuts2.Keys, str11);
+                            mode1Cb.SelectedIndex = QuavaNorSharp.Basics.CplArray.IndexOf<string>(contCutModes.Keys, contMode);
                         }
                     }
                     else
@@ -884,28 +884,28 @@ namespace QuavaNorSharp.Dialoge
                     notch1Cb.Items.Clear();
                     // Unlike notch0Cb, this list is filled only for "S" or "Z" cuts, so for other
                     // cuts it stays empty.
-                    if (str10 == "S" || str10 == "Z")
-                        foreach (string str13 in barCutNotch1.Values)
-                            notch1Cb.Items.Add((object)str13);
+                    if (contCutCode == "S" || contCutCode == "Z")
+                        foreach (string notchLabel in contNotches.Values)
+                            notch1Cb.Items.Add((object)notchLabel);
                     notch1Cb.Enabled = false;
-                    if (barCutNotch1.Count == 0)
+                    if (contNotches.Count == 0)
                     {
                         notch1Cb.Enabled = false;
                     }
-                    else if (cutFilePointer.Length > 1)
+                    else if (selectedCuts.Length > 1)
                     {
                         notch1Cb.Enabled = false;
 
                     }
-                    else if (str10 != "S" && str10 != "Z")
+                    else if (contCutCode != "S" && contCutCode != "Z")
                     {
                         notch1Cb.Enabled = false;
                     }
                     else
                     {
                         notch1Cb.Enabled = true;
-                        if (barCutNotch1.Keys.Contains(str12))
-                            notch1Cb.SelectedIndex = barCutNotch1.Keys.IndexOf(str12);
+                        if (contNotches.Keys.Contains(contNotch))
+                            notch1Cb.SelectedIndex = contNotches.Keys.IndexOf(contNotch);
                     }
                 }
                 RadioButton[] radioButtonArray = new RadioButton[9]
@@ -927,7 +927,7 @@ namespace QuavaNorSharp.Dialoge
 
                 if ("L" == joinType)
                 {
-                    RadioButton[] radioButtonArray1 = new RadioButton[]
+                    RadioButton[] cutRadios = new RadioButton[]
                     {
                         _0Radio,
                         _1Radio,
@@ -937,11 +937,11 @@ namespace QuavaNorSharp.Dialoge
                         s2Radio,
                         nRadio
                     };
-                    for (int i = 0; i < radioButtonArray1.Length; ++i)
+                    for (int i = 0; i < cutRadios.Length; ++i)
                     {
                         // The codes are matched by position to the radio array above, so both
                         // arrays must keep the same order and length.
-                        string[] strArray1 = new string[7]
+                        string[] cutCodes = new string[7]
                         {
                             "0",
                             "1",
@@ -951,15 +951,15 @@ namespace QuavaNorSharp.Dialoge
                             "/",
                             "N"
                         };
-                        radioButtonArray1[i].Enabled = true;
-                        radioButtonArray1[i].Checked = str7 == strArray1[i];
+                        cutRadios[i].Enabled = true;
+                        cutRadios[i].Checked = adjCutCode == cutCodes[i];
                     }
                     g2Radio.Enabled = false;
                     xRadio.Enabled = false;
                 }
                 else if ("T" == joinType)
                 {
-                    RadioButton[] radioButtonArray1 = new RadioButton[]
+                    RadioButton[] cutRadios = new RadioButton[]
                     {
                         _0Radio,
                         _1Radio,
@@ -968,9 +968,9 @@ namespace QuavaNorSharp.Dialoge
                         g2Radio,
                         nRadio
                     };
-                    for (int i = 0; i < radioButtonArray1.Length; ++i)
+                    for (int i = 0; i < cutRadios.Length; ++i)
                     {
-                        string[] strArray1 = new string[6]
+                        string[] cutCodes = new string[6]
                         {
                             "0",
                             "1",
@@ -979,8 +979,8 @@ namespace QuavaNorSharp.Dialoge
                             "<",
                             "N"
                         };
-                        radioButtonArray1[i].Enabled = true;
-                        radioButtonArray1[i].Checked = str7 == strArray1[i];
+                        cutRadios[i].Enabled = true;
+                        cutRadios[i].Checked = adjCutCode == cutCodes[i];
                     }
                     gRadio.Enabled = false;
                     s2Radio.Enabled = false;
@@ -988,7 +988,7 @@ namespace QuavaNorSharp.Dialoge
                 }
                 else if ("I" == joinType)
                 {
-                    RadioButton[] radioButtonArray1 = new RadioButton[10]
+                    RadioButton[] cutRadios = new RadioButton[10]
                     {
                         _0Radio,
                         _1Radio,
@@ -1001,9 +1001,9 @@ namespace QuavaNorSharp.Dialoge
                         g2Radio,
                         nRadio
                     };
-                    for (int i = 0; i < radioButtonArray1.Length; ++i)
+                    for (int i = 0; i < cutRadios.Length; ++i)
                     {
-                        string[] strArray1 = new string[10]
+                        string[] cutCodes = new string[10]
                         {
                             "0",
                             "1",
@@ -1016,8 +1016,8 @@ namespace QuavaNorSharp.Dialoge
                             "<",
                             "N"
                         };
-                        radioButtonArray1[i].Enabled = false;
-                        radioButtonArray1[i].Checked = str7 == strArray1[i];
+                        cutRadios[i].Enabled = false;
+                        cutRadios[i].Checked = adjCutCode == cutCodes[i];
                     }
                 }
             }
@@ -1060,9 +1060,9 @@ namespace QuavaNorSharp.Dialoge
             }
             // The preview image is drawn in "JOIN" mode from the front, after all selections are
             // settled and before the front is closed.
-            DataItem dataItem3 = new DataItem();
-            dataItem3.set((object)"MODE", (object)"JOIN");
-            imageFrontJoin(imgDp, frontPtr, dataItem3);
+            DataItem imageParm = new DataItem();
+            imageParm.set((object)"MODE", (object)"JOIN");
+            imageFrontJoin(imgDp, frontPtr, imageParm);
             DtaFilePointer.close(ref frontPtr);
             m_defaults_is_running = false;
         }
