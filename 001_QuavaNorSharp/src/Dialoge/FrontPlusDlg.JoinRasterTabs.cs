@@ -62,9 +62,9 @@ namespace QuavaNorSharp.Dialoge
             joinTypeCb.Items.Clear();
             for (int index = 0; index < joinKeys.Length; ++index)
             {
-                string dummy = "";
-                if (joinMap.get(joinKeys[index], ref dummy))
-                    joinTypeCb.Items.Add((object)dummy);
+                string joinTypeLabel = "";
+                if (joinMap.get(joinKeys[index], ref joinTypeLabel))
+                    joinTypeCb.Items.Add((object)joinTypeLabel);
             }
 
             DtaFilePointer.close(ref fp);
@@ -1137,24 +1137,24 @@ namespace QuavaNorSharp.Dialoge
 
             if (key == "barLst")
             {
-                Ename bar2 = new Ename();
+                Ename selectedBar = new Ename();
                 int selectedIndex = barLstLb.SelectedIndex;
                 if (selectedIndex != -1 && barList.Length > selectedIndex)
                 {
-                    bar2 = map.Values[selectedIndex];
+                    selectedBar = map.Values[selectedIndex];
                     Main.cfgSet((object)new object[3]
                     {
                         "*FRONT*",
                         "RASTER",
                         "BAR"
-                    }, (object)bar2);
+                    }, (object)selectedBar);
                     // When the newly selected bar has no grids, the stored grid key is cleared so
                     // it cannot point to a grid of another bar.
                     if (!front.dir((object)new object[3]
                     {
                         "ATTACH",
                         "RASTER",
-                        bar2
+                        selectedBar
                     }, ref rasterKeys))
                         Main.cfgSet((object)new object[3]
                         {
@@ -1198,12 +1198,12 @@ namespace QuavaNorSharp.Dialoge
             else if (key == "edit")
             {
                 Main.rasterInit();
-                Ename raster2 = new Ename();
-                DtaFilePointer object_fp = new DtaFilePointer();
-                if ( Main.editObj(ref raster2, "RASTER"))
-                    object_fp = DtaFilePointer.open((DtaType)3, DtaFilePointer.kReadWrite, (object)raster2, (object)null);
+                Ename rasterObj = new Ename();
+                DtaFilePointer rasterPtr = new DtaFilePointer();
+                if ( Main.editObj(ref rasterObj, "RASTER"))
+                    rasterPtr = DtaFilePointer.open((DtaType)3, DtaFilePointer.kReadWrite, (object)rasterObj, (object)null);
 
-                DataItem data = object_fp.get((object)null);
+                DataItem data = rasterPtr.get((object)null);
                 DataItem data_old=front.get((object)new object[4]
                 {
                     "ATTACH",
@@ -1215,20 +1215,20 @@ namespace QuavaNorSharp.Dialoge
 
                 // The edit object first receives the stored grid, plus type, bar and axis, so the
                 // grid editor opens with the current values; its previous content is kept in data.
-                object_fp.set((object)null, (object)data_old);
-                object_fp.set((object)new object[2]
+                rasterPtr.set((object)null, (object)data_old);
+                rasterPtr.set((object)new object[2]
                 {
                     "",
                     "TYPE"
                 }, (object)"RASTER");
-                object_fp.set((object)"BAR", (object)bar);
-                object_fp.set((object)"AX", (object)null);
+                rasterPtr.set((object)"BAR", (object)bar);
+                rasterPtr.set((object)"AX", (object)null);
 
-                if (LspDlg.rasterEdit((long)Handle.ToInt64()))
+                if (LspDlg.rasterEdit(Handle.ToInt64()))
                 {
                     // The edited data is taken back without the helper keys "BAR", "AX" and the
                     // object reference, so only the grid definition is stored on the front.
-                    data_old = object_fp.get((object)null);
+                    data_old = rasterPtr.get((object)null);
                     data_old.set((object)"BAR", (object)null);
                     data_old.set((object)"AX", (object)null);
                     data_old.set((object)new object[2]
@@ -1238,7 +1238,7 @@ namespace QuavaNorSharp.Dialoge
                     }, (object)null);
                     // The edit object is restored to its previous content whether the edit is
                     // accepted or cancelled.
-                    object_fp.set((object)null, (object)data);
+                    rasterPtr.set((object)null, (object)data);
                     front.set((object)new object[4]
                     {
                         "ATTACH",
@@ -1249,8 +1249,8 @@ namespace QuavaNorSharp.Dialoge
                     rasterDefaults();
                 }
                 else
-                    object_fp.set((object)null, (object)data);
-                DtaFilePointer.close(ref object_fp);
+                    rasterPtr.set((object)null, (object)data);
+                DtaFilePointer.close(ref rasterPtr);
             }
             else if (key == "add")
             {
@@ -1258,27 +1258,27 @@ namespace QuavaNorSharp.Dialoge
                 // new one is created in the grid editor.
                 if (Main.libDwgObjects("RASTER").Count > 0)
                 {
-                    Ename oe = LspDlg.ObjSelect("RASTER", (Ename)null, (long)Handle.ToInt64());
+                    Ename oe = LspDlg.ObjSelect("RASTER", (Ename)null, Handle.ToInt64());
                     if (!Ename.isNullOrEmpty((object)oe))
                     {
                         DtaFilePointer data_fp = DtaFilePointer.open((DtaType)3, DtaFilePointer.kReadWrite, (object)oe, (object)null);
                         DataItem dataItem = data_fp.get((object)null);
                         string raster_type = "";
                         dataItem.get((object)"ALLOC", ref raster_type);
-                        string key1 = "";
+                        string rasterKey = "";
                         // Start and end grids use the fixed keys "*BGRS*" and "*BGRE*", so each
                         // bar holds at most one of each; any other grid gets a new key from
                         // rasterID.
                         switch (raster_type)
                         {
                             case "START":
-                                key1 = "*BGRS*";
+                                rasterKey = "*BGRS*";
                                 break;
                             case "END":
-                                key1 = "*BGRE*";
+                                rasterKey = "*BGRE*";
                                 break;
                             default:
-                                key1 = rasterID(rasterKeys);
+                                rasterKey = rasterID(rasterKeys);
                                 break;
                         }
                         front.set((object)new object[4]
@@ -1286,7 +1286,7 @@ namespace QuavaNorSharp.Dialoge
                             "ATTACH",
                             "RASTER",
                             bar,
-                            key1
+                            rasterKey
                         }, (object)dataItem);
                         rasterDefaults();
                         DtaFilePointer.close(ref data_fp);
@@ -1296,18 +1296,18 @@ namespace QuavaNorSharp.Dialoge
                 {
                     rasterEditInit();
 
-                    Ename obj_e = new Ename();
-                    DtaFilePointer aa_fileptr = new DtaFilePointer();
-                    if ( Main.editObj(ref obj_e, "RASTER"))
-                        aa_fileptr = DtaFilePointer.open((DtaType)3, DtaFilePointer.kReadWrite, (object)obj_e, (object)null);
+                    Ename rasterObj = new Ename();
+                    DtaFilePointer rasterPtr = new DtaFilePointer();
+                    if ( Main.editObj(ref rasterObj, "RASTER"))
+                        rasterPtr = DtaFilePointer.open((DtaType)3, DtaFilePointer.kReadWrite, (object)rasterObj, (object)null);
 
-                    aa_fileptr.set((object)"BAR", (object)bar);
-                    aa_fileptr.set((object)"AX", (object)null);
+                    rasterPtr.set((object)"BAR", (object)bar);
+                    rasterPtr.set((object)"AX", (object)null);
 
 
-                    if ((bool)LspDlg.rasterEdit((long)Handle.ToInt64()))
+                    if (LspDlg.rasterEdit(Handle.ToInt64()))
                     {
-                        DataItem dataItem = aa_fileptr.get((object)null);
+                        DataItem dataItem = rasterPtr.get((object)null);
                         dataItem.set((object)"BAR", (object)null);
                         dataItem.set((object)"AX", (object)null);
                         dataItem.set((object)new object[2]
@@ -1317,17 +1317,17 @@ namespace QuavaNorSharp.Dialoge
                           }, (object)null);
                         string raster_type = "";
                         dataItem.get((object)"ALLOC", ref raster_type);
-                        string key1 = "";
+                        string rasterKey = "";
                         switch (raster_type)
                         {
                             case "START":
-                                key1 = "*BGRS*";
+                                rasterKey = "*BGRS*";
                                 break;
                             case "END":
-                                key1 = "*BGRE*";
+                                rasterKey = "*BGRE*";
                                 break;
                             default:
-                                key1 = rasterID(rasterKeys);
+                                rasterKey = rasterID(rasterKeys);
                                 break;
                         }
                         if ((object)front != null)
@@ -1337,7 +1337,7 @@ namespace QuavaNorSharp.Dialoge
               "ATTACH",
               "RASTER",
               bar,
-              key1
+              rasterKey
                           }, (object)dataItem);
                             // Only a newly created grid becomes the selected grid; a picked grid
                             // is added without changing the selection.
@@ -1346,11 +1346,11 @@ namespace QuavaNorSharp.Dialoge
               "*FRONT*",
               "RASTER",
               "RST"
-                          }, (object)key1);
+                          }, (object)rasterKey);
                         }
                         rasterDefaults();
                     }
-                    DtaFilePointer.close(ref aa_fileptr);
+                    DtaFilePointer.close(ref rasterPtr);
                 }
             }
             // The front is closed on every path that returns normally, after all writes to it.
