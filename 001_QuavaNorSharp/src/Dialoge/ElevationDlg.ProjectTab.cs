@@ -299,8 +299,8 @@ namespace QuavaNorSharp.Dialoge
             string offer = "";
             object[] o_builds = new object[0];
             Ename oAct_build = new Ename();
-            string name2 = "";
-            string label2 = "";
+            string lotName = "";
+            string lotLabel = "";
 
             DataItem oBimLotsDI = new DataItem();
 
@@ -373,9 +373,9 @@ namespace QuavaNorSharp.Dialoge
                 // give 5.
                 for (int i = 0; i < o_builds.Length; ++i)
                 {
-                    int nbr2 = 0;
-                    o_wc.get(new object[] { "BUILD", o_builds[i], "NBR" }, ref nbr2);
-                    elevation_number += nbr2;
+                    int buildNbr = 0;
+                    o_wc.get(new object[] { "BUILD", o_builds[i], "NBR" }, ref buildNbr);
+                    elevation_number += buildNbr;
                 }
             }
 
@@ -383,14 +383,14 @@ namespace QuavaNorSharp.Dialoge
             bindsLb.Items.Clear();
             foreach (Ename oBuild in o_builds)
             {
-                name2 = label2 = "";
+                lotName = lotLabel = "";
                 // A build equal to the project has no separate name or label, so its list row
                 // shows empty fields.
                 if (!object.Equals(oBuild, oProject))
                 {
                     DtaFilePointer o_dw_build = DtaFilePointer.open(DtaType.ELEVATION, DtaFilePointer.kReadWrite, oBuild);
-                    o_dw_build.get("NAME", ref name2);
-                    o_dw_build.get("LABEL", ref label2);
+                    o_dw_build.get("NAME", ref lotName);
+                    o_dw_build.get("LABEL", ref lotLabel);
                     DtaFilePointer.close(ref o_dw_build);
                 }
 
@@ -401,7 +401,7 @@ namespace QuavaNorSharp.Dialoge
                 o_wc.get(new object[] { "BUILD", oBuild, "CPOS" }, ref cpos);
 
                 // The fields are tab separated in the order count, position, name, label.
-                String liststring = nbr + " " + "\t" + cpos + " " + "\t" + name2 + " " + "\t" + Cpl_Net.Main.bezGet(label2);
+                String liststring = nbr + " " + "\t" + cpos + " " + "\t" + lotName + " " + "\t" + Cpl_Net.Main.bezGet(lotLabel);
                 bindsLb.Items.Add(liststring);
             }
 
@@ -425,8 +425,8 @@ namespace QuavaNorSharp.Dialoge
 
                 projectNameLbl.Text = name;
                 projectLabelLbl.Text = Cpl_Net.Main.bezGet(label);
-                lotNameLbl.Text = name2;
-                lotLabelLbl.Text = Cpl_Net.Main.bezGet(label2);
+                lotNameLbl.Text = lotName;
+                lotLabelLbl.Text = Cpl_Net.Main.bezGet(lotLabel);
                 offerLbl.Text = offer;
                 labelLbl.Text = "";
 
@@ -441,8 +441,8 @@ namespace QuavaNorSharp.Dialoge
                     bindsLb.SelectedIndex = iIndex;
                 }
 
-                int nbr1 = 0;
-                o_wc.get(new object[] { "BUILD", oAct_build, "NBR" }, ref nbr1);
+                int lotNbr = 0;
+                o_wc.get(new object[] { "BUILD", oAct_build, "NBR" }, ref lotNbr);
 
                 string cpos = "";
                 o_wc.get(new object[] { "BUILD", oAct_build, "CPOS" }, ref cpos);
@@ -489,18 +489,18 @@ namespace QuavaNorSharp.Dialoge
 
                 labelLbl.Text = tag + " " + labelStr;
 
-                name2 = label2 = "";
+                lotName = lotLabel = "";
                 if (!oAct_build.Equals(oProject))
                 {
                     DtaFilePointer o_dw_build = DtaFilePointer.open(DtaType.ELEVATION, DtaFilePointer.kReadWrite, oAct_build);
-                    o_dw_build.get("NAME", ref name2);
-                    o_dw_build.get("LABEL", ref label2);
-                    string type2 = "";
-                    o_dw_build.get(new object[] { "", "TYPE" }, ref type2);
+                    o_dw_build.get("NAME", ref lotName);
+                    o_dw_build.get("LABEL", ref lotLabel);
+                    string lotType = "";
+                    o_dw_build.get(new object[] { "", "TYPE" }, ref lotType);
                         
                     // The caption changes only for LOT or GROUP. For any other type it keeps its
                     // previous text.
-                    switch(type2){
+                    switch(lotType){
                         case "LOT":
                             lbl11.Text = Cpl_Net.Main.msgGet("ATH_BUILD_033", "Teilauftrag");
 
@@ -515,15 +515,15 @@ namespace QuavaNorSharp.Dialoge
 
                 projectNameLbl.Text = name;
                 projectLabelLbl.Text = Cpl_Net.Main.bezGet(label);
-                lotNameLbl.Text = name2;
-                lotLabelLbl.Text = label2;
+                lotNameLbl.Text = lotName;
+                lotLabelLbl.Text = lotLabel;
                 offerLbl.Text = offer;
-                nbrTb.setVal(nbr1);
+                nbrTb.setVal(lotNbr);
                 bimNbrLbl.Text = (total == 0) ? "" : total.ToString();
                 positionTb.Text = cpos;
                 // The position can only be edited while the lot's count differs from its placed
                 // BIMs.
-                positionTb.Enabled = (nbr1 != total);
+                positionTb.Enabled = (lotNbr != total);
                 // Removing a lot is allowed only when it has no BIMs and is not the elevation's
                 // only build.
                 remBtn2.Enabled = total > 0 || o_builds.Length == 1 ? false : true;
@@ -616,10 +616,10 @@ namespace QuavaNorSharp.Dialoge
 
             // Surrounding blanks are dropped. The trimmed text is written back so the box matches
             // the stored value, and an empty box stores an empty prefix.
-            string s1 = mullionBarPrefixTb.Text.Trim();
+            string prefix = mullionBarPrefixTb.Text.Trim();
 
-            o_wc.set(new object[] { "RENUMBER", "MULLION", "BAR", "PREFIX" }, s1);
-            mullionBarPrefixTb.Text = s1;
+            o_wc.set(new object[] { "RENUMBER", "MULLION", "BAR", "PREFIX" }, prefix);
+            mullionBarPrefixTb.Text = prefix;
 
             DtaFilePointer.close(ref o_wc);
         }
@@ -648,10 +648,10 @@ namespace QuavaNorSharp.Dialoge
             if (!Ename.isNullOrEmpty(oEname))
                 o_wc = DtaFilePointer.open(DtaType.ELEVATION, DtaFilePointer.kReadWrite, oEname);
 
-            string s1 = mullionGlazingPrefixTb.Text.Trim();
+            string prefix = mullionGlazingPrefixTb.Text.Trim();
 
-            o_wc.set(new object[] { "RENUMBER", "MULLION", "GLAZING", "PREFIX" }, s1);
-            mullionGlazingPrefixTb.Text = s1;
+            o_wc.set(new object[] { "RENUMBER", "MULLION", "GLAZING", "PREFIX" }, prefix);
+            mullionGlazingPrefixTb.Text = prefix;
 
             DtaFilePointer.close(ref o_wc);
         }
@@ -680,10 +680,10 @@ namespace QuavaNorSharp.Dialoge
             if (!Ename.isNullOrEmpty(oEname))
                 o_wc = DtaFilePointer.open(DtaType.ELEVATION, DtaFilePointer.kReadWrite, oEname);
 
-            string s1 = transomBarPrefixTb.Text.Trim();
+            string prefix = transomBarPrefixTb.Text.Trim();
 
-            o_wc.set(new object[] { "RENUMBER", "TRANSOM", "BAR", "PREFIX" }, s1);
-            transomBarPrefixTb.Text = s1;
+            o_wc.set(new object[] { "RENUMBER", "TRANSOM", "BAR", "PREFIX" }, prefix);
+            transomBarPrefixTb.Text = prefix;
 
             DtaFilePointer.close(ref o_wc);
         }
@@ -712,10 +712,10 @@ namespace QuavaNorSharp.Dialoge
             if (!Ename.isNullOrEmpty(oEname))
                 o_wc = DtaFilePointer.open(DtaType.ELEVATION, DtaFilePointer.kReadWrite, oEname);
 
-            string s1 = transomGlazingPrefixTb.Text.Trim();
+            string prefix = transomGlazingPrefixTb.Text.Trim();
 
-            o_wc.set(new object[] { "RENUMBER", "TRANSOM", "GLAZING", "PREFIX" }, s1);
-            transomGlazingPrefixTb.Text = s1;
+            o_wc.set(new object[] { "RENUMBER", "TRANSOM", "GLAZING", "PREFIX" }, prefix);
+            transomGlazingPrefixTb.Text = prefix;
 
             DtaFilePointer.close(ref o_wc);
         }
@@ -744,10 +744,10 @@ namespace QuavaNorSharp.Dialoge
             if (!Ename.isNullOrEmpty(oEname))
                 o_wc = DtaFilePointer.open(DtaType.ELEVATION, DtaFilePointer.kReadWrite, oEname);
 
-            string s1 = receptorPrefixTb.Text.Trim();
+            string prefix = receptorPrefixTb.Text.Trim();
 
-            o_wc.set(new object[] { "RENUMBER", "RECEPTOR", "BAR", "PREFIX" }, s1);
-            receptorPrefixTb.Text = s1;
+            o_wc.set(new object[] { "RENUMBER", "RECEPTOR", "BAR", "PREFIX" }, prefix);
+            receptorPrefixTb.Text = prefix;
 
             DtaFilePointer.close(ref o_wc);
         }
@@ -776,10 +776,10 @@ namespace QuavaNorSharp.Dialoge
             if (!Ename.isNullOrEmpty(oEname))
                 o_wc = DtaFilePointer.open(DtaType.ELEVATION, DtaFilePointer.kReadWrite, oEname);
 
-            string s1 = panelPrefixTb.Text.Trim();
+            string prefix = panelPrefixTb.Text.Trim();
 
-            o_wc.set(new object[] { "RENUMBER", "PANEL", "PREFIX" }, s1);
-            panelPrefixTb.Text = s1;
+            o_wc.set(new object[] { "RENUMBER", "PANEL", "PREFIX" }, prefix);
+            panelPrefixTb.Text = prefix;
 
             DtaFilePointer.close(ref o_wc);
         }
@@ -808,10 +808,10 @@ namespace QuavaNorSharp.Dialoge
             if (!Ename.isNullOrEmpty(oEname))
                 o_wc = DtaFilePointer.open(DtaType.ELEVATION, DtaFilePointer.kReadWrite, oEname);
 
-            string s1 = framePrefixTb.Text.Trim();
+            string prefix = framePrefixTb.Text.Trim();
 
-            o_wc.set(new object[] { "RENUMBER", "FRAME", "PREFIX" }, s1);
-            framePrefixTb.Text = s1;
+            o_wc.set(new object[] { "RENUMBER", "FRAME", "PREFIX" }, prefix);
+            framePrefixTb.Text = prefix;
 
             DtaFilePointer.close(ref o_wc);
         }
@@ -840,10 +840,10 @@ namespace QuavaNorSharp.Dialoge
             if (!Ename.isNullOrEmpty(oEname))
                 o_wc = DtaFilePointer.open(DtaType.ELEVATION, DtaFilePointer.kReadWrite, oEname);
 
-            string s1 = barPrefixTb.Text.Trim();
+            string prefix = barPrefixTb.Text.Trim();
 
-            o_wc.set(new object[] { "RENUMBER", "BAR", "BAR", "PREFIX" }, s1);
-            barPrefixTb.Text = s1;
+            o_wc.set(new object[] { "RENUMBER", "BAR", "BAR", "PREFIX" }, prefix);
+            barPrefixTb.Text = prefix;
 
             DtaFilePointer.close(ref o_wc);
         }
@@ -872,10 +872,10 @@ namespace QuavaNorSharp.Dialoge
             if (!Ename.isNullOrEmpty(oEname))
                 o_wc = DtaFilePointer.open(DtaType.ELEVATION, DtaFilePointer.kReadWrite, oEname);
 
-            string s1 = glazingPrefixTb.Text.Trim();
+            string prefix = glazingPrefixTb.Text.Trim();
 
-            o_wc.set(new object[] { "RENUMBER", "BAR", "GLAZING", "PREFIX" }, s1);
-            glazingPrefixTb.Text = s1;
+            o_wc.set(new object[] { "RENUMBER", "BAR", "GLAZING", "PREFIX" }, prefix);
+            glazingPrefixTb.Text = prefix;
 
             DtaFilePointer.close(ref o_wc);
         }
