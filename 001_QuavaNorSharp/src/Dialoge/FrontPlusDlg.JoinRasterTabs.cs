@@ -262,14 +262,14 @@ namespace QuavaNorSharp.Dialoge
             contLstCb.Items.Clear();
             // Items are built from barMap, the continuous bars, which is also the list the
             // selection below indexes.
-            foreach (Ename ename in barMap)
+            foreach (Ename contBar in barMap)
             {
                 DtaFilePointer contObjPtr = new DtaFilePointer();
                 // Empty entries are skipped, so an item index no longer matches the list position
                 // once any entry is empty.
-                if (!Ename.isNullOrEmpty((object)ename))
+                if (!Ename.isNullOrEmpty((object)contBar))
                 {
-                    contObjPtr = DtaFilePointer.open((DtaType)3, DtaFilePointer.kReadWrite, (object)ename, (object)null);
+                    contObjPtr = DtaFilePointer.open((DtaType)3, DtaFilePointer.kReadWrite, (object)contBar, (object)null);
                     string name = "";
                     contObjPtr.lobjGet((object)new object[2]
                     {
@@ -1262,9 +1262,9 @@ namespace QuavaNorSharp.Dialoge
                     if (!Ename.isNullOrEmpty((object)oe))
                     {
                         DtaFilePointer data_fp = DtaFilePointer.open((DtaType)3, DtaFilePointer.kReadWrite, (object)oe, (object)null);
-                        DataItem dataItem = data_fp.get((object)null);
+                        DataItem rasterData = data_fp.get((object)null);
                         string raster_type = "";
-                        dataItem.get((object)"ALLOC", ref raster_type);
+                        rasterData.get((object)"ALLOC", ref raster_type);
                         string rasterKey = "";
                         // Start and end grids use the fixed keys "*BGRS*" and "*BGRE*", so each
                         // bar holds at most one of each; any other grid gets a new key from
@@ -1287,7 +1287,7 @@ namespace QuavaNorSharp.Dialoge
                             "RASTER",
                             bar,
                             rasterKey
-                        }, (object)dataItem);
+                        }, (object)rasterData);
                         rasterDefaults();
                         DtaFilePointer.close(ref data_fp);
                     }
@@ -1307,16 +1307,16 @@ namespace QuavaNorSharp.Dialoge
 
                     if (LspDlg.rasterEdit(Handle.ToInt64()))
                     {
-                        DataItem dataItem = rasterPtr.get((object)null);
-                        dataItem.set((object)"BAR", (object)null);
-                        dataItem.set((object)"AX", (object)null);
-                        dataItem.set((object)new object[2]
+                        DataItem rasterData = rasterPtr.get((object)null);
+                        rasterData.set((object)"BAR", (object)null);
+                        rasterData.set((object)"AX", (object)null);
+                        rasterData.set((object)new object[2]
                           {
             "",
             "OBJ"
                           }, (object)null);
                         string raster_type = "";
-                        dataItem.get((object)"ALLOC", ref raster_type);
+                        rasterData.get((object)"ALLOC", ref raster_type);
                         string rasterKey = "";
                         switch (raster_type)
                         {
@@ -1338,7 +1338,7 @@ namespace QuavaNorSharp.Dialoge
               "RASTER",
               bar,
               rasterKey
-                          }, (object)dataItem);
+                          }, (object)rasterData);
                             // Only a newly created grid becomes the selected grid; a picked grid
                             // is added without changing the selection.
                             Main.cfgSet((object)new object[3]
