@@ -519,16 +519,16 @@ namespace QuavaNorSharp.Dialoge
                 // inset and half the sill transom width when there is exactly one sill transom.
                 dist2.set(f, dist0);
 
-                double s3 = 0;
+                double axis_sum = 0;
 
-                // The running sum s3 starts from the base the stored spacings are counted from
+                // The running sum axis_sum starts from the base the stored spacings are counted from
                 // (cpl_front_recalc_transom, cpl_front_dist_from_mode): the sill gap and receptor
                 // deduction, plus half the sill width for the STORE style only. The first spacing
                 // of a fixed sill therefore includes its inset and half its width.
                 if (sill1 & isStore)
-                    s3 = cgrUnten + ded2 + 0.5 * fmpUnten;
+                    axis_sum = cgrUnten + ded2 + 0.5 * fmpUnten;
                 else
-                    s3 = cgrUnten + ded2;
+                    axis_sum = cgrUnten + ded2;
 
 
 
@@ -536,11 +536,11 @@ namespace QuavaNorSharp.Dialoge
                 while (f < raster.Length)
                 {
 
-                    double s2 = 0;
-                    if (dist1.get(f, ref s2))
-                        s3 = s3 + s2;
+                    double spacing = 0;
+                    if (dist1.get(f, ref spacing))
+                        axis_sum = axis_sum + spacing;
 
-                    dist2.set(f + 1, s3);
+                    dist2.set(f + 1, axis_sum);
                     f = f + 1;
                 }
 
@@ -573,13 +573,13 @@ namespace QuavaNorSharp.Dialoge
                     while (f < raster.Length - 1)
                     {
 
-                        double s1 = 0;
-                        dist2.get(f + 1, ref s1);
+                        double axis_upper = 0;
+                        dist2.get(f + 1, ref axis_upper);
 
-                        double s4 = 0;
-                        dist2.get(f, ref s4);
+                        double axis_lower = 0;
+                        dist2.get(f, ref axis_lower);
 
-                        double s5 = s1 - s4;
+                        double span = axis_upper - axis_lower;
 
                         bool istDif = false;
                         attribut = new Cpl_Net.DataKey();
@@ -658,11 +658,11 @@ namespace QuavaNorSharp.Dialoge
                         // Clear opening = axis distance minus half of each bounding transom.
                         // Example: axes 100 and 1100 with 50-wide transoms on both sides give 1000
                         // - 25 - 25 = 950.
-                        s5 = s5 - (0.5 * Breite_unten) - (0.5 * Breite_oben);
+                        span = span - (0.5 * Breite_unten) - (0.5 * Breite_oben);
 
                         // dist3 is shared with the DIST branch and is filled from index 0. It
                         // therefore holds one entry fewer than dist2.
-                        dist3.set(f, s5);
+                        dist3.set(f, span);
 
                         f = f + 1;
                     }
@@ -676,15 +676,15 @@ namespace QuavaNorSharp.Dialoge
                     while (f < raster.Length - 1)
                     {
 
-                        double s1 = 0;
-                        dist2.get(f + 1, ref s1);
+                        double axis_upper = 0;
+                        dist2.get(f + 1, ref axis_upper);
 
-                        double s4 = 0;
-                        dist2.get(f, ref s4);
+                        double axis_lower = 0;
+                        dist2.get(f, ref axis_lower);
 
-                        double s5 = s1 - s4;
+                        double span = axis_upper - axis_lower;
 
-                        dist3.set(f, s5);
+                        dist3.set(f, span);
 
                         f = f + 1;
                     }

@@ -37,24 +37,24 @@ namespace QuavaNorSharp.Dialoge
                 )
             {
                 trg2d = DtaFilePointer.open(DtaType.TRG2D, DtaFilePointer.kReadWrite, ename_front);
-                DataItem data_item1 = trg2d.get();
-                if (Main.objBuildGen(ref data_item1))
+                DataItem build_data = trg2d.get();
+                if (Main.objBuildGen(ref build_data))
                 {
                     int si_int = 0;
-                    String s0 =
-                        (data_item1.get("NBR", ref si_int) ? (si_int.ToString() + " ") : "");
-                    string s1 = "";
-                    bool is_tru = (data_item1.get("CPOS", ref s1) ? true : false);
-                    s1 = (is_tru ? (s1 + " ") : "");
-                    string s2 = "";
-                    s2 = (data_item1.get("CCOM", ref s2) ? (s2 + " ") : "");
-                    string s3 = "";
-                    s3 = (data_item1.get("COFFER", ref s3) ? (s3 + " ") : "");
-                    string s4 = "";
-                    s4 = (data_item1.get("CPART", ref s4) ? (s4 + " ") : "");
+                    String nbr_txt =
+                        (build_data.get("NBR", ref si_int) ? (si_int.ToString() + " ") : "");
+                    string cpos_txt = "";
+                    bool is_tru = (build_data.get("CPOS", ref cpos_txt) ? true : false);
+                    cpos_txt = (is_tru ? (cpos_txt + " ") : "");
+                    string ccom_txt = "";
+                    ccom_txt = (build_data.get("CCOM", ref ccom_txt) ? (ccom_txt + " ") : "");
+                    string coffer_txt = "";
+                    coffer_txt = (build_data.get("COFFER", ref coffer_txt) ? (coffer_txt + " ") : "");
+                    string cpart_txt = "";
+                    cpart_txt = (build_data.get("CPART", ref cpart_txt) ? (cpart_txt + " ") : "");
                     if (is_tru)
                     {
-                        build_txt.Text = s0 + "x " + s1 + s2 + s3 + s4;
+                        build_txt.Text = nbr_txt + "x " + cpos_txt + ccom_txt + coffer_txt + cpart_txt;
                     }
                 }
                 DtaFilePointer.close(ref trg2d);
@@ -67,14 +67,14 @@ namespace QuavaNorSharp.Dialoge
                 panel1.Visible = false;
 
             // get the selected AthFrontObject
-            Ename ename2 = new Ename();
+            Ename ename_athfrnt = new Ename();
             DtaFilePointer athfrnt = new DtaFilePointer();
             // If no front is being edited, athfrnt stays an unopened pointer and every lobjGet
             // below keeps its default value.
-            if (Cpl_Net.Main.editObj(ref ename2, "FRONT"))
+            if (Cpl_Net.Main.editObj(ref ename_athfrnt, "FRONT"))
             {
-                athfrnt = DtaFilePointer.open(DtaType.ATHFRNT, DtaFilePointer.kReadWrite, ename2);
-            } // if exists ename2
+                athfrnt = DtaFilePointer.open(DtaType.ATHFRNT, DtaFilePointer.kReadWrite, ename_athfrnt);
+            } // if exists ename_athfrnt
 
             // check whether there are any gap fills
             double d_gap_head = 0.0;
@@ -817,7 +817,7 @@ namespace QuavaNorSharp.Dialoge
 
                 // A snapshot of the whole ROUGH item, taken before any write, so that it can be
                 // put back if cpl_front_chk_input rejects the new arch.
-                DataItem data_item1 = athfrnt.get(new DataKey("ROUGH"));
+                DataItem rough_snapshot = athfrnt.get(new DataKey("ROUGH"));
 
                 if (is_asymmetrical)
                 {
@@ -857,7 +857,7 @@ namespace QuavaNorSharp.Dialoge
                     {
                         // Rejected input restores the ROUGH snapshot, which undoes both the ARCH
                         // write and the ORTHO removal above.
-                        athfrnt.@set(new DataKey("ROUGH"), data_item1);
+                        athfrnt.@set(new DataKey("ROUGH"), rough_snapshot);
                     }
                     else
                     {
@@ -906,7 +906,7 @@ namespace QuavaNorSharp.Dialoge
                         {
                             // Rejected input restores the snapshot, so LEFT and RIGHT return to
                             // their earlier values.
-                            athfrnt.@set(new DataKey("ROUGH"), data_item1);
+                            athfrnt.@set(new DataKey("ROUGH"), rough_snapshot);
                         }
                         else
                         {
