@@ -841,7 +841,7 @@ namespace QuavaNorSharp.Dialoge
 			uint flag = AthGdxBasics.flag_make((Cpl_Net.Gdx.color)cmode);
 			Color col = new Color();
 			gdx.imageVl(null, flag, r, col, mtx);
-			gdx.imageReg(null, (uint)(1 | flag), new Vertex2Array(lock1), col, mtx);
+			gdx.imageReg(null, 1 | flag, new Vertex2Array(lock1), col, mtx);
 		}
 	}
 }

@@ -337,7 +337,7 @@ namespace QuavaNorSharp.Dialoge
 			// horizontals
 			for (int i = 0; i < splice_hor.Length; i++)
 			{
-				double xl = (double)splice_hor[i];
+				double xl = splice_hor[i];
 
 				// horizontal line
 				Vertex ln = new Vertex(new Point3d(0.0, xl), new Point3d(rough_width, xl));
@@ -611,7 +611,7 @@ namespace QuavaNorSharp.Dialoge
 
 			for (int i = 0; i < splice_head.Length; i++)
 			{
-				double xh = (double)splice_head[i];
+				double xh = splice_head[i];
 
 				Vertex axis_line = new Vertex(new Point3d(xh, 0.0), new Point3d(xh, rough_height));
 
@@ -966,7 +966,7 @@ namespace QuavaNorSharp.Dialoge
 
 			for (int i = 0; i < splice_sill.Length; i++)
 			{
-				double xh = (double)splice_sill[i];
+				double xh = splice_sill[i];
 
 				Vertex axis_line = new Vertex(new Point3d(xh, 0.0), new Point3d(xh, rough_height));
 

@@ -40,7 +40,7 @@ namespace QuavaNorSharp.Dialoge
                 if (dist1 == null)
                     dist1 = new Cpl_Net.DataItem();
 
-                int  e = (int)0;
+                int  e = 0;
 
                 object[] raster = new object[0];
                 if (dist1 != null) 
@@ -351,7 +351,7 @@ namespace QuavaNorSharp.Dialoge
                      };
                 obj.lobjGet(key, ref fmp);
                 bool sill1 = false;
-                int nbrSill = (int)0;
+                int nbrSill = 0;
                 key = new object[]
                      {
                         "TRANSOM",
@@ -437,7 +437,7 @@ namespace QuavaNorSharp.Dialoge
                      };
                 obj.lobjGet(key, ref esgHoehe);
 
-                nbrSill = (int)0;
+                nbrSill = 0;
 
                 key = new object[]
                   {
@@ -461,7 +461,7 @@ namespace QuavaNorSharp.Dialoge
                     ded = 0;
 
 
-                nbrSill = (int)0;
+                nbrSill = 0;
                 key = new object[]
                      {
                         "RECEPTOR",
@@ -825,7 +825,7 @@ namespace QuavaNorSharp.Dialoge
                         if (klasse[i] == "HEADWALL")
                         {
                             Cpl_Net.DataKey _attribut = new Cpl_Net.DataKey();
-                            _attribut.set(new object[] { klasse[i], (int)nova });
+                            _attribut.set(new object[] { klasse[i], nova });
                             object[] _podios = Cpl_Net.Main.lobjDir(obj, _attribut);
 
                             if ((_podios != null)
@@ -881,7 +881,7 @@ namespace QuavaNorSharp.Dialoge
                         else
                         {
                             Cpl_Net.DataKey _attribut = new Cpl_Net.DataKey();
-                            _attribut.set(new object[] { klasse[i], (int)nova });
+                            _attribut.set(new object[] { klasse[i], nova });
                             object[] _podios = Cpl_Net.Main.lobjDir(obj, _attribut);
 
                             if ((_podios != null)
@@ -948,7 +948,7 @@ namespace QuavaNorSharp.Dialoge
             int left,
             int sill)
         {
-            int erg = (int)-1;
+            int erg = -1;
 
             Cpl_Net.DataItem fliste = cpl_front_field_lst(obj, _class);
 
@@ -1068,7 +1068,7 @@ namespace QuavaNorSharp.Dialoge
                         {
                               "KNEWALL",
                               nova,
-                              (int)0,
+                              0,
                             "HOR"
                         };
 
@@ -1132,7 +1132,7 @@ namespace QuavaNorSharp.Dialoge
                         {
                               "HEADWALL",
                               nova,
-                              (int)0,
+                              0,
                             "HOR"
                         };
 
@@ -1244,7 +1244,7 @@ namespace QuavaNorSharp.Dialoge
                             obj.lobjGet(key, ref hor);
 
                             // Only one row is needed because only column indices are collected.
-                            int vert = (int)1;
+                            int vert = 1;
 
                             int[][] p = cpl_front_cell_own(obj, "KNEWALL", nova, nove, hor, vert);
 
@@ -1372,7 +1372,7 @@ namespace QuavaNorSharp.Dialoge
                                         };
                             obj.lobjGet(key, ref hor);
 
-                            int vert = (int)1;
+                            int vert = 1;
 
 
                             int[][] p = cpl_front_cell_own(obj, "HEADWALL", nova, nove, hor, vert);

@@ -500,7 +500,7 @@ namespace QuavaNorSharp.Dialoge {
                                 if(Array.IndexOf(
                                     akt_splices, 
                                     akt_splices_height) == -1) {
-                                    new_array[row_index] = (double)akt_splices_height;
+                                    new_array[row_index] = akt_splices_height;
                                 } else {
                                     new_array = CplArray.RemoveAt(
                                         akt_splices,
@@ -567,7 +567,7 @@ namespace QuavaNorSharp.Dialoge {
                         if (akt_splices_height != double.MaxValue) {
                             args = new object[] { "*FRONT*", "SPLICE", "HOR" };
                             Main.cfgSet(args,
-                                (double)akt_splices_height);
+                                akt_splices_height);
                         }
 
 
@@ -650,7 +650,7 @@ namespace QuavaNorSharp.Dialoge {
                     args = new object[] { "*FRONT*", "SPLICE", "HEAD" };
                     if (akt_head_height != double.MaxValue) {
                         Main.cfgSet(args,
-                        (double)akt_head_height);
+                        akt_head_height);
                     }
 
                 }
@@ -700,7 +700,7 @@ namespace QuavaNorSharp.Dialoge {
                                 if (Array.IndexOf(
                                     akt_head_splice,
                                     akt_head_splice_height) == -1) {
-                                    new_array[row_index] = (double)akt_head_splice_height;
+                                    new_array[row_index] = akt_head_splice_height;
                                 } else {
                                     new_array = CplArray.RemoveAt(
                                         akt_head_splice,
@@ -767,7 +767,7 @@ namespace QuavaNorSharp.Dialoge {
                         if (akt_head_splice_height != double.MaxValue) {
                             args = new object[] { "*FRONT*", "SPLICE", "HEAD" };
                             Main.cfgSet(args,
-                                (double)akt_head_splice_height);
+                                akt_head_splice_height);
                         }
 
 
@@ -835,7 +835,7 @@ namespace QuavaNorSharp.Dialoge {
                     args = new object[] { "*FRONT*", "SPLICE", "SILL" };
                     if (akt_sill_height != double.MaxValue) {
                         Main.cfgSet(args,
-                        (double)akt_sill_height);
+                        akt_sill_height);
                     }
 
                 }
@@ -883,7 +883,7 @@ namespace QuavaNorSharp.Dialoge {
                                 if (Array.IndexOf(
                                     akt_sill_splice,
                                     akt_sill_splice_height) == -1) {
-                                    new_array[row_index] = (double)akt_sill_splice_height;
+                                    new_array[row_index] = akt_sill_splice_height;
                                 } else {
                                     new_array = CplArray.RemoveAt(
                                         akt_sill_splice,
@@ -946,7 +946,7 @@ namespace QuavaNorSharp.Dialoge {
                         if (akt_sill_splice_height != double.MaxValue) {
                             args = new object[] { "*FRONT*", "SPLICE", "SILL" };
                             Main.cfgSet(args,
-                                (double)akt_sill_splice_height);
+                                akt_sill_splice_height);
                         }
 
 

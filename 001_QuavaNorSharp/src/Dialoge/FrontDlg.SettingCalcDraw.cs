@@ -1060,7 +1060,7 @@ namespace QuavaNorSharp.Dialoge
                     cb_transom_type2.Items.Insert(_i1, _t1);
 
                     // REMEMBER DEFAULT
-                    if (_c_TRANSOM == (string)_ms[_i1].ToString()) _n1 = _i1;
+                    if (_c_TRANSOM == _ms[_i1].ToString()) _n1 = _i1;
                 }
             }
 
@@ -1092,7 +1092,7 @@ namespace QuavaNorSharp.Dialoge
                     // is looked up again by index when the selection changes.
                     cb_mullion_type2.Items.Insert(_i1, _t1);
 
-                    if (_c_MULLION == (string)_ms[_i1].ToString()) _n2 = _i1;
+                    if (_c_MULLION == _ms[_i1].ToString()) _n2 = _i1;
                 }
             }
 
