@@ -794,18 +794,18 @@ namespace QuavaNorSharp.Dialoge
             else if (key == "clamp")
             {
                 double clamp_d = 0;
-                double clamp_d2 = 0;
+                double clamp_old = 0;
                 // The stored clamp value is the baseline. If tb_dx holds no readable value, getVal
                 // is expected to leave clamp_d unchanged, so nothing is written.
-                if (fr_ge.lobjGet(new object[] { "GLAZING", "CLAMP" }, ref clamp_d2))
+                if (fr_ge.lobjGet(new object[] { "GLAZING", "CLAMP" }, ref clamp_old))
                 {
-                    clamp_d = clamp_d2;
+                    clamp_d = clamp_old;
                 }
 
                 tb_dx.getVal(ref clamp_d);
                 // Writes only on a real change, avoiding a redundant refresh. The comparison is
                 // exact, so equal text gives equal doubles.
-                if (clamp_d != clamp_d2)
+                if (clamp_d != clamp_old)
                 {
                     fr_ge.lobjSet(new object[] { "GLAZING", "CLAMP" }, clamp_d);
                     // Rendern geht automatisch -> pb_frameDetail_changed()
@@ -815,19 +815,19 @@ namespace QuavaNorSharp.Dialoge
             ///////////////////  COVER
             else if (key == "cover")
             {
-                double d = 0;
-                double d2 = 0;
-                if (fr_ge.lobjGet(new object[] { "GLAZING", "COVER" }, ref d2))
+                double cover_new = 0;
+                double cover_old = 0;
+                if (fr_ge.lobjGet(new object[] { "GLAZING", "COVER" }, ref cover_old))
                 {
-                    d = d2;
+                    cover_new = cover_old;
                 }
 
-                tb_cover.getVal(ref d);
+                tb_cover.getVal(ref cover_new);
                 // Same pattern as clamp: write and refresh only when the cover value differs from
                 // the stored one.
-                if (d != d2)
+                if (cover_new != cover_old)
                 {
-                    fr_ge.lobjSet(new object[] { "GLAZING", "COVER" }, d);
+                    fr_ge.lobjSet(new object[] { "GLAZING", "COVER" }, cover_new);
                     // Rendern geht automatisch -> pb_frameDetail_changed()
                     ath_front_setting_defaults0();
                 }

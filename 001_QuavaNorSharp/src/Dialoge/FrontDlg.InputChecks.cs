@@ -622,12 +622,12 @@ namespace QuavaNorSharp.Dialoge
                     string[] items = new string[] { "WIDTH", "DEDUCTION", "DEPTH", "OVER" };
                     foreach (string item in items)
                     {
-                        double val2 = 0.0;
-                        obj.lobjGet(new object[] { "RECEPTOR", rTp, item }, ref val2);
+                        double srcVal = 0.0;
+                        obj.lobjGet(new object[] { "RECEPTOR", rTp, item }, ref srcVal);
                         foreach (string rTp2 in rTps)
                         {
                             double tempDbl = 0.0;
-                            if (!obj.lobjGet(new object[] { "RECEPTOR", rTp2, item }, ref tempDbl) || tempDbl != val2)
+                            if (!obj.lobjGet(new object[] { "RECEPTOR", rTp2, item }, ref tempDbl) || tempDbl != srcVal)
                             {
                                 if (rTp2 == "HEAD")
                                 {
@@ -642,7 +642,7 @@ namespace QuavaNorSharp.Dialoge
                                     tempKey.set("RECEPTOR");
                                     orig_rec = obj.get(tempKey);
                                 }
-                                obj.lobjSet(new object[] { "RECEPTOR", rTp2, item }, val2);
+                                obj.lobjSet(new object[] { "RECEPTOR", rTp2, item }, srcVal);
                             }
                         }
                     }
@@ -872,10 +872,10 @@ namespace QuavaNorSharp.Dialoge
                         string[] items = new string[] { "WIDTH", "DEPTH", "GAP" };
                         foreach (string item in items)
                         {
-                            double val1 = 0.0;
-                            obj.lobjGet(CplArray.Append(useKey, item), ref val1);
-                            double val2 = 0.0;
-                            if (!obj.lobjGet(CplArray.Append(testKey, item), ref val2) || val2 != val1)
+                            double useVal = 0.0;
+                            obj.lobjGet(CplArray.Append(useKey, item), ref useVal);
+                            double testVal = 0.0;
+                            if (!obj.lobjGet(CplArray.Append(testKey, item), ref testVal) || testVal != useVal)
                             {
                                 diffs = true;
                                 break;
@@ -945,10 +945,10 @@ namespace QuavaNorSharp.Dialoge
                             }
                             foreach (string item in items)
                             {
-                                double val1 = 0.0;
-                                obj.lobjGet(CplArray.Append(useKey, item), ref val1);
-                                double val2 = 0.0;
-                                if (!obj.lobjGet(CplArray.Append(testKey, item), ref val2) || val2 != val1)
+                                double useVal = 0.0;
+                                obj.lobjGet(CplArray.Append(useKey, item), ref useVal);
+                                double testVal = 0.0;
+                                if (!obj.lobjGet(CplArray.Append(testKey, item), ref testVal) || testVal != useVal)
                                 {
                                     // Only a width change moves bar positions, so only width sets
                                     // a recalc flag.
@@ -963,7 +963,7 @@ namespace QuavaNorSharp.Dialoge
                                             needs_recalc_mull = true;
                                         }
                                     }
-                                    obj.lobjSet(CplArray.Append(testKey, item), (object)val1);
+                                    obj.lobjSet(CplArray.Append(testKey, item), (object)useVal);
                                 }
                             }
                         }

@@ -829,40 +829,40 @@ namespace QuavaNorSharp.Dialoge
                         else
                             keys = new Object[] { curType };
 
-                        foreach (String key2 in keys)
+                        foreach (String recType in keys)
                         {
                             double val = 0.00;
 
-                            tmpObjs = new Object[] { "RECEPTOR", key2, "WIDTH" };
+                            tmpObjs = new Object[] { "RECEPTOR", recType, "WIDTH" };
                             // Only entries that already exist and differ are overwritten. Missing
                             // type entries are not created here.
                             if (dfp.lobjGet(tmpObjs, ref val) && val != newWidth)
                             {
-                                tmpObjs = new Object[] { "RECEPTOR", key2, "WIDTH" };
+                                tmpObjs = new Object[] { "RECEPTOR", recType, "WIDTH" };
                                 dfp.lobjSet(tmpObjs, newWidth);
                             }
 
                             val = 0.00;
-                            tmpObjs = new Object[] { "RECEPTOR", key2, "DEDUCTION" };
+                            tmpObjs = new Object[] { "RECEPTOR", recType, "DEDUCTION" };
                             if (dfp.lobjGet(tmpObjs, ref val) && val != newDeduction)
                             {
-                                tmpObjs = new Object[] { "RECEPTOR", key2, "DEDUCTION" };
+                                tmpObjs = new Object[] { "RECEPTOR", recType, "DEDUCTION" };
                                 dfp.lobjSet(tmpObjs, newDeduction);
                             }
 
                             val = 0.00;
-                            tmpObjs = new Object[] { "RECEPTOR", key2, "DEPTH" };
+                            tmpObjs = new Object[] { "RECEPTOR", recType, "DEPTH" };
                             if (dfp.lobjGet(tmpObjs, ref val) && val != newDepth)
                             {
-                                tmpObjs = new Object[] { "RECEPTOR", key2, "DEPTH" };
+                                tmpObjs = new Object[] { "RECEPTOR", recType, "DEPTH" };
                                 dfp.lobjSet(tmpObjs, newDepth);
                             }
 
                             val = 0.00;
-                            tmpObjs = new Object[] { "RECEPTOR", key2, "OVER" };
+                            tmpObjs = new Object[] { "RECEPTOR", recType, "OVER" };
                             if (dfp.lobjGet(tmpObjs, ref val) && val != newOver)
                             {
-                                tmpObjs = new Object[] { "RECEPTOR", key2, "OVER" };
+                                tmpObjs = new Object[] { "RECEPTOR", recType, "OVER" };
                                 dfp.lobjSet(tmpObjs, newOver);
                             }
                         }
@@ -894,9 +894,9 @@ namespace QuavaNorSharp.Dialoge
                     else
                         keys = new Object[] { curType };
 
-                    foreach (String key2 in keys)
+                    foreach (String recType in keys)
                     {
-                        tmpObjs = new Object[] { "RECEPTOR", key2, "WIDTH" };
+                        tmpObjs = new Object[] { "RECEPTOR", recType, "WIDTH" };
                         dfp.lobjSet(tmpObjs, newVal);
                     }
 
@@ -1039,9 +1039,9 @@ namespace QuavaNorSharp.Dialoge
                     else
                         keys = new Object[] { curType };
 
-                    foreach (String key2 in keys)
+                    foreach (String recType in keys)
                     {
-                        tmpObjs = new Object[] { "RECEPTOR", key2, "DEDUCTION" };
+                        tmpObjs = new Object[] { "RECEPTOR", recType, "DEDUCTION" };
                         dfp.lobjSet(tmpObjs, newVal);
                     }
 
@@ -1067,9 +1067,9 @@ namespace QuavaNorSharp.Dialoge
                     else
                         keys = new Object[] { curType };
 
-                    foreach (String key2 in keys)
+                    foreach (String recType in keys)
                     {
-                        tmpObjs = new Object[] { "RECEPTOR", key2, "DEPTH" };
+                        tmpObjs = new Object[] { "RECEPTOR", recType, "DEPTH" };
                         dfp.lobjSet(tmpObjs, newVal);
                     }
 
@@ -1095,9 +1095,9 @@ namespace QuavaNorSharp.Dialoge
                     else
                         keys = new Object[] { curType };
 
-                    foreach (String key2 in keys)
+                    foreach (String recType in keys)
                     {
-                        tmpObjs = new Object[] { "RECEPTOR", key2, "OVER" };
+                        tmpObjs = new Object[] { "RECEPTOR", recType, "OVER" };
                         dfp.lobjSet(tmpObjs, newVal);
                     }
 

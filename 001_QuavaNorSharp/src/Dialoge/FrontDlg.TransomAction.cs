@@ -168,41 +168,41 @@ namespace QuavaNorSharp.Dialoge {
                     tb_transom_stock.setVal(stock_new);
                     //Lese alle Transome
                     bool chang = false;
-                    object[] ikey2 = new object[] { };
+                    object[] sects = new object[] { };
                     // This branch runs only while the box is checked, so the else path here is
                     // never taken.
                     if (chk_transom_equal.Checked && !Object.ReferenceEquals(transom_types, null)) {
-                        transom_types.getKeyList(ref ikey2);
+                        transom_types.getKeyList(ref sects);
                     } else {
-                        ikey2 = new object[] { transom_ltype };
+                        sects = new object[] { transom_ltype };
                     }
-                    foreach (string key2 in ikey2) {
+                    foreach (string sect in sects) {
                         double itemBreiteG = 0;
-                        if (dta.lobjGet(new object[] { "TRANSOM", key2, "WIDTH" }, ref itemBreiteG) && itemBreiteG != width_new) {
-                            dta.lobjSet(new object[] { "TRANSOM", key2, "WIDTH" }, width_new);
+                        if (dta.lobjGet(new object[] { "TRANSOM", sect, "WIDTH" }, ref itemBreiteG) && itemBreiteG != width_new) {
+                            dta.lobjSet(new object[] { "TRANSOM", sect, "WIDTH" }, width_new);
                             chang = true;
                         }
                         itemBreiteG = 0;
-                        if (dta.lobjGet(new object[] { "TRANSOM", key2, "DEPTH" }, ref itemBreiteG) && itemBreiteG != depth_new) {
-                            dta.lobjSet(new object[] { "TRANSOM", key2, "DEPTH" }, depth_new);
+                        if (dta.lobjGet(new object[] { "TRANSOM", sect, "DEPTH" }, ref itemBreiteG) && itemBreiteG != depth_new) {
+                            dta.lobjSet(new object[] { "TRANSOM", sect, "DEPTH" }, depth_new);
                             chang = true;
                         }
                         itemBreiteG = 0;
-                        if (dta.lobjGet(new object[] { "TRANSOM", key2, "GAP" }, ref itemBreiteG) && itemBreiteG != gap_new) {
-                            dta.lobjSet(new object[] { "TRANSOM", key2, "GAP" }, gap_new);
+                        if (dta.lobjGet(new object[] { "TRANSOM", sect, "GAP" }, ref itemBreiteG) && itemBreiteG != gap_new) {
+                            dta.lobjSet(new object[] { "TRANSOM", sect, "GAP" }, gap_new);
                             chang = true;
                         }
                         itemBreiteG = 0;
-                        if (dta.lobjGet(new object[] { "TRANSOM", key2, "STOCK" }, ref itemBreiteG) && itemBreiteG != stock_new) {
-                            dta.lobjSet(new object[] { "TRANSOM", key2, "STOCK" }, stock_new);
+                        if (dta.lobjGet(new object[] { "TRANSOM", sect, "STOCK" }, ref itemBreiteG) && itemBreiteG != stock_new) {
+                            dta.lobjSet(new object[] { "TRANSOM", sect, "STOCK" }, stock_new);
                             chang = true;
                         }
                         int ssgc = 1;
-                        dta.lobjGet(new object[] { "TRANSOM", key2, "SSG" }, ref ssgc);
+                        dta.lobjGet(new object[] { "TRANSOM", sect, "SSG" }, ref ssgc);
                         // SSG on is stored as a missing key, off as 0; a write happens only when
                         // the stored state differs from the check box.
                         if ((ssgc == 0) == chk_is_ssg2.Checked) {
-                            dta.lobjSet(new object[] { "TRANSOM", key2, "SSG" }, chk_is_ssg2.Checked ? null : (object)0);
+                            dta.lobjSet(new object[] { "TRANSOM", sect, "SSG" }, chk_is_ssg2.Checked ? null : (object)0);
                             chang = true;
                         }
                     }
@@ -238,19 +238,19 @@ namespace QuavaNorSharp.Dialoge {
                 }
                 tb_transom_width.setVal(breiteneu);
                 if (test == true) {
-                    object[] ikey2 = new object[] { };
+                    object[] sects = new object[] { };
                     // In equal mode the width goes to every transom type; otherwise only to the
                     // displayed one.
                     if (lck_equal && !Object.ReferenceEquals(transom_types, null)) {
-                        transom_types.getKeyList(ref ikey2);
+                        transom_types.getKeyList(ref sects);
                     } else {
-                        ikey2 = new object[] { transom_ltype };
+                        sects = new object[] { transom_ltype };
                     }
-                    foreach (string key2 in ikey2) {
+                    foreach (string sect in sects) {
                         double itemBreiteG = 0;
                         // Types that have no stored width are skipped rather than created.
-                        if (dta.lobjGet(new object[] { "TRANSOM", key2, "WIDTH" }, ref itemBreiteG) && itemBreiteG != breiteneu) {
-                            dta.lobjSet(new object[] { "TRANSOM", key2, "WIDTH" }, breiteneu);
+                        if (dta.lobjGet(new object[] { "TRANSOM", sect, "WIDTH" }, ref itemBreiteG) && itemBreiteG != breiteneu) {
+                            dta.lobjSet(new object[] { "TRANSOM", sect, "WIDTH" }, breiteneu);
                             gleich = true;
                         }
                     }
@@ -282,16 +282,16 @@ namespace QuavaNorSharp.Dialoge {
                 }
                 tb_transom_depth.setVal(tiefeneu);
                 if (test == true) {
-                    object[] ikey2 = new object[] { };
+                    object[] sects = new object[] { };
                     if (lck_equal && !Object.ReferenceEquals(transom_types, null)) {
-                        transom_types.getKeyList(ref ikey2);
+                        transom_types.getKeyList(ref sects);
                     } else {
-                        ikey2 = new object[] { transom_ltype };
+                        sects = new object[] { transom_ltype };
                     }
-                    foreach (string key2 in ikey2) {
+                    foreach (string sect in sects) {
                         double itemHoeheN = 0;
-                        if (dta.lobjGet(new object[] { "TRANSOM", key2, "DEPTH" }, ref itemHoeheN) && itemHoeheN != tiefeneu) {
-                            dta.lobjSet(new object[] { "TRANSOM", key2, "DEPTH" }, tiefeneu);
+                        if (dta.lobjGet(new object[] { "TRANSOM", sect, "DEPTH" }, ref itemHoeheN) && itemHoeheN != tiefeneu) {
+                            dta.lobjSet(new object[] { "TRANSOM", sect, "DEPTH" }, tiefeneu);
                             gleich = true;
                         }
                     }
@@ -314,16 +314,16 @@ namespace QuavaNorSharp.Dialoge {
                 tb_transom_gap.setVal(gapneu);
                 if (test == true) {
                     bool gleich = false;
-                    object[] ikey2 = new object[] { };
+                    object[] sects = new object[] { };
                     if (lck_equal && !Object.ReferenceEquals(transom_types, null)) {
-                        transom_types.getKeyList(ref ikey2);
+                        transom_types.getKeyList(ref sects);
                     } else {
-                        ikey2 = new object[] { transom_ltype };
+                        sects = new object[] { transom_ltype };
                     }
-                    foreach (string key2 in ikey2) {
+                    foreach (string sect in sects) {
                         double itemHoeheN = 0;
-                        if (dta.lobjGet(new object[] { "TRANSOM", key2, "GAP" }, ref itemHoeheN) && itemHoeheN != gapneu) {
-                            dta.lobjSet(new object[] { "TRANSOM", key2, "GAP" }, gapneu);
+                        if (dta.lobjGet(new object[] { "TRANSOM", sect, "GAP" }, ref itemHoeheN) && itemHoeheN != gapneu) {
+                            dta.lobjSet(new object[] { "TRANSOM", sect, "GAP" }, gapneu);
                             gleich = true;
                         }
                     }
@@ -340,16 +340,16 @@ namespace QuavaNorSharp.Dialoge {
                 bool gleich = false;
                 // The stock value is taken as entered, with no check.
                 tb_transom_stock.setVal(stockneu);
-                object[] ikey2 = new object[] { };
+                object[] sects = new object[] { };
                 if (lck_equal && !Object.ReferenceEquals(transom_types, null)) {
-                    transom_types.getKeyList(ref ikey2);
+                    transom_types.getKeyList(ref sects);
                 } else {
-                    ikey2 = new object[] { transom_ltype };
+                    sects = new object[] { transom_ltype };
                 }
-                foreach (string key2 in ikey2) {
+                foreach (string sect in sects) {
                     double itemHoeheN = 0;
-                    if (dta.lobjGet(new object[] { "TRANSOM", key2, "STOCK" }, ref itemHoeheN) && itemHoeheN != stockneu) {
-                        dta.lobjSet(new object[] { "TRANSOM", key2, "STOCK" }, stockneu);
+                    if (dta.lobjGet(new object[] { "TRANSOM", sect, "STOCK" }, ref itemHoeheN) && itemHoeheN != stockneu) {
+                        dta.lobjSet(new object[] { "TRANSOM", sect, "STOCK" }, stockneu);
                         gleich = true;
                     }
                 }
@@ -359,17 +359,17 @@ namespace QuavaNorSharp.Dialoge {
                 }
             } else if (key == "is_ssg") {
                 bool chang = false;
-                object[] ikey2 = new object[] { };
+                object[] sects = new object[] { };
                 if (lck_equal && !Object.ReferenceEquals(transom_types, null)) {
-                    transom_types.getKeyList(ref ikey2);
+                    transom_types.getKeyList(ref sects);
                 } else {
-                    ikey2 = new object[] { transom_ltype };
+                    sects = new object[] { transom_ltype };
                 }
-                foreach (string key2 in ikey2) {
+                foreach (string sect in sects) {
                     int ssgc = 1;
-                    dta.lobjGet(new object[] { "TRANSOM", key2, "SSG" }, ref ssgc);
+                    dta.lobjGet(new object[] { "TRANSOM", sect, "SSG" }, ref ssgc);
                     if ((ssgc == 0) == chk_is_ssg2.Checked) {
-                        dta.lobjSet(new object[] { "TRANSOM", key2, "SSG" }, 
+                        dta.lobjSet(new object[] { "TRANSOM", sect, "SSG" }, 
                             chk_is_ssg2.Checked ? null : (object)0);
                         chang = true;
                     }
@@ -469,7 +469,7 @@ namespace QuavaNorSharp.Dialoge {
                     dta.lobjGet(new object[] { "MULLION", "INT", "NBR" }, ref nbrpf);
                     // The last mullion index is NBR+1, as with the transom head. For example, 4
                     // intermediates gives index 5.
-                    int i1 = nbrpf + 1;
+                    int last_mullion = nbrpf + 1;
                     double old_out_mul_first = 0, old_out_mul_last = 0;
                     // The outer mullion width is taken from the per-axis override when there is
                     // one, else from the OUT default. It is read before the transom changes so any
@@ -478,7 +478,7 @@ namespace QuavaNorSharp.Dialoge {
                         ref old_out_mul_first)) {
                         dta.lobjGet(new object[] { "MULLION", "OUT", "WIDTH" }, ref old_out_mul_first);
                     }
-                    if (!dta.lobjGet(new object[] { "MULLION", "DIFFER", i1, "WIDTH" },
+                    if (!dta.lobjGet(new object[] { "MULLION", "DIFFER", last_mullion, "WIDTH" },
                         ref old_out_mul_last)) {
                         dta.lobjGet(new object[] { "MULLION", "OUT", "WIDTH" }, ref old_out_mul_last);
                     }
@@ -501,7 +501,7 @@ namespace QuavaNorSharp.Dialoge {
                                 ref new_out_mul_first)) {
                                 dta.lobjGet(new object[] { "MULLION", "OUT", "WIDTH" }, ref new_out_mul_first);
                             }
-                            if (!dta.lobjGet(new object[] { "MULLION", "DIFFER", i1, "WIDTH" },
+                            if (!dta.lobjGet(new object[] { "MULLION", "DIFFER", last_mullion, "WIDTH" },
                                 ref new_out_mul_last)) {
                                 dta.lobjGet(new object[] { "MULLION", "OUT", "WIDTH" }, ref new_out_mul_last);
                             }
@@ -511,7 +511,7 @@ namespace QuavaNorSharp.Dialoge {
                                 cpl_front_axis_width(dta, "MULLION", 0, old_out_mul_first, new_out_mul_first);
                             }
                             if (old_out_mul_last != new_out_mul_last) {
-                                cpl_front_axis_width(dta, "MULLION", i1, old_out_mul_last, new_out_mul_last);
+                                cpl_front_axis_width(dta, "MULLION", last_mullion, old_out_mul_last, new_out_mul_last);
                             }
                         }
                     }
@@ -526,13 +526,13 @@ namespace QuavaNorSharp.Dialoge {
                 bool test = false, fieldtest = false;
                 int nbrpf = 0;
                 dta.lobjGet(new object[] { "MULLION", "INT", "NBR" }, ref nbrpf);
-                int i1 = nbrpf + 1;
+                int last_mullion = nbrpf + 1;
                 double old_out_mul_first = 0, old_out_mul_last = 0;
                 if (!dta.lobjGet(new object[] { "MULLION", "DIFFER", 0, "WIDTH" },
                     ref old_out_mul_first)) {
                     dta.lobjGet(new object[] { "MULLION", "OUT", "WIDTH" }, ref old_out_mul_first);
                 }
-                if (!dta.lobjGet(new object[] { "MULLION", "DIFFER", i1, "WIDTH" },
+                if (!dta.lobjGet(new object[] { "MULLION", "DIFFER", last_mullion, "WIDTH" },
                     ref old_out_mul_last)) {
                     dta.lobjGet(new object[] { "MULLION", "OUT", "WIDTH" }, ref old_out_mul_last);
                 }
@@ -557,7 +557,7 @@ namespace QuavaNorSharp.Dialoge {
                             ref new_out_mul_first)) {
                             dta.lobjGet(new object[] { "MULLION", "OUT", "WIDTH" }, ref new_out_mul_first);
                         }
-                        if (!dta.lobjGet(new object[] { "MULLION", "DIFFER", i1, "WIDTH" },
+                        if (!dta.lobjGet(new object[] { "MULLION", "DIFFER", last_mullion, "WIDTH" },
                             ref new_out_mul_last)) {
                             dta.lobjGet(new object[] { "MULLION", "OUT", "WIDTH" }, ref new_out_mul_last);
                         }
@@ -565,7 +565,7 @@ namespace QuavaNorSharp.Dialoge {
                             cpl_front_axis_width(dta, "MULLION", 0, old_out_mul_first, new_out_mul_first);
                         }
                         if (old_out_mul_last != new_out_mul_last) {
-                            cpl_front_axis_width(dta, "MULLION", i1, old_out_mul_last, new_out_mul_last);
+                            cpl_front_axis_width(dta, "MULLION", last_mullion, old_out_mul_last, new_out_mul_last);
                         }
                     }
                     ath_front_transom_defaults();
