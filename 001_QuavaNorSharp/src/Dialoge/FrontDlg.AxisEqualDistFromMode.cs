@@ -504,18 +504,18 @@ namespace QuavaNorSharp.Dialoge
                     if (dist_lst != null) dist_lst.getKeyList(ref keys);
                     for (int i = 0; i < keys.Length; i++)
                     {
-                        bool flag;
-                        flag = false;
+                        bool is_differ;
+                        is_differ = false;
                         DataKey keyA = new DataKey();
                         keyA.set(new object[] { typ, "DIFFER", i });
                         // Here the key position i is used as the field number, so the keys are
                         // expected to run 0, 1, 2 without gaps.
                         if (Main.lobjDir(obj, keyA) != null && Main.lobjDir(obj, keyA).Length != 0)
                         {
-                            flag = true;
+                            is_differ = true;
                         }
                         double w_p = 0;
-                        if (flag)
+                        if (is_differ)
                         {
                             keya = new object[] { typ, "DIFFER", i, "WIDTH" };
                             obj.lobjGet(keya, ref w_p);
@@ -528,15 +528,15 @@ namespace QuavaNorSharp.Dialoge
                         {
                             w_p = w_n;
                         }
-                        flag = false;
+                        is_differ = false;
                         keyA = new DataKey();
                         keyA.set(new object[] { typ, "DIFFER", i + 1 });
                         if (Main.lobjDir(obj, keyA) != null && Main.lobjDir(obj, keyA).Length != 0)
                         {
-                            flag = true;
+                            is_differ = true;
                         }
                         double w_n_1 = 0;
-                        if (flag)
+                        if (is_differ)
                         {
                             keya = new object[] { typ, "DIFFER", i + 1, "WIDTH" };
                             obj.lobjGet(keya, ref w_n_1);
@@ -697,13 +697,13 @@ namespace QuavaNorSharp.Dialoge
                     if (dist_lst != null) dist_lst.getKeyList(ref keys);
                     for (int i = 0; i < keys.Length; i++)
                     {
-                        bool flag;
-                        flag = false;
+                        bool is_differ;
+                        is_differ = false;
                         keyA = new DataKey();
                         keyA.set(new object[] { typ, "DIFFER", i });
                         if (Main.lobjDir(obj, keyA) != null && Main.lobjDir(obj, keyA).Length != 0)
                         {
-                            flag = true;
+                            is_differ = true;
                         }
                         double w_p = 0;
                         // Below field 0 the full sill width plus its inset is added, not half of
@@ -723,7 +723,7 @@ namespace QuavaNorSharp.Dialoge
                                 w_p = 0;
                             }
                         }
-                        else if (flag)
+                        else if (is_differ)
                         {
                             keya = new object[] { typ, "DIFFER", i, "WIDTH" };
                             obj.lobjGet(keya, ref w_p);
@@ -733,15 +733,15 @@ namespace QuavaNorSharp.Dialoge
                         {
                             w_p = 0.5 * w_m;
                         }
-                        flag = false;
+                        is_differ = false;
                         keyA = new DataKey();
                         keyA.set(new object[] { typ, "DIFFER", i + 1 });
                         if (Main.lobjDir(obj, keyA) != null && Main.lobjDir(obj, keyA).Length != 0)
                         {
-                            flag = true;
+                            is_differ = true;
                         }
                         double w_n_1 = 0;
-                        if (flag)
+                        if (is_differ)
                         {
                             keya = new object[] { typ, "DIFFER", i + 1, "WIDTH" };
                             obj.lobjGet(keya, ref w_n_1);

@@ -25,41 +25,41 @@ namespace QuavaNorSharp.Dialoge
 			// Keys are sorted so that each group below collects consecutive distance indices in
 			// ascending order.
 			Array.Sort(keys);
-			int num = Int32.MaxValue;
+			int last_axis = Int32.MaxValue;
 			object[] lkeys = new object[]{typ, "INT", "NBR"};
-			// If NBR cannot be read, num stays at Int32.MaxValue, and the increment then overflows
+			// If NBR cannot be read, last_axis stays at Int32.MaxValue, and the increment then overflows
 			// unless the build checks arithmetic.
-			obj.lobjGet(lkeys, ref num);
-			// num is the number of axes plus one. The last distance key is num - 1.
-			num++;
+			obj.lobjGet(lkeys, ref last_axis);
+			// last_axis is the number of axes plus one. The last distance key is last_axis - 1.
+			last_axis++;
 			int[] axis = new int[0];
 			lkeys = new object[]{typ, "LOCK", "AXIS"};
-			double[] double_array=new double[0];
-			if(obj.lobjGet(lkeys, ref double_array))
+			double[] lock_vals=new double[0];
+			if(obj.lobjGet(lkeys, ref lock_vals))
 			{
-				for (int i=0; i < double_array.Length; i++)
+				for (int i=0; i < lock_vals.Length; i++)
 				{
-					axis = QuavaNorSharp.Basics.CplArray.Append<int>(axis, Convert.ToInt32(double_array[i]));
+					axis = QuavaNorSharp.Basics.CplArray.Append<int>(axis, Convert.ToInt32(lock_vals[i]));
 				}
 			}
 			int[] locked_dist = new int[0];
 			lkeys = new object[]{typ, "LOCK", "DLO"};
-			double_array=new double[0];
-			if(obj.lobjGet(lkeys, ref double_array))
+			lock_vals=new double[0];
+			if(obj.lobjGet(lkeys, ref lock_vals))
 			{
-				for (int i=0; i < double_array.Length; i++)
+				for (int i=0; i < lock_vals.Length; i++)
 				{
-					locked_dist = QuavaNorSharp.Basics.CplArray.Append<int>(locked_dist, Convert.ToInt32(double_array[i]));
+					locked_dist = QuavaNorSharp.Basics.CplArray.Append<int>(locked_dist, Convert.ToInt32(lock_vals[i]));
 				}
 			}
 			int[] lock_sups = new int[0];
 			lkeys = new object[]{typ, "LOCK", "DIST"};
-			double_array=new double[0];
-			if(obj.lobjGet(lkeys, ref double_array))
+			lock_vals=new double[0];
+			if(obj.lobjGet(lkeys, ref lock_vals))
 			{
-				for (int i=0; i < double_array.Length; i++)
+				for (int i=0; i < lock_vals.Length; i++)
 				{
-					lock_sups = QuavaNorSharp.Basics.CplArray.Append<int>(lock_sups, Convert.ToInt32(double_array[i]));
+					lock_sups = QuavaNorSharp.Basics.CplArray.Append<int>(lock_sups, Convert.ToInt32(lock_vals[i]));
 				}
 			}
 			int[] locks = new int[0];
@@ -75,7 +75,7 @@ namespace QuavaNorSharp.Dialoge
 			foreach(int key in keys)
 			{
 				int new_key = key+1;
-				if(num == new_key)
+				if(last_axis == new_key)
 				{
 					temp = QuavaNorSharp.Basics.CplArray.Append<int>(temp, key);
 					group = QuavaNorSharp.Basics.CplArray.Append<int[]>(group, temp);
@@ -94,7 +94,7 @@ namespace QuavaNorSharp.Dialoge
 			// means there is no such neighbour at the outer edge.
 			if(act != 0) pred = act - 1;
 			int succ = Int32.MaxValue;
-			if(act != num) succ = act;
+			if(act != last_axis) succ = act;
 			int[] l_pred = new int[0];
 			int[] l_succ = new int[0];
 			foreach(int[] temp_gruppe in group)

@@ -67,7 +67,7 @@ namespace QuavaNorSharp.Dialoge
 				double mwid = 0.0;
 				double gap = 0.0;
 				cpl_front_get_width(obj, elem_type, ref widths, ref mwid, ref gap);
-				bool flag = false;
+				bool absorbed = false;
 				DataItem dlos = cpl_front_dist_to_mode(obj, elem_type, "DLO");
 				int j = (step_reverse ? nbr_bars : 0);
 
@@ -78,12 +78,12 @@ namespace QuavaNorSharp.Dialoge
 				{
 					if (Array.IndexOf(distlocks, j) == -1 && Array.IndexOf(dlolocks, j) == -1)
 					{
-						double tmp = 0.0;
-						dlos.get(j, ref tmp);
+						double opening = 0.0;
+						dlos.get(j, ref opening);
 						// An opening can take the deduction only if it stays at least the minimum
 						// width mwid afterwards. Openings whose distance or clear opening is
 						// locked are skipped.
-						if (!(tmp - ded < mwid))
+						if (!(opening - ded < mwid))
 						{
 							if (!only_chk)
 							{
@@ -93,7 +93,7 @@ namespace QuavaNorSharp.Dialoge
 									obj.set(new object[4] { elem_type, "INT", "DIST", j }, act_dist - ded);
 								}
 							}
-							flag = true;
+							absorbed = true;
 							break;
 						}
 					}
@@ -108,7 +108,7 @@ namespace QuavaNorSharp.Dialoge
 				}
 				// If no opening along the walk could absorb the deduction, the whole check fails
 				// and the remaining receptors are not looked at.
-				if (!flag)
+				if (!absorbed)
 				{
 					retval = false;
 					break;

@@ -457,15 +457,15 @@ namespace QuavaNorSharp.Dialoge
             int max = 0;
             Cpl_Net.DataKey key = new Cpl_Net.DataKey();
             key.set(new object[]{"MULLION"});
-            Cpl_Net.DataItem item0 = erg.get(key);
+            Cpl_Net.DataItem mullions = erg.get(key);
             object[] obj_ls1 = new object[0];
-            if(item0 != null && item0.isDir())
-                item0.getKeyList(ref obj_ls1);
+            if(mullions != null && mullions.isDir())
+                mullions.getKeyList(ref obj_ls1);
 
             for(int j = 0; j < obj_ls1.Length;j++)
             {
                 key.set(obj_ls1[j]);
-                Cpl_Net.DataItem item = item0.get(key);
+                Cpl_Net.DataItem item = mullions.get(key);
                 if (item == null || !item.isDir())
                     continue;
                 // The mullion keys must be boxed ints. The highest index is kept as max, which is

@@ -49,11 +49,11 @@ namespace QuavaNorSharp.Dialoge {
             }
 
             //-----------
-            DataItem dataItem = cpl_front_receptor_types();
+            DataItem rec_types = cpl_front_receptor_types();
             // A missing type list becomes an empty item, so the key list and label lookups below
             // run over zero entries.
-            if (dataItem == null)
-                dataItem = new DataItem();
+            if (rec_types == null)
+                rec_types = new DataItem();
 
             object[] key_lst = new object[] { };
             string akt_varName = "";
@@ -65,8 +65,8 @@ namespace QuavaNorSharp.Dialoge {
                     ref akt_varName)
             ) {
 
-                if (dataItem != null)
-                    dataItem.getKeyList(
+                if (rec_types != null)
+                    rec_types.getKeyList(
                         ref key_lst);
 
                 // With an empty key list akt_varName stays empty, and the
@@ -193,16 +193,16 @@ namespace QuavaNorSharp.Dialoge {
                 //-- BESCHRIFTUNG
                 string str_var = "";
                 if (akt_varName == "HEAD")
-                    dataItem.get("HEAD",
+                    rec_types.get("HEAD",
                         ref str_var);
                 else if (akt_varName == "SILL")
-                    dataItem.get("SILL",
+                    rec_types.get("SILL",
                         ref str_var);
                 else if (akt_varName == "LEFT")
-                    dataItem.get("LEFT",
+                    rec_types.get("LEFT",
                         ref str_var);
                 else if (akt_varName == "RIGHT")
-                    dataItem.get("RIGHT",
+                    rec_types.get("RIGHT",
                         ref str_var);
                 // The side label comes from the type list; a side name not among the four leaves
                 // the suffix empty.
@@ -222,7 +222,7 @@ namespace QuavaNorSharp.Dialoge {
             int row_nbr = -1;
 
             key_lst = new object[] { };
-            dataItem.getKeyList(
+            rec_types.getKeyList(
                     ref key_lst);
 
             // Row index i is bound to a side by position: key 0 is HEAD, 1 SILL, 2 LEFT, 3 RIGHT.
@@ -232,7 +232,7 @@ namespace QuavaNorSharp.Dialoge {
                 // become the selected row.
                 if (key_lst[i].GetType() == typeof(string)) {
                     string str_var = "";
-                    dataItem.get(
+                    rec_types.get(
                         key_lst[i],
                         ref str_var);
 

@@ -264,16 +264,16 @@ namespace QuavaNorSharp.Dialoge
 
                 for (int j = 0; j < vll.len(); j++)
                 {
-                    VertexArray b1 = vll.getVertexArray(j);
+                    VertexArray part = vll.getVertexArray(j);
 
-                    if (m.intersectWith(b1, Cpl_Net.VertexIntFlag.BOUNDED).len() > 0)
+                    if (m.intersectWith(part, Cpl_Net.VertexIntFlag.BOUNDED).len() > 0)
                     {
                         VertexArray vl = new VertexArray();
 
                         Vertex3Array _vl = new Vertex3Array();
 
                         // If the union fails, the part is replaced by an empty outline.
-                        if (Cpl_Net.Main.gRegionUnion(new Vertex2Array(m), new Vertex2Array(b1), ref _vl))
+                        if (Cpl_Net.Main.gRegionUnion(new Vertex2Array(m), new Vertex2Array(part), ref _vl))
                             vl = _vl.getVertex2Array(0).getVertexArray(0);
 
                         vll.setVertexArrayAt(j, vl);

@@ -1428,11 +1428,11 @@ namespace QuavaNorSharp.Dialoge {
 
                         if (gen_key4 != null && gen_key4.isDir()) {
 
-                          foreach (string key4 in new string[] { "LEFT", "RIGHT" }) {
+                          foreach (string side in new string[] { "LEFT", "RIGHT" }) {
 
 
 
-                            data_path.set(key4);
+                            data_path.set(side);
 
                             DataItem gen_der = gen_key4.get(data_path);
 

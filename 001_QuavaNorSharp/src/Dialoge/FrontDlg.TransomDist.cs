@@ -772,8 +772,8 @@ namespace QuavaNorSharp.Dialoge
                         double dar = 0; double dar1 = 0;
 
                         dk_locD = new DataKey(new object[] { "TRANSOM", "DIFFER", l });
-                        object[] data1 = Main.lobjDir(locDtp, dk_locD);
-                        if ((data1 != null) && (data1.Length > 0))
+                        object[] differ_keys = Main.lobjDir(locDtp, dk_locD);
+                        if ((differ_keys != null) && (differ_keys.Length > 0))
                         {
                             locDtp.lobjGet(new object[] { "TRANSOM", "DIFFER", l, "WIDTH" }, ref dar);
                         }
@@ -795,8 +795,8 @@ namespace QuavaNorSharp.Dialoge
 
                         //------ Abzug am oberen Riegel (dar1)
                         dk_locD = new DataKey(new object[] { "TRANSOM", "DIFFER", l + 1 });
-                        data1 = Main.lobjDir(locDtp, dk_locD);
-                        if ((data1 != null) && (data1.Length > 0))
+                        differ_keys = Main.lobjDir(locDtp, dk_locD);
+                        if ((differ_keys != null) && (differ_keys.Length > 0))
                         {
                             locDtp.lobjGet(new object[] { "TRANSOM", "DIFFER", l + 1, "WIDTH" }, ref dar1);
                         }
