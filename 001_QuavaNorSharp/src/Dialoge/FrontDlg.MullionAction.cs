@@ -165,9 +165,9 @@ namespace QuavaNorSharp.Dialoge
                 // EQUAL is written first so the input check sees the requested state; if the check
                 // rejects it, the flag is set back to 0 before the controls are refreshed.
                 dfp.lobjSet(new object[] { "MULLION", "EQUAL" }, chk_mullion_equal.Checked ? 1 : 0);
-                bool cons2 = false;
-                bool res1 = false;
-                if (chk_mullion_equal.Checked && !cpl_front_chk_input(dfp, new object[] { "MULLION", "EQUAL" }, 1, ref cons2, ref res1))
+                bool recalc_tran = false;
+                bool recalc_mull = false;
+                if (chk_mullion_equal.Checked && !cpl_front_chk_input(dfp, new object[] { "MULLION", "EQUAL" }, 1, ref recalc_tran, ref recalc_mull))
                 {
                     dfp.lobjSet(new object[] { "MULLION", "EQUAL" }, 0);
                 }
@@ -267,13 +267,13 @@ namespace QuavaNorSharp.Dialoge
                         }
                     }
                     // Widths change the axis layout, so the mullions are recalculated for the
-                    // stored count, and the transoms only when the input check set cons2.
+                    // stored count, and the transoms only when the input check set recalc_tran.
                     if (change)
                     {
                         int mullion_nbr = 0;
                         dfp.lobjGet(new object[] { "MULLION", "INT", "NBR" }, out mullion_nbr);
                         cpl_front_recalc_mullion(dfp, mullion_nbr);
-                        if (cons2)
+                        if (recalc_tran)
                         {
                             cpl_front_recalc_transom(dfp);
                         }
@@ -287,14 +287,14 @@ namespace QuavaNorSharp.Dialoge
                 double val_new1 = val_old1;
                 tb_mullion_width.getVal(ref val_new1);
 
-                bool res1 = false;
-                bool cons2 = false;
-                bool res3 = false;
+                bool width_changed = false;
+                bool recalc_tran = false;
+                bool recalc_mull = false;
                 // Both the bar check and the input check must pass; && skips the input check when
-                // the bar check fails, leaving cons2 false, so transoms are not recalculated in
+                // the bar check fails, leaving recalc_tran false, so transoms are not recalculated in
                 // that case.
                 bool change = cpl_front_chk_bar(dfp, new object[] { "MULLION", mullion_type, "WIDTH" }, val_new1)
-                   && cpl_front_chk_input(dfp, new object[] { "MULLION", mullion_type, "WIDTH" }, val_new1, ref cons2, ref res3);
+                   && cpl_front_chk_input(dfp, new object[] { "MULLION", mullion_type, "WIDTH" }, val_new1, ref recalc_tran, ref recalc_mull);
                 if (!change)
                 {
                     val_new1 = val_old1;
@@ -321,16 +321,16 @@ namespace QuavaNorSharp.Dialoge
                         if (dfp.lobjGet(new object[] { "MULLION", sect, "WIDTH" }, out val_old2) && val_old2 != val_new1)
                         {
                             dfp.lobjSet(new object[] { "MULLION", sect, "WIDTH" }, val_new1);
-                            res1 = true;
+                            width_changed = true;
                         }
                     }
                     // Only a width change moves axes; the depth, gap and stock branches below just
                     // refresh the defaults without recalculating.
-                    if (res1)
+                    if (width_changed)
                     {
                         dfp.lobjGet(new object[] { "MULLION", "INT", "NBR" }, out int nbr);
                         cpl_front_recalc_mullion(dfp, nbr);
-                        if (cons2)
+                        if (recalc_tran)
                         {
                             cpl_front_recalc_transom(dfp);
                         }
@@ -627,8 +627,8 @@ namespace QuavaNorSharp.Dialoge
                     // Turning the override off: the outer transom width and the outer mullion
                     // widths are captured before the change, so any change the input check causes
                     // can be pushed through the axis widths afterwards.
-                    bool test1 = false;
-                    bool test2 = false;
+                    bool recalc_tran = false;
+                    bool recalc_mull = false;
                     dfp.lobjGet(new object[] { "TRANSOM", "INT", "NBR" }, out int tmp_nbr1);
                     dfp.lobjGet(new object[] { "MULLION", "INT", "NBR" }, out int tmp_nbr2);
                     int index_t = tmp_nbr1 + 1;
@@ -650,7 +650,7 @@ namespace QuavaNorSharp.Dialoge
                     {
                         dfp.lobjGet(new object[] { "MULLION", "OUT", "WIDTH" }, out width_total_mull1_old);
                     }
-                    if (cpl_front_chk_input(dfp, new object[] { "MULLION", "DIFFER", index }, null, ref test1, ref test2))
+                    if (cpl_front_chk_input(dfp, new object[] { "MULLION", "DIFFER", index }, null, ref recalc_tran, ref recalc_mull))
                     {
                         double width_old = 0;
                         dfp.lobjGet(new object[] { "MULLION", "DIFFER", index, "WIDTH" }, out width_old);
@@ -661,7 +661,7 @@ namespace QuavaNorSharp.Dialoge
                         // follow.
                         dfp.lobjSet(new object[] { "MULLION", "DIFFER", index }, null);
                         cpl_front_axis_width(dfp, "MULLION", index, width_old, width_new);
-                        if (test1)
+                        if (recalc_tran)
                         {
                             double width_total_trans_new = 0;
                             if (!dfp.lobjGet(new object[] { "TRANSOM", "DIFFER", index_t, "WIDTH" }, out width_total_trans_new))
@@ -673,7 +673,7 @@ namespace QuavaNorSharp.Dialoge
                                 cpl_front_axis_width(dfp, "TRANSOM", index_t, width_total_trans_old, width_total_trans_new);
                             }
                         }
-                        if (test2)
+                        if (recalc_mull)
                         {
                             // The outer mullions are adjusted only when they are not the axis just
                             // edited, so the same axis is not shifted twice.
@@ -718,8 +718,8 @@ namespace QuavaNorSharp.Dialoge
                 double val_new1 = val_old1;
                 tb_width4.getVal(ref val_new1);
 
-                bool res1 = false;
-                bool res2 = false;
+                bool recalc_tran = false;
+                bool recalc_mull = false;
                 dfp.lobjGet(new object[] { "TRANSOM", "INT", "NBR" }, out int tmp_nbr1);
                 dfp.lobjGet(new object[] { "MULLION", "INT", "NBR" }, out int tmp_nbr2);
                 int index_t = tmp_nbr1 + 1;
@@ -739,11 +739,11 @@ namespace QuavaNorSharp.Dialoge
                 {
                     dfp.lobjGet(new object[] { "MULLION", "OUT", "WIDTH" }, out width_total_mull1_old);
                 }
-                // The checks run in order and stop at the first failure; res1 and res2 are set
+                // The checks run in order and stop at the first failure; recalc_tran and recalc_mull are set
                 // only when the last check actually runs.
                 bool change = cpl_front_chk_bar(dfp, new object[] { "MULLION", "DIFFER", index, "WIDTH" }, val_new1)
                    && cpl_front_chk_width(dfp, "MULLION", index, val_old1, val_new1)
-                   && cpl_front_chk_input(dfp, new object[] { "MULLION", "DIFFER", index, "WIDTH" }, val_new1, ref res1, ref res2);
+                   && cpl_front_chk_input(dfp, new object[] { "MULLION", "DIFFER", index, "WIDTH" }, val_new1, ref recalc_tran, ref recalc_mull);
                 if (!change)
                 {
                     val_new1 = val_old1;
@@ -756,7 +756,7 @@ namespace QuavaNorSharp.Dialoge
 
                     dfp.lobjSet(new object[] { "MULLION", "DIFFER", index, "WIDTH" }, val_new1);
                     cpl_front_axis_width(dfp, "MULLION", index, val_old1, val_new1);
-                    if (res1)
+                    if (recalc_tran)
                     {
                         double width_total_trans_new = 0;
                         if (!dfp.lobjGet(new object[] { "TRANSOM", "DIFFER", index_t, "WIDTH" }, out width_total_trans_new))
@@ -768,7 +768,7 @@ namespace QuavaNorSharp.Dialoge
                             cpl_front_axis_width(dfp, "TRANSOM", index_t, width_total_trans_old, width_total_trans_new);
                         }
                     }
-                    if (res2)
+                    if (recalc_mull)
                     {
                         if (index != 0)
                         {

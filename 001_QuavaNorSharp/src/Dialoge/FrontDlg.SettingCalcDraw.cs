@@ -380,33 +380,33 @@ namespace QuavaNorSharp.Dialoge
 
 
             // GET TRANSOM TYPES
-            DataItem _di1 = cpl_front_transom_types(_dfp);
+            DataItem _transom_types = cpl_front_transom_types(_dfp);
 
             // GET MULLION TYPES
-            DataItem _di2 = cpl_front_mullion_types(_dfp);
+            DataItem _mullion_types = cpl_front_mullion_types(_dfp);
 
             // SET HEAD FOR MULLION SELECTION INSTEAD
             if (_head && _head_store)
             {
                 // GET VALUE
-                string _t1 = "";
+                string _label = "";
                 // A head in store style is listed among the mullion types, under the label it has
                 // among the transom types, so its splice is edited together with the mullions.
-                _di1.get("HEAD", ref _t1);
+                _transom_types.get("HEAD", ref _label);
 
                 // SET VALUE INSTEAD MULLION
-                _di2.set("HEAD", _t1);
+                _mullion_types.set("HEAD", _label);
             }
 
             // SET SILL FOR MULLION SELECTION INSTEAD
             if (_sill && _sill_store)
             {
                 // GET VALUE
-                string _t1 = "";
-                _di1.get("SILL", ref _t1);
+                string _label = "";
+                _transom_types.get("SILL", ref _label);
 
                 // SET VALUE INSTEAD MULLION
-                _di2.set("SILL", _t1);
+                _mullion_types.set("SILL", _label);
             }
 
             // GET CURRENT MULLIONs TYPE
@@ -416,7 +416,7 @@ namespace QuavaNorSharp.Dialoge
             // empty, the stored name is kept unchanged.
             _path = new Object[] { "*FRONT*", "IJOIN", "TYPE" };  Main.cfgGet(_path, ref _c_MULLION);
             Object[] _ms = new Object[0];
-            if (_di2 != null) _di2.getKeyList(ref _ms);
+            if (_mullion_types != null) _mullion_types.getKeyList(ref _ms);
             if (_ms.Length != 0)
             {
                 // The keys are cast to string here, so a non-string first key would throw.
@@ -429,16 +429,16 @@ namespace QuavaNorSharp.Dialoge
             if (_dfp.lobjGet(_path, ref _i) && _i == 1) _is_mullion_equal = true;
 
             // UNSET THE HEAD AND SILL FOR TRANSOM TYPES
-            if (_sill_store) _di1.set("SILL", null);
+            if (_sill_store) _transom_types.set("SILL", null);
             // Store-style head and sill are removed from the transom types only after they have
             // been copied to the mullion list, so each one appears in just one of the two lists.
-            if (_head_store) _di1.set("HEAD", null);
+            if (_head_store) _transom_types.set("HEAD", null);
 
             // GET CURRENT TRANSOMs TYPE
             string _c_TRANSOM = "";
             _path = new Object[] { "*FRONT*", "TRANSOM", "TYPE" };  Main.cfgGet(_path, ref _c_TRANSOM);
             _ms = new Object[0];
-            if (_di1 != null) _di1.getKeyList(ref _ms);
+            if (_transom_types != null) _transom_types.getKeyList(ref _ms);
             if (_ms.Length != 0)
             {
                 if (!CplArray.Contains(_ms, _c_TRANSOM)) _c_TRANSOM = (string)_ms[0];
@@ -596,7 +596,7 @@ namespace QuavaNorSharp.Dialoge
                 // The combo box items were inserted at the index of each key, so SelectedIndex is
                 // taken to match the key list. A selected index of -1 or an out-of-range index
                 // throws here.
-                if (_di1 != null) _di1.getKeyList(ref _ms);
+                if (_transom_types != null) _transom_types.getKeyList(ref _ms);
                 string _n_TRANSOM = (string)_ms[_n];
 
                 // UPDATE ONLY IF DIFFERENT
@@ -630,8 +630,8 @@ namespace QuavaNorSharp.Dialoge
 
                     // GET VALID TYPES
                     _ms = new Object[0];
-                    if (_di1 != null)
-                        _di1.getKeyList(ref _ms);
+                    if (_transom_types != null)
+                        _transom_types.getKeyList(ref _ms);
 
                     // FOR ALL VALID TYPES
                     for (int _i1 = 0; _i1 < _ms.Length; _i1++)
@@ -672,8 +672,8 @@ namespace QuavaNorSharp.Dialoge
                     {
                         // CHANGE WERTE(ALL)
                         _ms = new Object[0];
-                        if (_di1 != null)
-                            _di1.getKeyList(ref _ms);
+                        if (_transom_types != null)
+                            _transom_types.getKeyList(ref _ms);
 
                         // Unlike the equal branch above, the keys are not checked for being
                         // strings before they are used in the path.
@@ -716,7 +716,7 @@ namespace QuavaNorSharp.Dialoge
 
                     // GET VALID TYPES
                     _ms = new Object[0];
-                    if (_di2 != null) _di2.getKeyList(ref _ms);
+                    if (_mullion_types != null) _mullion_types.getKeyList(ref _ms);
 
                     for (int _i1 = 0; _i1 < _ms.Length; _i1++)
                     {
@@ -763,7 +763,7 @@ namespace QuavaNorSharp.Dialoge
                     {
                         // CHANGE WERTE(ALL)
                         _ms = new Object[0];
-                        if (_di2 != null) _di2.getKeyList(ref _ms);
+                        if (_mullion_types != null) _mullion_types.getKeyList(ref _ms);
 
                         for (int _i1 = 0; _i1 < _ms.Length; _i1++)
                         {
@@ -814,7 +814,7 @@ namespace QuavaNorSharp.Dialoge
 
                 // GET METHODE NAME
                 _ms = new Object[0];
-                if (_di2 != null) _di2.getKeyList(ref _ms);
+                if (_mullion_types != null) _mullion_types.getKeyList(ref _ms);
                 // The same index rule as for transom_type: the selected index must fall within the
                 // key list.
                 string _n_MULLION = (string)_ms[_n];
@@ -907,36 +907,36 @@ namespace QuavaNorSharp.Dialoge
 
 
             // GET TRANSOM TYPES
-            DataItem _di1 = null;
-            _di1 = cpl_front_transom_types(_dfp);
+            DataItem _transom_types = null;
+            _transom_types = cpl_front_transom_types(_dfp);
 
             // GET MULLION TYPES
-            DataItem _di2 = null;
-            _di2 = cpl_front_mullion_types(_dfp);
+            DataItem _mullion_types = null;
+            _mullion_types = cpl_front_mullion_types(_dfp);
 
             // SET HEAD FOR MULLION SELECTION INSTEAD
             if (_head && _head_store)
             {
                 // GET VALUE
-                string _t1 = "";
+                string _label = "";
                 // The head is copied only if a transom label exists for it. The draw action copies
                 // it even when the read fails, and then sets an empty label.
-                if (_di1.get("HEAD", ref _t1)) _di2.set("HEAD", _t1);
+                if (_transom_types.get("HEAD", ref _label)) _mullion_types.set("HEAD", _label);
             }
 
             // SET SILL FOR MULLION SELECTION INSTEAD
             if (_sill && _sill_store)
             {
                 // GET VALUE
-                string _t1 = "";
-                if (_di1.get("SILL", ref _t1)) _di2.set("SILL", _t1);
+                string _label = "";
+                if (_transom_types.get("SILL", ref _label)) _mullion_types.set("SILL", _label);
             }
 
             // GET CURRENT MULLION TYPE
             string _c_MULLION = "";
             _path = new Object[] { "*FRONT*", "IJOIN", "TYPE" };  Main.cfgGet(_path, ref _c_MULLION);
             Object[] _ms = new Object[0];
-            if (_di2 != null) _di2.getKeyList(ref _ms);
+            if (_mullion_types != null) _mullion_types.getKeyList(ref _ms);
             if (_ms.Length != 0)
             {
                 if (!CplArray.Contains(_ms, _c_MULLION)) _c_MULLION = (string)_ms[0];
@@ -948,14 +948,14 @@ namespace QuavaNorSharp.Dialoge
             if (_dfp.lobjGet(_path, ref _i) && _i == 1) _is_mullion_equal = true;
 
             // UNSET THE HEAD AND SILL FOR TRANSOM TYPES
-            if (_sill_store) _di1.set("SILL", null);
-            if (_head_store) _di1.set("HEAD", null);
+            if (_sill_store) _transom_types.set("SILL", null);
+            if (_head_store) _transom_types.set("HEAD", null);
 
             // GET CURRENT TRANSOM TYPE
             string _c_TRANSOM = "";
             _path = new Object[] { "*FRONT*", "TRANSOM", "TYPE" };  Main.cfgGet(_path, ref _c_TRANSOM);
             _ms = new Object[0];
-            if (_di1 != null) _di1.getKeyList(ref _ms);
+            if (_transom_types != null) _transom_types.getKeyList(ref _ms);
             if (_ms.Length != 0)
             {
                 if (!CplArray.Contains(_ms, _c_TRANSOM)) _c_TRANSOM = (string)_ms[0];
@@ -1042,42 +1042,42 @@ namespace QuavaNorSharp.Dialoge
             chk_transom_equal2.Checked = _is_transom_equal ? true : false;
 
             // UPDATE COMBOBOX OPTIONS
-            int _n1 = -1;
+            int _transom_idx = -1;
             cb_transom_type2.Items.Clear();
 
             // GET SINGLE TRANSOM TYPES
             _ms = new Object[0];
-            if (_di1 != null) _di1.getKeyList(ref _ms);
+            if (_transom_types != null) _transom_types.getKeyList(ref _ms);
             for (int _i1 = 0; _i1 < _ms.Length; _i1++)
             {
                 // CONSIDER ONLY STRINGS
                 if (_ms[_i1].GetType() == typeof(System.String))
                 {
-                    string _t1 = "";
-                    _di1.get(_ms[_i1], ref _t1);
+                    string _label = "";
+                    _transom_types.get(_ms[_i1], ref _label);
 
                     // UPDATE COMBOBOX SET THE VALUE FROM ABOVE INSTEAD
-                    cb_transom_type2.Items.Insert(_i1, _t1);
+                    cb_transom_type2.Items.Insert(_i1, _label);
 
                     // REMEMBER DEFAULT
-                    if (_c_TRANSOM == _ms[_i1].ToString()) _n1 = _i1;
+                    if (_c_TRANSOM == _ms[_i1].ToString()) _transom_idx = _i1;
                 }
             }
 
             // SET TRANSOM IS TYPE
-            if (_n1 != -1) cb_transom_type2.SelectedIndex = _n1;
+            if (_transom_idx != -1) cb_transom_type2.SelectedIndex = _transom_idx;
 
             // SET MULLION IS SPLICE EQUAL
             chk_mullion_equal2.Checked = _is_mullion_equal ? true : false;
 
             // UPDATE COMBOBOX OPTIONS
-            int _n2 = -1;
+            int _mullion_idx = -1;
             cb_mullion_type2.Items.Clear();
 
             // GET SINGLE MULLION TYPES
             _ms = new Object[0];
-            if (_di2 != null)
-                _di2.getKeyList(ref _ms);
+            if (_mullion_types != null)
+                _mullion_types.getKeyList(ref _ms);
 
             for (int _i1 = 0; _i1 < _ms.Length; _i1++)
             {
@@ -1085,19 +1085,19 @@ namespace QuavaNorSharp.Dialoge
                 if (_ms[_i1].GetType() == typeof(System.String))
                 {
                     // GET HUMAN READABLE KEY
-                    string _t1 = "";
-                    _di2.get(_ms[_i1], ref _t1);
+                    string _label = "";
+                    _mullion_types.get(_ms[_i1], ref _label);
 
                     // The item shows the readable label, while the key stays in the data item and
                     // is looked up again by index when the selection changes.
-                    cb_mullion_type2.Items.Insert(_i1, _t1);
+                    cb_mullion_type2.Items.Insert(_i1, _label);
 
-                    if (_c_MULLION == _ms[_i1].ToString()) _n2 = _i1;
+                    if (_c_MULLION == _ms[_i1].ToString()) _mullion_idx = _i1;
                 }
             }
 
             // SET MULLION IS TYPE
-            if (_n2 != -1) cb_mullion_type2.SelectedIndex = _n2;
+            if (_mullion_idx != -1) cb_mullion_type2.SelectedIndex = _mullion_idx;
 
             // UPDATE VIEW
             cpl_dcl_image_front1(_dfp, null);
