@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Cpl_Net;
 using QuavaNorSharp.Dialoge;
 using Xunit;
-using D8 = QuavaNor.Tests.Dialogs.BarAndSheetDialogsTests;
 
 namespace QuavaNor.Tests.Dialogs
 {
@@ -15,7 +14,7 @@ namespace QuavaNor.Tests.Dialogs
     public class ElevationDistributeTests
     {
         // The configuration in a folder of the test run's own (BarAndSheetDialogsTests sets it).
-        static ElevationDistributeTests() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(D8).TypeHandle); }
+        static ElevationDistributeTests() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(BarAndSheetDialogsTests).TypeHandle); }
 
         private static readonly Ename Project = new Ename(0x6439000001);
         private static readonly Ename Lot1 = new Ename(0x6439000002);
@@ -71,13 +70,13 @@ namespace QuavaNor.Tests.Dialogs
 
         private static int Dial(string button, Action<Form> edit)
         {
-            using (D8.PressWhenOpen<ElevationDistributeDlg>(button, edit))
+            using (BarAndSheetDialogsTests.PressWhenOpen<ElevationDistributeDlg>(button, edit))
                 return (int)QuavaNor.Tests.RalvoNorStart.AthJob.Call("ath_elevation_distribute_dial");
         }
 
         private static string Items(Form f, string name)
         {
-            ListBox lb = D8.Find<ListBox>(f, name);
+            ListBox lb = BarAndSheetDialogsTests.Find<ListBox>(f, name);
             return string.Join("|", lb.Items.Cast<object>()) + "@" + lb.SelectedIndex;
         }
 
@@ -91,10 +90,10 @@ namespace QuavaNor.Tests.Dialogs
             bool moveAll = false;
             Assert.Equal(0, Dial("btn_Cancel", f =>
             {
-                label = D8.Find<Label>(f, "labelLbl").Text;
+                label = BarAndSheetDialogsTests.Find<Label>(f, "labelLbl").Text;
                 source = Items(f, "sourceLb");
                 target = Items(f, "targetLb");
-                moveAll = D8.Find<Button>(f, "moveAllBtn").Enabled;
+                moveAll = BarAndSheetDialogsTests.Find<Button>(f, "moveAllBtn").Enabled;
             }));
             Assert.Equal("Front", label);
             Assert.Equal("3 x P1/L1|1 x P1/L2@0", source);
@@ -102,7 +101,7 @@ namespace QuavaNor.Tests.Dialogs
             Assert.True(moveAll);
             Assert.Equal(3, Get("OBJ_LST", "P1/L1", "NBR"));
 
-            Assert.Equal(1, Dial("btn_OK", f => D8.Find<Button>(f, "move1Btn").PerformClick()));
+            Assert.Equal(1, Dial("btn_OK", f => BarAndSheetDialogsTests.Find<Button>(f, "move1Btn").PerformClick()));
             Assert.Equal(2, Get("OBJ_LST", "P1/L1", "NBR"));
             Assert.Equal(2, Get("OBJ_LST", "P1/L1", "TOTAL"));
             Assert.Equal(2, Get("OBJ_LST", "P1/L2", "NBR"));
@@ -129,8 +128,8 @@ namespace QuavaNor.Tests.Dialogs
             {
                 source = Items(f, "sourceLb");
                 target = Items(f, "targetLb");
-                moveAll = D8.Find<Button>(f, "moveAllBtn").Enabled;
-                D8.Find<Button>(f, "move1Btn").PerformClick();
+                moveAll = BarAndSheetDialogsTests.Find<Button>(f, "moveAllBtn").Enabled;
+                BarAndSheetDialogsTests.Find<Button>(f, "move1Btn").PerformClick();
             }));
             Assert.Equal("3 x P1/L1|1 x P1/L2|\tP1/L1\t1@2", source);
             Assert.Equal("4 x P1/L1|1 x P1/L2@1", target);
@@ -162,7 +161,7 @@ namespace QuavaNor.Tests.Dialogs
             Row(lst, "P1/L2", Lot2, 1);
             Main.cfgSet(Distribute("OBJ_LST"), lst);
             Main.cfgSet(Distribute("TARGET"), "P1/L1");
-            Assert.Equal(1, Dial("btn_OK", f => D8.Find<ListBox>(f, "targetLb").SelectedIndex = 1));
+            Assert.Equal(1, Dial("btn_OK", f => BarAndSheetDialogsTests.Find<ListBox>(f, "targetLb").SelectedIndex = 1));
             string target = "";
             Main.cfgGet(Distribute("TARGET"), ref target);
             Assert.Equal("P1/L2", target);
@@ -203,8 +202,8 @@ namespace QuavaNor.Tests.Dialogs
                 Main.cfgSet(new object[] { "*BUILD*", "OBJ" }, Lot4);
                 Main.cfgSet(new object[] { "*BUILD*", "ACT" }, 2);
                 int refused = 0;
-                using (D8.PressWhenOpen<BuildSelectDlg>("btn_OK"))
-                    refused = ClosingMessageBoxes(() => Dial("btn_OK", f => D8.Find<Button>(f, "addBtn").PerformClick()));
+                using (BarAndSheetDialogsTests.PressWhenOpen<BuildSelectDlg>("btn_OK"))
+                    refused = ClosingMessageBoxes(() => Dial("btn_OK", f => BarAndSheetDialogsTests.Find<Button>(f, "addBtn").PerformClick()));
                 Assert.Equal(1, refused);
                 Assert.Null(Main.cfgGet(Distribute("OBJ_LST", "P2/L4")));
                 Assert.Equal(3, Get("OBJ_LST", "P1/L1", "NBR"));
@@ -212,8 +211,8 @@ namespace QuavaNor.Tests.Dialogs
                 Main.cfgSet(new object[] { "*BUILD*", "FILTER" }, Project);
                 Main.cfgSet(new object[] { "*BUILD*", "OBJ" }, Lot3);
                 Main.cfgSet(new object[] { "*BUILD*", "ACT" }, 4);
-                using (D8.PressWhenOpen<BuildSelectDlg>("btn_OK"))
-                    Assert.Equal(1, Dial("btn_OK", f => D8.Find<Button>(f, "addBtn").PerformClick()));
+                using (BarAndSheetDialogsTests.PressWhenOpen<BuildSelectDlg>("btn_OK"))
+                    Assert.Equal(1, Dial("btn_OK", f => BarAndSheetDialogsTests.Find<Button>(f, "addBtn").PerformClick()));
                 Assert.Equal(1, Get("OBJ_LST", "P1/L3", "NBR"));
                 Assert.Equal(1, Get("OBJ_LST", "P1/L3", "TOTAL"));
                 Assert.Equal(2, Get("OBJ_LST", "P1/L1", "NBR"));
@@ -238,10 +237,10 @@ namespace QuavaNor.Tests.Dialogs
             Main.cfgSet(new object[] { "C3D", "OFFER", "GROUP" }, "G0");
             BuildGroupEditDlg dlg = new BuildGroupEditDlg();
             string offered = null, existing = null;
-            D8.ShowAndPress(dlg, "btn_Cancel", f =>
+            BarAndSheetDialogsTests.ShowAndPress(dlg, "btn_Cancel", f =>
             {
-                offered = D8.Find<TextBox>(f, "nameTb").Text;
-                existing = string.Join("|", D8.Find<ComboBox>(f, "existCb").Items.Cast<object>());
+                offered = BarAndSheetDialogsTests.Find<TextBox>(f, "nameTb").Text;
+                existing = string.Join("|", BarAndSheetDialogsTests.Find<ComboBox>(f, "existCb").Items.Cast<object>());
             });
             Assert.Equal("G3", offered);
             Assert.Equal("G1|G2", existing);
@@ -258,12 +257,12 @@ namespace QuavaNor.Tests.Dialogs
             int refused = 0, kept = -1;
             Action<string> enter = text =>
             {
-                QuavaNorSharp.Controls.cplTextBox tb = D8.Find<QuavaNorSharp.Controls.cplTextBox>(dlg, "nbrTb");
+                QuavaNorSharp.Controls.cplTextBox tb = BarAndSheetDialogsTests.Find<QuavaNorSharp.Controls.cplTextBox>(dlg, "nbrTb");
                 tb.Text = text;
                 tb.Modified = true;
                 typeof(Control).GetMethod("OnValidating", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(tb, new object[] { new System.ComponentModel.CancelEventArgs() });
             };
-            D8.ShowAndPress(dlg, "btn_OK", f =>
+            BarAndSheetDialogsTests.ShowAndPress(dlg, "btn_OK", f =>
             {
                 refused = ClosingMessageBoxes(() => enter("0"));
                 Main.cfgGet(new object[] { "*GROUP*", "NBR" }, ref kept);
