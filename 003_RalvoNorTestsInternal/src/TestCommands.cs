@@ -111,24 +111,24 @@ namespace RalvoNor.Tests.Internal
                 asmeditor.AddExtrusion();
                 
                 //generate block in inch and mm
-                ObjectId blockid0 = AsmDefEditorACADVM.CreateBlock(asmDefReader.GetData(), lUnit.Inch);
+                ObjectId inchBlockId = AsmDefEditorACADVM.CreateBlock(asmDefReader.GetData(), lUnit.Inch);
                 // Both blocks are built from the same definition data, so the only difference
                 // between them is the unit.
-                ObjectId blockid1 = AsmDefEditorACADVM.CreateBlock(asmDefReader.GetData(), lUnit.Mm);
+                ObjectId mmBlockId = AsmDefEditorACADVM.CreateBlock(asmDefReader.GetData(), lUnit.Mm);
 
-                Extents3d entities0 = new Extents3d();
-                Extents3d entities1 = new Extents3d();
+                Extents3d inchExtents = new Extents3d();
+                Extents3d mmExtents = new Extents3d();
 
                 var db = Application.DocumentManager.MdiActiveDocument.Database;
 
-                using (Transaction tr0 = db.TransactionManager.StartTransaction())
+                using (Transaction tr = db.TransactionManager.StartTransaction())
                 {
                     //get generated bar in inch
-                    BlockTableRecord btr0 = tr0.GetObject(blockid0, OpenMode.ForRead) as BlockTableRecord;
-                    UnitsValue btrUnits0 = btr0.Units;
-                    foreach (ObjectId id in btr0)
+                    BlockTableRecord inchBlock = tr.GetObject(inchBlockId, OpenMode.ForRead) as BlockTableRecord;
+                    UnitsValue inchUnits = inchBlock.Units;
+                    foreach (ObjectId id in inchBlock)
                     {
-                        Entity ent = tr0.GetObject(id, OpenMode.ForRead) as Entity;
+                        Entity ent = tr.GetObject(id, OpenMode.ForRead) as Entity;
                         // Bounds is nullable and has no value for entities without geometric
                         // extents; the test stops here rather than compare default extents.
                         if (ent.Bounds == null)
@@ -137,31 +137,31 @@ namespace RalvoNor.Tests.Internal
                         }
                         // Each entity replaces the previous extents, so only the bounds of the
                         // last entity in the block are compared.
-                        entities0 = ent.Bounds.Value;
+                        inchExtents = ent.Bounds.Value;
                     }
 
 
                     //get generated bar in mm
-                    BlockTableRecord btr1 = tr0.GetObject(blockid1, OpenMode.ForRead) as BlockTableRecord;
-                    UnitsValue btrUnits1 = btr1.Units;
-                    foreach (ObjectId id in btr1)
+                    BlockTableRecord mmBlock = tr.GetObject(mmBlockId, OpenMode.ForRead) as BlockTableRecord;
+                    UnitsValue mmUnits = mmBlock.Units;
+                    foreach (ObjectId id in mmBlock)
                     {
-                        Entity ent = tr0.GetObject(id, OpenMode.ForRead) as Entity;
+                        Entity ent = tr.GetObject(id, OpenMode.ForRead) as Entity;
                         if (ent.Bounds == null)
                         {
                             return "bounds has no value";
                         }
-                        entities1 = ent.Bounds.Value;
+                        mmExtents = ent.Bounds.Value;
                     }
                 }
 
 
                 //test values are not zero
                 var testValues = new List<double>();
-                testValues.Add(entities0.MinPoint.DistanceTo(_ZeroPoint));
-                testValues.Add(entities0.MaxPoint.DistanceTo(_ZeroPoint));
-                testValues.Add(entities1.MinPoint.DistanceTo(_ZeroPoint));
-                testValues.Add(entities1.MaxPoint.DistanceTo(_ZeroPoint));
+                testValues.Add(inchExtents.MinPoint.DistanceTo(_ZeroPoint));
+                testValues.Add(inchExtents.MaxPoint.DistanceTo(_ZeroPoint));
+                testValues.Add(mmExtents.MinPoint.DistanceTo(_ZeroPoint));
+                testValues.Add(mmExtents.MaxPoint.DistanceTo(_ZeroPoint));
                 foreach (double val in testValues)
                 {
                     // A distance of zero means that corner lies on the origin, which this test
@@ -178,12 +178,12 @@ namespace RalvoNor.Tests.Internal
                 var result = new List<bool>();
                 // These checks compare each corner coordinate of the two blocks through the factor
                 // 25.4, within the absolute DELTA.
-                result.Add(AreEqual(entities0.MinPoint.X, entities1.MinPoint.X * MMperINCH, DELTA));
-                result.Add(AreEqual(entities0.MinPoint.Y, entities1.MinPoint.Y * MMperINCH, DELTA));
-                result.Add(AreEqual(entities0.MinPoint.Z, entities1.MinPoint.Z * MMperINCH, DELTA));
-                result.Add(AreEqual(entities0.MaxPoint.X, entities1.MaxPoint.X * MMperINCH, DELTA));
-                result.Add(AreEqual(entities0.MaxPoint.Y, entities1.MaxPoint.Y * MMperINCH, DELTA));
-                result.Add(AreEqual(entities0.MaxPoint.Z, entities1.MaxPoint.Z * MMperINCH, DELTA));
+                result.Add(AreEqual(inchExtents.MinPoint.X, mmExtents.MinPoint.X * MMperINCH, DELTA));
+                result.Add(AreEqual(inchExtents.MinPoint.Y, mmExtents.MinPoint.Y * MMperINCH, DELTA));
+                result.Add(AreEqual(inchExtents.MinPoint.Z, mmExtents.MinPoint.Z * MMperINCH, DELTA));
+                result.Add(AreEqual(inchExtents.MaxPoint.X, mmExtents.MaxPoint.X * MMperINCH, DELTA));
+                result.Add(AreEqual(inchExtents.MaxPoint.Y, mmExtents.MaxPoint.Y * MMperINCH, DELTA));
+                result.Add(AreEqual(inchExtents.MaxPoint.Z, mmExtents.MaxPoint.Z * MMperINCH, DELTA));
                 foreach(bool b in result)
                 {
                     if (b == false)
