@@ -384,14 +384,14 @@ namespace RalvoNor.Model.Libs
 			Main.cfgSet (pathTarget.Append (string.Empty).Append ("NAME").ToArray (), newName);
 			Main.cfgSet (path, null);
 
-			var path2 = GetPath (defId, true);
-			var pathTarget2 = GetPath (targetId, true);
-			LibData.set (pathTarget2, LibData.get (path2));
-			LibData.set (pathTarget2.Append (string.Empty).Append ("NAME").ToArray (), newName);
-			LibData.set (path2, null);
+			var dataPath = GetPath (defId, true);
+			var dataTargetPath = GetPath (targetId, true);
+			LibData.set (dataTargetPath, LibData.get (dataPath));
+			LibData.set (dataTargetPath.Append (string.Empty).Append ("NAME").ToArray (), newName);
+			LibData.set (dataPath, null);
 
-			var paththTarget2 = pathTarget2.Skip (1).ToArray ();
-			return Main.libRef (_TypeFilter, paththTarget2);
+			var refPath = dataTargetPath.Skip (1).ToArray ();
+			return Main.libRef (_TypeFilter, refPath);
 		}
 
 		internal string MoveNode (string oldPath, string targetPath, string newName)
@@ -409,10 +409,10 @@ namespace RalvoNor.Model.Libs
 			Main.cfgSet (pathTarget, Main.cfgGet (path));
 			Main.cfgSet (path, null);
 
-			var path2 = GetPath (defId, false);
-			var pathTarget2 = GetPath (targetId, false);
-			LibData.set (pathTarget2, LibData.get (path2));
-			LibData.set (path2, null);
+			var dataPath = GetPath (defId, false);
+			var dataTargetPath = GetPath (targetId, false);
+			LibData.set (dataTargetPath, LibData.get (dataPath));
+			LibData.set (dataPath, null);
 
 			return fullPath;
 		}
@@ -427,9 +427,9 @@ namespace RalvoNor.Model.Libs
 			// Like the other mutating methods, this one calls SetActive first.
 			SetActive ();
 			var path = GetPath (defId, true, true);
-			var path2 = GetPath (defId, true);
+			var dataPath = GetPath (defId, true);
 			Main.cfgSet (path, definitionData);
-			LibData.set (path2, definitionData);
+			LibData.set (dataPath, definitionData);
 		}
 
 		internal void CreateFolder (string nodePath, DataItem folderData)
@@ -442,8 +442,8 @@ namespace RalvoNor.Model.Libs
 				.Append (string.Empty).ToArray ();
 			Main.cfgSet (pathO, folderData);
 
-			var path2 = pathO.Skip (2).ToArray ();
-			LibData.set (path2, folderData);
+			var dataPath = pathO.Skip (2).ToArray ();
+			LibData.set (dataPath, folderData);
 		}
 
 		internal string Copy (string sourceLeafId, string targetPath, string newName)
@@ -457,7 +457,7 @@ namespace RalvoNor.Model.Libs
 			var targetId = GetInternalId (targetPath + "\\" + newName);
 			var path = GetPath (sourceLeafId, true, true);
 			var pathT = GetPath (targetId, true, true);
-			var pathT2 = GetPath (targetId, true);
+			var dataTargetPath = GetPath (targetId, true);
 
 			var sData = Main.cfgGet (path);
 			// The copy gets the new name and a fresh UTC creation time; CHANGE is taken over from
@@ -465,7 +465,7 @@ namespace RalvoNor.Model.Libs
 			sData.set (new[] { "", "NAME" }, newName);
 			sData.set (new[] { "", "CREATE" }, DateTime.UtcNow);
 			Main.cfgSet (pathT, sData);
-			LibData.set (pathT2, sData);
+			LibData.set (dataTargetPath, sData);
 
 			return targetId;
 		}
