@@ -93,11 +93,11 @@ namespace RalvoNor.Commands
                             {
                                 ObjectId[] objIds = NetCommands.ACADScene.ToObjectIds(ents);
                                 Vector3d p = Apoint.Position.asVector();
-                                Autodesk.AutoCAD.Geometry.Matrix3d matrix1 = Autodesk.AutoCAD.Geometry.Matrix3d.Displacement(new Autodesk.AutoCAD.Geometry.Vector3d(p.x, p.y, p.z));
-                                Autodesk.AutoCAD.Geometry.Matrix3d matrix2 = Autodesk.AutoCAD.Geometry.Matrix3d.Rotation(Apoint.Rotation.Value, Autodesk.AutoCAD.Geometry.Vector3d.ZAxis, Autodesk.AutoCAD.Geometry.Point3d.Origin);
+                                Autodesk.AutoCAD.Geometry.Matrix3d displacement = Autodesk.AutoCAD.Geometry.Matrix3d.Displacement(new Autodesk.AutoCAD.Geometry.Vector3d(p.x, p.y, p.z));
+                                Autodesk.AutoCAD.Geometry.Matrix3d rotation = Autodesk.AutoCAD.Geometry.Matrix3d.Rotation(Apoint.Rotation.Value, Autodesk.AutoCAD.Geometry.Vector3d.ZAxis, Autodesk.AutoCAD.Geometry.Point3d.Origin);
                                 // Rotation about the origin is applied first and then the move,
                                 // since the matrix on the right acts first.
-                                Autodesk.AutoCAD.Geometry.Matrix3d matrix = matrix1 * matrix2;
+                                Autodesk.AutoCAD.Geometry.Matrix3d matrix = displacement * rotation;
                                 foreach (ObjectId objId in objIds)
                                 {
                                     using (var ent = t.GetObject(objId, OpenMode.ForWrite) as Autodesk.AutoCAD.DatabaseServices.Entity)

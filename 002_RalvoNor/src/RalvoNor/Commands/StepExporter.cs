@@ -258,7 +258,7 @@ namespace RalvoNor.Commands
             // This cast assumes every face's Surface is an ExternalBoundedSurface; any other
             // surface type throws here.
             var s = ((ExternalBoundedSurface)face.Surface).BaseSurface;
-            var s2 = s.GetType();
+            var surfaceType = s.GetType();
             bool iscylin = false;
             bool ornataflaeche = true;
 
@@ -266,7 +266,7 @@ namespace RalvoNor.Commands
             // The base surface is identified by its type name. For cylinders, isouter carries
             // IsOuterNormal instead of the face's IsOrientToSurface, and the sense computation for
             // cylinders depends on that difference.
-            if (s2.Name == "Cylinder") { iscylin = true; ornataflaeche = ((Cylinder)s).IsOuterNormal; }
+            if (surfaceType.Name == "Cylinder") { iscylin = true; ornataflaeche = ((Cylinder)s).IsOuterNormal; }
             else { ornataflaeche = face.IsOrientToSurface; }
             var loopContent = new StringBuilder();
 

@@ -135,8 +135,8 @@ namespace RalvoNor.Commands
                         {
                             revitparams.WriteXML(famfolder, famfilename);
                             famexportpath_dummyfile = famfolder + "\\" + famfilename + ".ifc";
-                            Exporter exporter3 = new();
-                            exporter3.ExportBimRevit(famexportpath_dummyfile, guids, false, true);
+                            Exporter familyExporter = new();
+                            familyExporter.ExportBimRevit(famexportpath_dummyfile, guids, false, true);
                         }
 
                         // When the file already existed the dummy path is still empty, so no
