@@ -35,10 +35,10 @@ namespace NetBase.Model.General
             get
             {
                 Matrix3d m = MirrorMatrix;
-                Matrix3d r1 = _RotationAngles.Matrix;
+                Matrix3d rotation = _RotationAngles.Matrix;
                 Matrix3d t = new Matrix3d();
                 t.setToTranslation(Translation);
-                return t.multiply(r1.multiply(m));
+                return t.multiply(rotation.multiply(m));
             }
         }
         

@@ -88,16 +88,16 @@ namespace NetBase.Views.Behaviors{
         /// </summary>
         private static MultiDataTrigger GetMultiDataTrigger(){
             var trg = new MultiDataTrigger();
-            Binding bind1 = new Binding("IsMouseOver")
+            Binding mouseOverBinding = new Binding("IsMouseOver")
             {
                 RelativeSource = new RelativeSource(RelativeSourceMode.FindAncestor, typeof(FrameworkElement), 1)
             };
-            Binding bind2 = new Binding("IsKeyboardFocusWithin")
+            Binding focusWithinBinding = new Binding("IsKeyboardFocusWithin")
             {
                 RelativeSource = new RelativeSource(RelativeSourceMode.FindAncestor, typeof(FrameworkElement), 1)
             };
-            trg.Conditions.Add(new Condition(bind1, false));
-            trg.Conditions.Add(new Condition(bind2, false));
+            trg.Conditions.Add(new Condition(mouseOverBinding, false));
+            trg.Conditions.Add(new Condition(focusWithinBinding, false));
             return trg;
         }
 
