@@ -1145,7 +1145,7 @@ namespace NetCommands
                         AthCommandsPlugin.App.PaletteSet.Show(paletteType, false);
                         break;
                     case PaletteSet.Type.PBROWSER:
-                        ((ICommand)AthCommandsPlugin.App.ProjectBrowserCmd).Run(null);
+                        AthCommandsPlugin.App.ProjectBrowserCmd.Run(null);
                         break;
                 }
             }
@@ -1198,7 +1198,7 @@ namespace NetCommands
         /// The field is typed IObjCommand, so it is cast to ICommand to reach Run.
         /// </summary>
         [Autodesk.AutoCAD.Runtime.LispFunction("ath_stik1")]
-        public int adsStatikCals(ResultBuffer lispArgs) => ((ICommand)_LoadcaseStaticCmd).Run(null);
+        public int adsStatikCals(ResultBuffer lispArgs) => _LoadcaseStaticCmd.Run(null);
 
         [Autodesk.AutoCAD.Runtime.LispFunction("ath_stik_edit")]
         public int adsStatiEdit(ResultBuffer lispArgs)
@@ -1213,7 +1213,7 @@ namespace NetCommands
         }
 
         [Autodesk.AutoCAD.Runtime.LispFunction("ath_project_browser")]
-        public void ProjectBrowser(ResultBuffer lispArgs) => ((ICommand)AthCommandsPlugin.App.ProjectBrowserCmd).Run(null);
+        public void ProjectBrowser(ResultBuffer lispArgs) => AthCommandsPlugin.App.ProjectBrowserCmd.Run(null);
 
         [Autodesk.AutoCAD.Runtime.LispFunction("ath_bar_edit_std")]
         public void BarDefEditor(ResultBuffer lispArgs)

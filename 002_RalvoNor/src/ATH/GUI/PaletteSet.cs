@@ -250,7 +250,7 @@ namespace ATH.GUI
 					| PaletteSetStyles.Snappable
 					;
 				pSet.Name = Name;
-				pSet.DockEnabled = (DockSides)(DockSides.Left | DockSides.Right | DockSides.Top | DockSides.Bottom);
+				pSet.DockEnabled = DockSides.Left | DockSides.Right | DockSides.Top | DockSides.Bottom;
 				if (!object.Equals(Control, null))
 				{
 					// Ten pixels are added to each side of the control, e.g. 300x400 gives

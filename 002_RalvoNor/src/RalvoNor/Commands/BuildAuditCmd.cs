@@ -63,7 +63,7 @@ namespace RalvoNor.Commands
                 }
 
                 _Active = false;
-                return (int)result;
+                return result;
             }
             // Every exit clears the flag, so Active() is true only while Run is executing.
             _Active = false;

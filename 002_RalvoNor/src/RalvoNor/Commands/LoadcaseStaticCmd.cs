@@ -148,7 +148,7 @@ namespace RalvoNor.Commands
         public int Edit(Ename ename)
         {
             _Active = true;
-            DtaFilePointer fptr = (DtaFilePointer)DtaFilePointer.open(
+            DtaFilePointer fptr = DtaFilePointer.open(
                     DtaType.Load,
                     DtaFilePointer.kReadWrite,
                     ename,
@@ -229,7 +229,7 @@ namespace RalvoNor.Commands
                     itemGEN = item.get(key);
                     DtaFilePointer fptr = new DtaFilePointer();
 
-                    fptr = (DtaFilePointer)DtaFilePointer.open (DtaType.Wall,DtaFilePointer.kReadWrite,ename,null);
+                    fptr = DtaFilePointer.open (DtaType.Wall,DtaFilePointer.kReadWrite,ename,null);
 
                     // The empty first key addresses the top level of the record for TYPE and
                     // LABEL, while GEN is stored under its own key.
