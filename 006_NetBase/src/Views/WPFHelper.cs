@@ -29,7 +29,7 @@ namespace NetBase.Views
 
 			if (parent != null)
 			{
-				FocusManager.SetFocusedElement(FocusManager.GetFocusScope(control), (IInputElement)parent);
+				FocusManager.SetFocusedElement(FocusManager.GetFocusScope(control), parent);
 			}
 			else if (Keyboard.FocusedElement == control)
 			{

@@ -392,7 +392,7 @@ namespace NetBase.Model.Bar
 					foreach (BarGlazing glazing in GlazingDefinitions.Values)
 					{
 						bool isDefaultGlazing = glazing == DefaultGlazing;
-						BarGlazingPart glazingPart = new BarGlazingPart(refPart as BarPartBase, isDefaultGlazing)
+						BarGlazingPart glazingPart = new BarGlazingPart(refPart, isDefaultGlazing)
 						{
 							Attach = AttachmentState.No
 						};

@@ -715,7 +715,7 @@ namespace NetBase.Model.Libs
             if (folder.Parent == target)
                 return false;
 
-            for (LibraryFolder f = target; f != null; f = f.Parent as LibraryFolder)
+            for (LibraryFolder f = target; f != null; f = f.Parent)
             {
                 if (f == folder)
                     return false;

@@ -626,7 +626,7 @@ namespace NetBase.Views.Controls
 
         private ItemsControl FindParent(TreeViewItem item)
         {
-            return ItemsControl.ItemsControlFromItemContainer(item) as ItemsControl;
+            return ItemsControl.ItemsControlFromItemContainer(item);
         }
 
         private TreeViewItem FindPrevious(TreeViewItem item)
