@@ -314,8 +314,7 @@ namespace RalvoNor.Commands
 
         private Ename SelectProject()
         {
-            Ename projId = BuildSelectDlg.SelectNode(false);
-            return projId;
+            return BuildSelectDlg.SelectNode(false);
         }
         /// <summary>
         /// Clears the cached IFC object and project settings before mapping the project, so nothing
@@ -328,8 +327,7 @@ namespace RalvoNor.Commands
             Main.ifc_export_map(projectId);
 
             var exporter = new Model.Ifc.Exporter();
-            BimProject? result = exporter.ExportBim();
-            return result;
+            return exporter.ExportBim();
         }
     }
 }

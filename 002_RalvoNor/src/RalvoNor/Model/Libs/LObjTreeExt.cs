@@ -166,15 +166,13 @@ namespace RalvoNor.Model.Libs
 		public Ename RenameLeaf (Ename oldLeafId, string newName)
 		{
 			Tree.Rename (oldLeafId, newName);
-			var newId = oldLeafId;
-			return newId;
+			return oldLeafId;
 		}
 
 		public Ename RenameNode (Ename oldNodeId, string newName)
 		{
 			Tree.Rename (oldNodeId, newName);
-			var newId = oldNodeId;
-			return newId;
+			return oldNodeId;
 		}
 
 		/// <summary>

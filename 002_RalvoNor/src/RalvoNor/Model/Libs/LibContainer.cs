@@ -160,8 +160,7 @@ namespace RalvoNor.Model.Libs
         private IReadOnlyCollection<Guid> IsReferencedBy(Leaf leaf)
         {
             _ReferencingLeaves.TryGetValue(leaf, out HashSet<Leaf> referencing);
-            List<Guid> ids = referencing?.Select(l => GetLeafId(l)).ToList();
-            return ids;
+            return referencing?.Select(l => GetLeafId(l)).ToList();
         }
 
         /// <summary>
@@ -171,8 +170,7 @@ namespace RalvoNor.Model.Libs
         private IReadOnlyCollection<Guid> IsReferencing(Leaf leaf)
         {
             _ReferencedLeaves.TryGetValue(leaf, out HashSet<Leaf> references);
-            List<Guid> ids = references?.Select(l => GetLeafId(l)).ToList();
-            return ids;
+            return references?.Select(l => GetLeafId(l)).ToList();
         }
 
         private bool IsDefinitionUsed(Leaf leaf)

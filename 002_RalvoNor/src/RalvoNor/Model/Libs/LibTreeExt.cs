@@ -316,8 +316,7 @@ namespace RalvoNor.Model.Libs
 			// the renamed entry.
 			path [path.Length - 1] = Main.strLib (_TypeFilter, newName);
 			var pathT = path.Skip (2).ToArray ();
-			var result = Main.libRef (_TypeFilter, pathT.Skip (1).ToArray ());
-			return result;
+			return Main.libRef (_TypeFilter, pathT.Skip (1).ToArray ());
 		}
 
 		public string RenameNode (string oldNodeId, string newName)
