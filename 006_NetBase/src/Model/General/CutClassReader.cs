@@ -158,8 +158,7 @@ namespace NetBase.Model.General
         public static string ReadLocalizedLabel(CutClass cut)
         {
             using var matMgr = new MatMgr();
-            var locLabel = matMgr.cutLabel(cut.Name);
-            return locLabel;
+            return matMgr.cutLabel(cut.Name);
         }
     }
 }
