@@ -375,13 +375,13 @@ namespace ATH.GUI
 			// If WSCURRENT cannot be read, nothing is restored.
 			if (name == null) return;
 			string[] paths = new string[] { _String_Palettes, name.ToString() };
-			var array = Cpl_Net.Main.cfgGet(paths);
-			if (array == null) return;
-			array.getKeyList(ref keys);
+			var paletteVisibility = Cpl_Net.Main.cfgGet(paths);
+			if (paletteVisibility == null) return;
+			paletteVisibility.getKeyList(ref keys);
 			foreach (var key in keys)
 			{
 				bool value = false;
-				array.get(key, ref value);
+				paletteVisibility.get(key, ref value);
                 if (value)
                 {
                     // Keys that do not parse as a Type are skipped.

@@ -364,9 +364,9 @@ namespace RalvoNor.Model.Libs
         {
             // The new folder path is the target path with the name appended, split on backslashes.
             string[] path = (target.Path + name).Split('\\');
-            string obj = Main.ateRef("FOLDER", path);
+            string folderRef = Main.ateRef("FOLDER", path);
             string[] paths = new string[0];
-            Main.atePath(obj, ref paths, false);
+            Main.atePath(folderRef, ref paths, false);
             // At least two path elements are required, since the first is replaced by the drawing
             // dictionary root below.
             if (paths.Length < 2)

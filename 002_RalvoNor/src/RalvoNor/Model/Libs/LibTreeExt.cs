@@ -345,8 +345,8 @@ namespace RalvoNor.Model.Libs
 			newPath [newPath.Length - 1] = name;
 			var result = Main.libRef (_TypeFilter, newPath.Skip (1).ToArray ());
 			// Returns only the part after the last '@', the same form that Nodes returns.
-			var num = result.LastIndexOf ('@');
-			return result.Substring (num + 1);
+			var atIndex = result.LastIndexOf ('@');
+			return result.Substring (atIndex + 1);
 		}
 
 		/// <summary>
