@@ -1123,11 +1123,11 @@ namespace NetBase.VMs.Libs.LibTreeVMs
 
         private string UpdateCurrentFolderStatus()
         {
-            var str = string.Empty;
+            var status = string.Empty;
             switch (CurrentTreeItem)
             {
                 case LibraryObjectVM libraryObjectVM:
-                    str = GetCurrentFolderStatus(CurrentTreeItem as LibraryObjectVM);
+                    status = GetCurrentFolderStatus(CurrentTreeItem as LibraryObjectVM);
 
                     break;
                 case MultiLibTreeItemVM multiLibTreeItemVM:
@@ -1136,12 +1136,12 @@ namespace NetBase.VMs.Libs.LibTreeVMs
                     // empty.
                     if (multiLibTreeItemVM.SelectedLibTreeItems.All(item => item is LibraryObjectVM))
                     {
-                        str = GetCurrentFolderStatus(multiLibTreeItemVM.SelectedLibTreeItems.First() as LibraryObjectVM);
+                        status = GetCurrentFolderStatus(multiLibTreeItemVM.SelectedLibTreeItems.First() as LibraryObjectVM);
                     }
                     break;
             }
 
-            return str;
+            return status;
         }
 
         private string GetCurrentFolderStatus(LibraryObjectVM libraryObjectVM)
