@@ -333,15 +333,15 @@ namespace AcObjectExtensions
                     OffsetCurveL = returnValueCurve.GetOffsetCurves(_StartVertex.Width / 2);
                     OffsetCurveR = returnValueCurve.GetOffsetCurves(_EndVertex.Width / 2);
 
-                    Line myLine1 = new Line(((Curve)OffsetCurveL[0]).StartPoint, ((Curve)OffsetCurveR[0]).EndPoint);
+                    Line firstEdge = new Line(((Curve)OffsetCurveL[0]).StartPoint, ((Curve)OffsetCurveR[0]).EndPoint);
 
                     // Negative distances offset to the opposite side, giving the second edge.
                     OffsetCurveL = returnValueCurve.GetOffsetCurves(_StartVertex.Width / -2);
                     OffsetCurveR = returnValueCurve.GetOffsetCurves(_EndVertex.Width / -2);
 
-                    Line myLine2 = new Line(((Curve)OffsetCurveL[0]).StartPoint, ((Curve)OffsetCurveR[0]).EndPoint);
+                    Line secondEdge = new Line(((Curve)OffsetCurveL[0]).StartPoint, ((Curve)OffsetCurveR[0]).EndPoint);
 
-                    _returnValue = new KeyValuePair<Curve, Curve>(myLine1, myLine2);
+                    _returnValue = new KeyValuePair<Curve, Curve>(firstEdge, secondEdge);
                 }
                 else
                 {
