@@ -979,26 +979,26 @@ namespace NetBase.Views.Controls
             int startIndex = tvItems.IndexOf(start);
             int endIndex = tvItems.IndexOf(end);
 
-            // Example: start at index 5 and end at index 2 give start2 = 2 and count2 = 4, which
-            // is items 2 to 5.
-            int start2 = startIndex > endIndex || startIndex == -1 ? endIndex : startIndex;
-            int count2 = startIndex > endIndex ? startIndex - endIndex + 1 : endIndex - startIndex + 1;
+            // Example: start at index 5 and end at index 2 give rangeStart = 2 and rangeCount = 4,
+            // which is items 2 to 5.
+            int rangeStart = startIndex > endIndex || startIndex == -1 ? endIndex : startIndex;
+            int rangeCount = startIndex > endIndex ? startIndex - endIndex + 1 : endIndex - startIndex + 1;
 
             if (startIndex == -1 && endIndex == -1)
             {
-                count2 = 0;
+                rangeCount = 0;
             }
             else if (startIndex == -1 || endIndex == -1)
             {
-                count2 = 1;
+                rangeCount = 1;
             }
 
-            if (count2 <= 0)
+            if (rangeCount <= 0)
             {
                 return new List<TreeViewItem>();
             }
 
-            return tvItems.GetRange(start2, count2);
+            return tvItems.GetRange(rangeStart, rangeCount);
         }
 
         /// <summary>
