@@ -92,16 +92,16 @@ namespace QuavaNorSharp.Dialoge
             {
                 return;
             }
-            double[] array = new double[0];
+            double[] ldrScales = new double[0];
             Main.cfgGet(new object[]
             {
                 "*LDR_ANNO*",
                 "LDR"
-            }, ref array);
-            int num = this.ldrLb.SelectedIndex;
+            }, ref ldrScales);
+            int row = this.ldrLb.SelectedIndex;
             // Assumes ldrLb rows map one-to-one onto the LDR array; this holds in scalable mode,
             // where defaults() fills ldrLb from that array in order.
-            double value = array[num];
+            double value = ldrScales[row];
             Main.cfgSet(new object[]
             {
                 "*LDR_ANNO*",
@@ -116,50 +116,50 @@ namespace QuavaNorSharp.Dialoge
             {
                 return;
             }
-            int num = 0;
+            int annoScale = 0;
             Main.cfgGet(new object[]
             {
                 "*LDR_ANNO*",
                 "ANNOSCALE"
-            }, ref num);
-            double[] array = new double[0];
+            }, ref annoScale);
+            double[] ldrScales = new double[0];
             Main.cfgGet(new object[]
             {
                 "*LDR_ANNO*",
                 "LDR"
-            }, ref array);
-            double num2 = -1.0;
+            }, ref ldrScales);
+            double activeLdr = -1.0;
             Main.cfgGet(new object[]
             {
                 "*LDR_ANNO*",
                 "ACT_LDR"
-            }, ref num2);
+            }, ref activeLdr);
             // Same fallback as in defaults(): a stored ACT_LDR missing from the list is replaced
             // by the first entry, but only when the list is non-empty.
-            if (!CplArray.Contains<double>(array, num2) && array.Length != 0)
+            if (!CplArray.Contains<double>(ldrScales, activeLdr) && ldrScales.Length != 0)
             {
-                num2 = array[0];
+                activeLdr = ldrScales[0];
             }
-            int num3 = -1;
+            int activeIdx = -1;
             Main.cfgGet(new object[]
             {
                 "*LDR_ANNO*",
                 "ACT_IDX"
-            }, ref num3);
+            }, ref activeIdx);
             // Nothing is added when ACT_IDX is -1 or out of range, since no scale is picked then.
-            if (num3 < 0 || num3 >= (Main.acadScaleList() ?? new ScaleDefinition[0]).Length)
+            if (activeIdx < 0 || activeIdx >= (Main.acadScaleList() ?? new ScaleDefinition[0]).Length)
             {
                 return;
             }
-            double scale = (Main.acadScaleList() ?? new ScaleDefinition[0]).ElementAtOrDefault(num3).m_scale;
+            double scale = (Main.acadScaleList() ?? new ScaleDefinition[0]).ElementAtOrDefault(activeIdx).m_scale;
             // With ANNOSCALE on, the picked scale joins the LDR list; otherwise the single fixed
             // value DIMSCALE is overwritten.
-            if (num == 1)
+            if (annoScale == 1)
             {
                 // Adds the scale only if no entry lies within 0.01 of it, then keeps the list
                 // sorted so remBtn's "next entry" and the list-box order stay ascending.
-                array = cpl.lst_cons_uniq(scale, array, 0.01);
-                Array.Sort<double>(array);
+                ldrScales = cpl.lst_cons_uniq(scale, ldrScales, 0.01);
+                Array.Sort<double>(ldrScales);
                 Main.cfgSet(new object[]
                 {
                     "*LDR_ANNO*",
@@ -169,7 +169,7 @@ namespace QuavaNorSharp.Dialoge
                 {
                     "*LDR_ANNO*",
                     "LDR"
-                }, array);
+                }, ldrScales);
             }
             else
             {
@@ -188,58 +188,58 @@ namespace QuavaNorSharp.Dialoge
             {
                 return;
             }
-            double[] array = new double[0];
+            double[] ldrScales = new double[0];
             Main.cfgGet(new object[]
             {
                 "*LDR_ANNO*",
                 "LDR"
-            }, ref array);
-            double num = -1.0;
+            }, ref ldrScales);
+            double activeLdr = -1.0;
             Main.cfgGet(new object[]
             {
                 "*LDR_ANNO*",
                 "ACT_LDR"
-            }, ref num);
-            if (!CplArray.Contains<double>(array, num) && array.Length != 0)
+            }, ref activeLdr);
+            if (!CplArray.Contains<double>(ldrScales, activeLdr) && ldrScales.Length != 0)
             {
-                num = array[0];
+                activeLdr = ldrScales[0];
             }
-            double num2 = -1.0;
+            double nextLdr = -1.0;
             // The scale after the removed one becomes the new active entry; only when it was the
             // last one does the selection fall back to the new last element.
-            if (CplArray.Contains<double>(array, num) && array.Length > CplArray.IndexOf<double>(array, num) + 1)
+            if (CplArray.Contains<double>(ldrScales, activeLdr) && ldrScales.Length > CplArray.IndexOf<double>(ldrScales, activeLdr) + 1)
             {
-                num2 = array[CplArray.IndexOf<double>(array, num) + 1];
+                nextLdr = ldrScales[CplArray.IndexOf<double>(ldrScales, activeLdr) + 1];
             }
-            if (num2 == -1.0)
+            if (nextLdr == -1.0)
             {
-                if (CplArray.Contains<double>(array, num))
+                if (CplArray.Contains<double>(ldrScales, activeLdr))
                 {
-                    array = CplArray.Remove<double>(array, num);
+                    ldrScales = CplArray.Remove<double>(ldrScales, activeLdr);
                 }
-                if (array.Length != 0)
+                if (ldrScales.Length != 0)
                 {
-                    num2 = array[array.Length - 1];
+                    nextLdr = ldrScales[ldrScales.Length - 1];
                 }
             }
             // Runs again because the branch above removes only when no successor was found; when
             // one was, the removal happens here.
-            if (CplArray.Contains<double>(array, num))
+            if (CplArray.Contains<double>(ldrScales, activeLdr))
             {
-                array = CplArray.Remove<double>(array, num);
+                ldrScales = CplArray.Remove<double>(ldrScales, activeLdr);
             }
             Main.cfgSet(new object[]
             {
                 "*LDR_ANNO*",
                 "ACT_LDR"
-            }, (num2 == -1.0) ? null : ((object)num2));
+            }, (nextLdr == -1.0) ? null : ((object)nextLdr));
             // An empty list is stored as null rather than an empty array; ACT_LDR likewise becomes
             // null when no neighbour is left.
             Main.cfgSet(new object[]
             {
                 "*LDR_ANNO*",
                 "LDR"
-            }, (array.Length == 0) ? null : array);
+            }, (ldrScales.Length == 0) ? null : ldrScales);
             this.defaults();
         }
 
@@ -251,8 +251,8 @@ namespace QuavaNorSharp.Dialoge
             }
             // Any selection outside the scale list, including -1 for no selection, is stored as
             // -1.
-            int[] array = Enumerable.Range(0, (Main.acadScaleList() ?? new ScaleDefinition[0]).Length).ToArray();
-            int idx = Enumerable.Contains<int>(array, scalesLb.SelectedIndex) ? scalesLb.SelectedIndex : -1;
+            int[] scaleIndices = Enumerable.Range(0, (Main.acadScaleList() ?? new ScaleDefinition[0]).Length).ToArray();
+            int idx = Enumerable.Contains<int>(scaleIndices, scalesLb.SelectedIndex) ? scalesLb.SelectedIndex : -1;
             Main.cfgSet(new object[]
             {
                 "*LDR_ANNO*",
@@ -268,43 +268,43 @@ namespace QuavaNorSharp.Dialoge
                 return;
             }
             ScaleDefinition[] source = Main.acadScaleList();
-            double[] array;
+            double[] scaleValues;
             if (source != null)
             {
-                array = (from scaleDef in source
+                scaleValues = (from scaleDef in source
                            select scaleDef.m_scale).ToArray<double>();
             }
             else
             {
-                ScaleDefinition[] source2 = new ScaleDefinition[0];
-                array = (from scaleDef in source2
+                ScaleDefinition[] noScales = new ScaleDefinition[0];
+                scaleValues = (from scaleDef in noScales
                            select scaleDef.m_scale).ToArray<double>();
             }
-            int num = -1;
+            int activeIdx = -1;
             Main.cfgGet(new object[]
             {
                 "*LDR_ANNO*",
                 "ACT_IDX"
-            }, ref num);
-            // num2 is the value of the currently stored scale and serves as the fallback shown
+            }, ref activeIdx);
+            // storedScale is the value of the currently stored scale and serves as the fallback shown
             // again when the typed factor matches no listed scale.
-            double num2 = array.ElementAtOrDefault(num);
-            double num3 = num2;
-            this.scaleTb.getVal(ref num3);
+            double storedScale = scaleValues.ElementAtOrDefault(activeIdx);
+            double typedScale = storedScale;
+            this.scaleTb.getVal(ref typedScale);
             // Typed factors are compared for exact equality with the list values, so a factor only
             // matches if it equals a stored scale exactly.
-            if (!CplArray.Contains<double>(array, num3))
+            if (!CplArray.Contains<double>(scaleValues, typedScale))
             {
-                num3 = -1.0;
+                typedScale = -1.0;
             }
-            if (num3 != -1.0)
+            if (typedScale != -1.0)
             {
-                num = CplArray.IndexOf<double>(array, num3);
+                activeIdx = CplArray.IndexOf<double>(scaleValues, typedScale);
                 Main.cfgSet(new object[]
                 {
                     "*LDR_ANNO*",
                     "ACT_IDX"
-                }, num);
+                }, activeIdx);
                 this.defaults();
                 return;
             }
@@ -313,10 +313,10 @@ namespace QuavaNorSharp.Dialoge
             // through setVal.
             if (this.getFormat() == 2)
             {
-                this.scaleTb.Text = string.Format("{0:0.##}", num2);
+                this.scaleTb.Text = string.Format("{0:0.##}", storedScale);
                 return;
             }
-            this.scaleTb.setVal(num2);
+            this.scaleTb.setVal(storedScale);
         }
 
         private void ignScaleChk_CheckedChanged(object sender, EventArgs e)
@@ -339,52 +339,52 @@ namespace QuavaNorSharp.Dialoge
         private void defaults0()
         {
             this.m_defaults_is_running = true;
-            int num = 0;
+            int annoScale = 0;
             Main.cfgGet(new object[]
             {
                 "*LDR_ANNO*",
                 "ANNOSCALE"
-            }, ref num);
-            ScaleDefinition[] array = Main.acadScaleList() ?? new ScaleDefinition[0];
-            int num2 = -1;
-            string text = (string)Main.acadGetVar("cannoscale");
-            double num3 = (double)Main.acadGetVar("dimscale");
+            }, ref annoScale);
+            ScaleDefinition[] scales = Main.acadScaleList() ?? new ScaleDefinition[0];
+            int activeIdx = -1;
+            string cannoScale = (string)Main.acadGetVar("cannoscale");
+            double dimScale = (double)Main.acadGetVar("dimscale");
             Main.cfgGet(new object[]
             {
                 "*LDR_ANNO*",
                 "ACT_IDX"
-            }, ref num2);
+            }, ref activeIdx);
             this.scalesLb.Items.Clear();
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < scales.Length; i++)
             {
-                string text2;
-                if (num == 1)
+                string entry;
+                if (annoScale == 1)
                 {
-                    text2 = ((array[i].m_name == text) ? "*" : " ");
+                    entry = ((scales[i].m_name == cannoScale) ? "*" : " ");
                 }
                 else
                 {
-                    text2 = ((array[i].m_scale == num3) ? "*" : " ");
+                    entry = ((scales[i].m_scale == dimScale) ? "*" : " ");
                 }
-                text2 = text2 + "\t" + array[i].m_name;
-                this.scalesLb.Items.Insert(i, text2);
+                entry = entry + "\t" + scales[i].m_name;
+                this.scalesLb.Items.Insert(i, entry);
                 // The first marked entry becomes ACT_IDX only when none was stored; a stored index
                 // is kept and written back unchanged.
-                if (num == 1 && num2 == -1 && array[i].m_name == text)
+                if (annoScale == 1 && activeIdx == -1 && scales[i].m_name == cannoScale)
                 {
-                    num2 = i;
+                    activeIdx = i;
                 }
-                if (num != 1 && num2 == -1 && array[i].m_scale == num3)
+                if (annoScale != 1 && activeIdx == -1 && scales[i].m_scale == dimScale)
                 {
-                    num2 = i;
+                    activeIdx = i;
                 }
             }
             Main.cfgSet(new object[]
             {
                 "*LDR_ANNO*",
                 "ACT_IDX"
-            }, num2);
-            double val = array.ElementAtOrDefault(num2).m_scale;
+            }, activeIdx);
+            double val = scales.ElementAtOrDefault(activeIdx).m_scale;
             this.scaleTb.setVal(val);
             this.m_defaults_is_running = false;
         }
@@ -396,72 +396,72 @@ namespace QuavaNorSharp.Dialoge
         private void defaults()
         {
             this.m_defaults_is_running = true;
-            int num = 0;
+            int annoScale = 0;
             Main.cfgGet(new object[]
             {
                 "*LDR_ANNO*",
                 "ANNOSCALE"
-            }, ref num);
-            int num2 = 0;
+            }, ref annoScale);
+            int ignScale = 0;
             Main.cfgGet(new object[]
             {
                 "*LDR_ANNO*",
                 "IGN_SCALE"
-            }, ref num2);
-            double num3 = 0.0;
+            }, ref ignScale);
+            double dimScale = 0.0;
             Main.cfgGet(new object[]
             {
                 "*LDR_ANNO*",
                 "DIMSCALE"
-            }, ref num3);
-            int num4 = 0;
+            }, ref dimScale);
+            int initFlags = 0;
             Main.cfgGet(new object[]
             {
                 "*LDR_ANNO*",
                 "INIT"
-            }, ref num4);
-            double[] array = new double[0];
+            }, ref initFlags);
+            double[] ldrScales = new double[0];
             Main.cfgGet(new object[]
             {
                 "*LDR_ANNO*",
                 "LDR"
-            }, ref array);
-            double num5 = -1.0;
+            }, ref ldrScales);
+            double activeLdr = -1.0;
             Main.cfgGet(new object[]
             {
                 "*LDR_ANNO*",
                 "ACT_LDR"
-            }, ref num5);
-            if (num == 1)
+            }, ref activeLdr);
+            if (annoScale == 1)
             {
-                if (!CplArray.Contains<double>(array, num5) && array.Length != 0)
+                if (!CplArray.Contains<double>(ldrScales, activeLdr) && ldrScales.Length != 0)
                 {
-                    num5 = array[0];
+                    activeLdr = ldrScales[0];
                 }
             }
             else
             {
                 // In fixed mode the only leader value is DIMSCALE, so ldrLb shows that single
                 // entry and selects row 0.
-                num5 = num3;
+                activeLdr = dimScale;
             }
-            int num6 = -1;
+            int activeIdx = -1;
             Main.cfgGet(new object[]
             {
                 "*LDR_ANNO*",
                 "ACT_IDX"
-            }, ref num6);
+            }, ref activeIdx);
             ScaleDefinition[] scales = Main.acadScaleList() ?? new ScaleDefinition[0];
             // Reciprocal of the annotation scale value, compared with ACT_LDR below; e.g.
             // cannoscalevalue 0.01 gives 100.
-            double num7 = 1.0 / (double)Main.acadGetVar("cannoscalevalue");
-            double val = scales.ElementAtOrDefault(num6).m_scale;
+            double cannoFactor = 1.0 / (double)Main.acadGetVar("cannoscalevalue");
+            double val = scales.ElementAtOrDefault(activeIdx).m_scale;
             Main.cfgSet(new object[]
             {
                 "*LDR_ANNO*",
                 "ACT_LDR"
-            }, (num5 == -1.0) ? null : ((object)num5));
-            if (num == 1)
+            }, (activeLdr == -1.0) ? null : ((object)activeLdr));
+            if (annoScale == 1)
             {
                 this.dimannoChk.Checked = true;
                 this.annoImg.Visible = true;
@@ -471,7 +471,7 @@ namespace QuavaNorSharp.Dialoge
                 this.dimannoChk.Checked = false;
                 this.annoImg.Visible = false;
             }
-            this.ignScaleChk.Checked = (num2 == 1);
+            this.ignScaleChk.Checked = (ignScale == 1);
             if (this.getFormat() == 2)
             {
                 this.scaleTb.Text = string.Format("{0:0.##}", val);
@@ -480,44 +480,44 @@ namespace QuavaNorSharp.Dialoge
             {
                 this.scaleTb.setVal(val);
             }
-            if (num6 != -1)
+            if (activeIdx != -1)
             {
-                this.scalesLb.SelectedIndex = num6;
+                this.scalesLb.SelectedIndex = activeIdx;
             }
             this.ldrLb.Items.Clear();
             // Scalable mode lists every stored LDR value; fixed mode lists just DIMSCALE.
-            foreach (double num8 in (num == 1) ? array : new double[]
+            foreach (double ldrScale in (annoScale == 1) ? ldrScales : new double[]
             {
-                num3
+                dimScale
             })
             {
                 // Falls back to a name built from the number when the value matches no named
                 // drawing scale.
-                string name = Main.acad_scale_search(num8);
+                string name = Main.acad_scale_search(ldrScale);
                 if (name.Length == 0)
                 {
-                    name = cpl.str_fromscale(num8);
+                    name = cpl.str_fromscale(ldrScale);
                 }
-                if (num == 1)
+                if (annoScale == 1)
                 {
-                    string text = (name == (string)Main.acadGetVar("cannoscale")) ? "*" : " ";
-                    text = text + "\t" + name;
-                    this.ldrLb.Items.Add(text);
+                    string entry = (name == (string)Main.acadGetVar("cannoscale")) ? "*" : " ";
+                    entry = entry + "\t" + name;
+                    this.ldrLb.Items.Add(entry);
                 }
                 else
                 {
-                    string text2 = (num8 == (double)Main.acadGetVar("dimscale")) ? "*" : " ";
-                    text2 = text2 + "\t" + name;
-                    this.ldrLb.Items.Add(text2);
+                    string entry = (ldrScale == (double)Main.acadGetVar("dimscale")) ? "*" : " ";
+                    entry = entry + "\t" + name;
+                    this.ldrLb.Items.Add(entry);
                 }
             }
-            if (num5 != -1.0)
+            if (activeLdr != -1.0)
             {
-                if (num == 1)
+                if (annoScale == 1)
                 {
-                    if (CplArray.IndexOf<double>(array, num5) != -1)
+                    if (CplArray.IndexOf<double>(ldrScales, activeLdr) != -1)
                     {
-                        this.ldrLb.SelectedIndex = CplArray.IndexOf<double>(array, num5);
+                        this.ldrLb.SelectedIndex = CplArray.IndexOf<double>(ldrScales, activeLdr);
                     }
                 }
                 else
@@ -532,19 +532,19 @@ namespace QuavaNorSharp.Dialoge
             }
             // INIT is a bit set: bit 2 keeps the last remaining entry from being removed, bit 1
             // protects the entry equal to the drawing's current annotation scale.
-            if (num == 0)
+            if (annoScale == 0)
             {
                 this.remBtn.Enabled = false;
             }
-            else if (array.Length == 0)
+            else if (ldrScales.Length == 0)
             {
                 this.remBtn.Enabled = false;
             }
-            else if (array.Length == 1 && 2 == (2 & num4))
+            else if (ldrScales.Length == 1 && 2 == (2 & initFlags))
             {
                 this.remBtn.Enabled = false;
             }
-            else if (1 == (1 & num4) && num5 == num7)
+            else if (1 == (1 & initFlags) && activeLdr == cannoFactor)
             {
                 this.remBtn.Enabled = false;
             }
@@ -552,15 +552,15 @@ namespace QuavaNorSharp.Dialoge
             {
                 this.remBtn.Enabled = true;
             }
-            if (num == 1)
+            if (annoScale == 1)
             {
                 // Add is offered only when the picked scale is not already in the list, or in
                 // fixed mode differs from DIMSCALE.
-                this.addBtn.Enabled = !CplArray.Contains<double>(array, val);
+                this.addBtn.Enabled = !CplArray.Contains<double>(ldrScales, val);
             }
             else
             {
-                this.addBtn.Enabled = (val != num3);
+                this.addBtn.Enabled = (val != dimScale);
             }
             this.m_defaults_is_running = false;
         }
