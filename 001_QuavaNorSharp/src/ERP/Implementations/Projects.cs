@@ -201,11 +201,11 @@ namespace QuavaNorSharp.ERP.Implementations
           (athItemBase as AthERPData.bar).pieces.ForEach((Action<AthERPData.piece>) (o => erpList.AddRange((System.Collections.Generic.IEnumerable<PRIBEREN.ERPSystems.Implementations.ERPlusData.Item>) this.ConvertToERPlusData((AthERPData.ItemBase) o, posNumber))));
           break;
         case AthERPData.profile _:
-          AthERPData.profile erpItem1 = athItemBase as AthERPData.profile;
-          string material = erpItem1.material;
+          AthERPData.profile athProfile = athItemBase as AthERPData.profile;
+          string material = athProfile.material;
           // Each cut becomes its own profile with a count of 1. When no override exists, the cut's
           // own position is used.
-          foreach (AthERPData.cut cut in erpItem1.cuts)
+          foreach (AthERPData.cut cut in athProfile.cuts)
           {
             pos = posNumber ?? cut.position;
             double cutWeight = AthERPRequester.InputStringToDouble(cut.weight);
@@ -228,43 +228,43 @@ namespace QuavaNorSharp.ERP.Implementations
             AthERPRequester.GetCuts(cut).ForEach((Action<Tuple<string, string>>) (c => ERPItemFactory.AddBarCut(profile.Machinings, c.Item1, new Degree(AthERPRequester.InputStringToDouble(c.Item2)))));
             erpList.Add((PRIBEREN.ERPSystems.Implementations.ERPlusData.Item) profile);
           }
-          (erpItem1 as AthERPData.profile).sheets.ForEach((Action<AthERPData.sheet>) (o => erpList.AddRange((System.Collections.Generic.IEnumerable<PRIBEREN.ERPSystems.Implementations.ERPlusData.Item>) this.ConvertToERPlusData((AthERPData.ItemBase) o, posNumber))));
-          (erpItem1 as AthERPData.profile).items.ForEach((Action<AthERPData.item>) (o => erpList.AddRange((System.Collections.Generic.IEnumerable<PRIBEREN.ERPSystems.Implementations.ERPlusData.Item>) this.ConvertToERPlusData((AthERPData.ItemBase) o, posNumber))));
-          (erpItem1 as AthERPData.profile).pieces.ForEach((Action<AthERPData.piece>) (o => erpList.AddRange((System.Collections.Generic.IEnumerable<PRIBEREN.ERPSystems.Implementations.ERPlusData.Item>) this.ConvertToERPlusData((AthERPData.ItemBase) o, posNumber))));
+          athProfile.sheets.ForEach((Action<AthERPData.sheet>) (o => erpList.AddRange((System.Collections.Generic.IEnumerable<PRIBEREN.ERPSystems.Implementations.ERPlusData.Item>) this.ConvertToERPlusData((AthERPData.ItemBase) o, posNumber))));
+          athProfile.items.ForEach((Action<AthERPData.item>) (o => erpList.AddRange((System.Collections.Generic.IEnumerable<PRIBEREN.ERPSystems.Implementations.ERPlusData.Item>) this.ConvertToERPlusData((AthERPData.ItemBase) o, posNumber))));
+          athProfile.pieces.ForEach((Action<AthERPData.piece>) (o => erpList.AddRange((System.Collections.Generic.IEnumerable<PRIBEREN.ERPSystems.Implementations.ERPlusData.Item>) this.ConvertToERPlusData((AthERPData.ItemBase) o, posNumber))));
           break;
         case AthERPData.piece _:
-          AthERPData.piece erpItem2 = athItemBase as AthERPData.piece;
-          double num1 = AthERPRequester.InputStringToDouble(erpItem2.nbr);
-          double weight1 = AthERPRequester.InputStringToDouble(erpItem2.weight);
-          ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.piece, num1, pos, itemNumber, label, previewFile, new Kilogramm(weight1), erpItem2.material, (IPart) null);
+          AthERPData.piece athPiece = athItemBase as AthERPData.piece;
+          double pieceCount = AthERPRequester.InputStringToDouble(athPiece.nbr);
+          double pieceWeight = AthERPRequester.InputStringToDouble(athPiece.weight);
+          ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.piece, pieceCount, pos, itemNumber, label, previewFile, new Kilogramm(pieceWeight), athPiece.material, (IPart) null);
           break;
         case AthERPData.pipe _:
-          AthERPData.pipe erpItem3 = athItemBase as AthERPData.pipe;
-          double num2 = AthERPRequester.InputStringToDouble(erpItem3.nbr);
-          double weight2 = AthERPRequester.InputStringToDouble(erpItem3.weight);
-          string description = erpItem3.description;
+          AthERPData.pipe athPipe = athItemBase as AthERPData.pipe;
+          double pipeCount = AthERPRequester.InputStringToDouble(athPipe.nbr);
+          double pipeWeight = AthERPRequester.InputStringToDouble(athPipe.weight);
+          string description = athPipe.description;
           // A pipe with a blank label falls back to its description.
-          string label1 = string.IsNullOrWhiteSpace(label) ? description : label;
-          ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.piece, num2, pos, itemNumber, label1, previewFile, new Kilogramm(weight2), erpItem3.material, (IPart) null);
+          string pipeLabel = string.IsNullOrWhiteSpace(label) ? description : label;
+          ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.piece, pipeCount, pos, itemNumber, pipeLabel, previewFile, new Kilogramm(pipeWeight), athPipe.material, (IPart) null);
           break;
         case AthERPData.sheet _:
           AthERPData.sheet sheet = athItemBase as AthERPData.sheet;
           // Convert.ToInt32 on text throws for a non-integer count, while the double fields go
           // through InputStringToDouble.
-          int num3 = Convert.ToInt32(sheet.nbr);
+          int sheetCount = Convert.ToInt32(sheet.nbr);
           double length = AthERPRequester.InputStringToDouble(sheet.length);
           double width = AthERPRequester.InputStringToDouble(sheet.width);
           double thick = AthERPRequester.InputStringToDouble(sheet.thick);
-          double weight3 = AthERPRequester.InputStringToDouble(sheet.weight);
+          double sheetWeight = AthERPRequester.InputStringToDouble(sheet.weight);
           double area = AthERPRequester.InputStringToDouble(sheet.area);
-          ERPItemFactory.AddERPlusPlate(erpList, num3, Millimeter.Create(new double?(width)), Millimeter.Create(new double?(length)), Millimeter.Create(new double?(thick)), new Kilogramm(weight3), Meter2.Create(new double?(area)), pos, itemNumber, label, previewFile, sheet.material);
+          ERPItemFactory.AddERPlusPlate(erpList, sheetCount, Millimeter.Create(new double?(width)), Millimeter.Create(new double?(length)), Millimeter.Create(new double?(thick)), new Kilogramm(sheetWeight), Meter2.Create(new double?(area)), pos, itemNumber, label, previewFile, sheet.material);
           break;
         case AthERPData.fsheet _:
           AthERPData.fsheet fSheet = athItemBase as AthERPData.fsheet;
-          double num4 = AthERPRequester.InputStringToDouble(fSheet.length);
-          int num5 = Convert.ToInt32(fSheet.nbr);
-          double weight4 = AthERPRequester.InputStringToDouble(fSheet.weight);
-          ERPItemFactory.AddERPlusProfile(erpList, num5, Millimeter.Create(new double?(num4)), pos, itemNumber, label, previewFile, new Kilogramm(weight4), fSheet.material);
+          double fsheetLength = AthERPRequester.InputStringToDouble(fSheet.length);
+          int fsheetCount = Convert.ToInt32(fSheet.nbr);
+          double fsheetWeight = AthERPRequester.InputStringToDouble(fSheet.weight);
+          ERPItemFactory.AddERPlusProfile(erpList, fsheetCount, Millimeter.Create(new double?(fsheetLength)), pos, itemNumber, label, previewFile, new Kilogramm(fsheetWeight), fSheet.material);
           break;
         // Machining entries produce nothing here.
         case AthERPData.machining _:
@@ -274,73 +274,73 @@ namespace QuavaNorSharp.ERP.Implementations
           // number becomes a single piece with no material.
           if (string.IsNullOrWhiteSpace(itemNumber))
           {
-            foreach (object athItemBase1 in (athItemBase as AthERPData.assembly).Items)
-              erpList.AddRange((System.Collections.Generic.IEnumerable<PRIBEREN.ERPSystems.Implementations.ERPlusData.Item>) this.ConvertToERPlusData(athItemBase1 as AthERPData.ItemBase, posNumber));
+            foreach (object child in (athItemBase as AthERPData.assembly).Items)
+              erpList.AddRange((System.Collections.Generic.IEnumerable<PRIBEREN.ERPSystems.Implementations.ERPlusData.Item>) this.ConvertToERPlusData(child as AthERPData.ItemBase, posNumber));
             break;
           }
-          AthERPData.assembly erpItem4 = athItemBase as AthERPData.assembly;
-          double num6 = AthERPRequester.InputStringToDouble(erpItem4.nbr);
-          double weight5 = AthERPRequester.InputStringToDouble(erpItem4.weight);
-          ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.piece, num6, pos, itemNumber, label, previewFile, new Kilogramm(weight5), (string) null);
+          AthERPData.assembly athAssembly = athItemBase as AthERPData.assembly;
+          double assemblyCount = AthERPRequester.InputStringToDouble(athAssembly.nbr);
+          double assemblyWeight = AthERPRequester.InputStringToDouble(athAssembly.weight);
+          ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.piece, assemblyCount, pos, itemNumber, label, previewFile, new Kilogramm(assemblyWeight), (string) null);
           break;
         case AthERPData.panel _:
           AthERPData.panel panel = athItemBase as AthERPData.panel;
-          double length1 = AthERPRequester.InputStringToDouble(panel.height);
-          double width1 = AthERPRequester.InputStringToDouble(panel.width);
-          double thick1 = AthERPRequester.InputStringToDouble(panel.thick);
-          double weight6 = AthERPRequester.InputStringToDouble(panel.weight);
-          double area1 = AthERPRequester.InputStringToDouble(panel.area);
-          ERPItemFactory.AddERPlusPlate(erpList, 1, Millimeter.Create(new double?(width1)), Millimeter.Create(new double?(length1)), Millimeter.Create(new double?(thick1)), new Kilogramm(weight6), Meter2.Create(new double?(area1)), pos, itemNumber, label, previewFile);
+          double panelHeight = AthERPRequester.InputStringToDouble(panel.height);
+          double panelWidth = AthERPRequester.InputStringToDouble(panel.width);
+          double panelThick = AthERPRequester.InputStringToDouble(panel.thick);
+          double panelWeight = AthERPRequester.InputStringToDouble(panel.weight);
+          double panelArea = AthERPRequester.InputStringToDouble(panel.area);
+          ERPItemFactory.AddERPlusPlate(erpList, 1, Millimeter.Create(new double?(panelWidth)), Millimeter.Create(new double?(panelHeight)), Millimeter.Create(new double?(panelThick)), new Kilogramm(panelWeight), Meter2.Create(new double?(panelArea)), pos, itemNumber, label, previewFile);
           break;
         case AthERPData.item _:
-          AthERPData.item erpItem5 = athItemBase as AthERPData.item;
-          double num7 = AthERPRequester.InputStringToDouble(erpItem5.length);
-          int num8 = Convert.ToInt32(erpItem5.nbr);
-          double weight7 = AthERPRequester.InputStringToDouble(erpItem5.weight);
-          double num9 = AthERPRequester.InputStringToDouble(erpItem5.area);
+          AthERPData.item athItem = athItemBase as AthERPData.item;
+          double itemLength = AthERPRequester.InputStringToDouble(athItem.length);
+          int itemCount = Convert.ToInt32(athItem.nbr);
+          double itemWeight = AthERPRequester.InputStringToDouble(athItem.weight);
+          double itemArea = AthERPRequester.InputStringToDouble(athItem.area);
           // A blank material is passed as null, so the factory receives no material rather than an
           // empty one.
-          string str1 = string.IsNullOrWhiteSpace(erpItem5.material) ? (string) null : erpItem5.material;
-          switch (erpItem5.subtype)
+          string itemMaterial = string.IsNullOrWhiteSpace(athItem.material) ? (string) null : athItem.material;
+          switch (athItem.subtype)
           {
             case AthERPData.ItemSubType.gasket:
-              ERPItemFactory.AddERPlusProfile(erpList, num8, Millimeter.Create(new double?(num7)), pos, itemNumber, label, previewFile, new Kilogramm(weight7), str1);
+              ERPItemFactory.AddERPlusProfile(erpList, itemCount, Millimeter.Create(new double?(itemLength)), pos, itemNumber, label, previewFile, new Kilogramm(itemWeight), itemMaterial);
               break;
             case AthERPData.ItemSubType.seal:
               // Seals without a material use the system silicone density. The subtype test on the
               // next line is always true inside this case, so the key is always "SILIKON".
-              string str2 = str1 ?? "SYSTEM";
-              string key = erpItem5.subtype == AthERPData.ItemSubType.seal ? "SILIKON" : "DM";
-              double num10 = str2.Equals("SYSTEM") ? Main.matDensitySys(key) : Main.matDensity(str2);
+              string sealMaterial = itemMaterial ?? "SYSTEM";
+              string key = athItem.subtype == AthERPData.ItemSubType.seal ? "SILIKON" : "DM";
+              double sealDensity = sealMaterial.Equals("SYSTEM") ? Main.matDensitySys(key) : Main.matDensity(sealMaterial);
               // Volume is derived from weight divided by density, scaled by 1e6. Example: 0.5 kg
               // at 1000 gives 500. One piece is added per count, each with the same volume and
               // weight.
-              double length2 = weight7 / num10 * 1000000.0;
-              for (int index = 0; index < num8; ++index)
-                ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.ml, length2, pos, itemNumber, label, previewFile, new Kilogramm(weight7), str1);
+              double sealVolume = itemWeight / sealDensity * 1000000.0;
+              for (int index = 0; index < itemCount; ++index)
+                ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.ml, sealVolume, pos, itemNumber, label, previewFile, new Kilogramm(itemWeight), itemMaterial);
               break;
             case AthERPData.ItemSubType.insulation:
-              for (int index = 0; index < num8; ++index)
-                ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.qmeter, num9, pos, itemNumber, label, previewFile, new Kilogramm(weight7), str1);
+              for (int index = 0; index < itemCount; ++index)
+                ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.qmeter, itemArea, pos, itemNumber, label, previewFile, new Kilogramm(itemWeight), itemMaterial);
               break;
             case AthERPData.ItemSubType.membrane:
             case AthERPData.ItemSubType.sealtape:
-              double length3 = AthERPRequester.ScaleToOutputUnit(num7, lUnit.Meter);
-              for (int index = 0; index < num8; ++index)
-                ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.meter, length3, pos, itemNumber, label, previewFile, new Kilogramm(weight7), str1);
+              double itemMeters = AthERPRequester.ScaleToOutputUnit(itemLength, lUnit.Meter);
+              for (int index = 0; index < itemCount; ++index)
+                ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.meter, itemMeters, pos, itemNumber, label, previewFile, new Kilogramm(itemWeight), itemMaterial);
               break;
             case AthERPData.ItemSubType.weld:
               // Welds are merged into one piece. Total length and total weight are the single
               // values multiplied by the count. Example: 3 welds of 0.2 m at 0.1 kg give 0.6 m and
               // 0.3 kg.
-              double num11 = num7 * (double) num8;
-              double num12 = weight7 * (double) num8;
-              double length4 = AthERPRequester.ScaleToOutputUnit(num11, lUnit.Meter);
-              ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.meter, length4, pos, itemNumber, label, previewFile, new Kilogramm(num12), str1);
+              double weldLength = itemLength * (double) itemCount;
+              double weldWeight = itemWeight * (double) itemCount;
+              double weldMeters = AthERPRequester.ScaleToOutputUnit(weldLength, lUnit.Meter);
+              ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.meter, weldMeters, pos, itemNumber, label, previewFile, new Kilogramm(weldWeight), itemMaterial);
               break;
             case AthERPData.ItemSubType.item:
-              double num13 = AthERPRequester.InputStringToDouble(erpItem5.nbr);
-              ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.piece, num13, pos, itemNumber, label, previewFile, new Kilogramm(weight7), str1);
+              double itemAmount = AthERPRequester.InputStringToDouble(athItem.nbr);
+              ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.piece, itemAmount, pos, itemNumber, label, previewFile, new Kilogramm(itemWeight), itemMaterial);
               break;
             default:
               throw new Exception("ERPlus Export: Unknown item type!");
@@ -394,23 +394,23 @@ namespace QuavaNorSharp.ERP.Implementations
         case Sealtape _:
           // Foils and sealtapes become one piece per count, each giving its length in metres.
           Linear linear = model as Linear;
-          double area1 = AthERPRequester.ScaleToOutputUnit(linear.Length, lUnit.Meter);
+          double linearLength = AthERPRequester.ScaleToOutputUnit(linear.Length, lUnit.Meter);
           for (int index = 0; index < amount; ++index)
-            ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.meter, area1, linear.PosNumber, itemNumber, label, previewFile, new Kilogramm((model as Linear).Weight), material);
+            ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.meter, linearLength, linear.PosNumber, itemNumber, label, previewFile, new Kilogramm((model as Linear).Weight), material);
           break;
         case Seal _:
           // Volume from Requester is scaled by 1e6, the same factor used for seals built from
           // additional data.
-          double num1 = Requester.GetVolume(model) * 1000000.0;
+          double sealVolume = Requester.GetVolume(model) * 1000000.0;
           for (int index = 0; index < amount; ++index)
-            ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.ml, num1, model.PosNumber, itemNumber, label, previewFile, new Kilogramm(model.Weight), material);
+            ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.ml, sealVolume, model.PosNumber, itemNumber, label, previewFile, new Kilogramm(model.Weight), material);
           break;
         case Insulation _:
           // Area scaled by 1e-6, treating the model area as square millimetres. Example: 2,000,000
           // becomes 2 m².
-          double area2 = (model as Insulation).Area * 1E-06;
+          double insulationArea = (model as Insulation).Area * 1E-06;
           for (int index = 0; index < amount; ++index)
-            ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.qmeter, area2, model.PosNumber, itemNumber, label, previewFile, new Kilogramm(model.Weight), material);
+            ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.qmeter, insulationArea, model.PosNumber, itemNumber, label, previewFile, new Kilogramm(model.Weight), material);
           break;
         case Weld _:
           return erpList;
@@ -418,16 +418,16 @@ namespace QuavaNorSharp.ERP.Implementations
           if (model == null)
             break;
           // A drill count is exported with no weight and no material.
-          double num2 = AthERPRequester.InputStringToDouble(amount.ToString());
-          ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.piece, num2, model.PosNumber, itemNumber, label, previewFile);
+          double drillCount = AthERPRequester.InputStringToDouble(amount.ToString());
+          ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.piece, drillCount, model.PosNumber, itemNumber, label, previewFile);
           break;
         case Solid _:
           return erpList;
         default:
           if (model != null)
           {
-            double num3 = AthERPRequester.InputStringToDouble(amount.ToString());
-            ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.piece, num3, model.PosNumber, itemNumber, label, previewFile, new Kilogramm(model.Weight), material);
+            double pieceCount = AthERPRequester.InputStringToDouble(amount.ToString());
+            ERPItemFactory.AddERPlusPiece(erpList, ERPlusData.PIECEUnit.piece, pieceCount, model.PosNumber, itemNumber, label, previewFile, new Kilogramm(model.Weight), material);
             break;
           }
           break;
