@@ -333,15 +333,15 @@ public static Ename dimBlkLdrp(Ename e) {
   DataItem dimgen = p.get((object)null);
   Ename blk = new Ename();
   dimgen.get("BLK", ref blk);
-  bool flag1 = !Ename.isNullOrEmpty(blk);
+  bool hasBlk = !Ename.isNullOrEmpty(blk);
   string type = "";
   Main.objectType(blk, ref type);
-  bool flag2 = type=="INSERT"  && !Ename.isNullOrEmpty(Main.dimBlkGet(blk));
+  bool isDimInsert = type=="INSERT"  && !Ename.isNullOrEmpty(Main.dimBlkGet(blk));
   DtaFilePointer d = DtaFilePointer.open(DtaType.BAR_DEF,DtaFilePointer.kReadWrite,e,null);
-  bool flag3 = d!=null;
+  bool hasBarDef = d!=null;
   DtaFilePointer.close(ref p);
   DtaFilePointer.close(ref d);
-  if (!(flag1 && (flag2 || flag3))) return null;
+  if (!(hasBlk && (isDimInsert || hasBarDef))) return null;
   else return blk; 
 }
 
@@ -509,10 +509,10 @@ public static void dwg_bkr_read(string dwt, string dwt_path) {
         Main.cfgSet(new object[] {"*DWT*",dwt,"HEADER",i},val);     
       }
     }
-    double val1 = double.MaxValue;
-    if (!Main.cfgGet(new object[] {"*DWT*",dwt,"HEADER","DIMTXT" },ref val1)) {
-      val1 = (double)Main.acadGetVar("dimtxt");
-      if (val1!=double.MaxValue) Main.cfgSet(new object[] { "*DWT*",dwt,"HEADER","DIMTXT" },val1);
+    double dimtxt = double.MaxValue;
+    if (!Main.cfgGet(new object[] {"*DWT*",dwt,"HEADER","DIMTXT" },ref dimtxt)) {
+      dimtxt = (double)Main.acadGetVar("dimtxt");
+      if (dimtxt!=double.MaxValue) Main.cfgSet(new object[] { "*DWT*",dwt,"HEADER","DIMTXT" },dimtxt);
     }
     info = Main.cfgGet(new object[] {"*DWT*",dwt,"LAYOUT"});
     idx = new object[0];
@@ -528,13 +528,13 @@ public static void dwg_bkr_read(string dwt, string dwt_path) {
         flag = false;
         if (j.ToUpper().StartsWith("ATH_FRAME")) flag = true;
         DataItem att = Main.cfgGet(new object[] {"*DWT*",dwt, "LAYOUT",i,"BLOCK",j,"ATT"});
-        object[] obj_arr3 = new object[0];
-        if (att!=null) att.getKeyList(ref obj_arr3);
-        bool flag2 = obj_arr3.Length != 0;
-        if (j.Length>0 & flag & flag2) { 
+        object[] attKeys = new object[0];
+        if (att!=null) att.getKeyList(ref attKeys);
+        bool hasAtts = attKeys.Length != 0;
+        if (j.Length>0 & flag & hasAtts) { 
           Main.cfgSet(new object[] { "*DWT*",dwt, "LAYOUT", i,"FRAME","NAME" },(object)j);
           Main.cfgSet(new object[] { "*DWT*",dwt, "LAYOUT", i,"FRAME","ATT" },null);
-          foreach (string key in obj_arr3)  { 
+          foreach (string key in attKeys)  { 
             string sValue = "";
             Main.cfgGet(new object[] {"*DWT*",dwt,"LAYOUT", i,"BLOCK", j, "ATT", key,"VALUE" },ref sValue);
             string sPrompt = "";
@@ -562,30 +562,30 @@ public static void dwg_bkr_read(string dwt, string dwt_path) {
           flag = true;
         } else flag = false;
         att = Main.cfgGet(new object[] {"*DWT*",dwt,"LAYOUT",i,"BLOCK",j,"ATT"} );
-        obj_arr3 = new object[0];
-        if (att!=null) att.getKeyList(ref obj_arr3);
-        flag2 = obj_arr3.Length!=0;
-        if (j.Length>0 & flag & flag2) {
+        attKeys = new object[0];
+        if (att!=null) att.getKeyList(ref attKeys);
+        hasAtts = attKeys.Length!=0;
+        if (j.Length>0 & flag & hasAtts) {
           Main.cfgSet(new object[] {"*DWT*",dwt, "LAYOUT", i, "CAPTION","NAME" },(object)j);
           Main.cfgSet(new object[] {"*DWT*",dwt, "LAYOUT", i, "CAPTION","ATT" },null);
-          foreach (string key in obj_arr3) {
-            string str = "";
-            Main.cfgGet(new object[] { "*DWT*",dwt, "LAYOUT", i, "BLOCK",j,"ATT", key,"VALUE" },ref str);
-            string str2 = "";
-            Main.cfgGet(new object[] { "*DWT*",dwt, "LAYOUT", i,"BLOCK",j, "ATT", key,"PROMPT" },ref str2);
+          foreach (string key in attKeys) {
+            string sValue = "";
+            Main.cfgGet(new object[] { "*DWT*",dwt, "LAYOUT", i, "BLOCK",j,"ATT", key,"VALUE" },ref sValue);
+            string sPrompt = "";
+            Main.cfgGet(new object[] { "*DWT*",dwt, "LAYOUT", i,"BLOCK",j, "ATT", key,"PROMPT" },ref sPrompt);
             string name = ath.plan_caption_att_name(key);
             string sLabel = "";
             DataItem tmp = ath.plan_att_label0();
             if (tmp!=null) tmp.get(name,ref sLabel);
             if (sLabel.Length==0)  {
-              str2 = str2.Replace(":","");
-              str2 = str2.Trim();
+              sPrompt = sPrompt.Replace(":","");
+              sPrompt = sPrompt.Trim();
             }
             if (sLabel.Length==0) sLabel = key;
-            if (str=="_") str = "";
+            if (sValue=="_") sValue = "";
             Main.cfgSet(new object[] { "*DWT*",dwt, "LAYOUT", i, "CAPTION","ATT",name, "TAG" },key);
             Main.cfgSet(new object[] { "*DWT*",dwt, "LAYOUT", i, "CAPTION","ATT",name, "LABEL" }, sLabel);
-            Main.cfgSet(new object[] { "*DWT*",dwt, "LAYOUT", i, "CAPTION","ATT",name, "VALUE" }, str);
+            Main.cfgSet(new object[] { "*DWT*",dwt, "LAYOUT", i, "CAPTION","ATT",name, "VALUE" }, sValue);
           }
         }
       }
@@ -602,20 +602,20 @@ public static void dwg_bkr_read(string dwt, string dwt_path) {
 public static bool elevationType(Ename ex)  {
   string type = "";
   Main.objectType(ex,ref type);
-  bool flag1 = type == "CPL_ELEVATION";
-  bool flag2 = false, flag3 = false;
+  bool isElevation = type == "CPL_ELEVATION";
+  bool isElemType = false, isBimOrDraw = false;
   DtaFilePointer p = null;
   if (!Ename.isNullOrEmpty(ex))  {
     p = DtaFilePointer.open(DtaType.BAR_DEF,DtaFilePointer.kReadWrite,ex,null);
-    string str1 = "";
-    p.get("TYPE", ref str1);
-    flag2 = str1 == "FRONT" || str1 == "ELEM" || str1 == "LOGI_ELEM";
-    string str2 = "";
-    p.get("SUBTYPE", ref str2);
-    flag3 = str2 == "BIM" || str2 == "DRAW";
+    string barType = "";
+    p.get("TYPE", ref barType);
+    isElemType = barType == "FRONT" || barType == "ELEM" || barType == "LOGI_ELEM";
+    string subType = "";
+    p.get("SUBTYPE", ref subType);
+    isBimOrDraw = subType == "BIM" || subType == "DRAW";
     DtaFilePointer.close(ref p);
   }
-  if (flag1 && flag2 && flag3) return true;
+  if (isElevation && isElemType && isBimOrDraw) return true;
   else return false;
 }
     
@@ -693,8 +693,8 @@ public static int g_vl_geom(VertexArray vl) {
 
 
 public static bool g_vl_slantp(VertexArray vl) {
-  int[] int_arr  = Main.gVlOktant(vl);
-  return new int[] { 1,3,5,7}.SetSect(int_arr).Length != 0;
+  int[] octants  = Main.gVlOktant(vl);
+  return new int[] { 1,3,5,7}.SetSect(octants).Length != 0;
 }
 
    
@@ -1087,10 +1087,10 @@ public static Point3dArray lst_rem(Point3d elem, Point3dArray lst, double tol) {
   Point3dArray dist = new Point3dArray();
   for (int i = 0; i < lst.len(); i++) { 
     Point3d k = lst.getPt(i);
-    bool flag1 = Math.Abs(k.x-elem.x) <= tol;
-    bool flag2 = Math.Abs(k.y-elem.y) <= tol;
-    bool flag3 = Math.Abs(k.z-elem.z) <= tol;
-    if (!(flag1 && flag2 && flag3)) dist = dist.append(k);
+    bool sameX = Math.Abs(k.x-elem.x) <= tol;
+    bool sameY = Math.Abs(k.y-elem.y) <= tol;
+    bool sameZ = Math.Abs(k.z-elem.z) <= tol;
+    if (!(sameX && sameY && sameZ)) dist = dist.append(k);
   }
   return dist;
 }
@@ -1107,8 +1107,8 @@ public static string mat_long(string mat, string country) {
   MatMgr m1 = new MatMgr();
   string str = ""; 
   while (path.Length > 0) {
-    string str2 = path.Length > 1 ? " <- " : "";
-    str = str + m1.matLabel(path[0],country) + str2;
+    string separator = path.Length > 1 ? " <- " : "";
+    str = str + m1.matLabel(path[0],country) + separator;
     path = path.RemoveAt(0);
   }
   return str;
@@ -1268,10 +1268,10 @@ public static string str_fromscale(double m) {
 
 // --> vportPaper
 public static bool vportPaper()  {
-  int val1 = (int)Main.acadGetVar("tilemode");
-  int val2 = (int)Main.acadGetVar("cvport");
+  int tilemode = (int)Main.acadGetVar("tilemode");
+  int cvport = (int)Main.acadGetVar("cvport");
   // True when paper space is active and the paper viewport itself (CVPORT 1) is current.
-  return val1 == 0 && 1 == val2; 
+  return tilemode == 0 && 1 == cvport; 
 }
 
 
