@@ -851,13 +851,13 @@ public class BarPropDlg : CplForm
 		Cpl_Net.DataItem parm        = Cpl_Net.Main.cfgGet(new object[] {"*BAR_PROP*","PARM","SURFACE",bt});
 		if(parm == null) parm = new Cpl_Net.DataItem();
 		//
-		Cpl_Net.DataItem obj1 = null;
-		// Switching the total coating on copies the object's base TOTAL entry; obj1 is null when
+		Cpl_Net.DataItem baseSurface = null;
+		// Switching the total coating on copies the object's base TOTAL entry; baseSurface is null when
 		// barParm0 returns null, so this needs a base SURFACE entry for the part.
-		if(Cpl_Net.Main.barParm0(obj)!=null) obj1 = Cpl_Net.Main.barParm0(obj).get(new object[] {"SURFACE",bt});
+		if(Cpl_Net.Main.barParm0(obj)!=null) baseSurface = Cpl_Net.Main.barParm0(obj).get(new object[] {"SURFACE",bt});
 		if(isTotalChk.Checked)
     {
-			Cpl_Net.Main.cfgSet(new object[] {"*BAR_PROP*","PARM","SURFACE",bt,"TOTAL"},obj1.get("TOTAL"));
+			Cpl_Net.Main.cfgSet(new object[] {"*BAR_PROP*","PARM","SURFACE",bt,"TOTAL"},baseSurface.get("TOTAL"));
     }
 		else
 			Cpl_Net.Main.cfgSet(new object[] {"*BAR_PROP*","PARM","SURFACE",bt,"TOTAL"},null);
@@ -907,10 +907,10 @@ public class BarPropDlg : CplForm
 		//
     Cpl_Net.DataItem parm        = Cpl_Net.Main.cfgGet(new object[] {"*BAR_PROP*","PARM","SURFACE",bt});
     //
-    Cpl_Net.DataItem obj1 = null;
-    if(Cpl_Net.Main.barParm0(obj)!=null) obj1 = Cpl_Net.Main.barParm0(obj).get(new object[] {"SURFACE",bt});
+    Cpl_Net.DataItem baseSurface = null;
+    if(Cpl_Net.Main.barParm0(obj)!=null) baseSurface = Cpl_Net.Main.barParm0(obj).get(new object[] {"SURFACE",bt});
     if(isSurface1Chk.Checked)
-      Cpl_Net.Main.cfgSet(new object[] {"*BAR_PROP*","PARM","SURFACE",bt,"1"},obj1.get("1"));
+      Cpl_Net.Main.cfgSet(new object[] {"*BAR_PROP*","PARM","SURFACE",bt,"1"},baseSurface.get("1"));
     else 
       Cpl_Net.Main.cfgSet(new object[] {"*BAR_PROP*","PARM","SURFACE",bt,"1"},null);
     //
@@ -958,10 +958,10 @@ public class BarPropDlg : CplForm
 		//
 		Cpl_Net.DataItem parm        = Cpl_Net.Main.cfgGet(new object[] {"*BAR_PROP*","PARM","SURFACE",bt});
     //
-    Cpl_Net.DataItem obj1 = null;
-    if(Cpl_Net.Main.barParm0(obj)!=null) obj1 = Cpl_Net.Main.barParm0(obj).get(new object[] {"SURFACE",bt});
+    Cpl_Net.DataItem baseSurface = null;
+    if(Cpl_Net.Main.barParm0(obj)!=null) baseSurface = Cpl_Net.Main.barParm0(obj).get(new object[] {"SURFACE",bt});
     if(isSurface2Chk.Checked)
-      Cpl_Net.Main.cfgSet(new object[] {"*BAR_PROP*","PARM","SURFACE",bt,"2"},obj1.get("2"));
+      Cpl_Net.Main.cfgSet(new object[] {"*BAR_PROP*","PARM","SURFACE",bt,"2"},baseSurface.get("2"));
     else 
       Cpl_Net.Main.cfgSet(new object[] {"*BAR_PROP*","PARM","SURFACE",bt,"2"},null);
     //
@@ -1011,9 +1011,9 @@ public class BarPropDlg : CplForm
 		Cpl_Net.DataItem parm         = Cpl_Net.Main.cfgGet(new object[] {"*BAR_PROP*","PARM","SURFACE",bt});
     if(parm == null) parm = new Cpl_Net.DataItem();
    	//
-		Cpl_Net.DataItem obj1 = null;
-		if(Cpl_Net.Main.barParm0(remXX)!=null) obj1 = Cpl_Net.Main.barParm0(remXX).get(new object[] {"SURFACE",bt});
-		if(obj1 == null) obj1 = new Cpl_Net.DataItem();
+		Cpl_Net.DataItem baseSurface = null;
+		if(Cpl_Net.Main.barParm0(remXX)!=null) baseSurface = Cpl_Net.Main.barParm0(remXX).get(new object[] {"SURFACE",bt});
+		if(baseSurface == null) baseSurface = new Cpl_Net.DataItem();
 		//	
 		Cpl_Net.Main.cfgSet(new object[] {"*BAR_PROP*","BT"},bt);
 		//
@@ -1103,7 +1103,7 @@ public class BarPropDlg : CplForm
 			color2Pb.         Visible   = false;
 			surface2Btn.      Enabled   = false;
 		}
-		else if(obj1.getKeyList(ref materialA,"TOTAL"))
+		else if(baseSurface.getKeyList(ref materialA,"TOTAL"))
 		{
 			isTotalChk.Enabled = true;
 			isTotalChk.Checked = false;
@@ -1170,7 +1170,7 @@ public class BarPropDlg : CplForm
 			}
 			else
 			{
-				obj1.getKeyList(ref materialA,"1");
+				baseSurface.getKeyList(ref materialA,"1");
 				isSurface1Chk.    Enabled   = materialA.Length > 0;
 				isSurface1Chk.    Checked   = false;
 				name1Lbl.         Text      = "";
@@ -1212,7 +1212,7 @@ public class BarPropDlg : CplForm
 			}
 			else
 			{
-				obj1.getKeyList(ref materialA,"2");
+				baseSurface.getKeyList(ref materialA,"2");
 				isSurface2Chk.    Enabled   = materialA.Length > 0;
 				isSurface2Chk.    Checked   = false;
 				name2Lbl.         Text      = "";
@@ -1863,12 +1863,12 @@ public class BarPropDlg : CplForm
 	//-------------------------------------------------------------------------
 	private object btInvis(Cpl_Net.Ename obj,Cpl_Net.DataItem parm,bool data)
 	{
-		Cpl_Net.DtaFilePointer        obj1  = Cpl_Net.DtaFilePointer.open(Cpl_Net.DtaType.TYPE_IS_ENAME,Cpl_Net.DtaFilePointer.kReadWrite,obj);
-		Cpl_Net.DtaFilePointer        dp1   = Cpl_Net.DtaFilePointer.open(Cpl_Net.DtaType.TYPE_IS_TEXT,Cpl_Net.DtaFilePointer.kReadWrite,parm);
+		Cpl_Net.DtaFilePointer        objDp  = Cpl_Net.DtaFilePointer.open(Cpl_Net.DtaType.TYPE_IS_ENAME,Cpl_Net.DtaFilePointer.kReadWrite,obj);
+		Cpl_Net.DtaFilePointer        parmDp   = Cpl_Net.DtaFilePointer.open(Cpl_Net.DtaType.TYPE_IS_TEXT,Cpl_Net.DtaFilePointer.kReadWrite,parm);
 		Cpl_Net.DataItem              btLst = Cpl_Net.Main.cfgGet(new object[] {"*BT_VIS*","BT_LST"});
 		Cpl_Net.DataItem              cutLst= Cpl_Net.Main.cfgGet(new object[] {"*BT_VIS*","CUT_LST"});
 		//
-		Cpl_Net.DataItem              comp  = Cpl_Net.Main.barCalc(obj1,dp1).get((object)null);
+		Cpl_Net.DataItem              comp  = Cpl_Net.Main.barCalc(objDp,parmDp).get((object)null);
     //
     List<string>                  cuts  = cpl.bar_cut_classes(comp,false);
     //
@@ -1880,8 +1880,8 @@ public class BarPropDlg : CplForm
     {
 			string label =                Cpl_Net.Main.barBtLabel0     (comp, htO,bt1);
 			string order = Cpl_Net.Main.barBtOrder0     (comp, htO,bt1); if(order == null) order = ""; order = order.Trim();
-      string absBt = "";    obj1.get(new object[] {htO,bt1,"GEN","TYPE"},ref absBt);
-      int subBt = 0;      obj1.get(new object[] {htO,bt1,"SUBSTRACT"},ref subBt);
+      string absBt = "";    objDp.get(new object[] {htO,bt1,"GEN","TYPE"},ref absBt);
+      int subBt = 0;      objDp.get(new object[] {htO,bt1,"SUBSTRACT"},ref subBt);
       //
       if(    absBt == "AXIS"                     ) order = "";
       else if(subBt == 1                         ) order = "";
@@ -1899,7 +1899,7 @@ public class BarPropDlg : CplForm
       else
         visBts = CplArray.InsertAt(visBts,0,bt1);
     }
-    comp=obj1.get((object)null);
+    comp=objDp.get((object)null);
     if(data)
     {
       // Hidden parts are removed from the object data used for the preview; with data false, the
@@ -1909,22 +1909,22 @@ public class BarPropDlg : CplForm
         comp.set(new object[] {"BT",btI},null);
       }
     }
-    Cpl_Net.DtaFilePointer.close(ref obj1);
-    Cpl_Net.DtaFilePointer.close(ref dp1);
+    Cpl_Net.DtaFilePointer.close(ref objDp);
+    Cpl_Net.DtaFilePointer.close(ref parmDp);
     if(data) return comp;
     else return CplArray.Append(invisBts,visBts);
 	}
 	//
 	private	void visUpd(bool reset)
 	{
-	  Cpl_Net.Ename      obj0    = new Cpl_Net.Ename(); Cpl_Net.Main.cfgGet(new object[] {"*BAR_PROP*","AX"},ref obj0);
+	  Cpl_Net.Ename      axis    = new Cpl_Net.Ename(); Cpl_Net.Main.cfgGet(new object[] {"*BAR_PROP*","AX"},ref axis);
     Cpl_Net.DtaFilePointer remX0   = objOpen();
 		Cpl_Net.DataItem parm         = Cpl_Net.Main.cfgGet(new object[] {"*BAR_PROP*","PARM"});
 		Cpl_Net.DataItem bt_lst      = Cpl_Net.Main.cfgGet(new object[] {"*BT_VIS*","BT_LST"});
 		Cpl_Net.DataItem cut_lst     = Cpl_Net.Main.cfgGet(new object[] {"*BT_VIS*","CUT_LST"});
     //
     string          htO       = "BT";
-    Cpl_Net.DataItem        arch      = Cpl_Net.Main.barGlazingSegmentGen(obj0);
+    Cpl_Net.DataItem        arch      = Cpl_Net.Main.barGlazingSegmentGen(axis);
 
     object[] archA = new object[] {}; arch.getKeyList(ref archA);
 
@@ -1933,15 +1933,15 @@ public class BarPropDlg : CplForm
 
     foreach(int archId in archA)
     {
-      Cpl_Net.DataItem arch1 = arch.get(new object[] {archId,"GEN"});
+      Cpl_Net.DataItem archGen = arch.get(new object[] {archId,"GEN"});
       // Face angle and variant choices are copied into each segment so the computed parts match
       // the current settings.
       if(parm!=null) // Materialaustausch der Abschnitte 70-100 wirksam machen
       {
-        arch1.set("PLANANG" ,parm.get("PLANANG"));
-        arch1.set("EXCHG",parm.get("EXCHG"));
+        archGen.set("PLANANG" ,parm.get("PLANANG"));
+        archGen.set("EXCHG",parm.get("EXCHG"));
       }
-      Cpl_Net.DtaFilePointer dpArch = Cpl_Net.DtaFilePointer.open(Cpl_Net.DtaType.TYPE_IS_TEXT,Cpl_Net.DtaFilePointer.kReadWrite,arch1);
+      Cpl_Net.DtaFilePointer dpArch = Cpl_Net.DtaFilePointer.open(Cpl_Net.DtaType.TYPE_IS_TEXT,Cpl_Net.DtaFilePointer.kReadWrite,archGen);
 
       Cpl_Net.DataItem comp = Cpl_Net.Main.barCalc(remX0,dpArch).get((object)null);
 		  cutsOut = CplArray.SetUnion(cpl.bar_cut_classes(comp,false).ToArray(),cutsOut);
