@@ -764,64 +764,64 @@ namespace QuavaNorSharp.Dialoge
                 return;
             }
 
-            VertexArray vll1 = new VertexArray();
-            Vertex2Array vll2 = new Vertex2Array();
+            VertexArray polyline = new VertexArray();
+            Vertex2Array polylines = new Vertex2Array();
 
-            uint flag1 = AthGdxBasics.flag_make(0, Gdx.color.kRed);
-            uint flag2 = AthGdxBasics.flag_make(0, Gdx.color.kGreen);
-            uint flag3 = AthGdxBasics.flag_make(0, Gdx.color.kBlue);
+            uint redFlag = AthGdxBasics.flag_make(0, Gdx.color.kRed);
+            uint greenFlag = AthGdxBasics.flag_make(0, Gdx.color.kGreen);
+            uint blueFlag = AthGdxBasics.flag_make(0, Gdx.color.kBlue);
 
-            if (vll.get("STEPS", ref vll2))
+            if (vll.get("STEPS", ref polylines))
             {
-                for (int i = 0; i < vll2.len(); i++)
+                for (int i = 0; i < polylines.len(); i++)
                 {
-                    gdx.imageVl(null, flag2, vll2.getVertexArray(i));
+                    gdx.imageVl(null, greenFlag, polylines.getVertexArray(i));
                 }
             }
 
-            if (vll.get("PLATFORM", ref vll2))
+            if (vll.get("PLATFORM", ref polylines))
             {
-                for (int i = 0; i < vll2.len(); i++)
+                for (int i = 0; i < polylines.len(); i++)
                 {
-                    gdx.imageVl(null, flag3, vll2.getVertexArray(i));
+                    gdx.imageVl(null, blueFlag, polylines.getVertexArray(i));
                 }
             }
 
             // Single polylines are drawn only when present and not empty. Keys that do not apply
             // to the current mount are skipped.
-            if (vll.get(new string[] { "LANDING", "TOP" }, ref vll1) && vll1.len() > 0)
-                gdx.imageVl(null, flag2, vll1);
-            if (vll.get(new string[] { "LANDING", "BOT" }, ref vll1) && vll1.len() > 0)
-                gdx.imageVl(null, flag2, vll1);
+            if (vll.get(new string[] { "LANDING", "TOP" }, ref polyline) && polyline.len() > 0)
+                gdx.imageVl(null, greenFlag, polyline);
+            if (vll.get(new string[] { "LANDING", "BOT" }, ref polyline) && polyline.len() > 0)
+                gdx.imageVl(null, greenFlag, polyline);
 
-            if (vll.get(new string[] { "STRING", "VL" }, ref vll1) && vll1.len() > 0)
-                gdx.imageVl(null, flag1, vll1);
-            if (vll.get(new string[] { "STRING", "TOP" }, ref vll1) && vll1.len() > 0)
-                gdx.imageVl(null, flag2, vll1);
-            if (vll.get(new string[] { "STRING", "BOT" }, ref vll1) && vll1.len() > 0)
-                gdx.imageVl(null, flag2, vll1);
+            if (vll.get(new string[] { "STRING", "VL" }, ref polyline) && polyline.len() > 0)
+                gdx.imageVl(null, redFlag, polyline);
+            if (vll.get(new string[] { "STRING", "TOP" }, ref polyline) && polyline.len() > 0)
+                gdx.imageVl(null, greenFlag, polyline);
+            if (vll.get(new string[] { "STRING", "BOT" }, ref polyline) && polyline.len() > 0)
+                gdx.imageVl(null, greenFlag, polyline);
 
-            if (vll.get(new string[] { "LADDER", "VL" }, ref vll1) && vll1.len() > 0)
-                gdx.imageVl(null, flag1, vll1);
-            if (vll.get(new string[] { "LADDER", "TOP" }, ref vll1) && vll1.len() > 0)
-                gdx.imageVl(null, flag2, vll1);
-            if (vll.get(new string[] { "LADDER", "BOT" }, ref vll1) && vll1.len() > 0)
-                gdx.imageVl(null, flag2, vll1);
+            if (vll.get(new string[] { "LADDER", "VL" }, ref polyline) && polyline.len() > 0)
+                gdx.imageVl(null, redFlag, polyline);
+            if (vll.get(new string[] { "LADDER", "TOP" }, ref polyline) && polyline.len() > 0)
+                gdx.imageVl(null, greenFlag, polyline);
+            if (vll.get(new string[] { "LADDER", "BOT" }, ref polyline) && polyline.len() > 0)
+                gdx.imageVl(null, greenFlag, polyline);
 
-            if (vll.get(new string[] { "GIRDER", "VL" }, ref vll1) && vll1.len() > 0)
-                gdx.imageVl(null, flag1, vll1);
-            if (vll.get(new string[] { "GIRDER", "TOP" }, ref vll1) && vll1.len() > 0)
-                gdx.imageVl(null, flag2, vll1);
-            if (vll.get(new string[] { "GIRDER", "BOT" }, ref vll1) && vll1.len() > 0)
-                gdx.imageVl(null, flag2, vll1);
+            if (vll.get(new string[] { "GIRDER", "VL" }, ref polyline) && polyline.len() > 0)
+                gdx.imageVl(null, redFlag, polyline);
+            if (vll.get(new string[] { "GIRDER", "TOP" }, ref polyline) && polyline.len() > 0)
+                gdx.imageVl(null, greenFlag, polyline);
+            if (vll.get(new string[] { "GIRDER", "BOT" }, ref polyline) && polyline.len() > 0)
+                gdx.imageVl(null, greenFlag, polyline);
 
-            if (vll.get(new string[] { "GIRDER", "TRAV" }, ref vll2))
+            if (vll.get(new string[] { "GIRDER", "TRAV" }, ref polylines))
             {
-                for (int i = 0; i < vll2.len(); i++)
+                for (int i = 0; i < polylines.len(); i++)
                 {
                     // Traverses are drawn as filled regions. The | 1 on the blue flag sets bit 1,
                     // which the line calls above do not set.
-                    gdx.imageReg(null, flag3 | 1, new Vertex2Array(vll2.getVertexArray(i)));
+                    gdx.imageReg(null, blueFlag | 1, new Vertex2Array(polylines.getVertexArray(i)));
                 }
             }
         }
