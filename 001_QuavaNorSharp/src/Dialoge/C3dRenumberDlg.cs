@@ -692,8 +692,8 @@ namespace QuavaNorSharp.Dialoge
 			Main.cfgGet(new object[]{ "*RENUMBER*", "APP"}, ref app0);
 			int incr0 = 0;
 			Main.cfgGet(new object[]{ "*RENUMBER*", "INCR"}, ref incr0);
-			int obj0 = 0;
-			Main.cfgGet(new object[]{ "*RENUMBER*", "OBJ"}, ref obj0);
+			int objTypes = 0;
+			Main.cfgGet(new object[]{ "*RENUMBER*", "OBJ"}, ref objTypes);
 			string offer0 = "";
 			Main.cfgGet(new object[]{ "*RENUMBER*", "OFFER"}, ref offer0);
 
@@ -711,7 +711,7 @@ namespace QuavaNorSharp.Dialoge
 			}
 			else if( key == "order")
 			{
-				string order = (string)order0;
+				string order = order0;
 				order = order_tb.Text;
 				Main.cfgSet(new object[]{ "*RENUMBER*", "ORDER"}, order);
 				object[] offer_keys = new object[0];
@@ -721,20 +721,20 @@ namespace QuavaNorSharp.Dialoge
 				// A recalculation runs only in "new" mode, when the order really changed and REF
 				// holds entries under it. That way the start position follows the positions
 				// already used there.
-				if((int)app0 == 0 && order != (string)order0 && offer_keys.Length > 0)
+				if(app0 == 0 && order != order0 && offer_keys.Length > 0)
 					quavanor3d_renumber_recalc();
 				quavanor3d_renumber_defaults();
 			}
 			else if( key == "offer")
 			{
-				string offer = (string)offer0;
+				string offer = offer0;
 				offer = offer_tb.Text;
 				Main.cfgSet(new object[]{ "*RENUMBER*", "OFFER"}, offer);
 				object[] job_keys = new object[0];
 				DataItem subDi1 = ref0 != null ? ref0.get(new object[]{order0, offer}) : null;
 				if(subDi1!=null)
 					subDi1.getKeyList(ref job_keys);
-				if((int)app0 == 0 && offer != (string)offer0 && job_keys.Length > 0)
+				if(app0 == 0 && offer != offer0 && job_keys.Length > 0)
 					quavanor3d_renumber_recalc();
 				// The dialog is refreshed only when the offer text differs from the stored one,
 				// which avoids needless redraws on every focus loss.
@@ -743,7 +743,7 @@ namespace QuavaNorSharp.Dialoge
 			}
 			else if( key == "lot")
 			{
-				string lot = (string)lot0;
+				string lot = lot0;
 				lot = lot_tb.Text;
 				Main.cfgSet(new object[]{ "*RENUMBER*", "LOT"}, lot);
 				quavanor3d_renumber_defaults();
@@ -789,14 +789,14 @@ namespace QuavaNorSharp.Dialoge
 				// usable is left, the previously stored position is kept.
 				Main.strIncrement(ref pos, 0);
 				if(pos.Length==0)
-					pos = (string)pos0;
+					pos = pos0;
 				string[] pos_lst = new string[0];
 				if(ref0 != null)
 					ref0.get(new object[]{order0, offer0, "POS"}, ref pos_lst);
 				// Only in "new" mode (APP 0) is the start moved past every position already used
 				// for this order and offer. This keeps new objects from taking an existing number.
 				// The other modes accept the typed start as is.
-				while((int)app0 == 0 && CplArray.Contains(pos_lst, pos))
+				while(app0 == 0 && CplArray.Contains(pos_lst, pos))
 					Main.strIncrement(ref pos, 1);
 				// The adjusted value is written back so the user sees the start that will actually
 				// be used.
@@ -805,7 +805,7 @@ namespace QuavaNorSharp.Dialoge
 			}
 			else if( key == "incr")
 			{
-				int incr = (int)incr0;
+				int incr = incr0;
 				// getVal leaves incr unchanged when the box holds no valid integer, so the stored
 				// INCR stays in effect. setVal then shows the cleaned value.
 				incr_tb.getVal(ref incr);
@@ -817,22 +817,22 @@ namespace QuavaNorSharp.Dialoge
 				// OBJ is a bit set: 1 stands for bars and 2 for panels, so 3 means both. Checking
 				// the box ORs in 1, and unchecking ANDs with 254, which clears only bit 1. For
 				// example, OBJ 3 becomes 2 when bars are unchecked.
-				obj0 = bar_chk.Checked ? (int)1 | obj0 : (int)254 & obj0;
+				objTypes = bar_chk.Checked ? 1 | objTypes : 254 & objTypes;
 				// If clearing bit 1 leaves no object type selected, bit 1 is set again, so OBJ is
 				// never 0. For example, OBJ 1 with bars unchecked gives 0, which is reset to 1;
 				// the next defaults pass then re-checks the box.
-				obj0 = (int)obj0 == 0 ? (int)1 : obj0;
-				Main.cfgSet(new object[]{ "*RENUMBER*", "OBJ"}, obj0);
+				objTypes = objTypes == 0 ? 1 : objTypes;
+				Main.cfgSet(new object[]{ "*RENUMBER*", "OBJ"}, objTypes);
 			}
 			else if( key == "panel")
 			{
 				// Same rule for panels: checking ORs in 2, and unchecking ANDs with 253, which
 				// clears only bit 2. For example, OBJ 3 becomes 1 when panels are unchecked.
-				obj0 = panel_chk.Checked ? (int)2 | obj0 : (int)253 & obj0;
+				objTypes = panel_chk.Checked ? 2 | objTypes : 253 & objTypes;
 				// If clearing bit 2 leaves OBJ at 0, panels stay selected, so at least one object
 				// type always remains.
-				obj0 = (int)obj0 == 0 ? (int)2 : obj0;
-				Main.cfgSet(new object[]{ "*RENUMBER*", "OBJ"}, obj0);
+				objTypes = objTypes == 0 ? 2 : objTypes;
+				Main.cfgSet(new object[]{ "*RENUMBER*", "OBJ"}, objTypes);
 			}
 			else if( key == "new")
 			{
@@ -862,8 +862,8 @@ namespace QuavaNorSharp.Dialoge
 				// quavanor3d_renumber_reorg rebuilds REF, including the DUPLICATE lists. In "new"
 				// mode the start is then moved past the renumbered positions before the dialog
 				// refreshes.
-				quavanor3d_renumber_reorg((string)order0, (string)offer0);
-				if((int)app0 == 0)
+				quavanor3d_renumber_reorg(order0, offer0);
+				if(app0 == 0)
 					quavanor3d_renumber_recalc();
 				quavanor3d_renumber_defaults();
 			}
@@ -898,13 +898,13 @@ namespace QuavaNorSharp.Dialoge
             ref0 = Main.cfgGet(new object[] { "*RENUMBER*", "REF" });
             int incr0 = 0;
             Main.cfgGet(new object[] { "*RENUMBER*", "INCR" }, ref incr0);
-            int obj0 = 0;
-            Main.cfgGet(new object[] { "*RENUMBER*", "OBJ" }, ref obj0);
+            int objTypes = 0;
+            Main.cfgGet(new object[] { "*RENUMBER*", "OBJ" }, ref objTypes);
             string task0 = "";
             Main.cfgGet(new object[] { "*RENUMBER*", "TASK" }, ref task0);
             // Without a REF record there is nothing to change, so the task is forced to POS and
             // saved back below, whatever TASK held.
-            task0 = ref0 != null ? (string)task0 : (string)"POS"; //if there is not referenced values we are always in 'renumber'-mode
+            task0 = ref0 != null ? task0 : "POS"; //if there is not referenced values we are always in 'renumber'-mode
             int chg0 = 0;
             Main.cfgGet(new object[] { "*RENUMBER*", "CHG" }, ref chg0);
             Main.cfgSet(new object[] { "*RENUMBER*", "POSITION" }, pos0);
@@ -920,11 +920,11 @@ namespace QuavaNorSharp.Dialoge
             new_radio.Checked = false;
             own_radio.Checked = false;
             all_radio.Checked = false;
-            if ((int)app0 == 0) { new_radio.Checked = true; }
-            else if ((int)app0 == 1) { own_radio.Checked = true; }
-            else if ((int)app0 == 2) { all_radio.Checked = true; }
-            bar_chk.Checked = (int)1 == (obj0 & (int)1);
-            panel_chk.Checked = (int)2 == (obj0 & (int)2);
+            if (app0 == 0) { new_radio.Checked = true; }
+            else if (app0 == 1) { own_radio.Checked = true; }
+            else if (app0 == 2) { all_radio.Checked = true; }
+            bar_chk.Checked = 1 == (objTypes & 1);
+            panel_chk.Checked = 2 == (objTypes & 2);
             // A DUPLICATE list for the current order and offer under REF turns on the warning and
             // the button that repositions duplicates.
             if (ref0 != null && ref0.get(new object[] { order0, offer0, "DUPLICATE" }) != null)
@@ -942,7 +942,7 @@ namespace QuavaNorSharp.Dialoge
             // Both radios are cleared first so that exactly one is checked afterwards, even though
             // the handlers are suppressed.
             renumber_radio.Checked = change_radio.Checked = false;
-            if ((string)task0 == "POS")
+            if (task0 == "POS")
             {
                 renumber_radio.Checked = true;
                 order_chg_radio.Enabled = offer_chg_radio.Enabled = lot_chg_radio.Enabled = false;
@@ -956,11 +956,11 @@ namespace QuavaNorSharp.Dialoge
                 start_tb.Enabled = incr_tb.Enabled = new_radio.Enabled = bar_chk.Enabled = panel_chk.Enabled = all_radio.Enabled = own_radio.Enabled = false;
                 // In change mode only the keys that may be replaced can be edited. CHG 1 unlocks
                 // order and offer, CHG 2 only offer, and any other value (4) only lot.
-                if ((int)chg0 == 1) //replace order (and depending keys)
+                if (chg0 == 1) //replace order (and depending keys)
                 {
                     order_tb.Enabled = true; offer_tb.Enabled = true; lot_tb.Enabled = false;
                 }
-                else if ((int)chg0 == 2) //replace offer (and depending keys)
+                else if (chg0 == 2) //replace offer (and depending keys)
                 {
                     order_tb.Enabled = false; offer_tb.Enabled = true; lot_tb.Enabled = false;
                 }
@@ -972,11 +972,11 @@ namespace QuavaNorSharp.Dialoge
             // Any CHG value other than 1 or 2 shows the lot radio, which matches the else branch
             // above.
             order_chg_radio.Checked = offer_chg_radio.Checked = lot_chg_radio.Checked = false;
-            if ((int)chg0 == 1)
+            if (chg0 == 1)
             {
                 order_chg_radio.Checked = true;
             }
-            else if ((int)chg0 == 2)
+            else if (chg0 == 2)
             {
                 offer_chg_radio.Checked = true;
             }
@@ -1227,7 +1227,7 @@ namespace QuavaNorSharp.Dialoge
                     // The empty key is dropped so that only numbered elevations are checked.
                     object_lst = CplArray.Remove(object_lst, "");
                 }
-                foreach (int object_i in (object[])object_lst)
+                foreach (int object_i in object_lst)
                 {
                     Ename[] insert_lst = new Ename[0];
                     bp.get(new object[] { "ELEVATION", object_i, "INSERT" }, ref insert_lst);
@@ -1243,7 +1243,7 @@ namespace QuavaNorSharp.Dialoge
             //Loop all objects, load again!
             Ename[] obj_lst = Main.LogiElemAll();
             // The loader runs only when there are objects to process.
-            if ((int)obj_lst.Length != 0)
+            if (obj_lst.Length != 0)
                 Ath.LogiArxLoad();
             Ename[][] ref_all_lst = new Ename[0][];
             ref_all_lst = Ath.LogiElemRef(obj_lst);
@@ -1259,11 +1259,11 @@ namespace QuavaNorSharp.Dialoge
                 string order0_i = "";
                 obj_bp.get("CCOM", ref order0_i);
                 // NBR defaults to 1 when the object stores none.
-                object nbr0 = (int)1;
+                object nbr0 = 1;
                 obj_bp.get("NBR", ref nbr0);
                 string label0 = "";
                 obj_bp.get("LABEL", ref label0);
-                int elev0_i = (int)-1; //elevation no. in job for relating object
+                int elev0_i = -1; //elevation no. in job for relating object
                 Ename[] ref_lst = null;
                 string pos_i = "";
                 DtaFilePointer elem_bp = DtaFilePointer.open(DtaType.LogiXRec, DtaFilePointer.kReadWrite, obj_i);
@@ -1303,7 +1303,7 @@ namespace QuavaNorSharp.Dialoge
                                 bool inserts_flag = inserts_lst != null && inserts_lst.Length != 0;
                                 string pos_n = "";
                                 job_bp.get(new object[] { "ELEVATION", (int)elev_lst[elev_n], "NAME" }, ref pos_n);
-                                bool  in_job_flag = (string)pos_n == pos0_i;
+                                bool  in_job_flag = pos_n == pos0_i;
                                 if (inserts_flag && in_job_flag)
                                     elev0_i = (int)elev_lst[elev_n];
                             }
@@ -1326,10 +1326,10 @@ namespace QuavaNorSharp.Dialoge
                             {
                                 // Values missing on the object fall back to the C3D OFFER
                                 // defaults. The offer always comes from the defaults.
-                                string order_i = (string)(order0_i.Length > 0 ? order0_i : order0);
-                                string offer_i = (string)offer0;
-                                string lot_i = (string)(lot0_i.Length > 0 ? lot0_i : lot0);
-                                pos_i = (string)(pos0_i.Length > 0 ? pos0_i : pos0);
+                                string order_i = order0_i.Length > 0 ? order0_i : order0;
+                                string offer_i = offer0;
+                                string lot_i = lot0_i.Length > 0 ? lot0_i : lot0;
+                                pos_i = pos0_i.Length > 0 ? pos0_i : pos0;
                                 string libname_i = LogiElemOfferDlg.ath_logi_object_libname(offer_i, order_i);
                                 DtaFilePointer off_bp = new DtaFilePointer();
                                 string[] off_lst = Main.dictDir("LOGI_OFFER");
@@ -1378,11 +1378,11 @@ namespace QuavaNorSharp.Dialoge
                                     off_bp.dir("ELEVATION", ref elev_lst);
                                 elev_lst = CplArray.Remove(elev_lst, "");
                                 //Set a new elevation for new object -> Not allowed to overwrite inuse elements
-                                if ((int)elev_lst.Length == 0)
-                                    elev0_i = (int)1;
-                                else if ((int)elev_lst.Length == 1)
-                                    elev0_i = (int)((int)elev_lst[0] + 1);
-                                else if ((int)elev_lst.Length > 1)
+                                if (elev_lst.Length == 0)
+                                    elev0_i = 1;
+                                else if (elev_lst.Length == 1)
+                                    elev0_i = (int)elev_lst[0] + 1;
+                                else if (elev_lst.Length > 1)
                                 {
                                     for (int off_n = 0; off_n < elev_lst.Length - 1; off_n++)
                                         elev0_i = Math.Max((int)elev_lst[off_n], (int)elev_lst[off_n + 1]);
@@ -1430,11 +1430,11 @@ namespace QuavaNorSharp.Dialoge
                                     job_bp2.dir("ELEVATION", ref elev_lst);
                                 elev_lst = CplArray.Remove(elev_lst, "");
                                 //Set a new elevation for new object -> Not allowed to overwrite inuse elements
-                                if ((int)elev_lst.Length == 0)
-                                    elev0_i = (int)1;
-                                else if ((int)elev_lst.Length == 1)
-                                    elev0_i = (int)((int)elev_lst[0] + 1);
-                                else if ((int)elev_lst.Length > 1)
+                                if (elev_lst.Length == 0)
+                                    elev0_i = 1;
+                                else if (elev_lst.Length == 1)
+                                    elev0_i = (int)elev_lst[0] + 1;
+                                else if (elev_lst.Length > 1)
                                 {
                                     for (int elev_n = 0; elev_n < elev_lst.Length - 1; elev_n++)
                                         elev0_i = Math.Max((int)elev_lst[elev_n], (int)elev_lst[elev_n + 1]);
@@ -1476,12 +1476,12 @@ namespace QuavaNorSharp.Dialoge
         {
             // OBJ is fixed at 3 here, so duplicates are repaired for both bars and panels,
             // whatever boxes are checked.
-            int obj0 = 3;
+            int objTypes = 3;
             Ename[] obj_lst = new Ename[0];
-            if ((int)obj0 == 2 || (int)obj0 == 3)
+            if (objTypes == 2 || objTypes == 3)
                 obj_lst = CplArray.Append(obj_lst, Main.buildPanelAll());
 
-            if ((int)obj0 == 1 || (int)obj0 == 3)
+            if (objTypes == 1 || objTypes == 3)
                 obj_lst = CplArray.Append(obj_lst, Main.buildBarAll());
 
             DataItem ref0 = new DataItem();
@@ -1526,7 +1526,7 @@ namespace QuavaNorSharp.Dialoge
                             // original actual list -> This is already removed by the users
                             //Therefore get prefix of pos with 0 and might get the correct suffix
                             Main.strIncrement(ref pos, 0);
-                            if ((string)pos == "")
+                            if (pos == "")
                                 Main.cfgGet(new object[] { "C3D", "OFFER", "POSITION" }, ref pos);
                             pos_lst = new string[0];
                             ref0.get(new object[] { order, offer, "POS" }, ref pos_lst);
@@ -1544,7 +1544,7 @@ namespace QuavaNorSharp.Dialoge
                         }
                         pos_lst = new string[0];
                         ref0.get(new object[] { order, offer, "POS" }, ref pos_lst);
-                        if (pos.Length > 0 && (int)pos_lst.Length != 0 && CplArray.Contains(pos_lst, pos))
+                        if (pos.Length > 0 && pos_lst.Length != 0 && CplArray.Contains(pos_lst, pos))
                         {
                             string[] dub_lst = new string[0];
                             if (ref0 != null)
