@@ -79,19 +79,19 @@ namespace QuavaNorSharp.Dialoge
                 Cpl_Net.DataItem footCpg = Cpl_Net.Main.ldrSubtypes();
                 string source_proj = "";
                 footCpg.get(new object[] { id_panel, "SOURCE1" }, ref source_proj);
-                string source1 = "";
+                string txtMode = "";
                 // TXT_MODE names the popup section that was expanded last; only that one is
                 // reopened, and any other value leaves all sections collapsed.
-                Cpl_Net.Main.cfgGet(new object[] { source_proj, "TXT_MODE" }, ref source1);
-                if (source1 == "OUTLINE")
+                Cpl_Net.Main.cfgGet(new object[] { source_proj, "TXT_MODE" }, ref txtMode);
+                if (txtMode == "OUTLINE")
                 {
                     this.cplModalPopup1.Expand();
                 }
-                else if (source1 == "LABEL")
+                else if (txtMode == "LABEL")
                 {
                     this.athModalPopup_Check1.Expand();
                 }
-                else if (source1 == "DIM")
+                else if (txtMode == "DIM")
                 {
                     this.athModalPopup_Check2.Expand();
                 }
