@@ -102,15 +102,15 @@ namespace QuavaNorSharp.Dialoge {
       if (m_defaults_is_running) return;
       string file = "POS";
       DataItem info = ldrSubtypes();
-      string source1 = "";
-      // In this handler, source1 holds the SOURCE entry and source holds SOURCE1. The stored SYM
-      // is compared from source.
-      info.get(new object[] { file, "SOURCE" }, ref source1);
       string source = "";
-      info.get(new object[] { file, "SOURCE1" }, ref source);
+      // In this handler, source holds the SOURCE entry and source1 holds SOURCE1. The stored SYM
+      // is compared from source1.
+      info.get(new object[] { file, "SOURCE" }, ref source);
+      string source1 = "";
+      info.get(new object[] { file, "SOURCE1" }, ref source1);
       DataItem symLst = ath.dim_pos_sym_lst(3, "P");
       string sym = "";
-      cfgGet(new object[] { source, "SYM" }, ref sym);
+      cfgGet(new object[] { source1, "SYM" }, ref sym);
       int i = symLstCb.SelectedIndex;
       object[] key = new object[0];
       if (symLst != null)
@@ -810,15 +810,15 @@ namespace QuavaNorSharp.Dialoge {
       return true;
     }
     private bool presetRem() {
-      string source1 = "POS";
+      string file = "POS";
       DataItem info = ldrSubtypes();
+      string source1 = "";
+      // Here source1 holds SOURCE1 and source holds SOURCE.
+      info.get(new object[] { file, "SOURCE1" }, ref source1);
       string source = "";
-      // Here source holds SOURCE1 and sour1ce holds SOURCE.
-      info.get(new object[] { source1, "SOURCE1" }, ref source);
-      string sour1ce = "";
-      info.get(new object[] { source1, "SOURCE" }, ref sour1ce);
+      info.get(new object[] { file, "SOURCE" }, ref source);
       string label = "";
-      info.get(new object[] { source1, "LABEL" }, ref label);
+      info.get(new object[] { file, "LABEL" }, ref label);
       string filePath = "";
       cpl_file_find("ath_obj_prop.dex", ref filePath);
       if (filePath.Length == 0)
@@ -832,10 +832,10 @@ namespace QuavaNorSharp.Dialoge {
 
 
       // Removes both preset sections from the cfg and from the file.
-      cfgSet(new object[] { "*ATH_OBJ_PROP*", sour1ce }, null);
       cfgSet(new object[] { "*ATH_OBJ_PROP*", source }, null);
-      dataItem.set(sour1ce, null);
+      cfgSet(new object[] { "*ATH_OBJ_PROP*", source1 }, null);
       dataItem.set(source, null);
+      dataItem.set(source1, null);
 
       d_bwrite(null, filePath, dataItem);
 
