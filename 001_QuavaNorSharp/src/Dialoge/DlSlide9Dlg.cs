@@ -884,21 +884,21 @@ namespace QuavaNorSharp.Dialoge
       //** CURRENT LDR-Text
       Cpl_Net.DataItem dataS = Cpl_Net.Main.ldrSubtypes();
 
-      string source1 = "";
-      dataS.get(new object[] { subtype, "SOURCE" }, ref source1);
+      string source = "";
+      dataS.get(new object[] { subtype, "SOURCE" }, ref source);
 
-      string source2 = "";
-      dataS.get(new object[] { subtype, "SOURCE1" }, ref source2);
+      string source1 = "";
+      dataS.get(new object[] { subtype, "SOURCE1" }, ref source1);
 
       Cpl_Net.AttributeMgr attributeMgrDimPos = new Cpl_Net.AttributeMgr("LDR", "PANEL");
       attributeMgrDimPos.init();
 
       Cpl_Net.Main.cfgSet(new object[] { "*LDR*", "APPL" }, _appl);
-      Cpl_Net.Main.cfgSet(new object[] { "*LDR*", "SOURCE" }, source1);
+      Cpl_Net.Main.cfgSet(new object[] { "*LDR*", "SOURCE" }, source);
       Cpl_Net.Main.cfgSet(new object[] { "*LDR*", "TYPE" }, subtype);
       Cpl_Net.Main.cfgSet(new object[] { "*LDR*", "TXTGEN" }, 0);
 
-      var defaults = Cpl_Net.Main.cfgGet(source2);
+      var defaults = Cpl_Net.Main.cfgGet(source1);
       if (defaults == null)
         defaults = Cpl_Net.Main.cfgGet(new object[] { "*ATH_OBJ_PROP*", "*BGLA*" });
       if (defaults == null)
@@ -1034,26 +1034,26 @@ namespace QuavaNorSharp.Dialoge
       _key.set(new object[] { sym, "GEN" });
       Cpl_Net.DataItem gen = data.get(_key);
 
-      Cpl_Net.DataItem dimBgla = Cpl_Net.Main.cfgGet(source1);
+      Cpl_Net.DataItem dimBgla = Cpl_Net.Main.cfgGet(source);
       if (dimBgla != null)
       {
         dimBgla.mergeFrom(gen, Cpl_Net.MergeMode.Overwrite);
 
-        Cpl_Net.Main.cfgSet(source1, dimBgla);
+        Cpl_Net.Main.cfgSet(source, dimBgla);
       }
       else
-        Cpl_Net.Main.cfgSet(source1, gen);
+        Cpl_Net.Main.cfgSet(source, gen);
 
       int frame = 0;
       // Bit 128 is added only when the source already holds a FRAME value.
-      if (Cpl_Net.Main.cfgGet(new object[] { source1, "FRAME" }, ref frame))
-        Cpl_Net.Main.cfgSet(new object[] { source1, "FRAME" }, 128 | frame);
+      if (Cpl_Net.Main.cfgGet(new object[] { source, "FRAME" }, ref frame))
+        Cpl_Net.Main.cfgSet(new object[] { source, "FRAME" }, 128 | frame);
 
 
       if (vl_lay.Length > 0)
         Cpl_Net.Main.matLayerMake(vl_lay);
 
-      Cpl_Net.Main.cfgSet(source2, defaults);
+      Cpl_Net.Main.cfgSet(source1, defaults);
 
       return defaults;
     }
