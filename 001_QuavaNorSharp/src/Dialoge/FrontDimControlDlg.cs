@@ -1051,54 +1051,54 @@ namespace QuavaNorSharp.Dialoge
 			fpoint.lobjGet (
 				new object[] { "SETTING", "DIM", "FIRSTFAC", "BOT" }, ref fac_bot
 			);
-			DataItem dataItem2 = ath_front_dim_txt_locations ();
-			object[] keyList2 = new object[0];
-			if ( dataItem2 != null ) {
-				dataItem2.getKeyList ( ref keyList2 );
+			DataItem txtLocations = ath_front_dim_txt_locations ();
+			object[] txtLocKeys = new object[0];
+			if ( txtLocations != null ) {
+				txtLocations.getKeyList ( ref txtLocKeys );
 			}
-			string v1 = "";
+			string txtLoc = "";
 			fpoint.lobjGet (
-				new object[] { "SETTING", "DIM", "WIDTH", "TXTLOC" }, ref v1
+				new object[] { "SETTING", "DIM", "WIDTH", "TXTLOC" }, ref txtLoc
 			);
 			// A stored location not found in the key list leaves the combo box without a new
 			// selection instead of failing.
-			if ( CplArray.Contains<object> ( keyList2, v1 ) ) {
-				this.cb_width_loc.SelectedIndex = CplArray.IndexOf<object> ( keyList2, v1 );
+			if ( CplArray.Contains<object> ( txtLocKeys, txtLoc ) ) {
+				this.cb_width_loc.SelectedIndex = CplArray.IndexOf<object> ( txtLocKeys, txtLoc );
 			}
-			v1 = "";
+			txtLoc = "";
 			fpoint.lobjGet (
-				new object[] { "SETTING", "DIM", "DLO", "TXTLOC" }, ref v1
+				new object[] { "SETTING", "DIM", "DLO", "TXTLOC" }, ref txtLoc
 			);
-			if ( CplArray.Contains<object> ( keyList2, v1 ) ) {
-				this.cb_dlo_loc.SelectedIndex = CplArray.IndexOf<object> ( keyList2, v1 );
+			if ( CplArray.Contains<object> ( txtLocKeys, txtLoc ) ) {
+				this.cb_dlo_loc.SelectedIndex = CplArray.IndexOf<object> ( txtLocKeys, txtLoc );
 			}
-			v1 = "";
+			txtLoc = "";
 			fpoint.lobjGet (
-				new object[] { "SETTING", "DIM", "AXIS", "TXTLOC" }, ref v1
+				new object[] { "SETTING", "DIM", "AXIS", "TXTLOC" }, ref txtLoc
 			);
-			if ( CplArray.Contains<object> ( keyList2, v1 ) ) {
-				this.cb_axis_loc.SelectedIndex = CplArray.IndexOf<object> ( keyList2, v1 );
+			if ( CplArray.Contains<object> ( txtLocKeys, txtLoc ) ) {
+				this.cb_axis_loc.SelectedIndex = CplArray.IndexOf<object> ( txtLocKeys, txtLoc );
 			}
-			v1 = "";
+			txtLoc = "";
 			fpoint.lobjGet (
-				new object[] { "SETTING", "DIM", "AXRO", "TXTLOC" }, ref v1
+				new object[] { "SETTING", "DIM", "AXRO", "TXTLOC" }, ref txtLoc
 			);
-			if ( CplArray.Contains<object> ( keyList2, v1 ) ) {
-				this.cb_axro_loc.SelectedIndex = CplArray.IndexOf<object> ( keyList2, v1 );
+			if ( CplArray.Contains<object> ( txtLocKeys, txtLoc ) ) {
+				this.cb_axro_loc.SelectedIndex = CplArray.IndexOf<object> ( txtLocKeys, txtLoc );
 			}
-			v1 = "";
+			txtLoc = "";
 			fpoint.lobjGet (
-				new object[] { "SETTING", "DIM", "FRAME", "TXTLOC" }, ref v1
+				new object[] { "SETTING", "DIM", "FRAME", "TXTLOC" }, ref txtLoc
 			);
-			if ( CplArray.Contains<object> ( keyList2, v1 ) ) {
-				this.cb_frame_loc.SelectedIndex = CplArray.IndexOf<object> ( keyList2, v1 );
+			if ( CplArray.Contains<object> ( txtLocKeys, txtLoc ) ) {
+				this.cb_frame_loc.SelectedIndex = CplArray.IndexOf<object> ( txtLocKeys, txtLoc );
 			}
-			v1 = "";
+			txtLoc = "";
 			fpoint.lobjGet (
-				new object[] { "SETTING", "DIM", "RO", "TXTLOC" }, ref v1
+				new object[] { "SETTING", "DIM", "RO", "TXTLOC" }, ref txtLoc
 			);
-			if ( CplArray.Contains<object> ( keyList2, v1 ) ) {
-				this.cb_ro_loc.SelectedIndex = CplArray.IndexOf<object> ( keyList2, v1 );
+			if ( CplArray.Contains<object> ( txtLocKeys, txtLoc ) ) {
+				this.cb_ro_loc.SelectedIndex = CplArray.IndexOf<object> ( txtLocKeys, txtLoc );
 			}
 			// A missing side flag leaves the checkbox unchanged. Only a stored 1 checks it.
 			dataInt = 0;
@@ -1414,50 +1414,50 @@ namespace QuavaNorSharp.Dialoge
 			if ( stack != null ) {
 				stack.getKeyList ( ref keyList );
 			}
-			foreach ( string item in keyList ) {
+			foreach ( string side in keyList ) {
 				Vertex v_base = new Vertex ();
 				// The indices 0 to 3 pick the bottom, right, top and left edge of the extents
 				// rectangle.
-				if ( item == "BOT" ) {
+				if ( side == "BOT" ) {
 					v_base = vl_outl_dim.getVertex ( 0 );
 				}
-				else if ( item == "LEFT" ) {
+				else if ( side == "LEFT" ) {
 					v_base = vl_outl_dim.getVertex ( 3 );
 				}
-				else if ( item == "TOP" ) {
+				else if ( side == "TOP" ) {
 					v_base = vl_outl_dim.getVertex ( 2 );
 				}
-				else if ( item == "RIGHT" ) {
+				else if ( side == "RIGHT" ) {
 					v_base = vl_outl_dim.getVertex ( 1 );
 				}
 				double fac = 1d;
-				obj.lobjGet ( new object[] { "SETTING", "DIM", "FIRSTFAC", item }, ref fac );
+				obj.lobjGet ( new object[] { "SETTING", "DIM", "FIRSTFAC", side }, ref fac );
 				// The first row sits at factor × row distance from the edge. Each later row adds
 				// one more row distance. For example, with factor 1.5 and distance 7.5, rows lie
 				// at 11.25, 18.75 and 26.25.
 				double dist = fac * dimdist;
-				DataItem dataItem1 = null;
-				DataKey key1 = new DataKey ();
-				key1.set ( item );
+				DataItem sideRows = null;
+				DataKey sideKey = new DataKey ();
+				sideKey.set ( side );
 				if ( stack != null ) {
-					dataItem1 = stack.get ( key1 );
+					sideRows = stack.get ( sideKey );
 				}
-				object[] keyList1 = new object[0];
-				if ( dataItem1 != null ) {
-					dataItem1.getKeyList ( ref keyList1 );
+				object[] rows = new object[0];
+				if ( sideRows != null ) {
+					sideRows.getKeyList ( ref rows );
 				}
 				// Row numbers are keys of the side entry. Each row lists the chain types (WIDTH,
 				// DLO and so on) to draw in it.
-				foreach ( int item1 in keyList1 ) {
+				foreach ( int row in rows ) {
 					Vertex v_txt = new Vertex ( v_base );
 					v_txt.offset ( dist * factor );
 					Vertex v_add = new Vertex ( v_txt );
 					v_add.offset ( exe * factor );
-					string[] keyList2 = new string[0];
-					stack.get ( new object[] { item, item1 }, ref keyList2 );
-					foreach ( string item2 in keyList2 ) {
+					string[] chainTypes = new string[0];
+					stack.get ( new object[] { side, row }, ref chainTypes );
+					foreach ( string chainType in chainTypes ) {
 						Point3dArray[] arrList = new Point3dArray[0];
-						points.get ( new object[] { item, item2 }, ref arrList );
+						points.get ( new object[] { side, chainType }, ref arrList );
 						foreach ( Point3dArray list in arrList ) {
 							// The segment end points are projected onto the offset edge to give
 							// the dimension line.
@@ -1776,11 +1776,11 @@ namespace QuavaNorSharp.Dialoge
 					}
 					keyList11 = CplArray.Remove<object> ( keyList11, "" );
 					Array.Sort<object> ( keyList11 );
-					foreach ( int item12 in keyList11 ) {
+					foreach ( int mullion in keyList11 ) {
 						Vertex v1 = new Vertex ();
-						front_calc.get ( new object[] { "MULLION", item12, "AXIS0" }, ref v1 );
+						front_calc.get ( new object[] { "MULLION", mullion, "AXIS0" }, ref v1 );
 						double w1 = 0d;
-						front_calc.get ( new object[] { "MULLION", item12, "WIDTH" }, ref w1 );
+						front_calc.get ( new object[] { "MULLION", mullion, "WIDTH" }, ref w1 );
 						p1 = v_axro.lotp ( v1.p1 );
 						// A profile's width segment runs half its width to each side of its axis.
 						// For example, an axis at 1000 with width 60 gives 970 to 1030.
@@ -1830,11 +1830,11 @@ namespace QuavaNorSharp.Dialoge
 					}
 					keyList11 = CplArray.Remove<object> ( keyList11, "" );
 					Array.Sort<object> ( keyList11 );
-					foreach ( int item13 in keyList11 ) {
+					foreach ( int transom in keyList11 ) {
 						Vertex v1 = new Vertex ();
-						front_calc.get ( new object[] { "TRANSOM", 0, item13, "AXIS0" }, ref v1 );
+						front_calc.get ( new object[] { "TRANSOM", 0, transom, "AXIS0" }, ref v1 );
 						double w1 = 0d;
-						front_calc.get ( new object[] { "TRANSOM", 0, item13, "WIDTH" }, ref w1 );
+						front_calc.get ( new object[] { "TRANSOM", 0, transom, "WIDTH" }, ref w1 );
 						p1 = v_axro.lotp ( v1.p1 );
 						p2 = Main.polar ( p1, dp_ax, -0.5 * w1 );
 						p3 = Main.polar ( p1, dp_ax, 0.5 * w1 );
@@ -1891,20 +1891,20 @@ namespace QuavaNorSharp.Dialoge
 						// A daylight opening runs from one mullion's right face to the next
 						// mullion's left face. It is taken only if the next mullion exists and the
 						// gap exceeds sc.
-						foreach ( int item13 in keyList11 ) {
+						foreach ( int mullion in keyList11 ) {
 							Vertex v1 = new Vertex ();
-							front_calc.get ( new object[] { "MULLION", item13, "AXIS0" }, ref v1 );
+							front_calc.get ( new object[] { "MULLION", mullion, "AXIS0" }, ref v1 );
 							double w1 = 0d;
-							front_calc.get ( new object[] { "MULLION", item13, "WIDTH" }, ref w1 );
+							front_calc.get ( new object[] { "MULLION", mullion, "WIDTH" }, ref w1 );
 							p1 = v_axro.lotp ( v1.p1 );
 							p2 = Main.polar ( p1, dp_ax, -0.5 * w1 );
 							p3 = Main.polar ( p1, dp_ax, 0.5 * w1 );
 							Vertex v2 = new Vertex ();
 							if ( front_calc.get (
-								new object[] { "MULLION", item13 + 1, "AXIS0" }, ref v2
+								new object[] { "MULLION", mullion + 1, "AXIS0" }, ref v2
 							) ) {
 								double w2 = 0d;
-								front_calc.get ( new object[] { "MULLION", item13 + 1, "WIDTH" }, ref w2 );
+								front_calc.get ( new object[] { "MULLION", mullion + 1, "WIDTH" }, ref w2 );
 								Point3d p4 = Main.polar ( v_axro.lotp ( v2.p1 ), dp_ax, -0.5 * w2 );
 								if ( Math.Abs ( p3.distanceTo ( p4 ) ) > sc ) {
 									arr = new Point3dArray ();
@@ -1928,18 +1928,18 @@ namespace QuavaNorSharp.Dialoge
 						}
 						keyList11 = CplArray.Remove<object> ( keyList11, "" );
 						Array.Sort<object> ( keyList11 );
-						foreach ( int item13 in keyList11 ) {
+						foreach ( int transom in keyList11 ) {
 							Vertex v1 = new Vertex ();
-							front_calc.get ( new object[] { "TRANSOM", 0, item13, "AXIS0" }, ref v1 );
+							front_calc.get ( new object[] { "TRANSOM", 0, transom, "AXIS0" }, ref v1 );
 							double w1 = 0d;
-							front_calc.get ( new object[] { "TRANSOM", 0, item13, "WIDTH" }, ref w1 );
+							front_calc.get ( new object[] { "TRANSOM", 0, transom, "WIDTH" }, ref w1 );
 							p1 = v_axro.lotp ( v1.p1 );
 							p2 = Main.polar ( p1, dp_ax, -0.5 * w1 );
 							p3 = Main.polar ( p1, dp_ax, 0.5 * w1 );
 							// For transoms, the first opening starts at the daylight edge start
 							// and the last one ends at the daylight edge end. Openings in between
 							// run from face to face.
-							if ( item13 == (int) keyList11[0] ) {
+							if ( transom == (int) keyList11[0] ) {
 								if (
 									Math.Abs ( p2.x - p5.x ) > sc ||
 									Math.Abs ( p2.y - p5.y ) > sc
@@ -1950,7 +1950,7 @@ namespace QuavaNorSharp.Dialoge
 									points_dlo = CplArray.Append<Point3dArray> ( points_dlo, arr );
 								}
 							}
-							if ( item13 == (int) keyList11[keyList11.Length - 1] ) {
+							if ( transom == (int) keyList11[keyList11.Length - 1] ) {
 								if (
 									Math.Abs ( p3.x - p6.x ) > sc ||
 									Math.Abs ( p3.y - p6.y ) > sc
@@ -1964,10 +1964,10 @@ namespace QuavaNorSharp.Dialoge
 							}
 							Vertex v2 = new Vertex ();
 							front_calc.get (
-								new object[] { "TRANSOM", 0, item13 + 1, "AXIS0" }, ref v2
+								new object[] { "TRANSOM", 0, transom + 1, "AXIS0" }, ref v2
 							);
 							double w2 = 0d;
-							front_calc.get ( new object[] { "TRANSOM", 0, item13 + 1, "WIDTH" }, ref w2 );
+							front_calc.get ( new object[] { "TRANSOM", 0, transom + 1, "WIDTH" }, ref w2 );
 							Point3d p4 = Main.polar ( v_axro.lotp ( v2.p1 ), dp_ax, -0.5 * w2 );
 							if (
 								Math.Abs ( p3.x - p4.x ) > sc ||
