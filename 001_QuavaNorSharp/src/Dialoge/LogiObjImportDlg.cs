@@ -474,10 +474,10 @@ namespace QuavaNorSharp.Dialoge
         key.set("ELEVATION");
         if (fp1 != null)
         {
-          DataItem item1 = fp1.get(key);
+          DataItem elevationData = fp1.get(key);
           object[] elevationkeys = new object[] { };
-          if (item1 != null)
-            item1.getKeyList(ref elevationkeys);
+          if (elevationData != null)
+            elevationData.getKeyList(ref elevationkeys);
           elevationkeys = elevationkeys.Remove("");
           for (int i = 0; i < elevationkeys.Length; i++)
           {
@@ -490,9 +490,9 @@ namespace QuavaNorSharp.Dialoge
               DtaFilePointer fp2 = DtaFilePointer.open(DtaType.EXTENDED_ENTITY, DtaFilePointer.kReadWrite, elev_ename, null);
               if (fp2 != null)
               {
-                DataItem item2 = fp2.get(null);
-                if (item2 != null)
-                  item2.getKeyList(ref xrecordkeys);
+                DataItem xrecordData = fp2.get(null);
+                if (xrecordData != null)
+                  xrecordData.getKeyList(ref xrecordkeys);
                 xrecordkeys = xrecordkeys.Remove("");
               }
               isxml = xrecordkeys.Contains("XML");
@@ -541,10 +541,10 @@ namespace QuavaNorSharp.Dialoge
       if (obj_ename == null)
         return null;
       DtaFilePointer fp1 = DtaFilePointer.open(DtaType.EXTENDED_ENTITY, DtaFilePointer.kReadWrite, obj_ename, null);
-      DataItem item1 = fp1.get("ELEVATION");
+      DataItem elevationData = fp1.get("ELEVATION");
       object[] elevationkeys = new object[] { };
-      if (item1 != null)
-        item1.getKeyList(ref elevationkeys);
+      if (elevationData != null)
+        elevationData.getKeyList(ref elevationkeys);
       // Empty keys are removed so they are not read as elevations.
       elevationkeys = elevationkeys.Remove("");
       for (int i = 0; i < elevationkeys.Length; i++)
@@ -559,9 +559,9 @@ namespace QuavaNorSharp.Dialoge
           DtaFilePointer fp2 = DtaFilePointer.open(DtaType.EXTENDED_ENTITY, DtaFilePointer.kReadWrite, elev_ename, null);
           if (fp2 != null)
           {
-            DataItem item2 = fp2.get(null);
-            if (item2 != null)
-              item2.getKeyList(ref xrecordkeys);
+            DataItem xrecordData = fp2.get(null);
+            if (xrecordData != null)
+              xrecordData.getKeyList(ref xrecordkeys);
             xrecordkeys = xrecordkeys.Remove("");
           }
           isxml = xrecordkeys.Contains("XML");

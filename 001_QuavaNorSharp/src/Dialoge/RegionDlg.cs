@@ -1489,9 +1489,9 @@ namespace QuavaNorSharp.Dialoge
 			// n-Source
 			int idx = sourceCb.SelectedIndex;
 			
-			DataItem source0 = athHoleSource();
+			DataItem holeSources = athHoleSource();
 			object[] sourceArray = new object[ 0 ];
-			source0.getKeyList( ref sourceArray );
+			holeSources.getKeyList( ref sourceArray );
 			
 			// collect data for key
 			string value = (string)sourceArray[ idx ];
@@ -1843,13 +1843,13 @@ namespace QuavaNorSharp.Dialoge
 			}
 			
 			// source
-			DataItem source0 = athHoleSource();
+			DataItem holeSources = athHoleSource();
 			
 			string source = "";
 			if( !_regionData.att_get( "SOURCE", ref source ) )
 			{
 				object[] sourceArray = new object[ 0 ];
-				if( source0.getKeyList( ref sourceArray ) ) source = (string)sourceArray[ 0 ];
+				if( holeSources.getKeyList( ref sourceArray ) ) source = (string)sourceArray[ 0 ];
 			}
 			
 			// view
@@ -1910,8 +1910,8 @@ namespace QuavaNorSharp.Dialoge
 			_regionData.att_set( "Y", y_len );
 			
 			// add source
-			sourceCb.addDataItemValues( source0 );
-			sourceCb.selectDataItemKey( source, source0 );
+			sourceCb.addDataItemValues( holeSources );
+			sourceCb.selectDataItemKey( source, holeSources );
 			
 			// add region
 			btLstLb.Items.Clear();
