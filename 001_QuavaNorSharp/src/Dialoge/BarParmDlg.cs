@@ -1808,12 +1808,12 @@ namespace QuavaNorSharp.Dialoge
             pobj.set(new object[] { "BT", bt, "SURFACE" }, parm);
 
 
-            DtaFilePointer obj1 = DtaFilePointer.open(DtaType.kDTA_EXLIST, DtaFilePointer.kReadWrite, pobj);
-            DtaFilePointer obj2 = DtaFilePointer.open(DtaType.kDTA_EXLIST, DtaFilePointer.kReadWrite, act);
+            DtaFilePointer objDp = DtaFilePointer.open(DtaType.kDTA_EXLIST, DtaFilePointer.kReadWrite, pobj);
+            DtaFilePointer actDp = DtaFilePointer.open(DtaType.kDTA_EXLIST, DtaFilePointer.kReadWrite, act);
 
 
             dp_img.gdx().clear();
-            dp_img.gdx().AddDisplayList(Main.gdx_image_bar_surface(obj1, obj2));
+            dp_img.gdx().AddDisplayList(Main.gdx_image_bar_surface(objDp, actDp));
             dp_img.zoomExtents();
 
             m_defaults_is_running = false;

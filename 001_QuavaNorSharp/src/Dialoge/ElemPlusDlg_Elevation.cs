@@ -2305,14 +2305,14 @@ namespace QuavaNorSharp.Dialoge
 
             // The red marker at the origin shows the bar position; yellow markers show offset
             // glazings, so none is drawn for center 1.
-            uint flag = AthGdxBasics.flag_make(0u, Cpl_Net.Gdx.color.RED);
+            uint redFlag = AthGdxBasics.flag_make(0u, Cpl_Net.Gdx.color.RED);
             Cpl_Net.Color col = new Cpl_Net.Color();
             col.setColor(1);
-            dp.gdx().imagePt(null, flag, new Point3d(), col);
+            dp.gdx().imagePt(null, redFlag, new Point3d(), col);
             if (center != 1)
             {
-                uint flag2 = AthGdxBasics.flag_make(Cpl_Net.Gdx.color.YELLOW);
-                dp.gdx().imagePt(null, flag2, new Point3d(), col, dimMat);
+                uint yellowFlag = AthGdxBasics.flag_make(Cpl_Net.Gdx.color.YELLOW);
+                dp.gdx().imagePt(null, yellowFlag, new Point3d(), col, dimMat);
             }
 
             if (!Ename.isNullOrEmpty(glazingObj))
@@ -2329,8 +2329,8 @@ namespace QuavaNorSharp.Dialoge
                     if (glazingParmDtaf != null)
                         glazingParmDtaf.set(new object[] { "MTX" }, mat2);
 
-                    uint flag3 = AthGdxBasics.flag_make(Cpl_Net.Gdx.color.YELLOW);
-                    dp.gdx().imagePt(null, flag3, new Point3d(), col, mat2);
+                    uint yellowFlag = AthGdxBasics.flag_make(Cpl_Net.Gdx.color.YELLOW);
+                    dp.gdx().imagePt(null, yellowFlag, new Point3d(), col, mat2);
 
                     dp.gdx().AddDisplayList(Main.gdx_image_by_type("BAR", glazingDtaf, glazingParmDtaf));
                 }

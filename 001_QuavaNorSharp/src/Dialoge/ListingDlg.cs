@@ -1240,14 +1240,14 @@ namespace QuavaNorSharp.Dialoge {
 			string type = ""; Cpl_Net.Main.objectType(obj, ref type);
 			Cpl_Net.Ename[] path = null;
 			if (Cpl_Net.Main.barType(obj) || Cpl_Net.Main.normBarType(obj) || Cpl_Net.Main.panelType(obj) || Cpl_Net.Main.plateType(obj) || Cpl_Net.Main.fplateType(obj) || type == "WELD" || type == "3DSOLID") {
-				Cpl_Net.Ename obj2 = obj;
+				Cpl_Net.Ename element = obj;
 				if (!Cpl_Net.Ename.isNullOrEmpty(obj)) {
 					Cpl_Net.DtaFilePointer temp = Cpl_Net.DtaFilePointer.open(Cpl_Net.DtaType.ELEM, Cpl_Net.DtaFilePointer.kReadWrite, obj, null);
 					// obj becomes the owning build so the TOP walk starts from it, not from the
 					// element.
 					temp.get(null).get("BUILD", ref obj);
 					Cpl_Net.DtaFilePointer.close(ref temp);
-					path = new Cpl_Net.Ename[] { obj, obj2 };
+					path = new Cpl_Net.Ename[] { obj, element };
 				}
 			}
 			else path = new Cpl_Net.Ename[] { obj };

@@ -1013,10 +1013,10 @@ namespace QuavaNorSharp.Dialoge
         private String[] objLst(String[] path)
         {
             String[] list = new String[0];
-            Object[] list1 = Main.pipeDir(path);
+            Object[] dirKeys = Main.pipeDir(path);
 
-            if (list1 != null && list1.Length != 0) {
-                foreach (Object f in list1) {
+            if (dirKeys != null && dirKeys.Length != 0) {
+                foreach (Object f in dirKeys) {
                     DataItem p = Main.pipeGet(CFG.PathAsStrArr(path, f, ""));
                     String type="";
                     if ((object)p != null) {
