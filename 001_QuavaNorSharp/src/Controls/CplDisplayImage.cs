@@ -725,23 +725,23 @@ namespace QuavaNorSharp.Controls
                                                 for (int j = i + 1; j < this.m_gdx.lenGet(); j++)
                                                 {
                                                     {
-                                                        uint? flag1 = this.m_gdx.flagGet(j);
-                                                        if (flag1 != null && ((flag1 & 4) == 0))
+                                                        uint? nextFlag = this.m_gdx.flagGet(j);
+                                                        if (nextFlag != null && ((nextFlag & 4) == 0))
                                                         {
                                                             break;
                                                         }
-                                                        if (this.m_gdx.typeGet(j) != Gdx.type.T_REG || flag1 == null || ((flag1 & 2) == 0))
+                                                        if (this.m_gdx.typeGet(j) != Gdx.type.T_REG || nextFlag == null || ((nextFlag & 2) == 0))
                                                         {
                                                             break;
                                                         }
-                                                        HatchPropGdx hatch1 = hatchGdx(this.m_gdx.hatchGet(j));
-                                                        if (hatch1 == null || hatch.pattern != hatch1.pattern || hatch.angle != hatch1.angle || hatch.scale != hatch1.scale || hatch.cross != hatch1.cross)
+                                                        HatchPropGdx nextHatch = hatchGdx(this.m_gdx.hatchGet(j));
+                                                        if (nextHatch == null || hatch.pattern != nextHatch.pattern || hatch.angle != nextHatch.angle || hatch.scale != nextHatch.scale || hatch.cross != nextHatch.cross)
                                                         {
                                                             break;
                                                         }
                                                         {
                                                             Color pen_color0 = pen.Color;
-                                                            this.set_color(j, flag1, pen, ref win_color, ref bkColorInv, true);
+                                                            this.set_color(j, nextFlag, pen, ref win_color, ref bkColorInv, true);
                                                             // A region that needs another color ends merging.
                                                             // The pen is restored so this region is hatched in
                                                             // its own color.

@@ -93,13 +93,13 @@ namespace QuavaNorSharp.Controls
             {
                 // This item is not enabled.
                 // Find the first enabled one.
-                ListBoxItem item2 = null;
+                ListBoxItem nextItem = null;
                 do
                 {
                     index++;
                     if (index >= Items.Count) { index = 0; }
-                    item2 = Items[index] as ListBoxItem;
-                } while (!(item2.Enabled));
+                    nextItem = Items[index] as ListBoxItem;
+                } while (!(nextItem.Enabled));
                 // SetSelected fires this handler again. That second pass finds an enabled entry
                 // and stops.
                 SetSelected(index, true);
