@@ -28,14 +28,14 @@ namespace QuavaNorSharp.Models.AthProject
 				{
 					return null;
 				}
-				string str = string.Empty;
-				data.get(DBItem._KeyLABEL, ref str);
-				string str2 = string.Empty;
-				data.get(Sheet._KeyOrder, ref str2);
-				NetBase.Model.General.Label label = NetBase.Model.General.Label.Parse(str);
+				string labelText = string.Empty;
+				data.get(DBItem._KeyLABEL, ref labelText);
+				string itemNumber = string.Empty;
+				data.get(Sheet._KeyOrder, ref itemNumber);
+				NetBase.Model.General.Label label = NetBase.Model.General.Label.Parse(labelText);
 				// An empty parsed label becomes null, so callers test Label for null rather than
 				// for Count.
-				return new Sheet.EdgePartData(str2, label.Count > 0 ? label : null);
+				return new Sheet.EdgePartData(itemNumber, label.Count > 0 ? label : null);
 			}
 
 			public EdgePartData(string itemNumber, ILabel label)

@@ -333,9 +333,9 @@ namespace QuavaNorSharp.Models.AthProject
 			{
 				return true;
 			}
-			foreach (var item2 in _Items)
+			foreach (var child in _Items)
 			{
-				if(item2.Has(item))
+				if(child.Has(item))
 				{
 					return true;
 				}
@@ -450,13 +450,13 @@ namespace QuavaNorSharp.Models.AthProject
 			{
 				return "";
 			}
-			int num = 0;
-			foreach (int num2 in labelBits)
+			int txtGen = 0;
+			foreach (int bit in labelBits)
 			{
-				num += num2;
+				txtGen += bit;
 			}
 			var dataItem = new DataItem(genOrig);
-			dataItem.set(_KeyTXTGEN, num);
+			dataItem.set(_KeyTXTGEN, txtGen);
 			dataItem.set(_KeyTXTSEQU, labelBits);
 			dataItem.set(_KeyNBR, (int)count);
 			dataItem.set(_KeyCPOS, posNumber);
