@@ -155,7 +155,7 @@ namespace QuavaNor.Tests.RalvoNorStart
             var output = new StringWriter();
             var shell = new HostShell.Shell(new StringReader("(LispToCSharpToLisp2)\n(ath_no_such_function)\n"), output);
             shell.Load(typeof(NetCommands.AthCommandsPlugin).Assembly.Location);
-            // AthCommands' 105 LISP functions and 5 commands (JOBS.md), the plug-in's only ones
+            // AthCommands' 105 LISP functions and 5 commands, the plug-in's only ones
             Assert.Equal(105, shell.LispNames.Count());
             Assert.Equal(5, shell.CommandNames.Count());
             Assert.Contains("ath_ejot_test", shell.LispNames);
