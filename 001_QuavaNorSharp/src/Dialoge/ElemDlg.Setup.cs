@@ -9,14 +9,13 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Lib1 = Cpl_Net;
-using Lib2 = QuavaNorSharp.Basics;
-using Lib3 = QuavaNorSharp.Controls;
-using Lib4 = SolriNia.Dialoge;
+using CplNet = Cpl_Net;
+using CplBasics = QuavaNorSharp.Basics;
+using CplControls = QuavaNorSharp.Controls;
 
 namespace QuavaNorSharp.Dialoge
 {
-	public partial class ElemDlg : Lib2.CplForm
+	public partial class ElemDlg : CplBasics.CplForm
 	{
 		/// <summary>
 		/// Client position of the last left click on displayImage1.
@@ -178,17 +177,17 @@ namespace QuavaNorSharp.Dialoge
 
 			setRscMAP ();
 
-			Lib3.cplEditProp flags = new Lib3.cplEditProp ();
+			CplControls.cplEditProp flags = new CplControls.cplEditProp ();
 			// Read from getFormat once, and every numeric box below is set up with it.
-			flags.format = (Lib1.lFormat)this.getFormat ();
-			flags.type = Lib3.cplTextBox.type.kFloat;
+			flags.format = (CplNet.lFormat)this.getFormat ();
+			flags.type = CplControls.cplTextBox.type.kFloat;
 			// One flags object serves every text box below, and each setEditFlags call takes the
 			// type, flag, precision and units set last before it. Moving a call to another spot in
 			// this list changes the values that box gets, and a box added at the end inherits
 			// whatever the last box used.
 			flags.flag = 71;
 			flags.prec = 2;
-			flags.baseUnits = Lib1.lUnit.Millimeter;
+			flags.baseUnits = CplNet.lUnit.Millimeter;
 
 			// param
 			tb_depth.setEditFlags (flags);
@@ -238,16 +237,16 @@ namespace QuavaNorSharp.Dialoge
 
 			// offset
 			flags.flag = 7;
-			flags.baseUnits = Lib1.lUnit.Millimeter;
-			flags.dispUnits = Lib1.lUnit.Millimeter;
+			flags.baseUnits = CplNet.lUnit.Millimeter;
+			flags.dispUnits = CplNet.lUnit.Millimeter;
 			tb_rel.setEditFlags (flags);
-			tb_rel.setFormat (Lib1.lFormat.Feet);
+			tb_rel.setFormat (CplNet.lFormat.Feet);
 
 			flags.flag = 67;
-			flags.baseUnits = Lib1.lUnit.Millimeter;
+			flags.baseUnits = CplNet.lUnit.Millimeter;
 			// Unknown stays in flags from here on, so tb_offset, the axis-tab boxes and the two
 			// string boxes are configured with it too.
-			flags.dispUnits = Lib1.lUnit.Unknown;
+			flags.dispUnits = CplNet.lUnit.Unknown;
 			tb_abs.setEditFlags (flags);
 
 			flags.flag = 65;
@@ -262,7 +261,7 @@ namespace QuavaNorSharp.Dialoge
 
 			// From here the type is string with flag 0. Numeric boxes must be configured above
 			// this point, or they are set up as text fields.
-			flags.type = Lib3.cplTextBox.type.kString;
+			flags.type = CplControls.cplTextBox.type.kString;
 			flags.flag = 0;
 			tb_label.setEditFlags (flags);
 			tb_order.setEditFlags (flags);
@@ -271,7 +270,7 @@ namespace QuavaNorSharp.Dialoge
 			// unrecognised value matches none of the branches, so the designer's tab stays
 			// selected and no mode-specific defaults are loaded there.
 			string mode = "";
-			Lib1.Main.cfgGet (new object[]{"*ELEM*", "MODE"}, ref mode);
+			CplNet.Main.cfgGet (new object[]{"*ELEM*", "MODE"}, ref mode);
 			// Each branch selects its tab first and then loads defaults0 before its own tab's
 			// defaults.
 			if (mode == "MAIN")
@@ -313,102 +312,102 @@ namespace QuavaNorSharp.Dialoge
 		{
 			// Dialog Buttons
 
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem (this.btn_OK.Name, "DLG_001",      "Ok"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem (this.btn_Cancel.Name, "DLG_002", "Abbrechen"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem (this.btn_OK.Name, "DLG_001",      "Ok"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem (this.btn_Cancel.Name, "DLG_002", "Abbrechen"));
 
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(gb0.Name, "ATH_DCL_DRAW_091", "Darstellung"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(gb1.Name, "ATH_DCL_DRAW_002", "Ansicht"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(radio_weather.Name, "ATH_DCL_DRAW_003", "Wetterseite"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(radio_room.Name, "ATH_DCL_DRAW_004", "Raumseite"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(gb2.Name, "ATH_DCL_DRAW_005", "Zeichnen"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(chk_mark.Name, "ATH_DCL_DRAW_173", "Markieren"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(gb3.Name, "ATH_DCL_DRAW_013", "Feld"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(chk_is_frame.Name, "ATH_DCL_DRAW_006", "Rahmen"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(chk_is_symbol.Name, "ATH_DCL_DRAW_020", "Symbol"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_field.Name, "ATH_DCL_DRAW_007", "Typ"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_variant.Name, "ATH_ELEM_047", "Teilung"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(gb4.Name, "ATH_DCL_DRAW_117", "Zuschnitt"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(radio_fld_g.Name, "ATH_DCL_DRAW_010", "Gehrung"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(radio_fld_h.Name, "ATH_DCL_DRAW_011", "Horizontal durchlaufend"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(radio_fld_v.Name, "ATH_DCL_DRAW_012", "Vertikal durchlaufend"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(radio_fld_var.Name, "ATH_DCL_ST3D_285", "Verschieden"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(gb0.Name, "ATH_DCL_DRAW_091", "Darstellung"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(gb1.Name, "ATH_DCL_DRAW_002", "Ansicht"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(radio_weather.Name, "ATH_DCL_DRAW_003", "Wetterseite"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(radio_room.Name, "ATH_DCL_DRAW_004", "Raumseite"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(gb2.Name, "ATH_DCL_DRAW_005", "Zeichnen"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(chk_mark.Name, "ATH_DCL_DRAW_173", "Markieren"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(gb3.Name, "ATH_DCL_DRAW_013", "Feld"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(chk_is_frame.Name, "ATH_DCL_DRAW_006", "Rahmen"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(chk_is_symbol.Name, "ATH_DCL_DRAW_020", "Symbol"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_field.Name, "ATH_DCL_DRAW_007", "Typ"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_variant.Name, "ATH_ELEM_047", "Teilung"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(gb4.Name, "ATH_DCL_DRAW_117", "Zuschnitt"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(radio_fld_g.Name, "ATH_DCL_DRAW_010", "Gehrung"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(radio_fld_h.Name, "ATH_DCL_DRAW_011", "Horizontal durchlaufend"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(radio_fld_v.Name, "ATH_DCL_DRAW_012", "Vertikal durchlaufend"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(radio_fld_var.Name, "ATH_DCL_ST3D_285", "Verschieden"));
 
 			// The tab page and its group box share one resource key, so both show the same text.
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(tab_param.Name, "ATH_DCL_DRAW_022", "Parameter"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(gb5.Name, "ATH_DCL_DRAW_022", "Parameter"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_depth.Name, "ATH_ELEM_022", "Tiefe"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_vt.Name, "ATH_DCL_DRAW_127", "Versatz"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(gb6.Name, "ATH_DCL_DRAW_023", "Rahmenbreite"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(gb7.Name, "ATH_DCL_DRAW_029", "Überschlag"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_b0.Name, "ATH_DCL_DRAW_055", "Vorgabe"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(chk_b_var.Name, "ATH_DCL_ST3D_285", "Verschieden"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(chk_fb_var.Name, "ATH_DCL_ST3D_285", "Verschieden"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_b1.Name, "ATH_DCL_DRAW_024", "Unten"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_b2.Name, "ATH_DCL_DRAW_025", "Rechts"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_b3.Name, "ATH_DCL_DRAW_026", "Oben"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_b4.Name, "ATH_DCL_DRAW_027", "Links"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(gb8.Name, "ATH_DCL_DRAW_179", "Gleichartig"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(btn_take.Name, "ATH_DCL_DRAW_120", "Übernehmen"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(tab_param.Name, "ATH_DCL_DRAW_022", "Parameter"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(gb5.Name, "ATH_DCL_DRAW_022", "Parameter"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_depth.Name, "ATH_ELEM_022", "Tiefe"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_vt.Name, "ATH_DCL_DRAW_127", "Versatz"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(gb6.Name, "ATH_DCL_DRAW_023", "Rahmenbreite"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(gb7.Name, "ATH_DCL_DRAW_029", "Überschlag"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_b0.Name, "ATH_DCL_DRAW_055", "Vorgabe"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(chk_b_var.Name, "ATH_DCL_ST3D_285", "Verschieden"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(chk_fb_var.Name, "ATH_DCL_ST3D_285", "Verschieden"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_b1.Name, "ATH_DCL_DRAW_024", "Unten"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_b2.Name, "ATH_DCL_DRAW_025", "Rechts"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_b3.Name, "ATH_DCL_DRAW_026", "Oben"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_b4.Name, "ATH_DCL_DRAW_027", "Links"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(gb8.Name, "ATH_DCL_DRAW_179", "Gleichartig"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(btn_take.Name, "ATH_DCL_DRAW_120", "Übernehmen"));
 
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(tab_profile.Name, "ATH_CS_ELEM_002", "Profile"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(tab_profile.Name, "ATH_CS_ELEM_002", "Profile"));
 			// Given as a literal name instead of a field's Name, as are the sash, infill and gb_ig
 			// entries below. Renaming that control leaves the entry pointing at the old name, and
 			// the compiler does not catch it.
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem("btn_frame", "ATH_CS_ELEM_003", "Rahmen"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(gb12.Name, "ATH_CS_ELEM_004", "Falztiefe"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_frame_sash.Name, "ATH_CS_ELEM_005", "zu Flügel"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_frame_bottom.Name, "ATH_CS_ELEM_006", "zu Flügel unten"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_frame_door.Name, "ATH_CS_ELEM_007", "zu Türflügel unten"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_frame_fix.Name, "ATH_CS_ELEM_008", "Glasfalz Rahmen"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_frame_bar.Name, "ATH_CS_ELEM_009", "Glasfalz Rahmensprosse"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem("btn_frame", "ATH_CS_ELEM_003", "Rahmen"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(gb12.Name, "ATH_CS_ELEM_004", "Falztiefe"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_frame_sash.Name, "ATH_CS_ELEM_005", "zu Flügel"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_frame_bottom.Name, "ATH_CS_ELEM_006", "zu Flügel unten"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_frame_door.Name, "ATH_CS_ELEM_007", "zu Türflügel unten"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_frame_fix.Name, "ATH_CS_ELEM_008", "Glasfalz Rahmen"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_frame_bar.Name, "ATH_CS_ELEM_009", "Glasfalz Rahmensprosse"));
 
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(gb13.Name, "ATH_CS_ELEM_010", "Einspanung Fassade"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(this.chk_sill_fixing.Name, "ATH_CS_ELEM_026", "Unten"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_frame_thick.Name, "ATH_CS_ELEM_011", "Dicke"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_frame_width.Name, "ATH_CS_ELEM_012", "Breite"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_frame_vt.Name, "ATH_CS_ELEM_013", "Versatz"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(gb13.Name, "ATH_CS_ELEM_010", "Einspanung Fassade"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(this.chk_sill_fixing.Name, "ATH_CS_ELEM_026", "Unten"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_frame_thick.Name, "ATH_CS_ELEM_011", "Dicke"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_frame_width.Name, "ATH_CS_ELEM_012", "Breite"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_frame_vt.Name, "ATH_CS_ELEM_013", "Versatz"));
 
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem("btn_sash", "ATH_CS_ELEM_014", "Flügel"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem("gb_ig1", "ATH_CS_ELEM_015", "Falztiefe"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_sash_frame.Name, "ATH_CS_ELEM_016", "zu Rahmen"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_sash_bottom.Name, "ATH_CS_ELEM_017", "zu Rahmen unten"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_sash_door.Name, "ATH_CS_ELEM_018", "zu Türrahmen unten"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_sash_fix.Name, "ATH_CS_ELEM_019", "Galsfalz Flügel"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_sash_bar.Name, "ATH_CS_ELEM_020", "Glasfalz Flügelsprosse"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem("btn_sash", "ATH_CS_ELEM_014", "Flügel"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem("gb_ig1", "ATH_CS_ELEM_015", "Falztiefe"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_sash_frame.Name, "ATH_CS_ELEM_016", "zu Rahmen"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_sash_bottom.Name, "ATH_CS_ELEM_017", "zu Rahmen unten"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_sash_door.Name, "ATH_CS_ELEM_018", "zu Türrahmen unten"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_sash_fix.Name, "ATH_CS_ELEM_019", "Galsfalz Flügel"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_sash_bar.Name, "ATH_CS_ELEM_020", "Glasfalz Flügelsprosse"));
 			
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem("btn_infill", "ATH_CS_ELEM_021", "Füllung"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem("gb_ig2", "ATH_CS_ELEM_022", "Füllung"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_infill_thick.Name, "ATH_CS_ELEM_023", "Dicke"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_infill_inset.Name, "ATH_CS_ELEM_024", "Einstand"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_infill_vt.Name, "ATH_CS_ELEM_025", "Versatz"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem("btn_infill", "ATH_CS_ELEM_021", "Füllung"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem("gb_ig2", "ATH_CS_ELEM_022", "Füllung"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_infill_thick.Name, "ATH_CS_ELEM_023", "Dicke"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_infill_inset.Name, "ATH_CS_ELEM_024", "Einstand"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_infill_vt.Name, "ATH_CS_ELEM_025", "Versatz"));
 			
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(tab_axis.Name, "ATH_DCL_DRAW_116", "Achsen"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(gb9.Name, "ATH_DCL_DRAW_116", "Achsen"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(chk_colin_equal.Name, "ATH_ELEM_021", "Colinear gleich"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(gb10.Name, "ATH_DCL_DRAW_122", "Position"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(radio_div_mod.Name, "ATH_DCL_DRAW_124", "Durch Punkt"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(radio_is_dlo.Name, "ATH_ELEM_023", "Gleiche Lichte"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_rel.Name, "ATH_DCL_DRAW_125", "Relativ"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_abs.Name, "ATH_DCL_DRAW_113", "Abstand"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_offset.Name, "ATH_DCL_BGR_028", "Verschiebung"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(gb11.Name, "ATH_DCL_DRAW_022", "Parameter"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(chk_all_equal.Name, "ATH_ELEM_020", "Alle gleich"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_b0_2.Name, "ATH_DCL_DRAW_126", "Breite"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_depth_2.Name, "ATH_ELEM_022", "Tiefe"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_vt_2.Name, "ATH_DCL_DRAW_127", "Versatz"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(tab_axis.Name, "ATH_DCL_DRAW_116", "Achsen"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(gb9.Name, "ATH_DCL_DRAW_116", "Achsen"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(chk_colin_equal.Name, "ATH_ELEM_021", "Colinear gleich"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(gb10.Name, "ATH_DCL_DRAW_122", "Position"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(radio_div_mod.Name, "ATH_DCL_DRAW_124", "Durch Punkt"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(radio_is_dlo.Name, "ATH_ELEM_023", "Gleiche Lichte"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_rel.Name, "ATH_DCL_DRAW_125", "Relativ"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_abs.Name, "ATH_DCL_DRAW_113", "Abstand"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_offset.Name, "ATH_DCL_BGR_028", "Verschiebung"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(gb11.Name, "ATH_DCL_DRAW_022", "Parameter"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(chk_all_equal.Name, "ATH_ELEM_020", "Alle gleich"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_b0_2.Name, "ATH_DCL_DRAW_126", "Breite"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_depth_2.Name, "ATH_ELEM_022", "Tiefe"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_vt_2.Name, "ATH_DCL_DRAW_127", "Versatz"));
 
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(tab_admin.Name, "ATH_DCL_BGR_073", "Verwaltung"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(gb_prop.Name, "ATH_DCL_ST3D_312", "Eigenschaften"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_folder.Name, "ATH_DCL_ST3D_461", "Ordner"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl100.Name, "ATH_DCL_ST3D_072", "Name"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_label.Name, "ATH_DCL_ST3D_288", "Bezeichnung"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(lbl_order.Name, "ATH_DCL_ST3D_289", "Artikel"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(btn_restore.Name, "ATH_DCL_BGR_003\\...", "Holen..."));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(btn_save.Name, "ATH_DCL_BGR_004\\...", "Speichern..."));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(btn_object.Name, "ATH_DCL_0000_115\\ <", "Objekt <"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(btn_preset.Name, "ATH_ELEM_025", "Als Vorgabe"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(btn_preset_rem.Name, "ATH_CS_ELEM_001", "Vorgabe entfernen"));
-			RSC_MAP.Add (new Lib2.CplForm.CtrlResourceItem(btn_reset.Name, "ATH_DCL_ST3D_460", "Reset"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(tab_admin.Name, "ATH_DCL_BGR_073", "Verwaltung"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(gb_prop.Name, "ATH_DCL_ST3D_312", "Eigenschaften"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_folder.Name, "ATH_DCL_ST3D_461", "Ordner"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl100.Name, "ATH_DCL_ST3D_072", "Name"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_label.Name, "ATH_DCL_ST3D_288", "Bezeichnung"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(lbl_order.Name, "ATH_DCL_ST3D_289", "Artikel"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(btn_restore.Name, "ATH_DCL_BGR_003\\...", "Holen..."));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(btn_save.Name, "ATH_DCL_BGR_004\\...", "Speichern..."));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(btn_object.Name, "ATH_DCL_0000_115\\ <", "Objekt <"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(btn_preset.Name, "ATH_ELEM_025", "Als Vorgabe"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(btn_preset_rem.Name, "ATH_CS_ELEM_001", "Vorgabe entfernen"));
+			RSC_MAP.Add (new CplBasics.CplForm.CtrlResourceItem(btn_reset.Name, "ATH_DCL_ST3D_460", "Reset"));
 
 			// Applied once, after every entry above has been added.
 			upd ("RSC", this.Controls);
@@ -437,7 +436,7 @@ namespace QuavaNorSharp.Dialoge
 				m_clickedPoint = new Point (e.X, e.Y);
 				
 				string mode = "";
-				Lib1.Main.cfgGet (new object[]{"*ELEM*", "MODE"}, ref mode);
+				CplNet.Main.cfgGet (new object[]{"*ELEM*", "MODE"}, ref mode);
 				if (mode == "MAIN") ath_elem_main_action ("img");
 				if (mode == "AXIS") ath_elem_axis_action ("img");
 			}
@@ -560,14 +559,14 @@ namespace QuavaNorSharp.Dialoge
 		/// </summary>
 		private void tb_depth_Validating (object sender, CancelEventArgs e)
 		{
-			if (((Lib3.cplTextBox)sender).Modified)
+			if (((CplControls.cplTextBox)sender).Modified)
 			{
 				ath_elem_param_action ("depth");
 			}
 		}
 		private void tb_b0_Validating (object sender, CancelEventArgs e)
 		{
-			if (((Lib3.cplTextBox)sender).Modified)
+			if (((CplControls.cplTextBox)sender).Modified)
 			{
 				ath_elem_param_action ("b0");
 			}
@@ -582,28 +581,28 @@ namespace QuavaNorSharp.Dialoge
 		}
 		private void tb_b1_Validating (object sender, CancelEventArgs e)
 		{
-			if (((Lib3.cplTextBox)sender).Modified)
+			if (((CplControls.cplTextBox)sender).Modified)
 			{
 				ath_elem_param_action ("b1");
 			}
 		}
 		private void tb_b2_Validating (object sender, CancelEventArgs e)
 		{
-			if (((Lib3.cplTextBox)sender).Modified)
+			if (((CplControls.cplTextBox)sender).Modified)
 			{
 				ath_elem_param_action ("b2");
 			}
 		}
 		private void tb_b3_Validating (object sender, CancelEventArgs e)
 		{
-			if (((Lib3.cplTextBox)sender).Modified)
+			if (((CplControls.cplTextBox)sender).Modified)
 			{
 				ath_elem_param_action ("b3");
 			}
 		}
 		private void tb_b4_Validating (object sender, CancelEventArgs e)
 		{
-			if (((Lib3.cplTextBox)sender).Modified)
+			if (((CplControls.cplTextBox)sender).Modified)
 			{
 				ath_elem_param_action ("b4");
 			}
