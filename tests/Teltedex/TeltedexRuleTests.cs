@@ -64,6 +64,24 @@ namespace QuavaNor.Tests.Teltedex
         }
 
         [Fact]
+        public void The_all_tags_block_search_needs_a_match_for_each_wildcard_and_keeps_the_list()
+        {
+            var db = new Database(true, true);
+            using (var tr = db.TransactionManager.StartTransaction())
+            {
+                var ms = (BlockTableRecord)tr.GetObject(db.CurrentSpaceId, OpenMode.ForWrite);
+                Work.Block(db, tr, ms, "C", "POS", "");
+                Work.Block(db, tr, ms, "A", "POS", "", "HEIGHTMAX", "");
+                Work.Block(db, tr, ms, "B", "POS", "", "HEIGHT", "");
+                tr.Commit();
+            }
+            var tags = new List<string> { "Pos", "Height*" };
+
+            Assert.Equal(new[] { "A", "B" }, AcObjectExtensions._Database.dtGetBlocksWithAttribute(db, tags, true));
+            Assert.Equal(new[] { "Pos", "Height*" }, tags);
+        }
+
+        [Fact]
         public void A_missing_configuration_gives_none_and_is_written_where_asked_with_defaults()
         {
             using (var w = new Work())

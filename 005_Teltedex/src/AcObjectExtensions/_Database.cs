@@ -328,49 +328,32 @@ namespace AcObjectExtensions
                                     {
                                         lsAttributes[((AttributeDefinition)entity).Tag.ToUpper()] = true;
                                     }
-                                    else //dieses Attribut ist NICHT enthalten
+                                    // Every wildcard entry the tag matches counts as found.
+                                    foreach (string val in _Attributes)
                                     {
-                                        Boolean blAddAttribute = false; //wenn TRUE dann Attribut den Attributen hinzufügen.
-                                        foreach (string val in _Attributes)
+                                        // Wildcard patterns cannot be empty; a zero-length
+                                        // entry makes Substring throw.
+                                        string strHelp = val.Substring(0, val.Length - 1);
+                                        if ((val.EndsWith("*")) && (((AttributeDefinition)entity).Tag.ToUpper().StartsWith(strHelp.ToUpper())))
                                         {
-                                            // Wildcard patterns cannot be empty; a zero-length
-                                            // entry makes Substring throw.
-                                            string strHelp = val.Substring(0, val.Length - 1);
-                                            if ((val.EndsWith("*")) && (((AttributeDefinition)entity).Tag.ToUpper().StartsWith(strHelp.ToUpper())))
-                                            {
-                                                // der Attributname endet mit einem * und der gelesene Attributname beginnt ab 
-                                                // den Zeichen des *
-                                                // ergo z.B. :  val = Height* 
-                                                //                        012345
-                                                // somit wird Height und HeightMax als gefundenes Attribut definiert.
-                                                lsAttributes[((AttributeDefinition)entity).Tag.ToUpper()] = true;
-                                                blAddAttribute = true;
-                                                break;
-                                            }
+                                            // der Attributname endet mit einem * und der gelesene Attributname beginnt ab 
+                                            // den Zeichen des *
+                                            // ergo z.B. :  val = Height* 
+                                            //                        012345
+                                            // somit wird Height und HeightMax als gefundenes Attribut definiert.
+                                            lsAttributes[val.ToUpper()] = true;
                                         }
-
-                                        //Attribut dem collection hinzufügen, wenn noch nicht vorhanden
-                                        if (blAddAttribute)
-                                        {
-                                            // The caller's list is changed: tags matched by a
-                                            // wildcard are appended, so they are checked and reset
-                                            // in the loop below for later blocks.
-                                            if (!_Attributes.Contains(((AttributeDefinition)entity).Tag))
-                                                _Attributes.Add(((AttributeDefinition)entity).Tag);
-                                        }                                        
                                     }
                                 }
                             }
                         }
 
-                        // A block is kept only if every non-wildcard tag was seen in it.
+                        // A block is kept only if every listed tag, and for each wildcard some tag
+                        // it matches, was seen in it.
                         Boolean blAddBlock = true; // Wenn True wird Block hinzugefügt.
                         //Attribute überprüfen
                         foreach (string val in _Attributes)
                         {
-                            if (val.EndsWith("*")) //falls das Attribut über Wildcard dynamisch hinzugefügt wurde
-                                continue;
-
                             if (!lsAttributes[val.ToUpper()])
                                 blAddBlock = false;
 
