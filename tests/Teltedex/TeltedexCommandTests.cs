@@ -77,10 +77,12 @@ namespace QuavaNor.Tests.Teltedex
                     ms.AppendEntity(new DBText { TextString = "Plan P1-15" });
                 });
                 Work.Drawing(w.Dir + "\\OLD2.dwg", (db, tr, ms) => Work.Block(db, tr, ms, "TB", "PROJECT", ""));  // no index block
+                File.WriteAllText(w.Dir + "\\OLD3.dwg", "unreadable");
                 Work.Xlsx(w.At("list.xlsx"), "OUTPUT",
                     new[] { "OLD_FILENAME", "Filename", "SHEET", "M_REV", "OLD", "NEW", "PROJECT", "Date_1" },
                     new[] { "OLD1", "NEW1", "01", "A", "P1-15", "P1-17", "Hall 3", "13.12.2026" },
-                    new[] { "OLD2", "NEW2", "01", "A", "P1-15", "P1-17", "Hall 4", "13.12.2026" });
+                    new[] { "OLD2", "NEW2", "01", "A", "P1-15", "P1-17", "Hall 4", "13.12.2026" },
+                    new[] { "OLD3", "NEW3", "01", "A", "P1-15", "P1-17", "Hall 5", "13.12.2026" });
 
                 Work.Run(null, "_NewByCopy", w.Dir, w.At("list.xlsx"));
 
@@ -92,6 +94,8 @@ namespace QuavaNor.Tests.Teltedex
                 string[] log = File.ReadAllLines(Work.Find(w.Dir, "\\log.txt"));
                 Assert.EndsWith("\\NEW1-01-A.dwg", log[0]);
                 Assert.Contains("\\NEW2-01-A.dwg\t*ERROR*[W01]: ", log[1]);
+                Assert.Contains("\\NEW3-01-A.dwg\t*ERROR*[001]: ", log[2]);
+                Assert.Equal("unreadable", File.ReadAllText(Work.Find(w.Dir, "\\NEW3-01-A.dwg")));
             }
         }
 
@@ -101,16 +105,19 @@ namespace QuavaNor.Tests.Teltedex
             using (var w = new Work())
             {
                 Work.Drawing(w.Dir + "\\A-100.dwg", (db, tr, ms) => Work.Block(db, tr, ms, "TB", "PROJECT", "", "DRAWN", "me"));
+                File.WriteAllText(w.Dir + "\\A-101.dwg", "unreadable");
                 Work.Xlsx(w.At("list.xlsx"), "OUTPUT",
                     new[] { "created by list" },
                     new[] { "Filename_from_Folder", "New_Filename", "PROJECT" },
-                    new[] { "A-100", "B-200", "Hall 3" });
+                    new[] { "A-100", "B-200", "Hall 3" },
+                    new[] { "A-101", "B-201", "Hall 4" });
 
                 Work.Run(null, "_CreateByCopy", w.Dir, w.At("list.xlsx"));
 
                 var atts = Work.Attributes(Work.Read(Work.Find(w.Dir, "\\B-200.dwg")), "TB");
                 Assert.Equal("Hall 3", atts["PROJECT"]);
                 Assert.Equal("me", atts["DRAWN"]);
+                Assert.Equal("unreadable", File.ReadAllText(Work.Find(w.Dir, "\\B-201.dwg")));
             }
         }
 

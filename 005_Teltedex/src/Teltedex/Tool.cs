@@ -572,12 +572,13 @@ namespace Teltedex
                         {
                             _LogEntry += "\t*ERROR*[001]: " + _e.Message;
                             _FehlerMeldung = true;
+                            _CloseDWG = true;
                         }
                         finally
                         {
                             // The save runs in finally, so a drawing is written back even when the
                             // edit step failed. In that case the log line also carries the error
-                            // text.
+                            // text. A drawing that could not be read is not saved.
                             if (_LogVersuchen && !_CloseDWG)
                             {
                                 try
@@ -838,6 +839,7 @@ namespace Teltedex
                         {
                             _LogEntry += "\t*ERROR*[001]: " + _e.Message;
                             _FehlerMeldung = true;
+                            _CloseDWG = true;
                         }
                         finally
                         {
