@@ -28,6 +28,9 @@ namespace QuavaNor.Tests.Teltedex
                 var atts = Work.Attributes(exp, "NEWB1");
                 Assert.Equal("B1.001", atts["PART_NUMBER"]);
                 Assert.Equal("S235", atts["MATERIAL"]);
+                // The renamed block stays in the drawing the command ran on.
+                var main = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Database;
+                Assert.True(((BlockTable)main.BlockTableId.GetObject(OpenMode.ForRead)).Has("NEWB1"));
             }
         }
 

@@ -1312,7 +1312,8 @@ namespace Teltedex
 
         /// <summary>
         /// Interactive entry point on the active drawing's database. The outer transaction stays
-        /// open around the whole run, and the inner transactions nest inside it.
+        /// open around the whole run, and the inner transactions nest inside it. It is committed
+        /// at the end, so their edits stay in the drawing.
         /// </summary>
         public static void RunTool(bool _ExportToAutoCAD, bool _Batch)
         {
@@ -1331,6 +1332,7 @@ namespace Teltedex
             using (var tr = Teltedex.ToolMain.mInitialize._db.TransactionManager.StartTransaction())
             {
                 RunTool(Teltedex.ToolMain.mInitialize._db);
+                tr.Commit();
             }
         }
 
