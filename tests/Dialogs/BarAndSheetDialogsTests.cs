@@ -101,7 +101,7 @@ namespace QuavaNor.Tests.Dialogs
         }
 
         // The menus' values: T (RTT) for OK, nil (RTNIL) else.
-        private const int RTT = 5021, RTNIL = 5019;
+        private static readonly Autodesk.AutoCAD.DatabaseServices.TypedValue RTT = new Autodesk.AutoCAD.DatabaseServices.TypedValue(5021), RTNIL = new Autodesk.AutoCAD.DatabaseServices.TypedValue(5019);
 
         // ath_ehseet_project_menu: the dialog writes each change at once; on Cancel (m_ret 0) the
         // method sets back the PROJECT entry it copied before.

@@ -63,7 +63,7 @@ namespace QuavaNor.Tests.Dialogs
         }
 
         // The menus' values: T (RTT) for OK, nil (RTNIL) else.
-        private const int RTT = 5021, RTNIL = 5019;
+        private static readonly Autodesk.AutoCAD.DatabaseServices.TypedValue RTT = new Autodesk.AutoCAD.DatabaseServices.TypedValue(5021), RTNIL = new Autodesk.AutoCAD.DatabaseServices.TypedValue(5019);
 
         // ath_logi_elem_label_bar_menu: menu() copies the element's stored order into the
         // attribute, shows the dialog and writes the attribute's order to the element only on OK;

@@ -19,8 +19,8 @@ namespace QuavaNor.Tests.DialogsStair
                 Environment.SetEnvironmentVariable("CPL_DATA_DIR", Path.Combine(Path.GetTempPath(), "QuavaNor.Tests.DialogsStair." + Guid.NewGuid().ToString("N")));
         }
 
-        // The function's values: T (RTT) for OK, nil else.
-        private const int RTT = 5021;
+        // The function's values: T (RTT) for OK, nil (RTNIL) else.
+        private static readonly Autodesk.AutoCAD.DatabaseServices.TypedValue RTT = new Autodesk.AutoCAD.DatabaseServices.TypedValue(5021), RTNIL = new Autodesk.AutoCAD.DatabaseServices.TypedValue(5019);
 
         private static object adsTableTabgenDial(string button, Action<Form> edit)
         {
@@ -29,7 +29,7 @@ namespace QuavaNor.Tests.DialogsStair
         }
 
         [Fact]
-        public void Table_tabgen_dial_lists_the_columns_of_the_subtype()
+        public void Table_tabgen_dial_lists_the_columns_of_the_subtype_and_gives_nil_on_Cancel()
         {
             Main.cfgSet(new object[] { "*TABGEN*", "SUBTYPE" }, "STAIR_TEST");
             Main.cfgSet(new object[] { "*TABGEN*", "SUBTYPES", "STAIR_TEST" }, "Treppen");
@@ -56,6 +56,9 @@ namespace QuavaNor.Tests.DialogsStair
             Assert.Equal("Laenge", name);
             Assert.True(posLocked);        // a required column: its check box cannot be cleared
             Assert.True(lengthSummable);   // a FLOAT column can be summed
+
+            Assert.Equal(RTNIL, adsTableTabgenDial("btn_Cancel", f =>
+                QuavaNor.Tests.Dialogs.LeaderAndPartDialogsTests.ValidateOnlyFocused(f, f.ActiveControl)));
         }
 
         // A scale typed into the scale box is the table's SCALE, and the box keeps it.

@@ -695,7 +695,7 @@ namespace NetCommands
         }
         
         [LispFunction("ath_ehseet_project_menu")]
-        public int adsESheetProject(ResultBuffer lispArgs)
+        public TypedValue adsESheetProject(ResultBuffer lispArgs)
         {
             // A copy of the PROJECT config is taken before the dialog. On return code 0 it is
             // restored, so changes made inside the dialog are undone.
@@ -705,13 +705,13 @@ namespace NetCommands
             if(dlg.m_ret == 0)
                 Main.cfgSet(new object[] {"*EASY_SHEET*", "PROJECT"}, data);
             if(dlg.m_ret == 1)
-                return RTT;
+                return acedRetT();
             else
-                return RTNIL;
+                return acedRetNil();
         }
         
         [LispFunction("ath_ehseet_unfold_dim_menu")]
-        public int adsESheetUnfoldDim(ResultBuffer lispArgs)
+        public TypedValue adsESheetUnfoldDim(ResultBuffer lispArgs)
         {
             // As with the project menu, the DIMENSION config is restored on return code 0.
             DataItem data = Main.cfgGet(new object[] {"*EASY_SHEET*", "DIMENSION"});
@@ -720,9 +720,9 @@ namespace NetCommands
             if(dlg.m_ret == 0)
                 Main.cfgSet(new object[] {"*EASY_SHEET*", "DIMENSION"}, data);
             if(dlg.m_ret == 1)
-                return RTT;
+                return acedRetT();
             else
-                return RTNIL;
+                return acedRetNil();
         }
 
         [LispFunction("ath_fplate_dial")]
@@ -792,14 +792,14 @@ namespace NetCommands
         }
 
         [LispFunction("ath_logi_elem_label_bar_menu")]
-        public int adsLogiElemLabelBarMenu(ResultBuffer lispArgs)
+        public TypedValue adsLogiElemLabelBarMenu(ResultBuffer lispArgs)
         {
             LogiElemLabelBarDlg dlg = new LogiElemLabelBarDlg();
             dlg.menu();
             if(dlg.m_ret == 1)
-                return RTT;
+                return acedRetT();
             else
-                return RTNIL;
+                return acedRetNil();
         }
         
         [LispFunction("ath_logi_elem_bar_work_dial")]
@@ -956,14 +956,14 @@ namespace NetCommands
         }
         
         [LispFunction("ath_table_tabgen_dial")]
-        public int adsTableTabgenDial(ResultBuffer lispArgs)
+        public TypedValue adsTableTabgenDial(ResultBuffer lispArgs)
         {
             TableTabgenDlg dlg = new TableTabgenDlg();
             dlg.ShowDialog();
             if(dlg.m_ret == 1)
-                return RTT;
+                return acedRetT();
             else
-                return RTNIL;
+                return acedRetNil();
         }
         
         [LispFunction("ath_tagging_dial")]
