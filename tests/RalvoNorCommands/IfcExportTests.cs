@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Autodesk.AutoCAD.DatabaseServices;
 using Cpl_Net;
@@ -62,6 +63,43 @@ namespace QuavaNor.Tests.RalvoNorCommands
         public void ath_export_ifc_leaves_out_objects_whose_order_is_not_exported()
         {
             Assert.DoesNotMatch(@"IFCMEMBER\('[^']{22}',\$,'8'", Export());
+        }
+
+        // A background solid (of a bar: BGRSOLIDS; of a background node: SOLIDS) lies where its own matrix
+        // (BGRMATRIX<i>) puts it, in the IFC file and in the drawing of the solids beside it alike.
+        [Theory]
+        [InlineData("BAR", "BGRSOLIDS")]
+        [InlineData("BGR", "SOLIDS")]
+        public void ath_export_ifc_places_a_background_solid_by_its_own_matrix_in_the_drawing_too(string type, string list)
+        {
+            var box = new Solid3d();
+            box.CreateBox(1000, 60, 40);
+            var bgr = new Solid3d();
+            bgr.CreateBox(100, 100, 100);
+            string file = Path.Combine(Path.GetTempPath(), "cmds_" + Guid.NewGuid().ToString("N") + ".ifc");
+            Main.cfgSet(new object[] { "*IFC_OBJECTS*" }, null);
+            Main.cfgSet(new object[] { "*IFC_EXPORT*", "TARGET" }, file);
+            Main.cfgSet(new object[] { "*IFC_EXPORT*", "ORDERS" }, new[] { "100" });
+            Main.cfgSet(new object[] { "*IFC_OBJECTS*", "B1", "", "TYPE" }, type);
+            Main.cfgSet(new object[] { "*IFC_OBJECTS*", "B1", "", "GEN", "ORDER" }, "100");
+            Main.cfgSet(new object[] { "*IFC_OBJECTS*", "B1", "", "MTX" }, new Matrix3d());
+            Main.cfgSet(new object[] { "*IFC_OBJECTS*", "B1", "", "SOLID" }, new Ename(StepExportTests.AddToModelSpace(box)));
+            Main.cfgSet(new object[] { "*IFC_OBJECTS*", "B1", "", list }, new[] { new Ename(StepExportTests.AddToModelSpace(bgr)) });
+            Main.cfgSet(new object[] { "*IFC_OBJECTS*", "B1", "", "BGRMATRIX0" }, new Matrix3d().setToTranslation(new Vector3d(5000, 0, 0)));
+            Main.cfgSet(new object[] { "*SOLID_EXPORT*" }, 1);
+            try { AthJob.Call("ath_export_ifc"); }
+            finally { Main.cfgSet(new object[] { "*SOLID_EXPORT*" }, 0); }
+
+            Assert.Equal(4, Regex.Matches(File.ReadAllText(file), "=IFCCARTESIANPOINT\\(\\(4950").Count);
+            using (var db = new Database(false, true))
+            {
+                db.ReadDwgFile(Path.ChangeExtension(file, ".dwg"), FileOpenMode.OpenForReadAndAllShare, true, null);
+                using (var tr = db.TransactionManager.StartTransaction())
+                {
+                    var ms = (BlockTableRecord)tr.GetObject(((BlockTable)tr.GetObject(db.BlockTableId, OpenMode.ForRead))[BlockTableRecord.ModelSpace], OpenMode.ForRead);
+                    Assert.Contains(ms.Cast<ObjectId>(), id => ((Entity)tr.GetObject(id, OpenMode.ForRead)).GeometricExtents.MinPoint.X == 4950);
+                }
+            }
         }
     }
 }

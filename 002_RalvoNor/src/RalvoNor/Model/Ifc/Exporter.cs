@@ -278,7 +278,7 @@ namespace RalvoNor.Model.Ifc
                                     act_bgr_solids.Add(
                                         new System.Collections.Generic.KeyValuePair<Cpl_Net.Color, Cpl_Net.Ename>(
                                         act_color, solids[i]));
-                                    if (SaveDWG) AddSolid(mtx, solids[i], act_color);
+                                    if (SaveDWG) AddSolid(transform_mtx, solids[i], act_color);
                                 }
                                 Cpl_Net.Main.cfgGet(CFG.Path("*IFC_OBJECTS*", path, "", "ASSEMBLYNAME"), ref assembly_name);
                                 Cpl_Net.Main.cfgGet(CFG.Path("*IFC_OBJECTS*", path, "", "LASTINASSEMBLY"), ref last_assembly);
@@ -325,7 +325,7 @@ namespace RalvoNor.Model.Ifc
                                             act_solids.Add(
                                                 new System.Collections.Generic.KeyValuePair<Cpl_Net.Color, Cpl_Net.Ename>(
                                                 act_color, solids[i]));
-                                            if (SaveDWG) AddSolid(mtx, solids[i], act_color);
+                                            if (SaveDWG) AddSolid(transform_mtx, solids[i], act_color);
                                         }
                                     }
                                 }
