@@ -1,3 +1,4 @@
+using System.Linq;
 using Autodesk.AutoCAD.DatabaseServices;
 using QuavaNor.Tests.RalvoNorStart;
 using Xunit;
@@ -78,6 +79,23 @@ namespace QuavaNor.Tests.WPF
 
 			Assert.Equal(expected.p1.x, ridge.p1.x, 6);
 			Assert.Equal(expected.p2.x, ridge.p2.x, 6);
+		}
+
+		// ath_aux_constr's preview seen from the east (O) or west: drawn as the program's named views
+		// (AthGdxBasics) look from there.
+		[Theory]
+		[InlineData(QuavaNorSharp.VMs.Ath_K3DForm.ViewDirection.O, "O")]
+		[InlineData(QuavaNorSharp.VMs.Ath_K3DForm.ViewDirection.W, "W")]
+		public void ath_aux_constr_preview_looks_from_the_chosen_side(QuavaNorSharp.VMs.Ath_K3DForm.ViewDirection dir, string view)
+		{
+			var roof = new QuavaNorSharp.VMs.Ath_K3DForm.WalmdachVM(null) { ViewDirection = dir };
+
+			var drawn = (Cpl_Net.VertexArray)roof.CurrentPreview.getDisplayList().Single().geom;
+			var expected = roof.GetGeometry().transformBy(QuavaNorSharp.VMs.GdxFolder.AthGdxBasics.cpl_g_mtx_view_dir(view));
+
+			// A corner away from the view's centre: the side looked from decides where it lies.
+			Assert.Equal(expected.getVertex(9).p1.x, drawn.getVertex(9).p1.x, 6);
+			Assert.Equal(expected.getVertex(9).p1.y, drawn.getVertex(9).p1.y, 6);
 		}
 
 		// ath_ldr_dial (LeaderCmd) and the object editors (ObjectEditCmd): cancelled, nothing is

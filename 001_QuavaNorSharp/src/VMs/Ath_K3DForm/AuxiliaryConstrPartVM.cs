@@ -108,9 +108,9 @@ namespace QuavaNorSharp.VMs.Ath_K3DForm
 				case ViewDirection.S:
 					return new Vector3d(0.0, -1.0, 0.0);
 				case ViewDirection.O:
-					return new Vector3d(-1.0, 0.0, 0.0);
-				case ViewDirection.W:
 					return new Vector3d(1.0, 0.0, 0.0);
+				case ViewDirection.W:
+					return new Vector3d(-1.0, 0.0, 0.0);
 				case ViewDirection.P:
 					return new Vector3d(0.0, 0.0, 1.0);
 				default:
