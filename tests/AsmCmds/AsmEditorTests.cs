@@ -6,6 +6,7 @@ using Cpl_Net;
 using NetBase.Model.Assembly;
 using NetBase.Model.General;
 using QuavaNorSharp.Models.AsmDefEditor;
+using QuavaNorSharp.VMs.AsmDefEditor;
 using RalvoNor.VMs;
 using Xunit;
 using AcCore = Autodesk.AutoCAD.ApplicationServices.Core;
@@ -86,6 +87,20 @@ namespace QuavaNor.Tests.AsmCmds
             string type = null;
             Assert.True(reader.GetPartGenData(part).get("TYPE", ref type));
             Assert.Equal("KLOTZ", type);
+        }
+
+        // The kind of outline set on an extrusion's view-model is handed to the editor's save, as
+        // its length and taper are.
+        [Fact]
+        public void A_region_type_set_on_an_extrusion_is_saved()
+        {
+            var part = new ExtrusionDefinition("E");
+            object saved = null;
+            var vm = new ExtrusionVM(part, null, lUnit.CM, m => saved = m);
+
+            vm.Region = ExtrusionDefinition.RegionType.Gasket;
+
+            Assert.Same(part, saved);
         }
 
         // Adding parts: each picked closed outline, taken relative to the base point, becomes an

@@ -23,12 +23,12 @@ namespace QuavaNorSharp.VMs.AsmDefEditor
         public IReadOnlyList<RegionType> RegionTypes { get { return _RegionTypes; } }
         public RegionType Region
         {
-            // Unlike Length and Taper, setting Region neither checks for an unchanged value nor
-            // calls SaveModel, so the change lives only in the model until something else saves.
+            // Unlike Length and Taper, setting Region does not check for an unchanged value.
             get => Model.Region;
             set
             {
                 Model.Region = value;
+                SaveModel();
                 NotifyPropertyChanged(nameof(Region));
             }
         }
