@@ -89,6 +89,20 @@ namespace QuavaNor.Tests.RalvoNorCommands
             Assert.False(red.Attributes.ContainsKey("Farbe"));
         }
 
+        // The Revit family context of ath_bim_export's window with a family folder but no XML name
+        // reads no file: the folder's nameless ".xml" is not the family's.
+        [Fact]
+        public void ath_bim_export_revit_context_without_an_xml_name_reads_nothing()
+        {
+            var folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "revit_" + System.Guid.NewGuid().ToString("N")) + System.IO.Path.DirectorySeparatorChar;
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllText(folder + ".xml", "<RvtFamily Name=\".xml\"><Parameters><RvtFamilyPrameter Name=\"B\">1</RvtFamilyPrameter></Parameters></RvtFamily>");
+
+            var vm = new RevitFamilyExportVM(new RevitExportParameterData { Folder = folder, XmlFilename = "" });
+
+            Assert.Empty(vm.RevitDataItems);
+        }
+
         /// <summary>A bar of the drawing as the bar insert makes it: its axis carrying its type and definition.</summary>
         private static Ename Bar(Ename definition, double length, string order)
         {

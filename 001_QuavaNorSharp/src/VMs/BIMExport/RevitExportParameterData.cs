@@ -25,9 +25,9 @@ namespace QuavaNorSharp.VMs.BIMExport
         public RevitXmlData GetXMLParams(string xmlFilename)
         {
             RevitXmlData revitParams = new RevitXmlData(this.Folder, xmlFilename);
-            // The argument is not tested here. Reading happens when either the folder or this
-            // object's XmlFilename is non-empty, and is skipped only when both are empty.
-            if (!string.IsNullOrEmpty(this.Folder) || !string.IsNullOrEmpty(this.XmlFilename))
+            // Reading happens when the passed filename and either the folder or this object's
+            // XmlFilename are non-empty.
+            if ((!string.IsNullOrEmpty(this.Folder) || !string.IsNullOrEmpty(this.XmlFilename)) && !string.IsNullOrEmpty(xmlFilename))
             {
                 revitParams.ReadXML();
             }
