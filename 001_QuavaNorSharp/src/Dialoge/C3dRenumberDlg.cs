@@ -1190,7 +1190,7 @@ namespace QuavaNorSharp.Dialoge
                 DtaFilePointer.close(ref obj_bp);
                 DtaFilePointer.close(ref elem_bp);
             }
-            return new DtaFilePointer();
+            return DtaFilePointer.open(DtaType.DATAITEM, DtaFilePointer.kReadWrite, ref0);
         }
         //==============================================================================
         static private bool ath_logi_object_purge()
