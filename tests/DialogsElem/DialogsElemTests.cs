@@ -158,6 +158,22 @@ namespace QuavaNor.Tests.DialogsElem
             Assert.Equal("G", Cfg("", "*ELEM*", "FIELD", "0", "CUT", "TL"));
         }
 
+        // Its OK with all four corners alike stores that corner code as the field's whole cut.
+        [Fact]
+        public void ElemCut_dialog_OK_with_equal_corners_sets_the_whole_cut()
+        {
+            Element("MAIN");
+            foreach (string corner in new[] { "CUT", "TL", "TR", "BL", "BR" })
+                Main.cfgSet(new object[] { "*ELEM*", "FIELD", "0", "CUT", corner }, "G");
+            using (BarAndSheetDialogsTests.PressWhenOpen<ElemCutDlg>("btn_OK", f =>
+            {
+                foreach (string corner in new[] { "tl", "tr", "bl", "br" })
+                    Find<RadioButton>(f, "radio_" + corner + "_h").PerformClick();
+            }))
+                Assert.Equal(1, ElemElevationDial("btn_OK", f => Find<Button>(f, "btn_fld_cut").PerformClick()));
+            Assert.Equal("H", Cfg("", "*ELEM*", "FIELD", "0", "CUT", "CUT"));
+        }
+
         // elem+: `dlg.ShowDialog(); return dlg.m_ret;` on a placed element (ORIG, whose data
         // names the fields' objects). A frame side picked on the frame page is the field's active
         // side at once, shown with its bar (it has no glazing).

@@ -919,7 +919,7 @@ namespace QuavaNorSharp.Dialoge
                             ptr.set("CUT", null);
                             if (cpl_elem_cut_equal(ptr)) 
                             {
-                                double x = 0;
+                                string x = "";
                                 if (ptr2.get(new object[] {"CUT", "TL"}, ref x)) 
                                 {
 	                                cpl_elem_field_set(elem_stack, new string[] {"CUT", "CUT"}, x);

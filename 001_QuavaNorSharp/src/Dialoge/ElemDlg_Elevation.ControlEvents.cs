@@ -777,7 +777,7 @@ namespace QuavaNorSharp.Dialoge
                             cut.set("CUT", null);
                             if (ath_elem_cut_equal(cut))
                             {
-                                double cut0 = 0;
+                                string cut0 = "";
                                 if (fld.get(new object[] { "CUT", "TL" }, ref cut0))
                                 {
                                     ath_elem_field_set(stack, new string[] { "CUT", "CUT" }, cut0);
