@@ -827,8 +827,8 @@ namespace QuavaNorSharp.Dialoge
 		/// <summary>
 		/// Returns the outer layers, first and then last, that may take an edge band. The result is
 		/// empty for zero or one layer. Each outer layer needs an edge-enabled material and a true
-		/// sheetCsR0 result. The second-highest layer must be SPACE: for keys 1,2,3 that is layer
-		/// 2, in both checks.
+		/// sheetCsR0 result. The outer layer's neighbour must be SPACE: the second-highest layer
+		/// for the last, the second layer for the first.
 		/// </summary>
 		public static int[] ath_panel_sandwich_enable(Ename obj)
         {
@@ -888,7 +888,7 @@ namespace QuavaNorSharp.Dialoge
 	        if (key_lst.Length > 1)
 	        {
 		        spaceEnable = sn.get(new object[]{
-			        CplArray.Reverse(key_lst)[1],
+			        key_lst[1],
 			        "MAT" }, ref mat ) && mat == "SPACE";
 	        }
 	        if (not_equal_lastKey_firstKey && succeed_MAT_get && isEdgeEnable && s_cs_and && spaceEnable)
