@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Cpl_Net;
 using QuavaNorSharp.Basics;
 using QuavaNorSharp.Dialoge;
+using SolriNia.Dialoge;
 using Xunit;
 using AthJob = QuavaNor.Tests.RalvoNorStart.AthJob;
 
@@ -304,6 +305,31 @@ namespace QuavaNor.Tests.Dialogs
             Assert.True(ok);
             Assert.Equal("ITS", shown);
             Assert.Equal("SWISS", Cfg("", "*PANEL_EDIT*", "SEAL", "NAME"));
+        }
+
+        // The article editor as the panel dialog opens it (ath_panel_item_edit): its list shows
+        // only the entries with a label, and the one picked there becomes the current name.
+        [Fact]
+        public void PanelItem_edit_makes_the_picked_entry_current()
+        {
+            Main.cfgSet(new object[] { "*PANEL_EDIT*", "ITEM" }, null);
+            Main.cfgSet(new object[] { "*PANEL_EDIT*", "ITEM", "NAME" }, "B");
+            Main.cfgSet(new object[] { "*PELDETRO_OBJ_PROP*", "*PELDETRO_PANEL*", "EDGE" }, null);
+            Main.cfgSet(new object[] { "*PELDETRO_OBJ_PROP*", "*PELDETRO_PANEL*", "EDGE", "A", "ORDER" }, "1");
+            Main.cfgSet(new object[] { "*PELDETRO_OBJ_PROP*", "*PELDETRO_PANEL*", "EDGE", "B", "LABEL" }, "Bee");
+            Main.cfgSet(new object[] { "*PELDETRO_OBJ_PROP*", "*PELDETRO_PANEL*", "EDGE", "C", "LABEL" }, "Cee");
+            string shown = null;
+            bool ok;
+            using (PressWhenOpen<PanelItemEditDlg>("btn_OK", f =>
+            {
+                ComboBox cb = Find<ComboBox>(f, "nam_lst_cb");
+                shown = (string)cb.SelectedItem;
+                cb.SelectedIndex = cb.Items.Count - 1;
+            }))
+                ok = PanelItemEditDlg.ath_panel_item_edit("EDGE");
+            Assert.True(ok);
+            Assert.StartsWith("B ", shown);
+            Assert.Equal("C", Cfg("", "*PANEL_EDIT*", "ITEM", "NAME"));
         }
 
         // The article number dialog as the build audit and the object editors open it: Cancel

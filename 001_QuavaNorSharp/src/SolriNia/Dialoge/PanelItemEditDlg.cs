@@ -17,6 +17,8 @@ namespace SolriNia.Dialoge {
     Button save_btn; Button rem_btn; Button add_btn;
     CplComboBox nam_lst_cb; CplLabelTextBox short_tb; Label short_lbl; GroupBox gb1;
     private ToolTip toolTip1;
+    // The names the combo lists, in its order.
+    string[] nam_cb_lst = new string[] { };
     
     
     public PanelItemEditDlg() {
@@ -172,9 +174,8 @@ namespace SolriNia.Dialoge {
       // Auswahlliste //
       if (key == "nam_lst") {
         int nam_idx = nam_lst_cb.SelectedIndex;
-        // The combo index is used directly as an index into the sorted key list, so the combo
-        // items must stay in the same sorted order.
-        string nam_nxt = nam_idx == -1 ? "" : (string)nam_lst[nam_idx];
+        // The combo index maps to the names the combo was filled with.
+        string nam_nxt = nam_idx == -1 ? "" : nam_cb_lst[nam_idx];
         if (nam_nxt.Length > 0) {
           Main.cfgSet(new object[] { "*PANEL_EDIT*", "ITEM", "NAME" }, nam_nxt);
         }
@@ -364,6 +365,7 @@ namespace SolriNia.Dialoge {
 
       // Namensfelder
       nam_lst_cb.Items.Clear();
+      nam_cb_lst = new string[] { };
       // Only entries that have a LABEL key appear in the combo.
       foreach (string nam_str in art_lst) {
         string art = "";
@@ -372,9 +374,10 @@ namespace SolriNia.Dialoge {
           string nam = nam_str.StartsWith("*") ? "*" : nam_str;
           string lbl = Main.dLabel(art, null);
           nam_lst_cb.Items.Add(nam + "   " + lbl);
+          nam_cb_lst = CplArray.Append(nam_cb_lst, nam_str);
         }
       }
-      int nam_idx = Array.IndexOf(art_lst, art_cur);
+      int nam_idx = Array.IndexOf(nam_cb_lst, art_cur);
       // Select only when the combo holds enough items for that index.
       if (nam_idx != -1 && nam_lst_cb.Items.Count > nam_idx) {
         nam_lst_cb.SelectedIndex = nam_idx;
