@@ -285,6 +285,37 @@ namespace QuavaNor.Tests.Dialogs
             Assert.Equal(new[] { 1.0, -1.0, 1.0 }, new[] { scal.x, scal.y, scal.z });
         }
 
+        // A part without a hatch pattern takes the system hatch layer's pattern, angle (50) and
+        // scale (40).
+        [Fact]
+        public void Hole_dial_gives_a_part_without_a_pattern_the_system_hatch()
+        {
+            DataItem hatch = Main.cfgGet(new object[] { "*CPL_LAYER*", "SYSTEM", "*HATCH" });
+            Main.cfgSet(new object[] { "*CPL_LAYER*", "SYSTEM", "*HATCH", 2 }, "ANSI31");
+            Main.cfgSet(new object[] { "*CPL_LAYER*", "SYSTEM", "*HATCH", 50 }, 30.0);
+            Main.cfgSet(new object[] { "*CPL_LAYER*", "SYSTEM", "*HATCH", 40 }, 2.5);
+            var id = QuavaNor.Tests.RalvoNorCommands.StepExportTests.AddToModelSpace(new Autodesk.AutoCAD.DatabaseServices.DBPoint());
+            DtaFilePointer fp = DtaFilePointer.open(DtaType.ENAME, DtaFilePointer.kReadWrite, new Ename(id));
+            fp.set(new object[] { "", "TYPE" }, "HOLE");
+            DtaFilePointer.close(ref fp);
+            var editor = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Editor;
+            editor.SetImpliedSelection(new[] { id });
+            try
+            {
+                using (PressWhenOpen<HoleDlg>("btn_Cancel"))
+                    Assert.Equal(0, AthJob.Call("ath_hole_dial"));
+            }
+            finally
+            {
+                editor.SetImpliedSelection(new Autodesk.AutoCAD.DatabaseServices.ObjectId[0]);
+                Main.cfgSet(new object[] { "*CPL_LAYER*", "SYSTEM", "*HATCH" }, hatch);
+            }
+            fp = DtaFilePointer.open(DtaType.ENAME, DtaFilePointer.kRead, new Ename(id));
+            double ang = 0, scale = 0;
+            Assert.True(fp.get(new object[] { "", "HPANG" }, ref ang) && fp.get(new object[] { "", "HPSCALE" }, ref scale));
+            Assert.Equal(new[] { 30.0, 2.5 }, new[] { ang, scale });
+        }
+
         // The edge seal chooser as the panel dialogs open it (ath_panel_seal_select): a stored
         // seal the pane count does not offer falls back to the first; the one picked is kept on OK.
         [Fact]

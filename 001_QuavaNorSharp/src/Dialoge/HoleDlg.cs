@@ -1823,7 +1823,7 @@ namespace QuavaNorSharp.Dialoge
                 double def_paraB = 0.0;
                 if (Main.cfgGet(new object[] { "*CPL_LAYER*", "SYSTEM", "*HATCH", 40 }, ref def_paraB))
                 {
-                    gen_white.set("HPANG", def_paraB);
+                    gen_white.set("HPSCALE", def_paraB);
                 }
             }
 
