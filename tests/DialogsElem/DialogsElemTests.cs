@@ -131,6 +131,24 @@ namespace QuavaNor.Tests.DialogsElem
             Assert.Equal(new[] { "0" }, Cfg(new string[0], "*ELEM*", "STACK"));
         }
 
+        // So on the axis page: a click that leaves no axis of the list selected.
+        [Fact]
+        public void ElemElevation_dial_axis_list_without_a_selection_does_not_fail()
+        {
+            Element("AXIS");
+            foreach (string axis in new[] { "1", "2" })
+                Main.cfgSet(new object[] { "*ELEM*", "FIELD", "0", "AXIS", axis, "VT" }, 10.0);
+            Main.cfgSet(new object[] { "*ELEM*", "AXIS", "ACT" }, "1");
+            Exception thrown = null;
+            Assert.Equal(1, ElemElevationDial("btn_OK", f =>
+            {
+                ListBox lb = Find<ListBox>(f, "lb_ax_lst");
+                try { lb.SelectedIndex = 1; lb.SelectedIndex = -1; }
+                catch (Exception e) { thrown = e; }
+            }));
+            Assert.Null(thrown);
+        }
+
         [Fact]
         public void ElemElevation_dial_object_selection_returns_3_and_keeps_the_mode()
         {

@@ -685,10 +685,10 @@ namespace QuavaNorSharp.Dialoge
                 var lb_ax_lst_idx = lb_ax_lst.SelectedIndex;
 
 
-                if (axis_lst != null)
+                if (axis_lst != null && lb_ax_lst_idx >= 0)
                 {
                     // The list index is taken to match the order of axis_lst, because the list box
-                    // is filled in that order.
+                    // is filled in that order. With no row selected, no axis is active.
                     sel_axis = axis_lst[lb_ax_lst_idx];
                 }
 
