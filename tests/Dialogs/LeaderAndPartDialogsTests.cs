@@ -203,6 +203,36 @@ namespace QuavaNor.Tests.Dialogs
             }
         }
 
+        // ath_obj_lib_dial's library load (AthObjectHandler.LoadLibrary) merges the file's objects
+        // into the session's library, also before any folder was loaded; a name already there
+        // asks with yes and no only, and yes overwrites the entry.
+        [Fact]
+        public void ObjLib_library_load_merges_its_objects_and_overwrites_a_clashing_name_on_yes()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "objlib_load.olb");
+            Type handler = typeof(ObjLibDlg).Assembly.GetType("QuavaNorSharp.Logic.AthObjectHandler");
+            Func<object> load = () => handler.GetMethod("LoadLibrary", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(Activator.CreateInstance(handler, "BAR"), new object[] { file });
+            var lib = new DataItem();
+            lib.set(new[] { "", "FORMAT" }, "2010");
+            lib.set(new[] { "B1", "", "TYPE" }, "BAR");
+            lib.set(new[] { "B1", "", "LABEL" }, "new");
+            Assert.True(Main.d_bwrite(null, file, lib));
+            Main.cfgSet("*LIB_FOLDER*", null);
+            Main.cfgSet(new object[] { "*OBJ_LIB*", "BAR" }, null);
+
+            Assert.Equal(1, load());
+            Assert.Equal("new", Cfg("", "*OBJ_LIB*", "BAR", "LIB", "B1", "", "LABEL"));
+
+            Main.cfgSet(new object[] { "*OBJ_LIB*", "BAR", "LIB", "B1", "", "LABEL" }, "old");
+            string[] shown = null;
+            using (PressWhenOpen<CplYesNoAllMsgBox>("btn_Yes", f => shown = new[] { "btn_Yes", "btn_No", "btn_YesToAll", "btn_NoToAll" }.Where(b => Find<Button>(f, b).Visible).ToArray()))
+                Assert.Equal(1, load());
+            Assert.Equal(new[] { "btn_Yes", "btn_No" }, shown);
+            Assert.Equal("new", Cfg("", "*OBJ_LIB*", "BAR", "LIB", "B1", "", "LABEL"));
+            Main.cfgSet(new object[] { "*OBJ_LIB*", "BAR" }, null);
+        }
+
         // ath_fplate_dial: the view picked is kept; outside the schema view the direction arrow
         // is off and locked, its stored setting kept.
         [Fact]

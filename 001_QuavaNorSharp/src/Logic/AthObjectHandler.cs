@@ -152,10 +152,10 @@ namespace QuavaNorSharp.Logic
                         key = Main.strLib(LibType, (string)key);
                     }
 
-                    // An existing entry, or a stored answer of 2, leads to a prompt. Once the
-                    // answer is 3 it is kept and no more prompts are shown. In every case an
-                    // existing entry is left as it is in this branch.
-                    if (CFG.cfgDir(obj_lib_path, path_lib, key) != null || nOWrite == 2)
+                    // An existing entry leads to a prompt, unless an answer of 2 (yes to all) or
+                    // 3 (no to all) was given: such an answer is kept and no more prompts are
+                    // shown. An existing entry is overwritten on yes or yes to all.
+                    if (CFG.cfgDir(obj_lib_path, path_lib, key) != null && nOWrite != 2)
                     {
                         nOWrite = nOWrite == 3 ? nOWrite : (int)MsgBox.Show (
                                 Main.libFolderPath(CFG.PathAsStrArr(path_lib, key)) + "\n"
@@ -165,7 +165,7 @@ namespace QuavaNorSharp.Logic
 
                         Main.cfgSet(CFG.Path("*OBJ_LIB*", "OWRITE"), nOWrite);
                     }                   
-                    else
+                    if (CFG.cfgDir(obj_lib_path, path_lib, key) == null || nOWrite == 1 || nOWrite == 2)
                     {
                         // The data is read back from "*TMP*" under the raw name. strLibName strips
                         // the prefix that was just added to key.
@@ -413,7 +413,8 @@ namespace QuavaNorSharp.Logic
         private void UpdateLibFolder(string[] path)
         {
             object[] lib_path = CFG.Path("*LIB_FOLDER*", "TREE");
-            List<object> folder = new List<object>(CFG.cfgDir(lib_path, path));
+            // Before any library folder was loaded there is no tree, and nothing to walk.
+            List<object> folder = new List<object>(CFG.cfgDir(lib_path, path) ?? new object[0]);
             folder.Remove("");
 
             foreach(var tx in folder)
