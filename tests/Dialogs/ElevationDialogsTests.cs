@@ -91,6 +91,25 @@ namespace QuavaNor.Tests.Dialogs
             Assert.Equal(0, ElevationDial("btn_Cancel", f => { }));
         }
 
+        // The first project of the tree, picked, is stored as the tree's entry (index 0).
+        [Fact]
+        public void Elevation_dial_stores_the_first_project_picked_in_the_tree()
+        {
+            Elevation(1, new Ename[0]);
+            Main.cfgSet(new object[] { "*ELEVATION*", "MODE" }, "MAIN");
+            ElevationDial("btn_Cancel", f =>
+            {
+                TreeView tree = BarAndSheetDialogsTests.Find<TreeView>(f, "lstTv");
+                tree.SelectedNode = tree.Nodes[0];
+            });
+            Ename obj = null;
+            int act = -1;
+            Main.cfgGet(new object[] { "*ELEVATION*", "OBJ" }, ref obj);
+            Main.cfgGet(new object[] { "*ELEVATION*", "ACT" }, ref act);
+            Assert.Equal(Project, obj);
+            Assert.Equal(0, act);
+        }
+
         // Main tab: a lot ordering fewer pieces than the CAD-positions placed in it is a conflict
         // that "=" mends by raising its NBR; CAD-positions are inserted only while pieces are left,
         // and with them the view is the outside one.

@@ -56,8 +56,8 @@ namespace QuavaNorSharp.Controls
                 return null;
             }
 
-            // The first top-level node stands for no element, so it gives null.
-            if (this.SelectedNode == this.Nodes[0])
+            // A node that is not in the map stands for no element, so it gives null.
+            if (!_treeMap.ContainsKey(this.SelectedNode))
             {
                 return null;
             }
@@ -306,8 +306,7 @@ namespace QuavaNorSharp.Controls
                 OBJ = new Ename();
                 OBJ = this.getSelectedItem();
             }
-            // OBJ stays null when nothing is selected or the first node is selected, and null is
-            // stored.
+            // OBJ stays null when nothing is selected, and null is stored.
             Main.cfgSet(new object[] { "*ELEVATION*", "OBJ" }, OBJ);
 
             // search OBJ in available list
