@@ -960,7 +960,7 @@ public static string lobj_ref(object obj) {
       if (i < dicts.Length-1) path += "\\";
     }
   } else { 
-    DtaFilePointer p0 = DtaFilePointer.open(DtaType.EXTR,DtaFilePointer.kRead,(DataItem)obj);
+    DtaFilePointer p0 = DtaFilePointer.open(DtaType.EXTR,DtaFilePointer.kRead,cond ? (object)ename : obj);
     string name = "";
     p0.get(new object[]{ "", "NAME" }, ref name);
     if (name.Length==0) p0.get("NAME",ref name);

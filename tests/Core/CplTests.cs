@@ -17,6 +17,19 @@ namespace QuavaNor.Tests.Core
         }
 
         [Fact]
+        public void lobj_ref_of_an_entity_outside_the_library_tree_is_its_extrusion_path()
+        {
+            var e = new Cpl_Net.Ename(0x6C6F626A01);
+            var fp = Cpl_Net.DtaFilePointer.open(Cpl_Net.DtaType.EXTR, Cpl_Net.DtaFilePointer.kReadWrite, e);
+            fp.set(new object[] { "", "PROD" }, "ALU");
+            fp.set(new object[] { "", "SYS" }, "S50");
+            fp.set(new object[] { "", "NAME" }, "P1");
+            Cpl_Net.DtaFilePointer.close(ref fp);
+
+            Assert.Equal(@"ALU\S50\P1", cpl.lobj_ref(e));
+        }
+
+        [Fact]
         public void Cutline_modes_follow_the_cut_class_and_S_offers_them_only_with_a_cutline()
         {
             Assert.Empty(cpl.bar_cutline_modes("S", false));
