@@ -110,6 +110,37 @@ namespace QuavaNor.Tests.Dialogs
             Assert.Equal(0, act);
         }
 
+        // The dialog's tab control (CplTabControl) in folder-symbol mode: the tab is filled and its
+        // caption drawn on the fill.
+        [Fact]
+        public void Elevation_dial_tabs_as_folder_symbol_keep_their_captions()
+        {
+            Elevation(1, new Ename[0]);
+            Main.cfgSet(new object[] { "*ELEVATION*", "MODE" }, "MAIN");
+            bool filled = false, caption = false;
+            ElevationDial("btn_Cancel", f =>
+            {
+                var tabs = BarAndSheetDialogsTests.Find<QuavaNorSharp.Controls.CplTabControl>(f, "tabControl1");
+                tabs._tabCtrlAsFolderSymbol = true;
+                System.Drawing.Rectangle r = tabs.GetTabRect(0);
+                using (var bmp = new System.Drawing.Bitmap(r.Right, r.Bottom))
+                using (var g = System.Drawing.Graphics.FromImage(bmp))
+                {
+                    typeof(TabControl).GetMethod("OnDrawItem", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(tabs, new object[] { new DrawItemEventArgs(g, tabs.Font, r, 0, DrawItemState.None) });
+                    for (int x = r.Left; x < r.Right; x++)
+                        for (int y = r.Top; y < r.Bottom; y++)
+                        {
+                            System.Drawing.Color c = bmp.GetPixel(x, y);
+                            filled |= c.R == 255 && c.G == 192 && c.B == 128;
+                            caption |= c.R + c.G + c.B < 300;
+                        }
+                }
+            });
+            Assert.True(filled);
+            Assert.True(caption);
+        }
+
         // Main tab: a lot ordering fewer pieces than the CAD-positions placed in it is a conflict
         // that "=" mends by raising its NBR; CAD-positions are inserted only while pieces are left,
         // and with them the view is the outside one.

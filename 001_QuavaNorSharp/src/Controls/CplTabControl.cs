@@ -27,11 +27,8 @@ namespace QuavaNorSharp.Controls
             if (!TabPages[e.Index].Enabled)
                 textColor = SystemColors.GrayText;
 
-            Rectangle tabRect = GetTabRect(e.Index);
-            TextRenderer.DrawText(e.Graphics, TabPages[e.Index].Text, Font, tabRect, textColor);
-
-            // In folder-symbol mode the first page is recoloured and the tab bounds filled after
-            // the text is drawn, which paints over that text.
+            // In folder-symbol mode the first page is recoloured and the tab bounds filled before
+            // the text is drawn on them.
             if (_tabCtrlAsFolderSymbol)
             {
                 Color color = Color.FromArgb(255, 192, 128);
@@ -43,6 +40,9 @@ namespace QuavaNorSharp.Controls
                     e.Graphics.FillRectangle(brush, e.Bounds);
                 }
             }
+
+            Rectangle tabRect = GetTabRect(e.Index);
+            TextRenderer.DrawText(e.Graphics, TabPages[e.Index].Text, Font, tabRect, textColor);
         }
 
 		/// <summary>Fires the Selecting event. Prevents the disabled tab from being selected</summary>
