@@ -1012,6 +1012,17 @@ namespace QuavaNorSharp.Controls
                                             if (picIcon != null)
                                             {
                                                 dc.DrawIcon(picIcon, rect);
+                                                // An icon made from a handle does not own it, so
+                                                // the one GetHicon made is destroyed here.
+                                                if (picBitmap != null)
+                                                {
+                                                    QuavaNorSharp.Views.Helpers.SystemShellIcons.DestroyIcon(picIcon.Handle);
+                                                }
+                                                picIcon.Dispose();
+                                            }
+                                            if (picBitmap != null)
+                                            {
+                                                picBitmap.Dispose();
                                             }
                                         }
 
