@@ -205,5 +205,21 @@ namespace QuavaNor.Tests.WPF
             vm.CmdReset.Execute(null);
             Assert.False(vm.CmdSave.CanExecute(null));
         }
+
+        // ath_opt_path_menu: AthPathsVM's OK tells that a folder could not be created.
+        [Fact]
+        public void AthPaths_Ok_ReportsAFolderThatCannotBeCreated()
+        {
+            string appl = null, shown = null;
+            bool hadAppl = Main.cfgGet("*APPL*", ref appl);
+            Main.cfgSet("*APPL*", "ATH");
+            var vm = new AthPathsVM();
+            vm.CplDataLocal.Path = System.IO.Path.Combine(System.IO.Path.GetTempFileName(), "sub");
+            var box = CommandVM.ShowMessageBox;
+            CommandVM.InitMessageBox(m => shown = m);
+            try { vm.CmdOk.Execute(null); }
+            finally { CommandVM.InitMessageBox(box); Main.cfgSet("*APPL*", hadAppl ? appl : null); }
+            Assert.Equal("Ein oder mehrere Verzeichnisse können nicht erstellt werden.", shown);
+        }
     }
 }

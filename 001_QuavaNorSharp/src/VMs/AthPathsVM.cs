@@ -144,12 +144,13 @@ namespace QuavaNorSharp.VMs
         {
             // Folders are saved before the DLL check, so the folder paths persist even when the
             // interface library is absent. ATH_LOGI_DLL is updated and the menus reloaded only
-            // when the DLL exists.
+            // when the DLL exists. A folder that could not be stored is reported.
             m_Folders.SetCplFolders(CplMain.Path, CplDataGroup.Path, CplDataLocal.Path);
             m_Folders.SetProductFolders(AthMain.Path, AthDataGroup.Path, AthDataLocal.Path, 
                                         AthProfile.Path, AthUser.Path, AthLogi.Path);
 
-            m_Folders.Save();
+            if (!m_Folders.Save())
+                ShowMessageBox?.Invoke(Main.msgGet("ATH_CS_INIT_009", "Ein oder mehrere Verzeichnisse können nicht erstellt werden."));
 
             if (LogikalPathIsValid)
             {

@@ -128,28 +128,30 @@ namespace QuavaNorSharp.CPL.Models
 
         /// <summary>
         /// Each folder writes only if it changed. A Save with no changes still rewrites the LogiDll
-        /// entry.
+        /// entry. Gives false when a folder could not be created or written; the others are saved
+        /// all the same.
         /// </summary>
-        public void Save()
+        public bool Save()
         {
-            _CplMainPath.Save();
+            bool saved = _CplMainPath.Save();
 
-            _CplDataGroupPath.Save();
-            _CplDataLocalPath.Save();
+            saved &= _CplDataGroupPath.Save();
+            saved &= _CplDataLocalPath.Save();
 
-            _ProductMainPath.Save();
+            saved &= _ProductMainPath.Save();
 
-            _ProductDataGroupPath.Save();
-            _ProductDataGroupPath_ATH.Save();
-            _ProductDataLocalPath.Save();
-            _ProductDataLocalPath_ATH.Save();
+            saved &= _ProductDataGroupPath.Save();
+            saved &= _ProductDataGroupPath_ATH.Save();
+            saved &= _ProductDataLocalPath.Save();
+            saved &= _ProductDataLocalPath_ATH.Save();
 
-            _ProductProfilePath.Save();
-            _ProductUserPath.Save();
+            saved &= _ProductProfilePath.Save();
+            saved &= _ProductUserPath.Save();
 
             // Always written, because the file name forces the write, and no directory is created
             // for it.
-            _ProductLogiPath.Save(_LogikalDllName);
+            saved &= _ProductLogiPath.Save(_LogikalDllName);
+            return saved;
         }
 
         public void SetCplFolders(string CplMainPath, string CplDataGroupPath, string CplDataLocalPath)
