@@ -27,7 +27,7 @@ namespace QuavaNor.Tests.RalvoNorCommands
         }
 
         [Fact]
-        public void ath_mat_cut_menu_answers_nil_to_a_number_for_its_text_and_logs_that_a_text_was_expected()
+        public void ath_mat_cut_menu_answers_nil_to_a_number_or_nil_for_its_text_and_logs_that_a_text_was_expected()
         {
             string log = System.IO.Path.Combine(Main.DataFolder, "exceptions.log");
             long before = System.IO.File.Exists(log) ? new System.IO.FileInfo(log).Length : 0;
@@ -37,6 +37,12 @@ namespace QuavaNor.Tests.RalvoNorCommands
             Assert.Equal(5019, value.TypeCode);  // RTNIL
             Assert.Contains("Unexpected Type System.Int16 for argument at position 0. Expected System.String",
                 System.IO.File.ReadAllText(log).Substring((int)before));
+
+            before = new System.IO.FileInfo(log).Length;
+            value = (TypedValue)AthJob.Call("ath_mat_cut_menu", null, "~_CUT");
+
+            Assert.Equal(5019, value.TypeCode);
+            Assert.Contains("for argument at position 0. Expected System.String", System.IO.File.ReadAllText(log).Substring((int)before));
         }
 
         [Fact]

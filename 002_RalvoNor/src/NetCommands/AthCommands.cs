@@ -363,7 +363,7 @@ namespace NetCommands
             if (arg.TypeCode == RTSTR)
                 return (string) arg.Value;
             else
-                throw new ArgumentTypeMissmatch(args[pos].Value.GetType(),pos, typeof(string));
+                throw new ArgumentTypeMissmatch(args[pos].Value?.GetType(),pos, typeof(string));
         }
 
         /// <summary>
@@ -380,7 +380,7 @@ namespace NetCommands
             else if(arg.TypeCode == RTLONG)
                 return (int)arg.Value;
             else
-                throw new ArgumentTypeMissmatch(args[pos].Value.GetType(),pos, typeof(int));
+                throw new ArgumentTypeMissmatch(args[pos].Value?.GetType(),pos, typeof(int));
         }
 
         /// <summary>
@@ -398,7 +398,7 @@ namespace NetCommands
             else if(arg.TypeCode == RTLONG)
                 return (int) arg.Value;
             else
-                throw new ArgumentTypeMissmatch(args[pos].Value.GetType(),pos, typeof(double));
+                throw new ArgumentTypeMissmatch(args[pos].Value?.GetType(),pos, typeof(double));
         }
 
         /// <summary>
