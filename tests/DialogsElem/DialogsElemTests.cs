@@ -94,6 +94,45 @@ namespace QuavaNor.Tests.DialogsElem
             Assert.Equal("MAIN", Cfg("", "*ELEM*", "MODE"));
         }
 
+        /// <summary>
+        /// The element in the given mode with a compound root field 0 (object COMP) whose child
+        /// field 0\0 (object FIX, depth 70) names no NOT_EDIT keys.
+        /// </summary>
+        private static void CompoundElement(string mode)
+        {
+            Element(mode);
+            Main.cfgSet("*ATH_ELEM*", null);
+            Main.cfgSet(new object[] { "*ATH_ELEM*", "ELEVATION", "COMP", "", "COMPOUND" }, 1);
+            Main.cfgSet(new object[] { "*ELEM*", "FIELD", "0", "OBJ" }, "COMP");
+            Main.cfgSet(new object[] { "*ELEM*", "TREE", "0", "0", "" }, "0\\0");
+            Main.cfgSet(new object[] { "*ELEM*", "FIELD", "0\\0", "OBJ" }, "FIX");
+            Main.cfgSet(new object[] { "*ELEM*", "FIELD", "0\\0", "DEPTH" }, 70.0);
+        }
+
+        // In a compound field the value goes to its child field and the child's object; a child
+        // object that names no NOT_EDIT keys forbids none.
+        [Fact]
+        public void ElemElevation_dial_writes_the_entered_depth_to_the_child_of_a_compound_field()
+        {
+            CompoundElement("PARAM");
+            Assert.Equal(1, ElemElevationDial("btn_OK", f => Enter(Find<cplTextBox>(f, "tb_depth"), "80")));
+            Assert.Equal(80.0, Cfg(0.0, "*ELEM*", "FIELD", "0\\0", "DEPTH"));
+            Assert.Equal(80.0, Cfg(0.0, "*ELEM*", "FIELD0", "FIX", "DEPTH"));
+            Main.cfgSet("*ATH_ELEM*", null);
+        }
+
+        // So the element field set of ElemDlg (the front dialog's infill default sets IS_FRAME
+        // through it).
+        [Fact]
+        public void Elem_field_set_writes_the_child_of_a_compound_field()
+        {
+            CompoundElement("MAIN");
+            Assert.Equal(0, ElemDlg.cpl_elem_field_set(new[] { "0" }, new[] { "IS_FRAME" }, 0));
+            Assert.Equal(0, Cfg(-1, "*ELEM*", "FIELD", "0\\0", "IS_FRAME"));
+            Assert.Equal(0, Cfg(-1, "*ELEM*", "FIELD0", "FIX", "IS_FRAME"));
+            Main.cfgSet("*ATH_ELEM*", null);
+        }
+
         // Choosing another object for the field fills the field from that object's definition
         // (*ATH_ELEM*, the values after its TYPE).
         [Fact]

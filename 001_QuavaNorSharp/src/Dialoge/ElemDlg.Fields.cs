@@ -837,8 +837,8 @@ namespace QuavaNorSharp.Dialoge
             Main.cfgGet( new object[] { "*ATH_ELEM*", look, obj, "", "COMPOUND" }, ref compound );
 
             // For a compound field, each child node's field receives the value instead. A child is
-            // written only when its object has a non-empty NOT_EDIT list that does not contain the
-            // last key. An empty key path writes nothing.
+            // written only when its object's NOT_EDIT list does not contain the last key. An empty
+            // key path writes nothing.
             if ( compound == 1 )
             {
                 DataItem curr_tree = Main.cfgGet( CplArray.Append<object>( new object[] { "*ELEM*", "TREE" }, stack ) );
@@ -862,7 +862,7 @@ namespace QuavaNorSharp.Dialoge
                     if ( key.Length != 0 )
                     {
                         curr_key = key[ key.Length - 1 ];
-                        if ( not_edit.Length != 0 && CplArray.Contains( not_edit, curr_key ) == false )
+                        if ( CplArray.Contains( not_edit, curr_key ) == false )
                         {
                             Main.cfgSet( CplArray.Append<object>( new object[] { "*ELEM*", "FIELD", field_key }, key ), val );
                             Main.cfgSet( CplArray.Append<object>( new object[] { "*ELEM*", "FIELD0", tgt_obj }, key ), val );

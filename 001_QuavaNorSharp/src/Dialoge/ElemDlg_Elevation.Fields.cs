@@ -817,7 +817,7 @@ namespace QuavaNorSharp.Dialoge
 
         /// <summary>
         /// For a compound object the value is written to the top field and its object. This happens
-        /// only when that object's NOT_EDIT list is non-empty and does not name the attribute.
+        /// only when that object's NOT_EDIT list does not name the attribute.
         /// </summary>
         public static object ath_elem_field_set(string[] stack, string[] key, Object val)
         {
@@ -850,7 +850,7 @@ namespace QuavaNorSharp.Dialoge
                 cpl.elemGet(new object[] { obj_type, top_obj, "", "NOT_EDIT" }, ref not_edit);
 
                 var attr_k = key[key.Length - 1];
-                if (not_edit.Length != 0 &&!not_edit.Contains(attr_k))
+                if (!not_edit.Contains(attr_k))
                 {
                     _fieldData.set(CFG.Path(top_cfield, key), val);
                     _field0Data.set(CFG.Path(top_obj, key), val);
