@@ -458,6 +458,7 @@ namespace QuavaNorSharp.Dialoge
 
 			object[] snrs= new object[0];
 			sn_data.getKeyList(ref snrs);
+			snrs= CplArray.Remove(snrs, "");
 
 			foreach(int snr in snrs) {
 				// resin set?
