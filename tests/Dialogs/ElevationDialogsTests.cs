@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Cpl_Net;
+using QuavaNorSharp.Controls;
 using QuavaNorSharp.Dialoge;
 using Xunit;
 using AthJob = QuavaNor.Tests.RalvoNorStart.AthJob;
@@ -337,6 +338,35 @@ namespace QuavaNor.Tests.Dialogs
             string mode = "";
             Main.cfgGet(new object[] { "*PANEL_EDIT*", "MODE" }, ref mode);
             Assert.Equal("PART", mode);
+        }
+
+        // A panel with one layer whose one boundary object reports its panel position (VT) shows
+        // no position conflict: one position cannot contradict itself. A second, other one does.
+        [Fact]
+        public void C3dPanelEdit_dial_shows_a_position_conflict_only_for_two_boundary_positions()
+        {
+            Ename panel = new Ename(0x6438000010);
+            Write(panel, "D", 24.0, new object[] { "SN", 0 }, new DataItem());
+            Main.cfgSet("*PANEL_EDIT*", null);
+            Main.cfgSet(new object[] { "*PANEL_EDIT*", "OBJ" }, panel);
+            Main.cfgSet(new object[] { "*PANEL_EDIT*", "GD_MAP", Bar, "VT" }, 10.0);
+            bool conflict = true;
+            using (BarAndSheetDialogsTests.PressWhenOpen<C3dPanelEditDlg>("btn_Cancel", f =>
+                conflict = BarAndSheetDialogsTests.Find<CplErrorMsg>(f, "errorMsg1").error_pb.Visible))
+                AthJob.Call("quavanor3d_panel_edit_dial");
+            Assert.False(conflict);
+            Main.cfgSet(new object[] { "*PANEL_EDIT*", "GD_MAP", Lot, "VT" }, 20.0);
+            string text = null;
+            using (BarAndSheetDialogsTests.PressWhenOpen<C3dPanelEditDlg>("btn_Cancel", f =>
+            {
+                CplErrorMsg msg = BarAndSheetDialogsTests.Find<CplErrorMsg>(f, "errorMsg1");
+                conflict = msg.error_pb.Visible;
+                text = msg.Text;
+            }))
+                AthJob.Call("quavanor3d_panel_edit_dial");
+            Assert.True(conflict);
+            Assert.Equal("Widerspruch Füllungspositionen der Grenzobjekte", text);
+            Main.cfgSet("*PANEL_EDIT*", null);
         }
     }
 }

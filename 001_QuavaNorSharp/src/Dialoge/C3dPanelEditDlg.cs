@@ -1732,7 +1732,7 @@ namespace QuavaNorSharp.Dialoge
 
                 // Position conflicts take precedence over clamping conflicts. Only one message is
                 // shown at a time.
-                if (gdOptList.Length != 0)
+                if (gdOptList.Length > 1)
                 {
                     errorMsg1.error_pb.Visible = true;
                     errorMsg1.Text = Main.msgGet("QUAVANOR3D_058", "Widerspruch Füllungspositionen der Grenzobjekte");
