@@ -56,7 +56,6 @@ namespace QuavaNor.Tests.Teltedex
                     Work.Block(db, tr, ms, "PBEC_titleblock_fabr", "m_DATE2", "");
                     ms.AppendEntity(new DBText { TextString = "Plan P1-15" });
                 });
-
                 Work.Run(null, "_DrawingDerivate", "Ja", "txtSelectFolder=" + w.At("dwgs") + ";chbSubdirec=false");
 
                 Database d = Work.Read(Work.Find(w.Dir, "P1-17\\X-P1-17-00.dwg"));
@@ -69,7 +68,7 @@ namespace QuavaNor.Tests.Teltedex
         }
 
         [Fact]
-        public void NewByCopy_moves_and_renames_the_drawing_writes_the_row_into_it_and_logs_an_edit_error()
+        public void NewByCopy_moves_and_renames_the_drawing_writes_the_row_into_it_and_logs_and_shows_an_edit_error()
         {
             using (var w = new Work())
             {
@@ -79,13 +78,24 @@ namespace QuavaNor.Tests.Teltedex
                     Work.Block(db, tr, ms, "TB", "PROJECT", "");
                     ms.AppendEntity(new DBText { TextString = "Plan P1-15" });
                 });
-                Work.Drawing(w.Dir + "\\OLD2.dwg", (db, tr, ms) => Work.Block(db, tr, ms, "TB", "PROJECT", ""));  // no index block
+                Work.Drawing(w.Dir + "\\OLD2.dwg", (db, tr, ms) =>  // no index block
+                {
+                    Work.Block(db, tr, ms, "TB", "PROJECT", "");
+                    ms.AppendEntity(new DBText { TextString = "Plan P1-15" });
+                });
                 File.WriteAllText(w.Dir + "\\OLD3.dwg", "unreadable");
+                // Renaming "Det P1-15" to "Det P1-17" meets the block of that name: the edit fails.
+                Work.Drawing(w.Dir + "\\OLD4.dwg", (db, tr, ms) =>
+                {
+                    Work.Block(db, tr, ms, "Det P1-15");
+                    Work.Block(db, tr, ms, "Det P1-17");
+                });
                 Work.Xlsx(w.At("list.xlsx"), "OUTPUT",
                     new[] { "OLD_FILENAME", "Filename", "SHEET", "M_REV", "OLD", "NEW", "PROJECT", "Date_1" },
                     new[] { "OLD1", "NEW1", "01", "A", "P1-15", "P1-17", "Hall 3", "13.12.2026" },
                     new[] { "OLD2", "NEW2", "01", "A", "P1-15", "P1-17", "Hall 4", "13.12.2026" },
-                    new[] { "OLD3", "NEW3", "01", "A", "P1-15", "P1-17", "Hall 5", "13.12.2026" });
+                    new[] { "OLD3", "NEW3", "01", "A", "P1-15", "P1-17", "Hall 5", "13.12.2026" },
+                    new[] { "OLD4", "NEW4", "01", "A", "P1-15", "P1-17", "Hall 6", "13.12.2026" });
 
                 Work.Run(null, "_NewByCopy", w.Dir, w.At("list.xlsx"));
 
@@ -94,12 +104,24 @@ namespace QuavaNor.Tests.Teltedex
                 Assert.Equal(new[] { "Plan P1-17" }, Work.Texts(d));
                 Assert.Equal("Hall 3", Work.Attributes(d, "TB")["PROJECT"]);
                 Assert.Equal("13.12.2026", Work.Attributes(d, "REVISION ENGLISH_01")["DATE_1"]);
+                Database d2 = Work.Read(Work.Find(w.Dir, "\\NEW2-01-A.dwg"));
+                Assert.Equal(new[] { "Plan P1-17" }, Work.Texts(d2));
+                Assert.Equal("Hall 4", Work.Attributes(d2, "TB")["PROJECT"]);
                 string[] log = File.ReadAllLines(Work.Find(w.Dir, "\\log.txt"));
                 Assert.EndsWith("\\NEW1-01-A.dwg", log[0]);
-                Assert.Contains("\\NEW2-01-A.dwg\t*ERROR*[W01]: ", log[1]);
+                Assert.EndsWith("\\NEW2-01-A.dwg", log[1]);
                 Assert.Contains("\\NEW3-01-A.dwg\t*ERROR*[001]: ", log[2]);
+                Assert.Contains("\\NEW4-01-A.dwg\t*ERROR*[W01]: ", log[3]);
                 Assert.Equal("unreadable", File.ReadAllText(Work.Find(w.Dir, "\\NEW3-01-A.dwg")));
+                // The status window marks both failed drawings, NEW3 and NEW4.
+                Assert.Equal(2, StatusWindow().ErrorCount);
             }
+        }
+
+        private static global::AcObjectExtensions.StatusDialog.StatusWindow StatusWindow()
+        {
+            return (global::AcObjectExtensions.StatusDialog.StatusWindow)typeof(global::acMain.acMain)
+                .GetField("_StatusDialog", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
         }
 
         [Fact]

@@ -560,7 +560,7 @@ namespace Teltedex
                             {
                                 // Every path in _FileNames came from exactly one row's NewFile, so
                                 // First finds the matching row.
-                                BatchWork2(_db, _f, _toWorkItems.First(a => a.NewFile == _f), ref _LogEntry);
+                                _FehlerMeldung = BatchWork2(_db, _f, _toWorkItems.First(a => a.NewFile == _f), ref _LogEntry);
                             }
                             catch (System.Exception _e)
                             {
@@ -827,7 +827,7 @@ namespace Teltedex
                             {
                                 // Each drawing is processed with its own spreadsheet row and the
                                 // shared settings.
-                                BatchWork(_db, _f, _toWorkItems.First(a => a.NewFile == _f), _XDaten, ref _LogEntry);
+                                _FehlerMeldung = BatchWork(_db, _f, _toWorkItems.First(a => a.NewFile == _f), _XDaten, ref _LogEntry);
                             }
                             catch (System.Exception _e)
                             {
@@ -1169,6 +1169,7 @@ namespace Teltedex
 
                 #region Index Block
 
+                if (_IndexBlkId != ObjectId.Null)
                 using (BlockTableRecord _btr = (BlockTableRecord)_tr.GetObject(_IndexBlkId, OpenMode.ForRead))
                 {
                     Dictionary<string, string> _newAttValues = new Dictionary<string, string>();
