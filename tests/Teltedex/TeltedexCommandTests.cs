@@ -56,6 +56,18 @@ namespace QuavaNor.Tests.Teltedex
                     Work.Block(db, tr, ms, "PBEC_titleblock_fabr", "m_DATE2", "");
                     ms.AppendEntity(new DBText { TextString = "Plan P1-15" });
                 });
+                // A drawing without the title block, and one without the index block, are derived all the same.
+                Work.Drawing(w.At("dwgs/Y-P1-15-03.dwg"), (db, tr, ms) =>
+                {
+                    Work.Block(db, tr, ms, "REVISION ENGLISH_01", "DATE_1", "");
+                    ms.AppendEntity(new DBText { TextString = "Plan P1-15" });
+                });
+                Work.Drawing(w.At("dwgs/Z-P1-15-03.dwg"), (db, tr, ms) =>
+                {
+                    Work.Block(db, tr, ms, "PBEC_titleblock_fabr", "m_DATE2", "");
+                    ms.AppendEntity(new DBText { TextString = "Plan P1-15" });
+                });
+
                 Work.Run(null, "_DrawingDerivate", "Ja", "txtSelectFolder=" + w.At("dwgs") + ";chbSubdirec=false");
 
                 Database d = Work.Read(Work.Find(w.Dir, "P1-17\\X-P1-17-00.dwg"));
@@ -64,6 +76,12 @@ namespace QuavaNor.Tests.Teltedex
                 Assert.Equal("XXX", index["DATE_1"]);
                 Assert.Equal("YYY", index["NAME_1a"]);
                 Assert.Equal("XXX", Work.Attributes(d, "PBEC_titleblock_fabr")["m_DATE2"]);
+                Database y = Work.Read(Work.Find(w.Dir, "P1-17\\Y-P1-17-00.dwg"));
+                Assert.Equal(new[] { "Plan P1-17" }, Work.Texts(y));
+                Assert.Equal("XXX", Work.Attributes(y, "REVISION ENGLISH_01")["DATE_1"]);
+                Database z = Work.Read(Work.Find(w.Dir, "P1-17\\Z-P1-17-00.dwg"));
+                Assert.Equal(new[] { "Plan P1-17" }, Work.Texts(z));
+                Assert.Equal("XXX", Work.Attributes(z, "PBEC_titleblock_fabr")["m_DATE2"]);
             }
         }
 

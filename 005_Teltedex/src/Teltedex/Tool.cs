@@ -181,6 +181,7 @@ namespace Teltedex
                     }
                     #region Index Block
 
+                    if (_blkId != ObjectId.Null)
                     using (BlockTableRecord _btr = (BlockTableRecord)_tr.GetObject(_blkId, OpenMode.ForRead))
                     {
                         Dictionary<string, string> _newAttValues = new Dictionary<string, string>();
@@ -259,6 +260,7 @@ namespace Teltedex
 
                     // Same BYDATA and "*" handling as the index block, limited to the three
                     // title-block attributes.
+                    if (_indexBlkId != ObjectId.Null)
                     using (BlockTableRecord _btr = (BlockTableRecord)_tr.GetObject(_indexBlkId, OpenMode.ForRead))
                     {
                         Dictionary<string, string> _newAttValues = new Dictionary<string, string>();
