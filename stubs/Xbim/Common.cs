@@ -192,11 +192,13 @@ namespace Xbim.Common.Geometry
     public interface IXbimShapeGeometryData
     {
         byte[] ShapeData { get; }
+        int IfcShapeLabel { get; }
     }
 
     public class XbimShapeGeometry : IXbimShapeGeometryData
     {
         public byte[] ShapeData { get; set; }
+        public int IfcShapeLabel { get; set; }
     }
 
     public struct XbimColour

@@ -38,7 +38,7 @@ namespace Xbim.ModelGeometry.Scene
                     foreach (var brep in rep.Items.OfType<IIfcFacetedBrep>())
                     {
                         if (!geometries.ContainsKey(brep.EntityLabel))
-                            geometries[brep.EntityLabel] = new XbimShapeGeometry { ShapeData = Triangulate(brep) };
+                            geometries[brep.EntityLabel] = new XbimShapeGeometry { ShapeData = Triangulate(brep), IfcShapeLabel = brep.EntityLabel };
                         instances.Add(new XbimShapeInstance
                         {
                             IfcProductLabel = product.EntityLabel,

@@ -107,7 +107,8 @@ END-ISO-10303-21;
             Assert.Equal(6, mesh.Faces.Count);
             Assert.Equal(24, mesh.Vertices.Count);
             Assert.All(mesh.Faces, f => Assert.Equal(Color.White, f.Color));
-            Assert.Equal(1, mesh.Vertices.Max(v => v.X));
+            // Placed as the wall, the first product that holds the cube.
+            Assert.All(mesh.Vertices, v => Assert.InRange(v.X, 10, 11));
         }
 
         [Fact]

@@ -62,11 +62,14 @@ public class IfcReader : IIfcReader
 
         // Files from this authorization name are read from their faceted solids, not from the
         // triangulated context. On this path the requested object types are ignored and every
-        // IIfcFacetedBrep in the file is taken.
+        // IIfcFacetedBrep in the file is taken, placed as the first product that holds it (as it
+        // is, when no product holds it).
         if (model.Header.FileName.AuthorizationName == "CAD-PLAN GmbH")
         {
+            var placements = model.Instances.OfType<IIfcProduct>().SelectMany(product => context.ShapeInstancesOf(product)).ToLookup(item => context.ShapeGeometry(item).IfcShapeLabel, item => item.Transformation);
             foreach (IIfcFacetedBrep brep in model.Instances.OfType<IIfcFacetedBrep>())
             {
+                XbimMatrix3D placement = placements[brep.EntityLabel].DefaultIfEmpty(XbimMatrix3D.Identity).First();
                 List<Point3D> brepVertices = new();
                 List<Face> brepFaces = new();
                 int vertexIndex = 0;
@@ -94,7 +97,8 @@ public class IfcReader : IIfcReader
                         // with 6 four-point faces gives 24 vertices and 6 faces of 4 indices each.
                         foreach (IIfcCartesianPoint point in loop.Polygon)
                         {
-                            brepVertices.Add(new Point3D(point.X, point.Y, point.Z));
+                            XbimPoint3D placed = placement.Transform(new XbimPoint3D(point.X, point.Y, point.Z));
+                            brepVertices.Add(new Point3D(placed.X, placed.Y, placed.Z));
                             indices.Add(vertexIndex);
                             vertexIndex++;
                         }
